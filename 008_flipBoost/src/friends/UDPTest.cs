@@ -1,0 +1,11 @@
+using System.Net.Sockets;
+
+namespace flipBoost.friends
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    internal class UDPTest
+    {
+    }
+}

@@ -1,0 +1,101 @@
+namespace OMSMessagingAPI.Exceptions
+{
+    /// <summary>
+    /// These members are numbered implicitly from 0. Inserting, removing or reordering any member
+    /// shifts every code after it, and NO_MESSAGE_BODY_FOUND is 0.
+    /// </summary>
+    public enum OMSFrontEndErrorCodes
+    {
+        // Here are the order matters, it should not be decrmented or incremented
+        // When you are adding you should add the respective code value in
+        // RCF too.
+        NO_MESSAGE_BODY_FOUND,
+        /// <summary>
+        /// This member is 1, one more than the member above it.
+        /// </summary>
+        NO_MESSAGE_HEADER_FOUND,
+        MESSAGE_HEADER_DOES_NOT_CONTAIN_ERROR_CODE,
+        MESSAGE_HEADER_DOES_NOT_CONTAIN_ERROR_CATEGORY,
+        REQUEST_TIMEOUT,
+        FROND_END_NAMING_EXCEPTION,
+        FRONT_END_JMS_EXCEPTION,
+        UNKNOWN_EXCEPTION,
+        FAST_ENCODING_EXCEPTION,
+        FAST_DECODING_EXCEPTION,
+        DTO_TO_MESSAGE_MAPPING_EXCEPTION,
+        MESSAGE_TO_DTO_MAPPING_EXCEPTION,
+        IOC_INVALID,
+        MESSAGE_TYPE_SHOULD_NOT_BE_NULL,
+        MESSAGE_TYPE_NOT_FOUND,
+        CREATION_TIME_SHOULD_NOT_BE_NULL,
+        CREATION_TIME_NOT_FOUND,
+        LOGIN_ID_SHOULD_NOT_BE_NULL,
+        LOGIN_ID_NOT_FOUND,
+        SESSION_KEY_SHOULD_NOT_BE_NULL,
+        SESSION_KEY_NOT_FOUND,
+        LOGIN_PASSWORD_SHOULD_NOT_BE_NULL,
+        LOGIN_PASSWORD_NOT_FOUND,
+        ERROR_CODE_NOT_FOUND,
+        ERROR_CATEGORY_NOT_FOUND,
+        QUANTITY_SHOULD_NOT_BE_LESS_THAN_ONE,
+        VENUE_SCRIPECODE_SHOULD_NOT_BE_NULL,
+        VENUE_SCRIPECODE_NOT_FOUND,
+        PRICE_SHOULD_NOT_BE_LESS_THAN_ZERO,
+        TRIGER_PRICE_SHOULD_NOT_BE_LESS_THAN_ZERO,
+        STOP_PRICE_SHOULD_NOT_BE_LESS_THAN_ZERO,
+        LOWER_LIMIT_PRICE_SHOULD_NOT_BE_LESS_THAN_ZERO,
+        DISCLOSED_QUANTITY_SHOULD_NOT_BE_LESS_THAN_ZERO,
+        MIN_FILL_QUANTITY_SHOULD_NOT_BE_LESS_THAN_ZERO,
+        USER_CODE_SHOULD_NOT_BE_NULL,
+        USER_CODE_NOT_FOUND,
+        PRO_CLIENT_SHOULD_NOT_BE_NULL,
+        PRO_CLIENT_NOT_FOUND,
+        PRODUCT_TYPE_SHOULD_NOT_BE_NULL,
+        PRODUCT_TYPE_NOT_FOUND,
+        MARKET_TYPE_SHOULD_NOT_BE_NULL,
+        MARKET_TYPE_NOT_FOUND,
+        VENUE_CODE_SHOULD_NOT_BE_NULL,
+        VENUE_CODE_NOT_FOUND,
+        SECURITY_CODE_SHOULD_NOT_BE_NULL,
+        SECURITY_CODE_NOT_FOUND,
+        BUY_SELL_SHOULD_NOT_BE_NULL,
+        BUY_SELL_NOT_FOUND,
+        PRICE_CONDITION_SHOULD_NOT_BE_NULL,
+        PRICE_CONDITION_NOT_FOUND,
+        INVALID_MESSAGE_TYPE,
+        TOPIC_NAME_CAN_NOT_BE_NULL,
+        USER_ACCESS_KEY_NOT_BE_NULL,
+        NEW_PASSWORD_NOT_BE_NULL,
+        OLD_PASSWORD_NOT_BE_NULL,
+        CHANNEL_SHOULD_NOT_BE_NULL,
+        CHANNEL_NOT_FOUND,
+        EMAILID_SHOULD_NOT_BE_NULL,
+        EMAILID_NOT_FOUND,
+        TRANS_ID_SHOULD_NOT_BE_NULL,
+        TRANS_ID_NOT_FOUND,
+        ENTERING_USER_CODE_SHOULD_NOT_BE_NULL,
+        ENTERING_USER_CODE_NOT_FOUND,
+        ORDERING_USER_CODE_SHOULD_NOT_BE_NULL,
+        ORDERING_USER_CODE_NOT_FOUND,
+        ORDER_STATUS_SHOULD_NOT_BE_NULL,
+        ORDER_STATUS_NOT_FOUND,
+        EXTERNAL_TRANS_ID_NOT_FOUND,
+        CUSTODIAN_ID_NOT_FOUND,
+        INVALID_STOP_LOSS_TRIGGED,
+        METHOD_NAME_SHOULD_NOT_BE_NULL,
+        METHOD_NAME_NOT_FOUND,
+        TIFCD_SHOULD_NOT_BE_NULL,
+        TIFCD_NOT_FOUND,
+        SEGMENT_SHOULD_NOT_BE_NULL,
+        SEGMENT_NOT_FOUND,
+        REQ_AMOUNT_SHOULD_NOT_BE_ZERO,
+        SECURITY_STATUS_REQUEST_ID,
+        INVALID_TO_PRODUCT_TYPE,
+        INVALID_FROM_PRODUCT_TYPE,
+        INVALID_PRODUCT_TYPE_CONVERSION,
+        /// <summary>
+        /// New codes must go here at the end so that the existing numbers stay the same.
+        /// </summary>
+        REQUEST_ID_NOT_FOUND
+    }
+}

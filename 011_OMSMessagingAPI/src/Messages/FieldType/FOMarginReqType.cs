@@ -1,0 +1,11 @@
+namespace OMSMessagingAPI.Messages.FieldType
+{
+	public class FOMarginReqType
+	{
+		int value;
+		private FOMarginReqType(int val)
+		{
+			value = val;
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+
+namespace Logging
+{
+	/// <summary>
+	/// Values start at 1, so default(LogType) is 0 and matches no named level.
+	/// </summary>
+	public enum LogType
+	{
+		Info = 1,
+		Warning = 2,
+		Error = 3
+	}
+}
