@@ -362,7 +362,7 @@ namespace AutoUpdaterLib
         /// This Function is Used to Check New Version of the Application and if New Version Exist Goes to Auto Update it
         /// </summary>
         /// <returns>Success,Error,False</returns>
-        public string UploadLoad(bool v_Forcefulupdate)
+        public string UploadLoad(bool v_Forcefulupdate = false)
         {
             string lsExerisult, lsDllResult, lsReportResult, lsPlugin, lsResult;
             lsExerisult = lsDllResult = lsReportResult = lsPlugin = lsResult = null;

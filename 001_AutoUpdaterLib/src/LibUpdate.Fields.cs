@@ -1,0 +1,9 @@
+using System.IO;
+
+namespace AutoUpdaterLib
+{
+    public partial class LibUpdate
+    {
+        public FileStream oFile;
+    }
+}
