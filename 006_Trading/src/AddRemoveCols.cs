@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Text;
 using Charts;
 
-using snapQuote;//For Local Parameter
 using C1.Win.C1FlexGrid;
 using System.IO;
 #endregion

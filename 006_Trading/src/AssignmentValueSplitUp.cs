@@ -11,8 +11,6 @@ using C1.Win.C1FlexGrid.Classic;
 
 
 using OMSMessagingAPI.Messages.RMS.Request;
-using OMSMessagingAPI.Messages.OMSCustomFactory;
-using ExceptionHandling;
 using OMSMessagingAPI.Messages.Report.Response;
 
 

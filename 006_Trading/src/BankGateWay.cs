@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Globalization;
 
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 using C1.Win.C1FlexGrid.Classic;
 
 #endregion

@@ -1,4 +1,3 @@
-using RequestTimer; // Request Timer
 using Timer = System.Timers.Timer;
 
 

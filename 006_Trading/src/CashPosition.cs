@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using FLIP.Dist.Communication.ClientDTO;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Report.Response;
 using OMSMessagingAPI.Messages.Report.Request;

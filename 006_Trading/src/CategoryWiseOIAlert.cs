@@ -7,15 +7,10 @@ namespace Trading
 	using System.Windows.Forms;
 	using System.Data;
 	using OMSMessagingAPI.Messages;
-	using OMSMessagingAPI.Messages.OMS;
-	using OMSMessagingAPI.Messages.OMS.Request;
-	using OMSMessagingAPI.Messages.OMS.Response;
-	using OMSMessagingAPI.Messages.OrderManagement;
     using OMSMessagingAPI.Messages.Report.Request;
     using OMSMessagingAPI.Messages.Report.Response;
 	using System.Linq;
 	using System.Text;
-	using Trading.Controls.TouchKeyboard;
 
     /// <summary>
     /// Shows the category wise open interest alert violations.

@@ -1,7 +1,6 @@
 using System;
 using System.Security;
 using System.Windows.Forms;
-using Trading.Settings;
 using Trading;
 using Microsoft.Win32;
 using Microsoft.VisualBasic;

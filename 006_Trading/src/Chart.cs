@@ -1,5 +1,4 @@
 using C1.Win.C1Chart;
-using C1.Win.C1Chart.Lookups;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using AppManager;
-using Trading.Utilities;
 using Trading.Plugin;
 
 using ExceptionLogger = Trading.Plugin.ExceptionLogger;

@@ -4,7 +4,6 @@ using System.Resources;
 
 using System.Collections.Generic;
 using System.Web;
-using FlipIndices;
 
 namespace Trading
 {

@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Trading.CommonForms;
-using Trading.Controls;
 
 namespace Trading
 {

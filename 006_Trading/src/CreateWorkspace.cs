@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Chart;
 
-using NDde.Client;
 
 namespace Trading
 {

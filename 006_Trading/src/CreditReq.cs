@@ -3,9 +3,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using OMSMessagingAPI.Messages.Market.Interface;
-using OMSMessagingAPI.Messages.Market.Request;
-using OMSMessagingAPI.Messages.Market.Response;
 using OMSMessagingAPI.Messages.Risk.Response;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Trading.Properties;
-using NDde.Client;
 using System.Management;
  
 using System.Web.Services.Protocols;

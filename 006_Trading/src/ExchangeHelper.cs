@@ -4,10 +4,7 @@ using System.Data;
 using System.Text;
 using System.Collections.Generic;
 using System.Collections;
-using Softtech.Odin.Util;
 using System.Windows.Forms;
-using struct_rps;
-using MOST.ClientLibrary;
 
 
 namespace Trading

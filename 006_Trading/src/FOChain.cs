@@ -11,10 +11,8 @@ using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
 using OMSMessagingAPI.Messages.FieldType;
-using Apache.NMSFacade;
 using FEAPI;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 using C1.Win.C1FlexGrid.Classic;
 
 namespace Trading

@@ -16,7 +16,6 @@ using Logging;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
 
-using Controls;
 using OMSMessagingAPI.Messages.Report.Response;
 using OMSMessagingAPI.Messages.Report.Request;
 

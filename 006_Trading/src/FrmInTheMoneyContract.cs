@@ -6,14 +6,11 @@ using System.Drawing;
 using System.Collections;
 using System.Xml.Serialization;
 using System.Data;
-using DotNetBips.BipsData;
 using C1.Win.C1Command;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
 using FEAPI;
 using System.Data.SqlClient;
-using CredService;
-using Evromex_Alert;
 using C1.Win.C1Chart;
 
 namespace Trading

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Text;
 using Logging;
 using C1.Win.C1Chart;
-using Misc;
 using System.Linq;
 
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Resources;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Trading.UI.Settings;
 
 namespace Trading
 {

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
-using OMSMessagingAPI.Messages.Trade.Request;
-using OMSMessagingAPI.Messages.Trade.Response;
 using OMSMessagingAPI;
 using Logging;
 

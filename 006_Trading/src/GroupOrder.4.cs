@@ -10,17 +10,9 @@ using System.Data;
 using System.Linq;
 using System.Media;
 
-using StringConstants;
-using ExchangeConnectivity;
-using ExceptionNotifier;
-using MarketData;
 
 
-using C1.C1Excel;
-using NDde.Client;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
-using C1.Win.C1FlexGrid.Classic.Util;
 
 #endregion
 
@@ -29,8 +21,6 @@ namespace Trading
     using Charts;
     using ChartsData;
 
-    using StringConstants;
-    using BackOffice;
     using FLIP;
 
     public partial class GroupOrder : System.Windows.Forms.Form

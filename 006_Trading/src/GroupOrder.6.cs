@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using FLIP.Order;
 
 namespace Trading
 {

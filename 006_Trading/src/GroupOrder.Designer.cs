@@ -12,7 +12,6 @@ namespace Trading
 
     using C1.Win.C1Command;
     using C1.Win.C1FlexGrid;
-    using C1.Win.C1FlexGrid.Util;
 
     #endregion
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml.Serialization;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 using C1.Win.C1Command;
 using System.Net.NetworkInformation;
 using System.Data;

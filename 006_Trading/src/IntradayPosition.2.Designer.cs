@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using C1.Win.C1FlexGrid.Util;
 using System.Windows.Forms;
 using System.Web;
 using System.Data;

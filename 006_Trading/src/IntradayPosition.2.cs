@@ -7,7 +7,6 @@ using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid.Classic;
-using C1.Win.C1FlexGrid.Util;
 using System.Drawing.Design;
 using System.Drawing.Imaging;
 using System.Data.OleDb;
@@ -19,8 +18,6 @@ using System.IO.Ports;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
-using OMSMessagingAPI.Messages.Market.Request;
-using OMSMessagingAPI.Marketdepth;
 using System.Management;
 using System.IO.Compression;
 

@@ -6,25 +6,11 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid.Classic;
 using C1.Win.C1FlexGrid;
 
-using RENBEMEX.Models;
-using RENBEMEX.Models.Equity;
-using RENBEMEX.Models.Commodity;
-using RENBEMEX.Models.Currency;
-using RENBEMEX.Models.FNO;
-using RENBEMEX.Models.FNO.Future;
-using RENBEMEX.Models.FNO.Option;
-using RENBEMEX.Models.FNO.SPD.Calendar;
-using RENBEMEX.Models.Enum;
-using RENBEMEX.Models.Enum.Greek;
-using RENBEMEX.Models.Request;
-using RENBEMEX.Models.Enum.RequestType;
 
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
-using OMSMessagingAPI.Messages.ReqRes.Response;
-using OMSMessagingAPI.Messages.ReqRes.Request;
 
 namespace Trading
 {

@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using System.Diagnostics;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 using C1.Win.C1FlexGrid.Classic;
 using C1.Win.C1FlexGrid.Util.BaseControls;
 using System.Runtime.Remoting.Lifetime;

@@ -6,9 +6,7 @@ using C1.Win.C1FlexGrid.Classic;
 using C1.Win.C1FlexGrid;
 using System.Windows.Forms;
 using FEAPI;
-using OMSMessagingAPI.Request;
 using OMSMessagingAPI.Messages;
-using OMSMessagingAPI.Enums;
 using System.Threading;
 
 namespace Trading

@@ -27,7 +27,6 @@ namespace Trading
 
     using Microsoft.Office.Interop;
     using Excel = Microsoft.Office.Interop.Excel;
-    using C1.Win.C1FlexGrid.Util;
 
     public partial class MdiTrading : Form
     {

@@ -1,8 +1,6 @@
 using System;
 using FEAPI;
 using FEAPI.Common;
-using Dalnelin;
-using Dalnelin_Trd;
 
 namespace Trading
 {

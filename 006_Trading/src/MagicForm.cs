@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using C1.Win.C1FlexGrid;
-using Ini;
 
 using System.Security.Permissions;
 

@@ -14,22 +14,17 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Command;
 
-using CommonLib;
-using ExceptionHandlerLogUtility;
 
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.AS;
 using OMSMessagingAPI.Messages.AS.Request;
 using OMSMessagingAPI.Messages.AS.Response;
-using OMSMessagingAPI.Messages.Common;
 using OMSMessagingAPI.Messages.Order;
 using OMSMessagingAPI.Messages.Order.Request;
 using OMSMessagingAPI.Messages.Order.Response;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
-using OMSMessagingAPI.Messages.BackOffice.Request;
-using OMSMessagingAPI.Messages.BackOffice.Response;
 using System;
 #endregion
 

@@ -5,30 +5,14 @@ namespace Trading
     using Charts;
     using ChartsData;
     using CompanyProfile;
-    using FEV_BL;
-    using Flip;
     using Flip_Alert;
-    using FlipBoost;
-    using FlipGLobalVariable;
-    using FlipLabs.QuickSMS;
-    using FlipLog;
-    using FlipPublisher;
-    using FlipSocket;
-    using FLTrading.Flip.PluginInterface;
     using GTLChat;
     using Microsoft.Office.Interop.Excel;
     using Microsoft.VisualBasic;
-    using NetConfig;
     using OMSMessagingAPI;
     using OMSMessagingAPI.Messages;
     using OMSMessagingAPI.Messages.AS.Request;
     using OMSMessagingAPI.Messages.AS.Response;
-    using OneTouchOrder;
-    using RestSharp;
-    using VALNELIA_Adaptor;
-    using VALNELIA_Adaptor.AppLogger;
-    using VALNELIA_Adaptor.Broker;
-    using VALNELIA_Adaptor.Models_OSOL;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -46,17 +30,9 @@ namespace Trading
     using System.Web;
     using System.Windows.Forms;
     using System.Xml.Serialization;
-    using TickChartBL;
     using TickCharts;
     using FEAPI;
     using Enums = OMSMessagingAPI.Messages.Enums;
-    using Proxy;
-    using WebSocketSharp;
-    using Newtonsoft.Json;
-    using Trading.CA;
-    using WebSocketSharp.Net;
-    using System.Web.Helpers;
-    using Newtonsoft.Json.Linq;
 
     public partial class MdiTrading : Form
     {

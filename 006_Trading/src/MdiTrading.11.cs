@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using eknowledge.SKWuBO;
-using HESDataLib;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -11,8 +9,6 @@ using System.Threading;
 using System.Drawing;
 using System.IO;
 using System.Diagnostics;
-using Evromex;
-using Evromex_Alert;
 using CA;
 using System.Runtime.CompilerServices;
 using System.Net.NetworkInformation;

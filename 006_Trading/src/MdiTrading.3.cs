@@ -8,7 +8,6 @@ using System.Resources;
 using System.Text;
 using System.Management;
 using System.Collections;
-using NDde.Client;
 using C1.Win.C1FlexGrid;
 
 

@@ -5,35 +5,19 @@ using Microsoft.Win32;
 using System.ComponentModel;
 
 using System.Web.Services.Protocols;
-using Websigma;
-using VSOptionsLib;
 using Charts;
-using Credit_Request;
-using TouchscreenKeyboard;
-using ExceptionMailer;
 using AutoUpdaterLib;
 using System.Data;
 using System.Security;
 using System.Net.NetworkInformation;
-using Res;
 using System.Web.Hosting;
-using Trading.Alert;
 using PluginInterface;
-using Trading.Tema.TemaConnector;
 using C1.Win.C1FlexGrid;
 using Apache.NMS;
 using Apache.NMS.ActiveMQ;
 using BWMon;
-using JalroTo.QuickSMS;
-using Apache.NMS.ActiveMQ.Transport.Tcp;
 using CompanyProfile;
-using mapi;
-using Apache.Impl.Kernel;
-using OMSMessagingAPI.Models.Order;
 using OMSMessagingAPI.Services;
-using OMSMessagingAPI.Services.OMSMessagingEngine.Application;
-using OMSMessagingAPI.Services.OMSMessagingEngine;
-using OMSMessagingAPI.Services.OMSMessagingEngine.Session;
 
 
 namespace Trading {   

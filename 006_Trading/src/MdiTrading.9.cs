@@ -12,7 +12,6 @@ using System.Linq;
 using System.Timers;
 
 using Trading;
-using CommonFrontEnd;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
 using C1.Win.C1Chart;

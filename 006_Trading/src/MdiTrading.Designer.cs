@@ -11,7 +11,6 @@ using System.Media;
 
 
 
-using Flip;
 using PluginInterface;
 using Match = System.Text.RegularExpressions.Match;
 using System.Drawing.Printing;

@@ -1,19 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Flip.Utility;
 using System.Resources;
 using System.IO;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
-using OMSMessagingAPI.Messages.TradingOrder.Request;
 using System.Xml;
 using System.Data;
-using Flip.Controls;
-using Flip.Order;
-using Flip.Trade.Markets;
 using C1.Win.C1FlexGrid;
 
 namespace Trading

@@ -8,7 +8,6 @@ using System.Collections;
 using System.Globalization;
 using System.Management;
 using System.Diagnostics;
-using com._7zip.Compression.LZMA;
 using System.Resources;
 using System.Xml;
 using System.Data;

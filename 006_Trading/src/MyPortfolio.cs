@@ -7,11 +7,8 @@ using C1.Win.C1FlexGrid.Classic;
 using C1.Win.C1Command;
 using Trading;
 using System.Management;
-using BoltFlipMarketData;
-using Credit_Request;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
-using FLIPLabs.QuickSMS;
 
 
 namespace Trading

@@ -12,7 +12,6 @@ using OMSMessagingAPI.Messages.Order.request;
 using OMSMessagingAPI.Messages.Order.Request;
 using OMSMessagingAPI.Messages.Order.Response;
 using OMSMessagingAPI.Messages.RMS.Request;
-using Trading.MdiTrading.MDI_Frame;
 using System.Threading;
 
 namespace Trading

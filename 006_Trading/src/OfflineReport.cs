@@ -10,7 +10,6 @@ using C1.Win.C1Command;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 using OMSMessagingAPI.Messages;
 using C1.Win.C1FlexGrid.Classic;
 

@@ -12,7 +12,6 @@ using PluginInterface.DTO;
 using Apache.NMS;
 using OMSMessagingAPI.Messages.RMS.Request;
 using OMSMessagingAPI.Messages.Order;
-using PluginInterface.OneTouch.OrderEntry;
 
 namespace Trading
 {

@@ -2,7 +2,6 @@ using System;
 using OnlineClientReports;
 using OMSMessagingAPI.Messages.Report.Response;
 using OMSMessagingAPI.Messages.Report.Request;
-using OMSMessagingAPI.Messages.Base;
 using Logging;
 namespace Trading
 {

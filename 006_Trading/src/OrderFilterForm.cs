@@ -3,13 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 #region NameSpaces
-using Trading.Structures;
-using Trading.Raw.MsgStylesGTC;
-using Trading.Raw;
-using Trading.Equities;
 using Trading.Connection;
-using Trading.Unsollicited;
-using Trading.DataHeading;
 using Trading.Plugin;
 
 #endregion

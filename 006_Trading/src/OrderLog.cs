@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using C1.Win.C1Command;
 using System.Drawing;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 using C1.Win.C1FlexGrid.Classic;
 using Trading;
 using System.Data;

@@ -1,7 +1,5 @@
 namespace Trading
 {
-    using NDde.Client;
-    using SelvaVio;
     using OMSMessagingAPI.Messages;
     using System;
     using System.Data;

@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using OMSMessagingAPI.APIAdapter;
 using PluginInterface;
-using Trading.Utils;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 using OMSMessagingAPI.Messages;
-using Flip.Properties;
 
 
 namespace Trading

@@ -3,12 +3,10 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using TouchScreenKeyBoard;
 using System.Collections.Generic;
 using Trading;
 using OMS.Messaging;
 using System.Linq;
-using Sharedfunctions.Com.SyreVia.Controls;
 
 #endregion
 

@@ -3,14 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using FEAPI;
-using Trading.OrderAlert;
 
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 using System.Drawing.Printing;
 
 using CompanyProfile;
-using Flip;
 using Charts;
 
 

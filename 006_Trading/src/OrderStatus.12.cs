@@ -6,24 +6,13 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using System.Web.Services.Protocols;
 
-using LoggingUtilities;
 
-using OneTouchOrder;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
-using OMSMessagingAPI.Messages.Administration.Request;
-using OMSMessagingAPI.Messages.Administration.Response;
 using OMSMessagingAPI.Messages.Order.Request;
 using OMSMessagingAPI.Messages.Order.Response;
-using OMSMessagingAPI.Messages.Quote.Request;
-using OMSMessagingAPI.Messages.Quote.Response;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
-using OMSMessagingAPI.Messages.Validation.Request;
-using OMSMessagingAPI.Messages.Validation.Response;
-using OMSMessagingAPI.Messages.Limits.Request;
-using OMSMessagingAPI.Messages.Limits.Response;
-using OMSMessagingAPI.OMSWebService;
 
 
 namespace Trading

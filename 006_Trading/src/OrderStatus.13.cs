@@ -12,8 +12,6 @@ using System.IO;
 using System.Xml.XPath;
 using System.Text;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
-using NDde.Client;
 using NDde.Server;
 using System.Net.Mail;
 

@@ -4,13 +4,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
-using Trading.Controls;                                 //Tool tip control
 using C1.Win.C1FlexGrid;                                //Grid
-using C1.Win.C1FlexGrid.Util;
-using Trading.UDPNotification;
-using Trading.OrderControls;
 using System.Collections;
-using Trading.CommCtrl;
 using System.Timers;
 using System.Globalization;
 using System.Globalization;

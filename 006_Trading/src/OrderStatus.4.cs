@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using NDde.Client;
 using NDde.Server;
 using System.Collections.Concurrent;
 using System.Threading;

@@ -3,15 +3,10 @@ using System.Windows.Forms;
 using System.Web.Services;
 using C1.Win.C1FlexGrid;
 using OMSMessagingAPI;
-using OMSMessagingAPI.Dal;
 using OMSMessagingAPI.Messages.Order.Response;
 using C1.Win.C1Command;
-using FlipEntities;
-using ACHClsLibrary;
 using System.Collections.Concurrent;
-using Chat.Reporting;
 using Apache.NMS;
-using Control.Common;
 
 
 namespace Trading

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using C1.Win.C1FlexGrid;
 using System.Diagnostics;
-using Evromex;
 using C1.Win.C1FlexGrid.Classic;
 using Trading;
 using OMSMessagingAPI.Messages;

@@ -23,7 +23,6 @@ using OneTouchOrder;
 using MiscControls;
 using Gadgets;
 using FlexGridExport;
-using C1.C1Excel;
 using C1.Win.C1FlexGrid.Classic;
 using Excel = Microsoft.Office.Interop.Excel;
 

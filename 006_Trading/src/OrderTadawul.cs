@@ -12,7 +12,6 @@ using System.Globalization;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
-using Flip;
 
 
 

@@ -11,8 +11,6 @@ using C1.Win.C1FlexGrid;
 using C1.Win.C1Command;
 using System.Xml.Xsl;
 using C1.Win.C1FlexGrid.Classic;
-using OMSMessagingAPI.Transport.Messaging.Connection;
-using OMSMessagingAPI.Transport.Messaging;
 
 namespace Trading
 {

@@ -11,32 +11,13 @@ using System.Text;
 using System.Data.OleDb;
 using System.Runtime.InteropServices;
 using System.Management;
-using FLIP.ExchangeSegments.Commodities;
 using System.Net.Sockets;
 using OMSMessagingAPI;
-using OMSMessagingAPI.Messages.Clientpro;
-using OMSMessagingAPI.Message;
-using OMSMessagingAPI.Message.Clientpro;
 using OMSMessagingAPI.Messages;
-using OMSMessagingAPI.Message.Notification;
-using OMSMessagingAPI.Messages.MarketData.Response;
-using OMSMessagingAPI.Messages.Clientpro.Response;
-using OMSMessagingAPI.Messages.MarketData.Request;
-using OMSMessagingAPI.Messages.SMS.Request;
-using OMSMessagingAPI.Messages.OrderManagement.Response;
-using OMSMessagingAPI.Messages.OrderManagement.Request;
 using System.Windows.Forms.VisualStyles;
-using CommonControls;
-using OMSTradingClient;
-using FLIP.Controls;
-using OMSMessagingAPI.Messages.FundManagement.Request;
-using OMSMessagingAPI.Messages.FundManagement.Response;
-using Credit_Request;
 using System.ComponentModel.Design.Serialization;
 using OMSMessagingAPI.Messages.Report.Response;
 using OMSMessagingAPI.Messages.Report.Request;
-using OMSMessagingAPI.Messages.UserMaster.Response;
-using OMSMessagingAPI.Messages.ContractMaster.Response;
 
 
 namespace Trading

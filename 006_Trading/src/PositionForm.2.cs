@@ -2,10 +2,8 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using C1.Win.C1FlexGrid.Util;
 using C1.Win.C1FlexGrid;
 using FEAPI;
-using Flip;
 #endregion
 
 

@@ -6,9 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
-using TradeCiManager;
 using C1.Win.C1Command;
-using Flip;
 
 namespace Trading
 {

@@ -8,7 +8,6 @@ using System.Text;
 using System.Resources;
 using System.Globalization;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 using C1.Win.C1FlexGrid.Classic;
 using OMSMessagingAPI.Messages;
 using System.Web.Services.Protocols;

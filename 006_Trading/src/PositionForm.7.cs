@@ -4,15 +4,9 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using StockGridSetting;
 
 using C1.Win.C1Command;
 using C1.Win.C1FlexGrid.Classic;
-using Software;
-using DataMapping;
-using TradingUtility;
-using All_Classes;
-using StockGridHelper;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
 

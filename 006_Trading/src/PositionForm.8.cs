@@ -5,17 +5,11 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using FEAPI;
-using Trading.Helper_Classes.DataGridViewHandler;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
-using C1.Win.C1FlexGrid.Design;
-using C1.Win.C1FlexGrid.Util;
 using System.Timers;
-using Trading.Helper_Classes;
-using Credit_Reports;
 using System.Management;
 using System.Threading;
-using CTCLWrapper;
 
 namespace Trading
 {

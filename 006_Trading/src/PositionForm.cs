@@ -8,15 +8,11 @@ using C1.Win.C1Command;
 using C1.Win.C1FlexGrid.Classic;
 using System.Threading;
 
-using ProgressGauge;
 using FEAPI;
-using DealerExceptionMailer;
 #region - using -
 using Microsoft.Office.Interop.Excel;
-using OrderEntry;
 using flipBoost;
 using Excel = Microsoft.Office.Interop.Excel;
-using FTETest2.CompanyProfile;
 using System.Xml.XPath;
 
 

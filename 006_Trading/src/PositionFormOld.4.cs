@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
-using ExceptionMailer;
 using OMSMessagingAPI.Messages;
 using System.Drawing.Printing;
 

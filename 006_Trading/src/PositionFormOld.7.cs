@@ -3,20 +3,14 @@ using System.Text;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using OMSConsts;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Order.Request;
-using C1.Util.Licensing;
 using C1.Win.C1FlexGrid;
-using OMSMessagingAPI.Messages.Customer.Request;
-using OMSMessagingAPI.Messages.Customer.Response;
-using OMSMessagingAPI.COMMON_OBJECTS;
 using System.Windows.Forms.DataVisualization.Charting;
 using C1.Win.C1FlexGrid.Classic;
 using OMSMessagingAPI.Messages.Report.Response;
 using OMSMessagingAPI.Messages.Report.Request;
-using FEOms;
 
 namespace Trading
 {

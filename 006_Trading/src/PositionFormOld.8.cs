@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using C1.Win.C1FlexGrid;
 
-using Common;
-using Program;
-using CommExchange;
 
 namespace Trading
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using CommonFunctions;
-using OMSMessagingAPI.Helper;
 
 namespace Trading
 {

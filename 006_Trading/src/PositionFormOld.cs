@@ -7,14 +7,11 @@ using System.Text;
 using System.Windows.Forms;
 using FEAPI;
 using OMSMessagingAPI.Messages;
-using OMSMessagingAPI.MessagingAPI;
 using C1.Win.C1FlexGrid;
-using OMSMessagingAPI.Security;
 using System.Security.Principal;
 using System.ComponentModel.Design;
 using C1.Win.C1Command;
 using C1.Win.C1FlexGrid.Classic;
-using OMSMessagingAPI.General;
 
 namespace Trading
 {

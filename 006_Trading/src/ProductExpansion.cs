@@ -6,14 +6,10 @@ using System.Globalization;
 using System.Windows.Forms;
 using OMSMessagingAPI;
 using System.Xml.Serialization;
-using StringCatalog;
 using C1.Win.C1FlexGrid;
-using Unified.ExceptionHandling.ExceptionHandler;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
 using OMSMessagingAPI.Messages;
-using CommonFunctions;
-using ApplyThemesToForms;
 
 namespace Trading
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Trading;
-using NDde.Client;
 using System.Resources;
 using C1.Win.C1FlexGrid;
 using PluginInterface;

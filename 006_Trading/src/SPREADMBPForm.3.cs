@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using C1.Win.C1Chart;
 using C1.Win.C1FlexGrid;
-using FlipWin;
-using StringClasses;
 using C1.Win.C1FlexGrid.Classic;
 using C1.Win.C1Command;
 

@@ -6,10 +6,6 @@ using C1.Win.C1FlexGrid;
 using Apache.NMS;
 using Apache.NMS.ActiveMQ;
 using System.Management;
-using Trading.Alert;
-using Trading.AxaStockChartX;
-using Trading.Settings;
-using CommonUtilities;
 using OMSMessagingAPI.Messages.Order.Response;
 using OMSMessagingAPI.Messages.OMSDTO;
 

@@ -3,10 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid.Classic;
 
-using Jalnetia.FlipVolControls;
-using FlipCommonUTILObjects;
-using Jalnetia.Saveandrestore;
-using Jalnetia.FlipTickerFilterLBL;
 
 namespace Trading
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Collections;
 using System.Runtime.Remoting;
-using JalroTo.QuickSMS;
 
 namespace Trading
 {

@@ -8,10 +8,6 @@ using System.Net.Sockets;
 using OMSMessagingAPI.Messages.Report;
 using System.Xml.Serialization;
 using OMSMessagingAPI.Messages;
-using OMSMessagingAPI.Messages.OMS;
-using OMSMessagingAPI.Messages.OMS.Request;
-using OMSMessagingAPI.Messages.OMS.Response;
-using OMSMessagingAPI.Messages.OrderManagement;
 using Trading;
 
 namespace Trading

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Trading;
-using Trading.Settings;
 
 namespace Trading
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Trading.Properties;
 using C1.Win.C1FlexGrid;
 using System.Collections.Generic;
-using Logger;
 
 
 

@@ -1,11 +1,8 @@
 using System;
-using Flip;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using C1.Win.C1Command;
-using FlipLib;
 using Trading;
-using PivotTable;
 
 namespace Trading
 {

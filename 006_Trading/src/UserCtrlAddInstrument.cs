@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1Chart;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 using System.Linq;
 
 namespace Trading

@@ -17,8 +17,6 @@ using C1.Win.C1FlexGrid;
 
 using Trading.Properties;
 using Trading.Logging;
-using Trading.CommonLibrary;
-using GTI.FeedEngine;
 using FEAPI;
 using System.Xml.XPath;
 using System.Linq;

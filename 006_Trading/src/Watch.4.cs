@@ -6,32 +6,11 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using Trading.XTickServ;
 
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
-using Trading.MBPSimulation.core;
 
-using Announcement;
-using CustomerCarePortal;
 using Flip_Alert;
-using Forwarding;
-using GTL;
 using GTLChat;
-using GTLCosto;
-using GTLMessage;
-using NDde.Client;
-using Trading.Charts;
-using Trading.FTP;
-using Trading.MBPSimulation;
-using Trading.Parser;
-using Trading.Publisher;
-using Trading.Replacer;
-using Trading.Sender;
-using Trading.SocketConnection;
-using Trading.Sound;
-using Trading.Display;
-using Quick_SMS;
 using CreditRequest;
 
 #if CACHED
@@ -41,14 +20,11 @@ using Memcached.ClientLibrary;
 using C1.Win.C1FlexGrid.Classic;
 using DataTable = System.Data.DataTable;
 
-using Trading.CustomDataControl;
 
 #if ENIT_ALERT || CombinedExe || EQT_FO
 using Trading.AlertPro;
 #endif
 
-using OneTouch_Exe;
-using Trading.SmartOnlineOrder;
 #endregion
 
 namespace Trading

@@ -6,7 +6,6 @@ using C1.Win.C1FlexGrid;
 using System.Net.Mail;
 using System.Windows.Forms;
 using System.Drawing;
-using IndexComponents;
 
 #endregion Namespaces
 

@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 using System.Resources;
 using System.Windows.Forms;
 using System.Linq;
-using TTNetNmsClient;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
 using C1.Win.C1Command;

@@ -1,14 +1,6 @@
 using C1.Win.C1FlexGrid;
-using CommonClasses.ExchFields;
-using CRICommon;
-using CustomUtilityV2;
 using FEAPI;
-using flipFilter;
-using Flip;
-using Flip.MarketsLive;
 using Logging;
-using nsCustomGraphDictionary;
-using RestAPIUtil;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,16 +8,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Touchline;
-using Trading.Controls;
-using Trading.Controls.Indicators;
-using Trading.EquityAnalytics;
-using Trading.Filter;
-using Trading.Globals;
-using Trading.Globals.Enums;
-using Trading.ParserS;
-using Trading.Portfolio_Information;
-using Trading.Report;
 using Trading.Util;
 namespace Trading
 {

@@ -10,7 +10,6 @@ using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 using C1.Win.C1Command;
 using Timer = System.Threading.Timer;
 using Trading.Properties;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
 using System.Resources;
-using CommonFeatures;
 
 namespace Trading
     {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using C1.Win.C1FlexGrid.Util;
 using C1.Win.C1FlexGrid;
 
 namespace Trading

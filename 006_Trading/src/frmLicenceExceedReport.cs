@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1Command;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 using System.Data ;
 using Microsoft.Win32;
 

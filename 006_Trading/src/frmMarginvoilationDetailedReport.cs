@@ -5,10 +5,8 @@ using System.Data;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using Credit.CreditBLL;
 using FEAPI;
 using Logging;
-using MdiF;
 using C1.Win.C1FlexGrid;
 using SAL = Logging.Logging;
 

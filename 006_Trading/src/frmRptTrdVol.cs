@@ -2,7 +2,6 @@ namespace Trading
 {
     using C1.Win.C1FlexGrid;
     using C1.Win.C1FlexGrid.Classic;
-    using InstrumentLookup;
     using Logging;
     using System;
     using System.ComponentModel;

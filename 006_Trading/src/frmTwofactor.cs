@@ -4,12 +4,10 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Trading.Utils;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.AS.Request;
 using OMSMessagingAPI.Messages.AS.Response;
 using System.Globalization;
-using Trading.Controls;
 
 #endregion
 

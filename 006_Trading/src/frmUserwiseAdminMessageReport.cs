@@ -10,8 +10,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
-using TradingLibrary;
-using TradingLibrary.Exchange;
 
 namespace Trading
 {

@@ -9,9 +9,6 @@ using C1.Win.C1FlexGrid.Classic;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
-using OMSMessagingAPI.BOClasses.Response.Customer;
-using OMSMessagingAPI.BOClasses.Request.Customer;
-using FEAPIHandler;
 
 namespace Trading
 {

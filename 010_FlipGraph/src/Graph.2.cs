@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Trading;
-using FEFeedStringParser;
 using AxSTOCKCHARTXLib;
 using STOCKCHARTXLib;
 

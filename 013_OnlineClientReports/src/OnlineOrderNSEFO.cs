@@ -9,7 +9,6 @@ using Trading;
 using C1.Win.C1FlexGrid;
 using OnlineClientReports;
 using System.Drawing;
-using Flip.ConstantsAPI;
 
 namespace OnlineClientReports
 {

@@ -6,7 +6,6 @@ using C1.Win.C1FlexGrid;
 using Trading;
 using Logging;
 using System.Text;
-using OMS.Messaging.TradeAction;
 using OMS.Messaging;
 
 namespace Flip_Alert

@@ -5,10 +5,6 @@ using flipBoost.FBLogging;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using flipBoost.friends;
-using flipBoost.VenueTradeandMDclasses;
-using flipBoost.VenueTradeandMDclasses.TTIEXS;
-using flipBoost.DataBase;
-using Flip;
 
 namespace flipBoost.Cache
 {

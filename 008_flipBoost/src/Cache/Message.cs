@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Flip;
 using System.Data.OleDb;
 using System.Data;
 using System.Threading;

@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using System.Threading;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
-using OMSMessagingAPI.Messages.Security.Response;
 using OMSMessagingAPI.Messages.Order.Response;
 using OnlineClientReports.FBLogging;
 

@@ -2,7 +2,6 @@ using System;
 using System.Data.OleDb;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
-using OMSMessagingAPI.Messages.Security.Response;
 using OMSMessagingAPI.Messages.Order.Response;
 using OMSMessagingAPI.Messages.Report.Response;
 using OnlineClientReports.FBLogging;

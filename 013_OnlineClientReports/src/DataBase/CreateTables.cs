@@ -1,7 +1,6 @@
 using System;
 using System.Data.OleDb;
 using OnlineClientReports.FBLogging;
-using Flip;
 
 namespace OnlineClientReports.DataBase
 {
