@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Logging;
 using OMSMessagingAPI;
-using Controls;
 using System.Data;
 
 

@@ -6,7 +6,6 @@ using C1.Win.C1FlexGrid.Classic;
 
 using Trading.WebRefSummary;
 using System.Resources;
-using ApplicationLog;
 using System.Collections.Generic;
 
 namespace Trading

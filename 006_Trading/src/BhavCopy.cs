@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
 using FEAPI;
-using MsgStructures;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;

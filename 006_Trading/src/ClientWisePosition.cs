@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Trading.Plugin;
 
-using ExceptionLogger = Trading.Plugin.ExceptionLogger;
 
 namespace Trading
 {

@@ -11,7 +11,6 @@ using System.Collections;
 using System.Resources;
 using System.Linq;
 using System.Data;
-using CommonModule;
 
 namespace Trading
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using Application;
 using Trading.WebRefSummary;
 
 namespace Trading

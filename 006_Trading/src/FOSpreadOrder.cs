@@ -4,10 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using OMSWrapper;
-using OMSMessagingAPI.Messaging;
 using System.Resources;
-using TouchscreenKeyboard;
 namespace Trading
 {
      /// <summary>
@@ -97,7 +94,7 @@ namespace Trading
         double n_ExecQty;
 
         
-        private OMSWrapper.OMSWrapper m_Order;
+        private OMSWrapper m_Order;
                        
         private MdiTrading m_frmMdi;
         
@@ -831,7 +828,7 @@ namespace Trading
                 
                  if (ValidateOrder(ref m_OrdInfoLeg1, ref m_OrdInfoLeg2))
                 {
-                   m_Order = new OMSWrapper.OMSWrapper();
+                   m_Order = new OMSWrapper();
                      // A modify carries the original transaction ID, executed quantity, app type,
                      // pending quantity and source, and only on leg 1. That is the only leg sent
                      // by SendModifyOrder below.

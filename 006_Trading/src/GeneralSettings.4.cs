@@ -8,7 +8,6 @@ using Trading.Plugin;
 using PluginInterface;
 using System.Collections.Generic;
 using System.Resources;
-using Flip.Communication;
 using System.Drawing.Text;
 using System.Linq;
 using System.Net.NetworkInformation;

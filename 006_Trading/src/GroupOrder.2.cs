@@ -4,14 +4,10 @@ using System.Data;
 using System.Net.Sockets;
 using C1.Win.C1FlexGrid.Classic;
 using C1.Win.C1FlexGrid;
-using SubformaterCollection;
 using Trading;
-using Commons.Collections;
 using System.Text;
 using System.Text.RegularExpressions;
 using OMSMessagingAPI.Messages;
-using OMSMessagingAPI.Messages.OrderEntry.Request;
-using OMSMessagingAPI.Messages.OrderEntry.Response;
 using OMSMessagingAPI.Messages.Report.Request;
 
 

@@ -11,7 +11,6 @@ using System.Data;
 using System.Security.Cryptography;
 using System.Linq;
 using System.Xml.Linq;
-using CompanyProfile;
 using System.Media;
 
 namespace Trading

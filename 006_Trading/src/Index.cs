@@ -8,7 +8,6 @@ namespace Trading
 	using System.Windows.Forms;
 	using C1.Win.C1FlexGrid;
 	using C1.Win.C1FlexGrid.Classic;
-	using CommonFunctions;
 	using FEAPI;
 	using Logging;
 	using System.Timers;

@@ -6,7 +6,6 @@ using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
 using C1.Win.C1FlexGrid.Util.BaseControls;
 using System.Runtime.Remoting.Lifetime;
-using OneTouchOrder;
 
 #endregion
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Flip;
 
 namespace Trading
 {
@@ -811,7 +810,7 @@ namespace Trading
 
         private void saveFormSettingsToolStripMenu_Click(object sender, EventArgs e)
         {
-            Flip.SaveAndRestore3 lobjForm = new Flip.SaveAndRestore3();
+            SaveAndRestore3 lobjForm = new SaveAndRestore3();
             lobjForm.formPropertiesSave(this);
         }
 

@@ -4,7 +4,6 @@ namespace Trading
     using C1.Win.C1FlexGrid;
     using Charts;
     using ChartsData;
-    using CompanyProfile;
     using Flip_Alert;
     using GTLChat;
     using Microsoft.Office.Interop.Excel;
@@ -16,7 +15,6 @@ namespace Trading
     using System;
     using System.Collections.Generic;
     using System.Data;
-    using System.Data.Services.Client;
     using System.Diagnostics;
     using System.IO;
     using System.Linq;

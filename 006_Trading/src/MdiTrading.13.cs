@@ -11,36 +11,21 @@ using System.Net.Sockets;
 using System.Resources;
 using System.Linq;
 using System.Security.Cryptography;
-using FLIPLabs.QuickSMS;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1Command;
 using GTLChat;
 using Logging;
-using Controls;
 using flipBoost;
 using flipBoost.Cache;
-using flipBoost.Socket;
-using FE.Util;
 
-using OMSMessagingAPI.Extensions;
-using OMSMessagingAPI.Requests;
 using TickCharts;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Report.Response;
 using OMSMessagingAPI.Messages.Report.Request;
-using OMSMessagingAPI.Messages.OMSRequests;
-using Trading.Chat;
-using OMSMessagingAPI.Messages.OMSTradingRequests;
-using OMSMessagingAPI.Messages.SocketSubsDesc;
-using OMSMessagingAPI.Messages.Response;
-using OMSMessagingAPI.Messages.Request;
 using OMSMessagingAPI.Services;
 using FlipGraph;
 
-using Exceptionlogger;
-using VS.Vol.Charts;
-using FLIP.CA;
 namespace Trading
 {
     public partial class MdiTrading : Form
@@ -821,7 +806,7 @@ namespace Trading
         }
         #endregion
 
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             Console.WriteLine(m.ToString());
             // This message is handled here by showing the custom title menu, and it is not passed

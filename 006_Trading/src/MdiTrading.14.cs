@@ -11,9 +11,7 @@ using System.Management;
 
 using C1.Win.C1FlexGrid;
 
-using OMSMessagingAPI.Utils;
 
-using Permission;
 
 using System.Windows.Forms;
 using System.Drawing;

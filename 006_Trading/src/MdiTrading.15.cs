@@ -9,9 +9,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using ExceptionMailer;
 
-using TradeTicker;
 
 #endregion
 

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 
-using Flip;
 using Flip_Alert;
 using AutoUpdaterLib;
-using Trading.CommonClasses;
-using Trading.OneTouchOrder.CommonClasses;
 
 namespace Trading
 {

@@ -14,7 +14,6 @@ using System.Collections.Concurrent;
 using C1.Win.C1FlexGrid;
 using System.Security.Cryptography;
 using Charts;
-using Core.Data;
 
 namespace Trading
 {

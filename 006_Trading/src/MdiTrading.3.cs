@@ -11,21 +11,12 @@ using System.Collections;
 using C1.Win.C1FlexGrid;
 
 
-using DotNetEnterprise.InteractiveAnalytics.Charts;
-using DotNetEnterprise.InteractiveAnalytics.ChartsData;
-using DotNetEnterprise.InteractiveAnalytics.Interfaces;
 using Microsoft.Office.Interop.Excel;
 using OMSMessagingAPI;
 using FEAPI;
-using SpotTicker;
-using Tickerlibrary;
 using OneTouch;
-using CheckBoxComboBox;
-using CheckComboBox;
 using TickerPanel;
-using OMSApp;
 using Trading;
-using Flip;
 
 namespace Trading
 {

@@ -10,13 +10,11 @@ using AutoUpdaterLib;
 using System.Data;
 using System.Security;
 using System.Net.NetworkInformation;
-using System.Web.Hosting;
 using PluginInterface;
 using C1.Win.C1FlexGrid;
 using Apache.NMS;
 using Apache.NMS.ActiveMQ;
 using BWMon;
-using CompanyProfile;
 using OMSMessagingAPI.Services;
 
 

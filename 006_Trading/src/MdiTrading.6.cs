@@ -8,8 +8,6 @@ using System.Resources;
 using System.Drawing;
 using C1.Win.C1Command;
 using Trading;
-using Evromex_Alert;
-using CompanyProfile;
 using Trading.Plugin;
 
     namespace Trading

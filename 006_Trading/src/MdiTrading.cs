@@ -17,33 +17,23 @@ using System.Net.NetworkInformation;
 using C1.Win.C1FlexGrid;
 using NDde;
 using NDde.Server;
-using com.CUTermEngine;
 using C1.Win.C1Chart;
 using C1.Win.C1Command;
 
 using Charts;
-using Datafeed;
 using Flip_Alert;
-using TickChartFrame;
-using FlipCommMsg;
-using SharedCache;
 
 using flipBoost;
 using flipBoost.Cache;
-using flipBoost.Message;
-using flipBoost.Json;
 using Apache.NMS;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Services;
 using OMSMessagingAPI.Messages;
-using OMSMessagingAPI.Messages.Announcement.Request;
-using OMSMessagingAPI.Messages.Announcement.Response;
 using OMSMessagingAPI.Messages.Order.Response;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
 using System.IO.Compression;
 using System.Security.Cryptography;
-using OSS;
 
 namespace Trading
 {
@@ -92,18 +82,11 @@ namespace Trading
         public ToolStripMenuItem MnuAsset = new ToolStripMenuItem();
         public static Icon Appl_Ion;
         public Spread ObjSpread;
-        public static MessageBoxOptions msgOptions;        
         #region Global Variables
         private Trading.Properties.Settings settings = new Trading.Properties.Settings();
-        public static string AppName;
-        public static UserInfo UserDetails;
-        public static Dictionary<string, ExchangeHelper> CurrentExchanges;
         public Dictionary<string, Workspace> m_Workspaces = new Dictionary<string, Workspace>();
-        public static Logging.Logger pLogger;
         public static bool AllowChangeTransPwd;
-        public static bool m_bAfterload = false;
        
-        public static Workspace m_ActiveWorkSpc; 
         public String m_strPath = ""; 
         private string strThisHead = ""; 
         private ContextMenuStrip contextExgIndex = new ContextMenuStrip(); 
@@ -121,7 +104,6 @@ namespace Trading
         #endregion
         
         #endregion
-        public static flipBoost.Cache.flipBoostCache m_FlipBooster;
 
         private List<SelectedSymbol> m_arMdiIdxRecord =
 			new List<SelectedSymbol>();
@@ -165,16 +147,7 @@ namespace Trading
         List<SelectedSymbol> m_IndexPos = new List<SelectedSymbol>();
         public ArrayList m_SmartplsMbp = new ArrayList();
 
-        public static Chart frmGrph;
 
-		public static string m_downloadCenter = "";
-		public static string m_WebService = "";
-        public static string m_MIWebService = "";
-		public static List<string> AllExglist = new List<string>();
-		public static Dictionary<string, ExchangeHelper> AllExchanges = new Dictionary<string, ExchangeHelper>();
-        public static int MINIMUMCHARTPLOTINGINTERVAL = 1;
-        public static Dictionary<string, Flip_Alert.CreateAlerts> DicAlert = new Dictionary<string, Flip_Alert.CreateAlerts>();
-        public static string RMSColumnOrder = "";
 
 
 

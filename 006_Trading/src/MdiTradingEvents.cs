@@ -9,20 +9,8 @@ using System.Resources;
 using System.Reflection;
 using System.Diagnostics.Contracts;
 using System.Globalization;
-using TandC;
-using TradingTerminal;
-using ics;
 using IBSplash;
-using iAlerter;
-using flipGraph;
-using Notifier;
-using StaticExchanges;
-using ChartFrame;
-using OmitCollectn;
-using AxisInfo;
 using Trading;
-using Activation;
-using FlipGuard;
 
 namespace Trading
 {

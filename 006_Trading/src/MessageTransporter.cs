@@ -1,7 +1,6 @@
 using System;
 using Apache.NMS.ActiveMQ;
 using Apache.NMS;
-using AckMode = Apache.NMS.AcknowledgementMode;
 using Trading.Plugin;
 using System.Windows.Forms;
 using System.Resources;

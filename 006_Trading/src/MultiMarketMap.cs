@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
-using IDMProject.Symbols;
 
 namespace Trading
 {

@@ -5,7 +5,7 @@ using OMSMessagingAPI.Messages.Report.Response;
 using OMSMessagingAPI.Messages.Report.Request;
 namespace Trading
 {
-    class OmsMessageSync : OrderStatus
+    class OmsMessageSync : flipBoost.Cache.OrderStatus
     {
         public override OMSDTO[] getOMSMessages(long FromSlNo, long ToSlNo,string serialNo)
         {             

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 #region NameSpaces
-using Trading.Connection;
 using Trading.Plugin;
 
 #endregion

@@ -7,7 +7,6 @@ using FEAPI;
 using C1.Win.C1FlexGrid;
 using System.Drawing.Printing;
 
-using CompanyProfile;
 using Charts;
 
 

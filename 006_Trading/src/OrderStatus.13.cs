@@ -15,7 +15,6 @@ using C1.Win.C1FlexGrid;
 using NDde.Server;
 using System.Net.Mail;
 
-using OneTouchOrder;
 
 using FEAPI;
 using Charts;

@@ -15,7 +15,6 @@ namespace Trading
 
         private delegate void DoStatusUpdateDelegate(OrderInfo Ordinfo, int RowNo, bool b_Createnew);
 
-        private delegate void ExecOrderDelegate(OrderInfo Ordinfo, int RowNo, bool b_Createnew);
         /// <summary>
         /// Numeric codes tag incoming order updates by kind; values are matched against received
         /// data, so renumbering a member breaks recognition of that update type.

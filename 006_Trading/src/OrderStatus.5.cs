@@ -1,12 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using OneTouchOrderBook;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
-using YesOrderAPI;
-using YesOrderAPI.APIConstants;
-using YesOrderAPI.Model;
 namespace Trading
 {
     public partial class OrderStatus : Form

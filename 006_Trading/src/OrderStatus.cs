@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Drawing;
-using Licence;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using C1.Win.C1FlexGrid;
@@ -14,15 +13,8 @@ using Apache.NMS;
 using Apache.NMS.ActiveMQ;
 
 using Logging;
-using LoginAPI;
-using TransPlant;
-using OMSErrorLogger;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
-using OneTouchOrder;
-using MiscControls;
-using Gadgets;
-using FlexGridExport;
 using C1.Win.C1FlexGrid.Classic;
 using Excel = Microsoft.Office.Interop.Excel;
 
@@ -34,7 +26,6 @@ namespace Trading
     {
         string venue;
         bool b_IsQueryActive;
-        public OMSDTOFactory lobjDTOFactory;
         OrderInfo m_ordStatusInfo;
         public Dictionary<string, OrderInfo> m_OrdBookInfo = new Dictionary<string, OrderInfo>();
         OMSWrapper m_CancelOrderWrapper;

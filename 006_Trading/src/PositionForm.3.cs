@@ -19,59 +19,19 @@ namespace Trading
     {
         #region Public Variables and Objects
 
-        public OMSDTOFactory lobjDTOFactory;
-        private MdiTrading frmMdi; 
         #endregion
 
         #region Private Objects and Variables
 
-        private List<RecordUpdater> m_arUpdate;
-        private System.Windows.Forms.Timer SuspendTimer;
-        private ReportResponse userPosResponse;
-        private FEAPI.SubscriptionRequest m_subscriptionRequest;
-        private FEAPI.SubscriptionRequest m_DupsubscriptionRequest;
-        private System.Windows.Forms.SplitContainer splitContainer3;
-        private System.Windows.Forms.Label lblTotGainorLossVal;
-        private System.Windows.Forms.Label lblTotalMktVal;
-        private System.Windows.Forms.Label lblTotMktValFO;
-        private System.Windows.Forms.Label lblTotMktValCash;
-        private System.Windows.Forms.Label lblGainLossFO;
-        private System.Windows.Forms.Label lblGainLossCash;
-        private System.Windows.Forms.TextBox txtName;
-        private System.Windows.Forms.ToolStripMenuItem mnuSendMail;
-        private System.Windows.Forms.ToolStripMenuItem mnuSendMails;
-        private System.Windows.Forms.ToolStripMenuItem mnuBTSTReports;
-        private System.Windows.Forms.ToolStripMenuItem mnuproductConvertToToolStripMenuItem;
-        private bool allowQuery;
 
         #region PopUp Logic
 
-        public C1.Win.C1FlexGrid.Classic.C1FlexGridClassic fgcTradePosition;
-        public C1.Win.C1FlexGrid.Classic.C1FlexGridClassic fgcIntradayPosition;
-        private System.Windows.Forms.CheckBox chkProduct;
-        public System.Windows.Forms.ComboBox cmbTradeCode;
-        public System.Windows.Forms.ComboBox cmbExchange;
-        public System.Windows.Forms.CheckBox chkExpiry;
 
-        private System.Text.StringBuilder popCashEqv;
-        private System.Text.StringBuilder popPL;
-        private System.Text.StringBuilder popDeposite;
-        private System.Text.StringBuilder popEquity;
-        private System.Text.StringBuilder popMargins;
-        private System.Text.StringBuilder popOptionPremium;
-        private System.Text.StringBuilder splusMargin;
-        private System.Text.StringBuilder popCashEqvCom;
-        private System.Text.StringBuilder popPLCom;
-        private System.Text.StringBuilder popDepositeCom;
-        private PopUp windowpopup;
         #endregion      
 
         #endregion
 
         #region Private Methods
-        private C1.Win.C1FlexGrid.Classic.C1FlexGridClassic fgconsolidated;
-        private C1.Win.C1FlexGrid.Classic.C1FlexGridClassic fgcCashNew;
-        private C1.Win.C1FlexGrid.Classic.C1FlexGridClassic fgcCommodity;
 
         public void setUserPosition(string userCode, string venueCode)
         {

@@ -5,7 +5,6 @@ namespace Trading
         /// <summary>
         /// Required designer variable.
         /// </summary>
-        private System.ComponentModel.IContainer components = null;
 
         #region Windows Form Designer generated code
 
@@ -1410,113 +1409,5 @@ namespace Trading
 
         #endregion
 
-        private System.Windows.Forms.Label lblUserID;
-        private System.Windows.Forms.TextBox txtUser;
-        private System.Windows.Forms.Label lblVenue;
-        private System.Windows.Forms.ComboBox cmbExchange;
-        private System.Windows.Forms.Button btnSearch;
-        private System.Windows.Forms.Button btnBuy;
-        private System.Windows.Forms.Button btnSell;
-        private System.Windows.Forms.Button btnSqrOff;
-        private System.Windows.Forms.Panel panel2;
-        private System.Windows.Forms.ComboBox cmbTradeCode;
-        private System.Windows.Forms.SplitContainer splitContainer3;
-        private System.Windows.Forms.SplitContainer splitContainer1;
-        private System.Windows.Forms.Panel panel3;
-        private System.Windows.Forms.Label lblntpl;
-        private System.Windows.Forms.Label lblnetpl;
-        private System.Windows.Forms.Label lblBKpl;
-        private System.Windows.Forms.Label lblbk;
-        private System.Windows.Forms.Label lblmtmval;
-        private System.Windows.Forms.Label lblMTM;
-        private System.Windows.Forms.Label lblTradeVal;
-        private System.Windows.Forms.Label lblTradeValue;
-        private System.Windows.Forms.Label lblTotNetVal;
-        private System.Windows.Forms.Label lblTotNetValue;
-        private System.Windows.Forms.Label lblTotSellVal;
-        private System.Windows.Forms.Label lblTotSellValue;
-        private System.Windows.Forms.Label lblTotBuyVal;
-        private System.Windows.Forms.Label lblTotBuyValue;
-        private System.Windows.Forms.Label Total;
-        private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.Label lblGainLoss;
-        private System.Windows.Forms.Label lblGainLossFO;
-        private System.Windows.Forms.Label lblGainLossCash;
-        private System.Windows.Forms.Label lblGainFO;
-        private System.Windows.Forms.Label lblGainCash;
-        private System.Windows.Forms.Label lblMKT;
-        private System.Windows.Forms.Label lblTotMktValFO;
-        private System.Windows.Forms.Label lblTotMktValCash;
-        private System.Windows.Forms.Label lblTotalMktVal;
-        private System.Windows.Forms.Label lblFOMktVal;
-        private System.Windows.Forms.Label lblCashMktVal;
-        private System.Windows.Forms.Label lblTotGainorLossVal;
-        private System.Windows.Forms.Label lblTotGainorLoss;
-        private System.Windows.Forms.Label lblTotal;
-        private System.Windows.Forms.Label lblIntra;
-        private System.Windows.Forms.CheckBox chkExpiry;
-        private System.Windows.Forms.ContextMenuStrip contextmnuIntradayPos;
-        private System.Windows.Forms.ToolStripMenuItem mnuBuyIntra;
-        private System.Windows.Forms.ToolStripMenuItem mnuSellintra;
-        private System.Windows.Forms.ToolStripMenuItem mnuSqrOff;
-        private System.Windows.Forms.ToolStripMenuItem mnuExercise;
-        private System.Windows.Forms.ToolStripMenuItem contextmnuIntradayFieldChooser;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-        private System.Windows.Forms.ToolStripMenuItem colorFontSettingsToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem contxtmnuInradaySaveColumn;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem contxtmnuExporttoExcelIntraday;
-        private System.Windows.Forms.ToolStripMenuItem mnuCopyToExcel1;
-        private System.Windows.Forms.ToolStripMenuItem mnuSendMails;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
-        private System.Windows.Forms.ToolStripMenuItem mnuproductConvertToToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem mnuConversionHistory;
-        private System.Windows.Forms.CheckBox chkProduct;
-        private System.Windows.Forms.TextBox txtName;
-        private C1.Win.C1FlexGrid.Classic.C1FlexGridClassic fgcIntradayPosition;
-        private System.Windows.Forms.Label lblStock;
-        private System.Windows.Forms.Label lblTrdPosition;
-        internal C1.Win.C1FlexGrid.Classic.C1FlexGridClassic fgcTradePosition;
-        private System.Windows.Forms.Label label2;
-        private C1.Win.C1FlexGrid.Classic.C1FlexGridClassic fgcCash;
-        private System.Windows.Forms.Button btnColorConverted;
-        private System.Windows.Forms.Label lblasteric;
-        private System.Windows.Forms.Label lblNewMTM;
-        private System.Windows.Forms.Label lblNewMTMVAL;
-        private System.Windows.Forms.Label lblStatusTooltip;
-        private System.Windows.Forms.ToolTip toolTipInfo;
-        private System.Windows.Forms.CheckBox cb_rmsflag;
-        private C1.Win.C1FlexGrid.Classic.C1FlexGridClassic fgcProductBP;
-        private C1.Win.C1FlexGrid.Classic.C1FlexGridClassic fgconsolidated;
-        private System.Windows.Forms.SplitContainer splitContainer2;
-        private System.Windows.Forms.Panel panel4;
-        private System.Windows.Forms.ContextMenuStrip contextMnuPosition;
-        private System.Windows.Forms.ToolStripMenuItem mnuDetails;
-        private System.Windows.Forms.ToolStripMenuItem saveFormSettingsToolStripMenuItem;
-        private System.Windows.Forms.Label lblEquity;
-        private System.Windows.Forms.Label lblCommodity;
-        private System.Windows.Forms.Label lblCurrency;
-        private System.Windows.Forms.Label lblEquityDerivative;
-        private System.Windows.Forms.Label lblColorConverted;
-        private System.Windows.Forms.Label lblICommodity;
-        private System.Windows.Forms.Label lblICurrency;
-        private System.Windows.Forms.Label lblIEquityDerivative;
-        private System.Windows.Forms.Label lblIEquity;
-        private System.Windows.Forms.ContextMenuStrip contextmnuStkinHand;
-        private System.Windows.Forms.ToolStripMenuItem mnuBuystock;
-        private System.Windows.Forms.ToolStripMenuItem mnuSellstock;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
-        private System.Windows.Forms.ToolStripMenuItem mnuprevposproductConvertToToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem mnustockConversionHistory;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
-        private System.Windows.Forms.ToolStripMenuItem mnuBTSTReports;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-        private System.Windows.Forms.ToolStripMenuItem contxtmnuStkinHandfieldChooser;
-        private System.Windows.Forms.ToolStripMenuItem colorFontSettingsToolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem contxtmnuStkinHandSaveColumn;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
-        private System.Windows.Forms.ToolStripMenuItem contxtmnuExporttoExcelStkinHand;
-        private System.Windows.Forms.ToolStripMenuItem mnuCopyToExcel;
-        private System.Windows.Forms.ToolStripMenuItem mnuSendMail;
     }
 }

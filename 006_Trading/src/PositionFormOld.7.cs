@@ -7,7 +7,6 @@ using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Order.Request;
 using C1.Win.C1FlexGrid;
-using System.Windows.Forms.DataVisualization.Charting;
 using C1.Win.C1FlexGrid.Classic;
 using OMSMessagingAPI.Messages.Report.Response;
 using OMSMessagingAPI.Messages.Report.Request;

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using Trading;
 using C1.Win.C1FlexGrid;
-using ExcelOrder;
 using System.Timers;
-using Alerts;
 
 
 namespace Trading

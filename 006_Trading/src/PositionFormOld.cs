@@ -193,7 +193,6 @@ namespace Trading
         private System.Windows.Forms.ToolStripMenuItem colorFontSettingsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem colorFontSettingsToolStripMenuItem1;
 
-        delegate void DoRefreshDelegate(OMSMessagingAPI.Messages.Order.Response.OrderStatusDTO orderStatusDTO);
 
         public PositionFormOld(MdiTrading frm)
         {

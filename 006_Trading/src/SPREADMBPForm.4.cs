@@ -7,7 +7,6 @@ using Apache.NMS;
 using Apache.NMS.ActiveMQ;
 using System.Management;
 using OMSMessagingAPI.Messages.Order.Response;
-using OMSMessagingAPI.Messages.OMSDTO;
 
 
 namespace Trading

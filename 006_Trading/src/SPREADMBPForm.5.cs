@@ -5,13 +5,10 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 
-using Flip.Controls;
-using BroadcastWrapper;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
 using System.Linq;
 using System.Text;
-using Exchange.FEAPI.Enums;
 using Trading.Properties;
 
 namespace Trading

@@ -6,7 +6,7 @@ using C1.Win.C1FlexGrid.Classic;
 
 namespace Trading
 {
-    public partial class SPREADMBPForm : Jalnetia.MagicForm.MagicForm
+    public partial class SPREADMBPForm : MagicForm
 	{
         /// <summary>
         /// Re-lays out the pickers for the chosen exchange. A "CM" exchange clears and disables the

@@ -10,7 +10,6 @@ using Trading;
 using OMSMessagingAPI.Messages.Report.Response;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Risk.Response;
-using JalvoLix.Infra.Utilities;
 using OMSMessagingAPI.Messages.Risk.Request;
 
 namespace Trading

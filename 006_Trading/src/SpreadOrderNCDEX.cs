@@ -4,10 +4,7 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Domain;
-using Utilities;
 using Charts;
-using CommunicationManager;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
 

@@ -6,12 +6,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using Utility;
-using TransactionAPIClass;
 using C1.Win.C1Command;
 using C1.Win.C1FlexGrid;
 using Microsoft.VisualBasic;
-using Flip;
 using C1.Win.C1FlexGrid.Classic;
 
 using OMSMessagingAPI.Messages;

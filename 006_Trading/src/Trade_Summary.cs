@@ -11,7 +11,6 @@ using System.Collections;
 using Trading;
 using Trading.Properties;
 using System.Globalization;
-using OmsTrading;
 
 
 namespace Trading

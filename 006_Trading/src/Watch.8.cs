@@ -8,7 +8,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Trading.Util;
 namespace Trading
 {
     public partial class Watch : MagicForm

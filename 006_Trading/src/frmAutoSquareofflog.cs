@@ -6,7 +6,6 @@ namespace Trading
     using OMSMessagingAPI.Messages.RMS.Response;
     using OMSMessagingAPI.Messages.Report.Request;
     using OMSMessagingAPI.Messages.Report.Response;
-    using OMSMessagingAPI.Notification;
     using OMSMessagingAPI.Services;
     using OMSMessagingAPI.Transport;
     using System;

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Order.Request;
 using OMSMessagingAPI.Messages.Order.Response;
-using OMSMessagingAPI.Messages.MessageTypes;
-using OMSMessagingAPI.Messages.Order.RemoteService;
 
 namespace Trading
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using FEAPI;
 using Logging;
 using C1.Win.C1FlexGrid;
-using SAL = Logging.Logging;
 
 #endregion
 

@@ -7,8 +7,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using Apache.NMS;
-using FlipLibrary;
-using FLIPLabs.QuickSMS;
 using Flip_Alert;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Report.Request;

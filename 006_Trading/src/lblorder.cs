@@ -5,7 +5,6 @@ namespace Trading
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using Trading.Order;
 
     /// <summary>
     /// Confirmation panel for a one-cancels-other order; FillData fills in the text and

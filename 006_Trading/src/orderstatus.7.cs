@@ -5,10 +5,6 @@ using System.Threading;
 using System.ComponentModel;
 
 using C1.Win.C1FlexGrid.Classic;
-using FlipLogic;
-using FLip_Alert;
-using AttachmentDeleteOrder;
-using CompanyProfile;
 
 using System.Linq;
 

@@ -15,63 +15,17 @@ namespace FlipGraph
 {
     public partial class Graph : Trading.MagicForm
     {
-        private System.Windows.Forms.ToolStripMenuItem addLineStudyToolStripMenuItem;
-        public ComboBox cmbScripcode;
-        public ComboBox cmbSeries;
-        public ComboBox cmbExchange;
-        public ComboBox cmbStrike;
-        public ComboBox cmbDate;
-        public ComboBox cmbSymbol;
-        public ComboBox cmbInstType;
-        public ComboBox cmbOptType;
-        private RadioButton m_intraDay;
-        private ToolStrip toolStrip2;
-        public ComboBox cmbIndexExg;
-        private ComboBox cmbIndex;
-        private ToolStripMenuItem lineStudyToolStripMenuItem;
-        private ToolStripButton toolStripButtonLAlign;
-        private ToolStripButton toolStripButtonRAlign;
-        private ToolStripButton toolStripButtonSave;
-        private ToolStripButton toolStripButtonOpen;
-        private ToolStripButton toolStripButtonPrint;
-        private ToolStripButton toolStripButtonXGrid;
-        private ToolStripButton toolStripButtonYGrid;
-        private ToolStripButton toolStripButtonTrendLine;
-        private ToolStripButton toolStripButtonEllipse;
-        private ToolStripButton toolStripButtonRectangle;
-        private ToolStripButton toolStripButtonSpeedLines;
-        private ToolStripButton toolStripButtonGannFan;
-        private ToolStripButton toolStripButtonFibArcs;
-        private ToolStripButton toolStripButtonFibRetra;
-        private ToolStripButton btnZoomOut;
-        private ToolStripButton btnZoomIn;
-        private ToolStripButton btnMoveLeft;
-        private ToolStripButton btnMoveRight;
-        private ToolStripButton toolStripButtonZoom;
-        private ToolStripButton toolStripButton3;
-        public AxStockChartX m_stockchart;
 
-        CiRecord m_record = null;
-        CiRecord m_indexRecord = null;
 
-        CiRecord m_InitialRecord = null;
-        CiRecord m_InitialIndexRecord = null;
 
-        RecordUpdater m_recUpdater = null;
-        RecordUpdater m_recIndexUpdater;
-        RecordUpdater m_underUpdater;
-        RecordUpdater m_InitialRecUpdater;
-        RecordUpdater m_InitialIndexRecUpdater;
 
         public static bool m_InitialDataFromMDS = false;
 
-        private bool isZoom;
 
         private delegate void DoUpdateDelegate();
 
         #region Form Events
 
-        private static Graph m_Graph;
 
         /// <summary>
         /// Appending in this order fixes each button's index in toolStrip2; the zoom handlers rely

@@ -14,13 +14,6 @@ using OMSMessagingAPI.Messages.Order;
 using OMSMessagingAPI.Messages.Order.Response;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Util;
-using OMSMessagingAPI.Messages.FeatureControls;
-using OMSMessagingAPI.Messages.FeatureControls.Response;
-using OMSMessagingAPI.Messages.Functions;
-using OMSMessagingAPI.Messages.Functions.Request;
-using OMSMessagingAPI.Messages.Functions.Response;
-using OMSMessagingAPI.Messages.Functions.Request.Base;
-using OMSMessagingAPI.Messages.Functions.Response.Base;
 namespace Trading.Plugin
 {
     class MessageProvider

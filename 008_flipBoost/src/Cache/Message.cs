@@ -4,7 +4,7 @@ using System.Text;
 using System.Data.OleDb;
 using System.Data;
 using System.Threading;
-using flipBoost.DataBase;
+using OnlineClientReports.DataBase;
 using flipBoost.FBLogging;
 
 namespace flipBoost.Cache

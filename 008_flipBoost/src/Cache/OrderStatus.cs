@@ -4,7 +4,7 @@ using System.Data;
 using System.Data.OleDb;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Order.Response;
-using flipBoost.DataBase;
+using OnlineClientReports.DataBase;
 using flipBoost.FBLogging;
 using System.Threading;
 using OMSMessagingAPI.Messages.FieldType;

@@ -5,9 +5,8 @@ using System.Data;
 using System.Data.OleDb;
 using System.IO;
 using flipBoost.FBLogging;
-using flipBoost.DataBase;
+using OnlineClientReports.DataBase;
 using OMSMessagingAPI.Messages;
-using OMSMessagingAPI.Messages.SystemMessages.Messsage;
 using OMSMessagingAPI.Messages.Report.Response;
 
 namespace flipBoost.Cache
