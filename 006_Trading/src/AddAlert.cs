@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Logging;
 using OMSMessagingAPI;
+using OMSMessagingAPI.Messages;
 using System.Data;
 
 

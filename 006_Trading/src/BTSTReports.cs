@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using Trading;
 using System.Data;
-using Trading.Logging;
+using Logging;
 using C1.Win.C1FlexGrid.Classic;
 
 

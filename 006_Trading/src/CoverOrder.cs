@@ -1653,7 +1653,7 @@ namespace Trading
                         foreach (DataRow rwOrd in dtOrdDetails.Rows)
                         {
                             frmTrade.fgcTradeCode.AddItem("");
-                            strClientType = ((ClientType)Convert.ToInt32(GetVal(rwOrd, "CLIENTTYPE", dtOrdDetails))).ToString();
+                            strClientType = ((CommonModule.ClientType)Convert.ToInt32(GetVal(rwOrd, "CLIENTTYPE", dtOrdDetails))).ToString();
                             frmTrade.fgcTradeCode.SetData(iRow, frmTrade.fgcTradeCode.ColumnCollection.IndexOf("usercode"), GetVal(rwOrd, "USERCODE", dtOrdDetails).ToString());
                             frmTrade.fgcTradeCode.SetData(iRow, frmTrade.fgcTradeCode.ColumnCollection.IndexOf("username"), GetVal(rwOrd, "USERNAME", dtOrdDetails).ToString());
                             frmTrade.fgcTradeCode.SetData(iRow, frmTrade.fgcTradeCode.ColumnCollection.IndexOf("clienttype"), strClientType);

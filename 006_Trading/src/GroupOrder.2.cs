@@ -9,6 +9,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Report.Request;
+using OMSMessagingAPI.Messages.Report.Response;
 
 
 namespace Trading

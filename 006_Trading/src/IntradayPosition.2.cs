@@ -121,7 +121,7 @@ namespace Trading
                     if (repData != null)
                     {
 
-                        MdiTrading.pLogger.WriteLine(Trading.Logging.LogType.Info, "No of clients from booster: " + repData.Rows.Count);
+                        MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "No of clients from booster: " + repData.Rows.Count);
                         foreach (DataRow drow in repData.Rows)
                         {
                             // Only distinct codes are added, since the booster rows can repeat a
@@ -973,7 +973,7 @@ namespace Trading
                 if (pWrkSpc == null)
                 {
                     MessageBox.Show(MdiTrading.resources.GetString("message40"), MdiTrading.resources.GetString("message119"), MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    MdiTrading.pLogger.WriteLine(Trading.Logging.LogType.Error, "Exception in setUserposition" + exp.StackTrace);
+                    MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Exception in setUserposition" + exp.StackTrace);
                 }
             }
             return dt;

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using Charts;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
+using OMSMessagingAPI.Messages.FieldType;
 
 namespace Trading
 {

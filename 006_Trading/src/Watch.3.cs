@@ -16,7 +16,7 @@ using C1.Win.C1FlexGrid.Classic;
 using C1.Win.C1FlexGrid;
 
 using Trading.Properties;
-using Trading.Logging;
+using Logging;
 using FEAPI;
 using System.Xml.XPath;
 using System.Linq;
