@@ -1065,7 +1065,7 @@ namespace Trading
             }
             catch (Exception e)
             {
-                MdiTrading.pLogger.WriteLine(OMSMessagingAPI.Logging.LogType.Error, e.ToString());
+                MdiTrading.pLogger.WriteLine(Logging.LogType.Error, e.ToString());
                 return i;
             }
         }
@@ -1096,7 +1096,7 @@ namespace Trading
             }
             catch (Exception e)
             {
-                MdiTrading.pLogger.WriteLine(OMSMessagingAPI.Logging.LogType.Error, e.ToString());
+                MdiTrading.pLogger.WriteLine(Logging.LogType.Error, e.ToString());
                 return i;
             }
         }
@@ -1124,7 +1124,7 @@ namespace Trading
             }
             catch (Exception e)
             {
-                MdiTrading.pLogger.WriteLine(OMSMessagingAPI.Logging.LogType.Error, e.ToString());
+                MdiTrading.pLogger.WriteLine(Logging.LogType.Error, e.ToString());
                 return false;
             }
         }

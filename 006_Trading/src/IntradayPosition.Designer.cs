@@ -979,7 +979,7 @@ namespace Trading
         private System.Windows.Forms.CheckBox chkProd;
         private System.Windows.Forms.ComboBox cmbTradeCode;
         private System.Windows.Forms.TextBox txtUser;
-        private C1.Win.C1FlexGrid.Classic.C1FlexGridClassic fgcIntradayPosition;
+        public C1.Win.C1FlexGrid.Classic.C1FlexGridClassic fgcIntradayPosition;
         private System.Windows.Forms.Label lblDetails;
         private System.Windows.Forms.CheckBox chkHODB;
         private System.Windows.Forms.Label lblDealerCode;
