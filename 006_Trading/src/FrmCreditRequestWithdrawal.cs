@@ -276,7 +276,7 @@ namespace Trading
                                         // NetTransport takes service, network and daemon in that
                                         // order, hence indexes 1, 2, 0.
                                         NetTransport transport = new NetTransport(MdiTrading.rvconnection[1], MdiTrading.rvconnection[2], MdiTrading.rvconnection[0]);  
-                                        Message oOrder = new Message();  
+                                        TIBCO.Rendezvous.Message oOrder = new TIBCO.Rendezvous.Message();  
                                         oOrder.AddField("MessageType", "BPUPD");  
                                         oOrder.AddField("TableName", "UserAccount");   
                                         oOrder.AddField("CompanyID", 1);  

@@ -6,7 +6,6 @@ namespace Trading
     using ChartsData;
     using Flip_Alert;
     using GTLChat;
-    using Microsoft.Office.Interop.Excel;
     using Microsoft.VisualBasic;
     using OMSMessagingAPI;
     using OMSMessagingAPI.Messages;

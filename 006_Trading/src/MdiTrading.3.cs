@@ -11,7 +11,6 @@ using System.Collections;
 using C1.Win.C1FlexGrid;
 
 
-using Microsoft.Office.Interop.Excel;
 using OMSMessagingAPI;
 using FEAPI;
 using OneTouch;

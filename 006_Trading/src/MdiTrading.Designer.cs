@@ -14,7 +14,6 @@ using System.Media;
 using PluginInterface;
 using Match = System.Text.RegularExpressions.Match;
 using System.Drawing.Printing;
-using Microsoft.Office.Interop.Excel;  
 
 
 

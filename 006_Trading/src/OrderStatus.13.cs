@@ -20,7 +20,6 @@ using FEAPI;
 using Charts;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
-using Microsoft.Office.Interop.Excel;
 
 namespace Trading
 {

@@ -10,7 +10,6 @@ using System.Threading;
 
 using FEAPI;
 #region - using -
-using Microsoft.Office.Interop.Excel;
 using flipBoost;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Xml.XPath;
