@@ -11,7 +11,6 @@ using System.Collections;
 using System.Resources;
 using System.Linq;
 using System.Data;
-using CommonModule;
 
 namespace Trading
 {
@@ -1066,7 +1065,7 @@ namespace Trading
             }
             catch (Exception e)
             {
-                MdiTrading.pLogger.WriteLine(OMSMessagingAPI.Logging.LogType.Error, e.ToString());
+                MdiTrading.pLogger.WriteLine(Logging.LogType.Error, e.ToString());
                 return i;
             }
         }
@@ -1097,7 +1096,7 @@ namespace Trading
             }
             catch (Exception e)
             {
-                MdiTrading.pLogger.WriteLine(OMSMessagingAPI.Logging.LogType.Error, e.ToString());
+                MdiTrading.pLogger.WriteLine(Logging.LogType.Error, e.ToString());
                 return i;
             }
         }
@@ -1125,7 +1124,7 @@ namespace Trading
             }
             catch (Exception e)
             {
-                MdiTrading.pLogger.WriteLine(OMSMessagingAPI.Logging.LogType.Error, e.ToString());
+                MdiTrading.pLogger.WriteLine(Logging.LogType.Error, e.ToString());
                 return false;
             }
         }
@@ -1654,7 +1653,7 @@ namespace Trading
                         foreach (DataRow rwOrd in dtOrdDetails.Rows)
                         {
                             frmTrade.fgcTradeCode.AddItem("");
-                            strClientType = ((ClientType)Convert.ToInt32(GetVal(rwOrd, "CLIENTTYPE", dtOrdDetails))).ToString();
+                            strClientType = ((CommonModule.ClientType)Convert.ToInt32(GetVal(rwOrd, "CLIENTTYPE", dtOrdDetails))).ToString();
                             frmTrade.fgcTradeCode.SetData(iRow, frmTrade.fgcTradeCode.ColumnCollection.IndexOf("usercode"), GetVal(rwOrd, "USERCODE", dtOrdDetails).ToString());
                             frmTrade.fgcTradeCode.SetData(iRow, frmTrade.fgcTradeCode.ColumnCollection.IndexOf("username"), GetVal(rwOrd, "USERNAME", dtOrdDetails).ToString());
                             frmTrade.fgcTradeCode.SetData(iRow, frmTrade.fgcTradeCode.ColumnCollection.IndexOf("clienttype"), strClientType);

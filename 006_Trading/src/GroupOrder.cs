@@ -5,14 +5,12 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml.Serialization;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 using C1.Win.C1Command;
 using System.Net.NetworkInformation;
 using System.Data;
 using System.Security.Cryptography;
 using System.Linq;
 using System.Xml.Linq;
-using CompanyProfile;
 using System.Media;
 
 namespace Trading

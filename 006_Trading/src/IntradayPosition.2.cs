@@ -7,7 +7,6 @@ using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid.Classic;
-using C1.Win.C1FlexGrid.Util;
 using System.Drawing.Design;
 using System.Drawing.Imaging;
 using System.Data.OleDb;
@@ -19,8 +18,6 @@ using System.IO.Ports;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
-using OMSMessagingAPI.Messages.Market.Request;
-using OMSMessagingAPI.Marketdepth;
 using System.Management;
 using System.IO.Compression;
 
@@ -124,7 +121,7 @@ namespace Trading
                     if (repData != null)
                     {
 
-                        MdiTrading.pLogger.WriteLine(Trading.Logging.LogType.Info, "No of clients from booster: " + repData.Rows.Count);
+                        MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "No of clients from booster: " + repData.Rows.Count);
                         foreach (DataRow drow in repData.Rows)
                         {
                             // Only distinct codes are added, since the booster rows can repeat a
@@ -976,7 +973,7 @@ namespace Trading
                 if (pWrkSpc == null)
                 {
                     MessageBox.Show(MdiTrading.resources.GetString("message40"), MdiTrading.resources.GetString("message119"), MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    MdiTrading.pLogger.WriteLine(Trading.Logging.LogType.Error, "Exception in setUserposition" + exp.StackTrace);
+                    MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Exception in setUserposition" + exp.StackTrace);
                 }
             }
             return dt;

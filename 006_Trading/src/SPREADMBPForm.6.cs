@@ -3,14 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid.Classic;
 
-using Jalnetia.FlipVolControls;
-using FlipCommonUTILObjects;
-using Jalnetia.Saveandrestore;
-using Jalnetia.FlipTickerFilterLBL;
 
 namespace Trading
 {
-    public partial class SPREADMBPForm : Jalnetia.MagicForm.MagicForm
+    public partial class SPREADMBPForm : MagicForm
 	{
         /// <summary>
         /// Re-lays out the pickers for the chosen exchange. A "CM" exchange clears and disables the

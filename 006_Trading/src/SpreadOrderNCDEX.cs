@@ -4,12 +4,10 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Domain;
-using Utilities;
 using Charts;
-using CommunicationManager;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
+using OMSMessagingAPI.Messages.FieldType;
 
 namespace Trading
 {
