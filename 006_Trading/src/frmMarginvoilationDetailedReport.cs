@@ -266,7 +266,7 @@ namespace Trading
             // The type is set again because StopSubsribe switches this same request object to
             // Unsubscribe.
             SubscripReq.RequestType = SubscriptionReqType.Position;
-            FEAPI.MdsRequests.Subscribe(SubscripReq);
+            MdsRequests.Subscribe(SubscripReq);
         }
 
         public void UpdateMktRate(CiRecord ciRecord)
@@ -305,7 +305,7 @@ namespace Trading
         {
             // This reuses the request built in bind, so it covers every instrument added there.
             SubscripReq.RequestType = SubscriptionReqType.Unsubscribe;
-            FEAPI.MdsRequests.Subscribe(SubscripReq);
+            MdsRequests.Subscribe(SubscripReq);
         }
 
         private void btnRefresh_Click(object sender, EventArgs e)
