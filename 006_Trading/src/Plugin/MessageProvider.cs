@@ -1507,7 +1507,7 @@ namespace Trading.Plugin
             tr.Stop();
             try
             {
-                if (Trading.Global.newPlugin != null)
+                if (Global.newPlugin != null)
                 {
                     // Only the user configured as the MTM-calculating user exports. Every other
                     // terminal just restarts the timer.
@@ -1522,7 +1522,7 @@ namespace Trading.Plugin
                             // handed over. An unparsable ID gives 0.
                             Int32.TryParse(dt1.Rows[dt1.Rows.Count - 1]["UniqueID"].ToString(), out Id);
                             string query = BackupToLogDB(dt1, "autosquareoffmesssagelog");
-                            Trading.Global.newPlugin.Instance.Misc1 = query;
+                            Global.newPlugin.Instance.Misc1 = query;
                             LastsavedUniqueID = Id;
 
                         }
@@ -1558,7 +1558,7 @@ namespace Trading.Plugin
             try
             {
                 Trading.MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "Missing Message Loading Messagelog data from main DB started");
-                ResponceDto responceDto = Trading.Global.newPlugin.Instance.GetData(results, "SPLOADFLIPLITELOG", "logDB", "FLIP_SURVEILLANCE");
+                ResponceDto responceDto = Global.newPlugin.Instance.GetData(results, "SPLOADFLIPLITELOG", "logDB", "FLIP_SURVEILLANCE");
                 Trading.MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "Missing Message Loading Messagelog data from main DB Completed");
                 // An ErrorCode of 0 means success. Positive codes are logged only when they have a
                 // known text, and negative codes are logged with the server message.
@@ -1883,7 +1883,7 @@ namespace Trading.Plugin
                 results.Add("P_UserCode|" + Usercode.ToString(), System.Data.DbType.String);
                 results.Add("P_Type| ", System.Data.DbType.String);
                 results.Add("p_EnteringUserCode|" + MdiTrading.loginID.ToString(), System.Data.DbType.String);
-                ResponceDto responceDto = Trading.Global.newPlugin.Instance.GetData(results, "SPLOADFLIPLITELOG", "logDB", "FLIP_SURVEILLANCE");
+                ResponceDto responceDto = Global.newPlugin.Instance.GetData(results, "SPLOADFLIPLITELOG", "logDB", "FLIP_SURVEILLANCE");
                 if (responceDto.ErrorCode == 0)
                 {
                     DataSet dataSet = responceDto.Result;
