@@ -300,7 +300,7 @@ namespace Trading
 				}
 				c.setVenueDisplayFormat = counter;
 				c.SetFieldDisplayFormat();
-				FeLib.ScripType sct = CommonModule.GetScripType(exchange.GetScripType(c.p_strScripcode));
+				string sct = CommonModule.GetScripType(exchange.GetScripType(c.p_strScripcode));
 				c.GetArrayList();
 
 				fgcIndex.AddItem("");
@@ -503,7 +503,7 @@ namespace Trading
 					}
 					c.setVenueDisplayFormat = counter;
 					c.SetFieldDisplayFormat();
-					FeLib.ScripType sct = CommonModule.GetScripType(exchange.GetScripType(c.p_strScripcode));
+					string sct = CommonModule.GetScripType(exchange.GetScripType(c.p_strScripcode));
 					c.GetArrayList();
 
 					fgcIndex.AddItem("");
