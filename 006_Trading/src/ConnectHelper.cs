@@ -237,7 +237,7 @@ namespace Trading
         public void OpenMDSConnection(object obj)
         {
             MdiTrading.pLogger.WriteLine(Logging.LogType.Info, " Attempting Connection...");
-            MDSMsg loginRes;
+            Common.MDSMsg loginRes;
             // retryCount advances only for the four retryable error codes, each after a 4-second
             // pause. A version mismatch or any other code ends the loop at once, so there are at
             // most three Connect calls.
