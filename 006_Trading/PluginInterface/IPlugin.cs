@@ -52,6 +52,23 @@ namespace PluginInterface
         Field_Control = 31
     }
 
+    /// <summary>Column keys of the market-by-price depth grid (the keys MBAForm writes literally).</summary>
+    public static class FormatTable
+    {
+        public const string colAvgPrice = "6";
+        public const string colASpreadSell = "8";
+        public const string colSpreadSell = "9";
+        public const string colBestBuyQty = "74";
+    }
+
+    /// <summary>Column keys of the market-by-price values grid (the keys MBAForm writes literally).</summary>
+    public static class FormatTableSpreadmbp
+    {
+        public const string colLabelHeader = "0", colGorLHeader = "0", colMTMPosHeader = "3";
+        public const string colOpenHeader = "2", colHighHeader = "2", colLowHeader = "2", colClosevalHeader = "2", colPClosevalHeader = "2";
+        public const string colNetchgpercentHeader = "4", colNetchgHeader = "4";
+    }
+
     public class ExchangeHelperProperties
     {
         public string SetGetExgName { get; set; }
