@@ -36,9 +36,8 @@ namespace FEAPI
         internal Session(Config c)
         {
             config = c;
-            string file = (c.DefinitionFile ?? "").Replace('\\', Path.DirectorySeparatorChar);
-            if (File.Exists(file))
-                foreach (string line in File.ReadAllLines(file))
+            if (File.Exists(c.DefinitionFile))
+                foreach (string line in File.ReadAllLines(c.DefinitionFile))
                 {
                     string[] cols = line.Split('\t');
                     if (line.StartsWith("#") || cols.Length < 3) continue;

@@ -17,7 +17,7 @@ namespace Trading
         {
             try
             {
-                Config c = new Config();
+                FEAPI.Config c = new FEAPI.Config();
                 string trservers;
                 string[] trserver;
                 int conTimeout = 0;
@@ -183,7 +183,7 @@ namespace Trading
             bool returnValue = false;
             try
             {
-                Config c = new Config();
+                FEAPI.Config c = new FEAPI.Config();
                 c.Param = " ";
                 c.HostNameOrAddress = address;
                 c.Protocol = (ConnectionProtocol)Enum.Parse(typeof(ConnectionProtocol), protocol.Trim(), true);

@@ -21,10 +21,10 @@ namespace Trading.Tests.FEAPITests
             public void OnSystemMessage(MDSMsg msg) { }
         }
 
-        static Config NewConfig(string name, int port)
+        static FEAPI.Config NewConfig(string name, int port)
         {
             // Set the way ConnectHelper.initSession sets it, with this machine as the server.
-            return new Config
+            return new FEAPI.Config
             {
                 HostNameOrAddress = "localhost", Protocol = ConnectionProtocol.TCP, RemoteEndPort = port,
                 ConnectionTimeOut = 5, SessionName = name, UserCode = "U1",
