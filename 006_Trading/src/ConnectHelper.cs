@@ -253,42 +253,42 @@ namespace Trading
 
                 // The login result is read from the first element of the ERROR_CD field, cast to
                 // int.
-                if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == ErrorCodes.MDS_LOGIN_SUCCESS)
+                if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == FEAPI.ErrorCodes.MDS_LOGIN_SUCCESS)
                 {
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "Connection Established.... ");
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "Connected ...Session Key is : " + MdsRequests.GetSession().getSessionId());
                     m_frmMdi.SetStausMessage(MdiTrading.resources.GetString("conn_Ready"));
                     break;
                 }
-                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == ErrorCodes.MDS_UNSUCCESSFUL_COMPLETION)
+                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == FEAPI.ErrorCodes.MDS_UNSUCCESSFUL_COMPLETION)
                 {
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "MDS_UNSUCCESSFUL_COMPLETION.... ");
                     m_frmMdi.SetStausMessage(m_status + MdiTrading.resources.GetString("conn_MDSFailed"));
                     Thread.Sleep(4000);
                     retryCount += 1;
                 }
-                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == ErrorCodes.MDS_OPERATION_FAILED)
+                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == FEAPI.ErrorCodes.MDS_OPERATION_FAILED)
                 {
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "MDS_OPERATION_FAILED.... ");
                     m_frmMdi.SetStausMessage(m_status + MdiTrading.resources.GetString("conn_MDSFailed"));
                     Thread.Sleep(4000);
                     retryCount += 1;
                 }
-                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == ErrorCodes.CONNECTION_ERROR)
+                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == FEAPI.ErrorCodes.CONNECTION_ERROR)
                 {
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "CONNECTION_ERROR.... ");
                     m_frmMdi.SetStausMessage(m_status + MdiTrading.resources.GetString("conn_MDSFailed"));
                     Thread.Sleep(4000);
                     retryCount += 1;
                 }
-                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == ErrorCodes.UNKNOWN_ERROR)
+                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == FEAPI.ErrorCodes.UNKNOWN_ERROR)
                 {
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "UNKNOWN_ERROR.... ");
                     m_frmMdi.SetStausMessage(m_status + MdiTrading.resources.GetString("conn_MDSFailed"));
                     Thread.Sleep(4000);
                     retryCount += 1;
                 }
-                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == ErrorCodes.MDS_VERSION_MISMATCH)
+                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == FEAPI.ErrorCodes.MDS_VERSION_MISMATCH)
                 {
                     m_frmMdi.SetStausMessage(m_status + MdiTrading.resources.GetString("MDS_VERSION_MISMATCH"));
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Failed to Login.... ");
