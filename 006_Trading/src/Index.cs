@@ -299,7 +299,7 @@ namespace Trading
 				}
 				c.setVenueDisplayFormat = counter;
 				c.SetFieldDisplayFormat();
-				FeLib.ScripType sct = CommonModule.GetScripType(exchange.GetScripType(c.p_strScripcode));
+				string sct = CommonModule.GetScripType(exchange.GetScripType(c.p_strScripcode));
 				c.GetArrayList();
 
 				fgcIndex.AddItem("");
@@ -502,7 +502,7 @@ namespace Trading
 					}
 					c.setVenueDisplayFormat = counter;
 					c.SetFieldDisplayFormat();
-					FeLib.ScripType sct = CommonModule.GetScripType(exchange.GetScripType(c.p_strScripcode));
+					string sct = CommonModule.GetScripType(exchange.GetScripType(c.p_strScripcode));
 					c.GetArrayList();
 
 					fgcIndex.AddItem("");
