@@ -10,6 +10,7 @@ using C1.Win.C1FlexGrid.Classic;
 using System.Linq;
 using System.Text;
 using Trading.Properties;
+using Exchange.FEAPI.Enums;
 
 namespace Trading
 {
