@@ -169,10 +169,11 @@ namespace C1.Win.C1Chart
                 ChartDataSeries first = series[0];
                 for (int i = 0; i < first.X.Values.Length && i < first.Y.Values.Length; i++)
                 {
+                    System.Drawing.Drawing2D.GraphicsState state = g.Save();
                     g.TranslateTransform(px(xOf(first, i)), plot.Bottom + 2);
                     g.RotateTransform(ChartArea.AxisX.AnnotationRotation);
                     g.DrawString(Convert.ToString(first.X.Values[i]), Font, xText, 0, 0);
-                    g.ResetTransform();
+                    g.Restore(state);
                 }
                 g.DrawString(ChartArea.AxisX.Text, Font, xText, plot.Left + plot.Width / 2, Height - Font.Height);
                 g.DrawString(ChartArea.AxisY.Text, Font, yText, 0, 0);

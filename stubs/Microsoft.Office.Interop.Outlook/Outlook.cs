@@ -80,7 +80,8 @@ namespace Microsoft.Office.Interop.Outlook
             return new MailItem
             {
                 SentOn = DateTimeOffset.TryParse(header("Date"), CultureInfo.InvariantCulture, DateTimeStyles.None, out sent) ? sent.LocalDateTime : File.GetLastWriteTime(file),
-                SenderName = header("From"),
+                // Outlook gives the sender's display name, without the address.
+                SenderName = header("From") == null ? null : Regex.Replace(header("From"), @"\s*<[^>]*>$", "").Trim('"', ' '),
                 Subject = header("Subject"),
                 Body = html ? WebUtility.HtmlDecode(Regex.Replace(body, "<[^>]*>", "")) : body,
                 HTMLBody = html ? body : "<html><body><pre>" + WebUtility.HtmlEncode(body) + "</pre></body></html>",
