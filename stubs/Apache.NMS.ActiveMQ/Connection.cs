@@ -40,6 +40,9 @@ namespace Apache.NMS.ActiveMQ
         private readonly BinaryWriter writer;
         private readonly Dictionary<int, MessageConsumer> consumers = new Dictionary<int, MessageConsumer>();
         private readonly ManualResetEvent started = new ManualResetEvent(false);
+        // Listeners run on their own thread, so a listener that waits (on the UI thread, say) never holds up
+        // the reading of replies that Receive waits for.
+        private readonly BlockingCollection<Action> listenerCalls = new BlockingCollection<Action>();
         private int lastConsumerId;
 
         internal Connection(TcpClient client)
@@ -47,6 +50,7 @@ namespace Apache.NMS.ActiveMQ
             this.client = client;
             writer = new BinaryWriter(client.GetStream());
             new Thread(ReadFrames) { IsBackground = true, Name = "NMS reader" }.Start();
+            new Thread(() => { foreach (Action call in listenerCalls.GetConsumingEnumerable()) call(); }) { IsBackground = true, Name = "NMS listeners" }.Start();
         }
 
         public ISession CreateSession() { return new Session(this); }
@@ -81,7 +85,7 @@ namespace Apache.NMS.ActiveMQ
 
         internal MessageConsumer Subscribe(IDestination destination)
         {
-            MessageConsumer consumer = new MessageConsumer();
+            MessageConsumer consumer = new MessageConsumer(listenerCalls);
             lock (consumers)
                 consumers[++lastConsumerId] = consumer;
             Write(w => { w.Write((byte)1); w.Write(lastConsumerId); ActiveMQMessage.WriteDestination(w, destination); });
@@ -164,7 +168,10 @@ namespace Apache.NMS.ActiveMQ
     internal class MessageConsumer : IMessageConsumer
     {
         private readonly BlockingCollection<IMessage> received = new BlockingCollection<IMessage>();
+        private readonly BlockingCollection<Action> listenerCalls;
         private MessageListener listener;
+
+        internal MessageConsumer(BlockingCollection<Action> listenerCalls) { this.listenerCalls = listenerCalls; }
 
         /// <summary>Messages go to the listeners once one is attached; until then they wait for Receive.</summary>
         public event MessageListener Listener
@@ -176,7 +183,7 @@ namespace Apache.NMS.ActiveMQ
                     listener += value;
                     IMessage waiting;
                     while (received.TryTake(out waiting))
-                        value(waiting);
+                        Call(value, waiting);
                 }
             }
             remove { lock (received) listener -= value; }
@@ -184,22 +191,28 @@ namespace Apache.NMS.ActiveMQ
 
         internal void Dispatch(IMessage message)
         {
-            MessageListener current;
             lock (received)
             {
-                current = listener;
-                if (current == null)
+                if (listener == null)
                     received.Add(message);
+                else
+                    Call(listener, message);
             }
-            // As with the real client, a listener's fault does not stop delivery.
-            try
+        }
+
+        private void Call(MessageListener target, IMessage message)
+        {
+            listenerCalls.Add(() =>
             {
-                if (current != null)
-                    current(message);
-            }
-            catch (Exception)
-            {
-            }
+                // As with the real client, a listener's fault does not stop delivery.
+                try
+                {
+                    target(message);
+                }
+                catch (Exception)
+                {
+                }
+            });
         }
 
         public IMessage Receive(TimeSpan timeout)
