@@ -2,6 +2,7 @@
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace C1.Win.C1Command
@@ -24,11 +25,17 @@ namespace C1.Win.C1Command
 
         public C1DockingTabPage this[int index] { get { return (C1DockingTabPage)pages[index]; } }
 
-        public void Insert(int index, C1DockingTabPage page) { pages.Insert(index, page); }
+        /// <summary>A page already in the collection moves to index.</summary>
+        public void Insert(int index, C1DockingTabPage page)
+        {
+            pages.Remove(page);
+            pages.Insert(index, page);
+        }
 
         public void Remove(C1DockingTabPage page) { pages.Remove(page); }
 
-        public IEnumerator GetEnumerator() { return pages.GetEnumerator(); }
+        /// <summary>Enumerates a copy, so pages can be moved while enumerating.</summary>
+        public IEnumerator GetEnumerator() { return pages.Cast<TabPage>().ToArray().GetEnumerator(); }
     }
 
     public class C1DockingTab : TabControl, ISupportInitialize
