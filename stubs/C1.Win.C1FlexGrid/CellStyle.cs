@@ -24,8 +24,9 @@ namespace C1.Win.C1FlexGrid
         internal CellStyle(C1FlexGridBase grid, string name) { this.grid = grid; Name = name; }
 
         public string Name { get; }
-        public Color BackColor { get { return back ?? Color.Empty; } set { back = value; Changed(); } }
-        public Color ForeColor { get { return fore ?? Color.Empty; } set { fore = value; Changed(); } }
+        // An element this style leaves unset reads as the Normal style's (or the grid's) value.
+        public Color BackColor { get { return back ?? grid.Styles.Normal.back ?? grid.BackColor; } set { back = value; Changed(); } }
+        public Color ForeColor { get { return fore ?? grid.Styles.Normal.fore ?? grid.ForeColor; } set { fore = value; Changed(); } }
         public Font Font { get { return font ?? grid.Font; } set { font = value; Changed(); } }
         public TextAlignEnum TextAlign { get { return textAlign ?? TextAlignEnum.LeftCenter; } set { textAlign = value; Changed(); } }
         public ImageAlignEnum ImageAlign { get { return imageAlign ?? ImageAlignEnum.LeftCenter; } set { imageAlign = value; Changed(); } }
