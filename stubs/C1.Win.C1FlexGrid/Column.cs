@@ -142,6 +142,7 @@ namespace C1.Win.C1FlexGrid
         public Column Insert(int index) { var c = new Column(grid); list.Insert(index, c); grid.Invalidate(); return c; }
         public void Remove(int index) { list.RemoveAt(index); grid.Invalidate(); }
         public void Remove(Column col) { list.Remove(col); grid.Invalidate(); }
+        public void Remove(string name) { Remove(IndexOf(name)); }
         public void Move(int indexOld, int indexNew)
         {
             var c = list[indexOld];
