@@ -62,7 +62,7 @@ namespace C1.Win.C1FlexGrid
         public int Y { get; }
     }
 
-    // The outline of subtotal (node) rows: Column shows the +/- glyphs, Show(level) collapses nodes at that level and deeper.
+    // The outline of subtotal (node) rows: Column shows the +/- glyphs, Show(level) collapses the nodes deeper than level and expands the rest.
     public class GridTree
     {
         readonly C1FlexGridBase grid;
@@ -73,7 +73,7 @@ namespace C1.Win.C1FlexGrid
         public Color LineColor { get; set; } = Color.DarkGray;
         public void Show(int level)
         {
-            foreach (Row r in grid.rows.list) if (r.node) r.collapsed = r.level >= level;
+            foreach (Row r in grid.rows.list) if (r.node) r.collapsed = r.level > level;
             grid.Invalidate();
         }
     }
