@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
+using C1.Win.C1FlexGrid.Classic;
 using System.Web.Services.Protocols;
 
 
