@@ -11,11 +11,9 @@ namespace OMSMessagingAPI.Services
 	using Messages.FieldType;
 	using Messages.Report.Request;
 	using Messages.Report.Response;
-	using Messages.Improtance.Response;
 	using Messages.Risk.Response;
 	using Messages.Risk.Request;
 	using Messages.RMS.Request;
-	using Messages.RMS.Response;
 	using OMSMessagingAPI.Transport;
 
 	/// <summary>

@@ -6,8 +6,8 @@ using OMSMessagingAPI.Messages.Order.request;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
 using TIBCO.Rendezvous;
+using FieldType = OMSMessagingAPI.Messages.FieldType;
 using OMSMessagingAPI.Messages.RMS.Request;
-using OMSMessagingAPI.Messages.RMS.Response;
 
 namespace OMSMessagingAPI.Util
 {

@@ -31,12 +31,12 @@ namespace OMSMessagingAPI.Util
                 // Hashtable.Add throws on a duplicate key, so each message type code may appear
                 // only once. Class names may repeat, as OrderStatusDTO does for ORDER_STATUS and
                 // ONLINE_ORDER_STATUS.
-                DTOStore.Add(MessageTypes.getMessageType(MessageType.OMS_GENERAL), "OMSMessagingAPI.Messages.MSGeneralMessageDTO");
+                DTOStore.Add(MessageTypes.getMessageType(MessageType.OMS_GENERAL), "OMSMessagingAPI.Messages.OMSGeneralMessageDTO");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.AUTHETICATION_REQUEST), "OMSMessagingAPI.Messages.AS.Request.AuthenticationRequestDTO");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.AUTHETICATION_RESPONSE), "OMSMessagingAPI.Messages.AS.Response.AuthenticationResponseDTO");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.LOGOUT_REQUEST), "OMSMessagingAPI.Messages.AS.Request.LogoutRequestDTO");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.LOGOUT_RESPONSE), "OMSMessagingAPI.Messages.AS.Response.LogoutResponseDTO");
-                DTOStore.Add(MessageTypes.getMessageType(MessageType.CHANGE_PASSWORD_REQUEST), "OMSMessagingAPI.Messages.AS.Request.ChangePasswdRequestDTO");
+                DTOStore.Add(MessageTypes.getMessageType(MessageType.CHANGE_PASSWORD_REQUEST), "OMSMessagingAPI.Messages.AS.Request.ChangePasswordRequestDTO");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.CHANGE_PASSWORD_RESPONSE), "OMSMessagingAPI.Messages.AS.Response.ChangePasswordResponseDTO");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.RESET_PASSWORD_REQUEST), "OMSMessagingAPI.Messages.AS.Request.ResetPasswordRequestDTO");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.RESET_PASSWORD_RESPONSE), "OMSMessagingAPI.Messages.AS.Response.ResetPasswordResponseDTO");
@@ -47,8 +47,8 @@ namespace OMSMessagingAPI.Util
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.MODIFY_ORDER_RESPONSE), "OMSMessagingAPI.Messages.Order.response.ModifyOrderResponseDTO");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.CANCEL_ORDER_RESPONSE), "OMSMessagingAPI.Messages.Order.response.CancelOrderResponseDTO");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.ORDER_STATUS), "OMSMessagingAPI.Messages.Order.Response.OrderStatusDTO");
-                DTOStore.Add(MessageTypes.getMessageType(MessageType.REPORT_REQUEST), "OMSMessagingAPI.Messages.Report.Request.ReportRequestDTO");
-                DTOStore.Add(MessageTypes.getMessageType(MessageType.REPORT_RESPONSE), "OMSMessagingAPI.Messages.Report.Response.ReportResponseDTO");
+                DTOStore.Add(MessageTypes.getMessageType(MessageType.REPORT_REQUEST), "OMSMessagingAPI.Messages.Report.Request.ReportRequest");
+                DTOStore.Add(MessageTypes.getMessageType(MessageType.REPORT_RESPONSE), "OMSMessagingAPI.Messages.Report.Response.ReportResponse");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.CREDIT_REQUEST), "OMSMessagingAPI.Messages.Risk.Request.CRRequestDTO");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.CREDIT_RESPONSE), "OMSMessagingAPI.Messages.Risk.Response.CRResponseDTO");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.CL_TYPE_CHANGE_REQUEST), "OMSMessagingAPI.Messages.Risk.Request.CLTypeChangeRequestDTO");

@@ -1,6 +1,5 @@
 using System;
 using OMSMessagingAPI.Messages;
-using OMSMessagingAPI.Common;
 using OMSMessagingAPI.Exceptions;
 
 namespace OMSMessagingAPI.Messages.AS.Request

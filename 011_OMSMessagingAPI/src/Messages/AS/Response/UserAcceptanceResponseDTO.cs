@@ -16,7 +16,7 @@ namespace OMSMessagingAPI.Messages.AS.Response{
 		/// Only the header message type is checked; a null user acceptance still passes.
 		/// </summary>
 		public void validate() {
-			long creationTime = this.getDTOHeader().getCreationTime();
+			DateTime creationTime = this.getDTOHeader().getCreationTime();
 				
 			bool isPresent;
 				

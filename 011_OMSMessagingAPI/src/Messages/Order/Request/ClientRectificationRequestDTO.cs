@@ -83,7 +83,7 @@ namespace OMSMessagingAPI.Messages.Order.Request{
 		public void validate()
 		{
 			// The creation time is read but not used by any check below.
-			long creationTime = this.getDTOHeader().getCreationTime();
+			DateTime creationTime = this.getDTOHeader().getCreationTime();
 				
 			bool isPresent;
 			// The login ID is checked first, so a missing login masks every later failure.

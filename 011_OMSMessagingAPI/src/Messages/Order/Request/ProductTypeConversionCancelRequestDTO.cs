@@ -57,7 +57,7 @@ namespace OMSMessagingAPI.Messages.Order.Request{
 		public void validate()
 		{
 			// The creation time is read but not used by any check below.
-			long creationTime = this.getDTOHeader().getCreationTime();
+			DateTime creationTime = this.getDTOHeader().getCreationTime();
 				
 			bool isPresent;
 				

@@ -102,7 +102,7 @@ namespace OMSMessagingAPI.Messages.Order.Request{
 		/// </summary>
 		public void validate()
 		{
-			long creationTime = this.getDTOHeader().getCreationTime();
+			DateTime creationTime = this.getDTOHeader().getCreationTime();
 				
 			bool isPresent;
 				

@@ -1,6 +1,5 @@
 using System;
 
-using OMSMessagingAPI.Util.DataParser;
 using OMSMessagingAPI.Util.FastFixEncodeDecode;
 using OMSMessagingAPI.Messages.Order.response;
 

@@ -30,7 +30,7 @@ namespace OMSMessagingAPI.Messages.Order.Response{
 		public void validate()
 		{			
 			// The creation time is read but not used by the check below.
-			long creationTime=this.getDTOHeader().getCreationTime();
+			DateTime creationTime=this.getDTOHeader().getCreationTime();
 				
 			bool isPresent;
 				
