@@ -52,6 +52,7 @@ namespace RvDaemon
         }
 
         // Frame: int32 length, op byte (1 subscribe, 2 unsubscribe, 3 message), subject string, rest.
+        // A subscribe is echoed back to its sender as the confirmation.
         private void Serve(Client c)
         {
             try
@@ -64,7 +65,11 @@ namespace RvDaemon
                     BinaryReader r = new BinaryReader(new MemoryStream(frame));
                     byte op = r.ReadByte();
                     string subject = r.ReadString();
-                    if (op == 1) lock (c.Subjects) c.Subjects.Add(subject);
+                    if (op == 1)
+                    {
+                        lock (c.Subjects) c.Subjects.Add(subject);
+                        Send(c, length, frame);
+                    }
                     else if (op == 2) lock (c.Subjects) c.Subjects.Remove(subject);
                     else if (op == 3) Route(subject, length, frame);
                 }
@@ -80,11 +85,13 @@ namespace RvDaemon
             lock (clients)
                 foreach (Client t in clients)
                     lock (t.Subjects) if (t.Subjects.Contains(subject)) targets.Add(t);
-            foreach (Client t in targets)
-            {
-                try { lock (t) { t.Stream.Write(BitConverter.GetBytes(length), 0, 4); t.Stream.Write(frame, 0, length); } }
-                catch (Exception) { t.Tcp.Close(); }
-            }
+            foreach (Client t in targets) Send(t, length, frame);
+        }
+
+        private static void Send(Client t, int length, byte[] frame)
+        {
+            try { lock (t) { t.Stream.Write(BitConverter.GetBytes(length), 0, 4); t.Stream.Write(frame, 0, length); } }
+            catch (Exception) { t.Tcp.Close(); }
         }
     }
 

@@ -37,11 +37,13 @@ namespace TIBCO.Rendezvous
     public abstract class Transport
     {
         // Frame: int32 length, then op (1 subscribe, 2 unsubscribe, 3 message), subject, and for op 3 the message.
+        // The daemon answers a subscribe with the same frame as its confirmation.
         internal const byte SUB = 1, UNSUB = 2, MSG = 3;
         private readonly TcpClient client;
         private readonly BinaryWriter writer;
         private readonly List<Listener> listeners = new List<Listener>();
         private readonly Dictionary<string, Message[]> inboxes = new Dictionary<string, Message[]>();
+        private readonly Dictionary<string, ManualResetEventSlim> acks = new Dictionary<string, ManualResetEventSlim>();
         private static long inboxCounter;
         private bool destroyed;
 
@@ -69,11 +71,18 @@ namespace TIBCO.Rendezvous
             }
         }
 
+        // Returns once the daemon has confirmed the subscription, so messages sent after it are delivered.
         internal void AddListener(Listener l)
         {
             bool first;
             lock (listeners) { first = !listeners.Exists(x => x.Subject == l.Subject); listeners.Add(l); }
-            if (first) Write(SUB, l.Subject, null);
+            if (!first) return;
+            ManualResetEventSlim ack = new ManualResetEventSlim();
+            lock (acks) acks[l.Subject] = ack;
+            Write(SUB, l.Subject, null);
+            bool confirmed = ack.Wait(TimeSpan.FromSeconds(10));
+            lock (acks) acks.Remove(l.Subject);
+            if (!confirmed) throw new RendezvousException("Daemon did not confirm subject " + l.Subject);
         }
 
         public void Send(Message msg)
@@ -120,8 +129,15 @@ namespace TIBCO.Rendezvous
                 while (true)
                 {
                     BinaryReader r = new BinaryReader(new MemoryStream(reader.ReadBytes(reader.ReadInt32())));
-                    if (r.ReadByte() != MSG) continue;
+                    byte op = r.ReadByte();
                     string subject = r.ReadString();
+                    if (op == SUB)
+                    {
+                        ManualResetEventSlim ack;
+                        lock (acks) acks.TryGetValue(subject, out ack);
+                        ack?.Set();
+                        continue;
+                    }
                     Message m = Message.Read(subject, r);
                     Message[] slot;
                     lock (inboxes) inboxes.TryGetValue(subject, out slot);

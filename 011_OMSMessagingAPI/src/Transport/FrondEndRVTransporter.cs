@@ -542,7 +542,7 @@ namespace OMSMessagingAPI.Transport
                 msg.AddField("D", opaque, 0);
                 Message response = (Message)transport.SendRequest(msg, (double)timeoutInSeconds);
                 // A null reply is how SendRequest reports a timeout; it is raised as
-                // REQUEST_TIMEOUT, then wrapped again by the catch below.
+                // REQUEST_TIMEOUT and reaches the caller with that code.
                 if (response == null)
                 {
                     throw new FrontEndException(OMSFrontEndErrorCode.getErrorCode(OMSFrontEndErrorCodes.REQUEST_TIMEOUT), ErrorCategory.getErrorCategory(ErrorCategorys.FRONT_END_EXCEPTION), "No Message Received");
@@ -563,6 +563,10 @@ namespace OMSMessagingAPI.Transport
                     }
                     return resOmsDTO;
                 }
+            }
+            catch (FrontEndException)
+            {
+                throw;
             }
             catch (Exception exception)
             {

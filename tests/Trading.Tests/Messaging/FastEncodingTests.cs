@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using OMSMessagingAPI.Messages;
+using OMSMessagingAPI.Messages.Order;
+using OMSMessagingAPI.Messages.Order.Request;
+using OMSMessagingAPI.Util;
+using Xunit;
+
+namespace Trading.Tests.Messaging
+{
+    public class FastEncodingTests
+    {
+        [Fact]
+        public void SmartPlusOrderWithLegsSurvivesFastEncodeAndDecode()
+        {
+            SmartPlusOrderRequestDTO order = new SmartPlusOrderRequestDTO();
+            order.getDTOHeader().setLoginID("TRADER1");
+            order.setOrderingUserCode("CLIENT7");
+            SmartPlusOrderLeg first = new SmartPlusOrderLeg();
+            first.setQty(25);
+            first.setStrikePrice(101.5);
+            first.setOrderingUserCode("CLIENT7");
+            SmartPlusOrderLeg second = new SmartPlusOrderLeg();
+            second.setQty(10);
+            second.setTriggeredTime(new DateTime(2024, 3, 5, 14, 7, 9, 250));
+            order.setOrderLegs(new List<RepeatingType> { first, second });
+
+            byte[] bytes = MessageTransformerHelper.encode(order);
+            SmartPlusOrderRequestDTO back = (SmartPlusOrderRequestDTO)MessageTransformerHelper.decode(bytes);
+
+            Assert.Equal("TRADER1", back.getDTOHeader().getLoginID());
+            Assert.Equal("CLIENT7", back.getOrderingUserCode());
+            List<RepeatingType> legs = back.getOrderLegs();
+            Assert.Equal(2, legs.Count);
+            SmartPlusOrderLeg leg0 = (SmartPlusOrderLeg)legs[0], leg1 = (SmartPlusOrderLeg)legs[1];
+            Assert.Equal(25, leg0.getQty());
+            Assert.Equal(101.5, leg0.getStrikePrice());
+            Assert.Equal("CLIENT7", leg0.getOrderingUserCode());
+            Assert.Equal(10, leg1.getQty());
+            Assert.Equal(new DateTime(2024, 3, 5, 14, 7, 9, 250), leg1.getTriggeredTime());
+        }
+    }
+}

@@ -1,0 +1,165 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Threading;
+using OMSMessagingAPI;
+using OMSMessagingAPI.Exceptions;
+using OMSMessagingAPI.Messages;
+using OMSMessagingAPI.Messages.AS.Request;
+using OMSMessagingAPI.Messages.AS.Response;
+using OMSMessagingAPI.Messages.FieldType;
+using OMSMessagingAPI.Messages.Order.Response;
+using OMSMessagingAPI.Messages.Report.Request;
+using OMSMessagingAPI.Messages.Report.Response;
+using OMSMessagingAPI.Services;
+using OMSMessagingAPI.Util;
+using TIBCO.Rendezvous;
+using Xunit;
+
+namespace Trading.Tests.Messaging
+{
+    /// <summary>
+    /// Drives OMSAPI/OMSServices over the Rendezvous stand-in and RvDaemon; the test side plays the order server.
+    /// </summary>
+    public class OMSServiceTests : IDisposable
+    {
+        private readonly RvDaemon.Daemon daemon = new RvDaemon.Daemon(0);
+        private readonly OMSFEDictionary dictionary = OMSFEDictionary.getInstance();
+        private string Daemon => "tcp:127.0.0.1:" + daemon.Port;
+
+        public void Dispose() => daemon.Stop();
+
+        private OMSServices Start(string asReqTopic, long timeout)
+        {
+            OMSConfig config = new OMSConfig();
+            config.setDaemonName(Daemon);
+            config.setEncoding(true);
+            config.setAsReqTopic(asReqTopic);
+            config.setTimeout(timeout);
+            config.setRptTimeout(timeout);
+            OMSAPI api = new OMSAPI();
+            api.init(config);
+            api.start();
+            return api.getOMSServices();
+        }
+
+        // A server-side listener on subject that answers each request on its reply inbox.
+        private Transport Responder(string subject, Func<Message, Message> answer)
+        {
+            Transport transport = new NetTransport(null, null, Daemon);
+            TIBCO.Rendezvous.Queue queue = new TIBCO.Rendezvous.Queue();
+            new Dispatcher(queue);
+            Listener listener = new Listener(queue, transport, subject, null);
+            listener.MessageReceived += (s, e) =>
+            {
+                Message reply = answer(e.Message);
+                reply.SendSubject = e.Message.ReplySubject;
+                transport.Send(reply);
+            };
+            return transport;
+        }
+
+        private static Message Binary(OMSDTO dto)
+        {
+            Message m = new Message();
+            m.AddField("D", new Opaque { Value = MessageTransformerHelper.encode(dto) }, 0);
+            return m;
+        }
+
+        private AuthenticationRequestDTO LoginRequest(string password)
+        {
+            AuthenticationRequestDTO req = new AuthenticationRequestDTO();
+            req.getDTOHeader().setLoginID("TRADER1");
+            req.setLoginPassword(password);
+            req.setChannel((int)ChannelValue.FLIP_THICK_TRD);
+            return req;
+        }
+
+        [Fact]
+        public void LoginGetsTheServerReplyWithSessionTopics()
+        {
+            SHA1Encryption hash = new SHA1Encryption();
+            hash.setpassword("secret");
+            Responder("TEST.AS.REQ", request =>
+            {
+                Hashtable map = new OMSSerializer().decodeToMap((byte[])request.GetField("D").Value);
+                AuthenticationResponseDTO res = new AuthenticationResponseDTO();
+                res.getDTOHeader().setLoginID((string)map[dictionary.getFieldID("LoginID")]);
+                bool ok = hash.getpassword().Equals(map[dictionary.getFieldID("LoginPassword")]);
+                res.getDTOHeader().setErrorCode(ok ? 0 : 15);
+                res.getDTOHeader().setSessionKey("S42");
+                res.setSubscribeTopics("OMS.LOGIN.TRADER1#OMS.SESSION.S42");
+                return Binary(res);
+            });
+            OMSServices services = Start("TEST.AS.REQ", 5);
+
+            AuthenticationResponseDTO reply = (AuthenticationResponseDTO)services.login(LoginRequest("secret"));
+
+            Assert.Equal(0, reply.getDTOHeader().getErrorCode());
+            Assert.Equal("TRADER1", reply.getDTOHeader().getLoginID());
+            Assert.Equal("S42", reply.getDTOHeader().getSessionKey());
+            Assert.Equal("OMS.LOGIN.TRADER1#OMS.SESSION.S42", reply.getSubscribeTopics());
+        }
+
+        [Fact]
+        public void LoginWithoutAReplyRaisesRequestTimeout()
+        {
+            OMSServices services = Start("TEST.AS.NOBODY", 1);
+
+            FrontEndException e = Assert.Throws<FrontEndException>(() => services.login(LoginRequest("secret")));
+
+            Assert.Equal(OMSFrontEndErrorCode.getErrorCode(OMSFrontEndErrorCodes.REQUEST_TIMEOUT), e.getErrorCode());
+        }
+
+        private Message TextReport(int format, string body)
+        {
+            Message m = new Message();
+            m.AddField(dictionary.getFieldID("MessageType").ToString(), MessageTypes.getMessageType(MessageType.REPORT_RESPONSE));
+            m.AddField(dictionary.getFieldID("RptResponseMsgType").ToString(), format);
+            m.AddField(dictionary.getFieldID("ErrorCode").ToString(), 0);
+            m.AddField("D", body);
+            return m;
+        }
+
+        [Fact]
+        public void DelimitedTextReportBecomesReportResponse()
+        {
+            Responder("OMS.RPT.REQ", request => TextReport(2, "2\u0001Q1\u0001ORDERBOOK\rOrderID\u0001Status\u0001Qty\rO1\u00013\u000150\rO2\u00017\u000120"));
+            OMSServices services = Start("TEST.AS.REQ", 5);
+            OrderBookRequest req = new OrderBookRequest();
+            req.setEnteringUserCode("TRADER1");
+
+            ReportResponse reply = (ReportResponse)services.getOrderBook(req);
+
+            DataTable result = reply.getDataset().Tables["Result"];
+            Assert.Equal("2", reply.getDataset().Tables["recordCount"].Rows[0]["Rows"]);
+            Assert.Equal(2, result.Rows.Count);
+            Assert.Equal("O2", result.Rows[1]["OrderID"]);
+            Assert.Equal("7", result.Rows[1]["Status"]);
+        }
+
+        [Fact]
+        public void XmlReportBecomesReportResponse()
+        {
+            DataSet ds = new DataSet("Report");
+            DataTable head = ds.Tables.Add("Head");
+            head.Columns.Add("Name");
+            head.Columns.Add("Error");
+            head.Columns.Add("Count");
+            head.Rows.Add("trades", "0", "1");
+            DataTable trades = ds.Tables.Add("Trades");
+            trades.Columns.Add("TradeID");
+            trades.Rows.Add("T9");
+            Responder("OMS.RPT.REQ", request => TextReport(1, ds.GetXml()));
+            OMSServices services = Start("TEST.AS.REQ", 5);
+            TradeSummaryRequest req = new TradeSummaryRequest();
+            req.setEnteringUserCode("TRADER1");
+
+            ReportResponse reply = (ReportResponse)services.getTradeSummary(req);
+
+            Assert.Equal(0, reply.getErrorCode());
+            Assert.Equal(1, reply.getRecordCount());
+            Assert.Equal("T9", reply.getDataset().Tables["Trades"].Rows[0]["TradeID"]);
+        }
+    }
+}
