@@ -18,7 +18,7 @@ namespace OMSMessagingAPI{
 		/// </summary>
 		public void init(OMSConfig config) {
 			this.config = config;
-			transporter = TransporterFactory.getInstance().getTransporter(2);
+			transporter = TransporterFactory.getInstance().getTransporter(config.getTransporteID());
 			transporter.init(config);
 			omsServices= getOMSServiceFactory().getOMSServices(config.isMultiThread());
 			omsServices.init(config);
@@ -32,7 +32,7 @@ namespace OMSMessagingAPI{
 		/// start() uses that uninitialised instance.
 		/// </summary>
 		public void startTestConnection(OMSConfig config){
-			transporter = TransporterFactory.getInstance().getTransporter(2);
+			transporter = TransporterFactory.getInstance().getTransporter(config.getTransporteID());
 			transporter.TestConnection(config);
 		}
     

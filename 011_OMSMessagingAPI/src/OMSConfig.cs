@@ -457,6 +457,13 @@ namespace OMSMessagingAPI
             this.genOrdReqTopic = genOrdReqTopic;
         }
 
+        /// <summary>
+        /// Transporter asked of TransporterFactory; any id but JMS_TRASPORT (1) gives the Rendezvous one.
+        /// </summary>
+        private int transporteID = 2;
+        public int getTransporteID() { return transporteID; }
+        public void setTransporteID(int transporteID) { this.transporteID = transporteID; }
+
     }
 
 }

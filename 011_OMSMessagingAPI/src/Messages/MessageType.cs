@@ -112,6 +112,17 @@ namespace OMSMessagingAPI.Messages
         SHARE_REQUEST=101,
         SHARE_RESPONSE=102,
         ALERT_REQUEST = 103,
-        ALERT_RESPONSE = 104
+        ALERT_RESPONSE = 104,
+        POSITION_MAINTENANCE_REQUEST = 105,
+        POSITION_MAINTENANCE_RESPONSE = 106,
+        PRODUCTTYPE_CONVERSION_STATUS = 107,
+
+        /// <summary>
+        /// Other names the screens use for codes above.
+        /// </summary>
+        RMSMARGINLOSSVIOLATION = RMS_MARGIN_LOSS_REQUEST,
+        RMSPortFolio = RMS_PORTFOLIO_REQUEST,
+        OMSGeneralReportRequestDTO = GET_GENERAL_REPORT,
+        REPORTSLOG_REQ = GET_GENERAL_REPORT
     }
 }

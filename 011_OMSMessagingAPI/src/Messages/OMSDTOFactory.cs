@@ -726,6 +726,11 @@ namespace OMSMessagingAPI.Messages
       * This method return MultiLegOrderRequestDTO object
       *@return
       */
+        public ConditionalCancelOrderRequestDTO getConditionalCancelOrderDTO()
+        {
+            return new ConditionalCancelOrderRequestDTO();
+        }
+
         public MultiLegOrderRequestDTO getMultiLegOrderRequestDTO()
         {
             // The multi-leg request is created empty; legs are added by the caller.

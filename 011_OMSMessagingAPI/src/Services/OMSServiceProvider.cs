@@ -136,7 +136,7 @@ namespace OMSMessagingAPI.Services
                     omsConfig = config;
 
                     //Gets the Transporter instance
-                    transporter = TransporterFactory.getInstance().getTransporter(2);
+                    transporter = TransporterFactory.getInstance().getTransporter(omsConfig.getTransporteID());
 
                     //Initializes the Transporter
                     transporter.init(omsConfig);
@@ -1282,6 +1282,38 @@ namespace OMSMessagingAPI.Services
         /// <summary>
         /// Goes to the same new-order topic as placeOrder, but without a validate call.
         /// </summary>
+        public bool GetConnectionStatus()
+        {
+            return transporter != null && transporter.isConnected();
+        }
+
+        /// <summary>
+        /// A square-off of a client's position is placed as a new order; the OMS answers with a
+        /// NewOrderResponseDTO.
+        /// </summary>
+        public OMSDTO placeSquareoffOrder(SquareOffRequestDTO squareOffRequestDTO)
+        {
+            return transporter.requestReply(newOrdTopic, squareOffRequestDTO, omsConfig.getTimeOut());
+        }
+
+        /// <summary>
+        /// Exercise and other position maintenance requests use the general order topic, like
+        /// square-off requests.
+        /// </summary>
+        public OMSDTO placePositionMaintenanceRequest(PositionMaintenanceReqDTO positionMaintenanceReqDTO)
+        {
+            return transporter.requestReply(gen_Ord_Req_Topic, positionMaintenanceReqDTO, omsConfig.getTimeOut());
+        }
+
+        /// <summary>
+        /// Conditional cancellation is an order request and goes to the new order topic, like
+        /// multi-leg orders.
+        /// </summary>
+        public OMSDTO placeConditionalCancelOrders(ConditionalCancelOrderRequestDTO conditionalCancelOrderRequestDTO)
+        {
+            return transporter.requestReply(newOrdTopic, conditionalCancelOrderRequestDTO, omsConfig.getTimeOut());
+        }
+
         public OMSDTO placeMultiLegOrder(MultiLegOrderRequestDTO MultiLegOrderRequestDTO)
         {
 

@@ -132,6 +132,14 @@ namespace OMSMessagingAPI.Services
 
 		OMSDTO AlertRequest(AlertRequestDTO AlertReqDTO);
 
+		/// <summary>
+		/// True while the transporter holds an open connection (after OMSAPI.start, before stop).
+		/// </summary>
+		bool GetConnectionStatus();
+		OMSDTO placeSquareoffOrder(SquareOffRequestDTO squareOffRequestDTO);
+		OMSDTO placePositionMaintenanceRequest(PositionMaintenanceReqDTO positionMaintenanceReqDTO);
+		OMSDTO placeConditionalCancelOrders(ConditionalCancelOrderRequestDTO conditionalCancelOrderRequestDTO);
+
 		 
 	}
 }

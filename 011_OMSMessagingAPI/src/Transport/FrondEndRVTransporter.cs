@@ -326,6 +326,7 @@ namespace OMSMessagingAPI.Transport
                         omsMessageListenerList.Add(omsMessageListener);
                         subscriberTopicRegistry.Add(alertTopicName, omsMessageListenerList);
                     }
+                    omsMessageListener.OnStatusReceived(true);
                     return 1;
                 }
                 catch (RendezvousException rendezvousException)
@@ -614,9 +615,15 @@ namespace OMSMessagingAPI.Transport
         /// Clears the registry before closing the environment, so no routing remains even if the
         /// close throws.
         /// </summary>
+        public bool isConnected()
+        {
+            return transport != null;
+        }
+
         public void close()
         {
             subscriberTopicRegistry.Clear();
+            transport = null;
             try
             {
                 TIBCO.Rendezvous.Environment.Close();

@@ -44,5 +44,10 @@ namespace OMSMessagingAPI.Transport
 
 		void Dispose();
 		void TestConnection(OMSConfig config);
+
+		/// <summary>
+		/// True between connect and close.
+		/// </summary>
+		bool isConnected();
 	}
 }

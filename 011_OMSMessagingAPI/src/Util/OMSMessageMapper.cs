@@ -82,6 +82,11 @@ namespace OMSMessagingAPI.Util
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.SHARE_RESPONSE), "OMSMessagingAPI.Messages.Risk.Response.ShareResponseDTO");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.ALERT_REQUEST), "OMSMessagingAPI.Messages.AS.Request.AlertRequestDTO");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.ALERT_RESPONSE), "OMSMessagingAPI.Messages.AS.Response.AlertResponseDTO");
+                DTOStore.Add(MessageTypes.getMessageType(MessageType.CONDITIONAL_CANCEL_ORDER_REQUEST), "OMSMessagingAPI.Messages.Order.Request.ConditionalCancelOrderRequestDTO");
+                DTOStore.Add(MessageTypes.getMessageType(MessageType.CONDITIONAL_CANCEL_ORDER_RESPONSE), "OMSMessagingAPI.Messages.Order.Response.ConditionalCancelOrderResponseDTO");
+                DTOStore.Add(MessageTypes.getMessageType(MessageType.CLIENT_RECTIFICATION_STATUS), "OMSMessagingAPI.Messages.Order.Response.ClientRectificationStatusDTO");
+                DTOStore.Add(MessageTypes.getMessageType(MessageType.POSITION_MAINTENANCE_REQUEST), "OMSMessagingAPI.Messages.Order.Request.PositionMaintenanceReqDTO");
+                DTOStore.Add(MessageTypes.getMessageType(MessageType.POSITION_MAINTENANCE_RESPONSE), "OMSMessagingAPI.Messages.Order.Response.PositionMaintenanceResponseDTO");
             
             }
             catch (Exception e)

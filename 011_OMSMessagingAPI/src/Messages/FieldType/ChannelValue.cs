@@ -15,6 +15,7 @@ namespace OMSMessagingAPI.Messages.FieldType
         WEB = 7,
         DMA = 8,
         FLIP_RMS = 9,
-        FLIP_SURV_RMS = 10
+        FLIP_SURV_RMS = 10,
+        OMSAPI = 11
     }
 }

@@ -32,6 +32,10 @@ namespace OMSMessagingAPI.Messages.AS.Request
         {
             this.userCode = userCode;
         }
+
+        private int channel;
+        public int getChannel() { return channel; }
+        public void setChannel(int channel) { this.channel = channel; }
         /// <summary>
         /// Requires header login ID, non-zero message type and session key; stops at the first
         /// missing one and marks initial validation passed only when all hold.

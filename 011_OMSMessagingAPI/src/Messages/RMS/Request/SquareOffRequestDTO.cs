@@ -191,5 +191,12 @@ namespace OMSMessagingAPI.Messages.RMS.Request
         {
             BuySell = buySell;
         }
+
+        private String enteringUserCode;
+        private String orderingUserCode;
+        public String getEnteringUserCode() { return enteringUserCode; }
+        public void setEnteringUserCode(String enteringUserCode) { this.enteringUserCode = enteringUserCode; }
+        public String getOrderingUserCode() { return orderingUserCode; }
+        public void setOrderingUserCode(String orderingUserCode) { this.orderingUserCode = orderingUserCode; }
     }
 }
