@@ -7,7 +7,6 @@ using OMSMessagingAPI.Exceptions;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.AS.Request;
 using OMSMessagingAPI.Messages.AS.Response;
-using OMSMessagingAPI.Messages.FieldType;
 using OMSMessagingAPI.Messages.Order.Response;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
@@ -71,7 +70,7 @@ namespace Trading.Tests.Messaging
             AuthenticationRequestDTO req = new AuthenticationRequestDTO();
             req.getDTOHeader().setLoginID("TRADER1");
             req.setLoginPassword(password);
-            req.setChannel((int)ChannelValue.FLIP_THICK_TRD);
+            req.setChannel((int)OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_THICK_TRD);
             return req;
         }
 
