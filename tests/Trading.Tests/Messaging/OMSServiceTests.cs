@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Data;
 using System.Threading;
 using OMSMessagingAPI;
@@ -98,6 +99,51 @@ namespace Trading.Tests.Messaging
             Assert.Equal("TRADER1", reply.getDTOHeader().getLoginID());
             Assert.Equal("S42", reply.getDTOHeader().getSessionKey());
             Assert.Equal("OMS.LOGIN.TRADER1#OMS.SESSION.S42", reply.getSubscribeTopics());
+        }
+
+        private class Received : OMSMessageListener
+        {
+            public readonly BlockingCollection<OMSDTO> Messages = new BlockingCollection<OMSDTO>();
+            public bool Status;
+            public void OnMessageReceived(OMSDTO omsMessage) => Messages.Add(omsMessage);
+            public void OnCRMessageReceived(Hashtable crMap) { }
+            public void OnCRREQMessageReceived(Hashtable crMap) { }
+            public void OnRmsMessageReceived(OMSDTO rmsMessage) { }
+            public void OnAlertMessageReceived(string AlertID) { }
+            public void OnStatusReceived(bool status) => Status = status;
+            public void OnUpdatedActiveConnection(int id) { }
+        }
+
+        [Fact]
+        public void OrderStatusPublishedOnTheLoginTopicReachesTheSubscribedListener()
+        {
+            Transport server = Responder("TEST.AS.REQ", request =>
+            {
+                AuthenticationResponseDTO res = new AuthenticationResponseDTO();
+                res.getDTOHeader().setLoginID("TRADER1");
+                res.getDTOHeader().setSessionKey("S42");
+                res.setSubscribeTopics("OMS.LOGIN.TRADER1#OMS.SESSION.S42");
+                return Binary(res);
+            });
+            OMSServices services = Start("TEST.AS.REQ", 5);
+            services.login(LoginRequest("secret"));
+            Received listener = new Received();
+            services.registerListener(listener);
+
+            Assert.Equal(1, services.subscribeToService());
+            OrderStatusDTO status = new OrderStatusDTO();
+            status.setTransID(7001);
+            status.setOrderStatus(3);
+            Message push = Binary(status);
+            push.SendSubject = "OMS.LOGIN.TRADER1";
+            server.Send(push);
+
+            OMSDTO received;
+            Assert.True(listener.Messages.TryTake(out received, 5000));
+            Assert.Equal(7001, ((OrderStatusDTO)received).getTransID());
+            Assert.Equal(3, ((OrderStatusDTO)received).getOrderStatus());
+            Assert.True(listener.Status);
+            Assert.True(services.GetConnectionStatus());
         }
 
         [Fact]
