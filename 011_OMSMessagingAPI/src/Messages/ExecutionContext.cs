@@ -723,5 +723,15 @@ namespace OMSMessagingAPI.Messages
         {
             this.floorPrice = floorPrice;
         }
+
+        /// <summary>
+        /// Commodity group and its session end, reported with an order rejected after the session.
+        /// </summary>
+        private String commodityGroup;
+        private String sessionEndTime;
+        public String getCommodityGroup() { return commodityGroup; }
+        public void setCommodityGroup(String commodityGroup) { this.commodityGroup = commodityGroup; }
+        public String getSessionEndTime() { return sessionEndTime; }
+        public void setSessionEndTime(String sessionEndTime) { this.sessionEndTime = sessionEndTime; }
     }
 }

@@ -151,5 +151,9 @@ namespace OMSMessagingAPI.Messages
 
 
 
+
+        private String errorMessage;
+        public String getErrorMessage() { return errorMessage; }
+        public void setErrorMessage(String errorMessage) { this.errorMessage = errorMessage; }
     }
 }

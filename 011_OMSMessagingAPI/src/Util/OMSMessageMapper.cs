@@ -87,6 +87,7 @@ namespace OMSMessagingAPI.Util
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.CLIENT_RECTIFICATION_STATUS), "OMSMessagingAPI.Messages.Order.Response.ClientRectificationStatusDTO");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.POSITION_MAINTENANCE_REQUEST), "OMSMessagingAPI.Messages.Order.Request.PositionMaintenanceReqDTO");
                 DTOStore.Add(MessageTypes.getMessageType(MessageType.POSITION_MAINTENANCE_RESPONSE), "OMSMessagingAPI.Messages.Order.Response.PositionMaintenanceResponseDTO");
+                DTOStore.Add(MessageTypes.getMessageType(MessageType.PRODUCTTYPE_CONVERSION_STATUS), "OMSMessagingAPI.Messages.Order.Response.ProductTypeConversionStatusDTO");
             
             }
             catch (Exception e)

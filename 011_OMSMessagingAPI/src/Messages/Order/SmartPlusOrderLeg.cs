@@ -362,5 +362,14 @@ namespace OMSMessagingAPI.Messages.Order
 
 
 
+
+        private String series;
+        private String tifCD;
+        public String getSeries() { return series; }
+        public void setSeries(String series) { this.series = series; }
+        public String getTifCD() { return tifCD; }
+        public void setTifCD(String tifCD) { this.tifCD = tifCD; }
+        public int getLegNO() { return getLegNo(); }
+        public void setLegNO(int legNo) { setLegNo(legNo); }
     }
 }

@@ -295,5 +295,12 @@ namespace OMSMessagingAPI.Messages.Order.request{
 			}
             
 		}
+
+        private long requestCreationTime;
+        private int clientReqMode;
+        public long getRequestCreationTime() { return requestCreationTime; }
+        public void setRequestCreationTime(long requestCreationTime) { this.requestCreationTime = requestCreationTime; }
+        public int getClientReqMode() { return clientReqMode; }
+        public void setClientReqMode(int clientReqMode) { this.clientReqMode = clientReqMode; }
 	}
 }

@@ -847,5 +847,15 @@ namespace OMSMessagingAPI.Messages.Order.request
             }
         
         }
+
+        private long requestCreationTime;
+        private double execQty;
+        private int clientReqMode;
+        public long getRequestCreationTime() { return requestCreationTime; }
+        public void setRequestCreationTime(long requestCreationTime) { this.requestCreationTime = requestCreationTime; }
+        public double getExecQty() { return execQty; }
+        public void setExecQty(double execQty) { this.execQty = execQty; }
+        public int getClientReqMode() { return clientReqMode; }
+        public void setClientReqMode(int clientReqMode) { this.clientReqMode = clientReqMode; }
     }
 }

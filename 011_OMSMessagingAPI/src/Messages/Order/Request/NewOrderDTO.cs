@@ -827,5 +827,21 @@ namespace OMSMessagingAPI.Messages.Order.request
 			}
 			
 		}
+
+        /// <summary>
+        /// Request time (ticks), order group, DNC flag and how the client placed the order.
+        /// </summary>
+        private long requestCreationTime;
+        private int groupID;
+        private int dnc;
+        private int clientReqMode;
+        public long getRequestCreationTime() { return requestCreationTime; }
+        public void setRequestCreationTime(long requestCreationTime) { this.requestCreationTime = requestCreationTime; }
+        public int getGroupID() { return groupID; }
+        public void setGroupID(int groupID) { this.groupID = groupID; }
+        public int getDnc() { return dnc; }
+        public void setDnc(int dnc) { this.dnc = dnc; }
+        public int getClientReqMode() { return clientReqMode; }
+        public void setClientReqMode(int clientReqMode) { this.clientReqMode = clientReqMode; }
 	}
 }

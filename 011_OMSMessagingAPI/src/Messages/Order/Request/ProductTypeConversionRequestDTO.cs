@@ -184,5 +184,12 @@ namespace OMSMessagingAPI.Messages.Order.Request{
 					ErrorCategory.getErrorCategory(ErrorCategorys.FRONT_END_VALIDATION_EXCEPTION),"Invalid ProductType Conversion");
 			}
 		}
+
+        private int buySell;
+        private int channel;
+        public int getBuySell() { return buySell; }
+        public void setBuySell(int buySell) { this.buySell = buySell; }
+        public int getChannel() { return channel; }
+        public void setChannel(int channel) { this.channel = channel; }
 	}
 }

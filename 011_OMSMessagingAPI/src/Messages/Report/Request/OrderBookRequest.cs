@@ -202,5 +202,9 @@ namespace OMSMessagingAPI.Messages.Report.Request
 				throw new FrontEndException( OMSFrontEndErrorCode.getErrorCode(OMSFrontEndErrorCodes.ORDERING_USER_CODE_SHOULD_NOT_BE_NULL), ErrorCategory.getErrorCategory(ErrorCategorys.FRONT_END_EXCEPTION));
 			}
 		}
+
+        private int groupID;
+        public int getGroupID() { return groupID; }
+        public void setGroupID(int groupID) { this.groupID = groupID; }
 	}
 }

@@ -51,5 +51,15 @@ namespace OMSMessagingAPI.Messages.Report.Request
 				throw new OMSMessagingAPI.Exceptions.FrontEndException(OMSFrontEndErrorCode.getErrorCode(OMSFrontEndErrorCodes.TRANS_ID_SHOULD_NOT_BE_NULL), ErrorCategory.getErrorCategory(ErrorCategorys.FRONT_END_EXCEPTION));
             }
         }
+
+        private int legNO;
+        private int productType;
+        private String subLmUniqueID;
+        public int getLegNO() { return legNO; }
+        public void setLegNO(int legNO) { this.legNO = legNO; }
+        public int getProductType() { return productType; }
+        public void setProductType(int productType) { this.productType = productType; }
+        public String getSubLmUniqueID() { return subLmUniqueID; }
+        public void setSubLmUniqueID(String subLmUniqueID) { this.subLmUniqueID = subLmUniqueID; }
 	}
 }
