@@ -26,10 +26,9 @@ namespace OMSMessagingAPI.Transport
 		int unSubscribe(OMSTopic topic, OMSMessageListener omsMessageListener);
 
 		/// <summary>
-		/// The two requestReply overloads take their timeout in different units: milliseconds here,
-		/// seconds in the raw-message form.
+		/// Both requestReply overloads take their timeout in seconds, as the configured timeouts are.
 		/// </summary>
-		OMSDTO requestReply(OMSTopic omsTopic, OMSDTO omsDTO, long timeoutInMillis);
+		OMSDTO requestReply(OMSTopic omsTopic, OMSDTO omsDTO, long timeoutInSeconds);
 
 		Message requestReply(String topicName, Message msg, long timeoutInSeconds);
 

@@ -82,4 +82,42 @@ namespace OMSMessagingAPI.Messages.FieldType
         PLEDGE = 5,
         DELIVERY = 6
     }
+
+    /// <summary>
+    /// Time-in-force codes sent as text (setTifCD).
+    /// </summary>
+    public static class TifValue
+    {
+        public const string DAY = "DAY";
+    }
+
+    public enum PriceCondValue
+    {
+        PC_MKT = PriceConditionValue.MKT
+    }
+
+    /// <summary>
+    /// Whether an order is on an index or a symbol (setIndexOrSymbol).
+    /// </summary>
+    public static class IndexOrSymbolValue
+    {
+        public const int INDEX = 1, SYMBOL = 2;
+    }
+
+    /// <summary>
+    /// Channels an order is placed on from the order screens: web for high roles, else administrator.
+    /// </summary>
+    public enum ChanneltypeValue
+    {
+        ADMINISTRATOR = ChannelValue.OTHER,
+        OMS_WEB = ChannelValue.WEB
+    }
+
+    /// <summary>
+    /// One-touch reply types the order wrapper tells apart.
+    /// </summary>
+    public enum OTReplyTypeValue
+    {
+        OT_ORDERMODIFICATIONREJECTMSG = OtReplyTypeValue.REJECT
+    }
 }
