@@ -184,6 +184,31 @@ namespace Trading.Tests.Messaging
         }
 
         [Fact]
+        public void MissedMessagesReportCarriesEachEncodedDto()
+        {
+            Responder("OMS.RPT.REQ", request =>
+            {
+                Message m = TextReport(3, "");
+                m.AddField("Num", 2);
+                for (int i = 0; i < 2; i++)
+                {
+                    OrderStatusDTO status = new OrderStatusDTO();
+                    status.setTransID(500 + i);
+                    m.AddField("D" + i, new Opaque { Value = MessageTransformerHelper.encode(status) }, 0);
+                }
+                return m;
+            });
+            OMSServices services = Start("TEST.AS.REQ", 5);
+            OmsMessagesReguest req = new OmsMessagesReguest();
+            req.setUserCode("TRADER1");
+
+            OMSDTO[] dtos = ((ReportResponse)services.getOMSMessages(req)).getDtoArray();
+
+            Assert.Equal(2, dtos.Length);
+            Assert.Equal(501, ((OrderStatusDTO)dtos[1]).getTransID());
+        }
+
+        [Fact]
         public void XmlReportBecomesReportResponse()
         {
             DataSet ds = new DataSet("Report");
