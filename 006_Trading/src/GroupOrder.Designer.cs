@@ -12,7 +12,6 @@ namespace Trading
 
     using C1.Win.C1Command;
     using C1.Win.C1FlexGrid;
-    using C1.Win.C1FlexGrid.Util;
 
     #endregion
 
@@ -1068,5 +1067,84 @@ namespace Trading
             this.ResumeLayout(false);
 
         }
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Panel panelgroupOrderTop;
+        private System.Windows.Forms.GroupBox gbxOrderform;
+        private System.Windows.Forms.DateTimePicker dateTimePickerFrom;
+        private System.Windows.Forms.Label lbldate;
+        private System.Windows.Forms.TextBox txtDiscQty;
+        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.ComboBox cmbGroup;
+        private System.Windows.Forms.ComboBox cmbNseScripCode;
+        private System.Windows.Forms.ComboBox cmbBseScripCode;
+        private System.Windows.Forms.ComboBox cmbNseSymbol;
+        private System.Windows.Forms.ComboBox cmbBseSymbol;
+        private System.Windows.Forms.Label lblExchange;
+        private System.Windows.Forms.ComboBox cmbExchange;
+        private System.Windows.Forms.ComboBox cmbScripcode;
+        private System.Windows.Forms.Label lblCode;
+        private System.Windows.Forms.Label lblLot;
+        private System.Windows.Forms.TextBox txtLot;
+        private System.Windows.Forms.ComboBox cmbStrike;
+        private System.Windows.Forms.ComboBox cmbDate;
+        private System.Windows.Forms.ComboBox cmbInstType;
+        private System.Windows.Forms.ComboBox cmbOptType;
+        private System.Windows.Forms.Label lblOptType;
+        private System.Windows.Forms.Label StrikePrice;
+        private System.Windows.Forms.Label lblExpDate;
+        private System.Windows.Forms.Label lblInstType;
+        private System.Windows.Forms.ComboBox cmbSeries;
+        private System.Windows.Forms.TextBox txtTriggerPrice;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.TextBox txtQty;
+        private System.Windows.Forms.ComboBox cmbPriceCond;
+        private System.Windows.Forms.ComboBox cmbTimeCond;
+        private System.Windows.Forms.ComboBox cmbProduct;
+        private System.Windows.Forms.ComboBox cmbSymbol;
+        private System.Windows.Forms.Label label15;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.TextBox txtPrice;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.Label label12;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.Button btnQuery;
+        private System.Windows.Forms.Button btnGenerate;
+        private System.Windows.Forms.Label lblGroup;
+        private System.Windows.Forms.GroupBox gpGroupOder;
+        private System.Windows.Forms.RadioButton rdGroupCancel;
+        private System.Windows.Forms.RadioButton rdGroupNew;
+        private System.Windows.Forms.RadioButton rdGroupModify;
+        private System.Windows.Forms.GroupBox gpBuySell;
+        private System.Windows.Forms.RadioButton GrouprdbtnAll;
+        private System.Windows.Forms.RadioButton GrouprdbtnBuy;
+        private System.Windows.Forms.RadioButton GrouprdbtnSell;
+        private System.Windows.Forms.Panel panelgroupOrderCenter;
+        private C1.Win.C1FlexGrid.Classic.C1FlexGridClassic fgcGroupClients;
+        private System.Windows.Forms.ContextMenuStrip contextMnuOrderStatus;
+        private System.Windows.Forms.ToolStripMenuItem contextMnuView;
+        private System.Windows.Forms.ToolStripMenuItem contextMnuALL;
+        private System.Windows.Forms.ToolStripMenuItem contextMnuEXE;
+        private System.Windows.Forms.ToolStripMenuItem contextMnuPEND;
+        private System.Windows.Forms.ToolStripMenuItem contextMnuCAN;
+        private System.Windows.Forms.ToolStripMenuItem contextMnuCONF;
+        private System.Windows.Forms.ToolStripMenuItem contextMnuREJ;
+        private System.Windows.Forms.ToolStripMenuItem contextMnuOPEN;
+        private System.Windows.Forms.ToolStripMenuItem contextMnuPEXE;
+        private System.Windows.Forms.ToolStripMenuItem contextMnuPEXECAN;
+        private System.Windows.Forms.ToolStripMenuItem contextMNUSE;
+        private System.Windows.Forms.ToolStripMenuItem contextMnuSOTR;
+        private System.Windows.Forms.ToolStripMenuItem contextMnuCLBV;
+        private System.Windows.Forms.ToolStripMenuItem contextMnuPECLBV;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripMenuItem fieldChooserToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem colorFontSettingsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saveColumnSettingsToolStripMenuItem;
+        private System.Windows.Forms.Panel panelGroupOrderBottom;
+        private System.Windows.Forms.CheckBox chkCheckAll;
+        private System.Windows.Forms.Button btnGroupClear;
+        private System.Windows.Forms.Button btnGroupSubmit;
     }
 }

@@ -8,7 +8,6 @@ namespace Trading
 	using System.Windows.Forms;
 	using C1.Win.C1FlexGrid;
 	using C1.Win.C1FlexGrid.Classic;
-	using CommonFunctions;
 	using FEAPI;
 	using Logging;
 	using System.Timers;
@@ -300,7 +299,7 @@ namespace Trading
 				}
 				c.setVenueDisplayFormat = counter;
 				c.SetFieldDisplayFormat();
-				FeLib.ScripType sct = CommonModule.GetScripType(exchange.GetScripType(c.p_strScripcode));
+				string sct = CommonModule.GetScripType(exchange.GetScripType(c.p_strScripcode));
 				c.GetArrayList();
 
 				fgcIndex.AddItem("");
@@ -503,7 +502,7 @@ namespace Trading
 					}
 					c.setVenueDisplayFormat = counter;
 					c.SetFieldDisplayFormat();
-					FeLib.ScripType sct = CommonModule.GetScripType(exchange.GetScripType(c.p_strScripcode));
+					string sct = CommonModule.GetScripType(exchange.GetScripType(c.p_strScripcode));
 					c.GetArrayList();
 
 					fgcIndex.AddItem("");
