@@ -722,15 +722,15 @@ namespace OMSMessagingAPI.Messages
             return genericReportReqest;
         }
 
-        /**
-      * This method return MultiLegOrderRequestDTO object
-      *@return
-      */
         public ConditionalCancelOrderRequestDTO getConditionalCancelOrderDTO()
         {
             return new ConditionalCancelOrderRequestDTO();
         }
 
+        /**
+      * This method return MultiLegOrderRequestDTO object
+      *@return
+      */
         public MultiLegOrderRequestDTO getMultiLegOrderRequestDTO()
         {
             // The multi-leg request is created empty; legs are added by the caller.

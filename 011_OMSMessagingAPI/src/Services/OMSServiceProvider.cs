@@ -1279,9 +1279,6 @@ namespace OMSMessagingAPI.Services
                 return transporter.requestReply(rptReqTopic, GeneralReqDTO, omsConfig.getRptTimeOut());
         }
 
-        /// <summary>
-        /// Goes to the same new-order topic as placeOrder, but without a validate call.
-        /// </summary>
         public bool GetConnectionStatus()
         {
             return transporter != null && transporter.isConnected();
@@ -1314,6 +1311,9 @@ namespace OMSMessagingAPI.Services
             return transporter.requestReply(newOrdTopic, conditionalCancelOrderRequestDTO, omsConfig.getTimeOut());
         }
 
+        /// <summary>
+        /// Goes to the same new-order topic as placeOrder, but without a validate call.
+        /// </summary>
         public OMSDTO placeMultiLegOrder(MultiLegOrderRequestDTO MultiLegOrderRequestDTO)
         {
 

@@ -611,15 +611,15 @@ namespace OMSMessagingAPI.Transport
             }
         }
 
-        /// <summary>
-        /// Clears the registry before closing the environment, so no routing remains even if the
-        /// close throws.
-        /// </summary>
         public bool isConnected()
         {
             return transport != null;
         }
 
+        /// <summary>
+        /// Clears the registry before closing the environment, so no routing remains even if the
+        /// close throws.
+        /// </summary>
         public void close()
         {
             subscriberTopicRegistry.Clear();
