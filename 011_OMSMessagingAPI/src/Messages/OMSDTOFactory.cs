@@ -722,6 +722,11 @@ namespace OMSMessagingAPI.Messages
             return genericReportReqest;
         }
 
+        public ConditionalCancelOrderRequestDTO getConditionalCancelOrderDTO()
+        {
+            return new ConditionalCancelOrderRequestDTO();
+        }
+
         /**
       * This method return MultiLegOrderRequestDTO object
       *@return
