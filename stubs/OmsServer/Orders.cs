@@ -1,0 +1,222 @@
+// Stand-in for the order server's order handling: validation, acknowledgement, status pushes and execution at the market's last price.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using OMSMessagingAPI.Messages;
+using OMSMessagingAPI.Messages.Order.Response;
+using OMSMessagingAPI.Messages.Order.response;
+using OMSMessagingAPI.Util;
+using TIBCO.Rendezvous;
+
+namespace OmsServer
+{
+    public partial class Server
+    {
+        // Order types of a status push (011 FieldType.OrderTypeValue).
+        private const int NEW_ORDER = 1, NEW_ORDER_CONFIRM = 9, MODIFY_ORDER_CONFIRM = 10, CANCEL_ORDER_CONFIRM = 11,
+            ORDER_EXECUTION = 13, NEW_ORDER_REJECT = 15, OTO_NEW_ORDER = 21;
+        // Pushes of the request being handled, sent after its reply.
+        private readonly List<Message> pushes = new List<Message>();
+
+        private int Validate(User u, Order o)
+        {
+            if (o.Qty <= 0) return BAD_QTY;
+            if (!o.Market && o.D("Price") <= 0) return BAD_PRICE;
+            if (!u.VenueList.Contains(o.S("VenueCode"), StringComparer.OrdinalIgnoreCase)) return NO_VENUE;
+            return 0;
+        }
+
+        private Message NewOrder(User u, Hashtable m, int type, bool offline)
+        {
+            NewOrderResponseDTO res = (NewOrderResponseDTO)Reply(type, m);
+            Order o = store.NewOrder(u.ID, type, 0);
+            o.Fields = Body(m);
+            o.Offline = offline;
+            foreach (KeyValuePair<string, object> f in o.Fields) Set(res, f.Key, f.Value);
+            res.setTransID(o.TransID);
+            res.setOrderID(o.OrderID);
+            int error = Validate(u, o);
+            if (error != 0)
+            {
+                Push(o, OMS_REJECT, NEW_ORDER_REJECT, null, "Error " + error);
+                res.setOrderStatus(OMS_REJECT);
+                return Binary(res, error);
+            }
+            Push(o, PEND, NEW_ORDER, null, null);
+            res.setOrderStatus(PEND);
+            if (offline) return Binary(res, 0);
+            if (o.I("OneTouchOrder") == 1 && !o.Client.Equals(u.ID, StringComparison.OrdinalIgnoreCase))
+                Push(o, SOTR, OTO_NEW_ORDER, null, null);
+            else
+                Confirm(o, NEW_ORDER_CONFIRM);
+            return Binary(res, 0);
+        }
+
+        // Multi-leg, spread and smart-plus orders: one order per leg under one TransID, each leg's fields over the request's.
+        private Message LegOrder(User u, Hashtable m, int type)
+        {
+            OMSDTO res = Reply(type, m);
+            Dictionary<string, object> body = Body(m);
+            List<object> legs = F(m, "OrderLegs") as List<object> ?? new List<object>();
+            List<Order> orders = new List<Order>();
+            long transID = 0;
+            int error = 0;
+            for (int i = 0; i < legs.Count; i++)
+            {
+                Order o = store.NewOrder(u.ID, type, transID);
+                transID = o.TransID;
+                o.Fields = new Dictionary<string, object>(body);
+                foreach (KeyValuePair<string, object> f in Body((Hashtable)legs[i])) o.Fields[f.Key] = f.Value;
+                o.Fields["LegNo"] = i + 1;
+                o.Fields["TotalLegNo"] = legs.Count;
+                error = error != 0 ? error : Validate(u, o);
+                orders.Add(o);
+            }
+            if (orders.Count == 0) error = BAD_QTY;
+            Set(res, "TransID", transID);
+            Set(res, "OrderID", orders.Count > 0 ? orders[0].OrderID : null);
+            foreach (Order o in orders)
+            {
+                if (error != 0) { Push(o, OMS_REJECT, NEW_ORDER_REJECT, null, "Error " + error); continue; }
+                Push(o, PEND, NEW_ORDER, null, null);
+                Confirm(o, NEW_ORDER_CONFIRM);
+            }
+            Set(res, "OrderStatus", error != 0 ? OMS_REJECT : PEND);
+            return Binary(res, error);
+        }
+
+        private Order Find(User u, Hashtable m)
+        {
+            long transID = F(m, "TransID") == null ? 0 : Convert.ToInt64(F(m, "TransID"));
+            int leg = I(m, "LegNo");
+            return store.Orders.FirstOrDefault(o => o.TransID == transID && (leg == 0 || o.I("LegNo") == 0 || o.I("LegNo") == leg) && store.Sees(u, o));
+        }
+
+        private Message ModifyOrder(User u, Hashtable m)
+        {
+            ModifyOrderResponseDTO res = (ModifyOrderResponseDTO)Reply(11, m);
+            Order o = Find(u, m);
+            if (o == null) return Binary(res, NO_ORDER);
+            res.setTransID(o.TransID);
+            res.setOrderID(o.OrderID);
+            if (!o.Open) return Binary(res, NOT_OPEN);
+            Order changed = new Order { Fields = new Dictionary<string, object>(o.Fields) };
+            foreach (KeyValuePair<string, object> f in Body(m))
+                if (f.Key != "TransID" && f.Key != "ExecQty") changed.Fields[f.Key] = f.Value;
+            int error = changed.Qty <= o.ExecQty ? BAD_QTY : Validate(u, changed);
+            if (error != 0) return Binary(res, error);
+            o.Fields = changed.Fields;
+            res.setQty(o.Qty);
+            res.setPrice(o.D("Price"));
+            res.setOrderStatus(o.Offline ? PEND : CONF);
+            if (o.Offline) Push(o, PEND, MODIFY_ORDER_CONFIRM, null, null);
+            else Confirm(o, MODIFY_ORDER_CONFIRM);
+            return Binary(res, 0);
+        }
+
+        private Message CancelOrder(User u, Hashtable m)
+        {
+            CancelOrderResponseDTO res = (CancelOrderResponseDTO)Reply(12, m);
+            Order o = Find(u, m);
+            if (o == null) return Binary(res, NO_ORDER);
+            res.setTransID(o.TransID);
+            res.setOrderID(o.OrderID);
+            if (!o.Open) return Binary(res, NOT_OPEN);
+            Push(o, CAN, CANCEL_ORDER_CONFIRM, null, null);
+            res.setOrderStatus(CAN);
+            return Binary(res, 0);
+        }
+
+        // A client's answer to a one-touch order (named RV fields TransID and OtReplyType: 1 accept, 2 reject); no reply.
+        private Message OneTouch(Message m)
+        {
+            long transID = Convert.ToInt64(m.GetField("TransID")?.Value ?? 0L);
+            Order o = store.Orders.FirstOrDefault(x => x.TransID == transID && x.Status == SOTR);
+            if (o == null) return null;
+            if (Convert.ToInt32(m.GetField("OtReplyType")?.Value ?? 0) == 1) Confirm(o, NEW_ORDER_CONFIRM);
+            else Push(o, REJ, NEW_ORDER_REJECT, null, "Rejected by the client");
+            return null;
+        }
+
+        private void Confirm(Order o, int orderType)
+        {
+            Push(o, CONF, orderType, null, null);
+            Match(o);
+        }
+
+        /// <summary>
+        /// A market order executes at the last price, and is rejected when there is none; a limit order executes at the
+        /// last price when marketable there (at its own price when there is no last price), else it stays open.
+        /// </summary>
+        private void Match(Order o)
+        {
+            if (!o.Open) return;
+            double? last = prices.Last(o.Subject);
+            if (o.Market && last == null)
+            {
+                Push(o, REJ, NEW_ORDER_REJECT, null, "No market price for " + o.Subject);
+                return;
+            }
+            double limit = o.D("Price");
+            if (!o.Market && last != null && (o.Buy ? limit < last.Value : limit > last.Value)) return;
+            Trade t = store.AddTrade(o, o.Pending, last ?? limit);
+            Push(o, EXE, ORDER_EXECUTION, t, null);
+        }
+
+        private void PriceChanged(string subject, double price)
+        {
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                lock (sync)
+                {
+                    foreach (Order o in store.Orders.Where(x => x.Open && x.Status == CONF && x.Subject == subject).ToList()) Match(o);
+                    Flush();
+                }
+            });
+        }
+
+        /// <summary>Sets the order's status and queues its OrderStatusDTO for the login topics of its user and its client.</summary>
+        private void Push(Order o, int status, int orderType, Trade t, string message)
+        {
+            o.Status = status;
+            OrderStatusDTO s = new OrderStatusDTO();
+            foreach (KeyValuePair<string, object> f in o.Fields) Set(s, f.Key, f.Value);
+            s.getDTOHeader().setLoginID(o.User);
+            s.setTransID(o.TransID);
+            s.setOrderID(o.OrderID);
+            s.setOrderStatus(status);
+            s.setOrderType(orderType);
+            s.setReplyType(orderType);
+            s.setExecQty(o.ExecQty);
+            s.setExecAvgRate(o.ExecQty > 0 ? o.ExecValue / o.ExecQty : 0);
+            s.setRemainingQty(status == CAN || status == REJ || status == OMS_REJECT ? 0 : o.Pending);
+            s.setOrderReplyTime(DateTime.Now);
+            if (t != null)
+            {
+                s.setLastExecQty(t.Qty);
+                s.setLastExecPrice(t.Price);
+            }
+            if (message != null) s.setErrorMessage(message);
+            o.Log.Add(Reports.OrderRow(o, message));
+            foreach (string user in new[] { o.User, o.Client }.Distinct(StringComparer.OrdinalIgnoreCase))
+            {
+                List<byte[]> sent;
+                if (!store.Pushed.TryGetValue(user, out sent)) store.Pushed[user] = sent = new List<byte[]>();
+                s.setMsgSerialNo(sent.Count + 1);
+                byte[] bytes = MessageTransformerHelper.encode(s);
+                sent.Add(bytes);
+                Message push = new Message { SendSubject = string.Format(loginTopic, user) };
+                push.AddField("D", new Opaque { Value = bytes }, 0);
+                pushes.Add(push);
+            }
+        }
+
+        private void Flush()
+        {
+            foreach (Message push in pushes) transport.Send(push);
+            pushes.Clear();
+        }
+    }
+}

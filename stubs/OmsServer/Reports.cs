@@ -1,0 +1,198 @@
+// Stand-in for the order server's report procedures: books, positions, users and general reports from its own store.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using OMSMessagingAPI.Messages.FieldType;
+using TIBCO.Rendezvous;
+
+namespace OmsServer
+{
+    public static class Reports
+    {
+        /// <summary>An order's row as the order book and order log grids read it (OrderStatus.4.cs createorderinfo).</summary>
+        public static Dictionary<string, object> OrderRow(Order o, string message)
+        {
+            return new Dictionary<string, object>
+            {
+                { "TransID", o.TransID }, { "LegNo", o.I("LegNo") }, { "LMuniqueID", o.S("LmUniqueID") }, { "OrderID", o.OrderID },
+                { "EnteringUserCode", o.User }, { "OrderingUserCode", o.Client }, { "USERNAME", o.Client }, { "ProductType", o.I("ProductType") },
+                { "VenueCode", o.S("VenueCode") }, { "SecurityCode", o.S("SecurityCode") }, { "VenueScripCode", o.S("VenueScripCode") },
+                { "Series", o.S("Series") }, { "InstrumentType", o.S("InstrumentType") }, { "Segment", o.I("Segment") },
+                { "StrikePrice", o.D("StrikePrice") }, { "ExpirationDate", o.S("ExpirationDate") }, { "CallPut", o.S("CallPut") },
+                { "Style", o.S("Style") }, { "Quantity", o.Qty }, { "DisclosedQuantity", o.D("DiscloseQty") }, { "Price", o.D("Price") },
+                { "BookedPrice", o.D("Price") }, { "TriggerPrice", o.D("TriggerPrice") }, { "BuyorSell", o.I("BuySell") },
+                { "ExecQty", o.ExecQty }, { "ExecAvgRate", o.ExecQty > 0 ? o.ExecValue / o.ExecQty : 0 },
+                { "PendingQty", o.Open ? o.Pending : 0 }, { "Status", o.Status }, { "OrderReplyTime", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") },
+                { "Channel", o.I("Channel") }, { "PriceCondition", o.I("PriceCondition") }, { "IOC", o.I("Ioc") }, { "TIFCD", o.S("TifCD") },
+                { "ORDERSUBTYPE", o.I("OrderSubType") }, { "MARKETPHASE", o.I("MktPhaseCD") }, { "INDEXORSYMBOL", o.I("IndexOrSymbol") },
+                { "SUBPRODUCTTYPE", o.I("SubProductType") }, { "PRICETYPE", o.I("PriceType") }, { "TOTALLEGNO", Math.Max(1, o.I("TotalLegNo")) },
+                { "GoodTillDate", o.Time.ToString("yyyy-MM-dd") }, { "CLIENTTYPE", o.S("ProClient") }, { "CUSTODIANID", o.S("CustodianID") },
+                { "ORDERSOURCE", o.I("OrderSource") }, { "CurrencyCode", o.S("CurrencyCode") }, { "REMARKS", o.S("Remarks") },
+                { "ERRORMESSAGES", message ?? "" },
+            };
+        }
+
+        private static DataTable Table(string name, IEnumerable<Dictionary<string, object>> rows, params string[] columns)
+        {
+            DataTable t = new DataTable(name);
+            List<Dictionary<string, object>> list = rows.ToList();
+            foreach (string c in list.Count > 0 ? list[0].Keys.ToArray() : columns) t.Columns.Add(c);
+            foreach (Dictionary<string, object> r in list)
+                t.Rows.Add(r.Values.Select(v => (object)Convert.ToString(v, CultureInfo.InvariantCulture)).ToArray());
+            return t;
+        }
+
+        private static readonly string[] orderColumns = OrderRow(new Order(), null).Keys.ToArray();
+
+        /// <summary>The report a request asks for (MethodName 213; 53 = general report named in GeneralReportStr).</summary>
+        public static DataSet Build(Store store, User u, Hashtable m, Func<string, double?> last)
+        {
+            DataSet ds = new DataSet("Report");
+            int method = Server.I(m, "MethodName");
+            string client = Server.S(m, "UserCode");
+            Func<Order, bool> mine = o => store.Sees(u, o) && (client == "" || o.Client.Equals(client, StringComparison.OrdinalIgnoreCase));
+            switch (method)
+            {
+                case 1: // order book
+                    ds.Tables.Add(Table("Result", store.Orders.Where(mine).Select(o => OrderRow(o, null)), orderColumns));
+                    break;
+                case 2: // order log: every status of the order
+                    long transID = Server.F(m, "TransID") == null ? 0 : Convert.ToInt64(Server.F(m, "TransID"));
+                    ds.Tables.Add(Table("Result", store.Orders.Where(o => o.TransID == transID && store.Sees(u, o)).SelectMany(o => o.Log), orderColumns));
+                    break;
+                case 4: // trade book
+                    List<Trade> trades = store.Trades.Where(t => mine(t.Order)).ToList();
+                    ds.Tables.Add(Table("TrdSum", trades.Select(TradeRow), TradeRow(new Trade { Order = new Order() }).Keys.ToArray()));
+                    ds.Tables.Add(Table("Total", new[] { new Dictionary<string, object> {
+                        { "BuyQty", trades.Where(t => t.Order.Buy).Sum(t => t.Qty) }, { "SellQty", trades.Where(t => !t.Order.Buy).Sum(t => t.Qty) },
+                        { "BuyValue", trades.Where(t => t.Order.Buy).Sum(t => t.Qty * t.Price) }, { "SellValue", trades.Where(t => !t.Order.Buy).Sum(t => t.Qty * t.Price) } } }));
+                    break;
+                case 5:
+                case 29: // positions
+                    ds.Tables.Add(Table("Intraday", Positions(store.Trades.Where(t => mine(t.Order)), last), PositionColumns));
+                    break;
+                case 3: // user profile
+                    User p = store.Users.TryGetValue(client == "" ? u.ID : client, out p) ? p : u;
+                    ds.Tables.Add(Table("UsrDet", new[] { UserRow(p) }));
+                    ds.Tables.Add(Table("UsrVenue", p.VenueList.Select((v, i) => new Dictionary<string, object> {
+                        { "VENUECODE", v }, { "ACCOUNTID", p.Accounts.Split('|').ElementAtOrDefault(i) ?? "" } }), "VENUECODE", "ACCOUNTID"));
+                    break;
+                case 7: // dealer clients
+                case 13: // find user
+                    ds.Tables.Add(Table("Result", store.Users.Values.Where(x => u.ClientList.Contains(x.ID, StringComparer.OrdinalIgnoreCase)).Select(UserRow), UserRow(u).Keys.ToArray()));
+                    break;
+                case 53:
+                    ds.Tables.Add(General(store, u, Server.S(m, "GeneralReportStr")));
+                    break;
+                default: // a procedure with nothing to report
+                    ds.Tables.Add(new DataTable("Result"));
+                    break;
+            }
+            return ds;
+        }
+
+        private static Dictionary<string, object> TradeRow(Trade t)
+        {
+            Dictionary<string, object> r = OrderRow(t.Order, null);
+            r["VENUEEXECUTIONID"] = t.ID;
+            r["Quantity"] = r["ExecQty"] = t.Qty;
+            r["Price"] = r["ExecAvgRate"] = t.Price;
+            r["OrderReplyTime"] = t.Time.ToString("dd/MM/yyyy HH:mm:ss");
+            r["Units"] = 1;
+            r["LOTSIZE"] = 1;
+            return r;
+        }
+
+        private static readonly string[] PositionColumns = { "orderingusercode", "VenueCode", "VenueScripCode", "SecurityCode", "ProductType",
+            "BoughtQty", "SoldQty", "BuyValNew", "SellValNew", "AvgRate", "LastTradePrice", "BookedPandL", "Units", "LOTSIZE", "StrikePrice" };
+
+        // Net position per client, venue, scrip and product; the booked profit is on the matched quantity.
+        private static IEnumerable<Dictionary<string, object>> Positions(IEnumerable<Trade> trades, Func<string, double?> last)
+        {
+            foreach (var g in trades.GroupBy(t => new { t.Order.Client, V = t.Order.S("VenueCode"), S = t.Order.S("VenueScripCode"), P = t.Order.I("ProductType") }))
+            {
+                double bq = g.Where(t => t.Order.Buy).Sum(t => t.Qty), sq = g.Where(t => !t.Order.Buy).Sum(t => t.Qty);
+                double bv = g.Where(t => t.Order.Buy).Sum(t => t.Qty * t.Price), sv = g.Where(t => !t.Order.Buy).Sum(t => t.Qty * t.Price);
+                double matched = Math.Min(bq, sq);
+                double booked = matched > 0 ? matched * (sv / sq - bv / bq) : 0;
+                double net = bq - sq;
+                Trade first = g.First();
+                yield return new Dictionary<string, object>
+                {
+                    { "orderingusercode", g.Key.Client }, { "VenueCode", g.Key.V }, { "VenueScripCode", g.Key.S },
+                    { "SecurityCode", first.Order.S("SecurityCode") }, { "ProductType", g.Key.P }, { "BoughtQty", bq }, { "SoldQty", sq },
+                    { "BuyValNew", bv }, { "SellValNew", sv }, { "AvgRate", net > 0 ? bv / bq : net < 0 ? sv / sq : 0 },
+                    { "LastTradePrice", last(first.Order.Subject) ?? first.Price }, { "BookedPandL", Math.Round(booked, 4) },
+                    { "Units", 1 }, { "LOTSIZE", 1 }, { "StrikePrice", first.Order.D("StrikePrice") },
+                };
+            }
+        }
+
+        private static Dictionary<string, object> UserRow(User x) => new Dictionary<string, object>
+        {
+            { "USERCODE", x.ID }, { "USERNAME", x.UserName }, { "ROLEID", x.RoleID }, { "ROLENAME", x.RoleName }, { "CLIENTTYPE", x.RoleName },
+            { "DEALERTYPE", x.DealerType }, { "VENUECODES", x.Venues }, { "ACCOUNTIDS", x.Accounts }, { "CUSTODIANID", "" },
+            { "PHONENO", "" }, { "EMAILID", "" }, { "CLIENTSUBTYPE", "" }, { "DECIMALSANDROUNDORTRUNCATE", "" }, { "BNPPCLIENTCODES", "" },
+        };
+
+        /// <summary>GeneralReportStr: ["db" 0x1E] procedure 0x1D then "PARAM 0x1F value 0x1E" items.</summary>
+        private static DataTable General(Store store, User u, string request)
+        {
+            string proc = request.Split('\u001D')[0];
+            proc = proc.Substring(proc.LastIndexOf('\u001E') + 1).Trim().ToUpperInvariant();
+            if (proc.EndsWith("SPGETSETTINGS"))
+                return Table("Result", store.Settings.Select(s => new Dictionary<string, object> { { "ULTIMATEKEY", s.Key }, { "ULTIMATEPATH", s.Value } }), "ULTIMATEKEY", "ULTIMATEPATH");
+            if (proc == "SPGETACTIVEPRODUCTS")
+                return Table("Result", Enum.GetValues(typeof(ProductTypeValue)).Cast<ProductTypeValue>()
+                    .Select(p => new Dictionary<string, object> { { "PRODUCTID", (int)p }, { "PRODUCTNAME", p.ToString() } }), "PRODUCTID", "PRODUCTNAME");
+            return new DataTable("Result");
+        }
+
+        /// <summary>
+        /// The reply in the request's RptResponseMsgType: 1 the DataSet as XML after a head table (name, error code,
+        /// record count), 2 the first table as text ("Rows\x01QryID\x01QrySubject", the column names, then the rows;
+        /// lines end in \r, fields \x01), 3 "Num" and the DTOs as D0..Dn.
+        /// </summary>
+        public static Message Encode(int format, DataSet ds, int errorCode, List<byte[]> dtos)
+        {
+            Message m = new Message();
+            m.AddField("2", 18);
+            m.AddField("212", format);
+            m.AddField("6", errorCode);
+            DataTable main = ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable("Result");
+            if (format == 1)
+            {
+                DataSet xml = new DataSet("Report");
+                DataTable head = xml.Tables.Add("Head");
+                head.Columns.Add("Name");
+                head.Columns.Add("ErrorCode");
+                head.Columns.Add("RecordCount");
+                head.Rows.Add(main.TableName, errorCode, main.Rows.Count);
+                foreach (DataTable t in ds.Tables) xml.Tables.Add(t.Copy());
+                StringWriter w = new StringWriter();
+                xml.WriteXml(w, XmlWriteMode.WriteSchema);
+                m.AddField("D", w.ToString());
+            }
+            else if (format == 2)
+            {
+                // The client adds the first line to the column table too, so it needs at least three columns.
+                while (main.Columns.Count < 3) main.Columns.Add("Column" + (main.Columns.Count + 1));
+                List<string> lines = new List<string> { main.Rows.Count + "\u0001" + main.TableName + "\u0001" + main.TableName,
+                    string.Join("\u0001", main.Columns.Cast<DataColumn>().Select(c => c.ColumnName)) };
+                lines.AddRange(main.Rows.Cast<DataRow>().Select(r => string.Join("\u0001", r.ItemArray.Select(v => Convert.ToString(v, CultureInfo.InvariantCulture)))));
+                m.AddField("D", string.Join("\r", lines));
+            }
+            else
+            {
+                m.AddField("D", "");
+                m.AddField("Num", dtos.Count);
+                for (int i = 0; i < dtos.Count; i++) m.AddField("D" + i, new Opaque { Value = dtos[i] }, 0);
+            }
+            return m;
+        }
+    }
+}

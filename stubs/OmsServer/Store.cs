@@ -1,0 +1,136 @@
+// Stand-in for the order server's database: the users file, and the orders, trades and pushed messages of this run.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using OMSMessagingAPI.Util;
+
+namespace OmsServer
+{
+    public class User
+    {
+        public string ID, Password, RoleName, Venues, Accounts, Clients, UserName;
+        public int RoleID, DealerType;
+        public DateTime Expiry, DateOfBirth;
+
+        public string[] VenueList => Venues.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+        public string[] ClientList => Clients.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+
+        // One line of the users file (format in stubs/data/oms_users.txt).
+        public static User Parse(string line)
+        {
+            string[] f = line.Split(',');
+            return new User
+            {
+                ID = f[0].Trim(), Password = f[1].Trim(), RoleName = f[2], RoleID = int.Parse(f[3]), DealerType = int.Parse(f[4]),
+                Venues = f[5], Accounts = f[6], Clients = f[7], Expiry = Date(f[8]), UserName = f[9],
+                DateOfBirth = f.Length > 10 ? Date(f[10]) : DateTime.MinValue
+            };
+        }
+
+        private static DateTime Date(string s) => DateTime.ParseExact(s.Trim(), "yyyy-MM-dd", CultureInfo.InvariantCulture);
+
+        public override string ToString() => string.Join(",", ID, Password, RoleName, RoleID, DealerType, Venues, Accounts, Clients,
+            Expiry.ToString("yyyy-MM-dd"), UserName, DateOfBirth.ToString("yyyy-MM-dd"));
+    }
+
+    /// <summary>An order: the fields of its last new/modify request, keyed by field name, and its state.</summary>
+    public class Order
+    {
+        public long TransID;
+        public string OrderID, User;
+        public Dictionary<string, object> Fields = new Dictionary<string, object>();
+        public int Status, MessageType;
+        public bool Offline;
+        public double ExecQty, ExecValue;
+        public DateTime Time = DateTime.Now;
+        public readonly List<Dictionary<string, object>> Log = new List<Dictionary<string, object>>();
+
+        public string S(string name) => Fields.TryGetValue(name, out object v) && v != null ? Convert.ToString(v, CultureInfo.InvariantCulture) : "";
+        public double D(string name) => Fields.TryGetValue(name, out object v) && v != null ? Convert.ToDouble(v, CultureInfo.InvariantCulture) : 0;
+        public int I(string name) => (int)D(name);
+        public double Qty => D("Qty");
+        public double Pending => Qty - ExecQty;
+        public bool Buy => I("BuySell") != 2 && I("BuySell") != 4;
+        public bool Market => I("PriceCondition") == 1;
+        public string Client => S("OrderingUserCode") != "" ? S("OrderingUserCode") : User;
+        public string Subject => "1." + S("VenueCode") + ".1." + S("VenueScripCode");
+        public bool Open => Status == 1 || Status == 3;
+    }
+
+    public class Trade
+    {
+        public string ID;
+        public Order Order;
+        public double Qty, Price;
+        public DateTime Time = DateTime.Now;
+    }
+
+    public class Store
+    {
+        private readonly string usersFile;
+        public readonly Dictionary<string, User> Users = new Dictionary<string, User>(StringComparer.OrdinalIgnoreCase);
+        public readonly Dictionary<string, User> Sessions = new Dictionary<string, User>();
+        public readonly List<Order> Orders = new List<Order>();
+        public readonly List<Trade> Trades = new List<Trade>();
+        // Each user's pushed messages (FAST bytes) by serial number, for the missed-messages report.
+        public readonly Dictionary<string, List<byte[]>> Pushed = new Dictionary<string, List<byte[]>>(StringComparer.OrdinalIgnoreCase);
+        public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
+        private long nextTrans = 1000, nextTrade = 1;
+
+        public Store(string dataFolder)
+        {
+            usersFile = Path.Combine(dataFolder, "oms_users.txt");
+            foreach (string line in Lines(usersFile))
+            {
+                User u = User.Parse(line);
+                Users[u.ID] = u;
+            }
+            foreach (string line in Lines(Path.Combine(dataFolder, "oms_settings.txt")))
+                Settings[line.Split('|')[0]] = line.Substring(line.IndexOf('|') + 1);
+        }
+
+        private static IEnumerable<string> Lines(string file) =>
+            File.Exists(file) ? File.ReadAllLines(file).Where(l => l.Trim() != "" && !l.StartsWith("#")) : new string[0];
+
+        // Rewrites the users' lines of the file, keeping its comments.
+        public void SaveUsers()
+        {
+            List<string> lines = File.ReadAllLines(usersFile).Where(l => l.StartsWith("#")).ToList();
+            lines.AddRange(Users.Values.Select(u => u.ToString()));
+            File.WriteAllLines(usersFile, lines);
+        }
+
+        public static string Hash(string password)
+        {
+            SHA1Encryption sha = new SHA1Encryption();
+            sha.setpassword(password);
+            return sha.getpassword();
+        }
+
+        // transID 0 takes a new one (legs of one order share theirs).
+        public Order NewOrder(string user, int messageType, long transID)
+        {
+            long id = transID != 0 ? transID : ++nextTrans;
+            Order o = new Order { TransID = id, OrderID = "OMS" + id, User = user, MessageType = messageType };
+            Orders.Add(o);
+            return o;
+        }
+
+        public Trade AddTrade(Order o, double qty, double price)
+        {
+            Trade t = new Trade { ID = "T" + (nextTrade++), Order = o, Qty = qty, Price = price };
+            o.ExecQty += qty;
+            o.ExecValue += qty * price;
+            Trades.Add(t);
+            return t;
+        }
+
+        // The orders a user may see: entered by them, for them, or for one of a dealer's clients.
+        public bool Sees(User u, Order o) =>
+            o.User.Equals(u.ID, StringComparison.OrdinalIgnoreCase) || o.Client.Equals(u.ID, StringComparison.OrdinalIgnoreCase)
+            || u.ClientList.Contains(o.Client, StringComparer.OrdinalIgnoreCase);
+    }
+}
