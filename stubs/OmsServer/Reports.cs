@@ -73,7 +73,8 @@ namespace OmsServer
                     break;
                 case 5:
                 case 29: // positions
-                    ds.Tables.Add(Table("Intraday", Positions(store.Trades.Where(t => mine(t.Order)), last), PositionColumns));
+                    string venue = Server.S(m, "VenueCode");
+                    ds.Tables.Add(Table("Intraday", Positions(store.Trades.Where(t => mine(t.Order) && (venue == "" || t.Order.S("VenueCode") == venue)), last), PositionColumns));
                     break;
                 case 3: // user profile
                     User p = store.Users.TryGetValue(client == "" ? u.ID : client, out p) ? p : u;

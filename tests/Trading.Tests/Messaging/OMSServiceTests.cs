@@ -21,6 +21,7 @@ namespace Trading.Tests.Messaging
     /// <summary>
     /// Drives OMSAPI/OMSServices over the Rendezvous stand-in and RvDaemon; the test side plays the order server.
     /// </summary>
+    [Collection("OMS transporter")]
     public class OMSServiceTests : IDisposable
     {
         private readonly RvDaemon.Daemon daemon = new RvDaemon.Daemon(0);
@@ -144,6 +145,8 @@ namespace Trading.Tests.Messaging
             Assert.Equal(3, ((OrderStatusDTO)received).getOrderStatus());
             Assert.True(listener.Status);
             Assert.True(services.GetConnectionStatus());
+            // 011's transporter is static: leave no subscription behind for the next test in this process.
+            services.unsubscribeFromService();
         }
 
         [Fact]

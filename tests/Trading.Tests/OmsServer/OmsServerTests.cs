@@ -1,0 +1,261 @@
+using System;
+using System.Collections;
+using System.Collections.Concurrent;
+using System.Data;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using OMSMessagingAPI;
+using OMSMessagingAPI.Messages;
+using OMSMessagingAPI.Messages.AS.Request;
+using OMSMessagingAPI.Messages.AS.Response;
+using OMSMessagingAPI.Messages.FieldType;
+using OMSMessagingAPI.Messages.Order.request;
+using OMSMessagingAPI.Messages.Order.response;
+using OMSMessagingAPI.Messages.Order.Response;
+using OMSMessagingAPI.Messages.Report.Request;
+using OMSMessagingAPI.Messages.Report.Response;
+using OMSMessagingAPI.Services;
+using Xunit;
+
+namespace Trading.Tests.OmsServerTests
+{
+    /// <summary>
+    /// The order server stand-in behind RvDaemon, driven the way the program's LoginForm and OMSWrapper call 011.
+    /// The market data server is a small FEAPI peer here whose last price is 100 for every subject. 011's transporter is
+    /// one static instance, so these tests share a collection with the other OMSServices tests and never run beside them.
+    /// </summary>
+    [Collection("OMS transporter")]
+    public class OmsServerTests : IDisposable
+    {
+        private readonly RvDaemon.Daemon daemon = new RvDaemon.Daemon(0);
+        private readonly TcpListener mds = new TcpListener(IPAddress.Loopback, 0);
+        private readonly OmsServer.Server server;
+        private readonly string data = Path.Combine(Path.GetTempPath(), "oms" + Guid.NewGuid().ToString("N"));
+        private OMSServices services;
+        private string sessionKey;
+        private readonly Received listener = new Received();
+
+        public OmsServerTests()
+        {
+            Directory.CreateDirectory(data);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "oms_users.txt"), Path.Combine(data, "oms_users.txt"));
+            mds.Start();
+            new Thread(ServeMarket) { IsBackground = true }.Start();
+            int port = ((IPEndPoint)mds.LocalEndpoint).Port;
+            server = new OmsServer.Server("tcp:127.0.0.1:" + daemon.Port, new[] { "OMS.AS.REQ", "OMS.ORD.NEW", "OMS.ORD.CNCL", "OMS.RPT.REQ" },
+                new OmsServer.Store(data), new OmsServer.Prices("127.0.0.1", port), "OMS.LOGIN.{0}", "OMS.SESSION.{0}", "OMS.ORD.OFFLINE");
+        }
+
+        // As MdiTrading's logout: log out, then unsubscribe once the server confirms.
+        public void Dispose()
+        {
+            if (sessionKey != null)
+            {
+                LogoutRequestDTO logout = OMSDTOFactory.getInstance().getLogoutRequestDTO();
+                logout.getDTOHeader().setSessionKey(sessionKey);
+                logout.getDTOHeader().setLoginID("TRADER1");
+                logout.setUserCode("TRADER1");
+                Assert.Equal(0, services.logout(logout).getDTOHeader().getErrorCode());
+                services.unsubscribeFromService();
+            }
+            server.Stop();
+            mds.Stop();
+            daemon.Stop();
+            Directory.Delete(data, true);
+        }
+
+        private void ServeMarket()
+        {
+            try
+            {
+                using (TcpClient peer = mds.AcceptTcpClient())
+                {
+                    StreamReader r = new StreamReader(peer.GetStream());
+                    StreamWriter w = new StreamWriter(peer.GetStream()) { AutoFlush = true, NewLine = "\n" };
+                    string line;
+                    while ((line = r.ReadLine()) != null)
+                    {
+                        if (line.StartsWith("LOGIN")) w.WriteLine("LOGIN 0 M1");
+                        else if (line.StartsWith("SUB ")) w.WriteLine("UPD " + line.Substring(4) + " 76=" + line.Substring(4) + "|10=100");
+                    }
+                }
+            }
+            catch (Exception) { }
+        }
+
+        private class Received : OMSMessageListener
+        {
+            public readonly BlockingCollection<OrderStatusDTO> Statuses = new BlockingCollection<OrderStatusDTO>();
+            public void OnMessageReceived(OMSDTO omsMessage) { if (omsMessage is OrderStatusDTO s) Statuses.Add(s); }
+            public void OnCRMessageReceived(Hashtable crMap) { }
+            public void OnCRREQMessageReceived(Hashtable crMap) { }
+            public void OnRmsMessageReceived(OMSDTO rmsMessage) { }
+            public void OnAlertMessageReceived(string AlertID) { }
+            public void OnStatusReceived(bool status) { }
+            public void OnUpdatedActiveConnection(int id) { }
+
+            public OrderStatusDTO Next(long transID)
+            {
+                OrderStatusDTO s;
+                while (Statuses.TryTake(out s, 5000))
+                    if (s.getTransID() == transID) return s;
+                return null;
+            }
+        }
+
+        // As LoginForm.Login: OMSAPI on the daemon, login, then register the listener and subscribe.
+        private AuthenticationResponseDTO Login(string user, string password)
+        {
+            OMSConfig config = new OMSConfig();
+            config.setDaemonName("tcp:127.0.0.1:" + daemon.Port);
+            config.setEncoding(true);
+            config.setTimeout(10);
+            config.setRptTimeout(10);
+            OMSAPI api = new OMSAPI();
+            api.init(config);
+            api.start();
+            services = api.getOMSServices();
+            AuthenticationRequestDTO req = new AuthenticationRequestDTO();
+            req.getDTOHeader().setLoginID(user);
+            req.setLoginPassword(password);
+            req.setChannel((int)ChannelValue.FLIP_THICK_TRD);
+            AuthenticationResponseDTO res = (AuthenticationResponseDTO)services.login(req);
+            if (res.getDTOHeader().getErrorCode() == 0)
+            {
+                sessionKey = res.getDTOHeader().getSessionKey();
+                services.registerListener(listener);
+                services.subscribeToService();
+            }
+            return res;
+        }
+
+        // As OMSWrapper.SendOrdertoOMS builds a new order.
+        private NewOrderResponseDTO Buy(string venue, int priceCondition, double qty, double price)
+        {
+            NewOrderDTO dto = OMSDTOFactory.getInstance().getNewOrderDTO();
+            dto.getDTOHeader().setSessionKey(sessionKey);
+            dto.getDTOHeader().setLoginID("TRADER1");
+            dto.setBuySell((int)BuySellValues.BUY);
+            dto.setIoc(0);
+            dto.setPrice(price);
+            dto.setPriceCondition(priceCondition);
+            dto.setProductType((int)ProductTypeValue.CASH);
+            dto.setQty(qty);
+            dto.setSecurityCode("INFY");
+            dto.setEnteringUserCode("TRADER1");
+            dto.setOrderingUserCode("TRADER1");
+            dto.setVenueCode(venue);
+            dto.setVenueScripCode("1594");
+            dto.setSegment((int)SegmentValue.CM);
+            dto.setChannel((int)ChannelValue.FLIP_THICK_TRD);
+            dto.setTifCD("DAY");
+            return (NewOrderResponseDTO)services.placeOrder(dto);
+        }
+
+        private DataTable Report<T>(T req, Func<T, OMSDTO> call, string table) where T : ReportRequest
+        {
+            req.getDTOHeader().setSessionKey(sessionKey);
+            ReportResponse res = (ReportResponse)call(req);
+            Assert.Equal(0, res.getErrorCode());
+            return res.getDataset().Tables[table];
+        }
+
+        [Fact]
+        public void LoginWithTheUsersPasswordGetsSessionTopicsAndUserFields()
+        {
+            AuthenticationResponseDTO res = Login("TRADER1", "demo123");
+
+            Assert.Equal(0, res.getDTOHeader().getErrorCode());
+            Assert.Equal("OMS.LOGIN.TRADER1#OMS.SESSION." + sessionKey, res.getSubscribeTopics());
+            Assert.Equal("CLIENT", res.getRoleName());
+            Assert.Equal("NSE|BSE|NSEFO", res.getVenueCodes());
+            Assert.Equal("DEALER1", res.getParentUserCode());
+        }
+
+        [Fact]
+        public void LoginWithAWrongPasswordGetsInvalidUser()
+        {
+            AuthenticationResponseDTO res = Login("TRADER1", "wrong");
+
+            Assert.Equal(OmsServer.Server.INVALID_LOGIN, res.getDTOHeader().getErrorCode());
+        }
+
+        [Fact]
+        public void LimitBuyBelowTheMarketIsConfirmedAndShowsInTheOrderBook()
+        {
+            Login("TRADER1", "demo123");
+
+            NewOrderResponseDTO res = Buy("NSE", (int)PriceConditionValue.LMT, 10, 90);
+
+            Assert.Equal(0, res.getDTOHeader().getErrorCode());
+            Assert.Equal(OmsServer.Server.PEND, listener.Next(res.getTransID()).getOrderStatus());
+            Assert.Equal(OmsServer.Server.CONF, listener.Next(res.getTransID()).getOrderStatus());
+            OrderBookRequest book = OMSDTOFactory.getInstance().getOrderBookRequest();
+            book.setEnteringUserCode("TRADER1");
+            DataRow row = Report(book, services.getOrderBook, "Result").Rows[0];
+            Assert.Equal(res.getTransID().ToString(), row["TransID"]);
+            Assert.Equal("3", row["Status"]);
+            Assert.Equal("10", row["PendingQty"]);
+        }
+
+        [Fact]
+        public void MarketableLimitBuyExecutesAtTheLastPriceAndShowsInTradeBookAndPositions()
+        {
+            Login("TRADER1", "demo123");
+
+            NewOrderResponseDTO res = Buy("NSE", (int)PriceConditionValue.LMT, 10, 110);
+
+            listener.Next(res.getTransID());
+            listener.Next(res.getTransID());
+            OrderStatusDTO executed = listener.Next(res.getTransID());
+            Assert.Equal(OmsServer.Server.EXE, executed.getOrderStatus());
+            Assert.Equal(100, executed.getExecAvgRate());
+            TradeSummaryRequest summary = OMSDTOFactory.getInstance().getTradeSummaryRequest();
+            summary.setEnteringUserCode("TRADER1");
+            DataTable trades = Report(summary, services.getTradeSummary, "TrdSum");
+            Assert.Equal("100", trades.Rows[0]["Price"]);
+            UserPositionRequest position = OMSDTOFactory.getInstance().getUserPositionRequest();
+            position.setEnteringUserCode("TRADER1");
+            position.setUserCode("TRADER1");
+            position.setVenueCode("");
+            DataTable positions = Report(position, services.getUserPosition, "Intraday");
+            Assert.Equal("10", positions.Rows[0]["BoughtQty"]);
+            Assert.Equal("1000", positions.Rows[0]["BuyValNew"]);
+        }
+
+        [Fact]
+        public void CancelOfAnExecutedOrderIsRefused()
+        {
+            Login("TRADER1", "demo123");
+            NewOrderResponseDTO placed = Buy("NSE", (int)PriceConditionValue.MKT, 5, 0);
+            listener.Next(placed.getTransID());
+            listener.Next(placed.getTransID());
+            Assert.Equal(OmsServer.Server.EXE, listener.Next(placed.getTransID()).getOrderStatus());
+            CancelOrderDTO cancel = OMSDTOFactory.getInstance().getCancelOrderDTO();
+            cancel.getDTOHeader().setSessionKey(sessionKey);
+            cancel.getDTOHeader().setLoginID("TRADER1");
+            cancel.setTransID(placed.getTransID());
+            cancel.setOrderID(placed.getOrderID());
+            cancel.setEnteringUserCode("TRADER1");
+            cancel.setOrderingUserCode("TRADER1");
+            cancel.setVenueCode("NSE");
+
+            OMSDTO res = services.cancelOrder(cancel);
+
+            Assert.Equal(OmsServer.Server.NOT_OPEN, res.getDTOHeader().getErrorCode());
+        }
+
+        [Fact]
+        public void OrderOnAVenueTheUserHasNoMembershipOfIsRejected()
+        {
+            Login("TRADER1", "demo123");
+
+            NewOrderResponseDTO res = Buy("NSECD", (int)PriceConditionValue.LMT, 10, 90);
+
+            Assert.Equal(OmsServer.Server.NO_VENUE, res.getDTOHeader().getErrorCode());
+            Assert.Equal(OmsServer.Server.OMS_REJECT, listener.Next(res.getTransID()).getOrderStatus());
+        }
+    }
+}
