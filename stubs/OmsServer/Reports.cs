@@ -48,13 +48,18 @@ namespace OmsServer
 
         private static readonly string[] orderColumns = OrderRow(new Order(), null).Keys.ToArray();
 
-        /// <summary>The report a request asks for (MethodName 213; 53 = general report named in GeneralReportStr).</summary>
+        /// <summary>The report a request asks for: the general report its GeneralReportStr names, else by MethodName (213).</summary>
         public static DataSet Build(Store store, User u, Hashtable m, Func<string, double?> last)
         {
             DataSet ds = new DataSet("Report");
             int method = Server.I(m, "MethodName");
             string client = Server.S(m, "UserCode");
             Func<Order, bool> mine = o => store.Sees(u, o) && (client == "" || o.Client.Equals(client, StringComparison.OrdinalIgnoreCase));
+            if (Server.S(m, "GeneralReportStr") != "") // general report (method 53, or another the caller names)
+            {
+                foreach (DataTable t in General(store, u, Server.S(m, "GeneralReportStr"))) ds.Tables.Add(t);
+                return ds;
+            }
             switch (method)
             {
                 case 1: // order book
@@ -85,9 +90,6 @@ namespace OmsServer
                 case 7: // dealer clients
                 case 13: // find user
                     ds.Tables.Add(Table("Result", store.Users.Values.Where(x => u.ClientList.Contains(x.ID, StringComparer.OrdinalIgnoreCase)).Select(UserRow), UserRow(u).Keys.ToArray()));
-                    break;
-                case 53:
-                    ds.Tables.Add(General(store, u, Server.S(m, "GeneralReportStr")));
                     break;
                 default: // a procedure with nothing to report
                     ds.Tables.Add(new DataTable("Result"));
@@ -140,17 +142,41 @@ namespace OmsServer
             { "PHONENO", "" }, { "EMAILID", "" }, { "CLIENTSUBTYPE", "" }, { "DECIMALSANDROUNDORTRUNCATE", "" }, { "BNPPCLIENTCODES", "" },
         };
 
-        /// <summary>GeneralReportStr: ["db" 0x1E] procedure 0x1D then "PARAM 0x1F value 0x1E" items.</summary>
-        private static DataTable General(Store store, User u, string request)
+        /// <summary>
+        /// GeneralReportStr: ["db" 0x1E] procedure 0x1D then "PARAM 0x1F value 0x1E" items. Order books, the order log,
+        /// client info, settings and products come from the store; the other procedures get the empty tables of
+        /// oms_reports.txt (or an empty Result table).
+        /// </summary>
+        private static IEnumerable<DataTable> General(Store store, User u, string request)
         {
             string proc = request.Split('\u001D')[0];
             proc = proc.Substring(proc.LastIndexOf('\u001E') + 1).Trim().ToUpperInvariant();
+            IEnumerable<Order> orders = store.Orders.Where(o => store.Sees(u, o));
             if (proc.EndsWith("SPGETSETTINGS"))
-                return Table("Result", store.Settings.Select(s => new Dictionary<string, object> { { "ULTIMATEKEY", s.Key }, { "ULTIMATEPATH", s.Value } }), "ULTIMATEKEY", "ULTIMATEPATH");
-            if (proc == "SPGETACTIVEPRODUCTS")
-                return Table("Result", Enum.GetValues(typeof(ProductTypeValue)).Cast<ProductTypeValue>()
+                yield return Table("Result", store.Settings.Select(s => new Dictionary<string, object> { { "ULTIMATEKEY", s.Key }, { "ULTIMATEPATH", s.Value } }), "ULTIMATEKEY", "ULTIMATEPATH");
+            else if (proc == "SPGETACTIVEPRODUCTS")
+                yield return Table("Result", Enum.GetValues(typeof(ProductTypeValue)).Cast<ProductTypeValue>()
                     .Select(p => new Dictionary<string, object> { { "PRODUCTID", (int)p }, { "PRODUCTNAME", p.ToString() } }), "PRODUCTID", "PRODUCTNAME");
-            return new DataTable("Result");
+            else if (proc.Contains("ORDBOOK"))
+                yield return Table("Result", orders.Where(o => !proc.Contains("OFFLINE") || o.Offline).Select(o => OrderRow(o, null)), orderColumns);
+            else if (proc.Contains("GTCGTD"))
+                yield return Table("Result", orders.Where(o => o.Open && (o.S("TifCD") == "GTC" || o.S("TifCD") == "GTD")).Select(o => OrderRow(o, null)), orderColumns);
+            else if (proc.EndsWith("SPGETOMSORDERLOG"))
+                yield return Table("Result", orders.Where(o => o.Status == Server.REJ || o.Status == Server.OMS_REJECT).Select(o => RejectedRow(o)), RejectedRow(new Order()).Keys.ToArray());
+            else if (proc.EndsWith("SPGETCLIENTINFO"))
+                yield return Table("Result", store.Users.Values.Where(x => x == u || u.ClientList.Contains(x.ID, StringComparer.OrdinalIgnoreCase)).Select(UserRow), UserRow(u).Keys.ToArray());
+            else if (store.ReportTables.ContainsKey(proc))
+                foreach (KeyValuePair<string, string[]> t in store.ReportTables[proc]) yield return Table(t.Key, new Dictionary<string, object>[0], t.Value);
+            else
+                yield return new DataTable("Result");
+        }
+
+        private static Dictionary<string, object> RejectedRow(Order o)
+        {
+            Dictionary<string, object> r = new Dictionary<string, object>(o.Log.LastOrDefault() ?? OrderRow(o, null));
+            r["RequestTime"] = o.Time.ToString("dd/MM/yyyy HH:mm:ss");
+            r["OrderType"] = o.I("OrderType");
+            return r;
         }
 
         /// <summary>

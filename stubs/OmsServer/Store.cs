@@ -78,6 +78,8 @@ namespace OmsServer
         // Each user's pushed messages (FAST bytes) by serial number, for the missed-messages report.
         public readonly Dictionary<string, List<byte[]>> Pushed = new Dictionary<string, List<byte[]>>(StringComparer.OrdinalIgnoreCase);
         public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
+        // Empty report tables by procedure (oms_reports.txt): table name and columns.
+        public readonly Dictionary<string, List<KeyValuePair<string, string[]>>> ReportTables = new Dictionary<string, List<KeyValuePair<string, string[]>>>();
         private long nextTrans = 1000, nextTrade = 1;
 
         public Store(string dataFolder)
@@ -90,6 +92,12 @@ namespace OmsServer
             }
             foreach (string line in Lines(Path.Combine(dataFolder, "oms_settings.txt")))
                 Settings[line.Split('|')[0]] = line.Substring(line.IndexOf('|') + 1);
+            foreach (string[] f in Lines(Path.Combine(dataFolder, "oms_reports.txt")).Select(l => l.Split('|')))
+            {
+                string proc = f[0].Trim().ToUpperInvariant();
+                if (!ReportTables.ContainsKey(proc)) ReportTables[proc] = new List<KeyValuePair<string, string[]>>();
+                ReportTables[proc].Add(new KeyValuePair<string, string[]>(f[1], f[2].Split(',')));
+            }
         }
 
         private static IEnumerable<string> Lines(string file) =>

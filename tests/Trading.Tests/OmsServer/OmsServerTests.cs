@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -40,7 +41,8 @@ namespace Trading.Tests.OmsServerTests
         public OmsServerTests()
         {
             Directory.CreateDirectory(data);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "oms_users.txt"), Path.Combine(data, "oms_users.txt"));
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), "oms_*.txt"))
+                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
             mds.Start();
             new Thread(ServeMarket) { IsBackground = true }.Start();
             int port = ((IPEndPoint)mds.LocalEndpoint).Port;
@@ -256,6 +258,41 @@ namespace Trading.Tests.OmsServerTests
 
             Assert.Equal(OmsServer.Server.NO_VENUE, res.getDTOHeader().getErrorCode());
             Assert.Equal(OmsServer.Server.OMS_REJECT, listener.Next(res.getTransID()).getOrderStatus());
+        }
+
+        // As MdiTrading.GetActiveProducts asks for its products.
+        private DataTable GeneralReport(string request)
+        {
+            OMSGeneralReportRequestDTO req = OMSDTOFactory.getInstance().oMSGeneralReportRequestDTO();
+            req.getDTOHeader().setSessionKey(sessionKey);
+            req.setMethodName((int)OMSMethodNameList.MNAME_GENERALREPORTS);
+            req.getDTOHeader().setMessageType((int)OMSMessageTypes.GENERAL_REPORTS);
+            req.setInitRequest(true);
+            req.setGeneralReportStr(request);
+            ReportResponse res = (ReportResponse)services.oMSGeneralReportRequestDTO(req);
+            Assert.Equal(0, res.getDTOHeader().getErrorCode());
+            return res.getDataset().Tables["Result"];
+        }
+
+        [Fact]
+        public void ActiveProductsReportListsTheProductTypes()
+        {
+            Login("TRADER1", "demo123");
+
+            DataTable products = GeneralReport("SPGETACTIVEPRODUCTS" + (char)29 + "P_COMPANYID" + (char)31 + "1" + (char)30);
+
+            Assert.Contains(products.Rows.Cast<DataRow>(), r => (string)r["PRODUCTNAME"] == "INTRADAY" && (string)r["PRODUCTID"] == "2");
+        }
+
+        [Fact]
+        public void ProcedureWithNothingToReportAnswersAnEmptyTable()
+        {
+            Login("TRADER1", "demo123");
+
+            DataTable messages = GeneralReport("defaultDB" + (char)30 + "MESSENGER_SPGETMESSAGE" + (char)29 + "P_USERCODE" + (char)31 + "TRADER1" + (char)30);
+
+            Assert.Empty(messages.Rows);
+            Assert.True(messages.Columns.Contains("MESSAGE"));
         }
     }
 }
