@@ -103,8 +103,9 @@ namespace OmsServer
             res.setOrderID(o.OrderID);
             if (!o.Open) return Binary(res, NOT_OPEN);
             Order changed = new Order { Fields = new Dictionary<string, object>(o.Fields) };
+            // The order keeps its TransID and the LmUniqueID of its new request (the program keys its book on it).
             foreach (KeyValuePair<string, object> f in Body(m))
-                if (f.Key != "TransID" && f.Key != "ExecQty") changed.Fields[f.Key] = f.Value;
+                if (f.Key != "TransID" && f.Key != "ExecQty" && f.Key != "LmUniqueID") changed.Fields[f.Key] = f.Value;
             int error = changed.Qty <= o.ExecQty ? BAD_QTY : Validate(u, changed);
             if (error != 0) return Binary(res, error);
             o.Fields = changed.Fields;

@@ -260,6 +260,23 @@ namespace Trading.Tests.OmsServerTests
             Assert.Equal(OmsServer.Server.OMS_REJECT, listener.Next(res.getTransID()).getOrderStatus());
         }
 
+        [Fact]
+        public void ChangedPasswordIsWrittenToTheUsersFile()
+        {
+            Login("TRADER1", "demo123");
+            ChangePasswordRequestDTO req = OMSDTOFactory.getInstance().getChangePasswordRequestDTO();
+            req.getDTOHeader().setLoginID("TRADER1");
+            req.getDTOHeader().setSessionKey(sessionKey);
+            req.setRequestType(1);
+            req.setOldPassword("demo123");
+            req.setNewPassword("n3w-secret");
+
+            ChangePasswordResponseDTO res = (ChangePasswordResponseDTO)services.changePassword(req);
+
+            Assert.Equal(0, res.getDTOHeader().getErrorCode());
+            Assert.Equal(OmsServer.Store.Hash("n3w-secret"), new OmsServer.Store(data).Users["TRADER1"].Password);
+        }
+
         // As MdiTrading.GetActiveProducts asks for its products.
         private DataTable GeneralReport(string request)
         {
