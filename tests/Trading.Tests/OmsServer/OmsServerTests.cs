@@ -13,6 +13,7 @@ using OMSMessagingAPI.Messages.AS.Request;
 using OMSMessagingAPI.Messages.AS.Response;
 using OMSMessagingAPI.Messages.FieldType;
 using OMSMessagingAPI.Messages.Order.request;
+using OMSMessagingAPI.Messages.Order.Request;
 using OMSMessagingAPI.Messages.Order.response;
 using OMSMessagingAPI.Messages.Order.Response;
 using OMSMessagingAPI.Messages.Report.Request;
@@ -258,6 +259,41 @@ namespace Trading.Tests.OmsServerTests
 
             Assert.Equal(OmsServer.Server.NO_VENUE, res.getDTOHeader().getErrorCode());
             Assert.Equal(OmsServer.Server.OMS_REJECT, listener.Next(res.getTransID()).getOrderStatus());
+        }
+
+        [Fact]
+        public void MultiLegOrderMatchesEachLegAtItsOwnPrice()
+        {
+            Login("TRADER1", "demo123");
+            MultiLegOrderRequestDTO req = OMSDTOFactory.getInstance().getMultiLegOrderRequestDTO();
+            req.getDTOHeader().setSessionKey(sessionKey);
+            req.getDTOHeader().setLoginID("TRADER1");
+            req.setEnteringUserCode("TRADER1");
+            req.setOrderingUserCode("TRADER1");
+            req.setVenueCode("NSEFO");
+            req.setProductType((int)ProductTypeValue.FAO);
+            req.setSegment((int)SegmentValue.FO);
+            req.setTifCD("DAY");
+            foreach (double price in new[] { 90.0, 110.0 })
+            {
+                OMSMessagingAPI.Messages.Order.MLOrderLeg leg = new OMSMessagingAPI.Messages.Order.MLOrderLeg();
+                leg.setBuySell((int)BuySellValues.BUY);
+                leg.setSecurityCode("NIFTY");
+                leg.setVenueScripCode("35001");
+                leg.setQty(50);
+                leg.setPrice(price);
+                leg.setPriceCondition((int)PriceConditionValue.LMT);
+                req.setOrderLeg(leg);
+            }
+
+            MultiLegOrderResponseDTO res = (MultiLegOrderResponseDTO)services.placeMultiLegOrder(req);
+
+            Assert.Equal(0, res.getDTOHeader().getErrorCode());
+            OrderBookRequest book = OMSDTOFactory.getInstance().getOrderBookRequest();
+            book.setEnteringUserCode("TRADER1");
+            DataTable rows = Report(book, services.getOrderBook, "Result");
+            Assert.Equal(new[] { "1:3", "2:4" }, rows.Rows.Cast<DataRow>().Select(r => r["LegNo"] + ":" + r["Status"]).ToArray());
+            Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.Equal(res.getTransID().ToString(), r["TransID"]));
         }
 
         [Fact]
