@@ -172,8 +172,16 @@ namespace OmsServer
             {
                 lock (sync)
                 {
-                    foreach (Order o in store.Orders.Where(x => x.Open && x.Status == CONF && x.Subject == subject).ToList()) Match(o);
-                    Flush();
+                    try
+                    {
+                        foreach (Order o in store.Orders.Where(x => x.Open && x.Status == CONF && x.Subject == subject).ToList()) Match(o);
+                        Flush();
+                    }
+                    catch (Exception e)
+                    {
+                        pushes.Clear();
+                        Console.Error.WriteLine("OmsServer: " + e);
+                    }
                 }
             });
         }

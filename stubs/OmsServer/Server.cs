@@ -53,13 +53,12 @@ namespace OmsServer
 
         private void OnRequest(Message m)
         {
-            Message reply;
             object d = m.GetField("D")?.Value;
-            try
+            lock (sync)
             {
-                lock (sync)
+                try
                 {
-                    reply = d is byte[] bytes ? Handle(new OMSSerializer().decodeToMap(bytes), m.SendSubject) : OneTouch(m);
+                    Message reply = d is byte[] bytes ? Handle(new OMSSerializer().decodeToMap(bytes), m.SendSubject) : OneTouch(m);
                     if (reply != null && m.ReplySubject != null)
                     {
                         reply.SendSubject = m.ReplySubject;
@@ -67,11 +66,11 @@ namespace OmsServer
                     }
                     Flush();
                 }
-            }
-            catch (Exception e)
-            {
-                Console.Error.WriteLine("OmsServer: " + e);
-                return;
+                catch (Exception e)
+                {
+                    pushes.Clear();
+                    Console.Error.WriteLine("OmsServer: " + e);
+                }
             }
         }
 
