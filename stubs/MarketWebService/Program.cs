@@ -1,0 +1,192 @@
+// Stand-in for the market summary web service: answers the SOAP 1.1 operations of the program's WsSummary client from data files.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace MarketWebService
+{
+    /// <summary>
+    /// Document/literal, wrapped: the request body holds &lt;op xmlns="NS"&gt;&lt;arg0&gt;..&lt;/arg0&gt;..&lt;/op&gt;, the answer
+    /// &lt;opResponse xmlns="NS"&gt; with one unqualified &lt;return&gt; per result, written by XmlSerializer from the
+    /// program's own data classes. The results of type T are the rows of &lt;folder&gt;/T.txt ('|' separated, a header
+    /// of member names); a header column "@argN" is a key: a row is kept when its cell is empty or equals the call's
+    /// argument N (e.g. "@arg0", the exchange every screen passes first). A type without a file (commonObject) is
+    /// built of the files of its array members.
+    /// </summary>
+    public class Server
+    {
+        public const string NS = "http://ws.marketsummary.git.com/";
+        private const string Soap = "http://schemas.xmlsoap.org/soap/envelope/";
+
+        /// <summary>The result type of each operation; "[]" for an array, "" for none.</summary>
+        private static readonly Dictionary<string, string> Operations = new Dictionary<string, string>
+        {
+            { "getBulkDeal", "bulkDeal[]" }, { "getBlockDeal", "blockDeal[]" }, { "getTotalTurnOver", "totalTurnOver[]" },
+            { "getSupportResistence", "supportResistence[]" }, { "getCorperateAnnouncements", "corperateAnnouncements[]" },
+            { "getCorpAction", "corpAction[]" }, { "getWsAnalysis", "commonObject" }, { "getTopNSecurities", "topNSecurities[]" },
+            { "getMarketCapitalization", "marketCapitalization[]" }, { "getIndexMovement", "indexMovement[]" },
+            { "getCategoryTurnOver", "categoryTurnOver[]" }, { "getAdvancesDeclines", "advancesDeclines[]" },
+            { "getFIITrading", "fiiTrading[]" }, { "getWorldMarket", "worldMarket[]" }, { "getDynamicWatch", "dynamicWatch[]" },
+            { "getScripEOD", "scripEOD[]" }, { "getClientIpAddress", "" }, { "getCorpConsolidate", "" }
+        };
+
+        private readonly HttpListener listener = new HttpListener();
+        private readonly string folder;
+        private readonly Dictionary<Type, XmlSerializer> serializers = new Dictionary<Type, XmlSerializer>();
+
+        public Server(string prefix, string folder)
+        {
+            this.folder = folder;
+            listener.Prefixes.Add(prefix);
+        }
+
+        public void Start()
+        {
+            listener.Start();
+            listener.BeginGetContext(Answer, null);
+        }
+
+        public void Stop()
+        {
+            listener.Close();
+        }
+
+        private void Answer(IAsyncResult ar)
+        {
+            HttpListenerContext context;
+            try
+            {
+                context = listener.EndGetContext(ar);
+                listener.BeginGetContext(Answer, null);
+            }
+            catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException)
+            {
+                return;
+            }
+            MemoryStream body = new MemoryStream();
+            XmlWriter w = XmlWriter.Create(body, new XmlWriterSettings { Encoding = new UTF8Encoding(false) });
+            w.WriteStartElement("soap", "Envelope", Soap);
+            w.WriteStartElement("soap", "Body", Soap);
+            try
+            {
+                XmlDocument request = new XmlDocument();
+                request.Load(context.Request.InputStream);
+                XmlElement call = request.GetElementsByTagName("Body", Soap).Cast<XmlElement>().First().ChildNodes.OfType<XmlElement>().First();
+                string[] args = call.ChildNodes.OfType<XmlElement>().Select(a => a.InnerText).ToArray();
+                string result;
+                if (call.NamespaceURI != NS || !Operations.TryGetValue(call.LocalName, out result))
+                    throw new InvalidOperationException("No operation " + call.LocalName);
+                Console.WriteLine(call.LocalName + "(" + string.Join(", ", args) + ")");
+                w.WriteStartElement("ns", call.LocalName + "Response", NS);
+                if (call.LocalName == "getClientIpAddress")
+                    w.WriteElementString("return", "", context.Request.RemoteEndPoint.Address.ToString());
+                else if (result != "")
+                    foreach (object item in Results(result.TrimEnd('[', ']'), args))
+                        Write(w, item);
+                w.WriteEndElement();
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e);
+                context.Response.StatusCode = 500;
+                w.WriteStartElement("soap", "Fault", Soap);
+                w.WriteElementString("faultcode", "soap:Client");
+                w.WriteElementString("faultstring", e.Message);
+                w.WriteEndElement();
+            }
+            w.WriteEndDocument();
+            w.Flush();
+            context.Response.ContentType = "text/xml; charset=utf-8";
+            context.Response.OutputStream.Write(body.ToArray(), 0, (int)body.Length);
+            context.Response.Close();
+        }
+
+        /// <summary>The results of the named type: the data class of the program where one is linked, else the file's rows as they are.</summary>
+        private IEnumerable<object> Results(string typeName, string[] args)
+        {
+            Type type = Type.GetType("Trading.WebRefSummary." + typeName);
+            if (type == null)
+                return Rows(typeName, args).Cast<object>();
+            return Build(type, args);
+        }
+
+        private IEnumerable<object> Build(Type type, string[] args)
+        {
+            if (!File.Exists(Path.Combine(folder, type.Name + ".txt")))
+            {
+                object whole = Activator.CreateInstance(type);
+                foreach (PropertyInfo p in type.GetProperties().Where(p => p.PropertyType.IsArray))
+                {
+                    List<object> items = Build(p.PropertyType.GetElementType(), args).ToList();
+                    Array array = Array.CreateInstance(p.PropertyType.GetElementType(), items.Count);
+                    for (int i = 0; i < items.Count; i++) array.SetValue(items[i], i);
+                    p.SetValue(whole, array, null);
+                }
+                return new[] { whole };
+            }
+            return Rows(type.Name, args).Select(row =>
+            {
+                object item = Activator.CreateInstance(type);
+                foreach (KeyValuePair<string, string> cell in row.Where(c => c.Value != ""))
+                {
+                    PropertyInfo p = type.GetProperty(cell.Key);
+                    p.SetValue(item, Convert.ChangeType(cell.Value, p.PropertyType, CultureInfo.InvariantCulture), null);
+                    PropertyInfo specified = type.GetProperty(cell.Key + "Specified");
+                    if (specified != null) specified.SetValue(item, true, null);
+                }
+                return item;
+            }).ToList();
+        }
+
+        /// <summary>The rows of &lt;folder&gt;/&lt;name&gt;.txt that match the call's arguments, as member name/value pairs.</summary>
+        private IEnumerable<List<KeyValuePair<string, string>>> Rows(string name, string[] args)
+        {
+            string[] lines = File.ReadAllLines(Path.Combine(folder, name + ".txt")).Where(l => l.Length > 0 && l[0] != '#').ToArray();
+            string[] header = lines[0].Split('|');
+            foreach (string[] cells in lines.Skip(1).Select(l => l.Split('|')))
+                if (Enumerable.Range(0, header.Length).All(i => !header[i].StartsWith("@arg") || cells[i] == ""
+                    || cells[i].Equals(args.ElementAtOrDefault(int.Parse(header[i].Substring(4))), StringComparison.OrdinalIgnoreCase)))
+                    yield return Enumerable.Range(0, header.Length).Where(i => !header[i].StartsWith("@"))
+                        .Select(i => new KeyValuePair<string, string>(header[i], cells[i])).ToList();
+        }
+
+        private void Write(XmlWriter w, object item)
+        {
+            List<KeyValuePair<string, string>> row = item as List<KeyValuePair<string, string>>;
+            if (row != null)
+            {
+                w.WriteStartElement("return", "");
+                foreach (KeyValuePair<string, string> cell in row) w.WriteElementString(cell.Key, "", cell.Value);
+                w.WriteEndElement();
+                return;
+            }
+            XmlSerializer s;
+            lock (serializers)
+                if (!serializers.TryGetValue(item.GetType(), out s))
+                    serializers[item.GetType()] = s = new XmlSerializer(item.GetType(), new XmlRootAttribute("return") { Namespace = "" });
+            XmlSerializerNamespaces none = new XmlSerializerNamespaces();
+            none.Add("", "");
+            s.Serialize(w, item, none);
+        }
+    }
+
+    public static class Program
+    {
+        /// <summary>MarketWebService.exe [prefix, default http://127.0.0.1:8082/] [data folder, default data/ws beside the exe]</summary>
+        public static void Main(string[] args)
+        {
+            string prefix = args.Length > 0 ? args[0] : "http://127.0.0.1:8082/";
+            Server server = new Server(prefix, args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ws"));
+            server.Start();
+            Console.WriteLine("Market web service at " + prefix);
+            System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+        }
+    }
+}
