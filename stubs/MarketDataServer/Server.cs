@@ -87,11 +87,15 @@ namespace MarketDataServer
                     }
                     else if (parts[0] == "SUB" && parts.Length == 2)
                     {
-                        lock (peer.Subjects) peer.Subjects.Add(parts[1]);
-                        Send(peer, market.Update(parts[1]));
+                        // Under the peer's lock, so the answer and the pushed updates go out in the market's order.
+                        lock (peer)
+                        {
+                            peer.Subjects.Add(parts[1]);
+                            Send(peer, market.Update(parts[1]));
+                        }
                     }
                     else if (parts[0] == "UNSUB" && parts.Length == 2)
-                        lock (peer.Subjects) peer.Subjects.Remove(parts[1]);
+                        lock (peer) peer.Subjects.Remove(parts[1]);
                 }
             }
             catch (IOException)
@@ -112,9 +116,8 @@ namespace MarketDataServer
                 lock (peers) all = peers.ToArray();
                 foreach (Peer p in all)
                 {
-                    string[] subjects;
-                    lock (p.Subjects) subjects = new List<string>(p.Subjects).ToArray();
-                    foreach (string s in subjects) Send(p, market.Update(s));
+                    lock (p)
+                        foreach (string s in p.Subjects) Send(p, market.Update(s));
                 }
             }
         }
