@@ -12,11 +12,11 @@ namespace DownloadCentre
         private readonly string folder;
         private readonly byte[] companySettings;
 
-        /// <summary>Serves folder at prefix (e.g. "http://127.0.0.1:8081/"), and CompanySettings encrypted from the plain XML file.</summary>
-        public Server(string prefix, string folder, string companySettingsXml)
+        /// <summary>Serves folder at prefix (e.g. "http://127.0.0.1:8081/"), and CompanySettings encrypted from the folder's CompanySettings.xml.</summary>
+        public Server(string prefix, string folder)
         {
             this.folder = folder;
-            companySettings = Encrypt(companySettingsXml);
+            companySettings = Encrypt(Path.Combine(folder, "CompanySettings.xml"));
             listener.Prefixes.Add(prefix);
         }
 
@@ -79,12 +79,11 @@ namespace DownloadCentre
 
     public static class Program
     {
-        /// <summary>DownloadCentre.exe [prefix, default http://127.0.0.1:8081/] [folder, default data/download beside the exe] [plain company settings, default data/CompanySettings.xml beside the exe]</summary>
+        /// <summary>DownloadCentre.exe [prefix, default http://127.0.0.1:8081/] [folder, default data/download beside the exe]</summary>
         public static void Main(string[] args)
         {
-            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
             string prefix = args.Length > 0 ? args[0] : "http://127.0.0.1:8081/";
-            Server server = new Server(prefix, args.Length > 1 ? args[1] : Path.Combine(data, "download"), args.Length > 2 ? args[2] : Path.Combine(data, "CompanySettings.xml"));
+            Server server = new Server(prefix, args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"));
             server.Start();
             Console.WriteLine("Download centre at " + prefix);
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);

@@ -18,7 +18,7 @@ namespace Trading.Tests.Servers
             probe.Start();
             string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
             probe.Stop();
-            DownloadCentre.Server server = new DownloadCentre.Server(url, Path.Combine(data, "download"), Path.Combine(data, "CompanySettings.xml"));
+            DownloadCentre.Server server = new DownloadCentre.Server(url, Path.Combine(data, "download"));
             server.Start();
             try
             {
