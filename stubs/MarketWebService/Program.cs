@@ -7,8 +7,12 @@ using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Xml;
 using System.Xml.Serialization;
+using FEAPI;
+using FEAPI.Common;
+using Trading.WebRefSummary;
 
 namespace MarketWebService
 {
@@ -18,7 +22,8 @@ namespace MarketWebService
     /// program's own data classes. The results of type T are the rows of &lt;folder&gt;/T.txt ('|' separated, a header
     /// of member names); a header column "@argN" is a key: a row is kept when its cell is empty or equals the call's
     /// argument N (e.g. "@arg0", the exchange every screen passes first). A type without a file (commonObject) is
-    /// built of the files of its array members.
+    /// built of the files of its array members. getTopNSecurities without dates (today) ranks the exchange's contracts
+    /// by the market data server's prices, when one answers at the given address.
     /// </summary>
     public class Server
     {
@@ -40,10 +45,13 @@ namespace MarketWebService
         private readonly HttpListener listener = new HttpListener();
         private readonly string folder;
         private readonly Dictionary<Type, XmlSerializer> serializers = new Dictionary<Type, XmlSerializer>();
+        private readonly string marketData;
 
-        public Server(string prefix, string folder)
+        /// <summary>Answers at prefix from the files of folder; marketData ("host:port") is the market data server, or null.</summary>
+        public Server(string prefix, string folder, string marketData)
         {
             this.folder = folder;
+            this.marketData = marketData;
             listener.Prefixes.Add(prefix);
         }
 
@@ -88,7 +96,7 @@ namespace MarketWebService
                 if (call.LocalName == "getClientIpAddress")
                     w.WriteElementString("return", "", context.Request.RemoteEndPoint.Address.ToString());
                 else if (result != "")
-                    foreach (object item in Results(result.TrimEnd('[', ']'), args))
+                    foreach (object item in (call.LocalName == "getTopNSecurities" && args.Length > 1 && args[1] == "" ? Today(args[0]) : null) ?? Results(result.TrimEnd('[', ']'), args))
                         Write(w, item);
                 w.WriteEndElement();
             }
@@ -145,6 +153,62 @@ namespace MarketWebService
             }).ToList();
         }
 
+        /// <summary>
+        /// Today's top securities: the ranking the market data server sends for "1.&lt;exchange&gt;.6.3" (highest percent
+        /// change first), read through the program's FEAPI client; null when no market data server answers.
+        /// </summary>
+        private IEnumerable<object> Today(string exchange)
+        {
+            if (marketData == null) return null;
+            lock (marketData)
+            {
+                Session session = SessionManager.getInstance().CreateSession(new FEAPI.Config
+                {
+                    HostNameOrAddress = marketData.Split(':')[0], RemoteEndPort = int.Parse(marketData.Split(':')[1]),
+                    ConnectionTimeOut = 2, SessionName = "MarketWebService", UserCode = "MarketWebService"
+                });
+                try
+                {
+                    if ((int)session.Connect().getField("ERROR_CD").GetFirstElement() != ErrorCodes.MDS_LOGIN_SUCCESS) return null;
+                    Snapshot ranking = new Snapshot { ListenSubject = "1." + exchange.ToUpper() + ".6.3" };
+                    SubscriptionRequest request = new SubscriptionRequest(SubscriptionReqType.SNAPSHOT);
+                    request.Add(ranking);
+                    session.subscribe(request);
+                    if (!ranking.Received.WaitOne(2000)) return null;
+                    Func<int, string[]> field = fid => ranking.Message.getField(fid).Cast<object>().Select(v => v.ToString()).ToArray();
+                    Func<int, int, decimal> number = (fid, i) => decimal.Parse(field(fid)[i], CultureInfo.InvariantCulture);
+                    return field(35).Select((security, i) => (object)new topNSecurities
+                    {
+                        tradeDate = DateTime.Today.ToString("yyyy-MM-dd 00:00:00.0"), security = security,
+                        closePrice = number(10, i), closePriceSpecified = true, prevClose = number(10, i) - number(11, i), prevCloseSpecified = true,
+                        percentageVar = number(12, i), percentageVarSpecified = true
+                    }).ToList();
+                }
+                finally
+                {
+                    SessionManager.getInstance().RemoveSession("MarketWebService");
+                }
+            }
+        }
+
+        private class Snapshot : IRecordUpdateClient
+        {
+            public readonly ManualResetEvent Received = new ManualResetEvent(false);
+            public MDSMsg Message;
+            public string ListenSubject { get; set; }
+            public string RemoveSubject { get; set; }
+
+            public void OnUpdate(MDSMsg msg)
+            {
+                Message = msg;
+                Received.Set();
+            }
+
+            public void OnSystemMessage(MDSMsg msg)
+            {
+            }
+        }
+
         /// <summary>The rows of &lt;folder&gt;/&lt;name&gt;.txt that match the call's arguments, as member name/value pairs.</summary>
         private IEnumerable<List<KeyValuePair<string, string>>> Rows(string name, string[] args)
         {
@@ -179,11 +243,11 @@ namespace MarketWebService
 
     public static class Program
     {
-        /// <summary>MarketWebService.exe [prefix, default http://127.0.0.1:8082/] [data folder, default data/ws beside the exe]</summary>
+        /// <summary>MarketWebService.exe [prefix, default http://127.0.0.1:8082/] [data folder, default data/ws beside the exe] [market data server, default 127.0.0.1:7600]</summary>
         public static void Main(string[] args)
         {
             string prefix = args.Length > 0 ? args[0] : "http://127.0.0.1:8082/";
-            Server server = new Server(prefix, args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ws"));
+            Server server = new Server(prefix, args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ws"), args.Length > 2 ? args[2] : "127.0.0.1:7600");
             server.Start();
             Console.WriteLine("Market web service at " + prefix);
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
