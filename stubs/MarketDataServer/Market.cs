@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Xml;
 
 namespace MarketDataServer
 {
@@ -25,17 +26,26 @@ namespace MarketDataServer
     /// VenueScripCode, SecurityCode, Series, TickSize, ClosingRate, MarketLot), and the indices of Index_File.txt
     /// with their constituents from SecurityIndex.txt. Subjects are those the program builds:
     /// "1.&lt;exg&gt;.&lt;category&gt;.&lt;scrip code&gt;" for a contract, "1." + the Index_File subject for an index,
-    /// and categories 5 and 6 ("1.NSE.6.3") for the exchange's ranking.
+    /// and categories 5 and 6 ("1.NSE.6.3") for the exchange's ranking; &lt;exg&gt; is the exchange's name or its
+    /// prefix in the program's Exchanges.xml (Venue children by position, [3] = Prefix, as SettingsReader reads them).
     /// </summary>
     public class Market
     {
         private readonly Random random;
         private readonly Dictionary<string, Contract> contracts = new Dictionary<string, Contract>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, List<Contract>> indices = new Dictionary<string, List<Contract>>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, string> venues = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
-        public Market(string folder, int seed)
+        public Market(string folder, int seed, string exchangesXml = null)
         {
             random = new Random(seed);
+            if (exchangesXml != null)
+            {
+                XmlDocument exchanges = new XmlDocument();
+                exchanges.Load(exchangesXml);
+                foreach (XmlElement venue in exchanges.SelectNodes("//Venue"))
+                    venues[venue.ChildNodes[3].InnerText.TrimEnd('.')] = venue.GetAttribute("VenueName");
+            }
             foreach (string file in Directory.GetFiles(folder, "symbol_list_*_1.csv"))
                 LoadSymbols(Path.GetFileName(file).Split('_')[2].ToUpper(), file);
             List<string[]> members = Lines(Path.Combine(folder, "SecurityIndex.txt")).Skip(1).Select(l => l.Split('|')).ToList();
@@ -97,6 +107,8 @@ namespace MarketDataServer
         {
             string[] parts = subject.Split('.');
             if (parts.Length != 4) return null;
+            string exchange;
+            if (!venues.TryGetValue(parts[1], out exchange)) exchange = parts[1];
             lock (contracts)
             {
                 List<Contract> members;
@@ -104,8 +116,8 @@ namespace MarketDataServer
                 if (indices.TryGetValue(subject.Substring(parts[0].Length + 1), out members))
                     return Index(subject, members);
                 if (parts[2] == "5" || parts[2] == "6")
-                    return Ranking(subject, parts[1], parts[3] == "1" || parts[3] == "3");
-                return contracts.TryGetValue(parts[1] + "." + parts[3], out c) ? Quote(subject, c) : null;
+                    return Ranking(subject, exchange, parts[3] == "1" || parts[3] == "3");
+                return contracts.TryGetValue(exchange + "." + parts[3], out c) ? Quote(subject, c) : null;
             }
         }
 

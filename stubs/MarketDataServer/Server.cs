@@ -138,13 +138,14 @@ namespace MarketDataServer
 
     public static class Program
     {
-        /// <summary>MarketDataServer.exe [address, default 127.0.0.1:7600] [symbol file folder, default data/download beside the exe] [seed, default 1] [step in ms, default 1000]</summary>
+        /// <summary>MarketDataServer.exe [address, default 127.0.0.1:7600] [symbol file folder, default data/download beside the exe] [the program's Exchanges.xml, default none (subjects name the exchange)] [seed, default 1] [step in ms, default 1000]; "" takes the default</summary>
         public static void Main(string[] args)
         {
-            string[] address = (args.Length > 0 ? args[0] : "127.0.0.1:7600").Split(':');
-            string folder = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download");
-            Market market = new Market(folder, args.Length > 2 ? int.Parse(args[2]) : 1);
-            Server server = new Server(market, new IPEndPoint(IPAddress.Parse(address[0]), int.Parse(address[1])), args.Length > 3 ? int.Parse(args[3]) : 1000);
+            Func<int, string> arg = i => args.Length > i && args[i] != "" ? args[i] : null;
+            string[] address = (arg(0) ?? "127.0.0.1:7600").Split(':');
+            string folder = arg(1) ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download");
+            Market market = new Market(folder, int.Parse(arg(3) ?? "1"), arg(2));
+            Server server = new Server(market, new IPEndPoint(IPAddress.Parse(address[0]), int.Parse(address[1])), int.Parse(arg(4) ?? "1000"));
             server.Start();
             Console.WriteLine("Market data server on " + address[0] + ":" + server.Port + ", symbols from " + folder);
             Thread.Sleep(Timeout.Infinite);
