@@ -79,11 +79,12 @@ namespace DownloadCentre
 
     public static class Program
     {
-        /// <summary>DownloadCentre.exe [prefix, default http://127.0.0.1:8081/] [folder, default data/download beside the exe]</summary>
+        /// <summary>DownloadCentre.exe [prefix, default http://127.0.0.1:8081/] [folder, default data/download beside the exe]; "" takes the default</summary>
         public static void Main(string[] args)
         {
-            string prefix = args.Length > 0 ? args[0] : "http://127.0.0.1:8081/";
-            Server server = new Server(prefix, args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"));
+            Func<int, string> arg = i => args.Length > i && args[i] != "" ? args[i] : null;
+            string prefix = arg(0) ?? "http://127.0.0.1:8081/";
+            Server server = new Server(prefix, arg(1) ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"));
             server.Start();
             Console.WriteLine("Download centre at " + prefix);
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);

@@ -243,11 +243,12 @@ namespace MarketWebService
 
     public static class Program
     {
-        /// <summary>MarketWebService.exe [prefix, default http://127.0.0.1:8082/] [data folder, default data/ws beside the exe] [market data server, default 127.0.0.1:7600]</summary>
+        /// <summary>MarketWebService.exe [prefix, default http://127.0.0.1:8082/] [data folder, default data/ws beside the exe] [market data server, default 127.0.0.1:7600]; "" takes the default</summary>
         public static void Main(string[] args)
         {
-            string prefix = args.Length > 0 ? args[0] : "http://127.0.0.1:8082/";
-            Server server = new Server(prefix, args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ws"), args.Length > 2 ? args[2] : "127.0.0.1:7600");
+            Func<int, string> arg = i => args.Length > i && args[i] != "" ? args[i] : null;
+            string prefix = arg(0) ?? "http://127.0.0.1:8082/";
+            Server server = new Server(prefix, arg(1) ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ws"), arg(2) ?? "127.0.0.1:7600");
             server.Start();
             Console.WriteLine("Market web service at " + prefix);
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
