@@ -409,7 +409,7 @@ namespace Trading
             mnuExercise.Checked = !mnuExercise.Checked;
             if (this.frmExercise == null)
             {
-                this.frmExercise = new Exercise();
+                this.frmExercise = new frmExercise(this);
                 RecalcLayout(frmExercise);
                 this.frmExercise.FormClosed += new FormClosedEventHandler(frmExercise_FormClosed);
             }
