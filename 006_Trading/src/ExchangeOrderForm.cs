@@ -657,9 +657,13 @@ namespace Trading
             if (b_BatchOrder && m_ModifyOrdInfo != null)
             {
                 m_ordFactory.SaveOrder(m_ModifyOrdInfo);
-                if (BatchOrder.m_BatchOrd != null)
-                    BatchOrder.m_BatchOrd.SaveOrderLoad(m_ModifyOrdInfo);
                 b_BatchOrder = false;
+                if (BatchOrder.m_BatchOrd != null)
+                {
+                    BatchOrder.m_BatchOrd.SaveOrderLoad(m_ModifyOrdInfo);
+                    BatchOrder.m_BatchOrd.SetGetFlag = false;
+                    BatchOrder.m_BatchOrd.SetGetBatchModify = false;
+                }
             }
             Close();
             if (MdiTrading.m_ActiveWorkSpc != null && MdiTrading.m_ActiveWorkSpc.m_frmWatch != null)
