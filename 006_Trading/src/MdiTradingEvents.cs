@@ -409,7 +409,7 @@ namespace Trading
             mnuExercise.Checked = !mnuExercise.Checked;
             if (this.frmExercise == null)
             {
-                this.frmExercise = new frmExercise(this);
+                this.frmExercise = new Exercise(this);
                 RecalcLayout(frmExercise);
                 this.frmExercise.FormClosed += new FormClosedEventHandler(frmExercise_FormClosed);
             }
