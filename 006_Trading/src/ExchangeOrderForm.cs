@@ -256,8 +256,7 @@ namespace Trading
             if (Convert.ToDouble(a_OrdInfo.SetGetDiscQty) > 0)
                 txtDiscQty.Text = a_OrdInfo.SetGetDiscQty.ToString();
             txtClientId.Text = a_OrdInfo.SetGetOrdering_client_id;
-            if (a_OrdInfo.SetGetRemarks != null)
-                txtRemarks.Text = a_OrdInfo.SetGetRemarks;
+            txtRemarks.Text = a_OrdInfo.SetGetUserRemarks ?? a_OrdInfo.SetGetRemarks ?? "";
             cmbTimeCond.SelectedItem = Convert.ToInt32(a_OrdInfo.SetGetbIOC) == 1 ? "IOC" : "DAY";
         }
 
@@ -549,7 +548,8 @@ namespace Trading
             newOrdInfo.SetGetDiscQty = txtDiscQty.Text.Equals("") ? "0" : txtDiscQty.Text;
             newOrdInfo.SetGetTime_cond = "DAY";
             newOrdInfo.SetGetbIOC = cmbTimeCond.Text.Equals("IOC").ToString();
-            newOrdInfo.SetGetRemarks = txtRemarks.Text;
+            // OMSWrapper sends the user's remarks.
+            newOrdInfo.SetGetRemarks = newOrdInfo.SetGetUserRemarks = txtRemarks.Text;
             newOrdInfo.SetGetMFQty = 0;
             newOrdInfo.SetGetOrderSubType = 0;
             newOrdInfo.SetGetTransactionPassword = txtTranPwd.Text.Trim();
