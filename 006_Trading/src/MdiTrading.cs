@@ -71,8 +71,8 @@ namespace Trading
         private ToolStripMenuItem mnuChat;
         public ToolStrip tstripSymbolSearch;
         long TotalBatchord = 0;
-        private ManualResetEvent manualEvent;
-        private ManualResetEvent manualClientListProcessEvent;
+        private ManualResetEvent manualEvent = new ManualResetEvent(false);
+        private ManualResetEvent manualClientListProcessEvent = new ManualResetEvent(false);
         public string strMsg = "";
         public bool IsSymbolLstDownload = true;
         public string MismatchLog = "";

@@ -1,0 +1,304 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using IBSplash;
+
+namespace Trading
+{
+    /// <summary>
+    /// The members of the start path (doLogin, LoadAll) that the rest of MdiTrading calls.
+    /// </summary>
+    public partial class MdiTrading
+    {
+        #region Start-path fields
+        public static DateTime m_ServerTime = DateTime.Now;
+        private static TimeSpan dtNow = new TimeSpan(0);
+        public static FIDHelper WatchFid = new FIDHelper();
+        public static FIDHelper IndexFid = new FIDHelper();
+        public static FIDHelper MBPFid = new FIDHelper();
+        public static FIDHelper TSFid = new FIDHelper();
+        public static bool b_IsEodChange;
+        public static string CorrectVer = "";
+        private SplashScreen m_SplashFrm;
+        public string m_strExgVer = "";
+        public ConnectHelper m_ConnHelper;
+        public SaveAndRestore2 m_saveRestore;
+        public SaveAndRestore3 saveAndRestore;
+        public OMSListener m_OmsListener;
+        public OrderStatus OrdStatus;
+        public MdiMsgArea m_MdiMsgArea;
+        public VirtlAlertMdi frmVirtlAlertMdi;
+        public ThemesSettings frmThemesSettings;
+        public IndexMdi m_MdiIndexFrmNSE;
+        public IndexMdi m_MdiIndexFrmBSE;
+        public TickerForm m_TickerFrm;
+        public string clienttype;
+        public string fileVersions;
+        public bool b_NewUser;
+        private bool isSymbolProcessingFinished;
+        private bool isClientListProcessingFinished;
+        private bool setGetLocalDBClear;
+        private bool m_bOnlineactive;
+        public bool m_bAppReady;
+        private ManualResetEvent loadfidEvents;
+        private Thread thrdloadfidEvents;
+        private Thread thrdsavenrestore2;
+        private Thread thrddownalodindexEvents;
+        private Thread thrddownalodSubSectorEvents;
+        private Thread thrddownalodSecurityEvents;
+        private Thread thrdsetindexevents;
+        private System.Windows.Forms.Timer t_ServerTime;
+        private ToolStripStatusLabel lblTime;
+        private ToolStripStatusLabel tslblServerTime = new ToolStripStatusLabel();
+        private TimeSpan lstKeyTime;
+        public ComboBox comboBSESymbol;
+        public ComboBox comboCNDTNBSESymbol;
+        #endregion
+
+        /// <summary>
+        /// Unique ids (CommonModule.GetUniqueId) start above the milliseconds of the day, so a restart
+        /// on the same day does not reuse the ids of the earlier run.
+        /// </summary>
+        private void setMaxUniqueID()
+        {
+            long start = (long)DateTime.Now.TimeOfDay.TotalMilliseconds;
+            if (CommonModule.UniqueId < start)
+                Interlocked.Exchange(ref CommonModule.UniqueId, start);
+        }
+
+        /// <summary>
+        /// The exchanges of this terminal: those shown in Exchanges.xml (Visible), with the details read
+        /// from it. Their symbol lists are loaded by backgroundWorker1_DoWork.
+        /// </summary>
+        private void GetVenue()
+        {
+            CurrentExchanges.Clear();
+            foreach (string exg in m_ConnSettingsReader.exchanges)
+            {
+                if (AllExchanges.ContainsKey(exg) && !CurrentExchanges.ContainsKey(exg))
+                    CurrentExchanges.Add(exg, AllExchanges[exg]);
+            }
+        }
+
+        /// <summary>
+        /// The exchange box of the symbol strip lists the terminal's exchanges.
+        /// </summary>
+        private void FillVenue()
+        {
+            tscmbExchange.Items.Clear();
+            foreach (string exg in CurrentExchanges.Keys)
+                tscmbExchange.Items.Add(exg);
+        }
+
+        /// <summary>
+        /// a_strExgVer by exchange prefix: [0] exchange, [1] major and [2] minor symbol-file version,
+        /// [3] price decimals (2; 4 for currency). The login reply's FileVersions
+        /// ("EXG:major:minor:decimals|...") overrides them.
+        /// </summary>
+        private void SetSymbolversions()
+        {
+            lock (a_strExgVer)
+            {
+                foreach (ExchangeHelper exg in AllExchanges.Values)
+                {
+                    if (string.IsNullOrEmpty(exg.SetGetExgPrefix))
+                        continue;
+                    a_strExgVer[exg.SetGetExgPrefix.Replace('.', ' ').Trim()] = new List<string> { exg.SetGetExgName, "1", "0", exg.SetGetExgName == "NSECD" ? "4" : "2" };
+                }
+                foreach (string item in (fileVersions ?? "").Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string[] parts = item.Split(':');
+                    if (parts.Length == 4 && AllExchanges.ContainsKey(parts[0].Trim()) && !string.IsNullOrEmpty(AllExchanges[parts[0].Trim()].SetGetExgPrefix))
+                        a_strExgVer[AllExchanges[parts[0].Trim()].SetGetExgPrefix.Replace('.', ' ').Trim()] = new List<string> { parts[0].Trim(), parts[1].Trim(), parts[2].Trim(), parts[3].Trim() };
+                }
+            }
+        }
+
+        /// <summary>
+        /// The local Access cache (flipBoost) is used only where Settings.xml chooses the local database
+        /// (Notifications/LocalDB true); otherwise, and when the cache cannot be opened, reports come
+        /// from the order server.
+        /// </summary>
+        private bool SetFlipBooster()
+        {
+            if (!m_ConnSettingsReader.popups.Contains("LocalDB"))
+                return false;
+            try
+            {
+                string dir = AppPath + @"\config\";
+                m_FlipBooster = new flipBoost.Cache.flipBoostCache(dir + "FlipCache.mdb", dir + "FlipMessage.mdb", "Admin", "", dir, new flipBoost.Cache.OrderStatus());
+                m_FlipBooster.SetVenues(new List<string>(CurrentExchanges.Keys).ToArray());
+                return true;
+            }
+            catch (Exception ex)
+            {
+                pLogger.WriteLine(Logging.LogType.Error, "Local cache not available: " + ex.Message);
+                m_FlipBooster = null;
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// A new trading day (the server date differs from the one kept in config\EODVersion.txt) is an
+        /// end-of-day change: the stored message serial numbers of the last day are dropped.
+        /// </summary>
+        private void SetEODversion()
+        {
+            string file = AppPath + @"\config\EODVersion.txt";
+            string today = m_ServerTime.ToString("yyyyMMdd");
+            try
+            {
+                string last = File.Exists(file) ? File.ReadAllText(file).Trim() : "";
+                if (last != today)
+                {
+                    if (last != "")
+                        b_IsEodChange = true;
+                    File.WriteAllText(file, today);
+                }
+            }
+            catch (Exception ex)
+            {
+                pLogger.WriteLine(Logging.LogType.Error, "SetEODversion: " + ex.Message);
+            }
+        }
+
+        public void LoadClientDetails(object state)
+        {
+            try
+            {
+                LoadClientDetails();
+            }
+            catch (Exception ex)
+            {
+                pLogger.WriteLine(Logging.LogType.Error, "Error in LoadClientDetails: " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// The market data field tables from config\FIELDS.DEF.
+        /// </summary>
+        private void CreateLoadFid()
+        {
+            string file = AppPath + @"\config\FIELDS.DEF";
+            WatchFid.SetFID(file);
+            IndexFid.SetFID(file);
+            MBPFid.SetFID(file);
+            TSFid.SetFID(file);
+            loadfidEvents.Set();
+        }
+
+        /// <summary>
+        /// The message area's font as the user last saved it (Set Font menu).
+        /// </summary>
+        private void SetMdiMessageAreaFont()
+        {
+            saveAndRestore = new SaveAndRestore3();
+            string fntName = "";
+            float fntSize = 0;
+            bool isBold = false, isItalic = false;
+            saveAndRestore.LoadStatusBarFont(ref fntName, ref fntSize, ref isBold, ref isItalic);
+            if (fntName != "" && fntSize > 0)
+                statusMsg.Font = new Font(fntName, fntSize, (isBold ? FontStyle.Bold : FontStyle.Regular) | (isItalic ? FontStyle.Italic : FontStyle.Regular));
+        }
+
+        /// <summary>
+        /// The order book the listener (registered at login) fills from the order server's replies.
+        /// </summary>
+        public void CreateOmsListener()
+        {
+            OrdStatus = new OrderStatus(this);
+            OrdStatus.Visible = false;
+            if (m_OmsListener != null)
+                m_OmsListener.SetOrderStaus(OrdStatus);
+        }
+
+        /// <summary>
+        /// The index strip, the ticker and the saved workspaces (the default "Professional" one when
+        /// none is saved), each in its tab; the saved active workspace becomes active.
+        /// </summary>
+        private void LoadUI()
+        {
+            statusMsg.Items.Add(tslblServerTime);
+            statusMsg.Items.Add(lblTime);
+            m_MdiIndexFrmNSE = new IndexMdi(ref lblNSEidxName, ref lblNSEIdxValue, ref lblNSEIdxChange, txtValue, txtPercent, this);
+            m_MdiIndexFrmBSE = new IndexMdi(ref lblBSEIndxName, ref lblBSEIdxValue, ref lblBSEIdxChange, txtValue, txtPercent, this);
+            m_TickerFrm = new TickerForm();
+
+            savenrestore2events.WaitOne();
+            m_saveRestore.LoadIndexPosition(ref m_IndexPos);
+            Dictionary<string, string> saved = new Dictionary<string, string>();
+            m_saveRestore.GetAllWorkSpaces(ref saved);
+            if (saved.Count == 0)
+                saved.Add("Professional", WorkSpaceStyle.STYLE_SPLITTER.ToString());
+            foreach (KeyValuePair<string, string> ws in saved)
+            {
+                WorkSpaceStyle style;
+                if (!Enum.TryParse(ws.Value, out style))
+                    style = WorkSpaceStyle.STYLE_SPLITTER;
+                Workspace wsp = new Workspace(this, ws.Key, style);
+                ArrayList forms = new ArrayList();
+                m_saveRestore.GetWorkSpaceForms(wsp, ref forms);
+                wsp.CreateForms(forms);
+                m_saveRestore.LoadWorkSpaceForms(wsp, wsp.m_wrkSpcForms);
+                m_Workspaces[ws.Key] = wsp;
+                CreateNewTab(ws.Key);
+            }
+            string active = m_saveRestore.GetActiveWrkSpc();
+            if (active != null && m_Workspaces.ContainsKey(active))
+                m_ActiveWorkSpc = m_Workspaces[active];
+            else
+                foreach (Workspace wsp in m_Workspaces.Values) { m_ActiveWorkSpc = wsp; break; }
+        }
+
+        /// <summary>
+        /// Server time on the status strip: the local clock plus the offset taken at login.
+        /// </summary>
+        private void t_ServerTime_Tick(object sender, EventArgs e)
+        {
+            m_ServerTime = DateTime.Now.Add(dtNow);
+            lblTime.Text = m_ServerTime.ToString("dd-MMM-yyyy HH:mm:ss");
+        }
+
+        /// <summary>
+        /// Started by LoadAll: downloads and loads the symbol list of each exchange of the terminal
+        /// (an exchange without one is dropped), then releases LoadAll's waits for the symbol and the
+        /// client lists.
+        /// </summary>
+        private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+        {
+            try
+            {
+                SetSymbolversions();
+                SymbolsDownload files = new SymbolsDownload();
+                foreach (string exg in new List<string>(CurrentExchanges.Keys))
+                {
+                    if (!m_ConnSettingsReader.SymbollistDownloadblock.Contains(exg))
+                        files.DownloadSymbolList(exg, AppVer);
+                    if (!File.Exists(AppPath + @"\config\symbol_list_" + exg.ToLower() + csvname))
+                    {
+                        pLogger.WriteLine(Logging.LogType.Error, "No symbol list for " + exg);
+                        CurrentExchanges.Remove(exg);
+                        continue;
+                    }
+                    CurrentExchanges[exg].SetSymbolList(exg, a_strExgVer);
+                }
+            }
+            catch (Exception ex)
+            {
+                pLogger.WriteLine(Logging.LogType.Error, "Error in loading symbol lists: " + ex.ToString());
+            }
+            finally
+            {
+                isSymbolProcessingFinished = true;
+                manualEvent.Set();
+                isClientListProcessingFinished = true;
+                manualClientListProcessEvent.Set();
+            }
+        }
+    }
+}
