@@ -14,6 +14,7 @@ using System.Collections.Concurrent;
 using C1.Win.C1FlexGrid;
 using System.Security.Cryptography;
 using Charts;
+using IBSplash;
 
 namespace Trading
 {

@@ -17,6 +17,7 @@ using C1.Win.C1FlexGrid.Classic;
 using C1.Win.C1Chart;
 using Microsoft.Win32;
 using System.Management;
+using IBSplash;
 
 using C1.Win.C1Command;
 

@@ -58,6 +58,26 @@ namespace Trading
         private TimeSpan lstKeyTime;
         public ComboBox comboBSESymbol;
         public ComboBox comboCNDTNBSESymbol;
+        public static bool b_ShowAssetBorder;
+        public static bool b_ShowAssetColHead;
+        private bool b_ShowIdxHead;
+        private bool b_ShowIdxTitle;
+        private bool b_TickerSaved;
+        private bool b_SpotTickerSaved;
+        private bool bSaveLTPMarketData;
+        private bool EnableGroupOrder;
+        private int m_ResearchMsgCount;
+        public string FundWithdrawalReportHyperLinkUrl = "";
+        public string GRAPHSTALE = "";
+        public Index idxpopup;
+        public SpotTicker m_SpotTicker;
+        public UnlockTerminal uLock;
+        public ShortcutKeySetUp shortcutkeysetup;
+        private interfaceclass msgFliter;
+        public ClientWisePosition objClientWisePosition;
+        public NetObligation objNetObligation;
+        private ToolStripMenuItem ObjToolStripMenuIntegratedNetPosition;
+        private ToolStripMenuItem ObjToolStripMessageLog;
         #endregion
 
         /// <summary>
