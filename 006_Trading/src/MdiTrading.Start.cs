@@ -78,6 +78,11 @@ namespace Trading
         public NetObligation objNetObligation;
         private ToolStripMenuItem ObjToolStripMenuIntegratedNetPosition;
         private ToolStripMenuItem ObjToolStripMessageLog;
+        private bool m_locked;
+        private bool lostFocus;
+        private System.Windows.Forms.Timer m_lockTimer;
+        private System.Windows.Forms.Timer m_logoutTimer;
+        private DateTime m_lastInput = DateTime.Now;
         #endregion
 
         /// <summary>
@@ -273,6 +278,65 @@ namespace Trading
                 m_ActiveWorkSpc = m_Workspaces[active];
             else
                 foreach (Workspace wsp in m_Workspaces.Values) { m_ActiveWorkSpc = wsp; break; }
+        }
+
+        /// <summary>
+        /// True when no key or mouse input (the message filter's msgFilterReply) came for the given minutes;
+        /// 0 or less never.
+        /// </summary>
+        private bool IdleFor(int minutes)
+        {
+            if (msgFilterReply)
+            {
+                msgFilterReply = false;
+                m_lastInput = DateTime.Now;
+            }
+            return minutes > 0 && DateTime.Now - m_lastInput >= TimeSpan.FromMinutes(minutes);
+        }
+
+        private System.Windows.Forms.Timer IdleTimer(System.Windows.Forms.Timer old, int minutes, EventHandler onIdle)
+        {
+            if (old != null)
+            {
+                old.Stop();
+                old.Dispose();
+            }
+            if (minutes <= 0)
+                return null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 5000;
+            timer.Tick += delegate(object sender, EventArgs e) { if (IdleFor(minutes)) onIdle(sender, e); };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
+        /// Locks the terminal after Settings.xml LockTimeInMin minutes without input.
+        /// </summary>
+        private void LockTerminal()
+        {
+            int minutes;
+            int.TryParse(m_ConnSettingsReader.LockTime, out minutes);
+            m_lockTimer = IdleTimer(m_lockTimer, minutes, delegate { m_locked = true; setLock(); });
+        }
+
+        /// <summary>
+        /// Logs out after Settings.xml HTTPLogoutTimeInMin minutes without input, when its Logout switch is on.
+        /// </summary>
+        private void LogoutTerminal()
+        {
+            int minutes;
+            int.TryParse(m_ConnSettingsReader.LogoutTime, out minutes);
+            m_logoutTimer = IdleTimer(m_logoutTimer, m_ConnSettingsReader.b_Logout ? minutes : 0, delegate { m_logoutTimer.Stop(); LogOutUser(); });
+        }
+
+        /// <summary>
+        /// The lock and logout times changed in the settings.
+        /// </summary>
+        public void ChangeLogoutTime()
+        {
+            LogoutTerminal();
+            LockTerminal();
         }
 
         /// <summary>
