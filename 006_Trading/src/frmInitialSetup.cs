@@ -45,7 +45,7 @@ namespace Trading
             this.txtMDSip = AddRow("Market data server", "127.0.0.1", 45);
             this.txtMDSPort = AddRow("Market data TCP port", "7600", 75);
             this.txtDownloadCenter = AddRow("Download centre", "http://127.0.0.1:8081/", 105);
-            this.txtWebService = AddRow("Web service", "http://127.0.0.1:8082/WsSummary", 135);
+            this.txtWebService = AddRow("Web service", "http://127.0.0.1:8082/", 135);
             this.btnOK = new Button();
             this.btnOK.Location = new System.Drawing.Point(325, 170);
             this.btnOK.Size = new System.Drawing.Size(75, 25);
