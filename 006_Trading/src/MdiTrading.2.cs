@@ -77,6 +77,7 @@ namespace Trading
             #region TS Indicator Label / Timer
 
             lblTime = new ToolStripStatusLabel();
+            tslblServerTime = new ToolStripStatusLabel();
             t_ServerTime = new System.Windows.Forms.Timer();
             t_ServerTime.Tick += new EventHandler(t_ServerTime_Tick);
 

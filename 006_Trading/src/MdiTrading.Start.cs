@@ -16,72 +16,10 @@ namespace Trading
     public partial class MdiTrading
     {
         #region Start-path fields
-        public static DateTime m_ServerTime = DateTime.Now;
-        private static TimeSpan dtNow = new TimeSpan(0);
-        public static FIDHelper WatchFid = new FIDHelper();
-        public static FIDHelper IndexFid = new FIDHelper();
-        public static FIDHelper MBPFid = new FIDHelper();
-        public static FIDHelper TSFid = new FIDHelper();
-        public static bool b_IsEodChange;
-        public static string CorrectVer = "";
         private SplashScreen m_SplashFrm;
-        public string m_strExgVer = "";
-        public ConnectHelper m_ConnHelper;
-        public SaveAndRestore2 m_saveRestore;
-        public SaveAndRestore3 saveAndRestore;
         public OMSListener m_OmsListener;
-        public OrderStatus OrdStatus;
-        public MdiMsgArea m_MdiMsgArea;
-        public VirtlAlertMdi frmVirtlAlertMdi;
-        public ThemesSettings frmThemesSettings;
-        public IndexMdi m_MdiIndexFrmNSE;
-        public IndexMdi m_MdiIndexFrmBSE;
-        public TickerForm m_TickerFrm;
         public string clienttype;
         public string fileVersions;
-        public bool b_NewUser;
-        private bool isSymbolProcessingFinished;
-        private bool isClientListProcessingFinished;
-        private bool setGetLocalDBClear;
-        private bool m_bOnlineactive;
-        public bool m_bAppReady;
-        private ManualResetEvent loadfidEvents;
-        private Thread thrdloadfidEvents;
-        private Thread thrdsavenrestore2;
-        private Thread thrddownalodindexEvents;
-        private Thread thrddownalodSubSectorEvents;
-        private Thread thrddownalodSecurityEvents;
-        private Thread thrdsetindexevents;
-        private System.Windows.Forms.Timer t_ServerTime;
-        private ToolStripStatusLabel lblTime;
-        private ToolStripStatusLabel tslblServerTime = new ToolStripStatusLabel();
-        private TimeSpan lstKeyTime;
-        public ComboBox comboBSESymbol;
-        public ComboBox comboCNDTNBSESymbol;
-        public static bool b_ShowAssetBorder;
-        public static bool b_ShowAssetColHead;
-        private bool b_ShowIdxHead;
-        private bool b_ShowIdxTitle;
-        private bool b_TickerSaved;
-        private bool b_SpotTickerSaved;
-        private bool bSaveLTPMarketData;
-        private bool EnableGroupOrder;
-        private int m_ResearchMsgCount;
-        public string FundWithdrawalReportHyperLinkUrl = "";
-        public string GRAPHSTALE = "";
-        public Index idxpopup;
-        public SpotTicker m_SpotTicker;
-        public UnlockTerminal uLock;
-        public ShortcutKeySetUp shortcutkeysetup;
-        private interfaceclass msgFliter;
-        public ClientWisePosition objClientWisePosition;
-        public NetObligation objNetObligation;
-        private ToolStripMenuItem ObjToolStripMenuIntegratedNetPosition;
-        private ToolStripMenuItem ObjToolStripMessageLog;
-        private bool m_locked;
-        private bool lostFocus;
-        private System.Windows.Forms.Timer m_lockTimer;
-        private System.Windows.Forms.Timer m_logoutTimer;
         private DateTime m_lastInput = DateTime.Now;
         #endregion
 
@@ -209,12 +147,18 @@ namespace Trading
         /// </summary>
         private void CreateLoadFid()
         {
-            string file = AppPath + @"\config\FIELDS.DEF";
-            WatchFid.SetFID(file);
-            IndexFid.SetFID(file);
-            MBPFid.SetFID(file);
-            TSFid.SetFID(file);
+            WatchFid = LoadFid();
+            IndexFid = LoadFid();
+            MBPFid = LoadFid();
+            TSFid = LoadFid();
             loadfidEvents.Set();
+        }
+
+        private static FIDHelper LoadFid()
+        {
+            FIDHelper fid = new FIDHelper();
+            fid.SetFID(AppPath + @"\config\FIELDS.DEF");
+            return fid;
         }
 
         /// <summary>
@@ -339,14 +283,6 @@ namespace Trading
             LockTerminal();
         }
 
-        /// <summary>
-        /// Server time on the status strip: the local clock plus the offset taken at login.
-        /// </summary>
-        private void t_ServerTime_Tick(object sender, EventArgs e)
-        {
-            m_ServerTime = DateTime.Now.Add(dtNow);
-            lblTime.Text = m_ServerTime.ToString("dd-MMM-yyyy HH:mm:ss");
-        }
 
         /// <summary>
         /// Started by LoadAll: downloads and loads the symbol list of each exchange of the terminal
