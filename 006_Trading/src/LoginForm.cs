@@ -173,7 +173,8 @@ namespace Trading
         /// <summary>
         /// Sets the session values from the login reply. VenueCodes and AccountIDs pair by position
         /// ("NSE|BSE", "A1|A2"); OrderPermissions are "EXG:P" items (P = V, B, S or SO) and VenueSettings
-        /// "id:EXG" items, both '|'-separated.
+        /// "id:EXG" items, both '|'-separated; VenueLicence lists the venues whose licence is used up
+        /// ("EXG|EXG"), FileVersions the symbol-file versions ("EXG:major:minor:decimals|...").
         /// </summary>
         private void SetSession(string userID, string password, AuthenticationResponseDTO resp)
         {
@@ -194,6 +195,10 @@ namespace Trading
                 MdiTrading.companyID = resp.getCompanyID();
             MdiTrading.AllowChangeTransPwd = user.m_bClient;
             m_frmMdi.fileVersions = resp.getFileVersions();
+            m_frmMdi.venueLicence = resp.getVenueLicence();
+            m_frmMdi.LastLoginTime = resp.getLastLoginTime();
+            MdiTrading.Permissions = resp.getPermissionLevel() ?? "";
+            MdiTrading.userLocation = resp.getLocation() ?? "";
 
             MdiTrading.OrdPermissionsExgs.Clear();
             foreach (string item in (resp.getOrderPermissions() ?? "").Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))

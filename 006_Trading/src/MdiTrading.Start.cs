@@ -20,6 +20,7 @@ namespace Trading
         public OMSListener m_OmsListener;
         public string clienttype;
         public string fileVersions;
+        public string venueLicence;
         private DateTime m_lastInput = DateTime.Now;
         #endregion
 
@@ -283,6 +284,86 @@ namespace Trading
             LockTerminal();
         }
 
+
+        /// <summary>
+        /// Code-to-name tables of the order fields (011's values), handed with the session to plug-ins.
+        /// </summary>
+        private void FillHashTable()
+        {
+            FillCodes(HT_Ordertype, typeof(OMSMessagingAPI.Messages.FieldType.OrderTypeValue));
+            FillCodes(HT_Buyorsell, typeof(OMSMessagingAPI.Messages.FieldType.BuySellValues));
+            FillCodes(HT_IOC, typeof(OMSMessagingAPI.Messages.FieldType.IocValues));
+            FillCodes(HT_Segment, typeof(OMSMessagingAPI.Messages.FieldType.SegmentValue));
+            FillCodes(HT_ProductType, typeof(OMSMessagingAPI.Messages.FieldType.ProductTypeValue));
+            FillCodes(HT_Pricecondition, typeof(OMSMessagingAPI.Messages.FieldType.PriceConditionValue));
+            FillCodes(HT_Status, typeof(OMSMessagingAPI.Messages.FieldType.OrderStatusValues));
+            FillCodes(HT_OrderSource, typeof(OMSMessagingAPI.Messages.FieldType.OrderSourceValue));
+        }
+
+        private static void FillCodes(Hashtable table, Type values)
+        {
+            table.Clear();
+            foreach (object value in Enum.GetValues(values))
+                table[Convert.ToInt32(value)] = value.ToString();
+        }
+
+        /// <summary>
+        /// Venues whose licence is used up (the login reply's VenueLicence) are view only: orders there
+        /// are refused with "License exceeded", and the status bar names them.
+        /// </summary>
+        private void SetLicenceMessage()
+        {
+            m_ListVenueLicence.Clear();
+            foreach (string item in (venueLicence ?? "").Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string exg = item.Trim();
+                m_ListVenueLicence.Add(exg);
+                OrdPermissionsExgs[exg] = "V";
+                ToolStripStatusLabel label = new ToolStripStatusLabel(exg);
+                label.Name = "Licence" + exg;
+                label.ToolTipText = "License exceeded";
+                label.Image = Trading.Properties.Resources.LicenceExceed;
+                label.BorderSides = ToolStripStatusLabelBorderSides.Right;
+                label.Alignment = ToolStripItemAlignment.Right;
+                statusTrading.Items.Add(label);
+            }
+        }
+
+        /// <summary>
+        /// Order and RMS errors are shown from the order server's and the market data threads through
+        /// SetOrderErrorMessage, which posts to this window; its handle must exist for that.
+        /// </summary>
+        private void CreateShowErrorMessage()
+        {
+            if (!this.IsHandleCreated)
+                this.CreateHandle();
+        }
+
+        /// <summary>
+        /// One-touch dealers (dealer types 1 and 2) trade for their clients, who ask credit themselves:
+        /// the credit request is not theirs.
+        /// </summary>
+        private void BlockCreditReq_Onetouch()
+        {
+            if (UserDetails.SetGetDealerType != (int)OMSMessagingAPI.Messages.FieldType.DealerTypeValues.NORMAL_USER)
+            {
+                mnuCreditRequest.Visible = false;
+                mnuCreditRequest.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// The one-touch order screen is for one-touch dealers only; an OTR dealer (type 2), who receives
+        /// the one-touch orders, gets it open at the start.
+        /// </summary>
+        private void ActivateOnetouchDealerScreen()
+        {
+            bool dealer = UserDetails.SetGetDealerType != (int)OMSMessagingAPI.Messages.FieldType.DealerTypeValues.NORMAL_USER;
+            mnuOneTouchOrd.Visible = dealer;
+            mnuOneTouchOrd.Enabled = dealer;
+            if (UserDetails.SetGetDealerType == (int)OMSMessagingAPI.Messages.FieldType.DealerTypeValues.OTR_DEALER && OrderfrmOneTouch != null && !mnuOneTouchOrd.Checked)
+                OnOneTouchOrd_Click(null, null);
+        }
 
         /// <summary>
         /// Started by LoadAll: downloads and loads the symbol list of each exchange of the terminal
