@@ -196,6 +196,7 @@ namespace Trading
             MdiTrading.AllowChangeTransPwd = user.m_bClient;
             m_frmMdi.fileVersions = resp.getFileVersions();
             m_frmMdi.venueLicence = resp.getVenueLicence();
+            m_frmMdi.viewOnly = resp.getViewOnly();
             m_frmMdi.LastLoginTime = resp.getLastLoginTime();
             MdiTrading.Permissions = resp.getPermissionLevel() ?? "";
             MdiTrading.userLocation = resp.getLocation() ?? "";

@@ -21,6 +21,7 @@ namespace Trading
         public string clienttype;
         public string fileVersions;
         public string venueLicence;
+        public bool viewOnly;
         private DateTime m_lastInput = DateTime.Now;
         #endregion
 
@@ -363,6 +364,56 @@ namespace Trading
             mnuOneTouchOrd.Enabled = dealer;
             if (UserDetails.SetGetDealerType == (int)OMSMessagingAPI.Messages.FieldType.DealerTypeValues.OTR_DEALER && OrderfrmOneTouch != null && !mnuOneTouchOrd.Checked)
                 OnOneTouchOrd_Click(null, null);
+        }
+
+        /// <summary>
+        /// A view-only user (the login reply's ViewOnly) places no orders: the buy and sell menus and
+        /// buttons are switched off.
+        /// </summary>
+        private void DeActivateMenus()
+        {
+            if (!viewOnly)
+                return;
+            foreach (ToolStripItem item in new ToolStripItem[] { mnuBuy, mnuSell, tsbtnCash, tsbtnSell })
+            {
+                item.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// Online fund transfer and online IPO are retail investors' features: shown to clients only.
+        /// </summary>
+        private void ActivateManagedFundMenus()
+        {
+            bool client = UserDetails.m_bClient;
+            mnuOnlineFundTransfer.Visible = client;
+            mnuOnlineFundTransfer.Enabled = client;
+            mnuOnlineIPO.Visible = client;
+            mnuOnlineIPO.Enabled = client;
+        }
+
+        /// <summary>
+        /// The saved shortcut keys, by menu item name.
+        /// </summary>
+        private void shortcutkey(Dictionary<string, Keys> keys)
+        {
+            foreach (KeyValuePair<string, Keys> key in keys)
+            {
+                foreach (ToolStripItem item in mnuStripMain.Items.Find(key.Key, true))
+                {
+                    ToolStripMenuItem menu = item as ToolStripMenuItem;
+                    if (menu == null)
+                        continue;
+                    try
+                    {
+                        menu.ShortcutKeys = key.Value;
+                    }
+                    catch (System.ComponentModel.InvalidEnumArgumentException)
+                    {
+                        pLogger.WriteLine(Logging.LogType.Error, "Shortcut " + key.Value + " not valid for " + key.Key);
+                    }
+                }
+            }
         }
 
         /// <summary>
