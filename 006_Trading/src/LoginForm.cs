@@ -155,8 +155,16 @@ namespace Trading
                 return ErrorText(code, "Login failed.");
             }
             SetSession(userID, password, resp);
-            services.registerListener(m_frmMdi.m_OmsListener = new OMSListener(m_frmMdi));
-            services.subscribeToService();
+            try
+            {
+                services.registerListener(m_frmMdi.m_OmsListener = new OMSListener(m_frmMdi));
+                services.subscribeToService();
+            }
+            catch (Exception ex)
+            {
+                MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Subscribe: " + ex.ToString());
+                return "Cannot receive the order server's messages: " + ex.Message;
+            }
 
             DateTime? expiry = resp.getPasswordExpiryDate();
             LoginStatus = (expiry.HasValue && expiry.Value <= MdiTrading.m_ServerTime) ? 0 : 1;
