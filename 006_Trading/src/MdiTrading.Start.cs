@@ -194,6 +194,9 @@ namespace Trading
         /// </summary>
         private void LoadUI()
         {
+            // The company's country (IN, SA ...) chooses the default workspaces' screens.
+            if (URL_Dict.ContainsKey("COUNTRY") && URL_Dict["COUNTRY"].Trim() != "")
+                strCountryCode = URL_Dict["COUNTRY"].Trim().ToUpper();
             statusMsg.Items.Add(tslblServerTime);
             statusMsg.Items.Add(lblTime);
             m_MdiIndexFrmNSE = new IndexMdi(ref lblNSEidxName, ref lblNSEIdxValue, ref lblNSEIdxChange, txtValue, txtPercent, this);
