@@ -14,6 +14,7 @@ using System.Collections.Concurrent;
 using C1.Win.C1FlexGrid;
 using System.Security.Cryptography;
 using Charts;
+using IBSplash;
 
 namespace Trading
 {
@@ -76,6 +77,7 @@ namespace Trading
             #region TS Indicator Label / Timer
 
             lblTime = new ToolStripStatusLabel();
+            tslblServerTime = new ToolStripStatusLabel();
             t_ServerTime = new System.Windows.Forms.Timer();
             t_ServerTime.Tick += new EventHandler(t_ServerTime_Tick);
 
