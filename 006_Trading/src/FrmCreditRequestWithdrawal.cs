@@ -15,7 +15,6 @@ using Logging;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
 
-using Controls;
 using OMSMessagingAPI.Messages.Report.Response;
 using OMSMessagingAPI.Messages.Report.Request;
 
@@ -277,7 +276,7 @@ namespace Trading
                                         // NetTransport takes service, network and daemon in that
                                         // order, hence indexes 1, 2, 0.
                                         NetTransport transport = new NetTransport(MdiTrading.rvconnection[1], MdiTrading.rvconnection[2], MdiTrading.rvconnection[0]);  
-                                        Message oOrder = new Message();  
+                                        TIBCO.Rendezvous.Message oOrder = new TIBCO.Rendezvous.Message();  
                                         oOrder.AddField("MessageType", "BPUPD");  
                                         oOrder.AddField("TableName", "UserAccount");   
                                         oOrder.AddField("CompanyID", 1);  

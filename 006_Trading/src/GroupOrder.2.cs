@@ -4,17 +4,12 @@ using System.Data;
 using System.Net.Sockets;
 using C1.Win.C1FlexGrid.Classic;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
-using SubformaterCollection;
 using Trading;
-using C1.C1Excel;
-using Commons.Collections;
 using System.Text;
 using System.Text.RegularExpressions;
 using OMSMessagingAPI.Messages;
-using OMSMessagingAPI.Messages.OrderEntry.Request;
-using OMSMessagingAPI.Messages.OrderEntry.Response;
 using OMSMessagingAPI.Messages.Report.Request;
+using OMSMessagingAPI.Messages.Report.Response;
 
 
 namespace Trading

@@ -8,25 +8,14 @@ using System.Resources;
 using System.Text;
 using System.Management;
 using System.Collections;
-using NDde.Client;
 using C1.Win.C1FlexGrid;
 
 
-using DotNetEnterprise.InteractiveAnalytics.Charts;
-using DotNetEnterprise.InteractiveAnalytics.ChartsData;
-using DotNetEnterprise.InteractiveAnalytics.Interfaces;
-using Microsoft.Office.Interop.Excel;
 using OMSMessagingAPI;
 using FEAPI;
-using SpotTicker;
-using Tickerlibrary;
 using OneTouch;
-using CheckBoxComboBox;
-using CheckComboBox;
 using TickerPanel;
-using OMSApp;
 using Trading;
-using Flip;
 
 namespace Trading
 {

@@ -11,11 +11,9 @@ using System.Media;
 
 
 
-using Flip;
 using PluginInterface;
 using Match = System.Text.RegularExpressions.Match;
 using System.Drawing.Printing;
-using Microsoft.Office.Interop.Excel;  
 
 
 

@@ -9,20 +9,8 @@ using System.Resources;
 using System.Reflection;
 using System.Diagnostics.Contracts;
 using System.Globalization;
-using TandC;
-using TradingTerminal;
-using ics;
 using IBSplash;
-using iAlerter;
-using flipGraph;
-using Notifier;
-using StaticExchanges;
-using ChartFrame;
-using OmitCollectn;
-using AxisInfo;
 using Trading;
-using Activation;
-using FlipGuard;
 
 namespace Trading
 {
@@ -421,7 +409,7 @@ namespace Trading
             mnuExercise.Checked = !mnuExercise.Checked;
             if (this.frmExercise == null)
             {
-                this.frmExercise = new Exercise();
+                this.frmExercise = new Exercise(this);
                 RecalcLayout(frmExercise);
                 this.frmExercise.FormClosed += new FormClosedEventHandler(frmExercise_FormClosed);
             }

@@ -12,18 +12,14 @@ using System.IO;
 using System.Xml.XPath;
 using System.Text;
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
-using NDde.Client;
 using NDde.Server;
 using System.Net.Mail;
 
-using OneTouchOrder;
 
 using FEAPI;
 using Charts;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
-using Microsoft.Office.Interop.Excel;
 
 namespace Trading
 {

@@ -7,14 +7,11 @@ using System.Text;
 using System.Windows.Forms;
 using FEAPI;
 using OMSMessagingAPI.Messages;
-using OMSMessagingAPI.MessagingAPI;
 using C1.Win.C1FlexGrid;
-using OMSMessagingAPI.Security;
 using System.Security.Principal;
 using System.ComponentModel.Design;
 using C1.Win.C1Command;
 using C1.Win.C1FlexGrid.Classic;
-using OMSMessagingAPI.General;
 
 namespace Trading
 {
@@ -196,7 +193,6 @@ namespace Trading
         private System.Windows.Forms.ToolStripMenuItem colorFontSettingsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem colorFontSettingsToolStripMenuItem1;
 
-        delegate void DoRefreshDelegate(OMSMessagingAPI.Messages.Order.Response.OrderStatusDTO orderStatusDTO);
 
         public PositionFormOld(MdiTrading frm)
         {

@@ -326,6 +326,7 @@ namespace OMSMessagingAPI.Transport
                         omsMessageListenerList.Add(omsMessageListener);
                         subscriberTopicRegistry.Add(alertTopicName, omsMessageListenerList);
                     }
+                    omsMessageListener.OnStatusReceived(true);
                     return 1;
                 }
                 catch (RendezvousException rendezvousException)
@@ -542,7 +543,7 @@ namespace OMSMessagingAPI.Transport
                 msg.AddField("D", opaque, 0);
                 Message response = (Message)transport.SendRequest(msg, (double)timeoutInSeconds);
                 // A null reply is how SendRequest reports a timeout; it is raised as
-                // REQUEST_TIMEOUT, then wrapped again by the catch below.
+                // REQUEST_TIMEOUT and reaches the caller with that code.
                 if (response == null)
                 {
                     throw new FrontEndException(OMSFrontEndErrorCode.getErrorCode(OMSFrontEndErrorCodes.REQUEST_TIMEOUT), ErrorCategory.getErrorCategory(ErrorCategorys.FRONT_END_EXCEPTION), "No Message Received");
@@ -563,6 +564,10 @@ namespace OMSMessagingAPI.Transport
                     }
                     return resOmsDTO;
                 }
+            }
+            catch (FrontEndException)
+            {
+                throw;
             }
             catch (Exception exception)
             {
@@ -606,6 +611,11 @@ namespace OMSMessagingAPI.Transport
             }
         }
 
+        public bool isConnected()
+        {
+            return transport != null;
+        }
+
         /// <summary>
         /// Clears the registry before closing the environment, so no routing remains even if the
         /// close throws.
@@ -613,6 +623,7 @@ namespace OMSMessagingAPI.Transport
         public void close()
         {
             subscriberTopicRegistry.Clear();
+            transport = null;
             try
             {
                 TIBCO.Rendezvous.Environment.Close();
