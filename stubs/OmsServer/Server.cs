@@ -150,6 +150,8 @@ namespace OmsServer
             res.setAccountIDs(u.Accounts);
             res.setPasswordExpiryDate(u.Expiry);
             res.setParentUserCode(store.Users.Values.FirstOrDefault(d => d.ClientList.Contains(u.ID, StringComparer.OrdinalIgnoreCase))?.ID);
+            res.setLastLoginTime(u.LastLogin);
+            u.LastLogin = DateTime.Now;
             res.setOrderAllowed(true);
             res.setStatus(true);
             return Binary(res, 0);

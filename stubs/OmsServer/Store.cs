@@ -14,6 +14,7 @@ namespace OmsServer
         public string ID, Password, RoleName, Venues, Accounts, Clients, UserName;
         public int RoleID, DealerType;
         public DateTime Expiry, DateOfBirth;
+        public DateTime? LastLogin;
 
         public string[] VenueList => Venues.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
         public string[] ClientList => Clients.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
