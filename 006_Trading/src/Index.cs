@@ -1008,9 +1008,9 @@ namespace Trading
 				ciFld = fldArr[i];
 				// Only fields marked new since the last paint are written, and each is marked old
 				// at once so the same value is not painted twice.
-				if (ciFld.p_State == (int)CiField.FldStatus.STATUS_NEW)
+				if (ciFld.p_State == (int)CiField.FIELD_STATE.ACTIVE)
 				{
-					ciFld.p_State = (int)CiField.FldStatus.STATUS_OLD;
+					ciFld.p_State = (int)CiField.FIELD_STATE.INACTIVE;
 					// Field 22 is never written to a grid cell; its value goes to the toolbar
 					// label named after the record's exchange. Row 0 is the header row.
 					if (rowIdx > 0 && ciFld.p_Fid != 22)

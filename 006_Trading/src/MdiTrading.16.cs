@@ -18,7 +18,7 @@ namespace Trading
     public class VirtlAlertMdi : VirtlAlert
     {
         private MdiTrading m_frmMdi;
-        private Messaging m_Messaging;
+        private OMS.Messaging.Messaging m_Messaging;
         /// <summary>
         /// The Messaging instance is built with this object as its alert sink, so m_frmMdi must be
         /// set before it can receive alerts.
@@ -26,7 +26,7 @@ namespace Trading
         public VirtlAlertMdi(MdiTrading frmMdi)
         {
             m_frmMdi = frmMdi;  //this assignment happens only once
-            m_Messaging = new Messaging(this); //this assignment happens only once
+            m_Messaging = new OMS.Messaging.Messaging(this); //this assignment happens only once
         }
         public override void ShowAlertMessage(MsgStruct Message)
         {
@@ -251,7 +251,7 @@ namespace Trading
 
                     // For spread orders the spread price replaces the plain price. If the reply
                     // has no spread price, the plain price set just above is kept.
-                    if (StatusDTO.getOrderSubType() == OrderSubType.SPREAD)
+                    if (StatusDTO.getOrderSubType() == (int)OrderSubType.SPREAD)
                     {
                         ORInfo.SetGetPrice = CheckOrdInfoUpdation(ORInfo.SetGetPrice, StatusDTO.getSpreadPrice());
                     }
@@ -362,7 +362,7 @@ namespace Trading
                         ORInfo.SetGetQty = CheckOrdInfoUpdation(ORInfo.SetGetQty, StatusDTO.getQty());
                         ORInfo.SetGetDiscQty = CheckOrdInfoUpdation(ORInfo.SetGetDiscQty, StatusDTO.getDiscloseQty());
                         ORInfo.SetGetPrice = CheckOrdInfoUpdation(ORInfo.SetGetPrice, StatusDTO.getPrice());
-                        if (StatusDTO.getOrderSubType() == OrderSubType.SPREAD)
+                        if (StatusDTO.getOrderSubType() == (int)OrderSubType.SPREAD)
                         {
                             ORInfo.SetGetPrice = CheckOrdInfoUpdation(ORInfo.SetGetPrice, StatusDTO.getSpreadPrice());
                         }

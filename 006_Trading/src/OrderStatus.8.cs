@@ -38,13 +38,13 @@ namespace Trading
             int iLegNo = StatusDTO.getLegNO();
             // A spread product's second leg is treated as leg 1, so both legs share one book key
             // and one grid row. Removing this would split such an order into two entries.
-            iLegNo = (iProductType == (int)Util.ProductType.Product_SPD && iLegNo == 2) ? 1 : iLegNo;
+            iLegNo = (iProductType == (int)ProductType.Product_SPD && iLegNo == 2) ? 1 : iLegNo;
             int iOrderSubtype = StatusDTO.getOrderSubType();
 
             // The key joins the two numbers as text with no separator, so trans id 1234 on leg 1
             // gives "12341".
             string strOrderBookKey = iTransId.ToString().Trim() + iLegNo.ToString().Trim();
-            if (iProductType == (int)Util.ProductType.SPREAD || iProductType == (int)Util.ProductType.FUTURE)
+            if (iProductType == (int)ProductType.SPREAD || iProductType == (int)ProductType.FUTURE)
             {
                 // Spread and future orders are keyed by the unique id plus leg instead of the
                 // trans id, so their book entry is found by unique id. The grid row lookup further
@@ -57,7 +57,7 @@ namespace Trading
                 // Trade corrections build a fresh OrderInfo every time. It is never added to
                 // m_OrdBookInfo and never drawn in the grid, so the book entry for the same key
                 // keeps its earlier values.
-                if (StatusDTO.getOrderType() == (int)Util.OrderType.TRADE_CANCEL || StatusDTO.getOrderType() == (int)Util.OrderType.TRADE_CORRECT || StatusDTO.getOrderType() == (int)Util.OrderType.TRADE_MODIFY)
+                if (StatusDTO.getOrderType() == (int)OrderType.TRADE_CANCEL || StatusDTO.getOrderType() == (int)OrderType.TRADE_CORRECT || StatusDTO.getOrderType() == (int)OrderType.TRADE_MODIFY)
                 {
                     OrderInfo ordInfo = new OrderInfo();
                     ordInfo.SetGetTransID = iTransId;
@@ -102,7 +102,7 @@ namespace Trading
                     ordInfo.SetGetTrigerCondition = CheckOrdInfoUpdation(ordInfo.SetGetTrigerCondition, StatusDTO.getCondition()).ToString();
                     ordInfo.SetGetSubProduct_type = CheckOrdInfoUpdation(ordInfo.SetGetSubProduct_type, StatusDTO.getSubProductType()).ToString();
                     ordInfo.SetGetPrice = CheckOrdInfoUpdation(ordInfo.SetGetPrice, StatusDTO.getPrice());
-                    if (StatusDTO.getOrderSubType() == (int)Util.OrderSubType.OPTION_SPREAD)
+                    if (StatusDTO.getOrderSubType() == (int)OrderSubType.OPTION_SPREAD)
                     {
                         ordInfo.SetGetPrice = CheckOrdInfoUpdation(ordInfo.SetGetPrice, StatusDTO.getSpreadPrice());
                     }
@@ -122,7 +122,7 @@ namespace Trading
                     // Filled, reduced and completed orders always show zero pending, whatever the
                     // subtraction gave. A reduced order can still have an unexecuted remainder,
                     // and this check hides it.
-                    if ((int)ordInfo.SetGetstrOrdStatus == ((int)Util.OrdStatus.Filled) || (int)ordInfo.SetGetstrOrdStatus == ((int)Util.OrdStatus.Reduced) || (int)ordInfo.SetGetstrOrdStatus == ((int)Util.OrdStatus.Completed))
+                    if ((int)ordInfo.SetGetstrOrdStatus == ((int)OrdStatus.Filled) || (int)ordInfo.SetGetstrOrdStatus == ((int)OrdStatus.Reduced) || (int)ordInfo.SetGetstrOrdStatus == ((int)OrdStatus.Completed))
                     {
                         ordInfo.SetGetPendingQty = "0";
                     }
@@ -232,7 +232,7 @@ namespace Trading
                         }
                         ordInfo.SetGetTrigerCondition = CheckOrdInfoUpdation(ordInfo.SetGetTrigerCondition, StatusDTO.getCondition()).ToString();
                         ordInfo.SetGetPrice = CheckOrdInfoUpdation(ordInfo.SetGetPrice, StatusDTO.getPrice());
-                        if (StatusDTO.getOrderSubType() == (int)Util.OrderSubType.OPTION_SPREAD)
+                        if (StatusDTO.getOrderSubType() == (int)OrderSubType.OPTION_SPREAD)
                         {
                             ordInfo.SetGetPrice =  CheckOrdInfoUpdation(ordInfo.SetGetPrice, StatusDTO.getSpreadPrice());
                         }
@@ -248,7 +248,7 @@ namespace Trading
                         ordInfo.SetGetPendingQty = (double)ordInfo.SetGetQty - (double)ordInfo.SetGetExecQty;
                         ordInfo.SetGetReducedQty = CheckOrdInfoUpdation(ordInfo.SetGetReducedQty, StatusDTO.getReducedQty());
                         ordInfo.SetGetstrOrdStatus = CheckOrdInfoUpdation(ordInfo.SetGetstrOrdStatus, StatusDTO.getOrderStatus()).ToString();
-                        if ((int)ordInfo.SetGetstrOrdStatus == ((int)Util.OrdStatus.Filled) || (int)ordInfo.SetGetstrOrdStatus == ((int)Util.OrdStatus.Reduced) || (int)ordInfo.SetGetstrOrdStatus == ((int)Util.OrdStatus.Completed))
+                        if ((int)ordInfo.SetGetstrOrdStatus == ((int)OrdStatus.Filled) || (int)ordInfo.SetGetstrOrdStatus == ((int)OrdStatus.Reduced) || (int)ordInfo.SetGetstrOrdStatus == ((int)OrdStatus.Completed))
                         {
                             ordInfo.SetGetPendingQty = "0";
                         }
@@ -315,7 +315,7 @@ namespace Trading
                         // Future and spread rows are found by unique id. If no active row matches
                         // (-1), the row is looked up again with GetSmartplusRowIndexExec. All
                         // other products are found by trans id and leg.
-                        if (iProductType == (int)Util.ProductType.FUTURE || iProductType == (int)Util.ProductType.SPREAD)
+                        if (iProductType == (int)ProductType.FUTURE || iProductType == (int)ProductType.SPREAD)
                         {
                             iSmartPlusRow = GetSmartplusRowIndex(strUniqueId, iLegNo);
                             if (iSmartPlusRow == -1)
@@ -332,11 +332,11 @@ namespace Trading
                         // code, a row above 0 was found, no query is running, and the reply is not
                         // an exercise-options reply. Otherwise the book is updated but the grid is
                         // left as it was.
-                        if (StatusDTO.getDTOHeader().getErrorCode() == 0 && iSmartPlusRow > 0 && !b_IsQueryActive && (int)ordInfo.SetGetOrderReply_type != (int)Util.OrderReplyType.EXERCISE_OPTIONS)
+                        if (StatusDTO.getDTOHeader().getErrorCode() == 0 && iSmartPlusRow > 0 && !b_IsQueryActive && (int)ordInfo.SetGetOrderReply_type != (int)OrderReplyType.EXERCISE_OPTIONS)
                         {
                             // Smartplus orders use their own row layout. Every other subtype goes
                             // through the common fill method.
-                            if (ordInfo.SetGetOrderSubType.ToString().Equals(Util.OrderSubType.SMARTPLUS_ORDER.ToString()))
+                            if (ordInfo.SetGetOrderSubType.ToString().Equals(OrderSubType.SMARTPLUS_ORDER.ToString()))
                             {
                                 FillSmartPlusOrderStatus(ordInfo, iSmartPlusRow, false);
                             }
@@ -378,7 +378,7 @@ namespace Trading
                         ordInfo.SetGetTotalLegNo =StatusDTO.getTotalLegNo();
                         ordInfo.SetGetSubProduct_type = CheckOrdInfoUpdation(ordInfo.SetGetSubProduct_type, StatusDTO.getSubProductType()).ToString();
                         ordInfo.SetGetPrice = CheckOrdInfoUpdation(ordInfo.SetGetPrice, StatusDTO.getPrice());
-                        if (StatusDTO.getOrderSubType() == (int)Util.OrderSubType.OPTION_SPREAD)
+                        if (StatusDTO.getOrderSubType() == (int)OrderSubType.OPTION_SPREAD)
                         {
                             ordInfo.SetGetPrice =  CheckOrdInfoUpdation(ordInfo.SetGetPrice, StatusDTO.getSpreadPrice());
                         }
@@ -405,7 +405,7 @@ namespace Trading
                         ordInfo.SetGetPendingQty = (double)ordInfo.SetGetQty - (double)ordInfo.SetGetExecQty;
                         ordInfo.SetGetReducedQty = CheckOrdInfoUpdation(ordInfo.SetGetReducedQty, StatusDTO.getReducedQty());
                         ordInfo.SetGetstrOrdStatus = CheckOrdInfoUpdation(ordInfo.SetGetstrOrdStatus, StatusDTO.getOrderStatus());
-                        if ((int)ordInfo.SetGetstrOrdStatus == ((int)Util.OrdStatus.Filled) || (int)ordInfo.SetGetstrOrdStatus == ((int)Util.OrdStatus.Reduced) || (int)ordInfo.SetGetstrOrdStatus == ((int)Util.OrdStatus.Completed))
+                        if ((int)ordInfo.SetGetstrOrdStatus == ((int)OrdStatus.Filled) || (int)ordInfo.SetGetstrOrdStatus == ((int)OrdStatus.Reduced) || (int)ordInfo.SetGetstrOrdStatus == ((int)OrdStatus.Completed))
                         {
                             ordInfo.SetGetPendingQty = "0";
                         }
@@ -476,9 +476,9 @@ namespace Trading
                         // exchange, symbol and product pass ISActiveScrip, and the subtype is not
                         // option spread. Orders that fail any of these stay in the book with no
                         // row.
-                        if (StatusDTO.getDTOHeader().getErrorCode() == 0 && !b_IsQueryActive && (int)ordInfo.SetGetOrderReply_type != (int)Util.OrderReplyType.EXERCISE_OPTIONS && ISActiveScrip(ordInfo.SetGetOrdering_client_id, ordInfo.SetGetExchange, ordInfo.SetGetLookup_symbol, ordInfo.SetGetProduct_type.ToString()) && iOrderSubtype != (int)Util.OrderSubType.OPTION_SPREAD)
+                        if (StatusDTO.getDTOHeader().getErrorCode() == 0 && !b_IsQueryActive && (int)ordInfo.SetGetOrderReply_type != (int)OrderReplyType.EXERCISE_OPTIONS && ISActiveScrip(ordInfo.SetGetOrdering_client_id, ordInfo.SetGetExchange, ordInfo.SetGetLookup_symbol, ordInfo.SetGetProduct_type.ToString()) && iOrderSubtype != (int)OrderSubType.OPTION_SPREAD)
                         {
-                            if (ordInfo.SetGetOrderSubType.ToString().Equals(Util.OrderSubType.SMARTPLUS_ORDER.ToString()))
+                            if (ordInfo.SetGetOrderSubType.ToString().Equals(OrderSubType.SMARTPLUS_ORDER.ToString()))
                             {
                                 // New rows are inserted at row 1 (true); updates above overwrite
                                 // an existing row (false).

@@ -264,7 +264,7 @@ namespace Trading
                 nCol10 = fgrd.ColumnCollection.IndexOf("10");
                 nCol12 = fgrd.ColumnCollection.IndexOf("12");
 
-                if (fld10.p_State == FldState.StateUpdate)
+                if (fld10.p_State == (int)CiField.FIELD_STATE.ACTIVE)
                 {
                     decimal mtmVal = 0;
                     decimal curMTM, curNtpl, brokPAndL, netPos, netVal, boughtQty, soldQty;
@@ -432,7 +432,7 @@ namespace Trading
                         CellColorBlink(nRow, fgrd.ColumnCollection.IndexOf("10"), fld10.p_Indicator,ref fgrd);
                     }
 
-                    fld10.p_State = FldState.StateNormal;
+                    fld10.p_State = (int)CiField.FIELD_STATE.INACTIVE;
                 }
 
             }

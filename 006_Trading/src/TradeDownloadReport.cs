@@ -475,7 +475,7 @@ namespace Trading
             oMSGeneralReportRequestDTO.setGeneralReportStr(strRequestFilter);
             ReportResponse re = (ReportResponse)MdiTrading.ltOMSService.oMSGeneralReportRequestDTO(oMSGeneralReportRequestDTO);
             // For any other error code the grid stays cleared, and nothing is shown or logged.
-            if (re.getDTOHeader().getErrorCode() == (int)ErrorCodes.OMS_OK)
+            if (re.getDTOHeader().getErrorCode() == 0)
             {
                 System.Data.DataTable ordData = re.getDataset().Tables["Result"];
                 FillOrder(ordData);
