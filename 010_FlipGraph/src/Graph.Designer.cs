@@ -181,9 +181,9 @@ namespace FlipGraph
         RecordUpdater m_underUpdater;
         RecordUpdater m_InitialRecUpdater;
         RecordUpdater m_InitialIndexRecUpdater;
-        WebRefSummary.WsSummary websum;
-        WebRefSummary.scripEOD[] scrip;
-        WebRefSummary.scripEOD[] indexMove;
+        Trading.WebRefSummary.WsSummary websum;
+        Trading.WebRefSummary.scripEOD[] scrip;
+        Trading.WebRefSummary.scripEOD[] indexMove;
         Workspace pWrkSpc;
         DoUpdateDelegate d;
         double d_LTPrice;
