@@ -247,8 +247,7 @@ namespace Trading
                 int rowKey = int.Parse(fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("Key")));
 
                 
-                var frmshowAlert = new Flip_Alert.AddAlert((CiRecord)m_arDispRecords[rowKey], frmMain, "Watch"
-                    , fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("Exchange")));
+                var frmshowAlert = new AddAlert((CiRecord)m_arDispRecords[rowKey], frmMain);
                 if(MdiTrading.Arabic)
                 { 
                     pWrkSpc.m_frmMdi.changeFormLayout(frmshowAlert, true);

@@ -227,13 +227,13 @@ namespace OneTouch
                     // Order types other than NEW, MODIFY and CANCEL show an empty cell.
                     switch ((int)Ordinfo.SetGetOrder_type)
                     {
-                        case (int)OMSMessagingAPI.Messages.FieldType.OrderType.NEW:
+                        case (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.NEW_ORDER:
                             type = "NEW";
                             break;
-                        case (int)OMSMessagingAPI.Messages.FieldType.OrderType.MODIFY:
+                        case (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.MODIFY_ORDER:
                             type = "MODIFY";
                             break;
-                        case (int)OMSMessagingAPI.Messages.FieldType.OrderType.CANCEL:
+                        case (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.CANCEL_ORDER:
                             type = "CANCEL";
                             break;
                     }
@@ -378,7 +378,7 @@ namespace OneTouch
             if (!m_arOrdOneTchDeler.ContainsKey(GetTransId() + GetLegNo()))
                 return;
             OrderInfo Ordinfo = m_arOrdOneTchDeler[GetTransId() + GetLegNo()];
-            Ordinfo.SetGetOTOrdReceiverRpl_type = OMSMessagingAPI.Messages.FieldType.OtReplyTypeValue.OT_ACCEPT;
+            Ordinfo.SetGetOTOrdReceiverRpl_type = OMSMessagingAPI.Messages.FieldType.OtReplyTypeValue.ACCEPT;
 
             // Sent before RemoveRow, because RemoveRow reads the selected row to find and drop the
             // dictionary entry. The local reference keeps the order available for the log line
@@ -397,7 +397,7 @@ namespace OneTouch
             if (!m_arOrdOneTchDeler.ContainsKey(GetTransId() + GetLegNo()))
                 return;
             OrderInfo Ordinfo = m_arOrdOneTchDeler[GetTransId() + GetLegNo()];
-            Ordinfo.SetGetOTOrdReceiverRpl_type = OMSMessagingAPI.Messages.FieldType.OtReplyTypeValue.OT_REJECT;
+            Ordinfo.SetGetOTOrdReceiverRpl_type = OMSMessagingAPI.Messages.FieldType.OtReplyTypeValue.REJECT;
             OneTchRejectMsg OnRejectfrm = new OneTchRejectMsg();
             OnRejectfrm.ShowDialog();
             // The reject text and the reply type are written onto the stored order before the
