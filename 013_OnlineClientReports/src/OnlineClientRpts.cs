@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using OMSMessagingAPI.Messages.Report;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
-using OnlineClientReports.FBLogging;
+using flipBoost.FBLogging;
 
 namespace OnlineClientReports
 {

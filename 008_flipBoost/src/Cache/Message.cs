@@ -10,7 +10,7 @@ using flipBoost.FBLogging;
 
 namespace flipBoost.Cache
 {
-    public class Message
+    public partial class Message
     {
         /// <summary>
         /// Static, so every Message instance feeds one shared queue. The queue itself is also the

@@ -15,7 +15,7 @@ using System.Collections.Generic;
 
 namespace flipBoost.Cache
 {
-    public class OrderStatus
+    public partial class OrderStatus
     {
         /// <summary>
         /// Both queues are static, so every OrderStatus instance feeds the same queues, while each
@@ -261,7 +261,7 @@ namespace flipBoost.Cache
                     List<OleDbCommand> sqlCommands = new List<OleDbCommand>();
                     OleDbCommand cmd = new OleDbCommand("INSERT INTO ORDLOG(TRANSID,ORDERTYPE,QUANTITY,PRICE,PRICECONDITION,TRIGGERPRICE,DISCLOSEDQUANTITY,ENTERINGUSERCODE,LASTUPDATEDON) VALUES (@TRANSID,@ORDERTYPE,@QUANTITY,@PRICE,@PRICECONDITION,@TRIGGERPRICE,@DISCLOSEDQUANTITY,@ENTERINGUSERCODE,@LASTUPDATEDON)");
                     cmd.Parameters.AddWithValue("@TRANSID", OrderStatus.getTransID());
-                    cmd.Parameters.AddWithValue("@ORDERTYPE", OrderTypeValue.Modification);
+                    cmd.Parameters.AddWithValue("@ORDERTYPE", OrderTypeValue.MODIFY_ORDER);
                     cmd.Parameters.AddWithValue("@QUANTITY", OrderStatus.getQty());
                     cmd.Parameters.AddWithValue("@PRICE", Math.Round(OrderStatus.getPrice(), 4));
                     cmd.Parameters.AddWithValue("@PRICECONDITION", OrderStatus.getPriceCondition());
@@ -290,7 +290,7 @@ namespace flipBoost.Cache
 
                     cmd = new OleDbCommand("INSERT INTO ORDLOG(TRANSID,ORDERTYPE,ENTERINGUSERCODE,LASTUPDATEDON) VALUES (@TRANSID,@ORDERTYPE,@ENTERINGUSERCODE,@LASTUPDATEDON)");
                     cmd.Parameters.AddWithValue("@TRANSID", OrderStatus.getTransID());
-                    cmd.Parameters.AddWithValue("@ORDERTYPE", OrderTypeValue.Cancel);
+                    cmd.Parameters.AddWithValue("@ORDERTYPE", OrderTypeValue.CANCEL_ORDER);
                     cmd.Parameters.AddWithValue("@ENTERINGUSERCODE", OrderStatus.getEnteringUserCode());
                     cmd.Parameters.AddWithValue("@LASTUPDATEDON", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss:fff"));// temp fix for venue server datetime difference using app server time
                     sqlCommands.Add(cmd);
@@ -385,7 +385,7 @@ namespace flipBoost.Cache
                     List<OleDbCommand> sqlCommands = new List<OleDbCommand>();
                     OleDbCommand cmd = new OleDbCommand("INSERT INTO ORDLOG(TRANSID,ORDERTYPE,QUANTITY,PRICE,PRICECONDITION,TRIGGERPRICE,DISCLOSEDQUANTITY,ENTERINGUSERCODE,LASTUPDATEDON) VALUES (@TRANSID,@ORDERTYPE,@QUANTITY,@PRICE,@PRICECONDITION,@TRIGGERPRICE,@DISCLOSEDQUANTITY,@ENTERINGUSERCODE,@LASTUPDATEDON)");
                     cmd.Parameters.AddWithValue("@TRANSID", OrderStatus.getTransID());
-                    cmd.Parameters.AddWithValue("@ORDERTYPE", OrderTypeValue.Modification);
+                    cmd.Parameters.AddWithValue("@ORDERTYPE", OrderTypeValue.MODIFY_ORDER);
                     cmd.Parameters.AddWithValue("@QUANTITY", OrderStatus.getQty());
                     cmd.Parameters.AddWithValue("@PRICE", Math.Round(OrderStatus.getPrice(), 4));
                     cmd.Parameters.AddWithValue("@PRICECONDITION", OrderStatus.getPriceCondition());
@@ -415,7 +415,7 @@ namespace flipBoost.Cache
 
                     cmd = new OleDbCommand("INSERT INTO ORDLOG(TRANSID,ORDERTYPE,ENTERINGUSERCODE,LASTUPDATEDON) VALUES (@TRANSID,@ORDERTYPE,@ENTERINGUSERCODE,@LASTUPDATEDON)");
                     cmd.Parameters.AddWithValue("@TRANSID", OrderStatus.getTransID());
-                    cmd.Parameters.AddWithValue("@ORDERTYPE", OrderTypeValue.Cancel);
+                    cmd.Parameters.AddWithValue("@ORDERTYPE", OrderTypeValue.CANCEL_ORDER);
                     cmd.Parameters.AddWithValue("@ENTERINGUSERCODE", OrderStatus.getEnteringUserCode());
                     cmd.Parameters.AddWithValue("@LASTUPDATEDON", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss:fff"));// temp fix for venue server datetime difference using app server time
                     sqlCommands.Add(cmd);
@@ -1083,7 +1083,7 @@ namespace flipBoost.Cache
                 // For NEWORDER_26 orders past NEWMSGSENDINGTOEXCHANGE, BatchOrder is told about
                 // the exchange update. This happens before the database batch runs, whether or not
                 // that batch succeeds.
-                if (OrderStatus.getOrderSubType() == (int)OrderSubType.NEWORDER_26 && OrderStatus.getOrderStatus() > (int)OrdStatus.NEWMSGSENDINGTOEXCHANGE)
+                if (OrderStatus.getOrderSubType() == (int)Trading.OrderSubType.NEWORDER_26 && OrderStatus.getOrderStatus() > (int)OrdStatus.NEWMSGSENDINGTOEXCHANGE)
                 {
                     FileOrderInfo oFileOrderInfo = new FileOrderInfo();
                     oFileOrderInfo.isExgUpdation = true;

@@ -16,7 +16,7 @@ namespace flipBoost.Cache
     /// This class is used for DML operations(Insert,Delete and Update) in local databases.
     /// </summary>
     /// 
-    public class flipBoostCache
+    public partial class flipBoostCache
     {
         #region Varaibles
         /// <summary>

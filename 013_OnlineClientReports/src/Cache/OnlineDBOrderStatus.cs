@@ -7,7 +7,7 @@ using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Security.Response;
 using OMSMessagingAPI.Messages.Order.Response;
-using OnlineClientReports.FBLogging;
+using flipBoost.FBLogging;
 
 namespace OnlineClientReports.Cache
 {

@@ -5,7 +5,7 @@ using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Security.Response;
 using OMSMessagingAPI.Messages.Order.Response;
 using OMSMessagingAPI.Messages.Report.Response;
-using OnlineClientReports.FBLogging;
+using flipBoost.FBLogging;
 
 namespace OnlineClientReports.Cache
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Data.OleDb;
-using OnlineClientReports.FBLogging;
+using flipBoost.FBLogging;
 using Flip;
 
 namespace OnlineClientReports.DataBase

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using System.Text;
-using OnlineClientReports.FBLogging;
+using flipBoost.FBLogging;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -291,10 +291,16 @@ namespace OnlineClientReports.DataBase
 
         public bool CompactAccessDB()
         {
+            return CompactAccessDB("tempaccessdb");
+        }
+
+        /// <summary>Compacts through the temp file &lt;tempName&gt;.mdb, so two databases can be compacted side by side.</summary>
+        public bool CompactAccessDB(string tempName)
+        {
 
             // A leftover temp file is deleted first, because CompactDatabase fails if its target
             // file already exists.
-            System.String tempFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\tempaccessdb.mdb";
+            System.String tempFileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\" + tempName + ".mdb";
 
             try
             {
