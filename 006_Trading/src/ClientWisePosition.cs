@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using AppManager;
-using Trading.Utilities;
 using Trading.Plugin;
 
-using ExceptionLogger = Trading.Plugin.ExceptionLogger;
 
 namespace Trading
 {

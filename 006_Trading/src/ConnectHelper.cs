@@ -17,7 +17,7 @@ namespace Trading
         {
             try
             {
-                Config c = new Config();
+                FEAPI.Config c = new FEAPI.Config();
                 string trservers;
                 string[] trserver;
                 int conTimeout = 0;
@@ -183,7 +183,7 @@ namespace Trading
             bool returnValue = false;
             try
             {
-                Config c = new Config();
+                FEAPI.Config c = new FEAPI.Config();
                 c.Param = " ";
                 c.HostNameOrAddress = address;
                 c.Protocol = (ConnectionProtocol)Enum.Parse(typeof(ConnectionProtocol), protocol.Trim(), true);
@@ -237,7 +237,7 @@ namespace Trading
         public void OpenMDSConnection(object obj)
         {
             MdiTrading.pLogger.WriteLine(Logging.LogType.Info, " Attempting Connection...");
-            Common.MDSMsg loginRes;
+            FEAPI.Common.MDSMsg loginRes;
             // retryCount advances only for the four retryable error codes, each after a 4-second
             // pause. A version mismatch or any other code ends the loop at once, so there are at
             // most three Connect calls.
@@ -253,42 +253,42 @@ namespace Trading
 
                 // The login result is read from the first element of the ERROR_CD field, cast to
                 // int.
-                if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == ErrorCodes.MDS_LOGIN_SUCCESS)
+                if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == FEAPI.ErrorCodes.MDS_LOGIN_SUCCESS)
                 {
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "Connection Established.... ");
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "Connected ...Session Key is : " + MdsRequests.GetSession().getSessionId());
                     m_frmMdi.SetStausMessage(MdiTrading.resources.GetString("conn_Ready"));
                     break;
                 }
-                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == ErrorCodes.MDS_UNSUCCESSFUL_COMPLETION)
+                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == FEAPI.ErrorCodes.MDS_UNSUCCESSFUL_COMPLETION)
                 {
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "MDS_UNSUCCESSFUL_COMPLETION.... ");
                     m_frmMdi.SetStausMessage(m_status + MdiTrading.resources.GetString("conn_MDSFailed"));
                     Thread.Sleep(4000);
                     retryCount += 1;
                 }
-                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == ErrorCodes.MDS_OPERATION_FAILED)
+                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == FEAPI.ErrorCodes.MDS_OPERATION_FAILED)
                 {
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "MDS_OPERATION_FAILED.... ");
                     m_frmMdi.SetStausMessage(m_status + MdiTrading.resources.GetString("conn_MDSFailed"));
                     Thread.Sleep(4000);
                     retryCount += 1;
                 }
-                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == ErrorCodes.CONNECTION_ERROR)
+                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == FEAPI.ErrorCodes.CONNECTION_ERROR)
                 {
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "CONNECTION_ERROR.... ");
                     m_frmMdi.SetStausMessage(m_status + MdiTrading.resources.GetString("conn_MDSFailed"));
                     Thread.Sleep(4000);
                     retryCount += 1;
                 }
-                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == ErrorCodes.UNKNOWN_ERROR)
+                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == FEAPI.ErrorCodes.UNKNOWN_ERROR)
                 {
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Info, "UNKNOWN_ERROR.... ");
                     m_frmMdi.SetStausMessage(m_status + MdiTrading.resources.GetString("conn_MDSFailed"));
                     Thread.Sleep(4000);
                     retryCount += 1;
                 }
-                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == ErrorCodes.MDS_VERSION_MISMATCH)
+                else if ((int)((loginRes.getField("ERROR_CD")).GetFirstElement()) == FEAPI.ErrorCodes.MDS_VERSION_MISMATCH)
                 {
                     m_frmMdi.SetStausMessage(m_status + MdiTrading.resources.GetString("MDS_VERSION_MISMATCH"));
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Failed to Login.... ");

@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Flip;
 using System.Data.OleDb;
 using System.Data;
 using System.Threading;
-using flipBoost.DataBase;
+using OnlineClientReports.DataBase;
 using flipBoost.FBLogging;
 
 namespace flipBoost.Cache

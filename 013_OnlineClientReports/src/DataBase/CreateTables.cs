@@ -1,7 +1,6 @@
 using System;
 using System.Data.OleDb;
 using flipBoost.FBLogging;
-using Flip;
 
 namespace OnlineClientReports.DataBase
 {
