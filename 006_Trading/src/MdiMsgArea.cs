@@ -377,7 +377,7 @@ namespace Trading
                     // to the "Order" list when that subject is subscribed.
                     if (MdiTrading.m_bEnableBooster == true)
                     {
-                        MdiTrading.m_EvromexBooster.messages.insertMessage(newMsg);
+                        MdiTrading.m_FlipBooster.messages.insertMessage(newMsg);
                     }
                     else if (m_GeneralMsg.m_msgDictionary.ContainsKey("Order") == true)
                     {
@@ -555,7 +555,7 @@ namespace Trading
                 {
                     m_frmMdi.SetMdiStatusMsg(newMsg);
                     if (MdiTrading.m_bEnableBooster == true)
-                        MdiTrading.m_EvromexBooster.messages.insertMessage(newMsg);
+                        MdiTrading.m_FlipBooster.messages.insertMessage(newMsg);
                 }
             }
             catch (Exception ex)
@@ -654,7 +654,7 @@ namespace Trading
                 // The booster gets the message before its buy/sell colour is set below.
                 if (MdiTrading.m_bEnableBooster == true)
                 {
-                    MdiTrading.m_EvromexBooster.messages.insertMessage(newMsg);
+                    MdiTrading.m_FlipBooster.messages.insertMessage(newMsg);
                 }
 
                 switch (newRectInfo.SetGetBuy_sell)

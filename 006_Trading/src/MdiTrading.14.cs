@@ -349,7 +349,7 @@ namespace Trading
                     DataSet ds = response.getDataset();
                     if (ds.Tables.Contains("Result"))
                     {
-                        m_EvromexBooster.InsertExpiryContracts(response.getDataset().Tables["Result"]);
+                        m_FlipBooster.InsertExpiryContracts(response.getDataset().Tables["Result"]);
                     }
                 }
                 else if (response.getDTOHeader().getErrorCode() > 0)
@@ -756,8 +756,8 @@ namespace Trading
                                     {
                                         //On reconnection call Msgsynchronisation API
                                         Trading.Plugin.MessageProvider.ISRefreshed = false;
-                                        pLogger.WriteLine(Logging.LogType.Info, "Msgsynchronisation Started, SLNo starting from:" + m_EvromexBooster.messages.GetMaxSerial());
-                                        Trading.Plugin.MessageProvider.Msgsynchronisation(" ", m_EvromexBooster.messages.GetMaxSerial());
+                                        pLogger.WriteLine(Logging.LogType.Info, "Msgsynchronisation Started, SLNo starting from:" + m_FlipBooster.messages.GetMaxSerial());
+                                        Trading.Plugin.MessageProvider.Msgsynchronisation(" ", m_FlipBooster.messages.GetMaxSerial());
                                         pLogger.WriteLine(Logging.LogType.Info, "Msgsynchronisation completed");
                                     }
                                     catch (Exception ex)

@@ -263,9 +263,9 @@ namespace Trading
                     ORInfo.SetGetstrOrdStatus = CheckOrdInfoUpdation(ORInfo.SetGetstrOrdStatus, StatusDTO.getOrderStatus()).ToString();
 
                     //Pending Qty becomes zero in these cases, irrespective of Action Types...
-                    if (ORInfo.SetGetstrOrdStatus == enumOrderStatus.REJECTED ||
-                        ORInfo.SetGetstrOrdStatus == enumOrderStatus.CANCELLED ||
-                        ORInfo.SetGetstrOrdStatus == enumOrderStatus.A_CANCELLED)
+                    if (Convert.ToString(ORInfo.SetGetstrOrdStatus) == ((int)OrdStatus.REJECTED).ToString() ||
+                        Convert.ToString(ORInfo.SetGetstrOrdStatus) == ((int)OrdStatus.CANCELLED).ToString() ||
+                        Convert.ToString(ORInfo.SetGetstrOrdStatus) == ((int)OrdStatus.A_CANCELLED).ToString())
                     {
                         ORInfo.SetGetPendingQty = "0";
                     }
@@ -373,9 +373,9 @@ namespace Trading
                         ORInfo.SetGetReducedQty = CheckOrdInfoUpdation(ORInfo.SetGetReducedQty, StatusDTO.getReducedQty());
                         ORInfo.SetGetstrOrdStatus = CheckOrdInfoUpdation(ORInfo.SetGetstrOrdStatus, StatusDTO.getOrderStatus());
                         //Pending Qty becomes zero in these cases, irrespective of Action Types...
-                        if (ORInfo.SetGetstrOrdStatus == enumOrderStatus.REJECTED ||
-                            ORInfo.SetGetstrOrdStatus == enumOrderStatus.CANCELLED ||
-                            ORInfo.SetGetstrOrdStatus == enumOrderStatus.A_CANCELLED)
+                        if (Convert.ToString(ORInfo.SetGetstrOrdStatus) == ((int)OrdStatus.REJECTED).ToString() ||
+                            Convert.ToString(ORInfo.SetGetstrOrdStatus) == ((int)OrdStatus.CANCELLED).ToString() ||
+                            Convert.ToString(ORInfo.SetGetstrOrdStatus) == ((int)OrdStatus.A_CANCELLED).ToString())
                         {
                             ORInfo.SetGetPendingQty = "0";
                         }

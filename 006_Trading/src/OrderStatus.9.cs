@@ -352,7 +352,7 @@ namespace Trading
 
                 // The message is stamped with the server time, not local time.
                 pData.Time = MdiTrading.M_ServerTime.ToString("HH:mm:ss");
-                MdiTrading.m_EvromexBooster.messages.insertMessage(pData);
+                MdiTrading.m_FlipBooster.messages.insertMessage(pData);
 
                 frmMdi.SetStausMessage(sMessage + " " + sProductDetails, Color.DarkRed);
 

@@ -22,6 +22,7 @@ namespace Trading
         Reduced = 6,                        // PEXECAN
         CANCELLED = 7,                      // CAN
         REJECTED = 8,                       // REJ
+        A_CANCELLED = 9,                    // CLBV: cancelled by the exchange
         Completed = 13,                     // COMPLTE
         PENDINGRISK = 16,                   // QUEUED
         MODIFIEDMSGSENDINGTOEXCHANGE = 17   // SEND

@@ -12,7 +12,7 @@ namespace flipBoost.Cache
     /// The cache's client, margin-violation and net position tables:
     /// USERDETAILS (the columns of MarginvoilationUserdeails.csv, USERCODE first), NETPOSITION (per user, venue,
     /// scrip and product: BUYQTY, SELLQTY, BUYVALUE, SELLVALUE), CLIENTINFO (the server's client info rows),
-    /// MARGINVIOLATION (violations by UNIQUEID), UNIQUEID and MessageSlNo.
+    /// MARGINVIOLATION (violations by UNIQUEID), EXPIRYCONTRACTS, UNIQUEID and MessageSlNo.
     /// </summary>
     public partial class flipBoostCache
     {
@@ -306,6 +306,22 @@ namespace flipBoost.Cache
                     commands.Add(delete);
                 }
                 commands.AddRange(InsertRowsCommands("CLIENTINFO", dtClientInfo));
+                database.executeCommand(commands);
+            }
+            catch (Exception exp)
+            {
+                Logger.WriteErrorLog(exp);
+            }
+        }
+
+        /// <summary>Replaces the stored expiring contracts (EXPIRYCONTRACTS) with the server's.</summary>
+        public void InsertExpiryContracts(DataTable dtContracts)
+        {
+            try
+            {
+                List<OleDbCommand> commands = new List<OleDbCommand>();
+                commands.Add(new OleDbCommand("DELETE FROM EXPIRYCONTRACTS"));
+                commands.AddRange(InsertRowsCommands("EXPIRYCONTRACTS", dtContracts));
                 database.executeCommand(commands);
             }
             catch (Exception exp)
