@@ -11,11 +11,9 @@ namespace OMSMessagingAPI.Services
 	using Messages.FieldType;
 	using Messages.Report.Request;
 	using Messages.Report.Response;
-	using Messages.Improtance.Response;
 	using Messages.Risk.Response;
 	using Messages.Risk.Request;
 	using Messages.RMS.Request;
-	using Messages.RMS.Response;
 	using OMSMessagingAPI.Transport;
 
 	/// <summary>
@@ -133,6 +131,14 @@ namespace OMSMessagingAPI.Services
 		OMSDTO ShareRequest(ShareRequestDTO srReqDTO);
 
 		OMSDTO AlertRequest(AlertRequestDTO AlertReqDTO);
+
+		/// <summary>
+		/// True while the transporter holds an open connection (after OMSAPI.start, before stop).
+		/// </summary>
+		bool GetConnectionStatus();
+		OMSDTO placeSquareoffOrder(SquareOffRequestDTO squareOffRequestDTO);
+		OMSDTO placePositionMaintenanceRequest(PositionMaintenanceReqDTO positionMaintenanceReqDTO);
+		OMSDTO placeConditionalCancelOrders(ConditionalCancelOrderRequestDTO conditionalCancelOrderRequestDTO);
 
 		 
 	}
