@@ -35,7 +35,7 @@ namespace Trading
             SelectedSymbol tmp = new SelectedSymbol();
             if (faoOrderMBP != null)
                 ciRecord = faoOrderMBP.m_MWrecord;
-            else if ((IsOldPositionForm && m_PositonfrmOld != null) || (!MdiTrading.IsOldPositionForm && MdiTrading.m_Positonfrm != null))
+            else if ((IsOldPositionForm && m_PositonfrmOld != null) || (!MdiTrading.IsOldPositionForm && m_Positonfrm != null))
             {
                 // Row 0 is the grid header, so Rows > 1 and RowSel > 0 mean a real data row is
                 // selected. The grid must also have focus, so a selection left in an unfocused

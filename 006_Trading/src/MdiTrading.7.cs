@@ -865,11 +865,11 @@ namespace Trading
 						if (curSym.IsBlankRow)
 							return;
 					}
-					if (!string.IsNullOrEmpty(this.strThemes))
+					if (!string.IsNullOrEmpty(strThemes))
 					{
 						if (frmApplyThemes == null)
 							frmApplyThemes = new ApplyThemes(this);
-						frmApplyThemes.SetThemesInForms(frmOrderStatus, this.strThemes);
+						frmApplyThemes.SetThemesInForms(frmOrderStatus, strThemes);
 					}
 					RecalcLayout(frmOrderStatus);
 					sr.LoadFormProperties(frmOrderStatus);

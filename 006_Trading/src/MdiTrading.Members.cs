@@ -78,7 +78,7 @@ namespace Trading
         public static FIDHelper WatchFid, MBPFid, IndexFid, TSFid;
         public static UpdateMessageArea m_UpdateMessageArea;
         public static OrderStatus OrdStatus;
-        public static PositionForm m_Positonfrm;
+        public PositionForm m_Positonfrm;
         public string CorrectVer = "";
         public string m_strExgVer = "";
         public string GRAPHSTALE = "";

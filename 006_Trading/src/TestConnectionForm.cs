@@ -338,7 +338,7 @@ namespace Trading
             {
                 if (MdiTrading.m_ConnSettingsReader.m_ServerSettings.ContainsKey(MdiTrading.m_ConnSettingsReader.ActiveConnType))
                 {
-                    string Connectiontypename = MdiTrading.m_ConnSettingsReader.m_ServerSettings[MdiTrading.m_ConnSettingsReader.ActiveConnType];
+                    string Connectiontypename = MdiTrading.m_ConnSettingsReader.m_ServerSettings[MdiTrading.m_ConnSettingsReader.ActiveConnType].m_conntype;
                     if (MdiTrading.Connectiontype && MdiTrading.m_ConnSettingsReader.ShowURL)
                     {
                         // With this connection type and ShowURL set, the result comes only from
