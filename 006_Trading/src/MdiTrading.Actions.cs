@@ -1,0 +1,217 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using OMSMessagingAPI.Messages.FieldType;
+
+namespace Trading
+{
+    /// <summary>
+    /// MdiTrading's idle lock and logout, the one-touch and credit request menus, custom
+    /// workspaces, graph and symbol view requests from the windows, and the Win32 calls it makes.
+    /// </summary>
+    public partial class MdiTrading
+    {
+        [DllImport("user32.dll")]
+        private static extern IntPtr GetFocus();
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        private static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
+
+        [DllImport("user32.dll", CharSet = CharSet.Auto)]
+        private static extern IntPtr SendMessage(HandleRef hWnd, int Msg, IntPtr wParam, IntPtr lParam);
+
+        public OnlineClientReports.OnlineOrderNSECD m_OnlineOrderNSECD;
+
+        /// <summary>When the user last pressed a key or used the mouse (interfaceclass raises msgFilterReply).</summary>
+        private DateTime m_lastActivity = DateTime.Now;
+
+        /// <summary>Idle minutes since the last key or mouse use; a pending msgFilterReply counts as use now.</summary>
+        private double IdleMinutes()
+        {
+            if (msgFilterReply)
+            {
+                msgFilterReply = false;
+                m_lastActivity = DateTime.Now;
+            }
+            return DateTime.Now.Subtract(m_lastActivity).TotalMinutes;
+        }
+
+        /// <summary>Logs out after HTTPLogoutTimeInMin idle minutes when Settings.xml enables it (Logout="true").</summary>
+        private void LogoutTerminal()
+        {
+            if (m_logoutTimer == null)
+            {
+                m_logoutTimer = new System.Windows.Forms.Timer();
+                m_logoutTimer.Interval = 60000;
+                m_logoutTimer.Tick += new EventHandler(m_logoutTimer_Tick);
+            }
+            int minutes;
+            m_logoutTimer.Enabled = m_ConnSettingsReader.b_Logout && int.TryParse(m_ConnSettingsReader.LogoutTime, out minutes) && minutes > 0;
+        }
+
+        private void m_logoutTimer_Tick(object sender, EventArgs e)
+        {
+            int minutes;
+            if (int.TryParse(m_ConnSettingsReader.LogoutTime, out minutes) && IdleMinutes() >= minutes)
+            {
+                m_logoutTimer.Stop();
+                pLogger.WriteLine(Logging.LogType.Info, "Logout after " + minutes + " idle minutes");
+                SaveLTPFile();
+                LogOutUser();
+            }
+        }
+
+        /// <summary>Locks the terminal (setLock) after LockTimeInMin idle minutes; 0 or none never locks.</summary>
+        private void LockTerminal()
+        {
+            if (m_lockTimer == null)
+            {
+                m_lockTimer = new System.Windows.Forms.Timer();
+                m_lockTimer.Interval = 60000;
+                m_lockTimer.Tick += new EventHandler(m_lockTimer_Tick);
+            }
+            int minutes;
+            m_lockTimer.Enabled = int.TryParse(m_ConnSettingsReader.LockTime, out minutes) && minutes > 0;
+        }
+
+        private void m_lockTimer_Tick(object sender, EventArgs e)
+        {
+            int minutes;
+            if (int.TryParse(m_ConnSettingsReader.LockTime, out minutes) && IdleMinutes() >= minutes)
+            {
+                m_locked = true;
+                setLock();
+            }
+        }
+
+        /// <summary>The lock and logout settings were changed: apply them.</summary>
+        public void ChangeLogoutTime()
+        {
+            LogoutTerminal();
+            LockTerminal();
+        }
+
+        /// <summary>The credit request menu is for users allowed credit requests; the one-touch menu for one-touch dealers.</summary>
+        private void BlockCreditReq_Onetouch()
+        {
+            mnuCreditRequest.Visible = mnuCreditRequest.Enabled = setGetCreditRequest;
+            mnuOneTouchOrd.Visible = mnuOneTouchOrd.Enabled = UserDetails.SetGetDealerType != (int)DealerTypeValues.NORMAL_USER;
+        }
+
+        /// <summary>A one-touch receiving dealer starts with the one-touch window open and its pending orders loaded.</summary>
+        private void ActivateOnetouchDealerScreen()
+        {
+            if (UserDetails.SetGetDealerType != (int)DealerTypeValues.OTR_DEALER || OrderfrmOneTouch == null)
+                return;
+            if (!mnuOneTouchOrd.Checked)
+                OnOneTouchOrd_Click(this, EventArgs.Empty);
+            OrderfrmOneTouch.OnetouchPendingOrders();
+        }
+
+        private void mnuCustomWorkspaceCreate_Click(object sender, EventArgs e)
+        {
+            CreateCustomWorkspace();
+        }
+
+        /// <summary>Asks for a new custom workspace (name, style, windows, client) and shows it in a new tab.</summary>
+        public void CreateCustomWorkspace()
+        {
+            ArrayList names = new ArrayList(m_Workspaces.Keys);
+            CreateWorkspace wizard = new CreateWorkspace(names, false);
+            if (Arabic)
+                changeFormLayout(wizard, true);
+            wizard.ShowDialog();
+            if (!wizard.Create)
+                return;
+            Workspace wsp = new Workspace(this, wizard.m_WorkspaceName, wizard.m_wrkSpcStyle);
+            wsp.CreateForms(wizard.m_WorkspaceDetails);
+            wsp.setCustomerInfo(wizard.m_CutomerInfo);
+            m_Workspaces.Add(wizard.m_WorkspaceName, wsp);
+            changed = true;
+            ToolStripMenuItem item = new ToolStripMenuItem(wizard.m_WorkspaceName);
+            item.Name = wizard.m_WorkspaceName;
+            item.Checked = true;
+            item.Click += new EventHandler(Menu_Click);
+            mnuCustomWorkspace.DropDown.Items.Add(item);
+            mnuCustomWorkspace.Visible = true;
+            CreateNewTab(wizard.m_WorkspaceName);
+            wsp.Subscribe();
+        }
+
+        /// <summary>
+        /// Charts the record: in a new pop-out chart window when that setting is on, else in the
+        /// Graph workspace (shown and resubscribed on the record).
+        /// </summary>
+        public void SetGraphDetails(CiRecord a_Rec)
+        {
+            if (a_Rec == null)
+                return;
+            if (m_ConnSettingsReader.b_ShowGraphInPopOutwindow)
+            {
+                GetGraphDetails(a_Rec, true);
+                if (frmGrph != null)
+                    frmGrph.Show();
+                return;
+            }
+            ChartCiRecord = a_Rec;
+            if (m_Workspaces.ContainsKey("Graph"))
+                m_Workspaces["Graph"].m_bSubscribed = false;
+            if (!mnuAdvancedGraphMain.Checked)
+                mnuAdvancedGraphMain_Click(this, EventArgs.Empty);
+            else
+            {
+                ActivateTab("Graph");
+                m_Workspaces["Graph"].Subscribe();
+            }
+        }
+
+        /// <summary>The record's chart in the Graph workspace (not a pop-out window).</summary>
+        public void SetAdvancedGraph(CiRecord a_Rec)
+        {
+            m_ConnSettingsReader.b_ShowGraphInPopOutwindow = false;
+            SetGraphDetails(a_Rec);
+        }
+
+        /// <summary>Shows the Symbol View workspace on the record.</summary>
+        public void SetSymolDetailsWsp(CiRecord a_Rec)
+        {
+            if (a_Rec == null)
+                return;
+            if (!mnuSymbolDetails.Checked)
+                mnuSymbolDetails_Click(this, EventArgs.Empty);
+            else
+                ActivateTab("Symbol View");
+            foreach (Form frm in m_Workspaces["Symbol View"].m_wrkSpcForms)
+                if (frm is SymbolDetails)
+                    ((SymbolDetails)frm).SymbolToSymbolView(a_Rec);
+        }
+
+        private void ActivateTab(string strWorkspace)
+        {
+            foreach (C1.Win.C1Command.C1DockingTabPage page in tabWorkspace.TabPages)
+                if (page.Name == strWorkspace)
+                    tabWorkspace.SelectedTab = page;
+        }
+
+        public void m_OnlineOrderNSE_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            m_OnlineOrderNSE.Visible = false;
+        }
+
+        public void m_OnlineOrderNSEFO_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            m_OnlineOrderNSEFO.Visible = false;
+        }
+
+        public void m_OnlineOrderNSECD_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            m_OnlineOrderNSECD.Visible = false;
+        }
+
+        public void m_OnlineOrderBSE_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            m_OnlineOrderBSE.Visible = false;
+        }
+    }
+}
