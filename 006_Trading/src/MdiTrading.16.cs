@@ -306,7 +306,7 @@ namespace Trading
                     if (MdiTrading.m_ActiveWorkSpc != null)
                     {
                         // Method to update (Offline Report) response
-                        if (MdiTrading.m_ActiveWorkSpc.m_wrkSpcStyle.ToString() == Flip_API.PropertyList.enumWorkSpaceStyle.STYLE_CASCADE.ToString())
+                        if (MdiTrading.m_ActiveWorkSpc.m_wrkSpcStyle.ToString() == WorkSpaceStyle.STYLE_CASCADE.ToString())
                         {
                             OfflineReport m_frmOffReport;
                             foreach (Form frm in MdiTrading.m_ActiveWorkSpc.m_wrkSpcForms)
@@ -441,7 +441,7 @@ namespace Trading
 
                         if (MdiTrading.m_ActiveWorkSpc != null)
                         {
-                            if (MdiTrading.m_ActiveWorkSpc.m_wrkSpcStyle.ToString() == Flip_API.PropertyList.enumWorkSpaceStyle.STYLE_CASCADE.ToString())
+                            if (MdiTrading.m_ActiveWorkSpc.m_wrkSpcStyle.ToString() == WorkSpaceStyle.STYLE_CASCADE.ToString())
                             {
                                 OrderStatus m_frmOrderStatus;
                                 foreach (Form frm in MdiTrading.m_ActiveWorkSpc.m_wrkSpcForms)

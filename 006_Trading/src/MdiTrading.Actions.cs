@@ -213,5 +213,53 @@ namespace Trading
         {
             m_OnlineOrderBSE.Visible = false;
         }
+
+        /// <summary>Opens the Company Profile workspace on the page at strUrl.</summary>
+        public void onCompanyProfile(string strUrl)
+        {
+            const string strWorkspace = "Company Profile";
+            if (!m_Workspaces.ContainsKey(strWorkspace))
+            {
+                Workspace wsp = new Workspace(this, strWorkspace, WorkSpaceStyle.STYLE_SPLITTER);
+                wsp.CreateForms(new ArrayList());
+                m_Workspaces.Add(strWorkspace, wsp);
+            }
+            if (ExistsTab(strWorkspace))
+                ActivateTab(strWorkspace);
+            else
+                CreateNewTab(strWorkspace);
+            CustomerCareWsp page = (CustomerCareWsp)m_Workspaces[strWorkspace].m_wrkSpcForms[0];
+            page.SetUrl(strUrl);
+            page.NavigateToPage();
+        }
+
+        /// <summary>Shows or hides a window of the active (cascade) workspace from the docked windows menu.</summary>
+        private void DocableMenuItem_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem item = (ToolStripMenuItem)sender;
+            item.Checked = !item.Checked;
+            foreach (Form frm in m_ActiveWorkSpc.m_wrkSpcForms)
+            {
+                if (frm.Name != item.Name || frm.Text != item.Text)
+                    continue;
+                if (frm is FAOMBPForm) ((FAOMBPForm)frm).b_FormShow = item.Checked;
+                else if (frm is OrderStatus) ((OrderStatus)frm).b_FormShow = item.Checked;
+                else if (frm is IntradayPosition) ((IntradayPosition)frm).b_FormShow = item.Checked;
+                else if (frm is Trade_Summary) ((Trade_Summary)frm).b_FormShow = item.Checked;
+                else if (frm is Index) ((Index)frm).b_FormShow = item.Checked;
+                else if (frm is Chart && frm.Text == "Index Chart") ((Chart)frm).b_FormIndexShow = item.Checked;
+                else if (frm is Chart) ((Chart)frm).b_FormSymbolShow = item.Checked;
+                frm.Visible = item.Checked;
+            }
+            m_ActiveWorkSpc.Arrange();
+        }
+
+        /// <summary>Keeps in the settings whether the start page was open (and when), for the next start.</summary>
+        private void SaveStartPageStatus()
+        {
+            m_ConnSettingsReader.showstartpage = ExistsTab("Start Page");
+            if (m_ConnSettingsReader.showstartpage)
+                m_ConnSettingsReader.startpagedate = M_ServerTime;
+        }
     }
 }

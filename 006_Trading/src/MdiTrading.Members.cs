@@ -85,6 +85,8 @@ namespace Trading
         public string FundWithdrawalReportHyperLinkUrl = "";
         public string setGetMailSentOption = "";
         public string setGetInstType = "";
+        public string strExg = "";
+        public string clienttype;
         public string strBuyProduct, strSellProduct;
         public string[] RegName, R_Name;
         public object LastLoginTime;
