@@ -17,6 +17,14 @@ namespace Trading
             STALE = -1
         }
 
+        /// <summary>The value kind given to CiRecord.Add: text, or a number (setGetCheckNumeric 1).</summary>
+        public enum Format
+        {
+            char_f = 0,
+            double_d = 1,
+            double_f = 1
+        }
+
         private int m_nFid = 0;
         private int m_nState = (int)FIELD_STATE.INACTIVE;
         private object m_strData = null;

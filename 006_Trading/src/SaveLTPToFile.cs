@@ -387,7 +387,7 @@ namespace Trading
             CiRecord rec = a_rec1;
             try
             {
-                ICollection<ContField> fids = rec.GetArrayList().Values;
+                ICollection<CiField> fids = rec.GetArrayList().Values;
 
                 lock (DtIndexDetails)
                 {

@@ -103,3 +103,39 @@ namespace Trading
         Admin = 20
     }
 }
+
+namespace Trading
+{
+    /// <summary>Quarterly contract months (OrderInfo.SetGetQuarterlyMonthCombination).</summary>
+    public enum QuarterlyValue
+    {
+        JAN_APR_JUL_OCT = 1,
+        FEB_MAY_AUG_NOV = 2,
+        MAR_JUN_SEP_DEC = 3
+    }
+
+    /// <summary>Half-yearly contract months (OrderInfo.SetGetSemiMonthCombination).</summary>
+    public enum SemiAnuallyValue
+    {
+        JAN_JUL = 1,
+        FEB_AUG = 2,
+        MAR_SEP = 3,
+        APR_OCT = 4,
+        MAY_NOV = 5,
+        JUN_DEC = 6
+    }
+
+    /// <summary>The month of a yearly contract (OrderInfo.SetGetAnuallyMonthCombination).</summary>
+    public enum AnuallyValue
+    {
+        JAN = 1, FEB, MAR, APR, MAY, JUN, JUL, AUG, SEP, OCT, NOV, DEC
+    }
+
+    /// <summary>The market data fields an index row of a watch shows (config\FIELDS.DEF ids).</summary>
+    public enum WatchWindowColumn
+    {
+        IndexName = 35,     // SymbolName
+        Last = 10,          // LastTradePrice
+        NetChng = 11        // NetChange_FID
+    }
+}
