@@ -770,7 +770,7 @@ namespace Trading
 		/// </summary>
 		public int LoadFIDs(FIDHelper a_Fid)
 		{
-			IList<int> mKeyCol = a_Fid.GetFIDDict().Keys;
+			ICollection<int> mKeyCol = a_Fid.GetFIDDict().Keys;
 			foreach (int mKey in mKeyCol)
 			{
 				m_Field = new CiField(mKey);
