@@ -235,7 +235,7 @@ namespace Trading
         private void mnuSpreadOrder_Click(object sender, EventArgs e)
         {
             CiRecord cirec = null;
-            CustomerInfo nitmpRecord = m_ActiveWorkSpc.m_CustomerInfo;
+            CustomInfo nitmpRecord = m_ActiveWorkSpc.m_CustomerInfo;
             cirec = m_ActiveWorkSpc.GetActiveRow();
             // With no active row, the last remembered row m_OldCirec is used.
             if (cirec == null)
