@@ -2,13 +2,12 @@ using System;
 using System.Collections;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using OMSMessagingAPI.Messages.FieldType;
 
 namespace Trading
 {
     /// <summary>
-    /// MdiTrading's idle lock and logout, the one-touch and credit request menus, custom
-    /// workspaces, graph and symbol view requests from the windows, and the Win32 calls it makes.
+    /// MdiTrading's custom workspaces, graph, symbol view and company profile requests from the
+    /// windows, the docked windows menu, and the Win32 calls it makes.
     /// </summary>
     public partial class MdiTrading
     {
@@ -22,92 +21,6 @@ namespace Trading
         private static extern IntPtr SendMessage(HandleRef hWnd, int Msg, IntPtr wParam, IntPtr lParam);
 
         public OnlineClientReports.OnlineOrderNSECD m_OnlineOrderNSECD;
-
-        /// <summary>When the user last pressed a key or used the mouse (interfaceclass raises msgFilterReply).</summary>
-        private DateTime m_lastActivity = DateTime.Now;
-
-        /// <summary>Idle minutes since the last key or mouse use; a pending msgFilterReply counts as use now.</summary>
-        private double IdleMinutes()
-        {
-            if (msgFilterReply)
-            {
-                msgFilterReply = false;
-                m_lastActivity = DateTime.Now;
-            }
-            return DateTime.Now.Subtract(m_lastActivity).TotalMinutes;
-        }
-
-        /// <summary>Logs out after HTTPLogoutTimeInMin idle minutes when Settings.xml enables it (Logout="true").</summary>
-        private void LogoutTerminal()
-        {
-            if (m_logoutTimer == null)
-            {
-                m_logoutTimer = new System.Windows.Forms.Timer();
-                m_logoutTimer.Interval = 60000;
-                m_logoutTimer.Tick += new EventHandler(m_logoutTimer_Tick);
-            }
-            int minutes;
-            m_logoutTimer.Enabled = m_ConnSettingsReader.b_Logout && int.TryParse(m_ConnSettingsReader.LogoutTime, out minutes) && minutes > 0;
-        }
-
-        private void m_logoutTimer_Tick(object sender, EventArgs e)
-        {
-            int minutes;
-            if (int.TryParse(m_ConnSettingsReader.LogoutTime, out minutes) && IdleMinutes() >= minutes)
-            {
-                m_logoutTimer.Stop();
-                pLogger.WriteLine(Logging.LogType.Info, "Logout after " + minutes + " idle minutes");
-                SaveLTPFile();
-                LogOutUser();
-            }
-        }
-
-        /// <summary>Locks the terminal (setLock) after LockTimeInMin idle minutes; 0 or none never locks.</summary>
-        private void LockTerminal()
-        {
-            if (m_lockTimer == null)
-            {
-                m_lockTimer = new System.Windows.Forms.Timer();
-                m_lockTimer.Interval = 60000;
-                m_lockTimer.Tick += new EventHandler(m_lockTimer_Tick);
-            }
-            int minutes;
-            m_lockTimer.Enabled = int.TryParse(m_ConnSettingsReader.LockTime, out minutes) && minutes > 0;
-        }
-
-        private void m_lockTimer_Tick(object sender, EventArgs e)
-        {
-            int minutes;
-            if (int.TryParse(m_ConnSettingsReader.LockTime, out minutes) && IdleMinutes() >= minutes)
-            {
-                m_locked = true;
-                setLock();
-            }
-        }
-
-        /// <summary>The lock and logout settings were changed: apply them.</summary>
-        public void ChangeLogoutTime()
-        {
-            LogoutTerminal();
-            LockTerminal();
-        }
-
-        /// <summary>The credit request menu is for users allowed credit requests; the one-touch menu for one-touch dealers.</summary>
-        private void BlockCreditReq_Onetouch()
-        {
-            mnuCreditRequest.Visible = mnuCreditRequest.Enabled = setGetCreditRequest;
-            mnuOneTouchOrd.Visible = mnuOneTouchOrd.Enabled = UserDetails.SetGetDealerType != (int)DealerTypeValues.NORMAL_USER;
-        }
-
-        /// <summary>A one-touch receiving dealer starts with the one-touch window open and its pending orders loaded.</summary>
-        private void ActivateOnetouchDealerScreen()
-        {
-            if (UserDetails.SetGetDealerType != (int)DealerTypeValues.OTR_DEALER || OrderfrmOneTouch == null)
-                return;
-            if (!mnuOneTouchOrd.Checked)
-                OnOneTouchOrd_Click(this, EventArgs.Empty);
-            OrderfrmOneTouch.OnetouchPendingOrders();
-        }
 
         private void mnuCustomWorkspaceCreate_Click(object sender, EventArgs e)
         {

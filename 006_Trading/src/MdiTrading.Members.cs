@@ -86,7 +86,6 @@ namespace Trading
         public string setGetMailSentOption = "";
         public string setGetInstType = "";
         public string strExg = "";
-        public string clienttype;
         public string strBuyProduct, strSellProduct;
         public string[] RegName, R_Name;
         public object LastLoginTime;
