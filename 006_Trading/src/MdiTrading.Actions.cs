@@ -174,5 +174,44 @@ namespace Trading
             if (m_ConnSettingsReader.showstartpage)
                 m_ConnSettingsReader.startpagedate = M_ServerTime;
         }
+
+        public FOSpreadOrder OrderfrmFOSpread;
+        public SpreadOrderNSECD OrderfrmnsecdSpread;
+
+        public void OrderfrmFOSpread_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            OrderfrmFOSpread.Visible = false;
+        }
+
+        public void OrderfrmnsecdSpread_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            OrderfrmnsecdSpread.Visible = false;
+        }
+
+        /// <summary>
+        /// A workspace "EXCHANGE-INDEX" whose watch lists the index's members and shows the index
+        /// value (Workspace.m_bCustomIndex), kept under the index workspace menu.
+        /// </summary>
+        public void CreateIndexWorkSpace(string strExchange, string strIndexName)
+        {
+            string strWorkspace = strExchange + "-" + strIndexName;
+            Workspace wsp = new Workspace(this, strWorkspace, WorkSpaceStyle.STYLE_SPLITTER);
+            wsp.m_bCustomIndex = true;
+            wsp.m_bVenue = strExchange;
+            wsp.m_bIndex = strIndexName;
+            ArrayList forms = new ArrayList();
+            forms.Add("Watch");
+            wsp.CreateForms(forms);
+            m_Workspaces.Add(strWorkspace, wsp);
+            changed = true;
+            ToolStripMenuItem item = new ToolStripMenuItem(strWorkspace);
+            item.Name = strWorkspace;
+            item.Checked = true;
+            item.Click += new EventHandler(Menu_Click);
+            mnuIndexWorkspace.DropDown.Items.Add(item);
+            mnuIndexWorkspace.Visible = true;
+            CreateNewTab(strWorkspace);
+            wsp.Subscribe();
+        }
     }
 }
