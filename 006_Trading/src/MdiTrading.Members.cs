@@ -205,6 +205,7 @@ namespace Trading
         public frmMessageReports m_MessageReports;
         public symbolwiseholdingreport objSymbolwiseHoldingReport;
         public CreditRequest.CreditRequest m_CreditReq;
+        public frmCreditRqstaprvl m_CreditRqstAprvl;
         public CategoryWiseOIViolation objCategoryWiseOIViolation;
         public CategoryWiseOIAlert objCategoryWiseOIAlert;
         public LicenseUsage m_LicenseUsage;

@@ -667,6 +667,35 @@ namespace Trading
                 OrderInfo objOrderInfo = new OrderInfo();
             }
         }
+        /// <summary>
+        /// A client's credit request for approval: shown in the credit request approval window,
+        /// which opens on the first request.
+        /// </summary>
+        public void OnCRREQMessageReceived(Hashtable crMap)
+        {
+            m_frmMdi.BeginInvoke((System.Windows.Forms.MethodInvoker)delegate
+            {
+                if (m_frmMdi.m_CreditRqstAprvl == null || m_frmMdi.m_CreditRqstAprvl.IsDisposed)
+                {
+                    m_frmMdi.m_CreditRqstAprvl = new frmCreditRqstaprvl(m_frmMdi);
+                    m_frmMdi.m_CreditRqstAprvl.MdiParent = m_frmMdi;
+                }
+                m_frmMdi.m_CreditRqstAprvl.Show();
+                m_frmMdi.m_CreditRqstAprvl.SetCreditReq(crMap);
+            });
+        }
+
+        /// <summary>The order server raised an alert (its serial number): told in the message area.</summary>
+        public void OnAlertMessageReceived(string AlertID)
+        {
+            MsgStruct newMsg = new MsgStruct();
+            newMsg.MsgTitle = "Alert";
+            newMsg.Msg = "Alert " + AlertID;
+            newMsg.MsgColor = System.Drawing.Color.Blue;
+            newMsg.Time = MdiTrading.M_ServerTime.ToString("HH:mm:ss");
+            m_frmMdi.SetMdiStatusMsg(newMsg);
+        }
+
         public void OnStatusReceived(bool Status)
         {
             m_frmMdi.changeImage(Status);
