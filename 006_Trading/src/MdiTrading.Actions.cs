@@ -213,5 +213,18 @@ namespace Trading
             CreateNewTab(strWorkspace);
             wsp.Subscribe();
         }
+
+        /// <summary>Shows a logged credit request mail (its HTML body) in a window of its own.</summary>
+        public void showmail(string mail)
+        {
+            Form frm = new Form();
+            frm.Text = AppName;
+            WebBrowser browser = new WebBrowser();
+            browser.Dock = DockStyle.Fill;
+            browser.DocumentText = mail;
+            frm.Controls.Add(browser);
+            frm.MdiParent = this;
+            frm.Show();
+        }
     }
 }
