@@ -111,9 +111,9 @@ namespace Trading
             // Expired, completed and cancelled orders can no longer fill, so pending is forced to
             // zero. This overrides whatever the subtraction above gave. If the status string is
             // empty or not numeric, Convert.ToInt32 throws here.
-            if (Convert.ToInt32(objOrdInfo.SetGetstrOrdStatus) == Convert.ToInt32(OMSMessagingAPI.Messages.FieldType.OrderStatusValues.EXPIRED)
-                || Convert.ToInt32(objOrdInfo.SetGetstrOrdStatus) == Convert.ToInt32(OMSMessagingAPI.Messages.FieldType.OrderStatusValues.COMPLETED)
-                || Convert.ToInt32(objOrdInfo.SetGetstrOrdStatus) == Convert.ToInt32(OMSMessagingAPI.Messages.FieldType.OrderStatusValues.CANCELLED))
+            if (Convert.ToInt32(objOrdInfo.SetGetstrOrdStatus) == Convert.ToInt32(OMSMessagingAPI.Messages.FieldType.OrderStatusValues.CLBV)
+                || Convert.ToInt32(objOrdInfo.SetGetstrOrdStatus) == Convert.ToInt32(OMSMessagingAPI.Messages.FieldType.OrderStatusValues.COMPLTE)
+                || Convert.ToInt32(objOrdInfo.SetGetstrOrdStatus) == Convert.ToInt32(OMSMessagingAPI.Messages.FieldType.OrderStatusValues.CAN))
             {
                 objOrdInfo.SetGetPendingQty = "0";
             }

@@ -695,11 +695,11 @@ namespace Trading
             // the role ID is not numeric.
             if (Int32.Parse(MdiTrading.UserDetails.SetGetRoleID) >= 60)
             {
-                m_OrdInfo.SetGetChannel = FieldType.ChannelValue.DEALER;
+                m_OrdInfo.SetGetChannel = FieldType.ChannelValue.FLIP_CC;
             }
             else
             {
-                m_OrdInfo.SetGetChannel = FieldType.ChannelValue.MW;
+                m_OrdInfo.SetGetChannel = FieldType.ChannelValue.FLIP_THICK_TRD;
             }
 
             #region Validations
@@ -988,20 +988,20 @@ namespace Trading
 
 				    // The order type is always forced to conditional cancel, whatever the caller
 				    // set.
-				    n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.ORD_CONDITIONAL_CANCEL	;
+				    n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.CONDITIONAL_CANCEL_ORDER	;
                 
                 n_OrderInfoAll.SetGetLogin_id = MdiTrading.UserDetails.m_UserCode;
 
                 // A trading session left at 0 defaults to the day session.
                 if (n_OrderInfoAll.SetGetTradingSession == 0)
-                    n_OrderInfoAll.SetGetTradingSession = FieldType.TradingSessionIDValue.DAY_SES;
+                    n_OrderInfoAll.SetGetTradingSession = FieldType.TradingSessionIDValue.CONTINUOUS;
                  if(Int32.Parse(MdiTrading.UserDetails.SetGetRoleID)>=60)
                 {
-                    n_OrderInfoAll.SetGetChannel =FieldType.ChannelValue.DEALER;
+                    n_OrderInfoAll.SetGetChannel =FieldType.ChannelValue.FLIP_CC;
                 }
                 else
                 {
-                    n_OrderInfoAll.SetGetChannel = FieldType.ChannelValue.MW;
+                    n_OrderInfoAll.SetGetChannel = FieldType.ChannelValue.FLIP_THICK_TRD;
                 }
                 
 

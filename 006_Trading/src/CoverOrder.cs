@@ -1330,8 +1330,8 @@ namespace Trading
                         newOrdInfo3.SetGetLogin_id = MdiTrading.UserDetails.m_UserCode;
                         newOrdInfo.SetGetOrdering_User_id = MdiTrading.UserDetails.m_UserCode;
                         newOrdInfo3.SetGetOrdering_User_id = MdiTrading.UserDetails.m_UserCode;
-                        newOrdInfo.SetGetProduct_type = FieldType.ProductTypeValue.NORMAL;
-                        newOrdInfo3.SetGetProduct_type = FieldType.ProductTypeValue.NORMAL;
+                        newOrdInfo.SetGetProduct_type = FieldType.ProductTypeValue.CASH;
+                        newOrdInfo3.SetGetProduct_type = FieldType.ProductTypeValue.CASH;
                         if (cmbBuySell.SelectedItem.Equals("Buy"))
                         {
                             newOrdInfo.SetGetBuy_sell = FieldType.BuySellValues.BUY;
@@ -1368,7 +1368,7 @@ namespace Trading
                         }
                         else if (cmbOrderType.SelectedValue.Equals("STLM"))
                         {
-                            newOrdInfo.SetGetPrice_cond = FieldType.PriceConditionValue.STLM;
+                            newOrdInfo.SetGetPrice_cond = FieldType.PriceConditionValue.MIT;
                         }
                         else
                         {
@@ -1381,7 +1381,7 @@ namespace Trading
                         }
                         else if (CmbCountrOrdTyp2.SelectedValue.Equals("STLM"))
                         {
-                            newOrdInfo3.SetGetPrice_cond = FieldType.PriceConditionValue.STLM;
+                            newOrdInfo3.SetGetPrice_cond = FieldType.PriceConditionValue.MIT;
                         }
                         else
                         {
@@ -1480,7 +1480,7 @@ namespace Trading
                         }
                         if (cmbMinLoss.SelectedItem.ToString() == "Price diff -In %")
                         {
-                            newOrdInfo3.SetGetPriceType = FieldType.PriceTypeValue.PRICE_BY_PERCENTAGE;
+                            newOrdInfo3.SetGetPriceType = FieldType.PriceTypeValue.PRICE_BY_PERCENT;
                         }
                         newOrdInfo.SetGetPrice = dbRate;
 
@@ -1494,13 +1494,13 @@ namespace Trading
                         // online.
                         if (int.Parse(MdiTrading.UserDetails.SetGetRoleID) >= 60)
                         {
-                            newOrdInfo.SetGetChannel = FieldType.ChannelValue.ChannelDealer;
-                            newOrdInfo3.SetGetChannel = FieldType.ChannelValue.ChannelDealer;
+                            newOrdInfo.SetGetChannel = FieldType.ChannelValue.FLIP_CC;
+                            newOrdInfo3.SetGetChannel = FieldType.ChannelValue.FLIP_CC;
                         }
                         else
                         {
-                            newOrdInfo.SetGetChannel = FieldType.ChannelValue.OMSONLINE;
-                            newOrdInfo3.SetGetChannel = FieldType.ChannelValue.OMSONLINE;
+                            newOrdInfo.SetGetChannel = FieldType.ChannelValue.FLIP_THICK_TRD;
+                            newOrdInfo3.SetGetChannel = FieldType.ChannelValue.FLIP_THICK_TRD;
                         }
 
 

@@ -1952,11 +1952,11 @@ namespace Trading
                 // read from column "10" of the position grid.
                 if (Issquareoff)
                 {
-                    ordInfo.SetGetPrice_cond = PriceConditionValue.MARKET;
+                    ordInfo.SetGetPrice_cond = PriceConditionValue.MKT;
                 }
                 else
                 {
-                    ordInfo.SetGetPrice_cond = PriceConditionValue.LIMIT;
+                    ordInfo.SetGetPrice_cond = PriceConditionValue.LMT;
                 }
 
                  ordInfo.SetGetPrice = strCol;
@@ -2042,11 +2042,11 @@ namespace Trading
                             // exchange is sent as derivative.
                             if (ordInfo.SetGetExchange == "NSE" || ordInfo.SetGetExchange == "BSE" || ordInfo.SetGetExchange == "MSM" || ordInfo.SetGetExchange == "TADAWUL" || ordInfo.SetGetExchange == "MCXSXCM")
                             {
-                                ordInfo.SetGetSegment = SegmentValue.EQUITY;
+                                ordInfo.SetGetSegment = SegmentValue.CM;
                             }
                             else 
                             {
-                                ordInfo.SetGetSegment = SegmentValue.DERIVATIVE;
+                                ordInfo.SetGetSegment = SegmentValue.FO;
                             }
                             string strAck = "";
 
@@ -2111,7 +2111,7 @@ namespace Trading
                             break;
                         }
                         if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.CNC; }
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.CASH; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmNSE);
                         frmMdi.OrderfrmNSE.FillOrder(false, ordInfo, false);
                         break;
@@ -2122,7 +2122,7 @@ namespace Trading
                             break;
                         }
                          if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.CNC; }
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.CASH; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmBSE);
                         frmMdi.OrderfrmBSE.FillOrder(false, ordInfo, false);
                         break;
@@ -2133,7 +2133,7 @@ namespace Trading
                             break;
                         }
                         if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.MIS; }
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.FAO; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmNSEFO);
                         frmMdi.OrderfrmNSEFO.FillOrder(false, ordInfo, false);
                         break;
@@ -2144,7 +2144,7 @@ namespace Trading
                             break;
                         }
                             if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.MS; }
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.COMMODITY; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmNMCE);
                         frmMdi.OrderfrmNMCE.FillOrder(false, ordInfo, false);
                         break;
@@ -2156,7 +2156,7 @@ namespace Trading
                         }
                          if (ordInfo.SetGetProduct_type == 0)
                         {
-                            ordInfo.SetGetProduct_type = ProductTypeValue.MS;
+                            ordInfo.SetGetProduct_type = ProductTypeValue.COMMODITY;
                         }
                             frmMdi.OrderFormShow(frmMdi.OrderfrmNCDEX);
                             frmMdi.OrderfrmNCDEX.FillOrder(false, ordInfo, false);
@@ -2168,7 +2168,7 @@ namespace Trading
                             break;
                         }
                         if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.MIS; }
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.FAO; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmBSEFO);
                         frmMdi.OrderfrmBSEFO.FillOrder(false, ordInfo, false);
                         break;
@@ -2179,7 +2179,7 @@ namespace Trading
                             break;
                         }
                          if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.CASA; }
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.CASH; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmNSEMF);
                         break;
                     case "NSECD":
@@ -2189,7 +2189,7 @@ namespace Trading
                             break;
                         }
                          if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.MIS; }
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.FAO; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmNSECD);
                         frmMdi.OrderfrmNSECD.FillOrder(false, ordInfo, false);
                         break;
@@ -2200,7 +2200,7 @@ namespace Trading
                             break;
                         }
                         if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.MIS; }
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.FAO; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmMCXSX);
                         frmMdi.OrderfrmMCXSX.FillOrder(false, ordInfo, false);
                         break;
@@ -2211,7 +2211,7 @@ namespace Trading
                             break;
                         }
                          if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.MS; }
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.COMMODITY; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmMCX);
                         frmMdi.OrderfrmMCX.FillOrder(false, ordInfo, false);
                         break;
@@ -2241,7 +2241,7 @@ namespace Trading
                         }
                         if (ordInfo.SetGetProduct_type == 0)
                         { 
-                            ordInfo.SetGetProduct_type = ProductTypeValue.MIS;
+                            ordInfo.SetGetProduct_type = ProductTypeValue.FAO;
                         }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmMCXSXFO);
                         frmMdi.OrderfrmMCXSXFO.FillOrder(false, ordInfo, false);
@@ -2255,7 +2255,7 @@ namespace Trading
                         }
                         if (ordInfo.SetGetProduct_type == 0)
                         {
-                            ordInfo.SetGetProduct_type = ProductTypeValue.CNC; 
+                            ordInfo.SetGetProduct_type = ProductTypeValue.CASH; 
                         }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmMCXSXCM);
                         frmMdi.OrderfrmMCXSXCM.FillOrder(false, ordInfo, false);

@@ -406,7 +406,7 @@ namespace Trading
                     }
                     else
                         order.SetGetCallPut = "X";
-                    order.SetGetRequsetType = OMSMessagingAPI.Messages.FieldType.FOMarginReqTypeValue.POSITION;
+                    order.SetGetRequsetType = OMSMessagingAPI.Messages.FieldType.FOMarginReqTypeValue.SPAN_AND_ADDMARGIN;
                     
                     if (Holding.Equals("No"))
                     {

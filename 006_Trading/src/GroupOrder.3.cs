@@ -404,7 +404,7 @@ namespace Trading
                             Ordinfo.SetGetCallPut = "";
                             Ordinfo.SetGetStyle = "";
                         }
-                        Ordinfo.SetGetTradingSession = OMSMessagingAPI.Messages.FieldType.TradingSessionIDValue.NormalMarket;
+                        Ordinfo.SetGetTradingSession = OMSMessagingAPI.Messages.FieldType.TradingSessionIDValue.CONTINUOUS;
                         Ordinfo.SetGetLot = txtLot.Text.Trim();
                     }
 
@@ -429,7 +429,7 @@ namespace Trading
                     }
                     else
                     {
-                        Ordinfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.BO_WEB;
+                        Ordinfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.WEB;
                     }
 
                     FillGroupClientsData(Ordinfo, 1);

@@ -403,7 +403,7 @@ namespace Trading
             ordInfo.SetGetProduct_type = fgcGroupClients.GetData(rowno, "product").ToString();
             ordInfo.SetGetExchange = fgcGroupClients.GetData(rowno, "exchange").ToString();
              // Any segment other than "FO" is sent as NC.
-             ordInfo.SetGetSegment = (fgcGroupClients.GetData(rowno, "Segment").ToString() == "FO" ? OMSMessagingAPI.Messages.FieldType.SegmentValue.FO : OMSMessagingAPI.Messages.FieldType.SegmentValue.NC);
+             ordInfo.SetGetSegment = (fgcGroupClients.GetData(rowno, "Segment").ToString() == "FO" ? OMSMessagingAPI.Messages.FieldType.SegmentValue.FO : OMSMessagingAPI.Messages.FieldType.SegmentValue.CM);
 
 
             //Calculating total qty for fno exchnages

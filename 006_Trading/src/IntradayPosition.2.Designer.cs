@@ -93,7 +93,7 @@ namespace Trading
                 ordInfo.SetGetLookup_symbol = symbol;
                 ordInfo.SetGetScripCode = activeScrip;
                 ordInfo.SetGetSeries = series;
-                ordInfo.SetGetTime_cond = OMSMessagingAPI.Messages.FieldType.MarketPhaseValue.End_of_the_day;
+                ordInfo.SetGetTime_cond = OMSMessagingAPI.Messages.FieldType.MarketPhaseValue.EOD;
                 ordInfo.SetGetProduct_type = pt;
                     ordInfo.SetGetInstType = instType;
 
@@ -104,11 +104,11 @@ namespace Trading
                
                 if (Issquareoff == true)
                 {
-                    ordInfo.SetGetPrice_cond = OMSMessagingAPI.Messages.FieldType.PriceConditionValue.Market;
+                    ordInfo.SetGetPrice_cond = OMSMessagingAPI.Messages.FieldType.PriceConditionValue.MKT;
                 }
                 else
                 {
-                    ordInfo.SetGetPrice_cond = OMSMessagingAPI.Messages.FieldType.PriceConditionValue.Limit_or_Better;
+                    ordInfo.SetGetPrice_cond = OMSMessagingAPI.Messages.FieldType.PriceConditionValue.LMT;
                 }
                 ordInfo.SetGetPrice = price;
                 if (qty > 0)
@@ -173,11 +173,11 @@ namespace Trading
                         {
                             if (ordInfo.SetGetBuy_sell.ToString().Equals("BUY"))
                             {
-                                ordInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.B;
+                                ordInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.BUY;
                             }
                             else if (ordInfo.SetGetBuy_sell.ToString().Equals("SELL"))
                             {
-                                ordInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.S;
+                                ordInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.SELL;
                             }
 
                             if (ordInfo.SetGetExchange == "NSE" ||
@@ -228,7 +228,7 @@ namespace Trading
 
 
                 if (pt == FieldType.ProductTypeValue.OCO ||
-                    pt == FieldType.ProductTypeValue.COVER ||
+                    pt == FieldType.ProductTypeValue.OCO ||
                     pt == FieldType.ProductTypeValue.TSL)
                 {
                     frmMdi.SetOrderWindow(ordInfo.SetGetBuy_sell.ToString().Equals("BUY"), pt);
@@ -278,7 +278,7 @@ namespace Trading
                             }
                             if (ordInfo.SetGetProduct_type == "")
                             {
-                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.NORMAL;
+                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.CASH;
                             }
                             frmMdi.OrderFormShow(frmMdi.OrderfrmNSEFO);
                             frmMdi.OrderfrmNSEFO.FillOrder(false, ordInfo, false);
@@ -294,7 +294,7 @@ namespace Trading
                             }
                             if (ordInfo.SetGetProduct_type == "")
                             {
-                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.DELIVERY;
+                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.CASH;
                             }
                             frmMdi.OrderFormShow(frmMdi.OrderfrmNMCE);
                             frmMdi.OrderfrmNMCE.FillOrder(false, ordInfo, false);
@@ -310,7 +310,7 @@ namespace Trading
                             }
                             if (ordInfo.SetGetProduct_type == "")
                             {
-                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.DELIVERY;
+                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.CASH;
                             }
                             frmMdi.OrderFormShow(frmMdi.OrderfrmNCDEX);
                             frmMdi.OrderfrmNCDEX.FillOrder(false, ordInfo, false);
@@ -326,7 +326,7 @@ namespace Trading
                             }
                             if (ordInfo.SetGetProduct_type == "")
                             {
-                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.NORMAL;
+                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.CASH;
                             }
                             frmMdi.OrderFormShow(frmMdi.OrderfrmBSEFO);
                             frmMdi.OrderfrmBSEFO.FillOrder(false, ordInfo, false);
@@ -342,7 +342,7 @@ namespace Trading
                             }
                             if (ordInfo.SetGetProduct_type == "")
                             {
-                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.MF;
+                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.CASH;
                             }
                             frmMdi.OrderFormShow(frmMdi.OrderfrmNSEMF);
                             break;
@@ -356,7 +356,7 @@ namespace Trading
                             }
                             if (ordInfo.SetGetProduct_type == "")
                             {
-                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.NORMAL;
+                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.CASH;
                             }
                             frmMdi.OrderFormShow(frmMdi.OrderfrmNSECD);
                             frmMdi.OrderfrmNSECD.FillOrder(false, ordInfo, false);
@@ -372,7 +372,7 @@ namespace Trading
                             }
                             if (ordInfo.SetGetProduct_type == "")
                             {
-                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.NORMAL;
+                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.CASH;
                             }
                             frmMdi.OrderFormShow(frmMdi.OrderfrmMCXSX);
                             frmMdi.OrderfrmMCXSX.FillOrder(false, ordInfo, false);
@@ -388,7 +388,7 @@ namespace Trading
                             }
                             if (ordInfo.SetGetProduct_type == "")
                             {
-                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.DELIVERY;
+                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.CASH;
                             }
                             frmMdi.OrderFormShow(frmMdi.OrderfrmMCX);
                             frmMdi.OrderfrmMCX.FillOrder(false, ordInfo, false);
@@ -426,7 +426,7 @@ namespace Trading
                             }
                             if (ordInfo.SetGetProduct_type == "")
                             {
-                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.NORMAL;
+                                ordInfo.SetGetProduct_type = FieldType.ProductTypeValue.CASH;
                             }
                             frmMdi.OrderFormShow(frmMdi.OrderfrmMCXSXFO);
                             frmMdi.OrderfrmMCXSXFO.FillOrder(false, ordInfo, false);

@@ -20,8 +20,6 @@ namespace Trading
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         private static extern IntPtr SendMessage(HandleRef hWnd, int Msg, IntPtr wParam, IntPtr lParam);
 
-        public OnlineClientReports.OnlineOrderNSECD m_OnlineOrderNSECD;
-
         private void mnuCustomWorkspaceCreate_Click(object sender, EventArgs e)
         {
             CreateCustomWorkspace();
@@ -107,26 +105,6 @@ namespace Trading
                     tabWorkspace.SelectedTab = page;
         }
 
-        public void m_OnlineOrderNSE_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            m_OnlineOrderNSE.Visible = false;
-        }
-
-        public void m_OnlineOrderNSEFO_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            m_OnlineOrderNSEFO.Visible = false;
-        }
-
-        public void m_OnlineOrderNSECD_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            m_OnlineOrderNSECD.Visible = false;
-        }
-
-        public void m_OnlineOrderBSE_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            m_OnlineOrderBSE.Visible = false;
-        }
-
         /// <summary>Opens the Company Profile workspace on the page at strUrl.</summary>
         public void onCompanyProfile(string strUrl)
         {
@@ -173,19 +151,6 @@ namespace Trading
             m_ConnSettingsReader.showstartpage = ExistsTab("Start Page");
             if (m_ConnSettingsReader.showstartpage)
                 m_ConnSettingsReader.startpagedate = M_ServerTime;
-        }
-
-        public FOSpreadOrder OrderfrmFOSpread;
-        public SpreadOrderNSECD OrderfrmnsecdSpread;
-
-        public void OrderfrmFOSpread_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            OrderfrmFOSpread.Visible = false;
-        }
-
-        public void OrderfrmnsecdSpread_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            OrderfrmnsecdSpread.Visible = false;
         }
 
         /// <summary>

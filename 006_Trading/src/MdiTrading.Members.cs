@@ -153,9 +153,6 @@ namespace Trading
         public NseNseFO OrderfrmNseNseFo;
         public NseBse OrderfrmNseBse;
         public OneTouch.OneTouchOrder OrderfrmOneTouch;
-        public OnlineClientReports.OnlineOrderNSE m_OnlineOrderNSE;
-        public OnlineClientReports.OnlineOrderNSEFO m_OnlineOrderNSEFO;
-        public OnlineClientReports.OnlineOrderBSE m_OnlineOrderBSE;
         public BatchOrder m_frmBatchOrder;
         public SPREADMBPForm faoSpreadMbpfrm;
         public MBAForm faoMbafrm;

@@ -155,7 +155,7 @@ namespace Trading
                 n_OrderInfoAll.SetGetLogin_id = MdiTrading.UserDetails.m_UserCode;
 
                 // An unset trading session (0) defaults to REGULAR before any request is built.
-                if ((int)n_OrderInfoAll.SetGetTradingSession == 0) n_OrderInfoAll.SetGetTradingSession = FieldType.TradingSessionIDValue.REGULAR;
+                if ((int)n_OrderInfoAll.SetGetTradingSession == 0) n_OrderInfoAll.SetGetTradingSession = FieldType.TradingSessionIDValue.CONTINUOUS;
                 n_OrderInfoAll.SetGetChannel = MdiTrading.ChannelID;
 
                 switch (n_OrderInfoAll.SetGetSendOrderType)
@@ -303,13 +303,13 @@ namespace Trading
                         if (!n_OrderInfoAll.SetGetOnlineOrderType)
                         {
                             // Definition of Offline Order Message Type  
-                            if ((int)n_OrderInfoAll.SetGetOrder_type == (int)FieldType.OrderTypeValue.OFFLINE_ORDER)
+                            if ((int)n_OrderInfoAll.SetGetOrder_type == (int)FieldType.OrderTypeValue.OFFLINE_NEW_ORDER)
                             {
                                 Rtn_OMSDTO = MdiTrading.ltOMSService.placeOfflineNewOrder(NewOrderDto);
                             }
                             else
                             {
-                                n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.NORMAL;
+                                n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.NEW_ORDER;
                                 NewOrderDto.setOrderType((int)n_OrderInfoAll.SetGetOrder_type);
                                 Rtn_OMSDTO = MdiTrading.ltOMSService.placeOrder(NewOrderDto);
                             }
@@ -488,8 +488,8 @@ namespace Trading
                                 // Smart and SPREAD modifies keep their order type. Every other
                                 // online modify is rewritten to MODIFY, and the caller's OrderInfo
                                 // is updated as well.
-                                if ((int)n_OrderInfoAll.SetGetOrder_type != (int)MdiTrading.OrdType.Smartorder && (int)n_OrderInfoAll.SetGetOrder_type != (int)FieldType.OrderTypeValue.SPREAD)
-                                    n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.MODIFY;
+                                if ((int)n_OrderInfoAll.SetGetOrder_type != (int)MdiTrading.OrdType.Smartorder && (int)n_OrderInfoAll.SetGetOrder_type != (int)FieldType.OrderTypeValue.SPREAD_NEW_ORDER)
+                                    n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.MODIFY_ORDER;
 
                                 modifyReq.setOrderType((int)n_OrderInfoAll.SetGetOrder_type);
                                 Rtn_OMSDTO = MdiTrading.ltOMSService.modifyOrder(modifyReq);
@@ -603,7 +603,7 @@ namespace Trading
                             {
                                 if ((int)n_OrderInfoAll.SetGetOrderSubType != 21)
                                 {
-                                    n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.CANCEL;
+                                    n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.CANCEL_ORDER;
                                 }
                                 cancelReq.setOrderType((int)n_OrderInfoAll.SetGetOrder_type);
                                 lCancelOrderResDTO = (CancelOrderResponseDTO)MdiTrading.ltOMSService.cancelOrder(cancelReq);
@@ -654,7 +654,7 @@ namespace Trading
                         // order type and is always sent through placeSquareoffOrder.
                         if (!n_OrderInfoAll.SetGetOnlineOrderType)
                         {
-                            n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.NORMAL;
+                            n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.NEW_ORDER;
                         }
 
                         // Square-off has no offline or online-type branch. It always goes through
@@ -687,7 +687,7 @@ namespace Trading
                 // trans ID, which is 0 if none came back.
                 if (!String.IsNullOrEmpty(n_OrderInfoAll.SetGetInternalTransID))
                 {
-                    if ((int)n_OrderInfoAll.SetGetOrderSubType == (int)FieldType.OrderSubTypeValue.FILE_UPLOAD || (int)n_OrderInfoAll.SetGetorder_source == (int)FieldType.OrderSourceValue.ODIN)
+                    if ((int)n_OrderInfoAll.SetGetOrderSubType == (int)FieldType.OrderSubTypeValue.FILE || (int)n_OrderInfoAll.SetGetorder_source == (int)FieldType.OrderSourceValue.FILE)
                     {
                         FileOrderInfo recentobj = new FileOrderInfo();
                         recentobj.isExgUpdation = false;
@@ -753,19 +753,19 @@ namespace Trading
                 _MultiLegOrderRequest.setAnywhereOrder((int)n_OrderInfoAll.SetGetAnywhereTrade);
                 _MultiLegOrderRequest.setOrderSubType((int)n_OrderInfoAll.SetGetOrderSubType);
                 _MultiLegOrderRequest.setTradingPassword(n_OrderInfoAll.SetGetTransactionPassword);
-                _MultiLegOrderRequest.setOrderType((int)FieldType.OrderTypeValue.MULTILEG);
+                _MultiLegOrderRequest.setOrderType((int)FieldType.OrderTypeValue.MULTI_LEG_ORDER);
 
                 // The type and sub-type set just above are overridden for SPREAD. A spread is sent
                 // as order type SPREAD with the first leg's price as the spread price.
-                if ((int)n_OrderInfoAll.SetGetOrder_type != (int)FieldType.OrderTypeValue.SPREAD)
+                if ((int)n_OrderInfoAll.SetGetOrder_type != (int)FieldType.OrderTypeValue.SPREAD_NEW_ORDER)
                 {
                     _MultiLegOrderRequest.setOrderSubType((int)n_OrderInfoAll.SetGetOrderSubType);
-                    _MultiLegOrderRequest.setOrderType((int)FieldType.OrderTypeValue.MULTILEG);
+                    _MultiLegOrderRequest.setOrderType((int)FieldType.OrderTypeValue.MULTI_LEG_ORDER);
                 }
                 else
                 {
                     _MultiLegOrderRequest.setOrderSubType(FieldType.OrderSubTypeValue.SPREAD);
-                    _MultiLegOrderRequest.setOrderType((int)FieldType.OrderTypeValue.SPREAD);
+                    _MultiLegOrderRequest.setOrderType((int)FieldType.OrderTypeValue.SPREAD_NEW_ORDER);
                     _MultiLegOrderRequest.setSpreadPrice((double)n_OrderInfoAll.SetGetPrice);
                 }
                 //Feild of Remarks
@@ -902,7 +902,7 @@ namespace Trading
                     }
                     // Every spread leg is forced to order type NORMAL, and the caller's OrderInfo
                     // objects are changed as well.
-                    n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.NORMAL;
+                    n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.NEW_ORDER;
                     NewOrderDto.setOrderType((int)n_OrderInfoAll.SetGetOrder_type);
                     NewOrderDto.setPortfolioID(0);
                     NewOrderDto.setPriorityCode(0);
@@ -1007,11 +1007,11 @@ namespace Trading
                 _SmartOrderRequest.setEnteringUserCode(List.SetGetOrdering_User_id);
                 _SmartOrderRequest.setIoc((int)List.SetGetbIOC);
                 _SmartOrderRequest.setChannel((int)List.SetGetChannel);
-                _SmartOrderRequest.setOrderType((int)FieldType.OrderTypeValue.EBO);
+                _SmartOrderRequest.setOrderType((int)FieldType.OrderTypeValue.SMART_PLUS_ORDER);
                 _SmartOrderRequest.setSeries(List.SetGetSeries);
                 _SmartOrderRequest.setDiscloseQty((double)List.SetGetDiscQty);
                 _SmartOrderRequest.setNoOfLegs(ListSmartOrderinfo.Count);
-                _SmartOrderRequest.setOrderSubType(FieldType.OrderSubTypeValue.EBO);
+                _SmartOrderRequest.setOrderSubType(FieldType.OrderSubTypeValue.SMARTPLUS_ORDER);
                 _SmartOrderRequest.setTifCD("DAY");
                 _SmartOrderRequest.setGoodTillDate((DateTime)List.SetGetGoodTillDate);
                 _SmartOrderRequest.setIndexOrSymbol(List.SetGetIndexOrSymbol);
@@ -1166,7 +1166,7 @@ namespace Trading
                 OrderInfo n_Orderinfo1 = null;
                 OrderInfo n_Orderinfo2 = null;
                 bool prod = false;
-                if ((int)n_OrderInfoAll.SetGetProduct_type == (int)FieldType.ProductTypeValue.SMARTPLUS || (int)n_OrderInfoAll.SetGetProduct_type == (int)FieldType.ProductTypeValue.PAIRSPLUS)
+                if ((int)n_OrderInfoAll.SetGetProduct_type == (int)FieldType.ProductTypeValue.SMARTPLUS || (int)n_OrderInfoAll.SetGetProduct_type == (int)FieldType.ProductTypeValue.STRATEGY)
                 {
                     prod = true;
                     n_Orderinfo1 = ListSmartOrderinfo[1];
@@ -1200,7 +1200,7 @@ namespace Trading
                 modifyReq.setPriceTypeLeg2((int)n_Orderinfo2.SetGetPriceType);
                 //End changes for EOS
 
-                modifyReq.setOrderSubType(FieldType.OrderSubTypeValue.EBO);
+                modifyReq.setOrderSubType(FieldType.OrderSubTypeValue.SMARTPLUS_ORDER);
                 modifyReq.setIndexOrSymbol(FieldType.IndexOrSymbolValue.INDEX);
                 modifyReq.setBuyOrSellLeg2((int)n_Orderinfo2.SetGetBuy_sell);
 
@@ -1279,13 +1279,13 @@ namespace Trading
                     modifyReq.setTfaToken((string)n_OrderInfoAll.SetGetTfaToken);
                 }
                 // EOS products also send their price type and leg number.
-                if (Convert.ToInt32(n_OrderInfoAll.SetGetProduct_type) == (int)FieldType.ProductTypeValue.EOS)
+                if (Convert.ToInt32(n_OrderInfoAll.SetGetProduct_type) == (int)FieldType.ProductTypeValue.EBO)
                 {
                     modifyReq.setPriceType(Convert.ToInt32(n_OrderInfoAll.SetGetPriceType));
                     modifyReq.setLegNo(n_OrderInfoAll.SetGetLegNo);
                 }
 
-                if ((int)n_OrderInfoAll.SetGetOrder_type == (int)MdiTrading.OrdType.Smartorder || (int)n_OrderInfoAll.SetGetOrder_type == (int)FieldType.OrderTypeValue.SPREAD)
+                if ((int)n_OrderInfoAll.SetGetOrder_type == (int)MdiTrading.OrdType.Smartorder || (int)n_OrderInfoAll.SetGetOrder_type == (int)FieldType.OrderTypeValue.SPREAD_NEW_ORDER)
                 {
                     modifyReq.setLegNo(n_OrderInfoAll.SetGetLegNo);
                 }
@@ -1303,8 +1303,8 @@ namespace Trading
                     {
                         // Online modifies that are neither Smart nor SPREAD go out as
                         // MULTILEG_MODIFY, not MODIFY.
-                        if ((int)n_OrderInfoAll.SetGetOrder_type != (int)MdiTrading.OrdType.Smartorder && (int)n_OrderInfoAll.SetGetOrder_type != (int)FieldType.OrderTypeValue.SPREAD)
-                            n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.MULTILEG_MODIFY;
+                        if ((int)n_OrderInfoAll.SetGetOrder_type != (int)MdiTrading.OrdType.Smartorder && (int)n_OrderInfoAll.SetGetOrder_type != (int)FieldType.OrderTypeValue.SPREAD_NEW_ORDER)
+                            n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.MODIFY_ORDER;
                         modifyReq.setOrderType((int)n_OrderInfoAll.SetGetOrder_type);
                         Rtn_OMSDTO = MdiTrading.ltOMSService.modifyOrder(modifyReq);
                     }
@@ -2310,7 +2310,7 @@ namespace Trading
                 //NRI client restriction
                 if (ClientDetails.GetClientType(NewOrdInfo.SetGetOrdering_client_id).Equals("2") || ClientDetails.GetClientType(NewOrdInfo.SetGetOrdering_client_id).Equals("3"))
                 {
-                    if ((int)NewOrdInfo.SetGetProduct_type == (int)FieldType.ProductTypeValue.DELIVERY)
+                    if ((int)NewOrdInfo.SetGetProduct_type == (int)FieldType.ProductTypeValue.CASH)
                     {
                         MessageBox.Show(MdiTrading.resources.GetString("NRIClients"), MdiTrading.AppName, MessageBoxButtons.OK,
                             MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
@@ -2346,7 +2346,7 @@ namespace Trading
                 // Send type 4 is kept as it is. Every other value is forced to New.
                 if (NewOrdInfo.SetGetSendOrderType != 4) NewOrdInfo.SetGetSendOrderType = (int)MdiTrading.OrdType.New;
 
-                NewOrdInfo.SetGetOrder_type = FieldType.OrderTypeValue.NORMAL;
+                NewOrdInfo.SetGetOrder_type = FieldType.OrderTypeValue.NEW_ORDER;
 
                 //condition to know cool off period
                 bool isCoolOffPeriod = MdiTrading.M_ServerTime.CompareTo(nonOMSpreopenEndTime) > 0 && MdiTrading.M_ServerTime.CompareTo(nonOMSContinousSendTime) < 0 && (NewOrdInfo.SetGetExchange == "NSE" || NewOrdInfo.SetGetExchange == "BSE");
@@ -2375,7 +2375,7 @@ namespace Trading
                                                             MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                     if (result == DialogResult.Yes)
                     {
-                        NewOrdInfo.SetGetOrder_type = FieldType.OrderTypeValue.OFFLINE_ORDER;
+                        NewOrdInfo.SetGetOrder_type = FieldType.OrderTypeValue.OFFLINE_NEW_ORDER;
                         ErrorCode = SendOrders(NewOrdInfo);
                     }
                     else
@@ -2407,7 +2407,7 @@ namespace Trading
                     }
                     else
                     {
-                        NewOrdInfo.SetGetOrder_type = FieldType.OrderTypeValue.OFFLINE_ORDER;
+                        NewOrdInfo.SetGetOrder_type = FieldType.OrderTypeValue.OFFLINE_NEW_ORDER;
                         ErrorCode = SendOrders(NewOrdInfo);
                     }
                 }
@@ -2642,7 +2642,7 @@ namespace Trading
                     if ((int)CancelOrdInfo.SetGetOrderSubType != 21) CancelOrdInfo.SetGetOrder_type = (int)MdiTrading.OrdType.Cancel;
                     else
                     {
-                        CancelOrdInfo.SetGetOrder_type = (int)FieldType.OrderTypeValue.SPREADLEGCANCEL;
+                        CancelOrdInfo.SetGetOrder_type = (int)FieldType.OrderTypeValue.SPREAD_CANCEL_ORDER;
                     }
                 }
 
@@ -2685,9 +2685,9 @@ namespace Trading
                             // SPREADLEGCANCEL. SendOrdertoOMS switches on the send type, so it has
                             // to match one of its cases for anything to be sent.
                             n_OrderInfoAll.SetGetSendOrderType =
-                            (int)FieldType.OrderTypeValue.SPREADLEGCANCEL;
+                            (int)FieldType.OrderTypeValue.SPREAD_CANCEL_ORDER;
                             n_OrderInfoAll.SetGetOrder_type =
-                            (int)FieldType.OrderTypeValue.SPREADLEGCANCEL;
+                            (int)FieldType.OrderTypeValue.SPREAD_CANCEL_ORDER;
                         }
                         SendBulkCancelOrders(n_OrderInfoAll);
                     }
@@ -2727,8 +2727,8 @@ namespace Trading
                 _SmartPlusOrderRequest.setEnteringUserCode(n_OrderInfoAll.SetGetOrdering_User_id);
                 _SmartPlusOrderRequest.setIoc((int)n_OrderInfoAll.SetGetbIOC);
                 _SmartPlusOrderRequest.setChannel((int)n_OrderInfoAll.SetGetChannel);
-                _SmartPlusOrderRequest.setOrderType((int)FieldType.OrderTypeValue.SMARTPLUS);
-                _SmartPlusOrderRequest.setOrderSubType(FieldType.OrderSubTypeValue.SMARTPLUS);
+                _SmartPlusOrderRequest.setOrderType((int)FieldType.OrderTypeValue.SMART_PLUS_ORDER);
+                _SmartPlusOrderRequest.setOrderSubType(FieldType.OrderSubTypeValue.SMARTPLUS_ORDER);
                 _SmartPlusOrderRequest.setSeries(n_OrderInfoAll.SetGetSeries);
                 _SmartPlusOrderRequest.setDiscloseQty((double)n_OrderInfoAll.SetGetDiscQty);
                 _SmartPlusOrderRequest.setGoodTillDate((DateTime)n_OrderInfoAll.SetGetGoodTillDate);
@@ -2823,7 +2823,7 @@ namespace Trading
                 lobjDTOFactory = OMSMessagingAPI.Messages.OMSDTOFactory.getInstance();
                 OrderInfo n_OrderInfoAll = ListSmartOrderinfo[0];
                 OMSMessagingAPI.Messages.Order.request.ModifyOrderDTO modifyReq = lobjDTOFactory.getModifyOrderDTO();
-                modifyReq.setOrderSubType(FieldType.OrderSubTypeValue.EBO);
+                modifyReq.setOrderSubType(FieldType.OrderSubTypeValue.SMARTPLUS_ORDER);
                 modifyReq.setIndexOrSymbol(FieldType.IndexOrSymbolValue.INDEX);
                 //Request Header
                 modifyReq.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
@@ -2901,13 +2901,13 @@ namespace Trading
                 {
                     modifyReq.setTfaToken((string)n_OrderInfoAll.SetGetTfaToken);
                 }
-                if (Convert.ToInt32(n_OrderInfoAll.SetGetProduct_type) == (int)FieldType.ProductTypeValue.EOS)
+                if (Convert.ToInt32(n_OrderInfoAll.SetGetProduct_type) == (int)FieldType.ProductTypeValue.EBO)
                 {
                     modifyReq.setPriceType(Convert.ToInt32(n_OrderInfoAll.SetGetPriceType));
                     modifyReq.setLegNo(n_OrderInfoAll.SetGetLegNo);
                 }
 
-                if ((int)n_OrderInfoAll.SetGetOrder_type == (int)MdiTrading.OrdType.Smartorder || (int)n_OrderInfoAll.SetGetOrder_type == (int)FieldType.OrderTypeValue.SPREAD)
+                if ((int)n_OrderInfoAll.SetGetOrder_type == (int)MdiTrading.OrdType.Smartorder || (int)n_OrderInfoAll.SetGetOrder_type == (int)FieldType.OrderTypeValue.SPREAD_NEW_ORDER)
                 {
                     modifyReq.setLegNo(n_OrderInfoAll.SetGetLegNo);
                 }
@@ -2923,8 +2923,8 @@ namespace Trading
                     }
                     else
                     {
-                        if ((int)n_OrderInfoAll.SetGetOrder_type != (int)MdiTrading.OrdType.Smartorder && (int)n_OrderInfoAll.SetGetOrder_type != (int)FieldType.OrderTypeValue.SPREAD)
-                            n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.MULTILEG_MODIFY;
+                        if ((int)n_OrderInfoAll.SetGetOrder_type != (int)MdiTrading.OrdType.Smartorder && (int)n_OrderInfoAll.SetGetOrder_type != (int)FieldType.OrderTypeValue.SPREAD_NEW_ORDER)
+                            n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.MODIFY_ORDER;
                         modifyReq.setOrderType((int)n_OrderInfoAll.SetGetOrder_type);
                         Rtn_OMSDTO = MdiTrading.ltOMSService.modifyOrder(modifyReq);
                     }

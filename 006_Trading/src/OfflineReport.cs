@@ -908,7 +908,7 @@ namespace Trading
                     // cancelled.
                     OrderInfo m_Info = OfflineDictionary[col];
 
-                    m_Info.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.OrderCancelRequestForOfflineOrder;
+                    m_Info.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.OFFLINE_CANCEL_ORDER;
 
 
                     // With the CancelConfirm popup style, answering No returns at once, so the
@@ -955,7 +955,7 @@ namespace Trading
                             return;
                         }
                         OrderInfo m_Info = OfflineDictionary[key];
-                        m_Info.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.OrderModifyRequest;
+                        m_Info.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.OFFLINE_MODIFY_ORDER;
 
                         // Each venue opens its own order form, and only when the user has that
                         // venue in m_DictionaryVenue. A venue code with no case here does nothing.
@@ -1361,7 +1361,7 @@ namespace Trading
                     {
                         OfflineDictionary.Add(Ordinfo.SetGetTransID, Ordinfo);
                     }
-                    if ((int)Ordinfo.SetGetOrder_type == (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.OrderCancelRequestForOfflineOrder)
+                    if ((int)Ordinfo.SetGetOrder_type == (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.OFFLINE_CANCEL_ORDER)
                     {
                         OrderInfo pOrderInfo = OfflineDictionary[Ordinfo.SetGetTransID];
 
@@ -1373,7 +1373,7 @@ namespace Trading
                             UpdateGrid(Ordinfo, rowindex, false);
                         }
                     }
-                    else if ((int)Ordinfo.SetGetOrder_type == (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.OrderModifyRequest)
+                    else if ((int)Ordinfo.SetGetOrder_type == (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.OFFLINE_MODIFY_ORDER)
                     {
                         // A modify reply copies the editable fields into the stored order. The
                         // grid row is rewritten from the reply, but its status cell is kept.
@@ -1394,7 +1394,7 @@ namespace Trading
                     }
                     // A save reply appends a new row at the bottom. The buy, sell and total labels
                     // are not recounted.
-                    if ((int)Ordinfo.SetGetOrder_type == (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.OrderSaveRequest)
+                    if ((int)Ordinfo.SetGetOrder_type == (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.OFFLINE_NEW_ORDER)
                     {
                         fgcOfflineOrderStatus.AddItem("");
                         FillGrid(Ordinfo, this.fgcOfflineOrderStatus.Rows - 1);

@@ -216,7 +216,7 @@ namespace Trading
                         }
                     }
                     // Trigger price is filled only for stop-limit and stop-market rows.
-                    if ((orderType == (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.STOP_LIMIT) || (orderType == (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.STOP_MARKET))
+                    if ((orderType == (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.STOP_LOSS_TRIGGER) || (orderType == (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.STOP_LOSS_TRIGGER))
                     {
                         fgcOrderlog.SetData(1, fgcOrderlog.ColumnCollection.IndexOf("TriggerPrice"),  GetPrecisionVal(nPrecision, GetVal(dr, "TriggerPrice", OrdLogTable).ToString()));
                     }

@@ -359,7 +359,7 @@ namespace Trading
                 this.cmbTimeCond.SelectedItem = a_OrdInfo.SetGetTime_cond.ToString();
             }
             bool isIOCorder = false;
-            if (a_OrdInfo.SetGetbIOC.ToString().Equals(OMSMessagingAPI.Messages.FieldType.IocValues.IOC.ToString()))
+            if (a_OrdInfo.SetGetbIOC.ToString().Equals(OMSMessagingAPI.Messages.FieldType.IocValues.Yes.ToString()))
             {
                 isIOCorder = true;
             }

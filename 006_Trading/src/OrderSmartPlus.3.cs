@@ -305,31 +305,31 @@ namespace Trading
                         // Any value other than MKT, STL or STLM, including LMT, maps to LIMIT. The
                         // same mapping is repeated for each counter leg's own combo.
                         if (cmbOrderType.SelectedValue.ToString() == "MKT")
-                            newOrdInfo.SetGetPrice_cond = FieldType.PriceConditionValue.MARKET;
+                            newOrdInfo.SetGetPrice_cond = FieldType.PriceConditionValue.MKT;
                         else if (cmbOrderType.SelectedValue.Equals("STL"))
-                            newOrdInfo.SetGetPrice_cond = FieldType.PriceConditionValue.SL;
+                            newOrdInfo.SetGetPrice_cond = FieldType.PriceConditionValue.STL;
                         else if (cmbOrderType.SelectedValue.Equals("STLM"))
-                            newOrdInfo.SetGetPrice_cond = FieldType.PriceConditionValue.SMARKET;
+                            newOrdInfo.SetGetPrice_cond = FieldType.PriceConditionValue.MIT;
                         else
-                            newOrdInfo.SetGetPrice_cond = FieldType.PriceConditionValue.LIMIT;
+                            newOrdInfo.SetGetPrice_cond = FieldType.PriceConditionValue.LMT;
 
                         if (CmbCountrOrdTyp1.SelectedValue.Equals("MKT"))
-                            newOrdInfo2.SetGetPrice_cond = FieldType.PriceConditionValue.MARKET;
+                            newOrdInfo2.SetGetPrice_cond = FieldType.PriceConditionValue.MKT;
                         else if (CmbCountrOrdTyp1.SelectedValue.Equals("STL"))
-                            newOrdInfo2.SetGetPrice_cond = FieldType.PriceConditionValue.SL;
+                            newOrdInfo2.SetGetPrice_cond = FieldType.PriceConditionValue.STL;
                         else if (CmbCountrOrdTyp1.SelectedValue.Equals("STLM"))
-                            newOrdInfo2.SetGetPrice_cond = FieldType.PriceConditionValue.SMARKET;
+                            newOrdInfo2.SetGetPrice_cond = FieldType.PriceConditionValue.MIT;
                         else
-                            newOrdInfo2.SetGetPrice_cond = FieldType.PriceConditionValue.LIMIT;
+                            newOrdInfo2.SetGetPrice_cond = FieldType.PriceConditionValue.LMT;
 
                         if (CmbCountrOrdTyp2.SelectedValue.Equals("MKT"))
-                            newOrdInfo3.SetGetPrice_cond = FieldType.PriceConditionValue.MARKET;
+                            newOrdInfo3.SetGetPrice_cond = FieldType.PriceConditionValue.MKT;
                         else if (CmbCountrOrdTyp2.SelectedValue.Equals("STL"))
-                            newOrdInfo3.SetGetPrice_cond = FieldType.PriceConditionValue.SL;
+                            newOrdInfo3.SetGetPrice_cond = FieldType.PriceConditionValue.STL;
                         else if (CmbCountrOrdTyp2.SelectedValue.Equals("STLM"))
-                            newOrdInfo3.SetGetPrice_cond = FieldType.PriceConditionValue.SMARKET;
+                            newOrdInfo3.SetGetPrice_cond = FieldType.PriceConditionValue.MIT;
                         else
-                            newOrdInfo3.SetGetPrice_cond = FieldType.PriceConditionValue.LIMIT;
+                            newOrdInfo3.SetGetPrice_cond = FieldType.PriceConditionValue.LMT;
 
                         // Leg numbers 0, 1 and 2 tie each OrderInfo to main, profit and loss. The
                         // submit list keeps that order.
@@ -370,9 +370,9 @@ namespace Trading
                             newOrdInfo2.SetGetExpDate = Convert.ToDateTime(strFDExpDate.ToString().Trim()).Date.ToString();
                             newOrdInfo3.SetGetExpDate = Convert.ToDateTime(strFDExpDate.ToString().Trim()).Date.ToString();
 
-                            newOrdInfo.SetGetSegment = FieldType.SegmentValue.D;
-                            newOrdInfo2.SetGetSegment = FieldType.SegmentValue.D;
-                            newOrdInfo3.SetGetSegment = FieldType.SegmentValue.D;
+                            newOrdInfo.SetGetSegment = FieldType.SegmentValue.FO;
+                            newOrdInfo2.SetGetSegment = FieldType.SegmentValue.FO;
+                            newOrdInfo3.SetGetSegment = FieldType.SegmentValue.FO;
 
                                 newOrdInfo.SetGetQty = this.txtQty.Text;
                                 newOrdInfo2.SetGetQty = this.txtQty.Text;
@@ -446,9 +446,9 @@ namespace Trading
                             newOrdInfo2.SetGetSeries = strSeries;
                             newOrdInfo3.SetGetSeries = strSeries;
 
-                            newOrdInfo.SetGetSegment = FieldType.SegmentValue.E;
-                            newOrdInfo2.SetGetSegment = FieldType.SegmentValue.E;
-                            newOrdInfo3.SetGetSegment = FieldType.SegmentValue.E;
+                            newOrdInfo.SetGetSegment = FieldType.SegmentValue.CM;
+                            newOrdInfo2.SetGetSegment = FieldType.SegmentValue.CM;
+                            newOrdInfo3.SetGetSegment = FieldType.SegmentValue.CM;
                         }
 
                         //ULTRON-2193: Ordering client ID same for all legs
@@ -462,7 +462,7 @@ namespace Trading
                         // has.
                         if ((cmbMaxProfit.SelectedItem.ToString() == "Price diff -In %"))
                         {
-                            newOrdInfo2.SetGetPriceType = FieldType.PriceTypeValue.PRICE_BY_PERCENTAGE;
+                            newOrdInfo2.SetGetPriceType = FieldType.PriceTypeValue.PRICE_BY_PERCENT;
                         }
                         if ((cmbMaxProfit.SelectedItem.ToString() == "Price diff -In Value"))
                         {
@@ -477,7 +477,7 @@ namespace Trading
                         }
                         if ((cmbMinLoss.SelectedItem.ToString() == "Price diff -In %"))
                         {
-                            newOrdInfo3.SetGetPriceType = FieldType.PriceTypeValue.PRICE_BY_PERCENTAGE;
+                            newOrdInfo3.SetGetPriceType = FieldType.PriceTypeValue.PRICE_BY_PERCENT;
                         }
 
                         // The profit and loss legs carry the difference entered in the max-profit
@@ -496,15 +496,15 @@ namespace Trading
                         // non-numeric role, which the catch turns into a logged error.
                         if (Int32.Parse(MdiTrading.UserDetails.SetGetRoleID) >= 60)
                         {
-                            newOrdInfo.SetGetChannel = FieldType.ChannelValue.RELATIONSHIP_MANAGER;
-                            newOrdInfo2.SetGetChannel = FieldType.ChannelValue.RELATIONSHIP_MANAGER;
-                            newOrdInfo3.SetGetChannel = FieldType.ChannelValue.RELATIONSHIP_MANAGER;
+                            newOrdInfo.SetGetChannel = FieldType.ChannelValue.FLIP_CC;
+                            newOrdInfo2.SetGetChannel = FieldType.ChannelValue.FLIP_CC;
+                            newOrdInfo3.SetGetChannel = FieldType.ChannelValue.FLIP_CC;
                         }
                         else
                         {
-                            newOrdInfo.SetGetChannel = FieldType.ChannelValue.ORDERENTRYSCREEN;
-                            newOrdInfo2.SetGetChannel = FieldType.ChannelValue.ORDERENTRYSCREEN;
-                            newOrdInfo3.SetGetChannel = FieldType.ChannelValue.ORDERENTRYSCREEN;
+                            newOrdInfo.SetGetChannel = FieldType.ChannelValue.FLIP_THICK_TRD;
+                            newOrdInfo2.SetGetChannel = FieldType.ChannelValue.FLIP_THICK_TRD;
+                            newOrdInfo3.SetGetChannel = FieldType.ChannelValue.FLIP_THICK_TRD;
                         }
 
                     }

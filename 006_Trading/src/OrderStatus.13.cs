@@ -466,12 +466,12 @@ namespace Trading
 
             m_OrderSource.Add("", Convert.ToInt32(-1).ToString());
             m_OrderSource.Add("ALL", "ALL");
-            m_OrderSource.Add("NORMAL", Convert.ToInt32(FieldType.OrderSourceValue.Normal).ToString());
-            m_OrderSource.Add("OFFLINE", Convert.ToInt32(FieldType.OrderSourceValue.Offline).ToString());
-            m_OrderSource.Add("BATCH", Convert.ToInt32(FieldType.OrderSourceValue.Batch).ToString());
-            m_OrderSource.Add("FILE", Convert.ToInt32(FieldType.OrderSourceValue.File).ToString());
-            m_OrderSource.Add("RMS", Convert.ToInt32(FieldType.OrderSourceValue.Rms).ToString());
-            m_OrderSource.Add("BASKET", Convert.ToInt32(FieldType.OrderSourceValue.Basket).ToString());
+            m_OrderSource.Add("NORMAL", Convert.ToInt32(FieldType.OrderSourceValue.NORMAL).ToString());
+            m_OrderSource.Add("OFFLINE", Convert.ToInt32(FieldType.OrderSourceValue.OFFLINE).ToString());
+            m_OrderSource.Add("BATCH", Convert.ToInt32(FieldType.OrderSourceValue.BATCH).ToString());
+            m_OrderSource.Add("FILE", Convert.ToInt32(FieldType.OrderSourceValue.FILE).ToString());
+            m_OrderSource.Add("RMS", Convert.ToInt32(FieldType.OrderSourceValue.RMS).ToString());
+            m_OrderSource.Add("BASKET", Convert.ToInt32(FieldType.OrderSourceValue.BASKET).ToString());
 
 
 

@@ -1938,7 +1938,7 @@ namespace Trading
                 txtRemarks.Text = a_OrdInfo.SetGetRemarks;
             bool m_anywhere = false;
             
-            if (a_OrdInfo.SetGetAnywhereTrade.ToString().Equals(FieldType.AnywhereOrderValue.AWO.ToString()))
+            if (a_OrdInfo.SetGetAnywhereTrade.ToString().Equals(FieldType.AnywhereOrderValue.Yes.ToString()))
                 m_anywhere = true;
             chkAnyWhere.Checked = m_anywhere;
            
@@ -1982,7 +1982,7 @@ namespace Trading
 
 
             bool bSuspend = false;
-            if (a_OrdInfo.SetGetOrderSubType.ToString().Equals(FieldType.OrderSubTypeValue.Suspend.ToString()))
+            if (a_OrdInfo.SetGetOrderSubType.ToString().Equals(FieldType.OrderSubTypeValue.SUSPEND.ToString()))
             {
                 bSuspend = true;
             }
@@ -2544,7 +2544,7 @@ namespace Trading
                 {
                     newOrdInfo.SetGetclientReqMode = Convert.ToInt16(cmbChannel.SelectedValue);
                 }
-                newOrdInfo.SetGetSegment = FieldType.SegmentValue.Cash;
+                newOrdInfo.SetGetSegment = FieldType.SegmentValue.CM;
 
                 if (chkAnyWhere.Visible)
                     newOrdInfo.SetGetAnywhereTrade = chkAnyWhere.Checked.ToString();

@@ -845,7 +845,7 @@ namespace Trading
                     // fields cannot be read counts as a partially filled OCO leg and is skipped in
                     // cancel mode. The empty catch also leaves every field after the failing one
                     // at its default.
-                    OMSMessagingAPI.Messages.FieldType.OrderStatusValues status = OMSMessagingAPI.Messages.FieldType.OrderStatusValues.PartiallyFilled;
+                    OMSMessagingAPI.Messages.FieldType.OrderStatusValues status = OMSMessagingAPI.Messages.FieldType.OrderStatusValues.PEXE;
                     OMSMessagingAPI.Messages.FieldType.ProductTypeValue productType = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.OCO;
                     int LegNo = 0;
                     try
@@ -868,7 +868,7 @@ namespace Trading
                     if (!rdbSquareoff.Checked)
                     {
                         // OCO, cover and TSL legs that are partially filled or not the first leg are skipped
-                        if (((productType == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.OCO) || (productType == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.COVER) || (productType == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.TSL)) && ((status == OMSMessagingAPI.Messages.FieldType.OrderStatusValues.PartiallyFilled) || (LegNo != 0)))
+                        if (((productType == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.OCO) || (productType == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.OCO) || (productType == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.TSL)) && ((status == OMSMessagingAPI.Messages.FieldType.OrderStatusValues.PEXE) || (LegNo != 0)))
                         {
                             continue;
                         }
@@ -1215,7 +1215,7 @@ namespace Trading
                         // The quantity is always positive and the side carries the direction. For
                         // example, net -25 gives BUY 25.
                         newOrder.SetGetQty = Math.Abs(dblNetqty);
-                        newOrder.SetGetPrice_cond = OMSMessagingAPI.Messages.FieldType.PriceConditionValue.Market;
+                        newOrder.SetGetPrice_cond = OMSMessagingAPI.Messages.FieldType.PriceConditionValue.MKT;
                         newOrder.SetGetLogin_id = MdiTrading.UserDetails.m_UserCode;
                         newOrder.SetGetClient_type = "CLI";
 
@@ -1223,19 +1223,19 @@ namespace Trading
                         // gets CFD.
                         if (newOrder.SetGetExchange == "MCXSXCM" || newOrder.SetGetExchange == "NSE" || newOrder.SetGetExchange == "BSE")
                         {
-                            newOrder.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.Normal;
+                            newOrder.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.CM;
                         }
                         else
                         {
-                            newOrder.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.CFD;
+                            newOrder.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.FO;
                         }
                         newOrder.SetGetTime_cond = OMSMessagingAPI.Messages.FieldType.MarketPhaseValue.DAY;
                         newOrder.SetGetSendOrderType = 1;
                         newOrder.SetGetOrdering_User_id = MdiTrading.UserDetails.m_UserCode;
                         if (dblNetqty > 0)
-                            newOrder.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Sell;
+                            newOrder.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.SELL;
                         else
-                            newOrder.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Buy;
+                            newOrder.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.BUY;
                         // Bracket products are sent straight away, but only inside the online
                         // session. Outside it they are skipped silently.
                         if ((prodType == "OCO") || (prodType == "COVER") || (prodType == "TSL"))
@@ -1362,11 +1362,11 @@ namespace Trading
 
                     if (newOrder.SetGetExchange == "MCXSXCM")
                     {
-                        newOrder.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.Normal;
+                        newOrder.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.CM;
                     }
                     else
                     {
-                        newOrder.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.CFD;
+                        newOrder.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.FO;
                     }
                     newOrder.SetGetTime_cond = OMSMessagingAPI.Messages.FieldType.MarketPhaseValue.DAY;
                     newOrder.SetGetSendOrderType = 1;
@@ -1571,7 +1571,7 @@ namespace Trading
                     p.SetGetPendingQty = GetVal(rw, "PendingQty", OrdDataTable);
                     // An order that is filled, cancelled or complete has nothing left pending, so
                     // its pending quantity is forced to "0".
-                    if (((OMSMessagingAPI.Messages.FieldType.OrderStatusValues)p.SetGetstrOrdStatus == OMSMessagingAPI.Messages.FieldType.OrderStatusValues.Filled || (OMSMessagingAPI.Messages.FieldType.OrderStatusValues)p.SetGetstrOrdStatus == OMSMessagingAPI.Messages.FieldType.OrderStatusValues.Cancelled) || (OMSMessagingAPI.Messages.FieldType.OrderStatusValues)p.SetGetstrOrdStatus == OMSMessagingAPI.Messages.FieldType.OrderStatusValues.Complete)
+                    if (((OMSMessagingAPI.Messages.FieldType.OrderStatusValues)p.SetGetstrOrdStatus == OMSMessagingAPI.Messages.FieldType.OrderStatusValues.EXE || (OMSMessagingAPI.Messages.FieldType.OrderStatusValues)p.SetGetstrOrdStatus == OMSMessagingAPI.Messages.FieldType.OrderStatusValues.CAN) || (OMSMessagingAPI.Messages.FieldType.OrderStatusValues)p.SetGetstrOrdStatus == OMSMessagingAPI.Messages.FieldType.OrderStatusValues.COMPLTE)
                     {
                         p.SetGetPendingQty = "0";
                     }

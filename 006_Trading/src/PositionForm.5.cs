@@ -125,18 +125,18 @@ namespace Trading
                 ordInfo.SetGetLookup_symbol = symbol;
                 ordInfo.SetGetScripCode = scripcode;
                 ordInfo.SetGetSeries = series;
-                ordInfo.SetGetTime_cond = FieldType.MarketPhaseValue.MARKET;
+                ordInfo.SetGetTime_cond = FieldType.MarketPhaseValue.DAY;
                 ordInfo.SetGetProduct_type = productType;
 
                 // Square-off orders go at market price, and all others at limit, using the row's
                 // price column.
                 if (Issquareoff)
                 {
-                    ordInfo.SetGetPrice_cond = FieldType.PriceConditionValue.MARKET;
+                    ordInfo.SetGetPrice_cond = FieldType.PriceConditionValue.MKT;
                 }
                 else 
                 {
-                    ordInfo.SetGetPrice_cond = FieldType.PriceConditionValue.LIMIT;
+                    ordInfo.SetGetPrice_cond = FieldType.PriceConditionValue.LMT;
                 }
                 
                 ordInfo.SetGetPrice = price;
@@ -229,11 +229,11 @@ namespace Trading
                                 // exchange takes OMS.
                                 if (ordInfo.SetGetExchange == "NSE" || ordInfo.SetGetExchange == "BSE" || ordInfo.SetGetExchange == "MSM" || ordInfo.SetGetExchange == "TADAWUL" || ordInfo.SetGetExchange == "MCXSXCM")
                                 {
-                                    ordInfo.SetGetSegment = FieldType.SegmentValue.NORMAL;
+                                    ordInfo.SetGetSegment = FieldType.SegmentValue.CM;
                                 }
                                 else
                                 {
-                                    ordInfo.SetGetSegment = FieldType.SegmentValue.OMS;
+                                    ordInfo.SetGetSegment = FieldType.SegmentValue.FO;
                                 }
 
                                 string caption = "";

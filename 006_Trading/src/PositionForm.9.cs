@@ -191,9 +191,9 @@ namespace Trading
                     // These listed venues are sent as the NORMAL segment and every other venue as
                     // DERIVATIVES. A new cash venue must be added here.
                     if (ordInfo.SetGetExchange == "NSE" || ordInfo.SetGetExchange == "BSE" || ordInfo.SetGetExchange == "MSM" || ordInfo.SetGetExchange == "TADAWUL" || ordInfo.SetGetExchange == "MCXSXCM")
-                        ordInfo.SetGetSegment = FieldType.SegmentValue.NORMAL;
+                        ordInfo.SetGetSegment = FieldType.SegmentValue.CM;
                     else
-                        ordInfo.SetGetSegment = FieldType.SegmentValue.DERIVATIVES;
+                        ordInfo.SetGetSegment = FieldType.SegmentValue.FO;
                     ordInfo.SetGetMisc3 = "SQUAREOFF";
 
                     string strConfirm = "";

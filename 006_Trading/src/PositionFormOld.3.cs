@@ -270,7 +270,7 @@ namespace Trading
                 ordInfo.SetGetLookup_symbol = symbol;
                 ordInfo.SetGetScripCode = strScripCode;
                 ordInfo.SetGetSeries = strSeries;
-                ordInfo.SetGetTime_cond = OMSMessagingAPI.Messages.FieldType.MarketPhaseValue.AfterMarket;
+                ordInfo.SetGetTime_cond = OMSMessagingAPI.Messages.FieldType.MarketPhaseValue.OPEN;
                 ordInfo.SetGetProduct_type = productType;
                 // A square-off is priced at market, while ordinary buys and sells are placed as
                 // limit orders at the row's price.
@@ -363,9 +363,9 @@ namespace Trading
                             // other exchange goes as derivatives.
                             if (ordInfo.SetGetExchange == "NSE" || ordInfo.SetGetExchange == "BSE" || ordInfo.SetGetExchange == "MSM" || ordInfo.SetGetExchange == "TADAWUL" || ordInfo.SetGetExchange == "MCXSXCM")
                             {
-                                ordInfo.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.CAPITAL;
+                                ordInfo.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.CM;
                             }
-                            else { ordInfo.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.DERIVATIVES; }
+                            else { ordInfo.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.FO; }
 
                             string str = "";
                             string strQuest = MdiTrading.resources.GetString("message103");

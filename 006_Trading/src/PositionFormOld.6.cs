@@ -102,10 +102,10 @@ namespace Trading
                 ordInfo.SetGetLookup_symbol = sSym;
                 ordInfo.SetGetScripCode = sSecCode;
                 ordInfo.SetGetSeries = sSer;
-                ordInfo.SetGetTime_cond = FieldType.MarketPhaseValue.Normal;
+                ordInfo.SetGetTime_cond = FieldType.MarketPhaseValue.DAY;
                 ordInfo.SetGetProduct_type = sProdType;
 
-                ordInfo.SetGetPrice_cond = FieldType.PriceConditionValue.Market;
+                ordInfo.SetGetPrice_cond = FieldType.PriceConditionValue.MKT;
                 ordInfo.SetGetPrice = sPrice;
                 // A zero or negative quantity is not written, so the order keeps the quantity
                 // OrderInfo starts with. The confirmation text shows that quantity.
@@ -184,20 +184,20 @@ namespace Trading
                     // before the message is built.
                     if (ordInfo.SetGetBuy_sell.ToString().Equals("BUY"))
                     {
-                        ordInfo.SetGetBuy_sell = FieldType.BuySellValues.Buy;
+                        ordInfo.SetGetBuy_sell = FieldType.BuySellValues.BUY;
                     }
                     else if (ordInfo.SetGetBuy_sell.ToString().Equals("SELL"))
                     {
-                        ordInfo.SetGetBuy_sell = FieldType.BuySellValues.Sell;
+                        ordInfo.SetGetBuy_sell = FieldType.BuySellValues.SELL;
                     }
                     // These venues use the NSEBSE segment; every other venue uses NSEBSEOTHERS.
                     if (ordInfo.SetGetExchange == "NSE" || ordInfo.SetGetExchange == "BSE" || ordInfo.SetGetExchange == "MSM" || ordInfo.SetGetExchange == "TADAWUL" || ordInfo.SetGetExchange == "MCXSXCM")
                     {
-                        ordInfo.SetGetSegment = FieldType.SegmentValue.NSEBSE;
+                        ordInfo.SetGetSegment = FieldType.SegmentValue.CM;
                     }
                     else
                     {
-                        ordInfo.SetGetSegment = FieldType.SegmentValue.NSEBSEOTHERS;
+                        ordInfo.SetGetSegment = FieldType.SegmentValue.FO;
                     }
                     // Misc3 tags the order as a square-off so it can be told apart from a normal
                     // new order.

@@ -1080,13 +1080,13 @@ namespace Trading
                     // other exchange leaves the product type unset.
                     if (Exchange == "NCDEX" || Exchange == "MCX")
                     {
-                        newOrdInfo.SetGetProduct_type = FieldType.ProductTypeValue.FUTURES;
-                        newOrdInfo2.SetGetProduct_type = FieldType.ProductTypeValue.FUTURES;
+                        newOrdInfo.SetGetProduct_type = FieldType.ProductTypeValue.FAO;
+                        newOrdInfo2.SetGetProduct_type = FieldType.ProductTypeValue.FAO;
                     }
                     else if (Exchange == "NSEFO" || Exchange == "NSECD")
                     {
-                        newOrdInfo.SetGetProduct_type = FieldType.ProductTypeValue.F_O;
-                        newOrdInfo2.SetGetProduct_type = FieldType.ProductTypeValue.F_O;
+                        newOrdInfo.SetGetProduct_type = FieldType.ProductTypeValue.FAO;
+                        newOrdInfo2.SetGetProduct_type = FieldType.ProductTypeValue.FAO;
                     }
 
                     // Both legs carry leg 1's quantity. The leg 2 box only mirrors it.
@@ -1134,13 +1134,13 @@ namespace Trading
                     // and validation returns false without a message.
                     if (int.Parse(MdiTrading.UserDetails.SetGetRoleID) >= (int)Role.DEALER)
                     {
-                        newOrdInfo.SetGetChannel = (OMSMessagingAPI.Messages.FieldType.ChannelValue)(Channel.DEALER);
-                        newOrdInfo2.SetGetChannel = (OMSMessagingAPI.Messages.FieldType.ChannelValue)(Channel.DEALER);
+                        newOrdInfo.SetGetChannel = (OMSMessagingAPI.Messages.FieldType.ChannelValue)(OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_CC);
+                        newOrdInfo2.SetGetChannel = (OMSMessagingAPI.Messages.FieldType.ChannelValue)(OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_CC);
                     }
                     else
                     {
-                        newOrdInfo.SetGetChannel = (OMSMessagingAPI.Messages.FieldType.ChannelValue)(Channel.CLIENT);
-                        newOrdInfo2.SetGetChannel = (OMSMessagingAPI.Messages.FieldType.ChannelValue)(Channel.CLIENT);
+                        newOrdInfo.SetGetChannel = (OMSMessagingAPI.Messages.FieldType.ChannelValue)(OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_THICK_TRD);
+                        newOrdInfo2.SetGetChannel = (OMSMessagingAPI.Messages.FieldType.ChannelValue)(OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_THICK_TRD);
                     }
 
                     newOrdInfo.SetGetSegment = (OMSMessagingAPI.Messages.FieldType.SegmentValue)(2);

@@ -1029,7 +1029,7 @@ namespace Trading
 				ordInfo.SetGetLookup_symbol = lSymbol;
 				ordInfo.SetGetScripCode = lScripCode;
 				ordInfo.SetGetSeries = lSeries;
-				ordInfo.SetGetTime_cond = FieldType.MarketPhaseValue.NORMAL;
+				ordInfo.SetGetTime_cond = FieldType.MarketPhaseValue.DAY;
 				ordInfo.SetGetProduct_type = lProductType;
 
 				ordInfo.SetGetInstType = lInstrType;
@@ -1040,7 +1040,7 @@ namespace Trading
 					ordInfo.SetGetExpDate = Convert.ToDateTime(lExpDate.Trim()).Date.ToString();
 				}
 
-				ordInfo.SetGetPrice_cond = FieldType.PriceConditionValue.MARKET;
+				ordInfo.SetGetPrice_cond = FieldType.PriceConditionValue.MKT;
 
 				// A quantity of zero or less leaves the order quantity unset rather than sending
 				// 0.
@@ -1120,12 +1120,12 @@ namespace Trading
 					// sent as FAO.
 					if (ordInfo.SetGetExchange == "NSE" || ordInfo.SetGetExchange == "BSE" || ordInfo.SetGetExchange == "MSM" || ordInfo.SetGetExchange == "TADAWUL" || ordInfo.SetGetExchange == "MCXSXCM")
 					{
-						ordInfo.SetGetSegment = FieldType.SegmentValue.CASH;
+						ordInfo.SetGetSegment = FieldType.SegmentValue.CM;
 					}
 
 					else
 					{
-						ordInfo.SetGetSegment = FieldType.SegmentValue.FAO;
+						ordInfo.SetGetSegment = FieldType.SegmentValue.FO;
 					}
 
 					string a_sMsg = MdiTrading.resources.GetString("message103");

@@ -815,7 +815,7 @@ namespace Trading
                 dicOrderParams.SetGetSeries = ObjSelectedSymbol.strSeries;
                 dicOrderParams.SetGetTime_cond = OMSMessagingAPI.Messages.FieldType.MarketPhaseValue.DAY;
                 dicOrderParams.SetGetProduct_type = strProductType;
-                dicOrderParams.SetGetPrice_cond = OMSMessagingAPI.Messages.FieldType.PriceConditionValue.MARKET;
+                dicOrderParams.SetGetPrice_cond = OMSMessagingAPI.Messages.FieldType.PriceConditionValue.MKT;
                 dicOrderParams.SetGetPrice = "";
 
                 decimal iQty;
@@ -922,11 +922,11 @@ namespace Trading
                             }
                             else
                             {
-                                // A product type is filled in per venue only when it still equals
-                                // NONE. MSM gets no default, so its form receives the empty
+                                // A product type is filled in per venue only when it is still unset
+                                // (0). MSM gets no default, so its form receives the empty
                                 // product type.
-                                if (dicOrderParams.SetGetProduct_type == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.NONE)
-                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.Cash;
+                                if ((int)dicOrderParams.SetGetProduct_type == 0)
+                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.CASH;
                                 frmMdi.OrderFormShow(frmMdi.OrderfrmNSE);
                                 frmMdi.OrderfrmNSE.FillOrder(false, dicOrderParams, false);
                             }
@@ -940,8 +940,8 @@ namespace Trading
                             }
                             else
                             {
-                                if (dicOrderParams.SetGetProduct_type == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.NONE)
-                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.Cash;
+                                if ((int)dicOrderParams.SetGetProduct_type == 0)
+                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.CASH;
                                 frmMdi.OrderFormShow(frmMdi.OrderfrmBSE);
                                 frmMdi.OrderfrmBSE.FillOrder(false, dicOrderParams, false);
                             }
@@ -955,8 +955,8 @@ namespace Trading
                             }
                             else
                             {
-                                if (dicOrderParams.SetGetProduct_type == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.NONE)
-                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.DERIVATIVES;
+                                if ((int)dicOrderParams.SetGetProduct_type == 0)
+                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.FAO;
                                 frmMdi.OrderFormShow(frmMdi.OrderfrmNSEFO);
                                 frmMdi.OrderfrmNSEFO.FillOrder(false, dicOrderParams, false);
                             }
@@ -970,7 +970,7 @@ namespace Trading
                             }
                             else
                             {
-                                if (dicOrderParams.SetGetProduct_type == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.NONE)
+                                if ((int)dicOrderParams.SetGetProduct_type == 0)
                                     dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.COMMODITY;
                                 frmMdi.OrderFormShow(frmMdi.OrderfrmNMCE);
                                 frmMdi.OrderfrmNMCE.FillOrder(false, dicOrderParams, false);
@@ -985,7 +985,7 @@ namespace Trading
                             }
                             else
                             {
-                                if (dicOrderParams.SetGetProduct_type == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.NONE)
+                                if ((int)dicOrderParams.SetGetProduct_type == 0)
                                     dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.COMMODITY;
                                 frmMdi.OrderFormShow(frmMdi.OrderfrmNCDEX);
                                 frmMdi.OrderfrmNCDEX.FillOrder(false, dicOrderParams, false);
@@ -1000,8 +1000,8 @@ namespace Trading
                             }
                             else
                             {
-                                if (dicOrderParams.SetGetProduct_type == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.NONE)
-                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.DERIVATIVES;
+                                if ((int)dicOrderParams.SetGetProduct_type == 0)
+                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.FAO;
                                 frmMdi.OrderFormShow(frmMdi.OrderfrmBSEFO);
                                 frmMdi.OrderfrmBSEFO.FillOrder(false, dicOrderParams, false);
                             }
@@ -1014,8 +1014,8 @@ namespace Trading
                             }
                             else
                             {
-                                if (dicOrderParams.SetGetProduct_type == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.NONE)
-                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.DERIVATIVES;
+                                if ((int)dicOrderParams.SetGetProduct_type == 0)
+                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.FAO;
                                 frmMdi.OrderFormShow(frmMdi.OrderfrmNSECD);
                                 frmMdi.OrderfrmNSECD.FillOrder(false, dicOrderParams, false);
                             }
@@ -1028,8 +1028,8 @@ namespace Trading
                             }
                             else
                             {
-                                if (dicOrderParams.SetGetProduct_type == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.NONE)
-                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.DERIVATIVES;
+                                if ((int)dicOrderParams.SetGetProduct_type == 0)
+                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.FAO;
                                 frmMdi.OrderFormShow(frmMdi.OrderfrmMCXSX);
                                 frmMdi.OrderfrmMCXSX.FillOrder(false, dicOrderParams, false);
                             }
@@ -1042,7 +1042,7 @@ namespace Trading
                             }
                             else
                             {
-                                if (dicOrderParams.SetGetProduct_type == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.NONE)
+                                if ((int)dicOrderParams.SetGetProduct_type == 0)
                                     dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.COMMODITY;
                                 frmMdi.OrderFormShow(frmMdi.OrderfrmMCX);
                                 frmMdi.OrderfrmMCX.FillOrder(false, dicOrderParams, false);
@@ -1056,8 +1056,8 @@ namespace Trading
                             }
                             else
                             {
-                                if (dicOrderParams.SetGetProduct_type == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.NONE)
-                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.MUTUAL_FUNDS;
+                                if ((int)dicOrderParams.SetGetProduct_type == 0)
+                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.CASH;
                                 frmMdi.OrderFormShow(frmMdi.OrderfrmNSEMF);
 
                                 frmMdi.OrderfrmNSEMF.FillOrder(false, dicOrderParams, false);
@@ -1071,8 +1071,8 @@ namespace Trading
                             }
                             else
                             {
-                                if (dicOrderParams.SetGetProduct_type == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.NONE)
-                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.MUTUAL_FUNDS;
+                                if ((int)dicOrderParams.SetGetProduct_type == 0)
+                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.CASH;
                                 frmMdi.OrderFormShow(frmMdi.OrderfrmDGCX);
                                 frmMdi.OrderfrmDGCX.FillOrder(false, dicOrderParams, false);
                             }
@@ -1085,8 +1085,8 @@ namespace Trading
                             }
                             else
                             {
-                                if (dicOrderParams.SetGetProduct_type == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.NONE)
-                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.DERIVATIVES;
+                                if ((int)dicOrderParams.SetGetProduct_type == 0)
+                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.FAO;
                                 frmMdi.OrderFormShow(frmMdi.OrderfrmMCXSXFO);
                                 frmMdi.OrderfrmMCXSXFO.FillOrder(false, dicOrderParams, false);
                             }
@@ -1099,8 +1099,8 @@ namespace Trading
                             }
                             else
                             {
-                                if (dicOrderParams.SetGetProduct_type == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.NONE)
-                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.Cash;
+                                if ((int)dicOrderParams.SetGetProduct_type == 0)
+                                    dicOrderParams.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.CASH;
                                 frmMdi.OrderFormShow(frmMdi.OrderfrmMCXSXCM);
                                 frmMdi.OrderfrmMCXSXCM.FillOrder(false, dicOrderParams, false);
                             }
@@ -1347,11 +1347,11 @@ namespace Trading
                
                 if (strBuySell == "Buy")
                 {
-                    sendOrderInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Buy;
+                    sendOrderInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.BUY;
                 }
                 else
                 {
-                    sendOrderInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Sell;
+                    sendOrderInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.SELL;
                 }
 
                 sendOrderInfo.SetGetExchange = rtSymbol.strExchange;
@@ -1413,22 +1413,22 @@ namespace Trading
                 // logged.
                 if (int.Parse(MdiTrading.UserDetails.SetGetRoleID) >= 60)
                 {
-                    sendOrderInfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.Desktop;
+                    sendOrderInfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_CC;
                 }
                 else
                 {
-                    sendOrderInfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.System;
+                    sendOrderInfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_THICK_TRD;
                 }
 
                 // The segment list here differs from the product type list above. MCXSXCM is
                 // treated as Cash here even though it was given FAO above.
                 if (sendOrderInfo.SetGetExchange == "NSE" || sendOrderInfo.SetGetExchange == "BSE" || sendOrderInfo.SetGetExchange == "MCXSXCM")
                 {
-                    sendOrderInfo.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.Cash;
+                    sendOrderInfo.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.CM;
                 }
                 else
                 {
-                    sendOrderInfo.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.Derivatives;
+                    sendOrderInfo.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.FO;
                 }
 
 

@@ -1131,9 +1131,9 @@ namespace Trading.Plugin
                     }
                 }
 
-                if (Convert.ToInt32(ordInfo.SetGetstrOrdStatus) == Convert.ToInt32(FieldType.OrderStatusValues.FILLED) ||
-                    Convert.ToInt32(ordInfo.SetGetstrOrdStatus) == Convert.ToInt32(FieldType.OrderStatusValues.EXPIRED) ||
-                    Convert.ToInt32(ordInfo.SetGetstrOrdStatus) == Convert.ToInt32(FieldType.OrderStatusValues.REPLACED))
+                if (Convert.ToInt32(ordInfo.SetGetstrOrdStatus) == Convert.ToInt32(FieldType.OrderStatusValues.EXE) ||
+                    Convert.ToInt32(ordInfo.SetGetstrOrdStatus) == Convert.ToInt32(FieldType.OrderStatusValues.CLBV) ||
+                    Convert.ToInt32(ordInfo.SetGetstrOrdStatus) == Convert.ToInt32(FieldType.OrderStatusValues.DELETED))
                 {
                     ordInfo.SetGetPendingQty = "0";
                 }

@@ -45,7 +45,8 @@ namespace OMSMessagingAPI.Messages.FieldType
 		SPREAD_CANCEL_ORDER = 37,
 		SMART_PLUS_MODIFY_ORDER = 41,
 		SMART_PLUS_CANCEL_ORDER = 42,
-		TRAILED = 43	
+		TRAILED = 43,
+		BASKET = 48
 	}
 
 }
