@@ -993,7 +993,7 @@ namespace Trading
                 n_OrderInfoAll.SetGetLogin_id = MdiTrading.UserDetails.m_UserCode;
 
                 // A trading session left at 0 defaults to the day session.
-                if (n_OrderInfoAll.SetGetTradingSession == 0)
+                if ((int)n_OrderInfoAll.SetGetTradingSession == 0)
                     n_OrderInfoAll.SetGetTradingSession = FieldType.TradingSessionIDValue.CONTINUOUS;
                  if(Int32.Parse(MdiTrading.UserDetails.SetGetRoleID)>=60)
                 {

@@ -2110,7 +2110,7 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                        if (ordInfo.SetGetProduct_type == 0)
+                        if ((int)ordInfo.SetGetProduct_type == 0)
                         { ordInfo.SetGetProduct_type = ProductTypeValue.CASH; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmNSE);
                         frmMdi.OrderfrmNSE.FillOrder(false, ordInfo, false);
@@ -2121,7 +2121,7 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                         if (ordInfo.SetGetProduct_type == 0)
+                         if ((int)ordInfo.SetGetProduct_type == 0)
                         { ordInfo.SetGetProduct_type = ProductTypeValue.CASH; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmBSE);
                         frmMdi.OrderfrmBSE.FillOrder(false, ordInfo, false);
@@ -2132,7 +2132,7 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                        if (ordInfo.SetGetProduct_type == 0)
+                        if ((int)ordInfo.SetGetProduct_type == 0)
                         { ordInfo.SetGetProduct_type = ProductTypeValue.FAO; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmNSEFO);
                         frmMdi.OrderfrmNSEFO.FillOrder(false, ordInfo, false);
@@ -2143,7 +2143,7 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                            if (ordInfo.SetGetProduct_type == 0)
+                            if ((int)ordInfo.SetGetProduct_type == 0)
                         { ordInfo.SetGetProduct_type = ProductTypeValue.COMMODITY; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmNMCE);
                         frmMdi.OrderfrmNMCE.FillOrder(false, ordInfo, false);
@@ -2154,7 +2154,7 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                         if (ordInfo.SetGetProduct_type == 0)
+                         if ((int)ordInfo.SetGetProduct_type == 0)
                         {
                             ordInfo.SetGetProduct_type = ProductTypeValue.COMMODITY;
                         }
@@ -2167,7 +2167,7 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                        if (ordInfo.SetGetProduct_type == 0)
+                        if ((int)ordInfo.SetGetProduct_type == 0)
                         { ordInfo.SetGetProduct_type = ProductTypeValue.FAO; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmBSEFO);
                         frmMdi.OrderfrmBSEFO.FillOrder(false, ordInfo, false);
@@ -2178,7 +2178,7 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                         if (ordInfo.SetGetProduct_type == 0)
+                         if ((int)ordInfo.SetGetProduct_type == 0)
                         { ordInfo.SetGetProduct_type = ProductTypeValue.CASH; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmNSEMF);
                         break;
@@ -2188,7 +2188,7 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                         if (ordInfo.SetGetProduct_type == 0)
+                         if ((int)ordInfo.SetGetProduct_type == 0)
                         { ordInfo.SetGetProduct_type = ProductTypeValue.FAO; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmNSECD);
                         frmMdi.OrderfrmNSECD.FillOrder(false, ordInfo, false);
@@ -2199,7 +2199,7 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                        if (ordInfo.SetGetProduct_type == 0)
+                        if ((int)ordInfo.SetGetProduct_type == 0)
                         { ordInfo.SetGetProduct_type = ProductTypeValue.FAO; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmMCXSX);
                         frmMdi.OrderfrmMCXSX.FillOrder(false, ordInfo, false);
@@ -2210,7 +2210,7 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                         if (ordInfo.SetGetProduct_type == 0)
+                         if ((int)ordInfo.SetGetProduct_type == 0)
                         { ordInfo.SetGetProduct_type = ProductTypeValue.COMMODITY; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmMCX);
                         frmMdi.OrderfrmMCX.FillOrder(false, ordInfo, false);
@@ -2239,7 +2239,7 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                        if (ordInfo.SetGetProduct_type == 0)
+                        if ((int)ordInfo.SetGetProduct_type == 0)
                         { 
                             ordInfo.SetGetProduct_type = ProductTypeValue.FAO;
                         }
@@ -2253,7 +2253,7 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                        if (ordInfo.SetGetProduct_type == 0)
+                        if ((int)ordInfo.SetGetProduct_type == 0)
                         {
                             ordInfo.SetGetProduct_type = ProductTypeValue.CASH; 
                         }

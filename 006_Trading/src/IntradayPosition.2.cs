@@ -872,7 +872,7 @@ namespace Trading
                         {
                             intraDayReq.setInstrumentType(pOrderInfo.SetGetInstType);
                             // Sends the expiry only when one was parsed into the OrderInfo.
-                            if (pOrderInfo.SetGetExpDate != DateTime.MinValue)
+                            if ((DateTime)pOrderInfo.SetGetExpDate != DateTime.MinValue)
                                 intraDayReq.setExpirationDate(pOrderInfo.SetGetExpDate);
                             intraDayReq.setStrikePrice(pOrderInfo.SetGetStrikePrice);
                             intraDayReq.setCallPut(pOrderInfo.SetGetCallPut);

@@ -1725,7 +1725,7 @@ namespace Trading
                     if (ExgHelper.SetGetExgType.Equals("FO"))
                     {
                         lobjrequest.setInstrumentType(OrderInfoStruct.SetGetInstType);
-                        if (OrderInfoStruct.SetGetExpDate != DateTime.MinValue)
+                        if ((DateTime)OrderInfoStruct.SetGetExpDate != DateTime.MinValue)
                         {
                             lobjrequest.setExpirationDate(OrderInfoStruct.SetGetExpDate);
                         }

@@ -313,7 +313,7 @@ namespace Trading
                 {
                     // A cancel appends "( Cancelled : qty@rate )" only when a reduced quantity or
                     // a last rate is above zero.
-                    if (a_Trdinfo.SetGetReducedQty > 0 || a_Trdinfo.SetGetLastExecRate > 0)
+                    if ((double)a_Trdinfo.SetGetReducedQty > 0 || (double)a_Trdinfo.SetGetLastExecRate > 0)
                     {
                         Double testtemp = Convert.ToDouble(a_Trdinfo.SetGetLastExecRate);
                         strLastRatePrecision = testtemp.ToString(Precision);
@@ -332,7 +332,7 @@ namespace Trading
                     // The last fill is appended only when both its quantity and its rate are
                     // positive. The trade number is kept aside and added inside the OrderID
                     // bracket further down.
-                    if (a_Trdinfo.SetGetLastExecQty > 0 && a_Trdinfo.SetGetLastExecRate > 0)
+                    if ((double)a_Trdinfo.SetGetLastExecQty > 0 && (double)a_Trdinfo.SetGetLastExecRate > 0)
                     {
                         Double testtemp = Convert.ToDouble(a_Trdinfo.SetGetLastExecRate);
                         strLastRatePrecision = testtemp.ToString(Precision);
@@ -342,9 +342,9 @@ namespace Trading
                     }
                     // The cumulative fill uses the average rate, for example "[TotalExec : 300@
                     // 101.25]". The remaining quantity is shown only if it is above zero.
-                    if (a_Trdinfo.SetGetExecQty > 0)
+                    if ((double)a_Trdinfo.SetGetExecQty > 0)
                     {
-                        if (a_Trdinfo.SetGetPendingQty > 0)
+                        if ((double)a_Trdinfo.SetGetPendingQty > 0)
                             MsgRow2 += " RemainingQty : " + a_Trdinfo.SetGetPendingQty;
 
                         Double testtemp = Convert.ToDouble(a_Trdinfo.SetGetExecAvgRate);

@@ -258,7 +258,7 @@ namespace Trading
                     ORInfo.SetGetExecQty = CheckOrdInfoUpdation(ORInfo.SetGetExecQty, StatusDTO.getExecQty()).ToString();
                     ORInfo.SetGetLastExecQty = CheckOrdInfoUpdation(ORInfo.SetGetLastExecQty, StatusDTO.getLastExecQty()).ToString();
                     ORInfo.SetGetLastExecRate = CheckOrdInfoUpdation(ORInfo.SetGetLastExecRate, StatusDTO.getLastExecPrice()).ToString();
-                    ORInfo.SetGetPendingQty = ORInfo.SetGetQty - ORInfo.SetGetExecQty;
+                    ORInfo.SetGetPendingQty = (double)ORInfo.SetGetQty - (double)ORInfo.SetGetExecQty;
                     ORInfo.SetGetReducedQty = CheckOrdInfoUpdation(ORInfo.SetGetReducedQty, StatusDTO.getReducedQty());
                     ORInfo.SetGetstrOrdStatus = CheckOrdInfoUpdation(ORInfo.SetGetstrOrdStatus, StatusDTO.getOrderStatus()).ToString();
 
@@ -369,7 +369,7 @@ namespace Trading
                         ORInfo.SetGetExecQty = CheckOrdInfoUpdation(ORInfo.SetGetExecQty, StatusDTO.getExecQty());
                         ORInfo.SetGetLastExecQty = CheckOrdInfoUpdation(ORInfo.SetGetLastExecQty, StatusDTO.getLastExecQty()).ToString();
                         ORInfo.SetGetLastExecRate = CheckOrdInfoUpdation(ORInfo.SetGetLastExecRate, StatusDTO.getLastExecPrice()).ToString();
-                        ORInfo.SetGetPendingQty = ORInfo.SetGetQty - ORInfo.SetGetExecQty;
+                        ORInfo.SetGetPendingQty = (double)ORInfo.SetGetQty - (double)ORInfo.SetGetExecQty;
                         ORInfo.SetGetReducedQty = CheckOrdInfoUpdation(ORInfo.SetGetReducedQty, StatusDTO.getReducedQty());
                         ORInfo.SetGetstrOrdStatus = CheckOrdInfoUpdation(ORInfo.SetGetstrOrdStatus, StatusDTO.getOrderStatus());
                         //Pending Qty becomes zero in these cases, irrespective of Action Types...
@@ -427,7 +427,7 @@ namespace Trading
                         ORInfo.SetGetFrequency = CheckOrdInfoUpdation(ORInfo.SetGetFrequency, StatusDTO.getFrequency()).ToString();
                         // Only one of the three month-combination fields is set, chosen by the
                         // frequency. The other two keep their defaults.
-                        if (ORInfo.SetGetFrequency > 0)
+                        if ((int)ORInfo.SetGetFrequency > 0)
                         {
                             if (ORInfo.SetGetFrequency.ToString() == "QUARTERLY")
                                 ORInfo.SetGetQuarterlyMonthCombination = MonthCombination;

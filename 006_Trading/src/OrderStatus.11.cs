@@ -134,14 +134,14 @@ namespace Trading
                         this.fgcExecOrderStatus.SetData(RowNo, "callPut", Ordinfo.SetGetCallPut);
                         this.fgcExecOrderStatus.SetData(RowNo, "style", Ordinfo.SetGetStyle);
                         // A strike of zero or below leaves the cell as it was.
-                        if(Ordinfo.SetGetStrikePrice > 0)
+                        if((double)Ordinfo.SetGetStrikePrice > 0)
                         {
                             this.fgcExecOrderStatus.SetData(RowNo, "strikePrice", Ordinfo.SetGetStrikePrice.ToString(nPrecision));
                         }
                         // Expiry is written as a two-digit day, the MonthType name and a two-digit
                         // year. For example, day 5 and year 2024 give "05", the month name and
                         // "24".
-                        if (Ordinfo.SetGetExpDate != DateTime.MinValue && Ordinfo.SetGetExpDate != null && !Ordinfo.SetGetExpDate.Equals(""))
+                        if ((DateTime)Ordinfo.SetGetExpDate != DateTime.MinValue && Ordinfo.SetGetExpDate != null && !Ordinfo.SetGetExpDate.Equals(""))
                         {
                             DateTime exdate = Ordinfo.SetGetExpDate;
                             this.fgcExecOrderStatus.SetData(RowNo, "expDate", exdate.Day.ToString("00")  +
@@ -149,7 +149,7 @@ namespace Trading
                         }
                         // The TIF date is shown only for GTD orders. Unlike expiry, the day is not
                         // zero-padded: day 5 gives "5".
-                        if (Ordinfo.SetGetTifdate != DateTime.MinValue && Ordinfo.SetGetTime_cond.ToString() == "GTD" && Ordinfo.SetGetTifdate != null && !Ordinfo.SetGetTifdate.Equals(""))
+                        if ((DateTime)Ordinfo.SetGetTifdate != DateTime.MinValue && Ordinfo.SetGetTime_cond.ToString() == "GTD" && Ordinfo.SetGetTifdate != null && !Ordinfo.SetGetTifdate.Equals(""))
                         {
                             DateTime temDate = Ordinfo.SetGetTifdate;
                             this.fgcExecOrderStatus.SetData(RowNo, "TifDate", temDate.Day.ToString()  +
@@ -164,7 +164,7 @@ namespace Trading
                         this.fgcExecOrderStatus.SetData(RowNo, "DPID", Ordinfo.SetGetDpId + "-" + Ordinfo.SetGetDPClientCode);
                     }
                     // A purchase type of zero or below leaves the cell untouched.
-                    if (Ordinfo.SetGetPurchaseType > 0)
+                    if ((int)Ordinfo.SetGetPurchaseType > 0)
                     {
                         this.fgcExecOrderStatus.SetData(RowNo, "PurchaseType", Ordinfo.SetGetPurchaseType.ToString());
                     }
@@ -177,7 +177,7 @@ namespace Trading
 
                     // A frequency of zero or below counts as unset. Underscores in the name become
                     // spaces in the grid.
-                    if (Ordinfo.SetGetFrequency > 0)
+                    if ((int)Ordinfo.SetGetFrequency > 0)
                     {
                         this.fgcExecOrderStatus.SetData(RowNo, "frequency", Ordinfo.SetGetFrequency.ToString().Replace('_', ' '));
                     }
@@ -192,7 +192,7 @@ namespace Trading
                     // A month combination is written only for quarterly, semi-annual and annual
                     // frequencies. Any other set frequency clears the cell. Underscores become
                     // dashes.
-                    if (Ordinfo.SetGetFrequency > 0)
+                    if ((int)Ordinfo.SetGetFrequency > 0)
                     {
                         if (Ordinfo.SetGetFrequency.ToString() == ("QUARTERLY"))
                         {

@@ -245,7 +245,7 @@ namespace Trading
                     if (currExchange.SetGetExgType.Equals("FO"))
                     {
                         l_orderBookRequest.setInstrumentType(m_ordStatusInfo.SetGetInstType);
-                        if (m_ordStatusInfo.SetGetExpDate != DateTime.MinValue)
+                        if ((DateTime)m_ordStatusInfo.SetGetExpDate != DateTime.MinValue)
                         { l_orderBookRequest.setExpirationDate(m_ordStatusInfo.SetGetExpDate); }
                         l_orderBookRequest.setStrikePrice((double)m_ordStatusInfo.SetGetStrikePrice);
                         l_orderBookRequest.setCallPut(m_ordStatusInfo.SetGetCallPut);
@@ -369,7 +369,7 @@ namespace Trading
                                 "p_FromDate" + Convert.ToChar(31) + " " + Convert.ToChar(30) +
                                 "p_ToDate" + Convert.ToChar(31) + " " + Convert.ToChar(30) +
                                 "p_InstrumentType" + Convert.ToChar(31) + ((m_ordStatusInfo.SetGetInstType == "") || (m_ordStatusInfo.SetGetInstType == null) ? " " : m_ordStatusInfo.SetGetInstType) + Convert.ToChar(30) +
-                                "p_ExpirationDate" + Convert.ToChar(31) + ((m_ordStatusInfo.SetGetExpDate == DateTime.MinValue) ? " " : m_ordStatusInfo.SetGetExpDate.ToString("yyyy-MM-dd")) + Convert.ToChar(30) +
+                                "p_ExpirationDate" + Convert.ToChar(31) + (((DateTime)m_ordStatusInfo.SetGetExpDate == DateTime.MinValue) ? " " : m_ordStatusInfo.SetGetExpDate.ToString("yyyy-MM-dd")) + Convert.ToChar(30) +
                                 "p_CallPut" + Convert.ToChar(31) + ((m_ordStatusInfo.SetGetCallPut == "") || (m_ordStatusInfo.SetGetCallPut == null) ? " " : m_ordStatusInfo.SetGetCallPut) + Convert.ToChar(30) +
                                 "p_Style" + Convert.ToChar(31) + ((m_ordStatusInfo.SetGetStyle == null) || (m_ordStatusInfo.SetGetStyle == "") ? " " : m_ordStatusInfo.SetGetStyle) + Convert.ToChar(30) +
                                 "p_StrikePrice" + Convert.ToChar(31) + m_ordStatusInfo.SetGetStrikePrice + Convert.ToChar(30) +

@@ -123,7 +123,7 @@ namespace Trading
                         fgcExecOrderStatus.SetData(SRowno, "style", Ordinfo.SetGetStyle);
                         // A strike of zero or less leaves the strike cell unchanged instead of
                         // showing 0.
-                        if (Ordinfo.SetGetStrikePrice > 0.0)
+                        if ((double)Ordinfo.SetGetStrikePrice > 0.0)
                         {
                             fgcExecOrderStatus.SetData(SRowno, "strikePrice", ((double)Ordinfo.SetGetStrikePrice).ToString(nPrecision));
                         }
@@ -215,7 +215,7 @@ namespace Trading
                         fgcExecOrderStatus.SetData(SRowno, "instType", Ordinfo.SetGetInstType);
                         fgcExecOrderStatus.SetData(SRowno, "callPut", Ordinfo.SetGetCallPut);
                         fgcExecOrderStatus.SetData(SRowno, "style", Ordinfo.SetGetStyle);
-                        if (Ordinfo.SetGetStrikePrice > 0.0)
+                        if ((double)Ordinfo.SetGetStrikePrice > 0.0)
                         {
                             fgcExecOrderStatus.SetData(SRowno, "strikePrice", ((double)Ordinfo.SetGetStrikePrice).ToString(nPrecision));
                         }

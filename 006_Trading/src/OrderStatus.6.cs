@@ -145,14 +145,14 @@ namespace Trading
                         fgcOrderStatus.SetData(SRowno, "style", Ordinfo.SetGetStyle);
                         // A strike price of zero or less leaves the cell unchanged rather than
                         // showing 0.
-                        if (Ordinfo.SetGetStrikePrice > 0)
+                        if ((double)Ordinfo.SetGetStrikePrice > 0)
                         {
                             fgcOrderStatus.SetData(SRowno, "strikePrice", Ordinfo.SetGetStrikePrice.ToString(nPrecision));
                         }
 
                         // DateTime is a value type, so only the MinValue test can match here; the
                         // null and empty-string comparisons are always false.
-                        if (Ordinfo.SetGetExpDate == System.DateTime.MinValue || Ordinfo.SetGetExpDate == null || Ordinfo.SetGetExpDate.Equals(""))
+                        if ((DateTime)Ordinfo.SetGetExpDate == System.DateTime.MinValue || Ordinfo.SetGetExpDate == null || Ordinfo.SetGetExpDate.Equals(""))
                         {
                         }
                         else
@@ -164,7 +164,7 @@ namespace Trading
                             // "24", assuming MonthType names match month numbers 1 to 12.
                             fgcOrderStatus.SetData(SRowno, "expDate", dt.Day.ToString("00") + mt.ToString() + dt.Year.ToString().Substring(2, 2));
                         }
-                        if (Ordinfo.SetGetTifdate == System.DateTime.MinValue || Ordinfo.SetGetTifdate == null || Ordinfo.SetGetTifdate.Equals(""))
+                        if ((DateTime)Ordinfo.SetGetTifdate == System.DateTime.MinValue || Ordinfo.SetGetTifdate == null || Ordinfo.SetGetTifdate.Equals(""))
                         {
                         }
                         else
@@ -186,7 +186,7 @@ namespace Trading
                     {
                         fgcOrderStatus.SetData(SRowno, "DPID", Ordinfo.SetGetDpId + "-" + Ordinfo.SetGetDPClientCode);
                     }
-                    if (Ordinfo.SetGetPurchaseType > 0)
+                    if ((int)Ordinfo.SetGetPurchaseType > 0)
                     {
                         fgcOrderStatus.SetData(SRowno, "PurchaseType", Ordinfo.SetGetPurchaseType.ToString());
                     }
@@ -199,7 +199,7 @@ namespace Trading
                     // The frequency cell and the schedule cells below are written only for values
                     // above zero, so on an update with no schedule they keep their earlier
                     // contents.
-                    if (Ordinfo.SetGetFrequency > 0)
+                    if ((int)Ordinfo.SetGetFrequency > 0)
                     {
                         // Underscores in the frequency name become spaces, e.g. SEMI_ANUALLY is
                         // shown as "SEMI ANUALLY".
@@ -213,7 +213,7 @@ namespace Trading
                     {
                         fgcOrderStatus.SetData(SRowno, "periodicity", Ordinfo.SetGetPeriodicity);
                     }
-                    if (Ordinfo.SetGetFrequency > 0) //if Frequency not received from backend - , don't display Month combination at all
+                    if ((int)Ordinfo.SetGetFrequency > 0) //if Frequency not received from backend - , don't display Month combination at all
                     {
                         if (Ordinfo.SetGetFrequency.ToString() == "QUARTERLY")
                         {
@@ -256,11 +256,11 @@ namespace Trading
                         fgcOrderStatus.SetData(SRowno, "instType", Ordinfo.SetGetInstType);
                         fgcOrderStatus.SetData(SRowno, "callPut", Ordinfo.SetGetCallPut);
                         fgcOrderStatus.SetData(SRowno, "style", Ordinfo.SetGetStyle);
-                        if (Ordinfo.SetGetStrikePrice > 0)
+                        if ((double)Ordinfo.SetGetStrikePrice > 0)
                         {
                             fgcOrderStatus.SetData(SRowno, "strikePrice", Ordinfo.SetGetStrikePrice.ToString(nPrecision));
                         }
-                        if (Ordinfo.SetGetExpDate == System.DateTime.MinValue || Ordinfo.SetGetExpDate == null || Ordinfo.SetGetExpDate.Equals(""))
+                        if ((DateTime)Ordinfo.SetGetExpDate == System.DateTime.MinValue || Ordinfo.SetGetExpDate == null || Ordinfo.SetGetExpDate.Equals(""))
                         {
                         }
                         else
@@ -269,7 +269,7 @@ namespace Trading
                             MonthType mt = (MonthType)dt.Month;
                             fgcOrderStatus.SetData(SRowno, "expDate", dt.Day.ToString("00") + mt.ToString() + dt.Year.ToString().Substring(2, 2));
                         }
-                        if (Ordinfo.SetGetTifdate == System.DateTime.MinValue || Ordinfo.SetGetTifdate == null || Ordinfo.SetGetTifdate.Equals(""))
+                        if ((DateTime)Ordinfo.SetGetTifdate == System.DateTime.MinValue || Ordinfo.SetGetTifdate == null || Ordinfo.SetGetTifdate.Equals(""))
                         {
                         }
                         else
@@ -287,7 +287,7 @@ namespace Trading
                     {
                         fgcOrderStatus.SetData(SRowno, "DPID", Ordinfo.SetGetDpId + "-" + Ordinfo.SetGetDPClientCode);
                     }
-                    if (Ordinfo.SetGetPurchaseType > 0)
+                    if ((int)Ordinfo.SetGetPurchaseType > 0)
                     {
                         fgcOrderStatus.SetData(SRowno, "PurchaseType", Ordinfo.SetGetPurchaseType.ToString());
                     }
@@ -296,7 +296,7 @@ namespace Trading
                     fgcOrderStatus.SetData(SRowno, "ClientCode2", Ordinfo.SetGetOrderingUserCode2);
                     fgcOrderStatus.SetData(SRowno, "ClientCode3", Ordinfo.SetGetOrderingUserCode3);
                     fgcOrderStatus.SetData(SRowno, "FolioNo", Ordinfo.SetGetFolioNumber);
-                    if (Ordinfo.SetGetFrequency > 0)
+                    if ((int)Ordinfo.SetGetFrequency > 0)
                     {
                         fgcOrderStatus.SetData(SRowno, "frequency", Ordinfo.SetGetFrequency.ToString().Replace('_', ' '));
                     }
@@ -308,7 +308,7 @@ namespace Trading
                     {
                         fgcOrderStatus.SetData(SRowno, "periodicity", Ordinfo.SetGetPeriodicity);
                     }
-                    if (Ordinfo.SetGetFrequency > 0) //if Frequency not received from backend - , don't display Month combination at all
+                    if ((int)Ordinfo.SetGetFrequency > 0) //if Frequency not received from backend - , don't display Month combination at all
                     {
                         if (Ordinfo.SetGetFrequency.ToString() == "QUARTERLY")
                         {

@@ -759,7 +759,7 @@ namespace Trading
                         l_UserPosition.setInstrumentType(l_info.SetGetInstType);
                         // The expiry is sent only when one was set, so a blank expiry does not
                         // filter on DateTime.MinValue.
-                        if (l_info.SetGetExpDate != DateTime.MinValue)
+                        if ((DateTime)l_info.SetGetExpDate != DateTime.MinValue)
                         {
                             l_UserPosition.setExpirationDate(l_info.SetGetExpDate);
                         }
