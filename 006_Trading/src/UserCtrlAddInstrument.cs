@@ -2387,7 +2387,7 @@ namespace Trading
             //Checks if # items to display is more than currently set
             int vertScrollBarWidth =
                         (cb.Items.Count > cb.MaxDropDownItems)
-                        ? SystemInformation.VerticalScrollBarWidth : 0;
+                        ? System.Windows.Forms.SystemInformation.VerticalScrollBarWidth : 0;
             //Loop through list items and check size of each items.
             //set the width of the dropDown with the width of largest item.
             int newWidth;
