@@ -83,11 +83,22 @@ namespace Trading
         private void mnuCustomerCare_Click(object sender, EventArgs e)
         {
             ToggleWorkspace("Customer Care", mnuCustomerCare);
+            NavigateWebWorkspace("Customer Care", mnuCustomerCare);
         }
 
         private void OnStartPage_Click(object sender, EventArgs e)
         {
             ToggleWorkspace("Start Page", mnuStartPage);
+            NavigateWebWorkspace("Start Page", mnuStartPage);
+        }
+
+        /// <summary>A web page workspace just shown loads the page its form was given.</summary>
+        private void NavigateWebWorkspace(string strName, ToolStripMenuItem mnu)
+        {
+            if (mnu.Checked)
+            {
+                ((CustomerCareWsp)m_Workspaces[strName].m_wrkSpcForms[0]).NavigateToPage();
+            }
         }
 
         /// <summary>
