@@ -1638,7 +1638,7 @@ namespace OnlineClientReports
                     {
                         frmTradeCodes showTrdCds = new frmTradeCodes();
                         showTrdCds.fgcTradeCode.DataSource = dView;
-                        showTrdCds.fgcTradeCode.Cols[2].Visible = false;
+                        showTrdCds.fgcTradeCode.ColumnCollection[2].Visible = false;
                         showTrdCds.ShowDialog();
                         if (!showTrdCds.strTrdCode.Equals(""))
                         {
