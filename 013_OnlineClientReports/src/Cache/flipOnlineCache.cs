@@ -4,7 +4,7 @@ using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Order.Response;
 using OMSMessagingAPI.Messages.Report.Response;
-using OnlineClientReports.FBLogging;
+using flipBoost.FBLogging;
 
 namespace OnlineClientReports.Cache
 {
