@@ -120,7 +120,7 @@ namespace Trading
             this.PerformLayout();
         }
 
-        protected System.Windows.Forms.Label lblTrade;
+        private System.Windows.Forms.Label lblTrade;
         private System.Windows.Forms.Label lblSymbol;
         private System.Windows.Forms.Label lblClient;
         private System.Windows.Forms.TextBox txtClient;
