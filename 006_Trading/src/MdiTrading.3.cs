@@ -14,7 +14,6 @@ using C1.Win.C1FlexGrid;
 using OMSMessagingAPI;
 using FEAPI;
 using OneTouch;
-using TickerPanel;
 using Trading;
 
 namespace Trading
