@@ -12,8 +12,8 @@ namespace Trading
         public OrderInfo smrt_OrdInfoLeg1 = new OrderInfo();
         public OrderInfo smrt_OrdInfoLeg12 = new OrderInfo();
         public OrderInfo smrt_OrdInfoLeg3 = new OrderInfo();
-        SmartPlusOrder objsmartorder;
-        public SmartOrderConfirmation(SmartPlusOrder objsmartordr)
+        CoverOrder objsmartorder;
+        public SmartOrderConfirmation(CoverOrder objsmartordr)
         {
             InitializeComponent();
             objsmartorder = objsmartordr;
@@ -149,7 +149,7 @@ namespace Trading
         private void btnconfrm_Click(object sender, EventArgs e)
         {
 
-            // Only records the choice on the owning SmartPlusOrder, which reads b_submit after the
+            // Only records the choice in the owning CoverOrder's b_submit, for it to read after the
             // dialog closes. Nothing is sent from here.
             objsmartorder.b_submit = true;
             this.Close();

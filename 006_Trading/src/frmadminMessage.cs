@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Apache.NMS;
 using Flip_Alert;
+using QuickSMS;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;

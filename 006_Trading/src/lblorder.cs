@@ -12,7 +12,7 @@ namespace Trading
     /// </summary>
     public class lblorder : UserControl
     {
-        private OneCancelsOther objOCOorder;
+        private CoverOrder objOCOorder;
         private IContainer components = null;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label lblOutput;
@@ -27,7 +27,7 @@ namespace Trading
         public OrderInfo smrt_OrdInfoLeg3 = new OrderInfo();
         private SubscriptionRequest SubscripReqSingle = new SubscriptionRequest(SubscriptionReqType.Normal);
 
-        public lblorder(OneCancelsOther objOCOordr)
+        public lblorder(CoverOrder objOCOordr)
         {
             this.InitializeComponent();
             this.objOCOorder = objOCOordr;
