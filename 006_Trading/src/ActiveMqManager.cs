@@ -2,12 +2,12 @@ using Apache.NMS;
 
 namespace Trading
 {
-    /// <summary>One request-reply channel to the message broker: its session, producer, reply queue and reply consumer.</summary>
+    /// <summary>One request-reply channel on the message broker: the session, the producer of the last request, and the temporary reply queue with its consumer.</summary>
     public class ActiveMqManager
     {
-        public ISession SetGetAmqSession { get; set; }
-        public IMessageProducer SetGetAmqMessageProducer { get; set; }
-        public IDestination AmqReplyDestination { get; set; }
-        public IMessageConsumer AmqConsumer { get; set; }
+        public ISession SetGetAmqSession;
+        public IMessageProducer SetGetAmqMessageProducer;
+        public ITemporaryQueue AmqReplyDestination;
+        public IMessageConsumer AmqConsumer;
     }
 }

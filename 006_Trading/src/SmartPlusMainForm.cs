@@ -42,9 +42,4 @@ namespace Trading
             m_CoverOrder.FillOrder(true, OrdInfoleg0, OrdInfoleg2 ?? OrdInfoleg1 ?? new OrderInfo());
         }
     }
-
-    public partial class MdiTrading
-    {
-        public SmartPlusMainForm m_newSmartmain;
-    }
 }

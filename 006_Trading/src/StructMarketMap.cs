@@ -1,14 +1,13 @@
 using C1.Win.C1FlexGrid.Classic;
-using FEAPI;
 
 namespace Trading
 {
-    /// <summary>One market map tile (MultiMarketMap, keyed by RIC): its instrument, record, updater and grid.</summary>
+    /// <summary>One tile of the market map: the contract, its record and updater, and the grid that shows it.</summary>
     public struct StructMarketMap
     {
-        public SelectedSymbol Symbol;
         public CiRecord CRec;
         public RecordUpdater RecUpdate;
+        public SelectedSymbol Symbol;
         public C1FlexGridClassic cflg;
     }
 }

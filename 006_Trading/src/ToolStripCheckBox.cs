@@ -1,15 +1,24 @@
 using System;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 
 namespace Trading
 {
-    /// <summary>A check box on a tool strip or status strip (the order book's "HO Server" and "Show Filter Bar").</summary>
+    /// <summary>A check box that sits in a tool strip or status strip (the order book's "HO Server" and filter switches).</summary>
+    [ToolStripItemDesignerAvailability(ToolStripItemDesignerAvailability.ToolStrip | ToolStripItemDesignerAvailability.StatusStrip)]
     public class ToolStripCheckBox : ToolStripControlHost
     {
+        public event EventHandler CheckedChanged;
+
         public ToolStripCheckBox()
             : base(new CheckBox())
         {
-            CheckBox.CheckedChanged += (s, e) => CheckedChanged?.Invoke(this, e);
+            CheckBox.BackColor = System.Drawing.Color.Transparent;
+            CheckBox.CheckedChanged += delegate(object sender, EventArgs e)
+            {
+                if (CheckedChanged != null)
+                    CheckedChanged(this, e);
+            };
         }
 
         public CheckBox CheckBox
@@ -22,7 +31,5 @@ namespace Trading
             get { return CheckBox.Checked; }
             set { CheckBox.Checked = value; }
         }
-
-        public event EventHandler CheckedChanged;
     }
 }
