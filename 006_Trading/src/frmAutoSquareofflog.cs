@@ -3,7 +3,6 @@ namespace Trading
     using C1.Win.C1FlexGrid.Classic;
     using OMSMessagingAPI.Messages;
     using OMSMessagingAPI.Messages.RMS.Request;
-    using OMSMessagingAPI.Messages.RMS.Response;
     using OMSMessagingAPI.Messages.Report.Request;
     using OMSMessagingAPI.Messages.Report.Response;
     using OMSMessagingAPI.Services;
