@@ -9,9 +9,10 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using ChartsData;
+using Charts;
 using Plots;
 
-namespace Charts {
+namespace Charts.ManagedSymbols {
 	/// <summary>
 	/// Bars of a ChartSymbol read from its server: daily text "yyyy-MM-dd;open;high;low;close;volume"
 	/// records separated by '|', or intraday binary 'G' records (2-byte minute of today, then open,
@@ -55,6 +56,10 @@ namespace Charts {
 		}
 		static int int4(byte[] b, int p) { return (b[p] << 24) | (b[p + 1] << 16) | (b[p + 2] << 8) | b[p + 3]; }
 	}
+}
+
+namespace Charts {
+	using Charts.ManagedSymbols;
 
 	/// <summary>
 	/// A chart with its commands as ready-made toolbar buttons and menu items (each property

@@ -77,12 +77,12 @@ namespace Charts {
 	}
 
 	public abstract class Indicator : Plot {
-		IndicatorRenderer[] r;
+		/// <summary>
+		/// Asked of the subclass on each use: its renderers are made in its constructor, after this
+		/// base constructor has run.
+		/// </summary>
+		IndicatorRenderer[] r { get { return GetRenderers(); } }
 		protected string title = "Indicator";
-
-		public Indicator() {
-			r = GetRenderers();
-		}
 
 		protected abstract IndicatorRenderer[] GetRenderers();
 		protected abstract EditItem[] GetParameters(int pnumber);

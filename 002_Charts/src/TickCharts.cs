@@ -171,5 +171,5 @@ namespace TickCharts {
 	}
 }
 
-namespace Charts.ConditionalLib { }
-namespace Charts.ManagedSymbols { }
+// Holds no type the program uses; the marker lets `using Charts.ConditionalLib;` bind.
+namespace Charts.ConditionalLib { class Marker { } }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Charts;
+using ChartsData;
 using System.Drawing;
 
 namespace Trading
