@@ -1,0 +1,60 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Charts;
+using FlipChart;
+using Xunit;
+
+namespace Trading.Tests.Charts
+{
+    public class FlipChartTests
+    {
+        /// <summary>A symbol whose end-of-day bars come from the test's local server.</summary>
+        class EodSymbol : Symbol
+        {
+            public string Url;
+            public ManualResetEvent Ready = new ManualResetEvent(false);
+            public override void Load(bool intraday) { data = new Data("T", intraday, this, 60); data.Load(); }
+            public override void DataReady() { Ready.Set(); }
+            public override string getEODURL() { return Url; }
+            public override string getIntradayURL() { return ""; }
+            public override string getIntradayURL2(string cont) { return ""; }
+            public override void Dispose() { }
+        }
+
+        [Fact]
+        public void EodBarsFromTheServerShowInTheViewer()
+        {
+            TcpListener t = new TcpListener(IPAddress.Loopback, 0);
+            t.Start();
+            int port = ((IPEndPoint)t.LocalEndpoint).Port;
+            t.Stop();
+            using (HttpListener server = new HttpListener())
+            {
+                server.Prefixes.Add("http://localhost:" + port + "/");
+                server.Start();
+                server.BeginGetContext(r =>
+                {
+                    HttpListenerContext c = server.EndGetContext(r);
+                    // Out of order, and volume with a fraction.
+                    byte[] body = Encoding.ASCII.GetBytes("2024-01-03;11;13;10;12;700.5|2024-01-02;10;12;9;11;500|");
+                    c.Response.OutputStream.Write(body, 0, body.Length);
+                    c.Response.Close();
+                }, null);
+                EodSymbol sym = new EodSymbol { Url = "http://localhost:" + port + "/eod" };
+                ChartViewer viewer = new ChartViewer();
+                viewer.ChangePeriod(86400);
+                // Started from a pool thread, the loader reports there rather than to the test's context.
+                System.Threading.Tasks.Task.Run(() => sym.Load(false)).Wait();
+                Assert.True(sym.Ready.WaitOne(10000));
+                viewer.SetData(sym);
+                ChartData d = viewer.Chart.Data;
+                Assert.Equal(new[] { ChartTime.Time(2024, 1, 2), ChartTime.Time(2024, 1, 3) }, d.Datetime);
+                Assert.Equal(new float[] { 11.005f, 12.005f }, d.Close);
+                Assert.Equal(new float[] { 500, 700 }, d.Volume);
+            }
+        }
+    }
+}
