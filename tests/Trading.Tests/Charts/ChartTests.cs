@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Windows.Forms;
 using System.Xml;
 using Charts;
 using Xunit;
@@ -108,6 +109,40 @@ namespace Trading.Tests.Charts
             Assert.Equal(2, loaded.Panels.Count);
             Assert.Equal("PCHN(5)", loaded.Panels[0].Plots[1].Legends()[0].Spans[0].Caption);
             Assert.Equal("ULTO(7,14,28)", loaded.Panels[1].Plots[0].Legends()[0].Spans[0].Caption);
+        }
+
+        [Fact]
+        public void RaffRegressionSnapsItsAnchorsToTheFittedLine()
+        {
+            Chart chart = new Chart();
+            chart.Size = new Size(400, 300);
+            chart.SetData(new TestData(new float[] { 10, 11, 12, 13, 14, 15 }));
+            int t0 = ChartTime.Time(2024, 1, 1), t5 = t0 + 5 * 86400;
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<chart period='86400' log='false'><panel><note type='Charts.RaffRegression'>" +
+                "<point><time>" + t5 + "</time><value>60</value></point><point><time>" + t0 + "</time><value>50</value></point>" +
+                "<extend>true</extend></note></panel></chart>");
+            chart.Load(doc);
+            using (Bitmap bmp = new Bitmap(400, 300)) chart.DrawToBitmap(bmp, new Rectangle(0, 0, 400, 300));
+            // Closes 10..15 fit value = 9 + x for x = 1..6: the later anchor gets 15, the earlier 10.
+            XmlNode note = chart.Save(true).SelectSingleNode("//note");
+            Assert.Equal("15", note.SelectNodes("point/value")[0].InnerText);
+            Assert.Equal("10", note.SelectNodes("point/value")[1].InnerText);
+            Assert.Equal("true", note.SelectSingleNode("extend").InnerText);
+        }
+
+        [Fact]
+        public void LogMenuItemSwitchesTheScaleAndTheButtonFollows()
+        {
+            ChartView cv = new ChartView();
+            ToolStripMenuItem log = (ToolStripMenuItem)cv.LogScaleMenuItem.DropDownItems[1];
+            Assert.Equal("Linear", cv.LogScaleButton.Text);
+            log.PerformClick();
+            Assert.True(cv.Chart.LogScale);
+            Assert.Equal("Log", cv.LogScaleButton.Text);
+            Assert.NotNull(cv.LogScaleButton.Image);
+            Assert.True(log.Checked);
+            Assert.False(((ToolStripMenuItem)cv.LogScaleMenuItem.DropDownItems[0]).Checked);
         }
 
         class Near : System.Collections.Generic.IEqualityComparer<float>
