@@ -27,6 +27,8 @@ namespace Trading.Tests.Charts
         public override void Aggregate(int period) { Aggregate(period, dt.Length, dt, o, h, l, c, v); }
     }
 
+    // WinForms under Mono crashes when test classes build controls on parallel threads.
+    [Collection("WinForms")]
     public class ChartTests
     {
         static readonly float[] Close = { 10, 11, 12, 11, 13, 14 };

@@ -9,6 +9,8 @@ using Xunit;
 
 namespace Trading.Tests.Charts
 {
+    // WinForms under Mono crashes when test classes build controls on parallel threads.
+    [Collection("WinForms")]
     public class FlipChartTests
     {
         /// <summary>A symbol whose end-of-day bars come from the test's local server.</summary>
@@ -46,8 +48,10 @@ namespace Trading.Tests.Charts
                 EodSymbol sym = new EodSymbol { Url = "http://localhost:" + port + "/eod" };
                 ChartViewer viewer = new ChartViewer();
                 viewer.ChangePeriod(86400);
-                // Started from a pool thread, the loader reports there rather than to the test's context.
-                System.Threading.Tasks.Task.Run(() => sym.Load(false)).Wait();
+                // Started from a thread with no synchronization context, the loader reports on the thread pool.
+                Thread th = new Thread(() => sym.Load(false));
+                th.Start();
+                th.Join();
                 Assert.True(sym.Ready.WaitOne(10000));
                 viewer.SetData(sym);
                 ChartData d = viewer.Chart.Data;
