@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 
-using Flip;
 using Flip_Alert;
 using AutoUpdaterLib;
-using Trading.CommonClasses;
-using Trading.OneTouchOrder.CommonClasses;
 
 namespace Trading
 {
@@ -18,7 +15,7 @@ namespace Trading
     public class VirtlAlertMdi : VirtlAlert
     {
         private MdiTrading m_frmMdi;
-        private Messaging m_Messaging;
+        private OMS.Messaging.Messaging m_Messaging;
         /// <summary>
         /// The Messaging instance is built with this object as its alert sink, so m_frmMdi must be
         /// set before it can receive alerts.
@@ -26,7 +23,7 @@ namespace Trading
         public VirtlAlertMdi(MdiTrading frmMdi)
         {
             m_frmMdi = frmMdi;  //this assignment happens only once
-            m_Messaging = new Messaging(this); //this assignment happens only once
+            m_Messaging = new OMS.Messaging.Messaging(this); //this assignment happens only once
         }
         public override void ShowAlertMessage(MsgStruct Message)
         {
@@ -251,7 +248,7 @@ namespace Trading
 
                     // For spread orders the spread price replaces the plain price. If the reply
                     // has no spread price, the plain price set just above is kept.
-                    if (StatusDTO.getOrderSubType() == OrderSubType.SPREAD)
+                    if (StatusDTO.getOrderSubType() == (int)OrderSubType.SPREAD)
                     {
                         ORInfo.SetGetPrice = CheckOrdInfoUpdation(ORInfo.SetGetPrice, StatusDTO.getSpreadPrice());
                     }
@@ -266,9 +263,9 @@ namespace Trading
                     ORInfo.SetGetstrOrdStatus = CheckOrdInfoUpdation(ORInfo.SetGetstrOrdStatus, StatusDTO.getOrderStatus()).ToString();
 
                     //Pending Qty becomes zero in these cases, irrespective of Action Types...
-                    if (ORInfo.SetGetstrOrdStatus == enumOrderStatus.REJECTED ||
-                        ORInfo.SetGetstrOrdStatus == enumOrderStatus.CANCELLED ||
-                        ORInfo.SetGetstrOrdStatus == enumOrderStatus.A_CANCELLED)
+                    if (Convert.ToString(ORInfo.SetGetstrOrdStatus) == ((int)OrdStatus.REJECTED).ToString() ||
+                        Convert.ToString(ORInfo.SetGetstrOrdStatus) == ((int)OrdStatus.CANCELLED).ToString() ||
+                        Convert.ToString(ORInfo.SetGetstrOrdStatus) == ((int)OrdStatus.A_CANCELLED).ToString())
                     {
                         ORInfo.SetGetPendingQty = "0";
                     }
@@ -309,7 +306,7 @@ namespace Trading
                     if (MdiTrading.m_ActiveWorkSpc != null)
                     {
                         // Method to update (Offline Report) response
-                        if (MdiTrading.m_ActiveWorkSpc.m_wrkSpcStyle.ToString() == Flip_API.PropertyList.enumWorkSpaceStyle.STYLE_CASCADE.ToString())
+                        if (MdiTrading.m_ActiveWorkSpc.m_wrkSpcStyle.ToString() == WorkSpaceStyle.STYLE_CASCADE.ToString())
                         {
                             OfflineReport m_frmOffReport;
                             foreach (Form frm in MdiTrading.m_ActiveWorkSpc.m_wrkSpcForms)
@@ -362,7 +359,7 @@ namespace Trading
                         ORInfo.SetGetQty = CheckOrdInfoUpdation(ORInfo.SetGetQty, StatusDTO.getQty());
                         ORInfo.SetGetDiscQty = CheckOrdInfoUpdation(ORInfo.SetGetDiscQty, StatusDTO.getDiscloseQty());
                         ORInfo.SetGetPrice = CheckOrdInfoUpdation(ORInfo.SetGetPrice, StatusDTO.getPrice());
-                        if (StatusDTO.getOrderSubType() == OrderSubType.SPREAD)
+                        if (StatusDTO.getOrderSubType() == (int)OrderSubType.SPREAD)
                         {
                             ORInfo.SetGetPrice = CheckOrdInfoUpdation(ORInfo.SetGetPrice, StatusDTO.getSpreadPrice());
                         }
@@ -376,9 +373,9 @@ namespace Trading
                         ORInfo.SetGetReducedQty = CheckOrdInfoUpdation(ORInfo.SetGetReducedQty, StatusDTO.getReducedQty());
                         ORInfo.SetGetstrOrdStatus = CheckOrdInfoUpdation(ORInfo.SetGetstrOrdStatus, StatusDTO.getOrderStatus());
                         //Pending Qty becomes zero in these cases, irrespective of Action Types...
-                        if (ORInfo.SetGetstrOrdStatus == enumOrderStatus.REJECTED ||
-                            ORInfo.SetGetstrOrdStatus == enumOrderStatus.CANCELLED ||
-                            ORInfo.SetGetstrOrdStatus == enumOrderStatus.A_CANCELLED)
+                        if (Convert.ToString(ORInfo.SetGetstrOrdStatus) == ((int)OrdStatus.REJECTED).ToString() ||
+                            Convert.ToString(ORInfo.SetGetstrOrdStatus) == ((int)OrdStatus.CANCELLED).ToString() ||
+                            Convert.ToString(ORInfo.SetGetstrOrdStatus) == ((int)OrdStatus.A_CANCELLED).ToString())
                         {
                             ORInfo.SetGetPendingQty = "0";
                         }
@@ -444,7 +441,7 @@ namespace Trading
 
                         if (MdiTrading.m_ActiveWorkSpc != null)
                         {
-                            if (MdiTrading.m_ActiveWorkSpc.m_wrkSpcStyle.ToString() == Flip_API.PropertyList.enumWorkSpaceStyle.STYLE_CASCADE.ToString())
+                            if (MdiTrading.m_ActiveWorkSpc.m_wrkSpcStyle.ToString() == WorkSpaceStyle.STYLE_CASCADE.ToString())
                             {
                                 OrderStatus m_frmOrderStatus;
                                 foreach (Form frm in MdiTrading.m_ActiveWorkSpc.m_wrkSpcForms)

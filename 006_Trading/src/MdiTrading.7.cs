@@ -7,50 +7,13 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using C1.Win.C1Command;
-using FeedEngine.Api;
-using OMS.Amqp;
-using OMS.HostIO;
 using OMS.Messaging;
-using Trading.BarChart;
-using Trading.BarChart520;
-using Trading.Charts;
-using Trading.classes;
-using Trading.Common;
-using Trading.CommonControls;
-using Trading.DataStore;
-using Trading.DataStore.MarginViolation;
-using Trading.Dde;
-using Trading.Default;
-using Trading.Fidessa;
-using Trading.LKLabel;
-using Trading.MBPXTypes;
-using Trading.Models.SGXOldDiffusion;
-using Trading.Plugins.Cash;
-using Trading.Plugins.MarginCalculator;
-using Trading.Preferences;
-using Trading.RIMES;
-using Trading.SegTest;
-using Trading.SegTest.BarChart_521;
-using Trading.SegTest.MBP;
-using Trading.TickCharts;
-using Trading.Tooltips;
-using Trading.TradeOrder;
-using Trading.UDP_Order;
-using Trading.WorkSpaceManager;
-using Trading.WorkSpaceManager.Forms;
-using Trading.WorkspaceTelerikReport;
 using AutoUpdaterLib;
 using Charts.ConditionalLib;
-using Credit_Request;
-using CustomerCare;
 using flipBoost;
-using Flip;
-using Flip.Changelog;
 using Flip_Alert;
-using Graph;
 using GTLChat;
 using PluginInterface;
-using TouchScreenKeyboard;
 
 namespace Trading
 {
@@ -902,11 +865,11 @@ namespace Trading
 						if (curSym.IsBlankRow)
 							return;
 					}
-					if (!string.IsNullOrEmpty(this.strThemes))
+					if (!string.IsNullOrEmpty(strThemes))
 					{
 						if (frmApplyThemes == null)
 							frmApplyThemes = new ApplyThemes(this);
-						frmApplyThemes.SetThemesInForms(frmOrderStatus, this.strThemes);
+						frmApplyThemes.SetThemesInForms(frmOrderStatus, strThemes);
 					}
 					RecalcLayout(frmOrderStatus);
 					sr.LoadFormProperties(frmOrderStatus);

@@ -12,12 +12,12 @@ using System.Linq;
 using System.Timers;
 
 using Trading;
-using CommonFrontEnd;
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Classic;
 using C1.Win.C1Chart;
 using Microsoft.Win32;
 using System.Management;
+using IBSplash;
 
 using C1.Win.C1Command;
 

@@ -9,20 +9,8 @@ using System.Resources;
 using System.Reflection;
 using System.Diagnostics.Contracts;
 using System.Globalization;
-using TandC;
-using TradingTerminal;
-using ics;
 using IBSplash;
-using iAlerter;
-using flipGraph;
-using Notifier;
-using StaticExchanges;
-using ChartFrame;
-using OmitCollectn;
-using AxisInfo;
 using Trading;
-using Activation;
-using FlipGuard;
 
 namespace Trading
 {
@@ -247,7 +235,7 @@ namespace Trading
         private void mnuSpreadOrder_Click(object sender, EventArgs e)
         {
             CiRecord cirec = null;
-            CustomerInfo nitmpRecord = m_ActiveWorkSpc.m_CustomerInfo;
+            CustomInfo nitmpRecord = m_ActiveWorkSpc.m_CustomerInfo;
             cirec = m_ActiveWorkSpc.GetActiveRow();
             // With no active row, the last remembered row m_OldCirec is used.
             if (cirec == null)
@@ -421,7 +409,7 @@ namespace Trading
             mnuExercise.Checked = !mnuExercise.Checked;
             if (this.frmExercise == null)
             {
-                this.frmExercise = new Exercise();
+                this.frmExercise = new Exercise(this);
                 RecalcLayout(frmExercise);
                 this.frmExercise.FormClosed += new FormClosedEventHandler(frmExercise_FormClosed);
             }

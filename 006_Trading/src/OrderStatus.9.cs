@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using C1.Win.C1FlexGrid;
 using System.Diagnostics;
-using Evromex;
 using C1.Win.C1FlexGrid.Classic;
 using Trading;
 using OMSMessagingAPI.Messages;
@@ -353,7 +352,7 @@ namespace Trading
 
                 // The message is stamped with the server time, not local time.
                 pData.Time = MdiTrading.M_ServerTime.ToString("HH:mm:ss");
-                MdiTrading.m_EvromexBooster.messages.insertMessage(pData);
+                MdiTrading.m_FlipBooster.messages.insertMessage(pData);
 
                 frmMdi.SetStausMessage(sMessage + " " + sProductDetails, Color.DarkRed);
 

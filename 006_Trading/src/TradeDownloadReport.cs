@@ -6,12 +6,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using Utility;
-using TransactionAPIClass;
 using C1.Win.C1Command;
 using C1.Win.C1FlexGrid;
 using Microsoft.VisualBasic;
-using Flip;
 using C1.Win.C1FlexGrid.Classic;
 
 using OMSMessagingAPI.Messages;
@@ -475,7 +472,7 @@ namespace Trading
             oMSGeneralReportRequestDTO.setGeneralReportStr(strRequestFilter);
             ReportResponse re = (ReportResponse)MdiTrading.ltOMSService.oMSGeneralReportRequestDTO(oMSGeneralReportRequestDTO);
             // For any other error code the grid stays cleared, and nothing is shown or logged.
-            if (re.getDTOHeader().getErrorCode() == (int)ErrorCodes.OMS_OK)
+            if (re.getDTOHeader().getErrorCode() == 0)
             {
                 System.Data.DataTable ordData = re.getDataset().Tables["Result"];
                 FillOrder(ordData);

@@ -5,12 +5,9 @@ using System.Data;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using Credit.CreditBLL;
 using FEAPI;
 using Logging;
-using MdiF;
 using C1.Win.C1FlexGrid;
-using SAL = Logging.Logging;
 
 #endregion
 
@@ -266,7 +263,7 @@ namespace Trading
             // The type is set again because StopSubsribe switches this same request object to
             // Unsubscribe.
             SubscripReq.RequestType = SubscriptionReqType.Position;
-            FEAPI.MdsRequests.Subscribe(SubscripReq);
+            MdsRequests.Subscribe(SubscripReq);
         }
 
         public void UpdateMktRate(CiRecord ciRecord)
@@ -305,7 +302,7 @@ namespace Trading
         {
             // This reuses the request built in bind, so it covers every instrument added there.
             SubscripReq.RequestType = SubscriptionReqType.Unsubscribe;
-            FEAPI.MdsRequests.Subscribe(SubscripReq);
+            MdsRequests.Subscribe(SubscripReq);
         }
 
         private void btnRefresh_Click(object sender, EventArgs e)

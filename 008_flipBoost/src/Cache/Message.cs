@@ -1,16 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Flip;
 using System.Data.OleDb;
 using System.Data;
 using System.Threading;
-using flipBoost.DataBase;
+using OnlineClientReports.DataBase;
 using flipBoost.FBLogging;
 
 namespace flipBoost.Cache
 {
-    public class Message
+    public partial class Message
     {
         /// <summary>
         /// Static, so every Message instance feeds one shared queue. The queue itself is also the

@@ -5,9 +5,8 @@ using System.Data.OleDb;
 using System.Threading;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
-using OMSMessagingAPI.Messages.Security.Response;
 using OMSMessagingAPI.Messages.Order.Response;
-using OnlineClientReports.FBLogging;
+using flipBoost.FBLogging;
 
 namespace OnlineClientReports.Cache
 {

@@ -2,10 +2,9 @@ using System;
 using System.Data.OleDb;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
-using OMSMessagingAPI.Messages.Security.Response;
 using OMSMessagingAPI.Messages.Order.Response;
 using OMSMessagingAPI.Messages.Report.Response;
-using OnlineClientReports.FBLogging;
+using flipBoost.FBLogging;
 
 namespace OnlineClientReports.Cache
 {
