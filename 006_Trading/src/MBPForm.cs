@@ -19,13 +19,10 @@ namespace Trading
             LoadInitialData(a_SelectedSymbol);
         }
 
-        /// <summary>Redraws the depth and values with the latest quote of the shown symbol.</summary>
+        /// <summary>Lays the depth and value fields out again (captions in the current language) for the shown symbol.</summary>
         public void updateMbpFields()
         {
-            if (m_MWrecord.p_RIC != null && !m_MWrecord.p_RIC.Equals(""))
-            {
-                UpdateWatch(m_MWrecord);
-            }
+            setFlexGrid();
         }
     }
 }
