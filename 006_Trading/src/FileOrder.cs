@@ -317,17 +317,17 @@ namespace Trading
                 info2.SetGetProtectionPerc = 1;
                 info2.SetGetOrdering_User_id = MdiTrading.loginID;
                 info2.SetGetProduct_type = "CASH";
-                info2.SetGetSendOrderType = OrderInfo.SendOrderType.NORMAL;
+                info2.SetGetSendOrderType = (int)MdiTrading.OrdType.New;
                 // A non-numeric role id throws here and makes the line fail to parse.
                 if (int.Parse(MdiTrading.UserDetails.SetGetRoleID) >= 60)
                 {
-                    info2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.Admin;
+                    info2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_CC;
                 }
                 else
                 {
-                    info2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.APP;
+                    info2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_THICK_TRD;
                 }
-                info2.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.Cash;
+                info2.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.CM;
                 info2.SetGetOrderSubType = "26";
                 info2.SetGetorder_source = "FILE";
                 // The indexer throws when BSE is not loaded, so the line is rejected rather than
@@ -427,15 +427,15 @@ namespace Trading
                 }
                 info.SetGetOrderSubType = "26";
                 info.SetGetorder_source = "FILE";
-                info.SetGetSendOrderType = OrderInfo.SendOrderType.NORMAL;
+                info.SetGetSendOrderType = (int)MdiTrading.OrdType.New;
                 info.SetGetOrdering_User_id = MdiTrading.loginID;
                 if (int.Parse(MdiTrading.UserDetails.SetGetRoleID) >= 60)
                 {
-                    info.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.Admin;
+                    info.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_CC;
                 }
                 else
                 {
-                    info.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.APP;
+                    info.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_THICK_TRD;
                 }
                 // A blank scrip code is looked up from the symbol fields, but only when the
                 // exchange is loaded. Otherwise it stays blank.
@@ -522,16 +522,16 @@ namespace Trading
                 info2.SetGetRemarks = this.GetVal(strArray[0x10]).ToString();
                 info2.SetGetOrdering_User_id = MdiTrading.loginID;
                 info2.SetGetProduct_type = "CASH";
-                info2.SetGetSendOrderType = OrderInfo.SendOrderType.NORMAL;
+                info2.SetGetSendOrderType = (int)MdiTrading.OrdType.New;
                 if (int.Parse(MdiTrading.UserDetails.SetGetRoleID) >= 60)
                 {
-                    info2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.Admin;
+                    info2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_CC;
                 }
                 else
                 {
-                    info2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.APP;
+                    info2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_THICK_TRD;
                 }
-                info2.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.Cash;
+                info2.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.CM;
                 info2.SetGetOrderSubType = "26";
                 info2.SetGetorder_source = "FILE";
                 SelectedSymbol symbol = new SelectedSymbol {

@@ -86,7 +86,7 @@ namespace Trading
 
             cmbTradeCode.Items.Clear();
             // GetMargin checks typed client codes against these items for role ID 50.
-            frmMdi.m_ClientDetails.GetClientCode(ref cmbTradeCode);
+            MdiTrading.m_ClientDetails.GetClientCode(ref cmbTradeCode);
 
             if (MdiTrading.UserDetails != null)
             {

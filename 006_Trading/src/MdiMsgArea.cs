@@ -184,7 +184,7 @@ namespace Trading
                 string strLastRatePrecision = "";
 
                 // Dont pop up MIS Due to Surveilance and Margin checks
-                if (a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.MIS_STOCK_RESTRICTION)
+                if ((FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.MIS_STOCK_RESTRICTION)
                     return;
                 if (MdiTrading.CurrentExchanges.ContainsKey(a_Trdinfo.SetGetExchange) == true)
                     exchange = (ExchangeHelper)MdiTrading.CurrentExchanges[a_Trdinfo.SetGetExchange];
@@ -195,7 +195,7 @@ namespace Trading
 
                 // For a pending trigger, the order's requested price and quantity are shown
                 // instead of the current ones, but only when both are present.
-                if (a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.PENDING_TRIGGER_NOTIFIED && a_Trdinfo.SetGetOrdReqPrice != null && a_Trdinfo.SetGetOrdReqQty != null)
+                if ((FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.SUSPEND_ORDER_CONFIRM && a_Trdinfo.SetGetOrdReqPrice != null && a_Trdinfo.SetGetOrdReqQty != null)
                 {
                     strPrice = Convert.ToDouble(a_Trdinfo.SetGetOrdReqPrice).ToString(Precision);
                     strQty = (a_Trdinfo.SetGetOrdReqQty).ToString();
@@ -210,26 +210,26 @@ namespace Trading
 
                 // A stop-loss trigger wins over every status text and shows the trigger price, for
                 // example "<reply text> @ 101.50".
-                if (a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.STOPLOSS_TRIGGER_NOTIFIED)
+                if ((FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.STOP_LOSS_TRIGGER)
                 {
                     strClient = MdiTrading.resources.GetString(a_Trdinfo.SetGetOrderReply_type.ToString()) + " @ " + strTriggerPrice;
                 }
                 else
-                    if (a_Trdinfo.SetGetOrder_type == Messages.FieldType.OrderTypeValues.CNVT_TO_MARKET_ORDER || a_Trdinfo.SetGetOrder_type == Messages.FieldType.OrderTypeValues.CNVT_TO_LIMIT_ORDER || a_Trdinfo.SetGetOrder_type == Messages.FieldType.OrderTypeValues.CNVT_TO_SLM_ORDER)
+                    if ((FieldType.OrderTypeValue)a_Trdinfo.SetGetOrder_type == FieldType.OrderTypeValue.CNVT_TO_MARKET_ORDER || (FieldType.OrderTypeValue)a_Trdinfo.SetGetOrder_type == FieldType.OrderTypeValue.CONVERT_MKT_TO_LMT || (FieldType.OrderTypeValue)a_Trdinfo.SetGetOrder_type == FieldType.OrderTypeValue.CNVT_TO_SLM_ORDER)
                         strClient = (a_Trdinfo.SetGetOrder_type.ToString()).Replace('_', ' ');
-                    else if (a_Trdinfo.SetGetstrOrdStatus == Messages.FieldType.OrderStatusValues.NEW)
+                    else if ((FieldType.OrderStatusValues)a_Trdinfo.SetGetstrOrdStatus == FieldType.OrderStatusValues.PEND)
                         strClient = "PENDING";
-                    else if (a_Trdinfo.SetGetstrOrdStatus == Messages.FieldType.OrderStatusValues.SEND)
+                    else if ((FieldType.OrderStatusValues)a_Trdinfo.SetGetstrOrdStatus == FieldType.OrderStatusValues.SEND)
                         strClient = "SEND TO ONE TOUCH RECEIVER";
-                    else if (a_Trdinfo.SetGetstrOrdStatus == Messages.FieldType.OrderStatusValues.ONLINE_OFFLINE)
+                    else if ((FieldType.OrderStatusValues)a_Trdinfo.SetGetstrOrdStatus == FieldType.OrderStatusValues.SAVED)
                         strClient = "SAVED";
-                    else if (a_Trdinfo.SetGetstrOrdStatus == Messages.FieldType.OrderStatusValues.CANCELLED)
+                    else if ((FieldType.OrderStatusValues)a_Trdinfo.SetGetstrOrdStatus == FieldType.OrderStatusValues.CAN)
                         strClient = "CANCELLED";
-                    else if (a_Trdinfo.SetGetstrOrdStatus == Messages.FieldType.OrderStatusValues.IN_PROGRESS)
+                    else if ((FieldType.OrderStatusValues)a_Trdinfo.SetGetstrOrdStatus == FieldType.OrderStatusValues.INPROC)
                         strClient = "IN PROGRESS";
-                    else if (a_Trdinfo.SetGetstrOrdStatus == Messages.FieldType.OrderStatusValues.REJECTED)
+                    else if ((FieldType.OrderStatusValues)a_Trdinfo.SetGetstrOrdStatus == FieldType.OrderStatusValues.REJ)
                         strClient = "REJECTED";
-                    else if (a_Trdinfo.SetGetstrOrdStatus == Messages.FieldType.OrderStatusValues.TRIGGERED)
+                    else if ((FieldType.OrderStatusValues)a_Trdinfo.SetGetstrOrdStatus == FieldType.OrderStatusValues.TRIGGERED)
                         strClient = "TRIGGERED";
                     else
                         strClient = (a_Trdinfo.SetGetOrderReply_type.ToString()).Replace('_', ' ');
@@ -299,7 +299,7 @@ namespace Trading
                 // Rejections, pending triggers and order errors append a reason in brackets. The
                 // venue error is preferred, and the EC error is used only when the venue error is
                 // null or empty.
-                if (a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.REJECTION_NOTIFIED || a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.PENDING_TRIGGER_NOTIFIED || a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.ORDER_ERROR_NOTIFIED)
+                if ((FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.NEW_ORDER_REJECT || (FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.SUSPEND_ORDER_CONFIRM || (FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.MODIFY_ORDER_REJECT)
                 {
                     Reject = "";
                     if (string.IsNullOrEmpty(a_Trdinfo.SetGetVenueErrorMsg) == false)
@@ -309,7 +309,7 @@ namespace Trading
                     MsgRow2 += " (" + Reject + ")";
                 }
 
-                if (a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.CANCEL_ORDER_NOTIFIED || a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.PARTIAL_CANCEL_ORDER_NOTIFIED)
+                if ((FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.CANCEL_ORDER_CONFIRM || (FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.CANCELLED_BY_VENUE)
                 {
                     // A cancel appends "( Cancelled : qty@rate )" only when a reduced quantity or
                     // a last rate is above zero.
@@ -327,7 +327,7 @@ namespace Trading
                     newMsg.Time = a_Trdinfo.SetGetOrderReplyTime.ToString();
                 }
 
-                if (a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.TRADE_CONFIRM)
+                if ((FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.ORDER_EXECUTION)
                 {
                     // The last fill is appended only when both its quantity and its rate are
                     // positive. The trade number is kept aside and added inside the OrderID
@@ -360,7 +360,7 @@ namespace Trading
                     MsgRow2 += " [OrderID : " + (a_Trdinfo.SetGetOrderID).ToString() + strTradeLog + "]";
                 }
 
-                if (a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.NEW_ORDER_CONFIRMED &&
+                if ((FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.NEW_ORDER_CONFIRM &&
                     MdiTrading.m_ConnSettingsReader.m_SetOrderElaspedTime && a_Trdinfo.SetGetOrderElaspedTime != 0)
                 {
                     // Ticks are 100 ns units, so dividing by 10000 gives milliseconds. A
@@ -405,21 +405,21 @@ namespace Trading
                 // non-numeric value throws and ends up in the catch below.
                 switch (a_Trdinfo.SetGetBuy_sell)
                 {
-                    case Messages.FieldType.BuySellValues.BUYORDER:
-                        if (a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.TRADE_CONFIRM)
+                    case FieldType.BuySellValues.BUY:
+                        if ((FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.ORDER_EXECUTION)
                             newMsg.MsgColor = Color.FromArgb(Convert.ToInt32(MdiTrading.m_ConnSettingsReader.m_MsgColorDictionary["BuyExecutionColor"]));
                         else
                             newMsg.MsgColor = Color.FromArgb(Convert.ToInt32(MdiTrading.m_ConnSettingsReader.m_MsgColorDictionary["BuyOrderColor"]));
                         break;
 
-                    case Messages.FieldType.BuySellValues.SELLORDER:
-                        if (a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.TRADE_CONFIRM)
+                    case FieldType.BuySellValues.SELL:
+                        if ((FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.ORDER_EXECUTION)
                             newMsg.MsgColor = Color.FromArgb(Convert.ToInt32(MdiTrading.m_ConnSettingsReader.m_MsgColorDictionary["SellExecutionColor"]));
                         else
                             newMsg.MsgColor = Color.FromArgb(Convert.ToInt32(MdiTrading.m_ConnSettingsReader.m_MsgColorDictionary["SellOrderColor"]));
                         break;
 
-                    case Messages.FieldType.BuySellValues.INDEX_INCREASE:
+                    case FieldType.BuySellValues.INDEX_INCREASE:
                         newMsg.MsgColor = Color.IndianRed;
                         break;
 
@@ -429,10 +429,10 @@ namespace Trading
                 }
                 // These overrides come after the buy/sell colour, so rejection and cancel colours
                 // take precedence over it.
-                if (a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.REJECTION_NOTIFIED || a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.PENDING_TRIGGER_NOTIFIED || a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.ORDER_ERROR_NOTIFIED)
+                if ((FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.NEW_ORDER_REJECT || (FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.SUSPEND_ORDER_CONFIRM || (FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.MODIFY_ORDER_REJECT)
                     newMsg.MsgColor = Color.FromArgb(Convert.ToInt32(MdiTrading.m_ConnSettingsReader.m_MsgColorDictionary["RejectionOrderColor"]));
 
-                if (a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.CANCEL_ORDER_NOTIFIED || a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.PARTIAL_CANCEL_ORDER_NOTIFIED)
+                if ((FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.CANCEL_ORDER_CONFIRM || (FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.CANCELLED_BY_VENUE)
                     newMsg.MsgColor = Color.FromArgb(Convert.ToInt32(MdiTrading.m_ConnSettingsReader.m_MsgColorDictionary["CancelOrderColor"]));
 
                 if (MdiTrading.PopupStyle.Contains("MsgOrder"))
@@ -440,7 +440,7 @@ namespace Trading
                     m_frmMdi.SetMdiStatusMsg(newMsg);
                 }
 
-                if (MdiTrading.PopupStyle.Contains("OrderExec") && a_Trdinfo.SetGetOrderReply_type == Messages.FieldType.ReplyTypeValues.TRADE_CONFIRM)
+                if (MdiTrading.PopupStyle.Contains("OrderExec") && (FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.ORDER_EXECUTION)
                 {
                     Double testtemp = Convert.ToDouble(a_Trdinfo.SetGetExecAvgRate);
                     strLastRatePrecision = testtemp.ToString(Precision);
@@ -546,7 +546,7 @@ namespace Trading
                 }
                 else
                 {
-                    short msgType = RmsMessages.getDTOHeader().getMessageType();
+                    short msgType = (short)RmsMessages.getDTOHeader().getMessageType();
                 }
 
 
@@ -626,9 +626,9 @@ namespace Trading
                 // Only ACCEPTED and REJECTED produce a status word. Any other status leaves it
                 // blank.
                 string strStatus = "";
-                if (newRectInfo.SetGetstrOrdStatus == Messages.FieldType.OrderStatusValues.ACCEPTED)
+                if ((FieldType.OrderStatusValues)newRectInfo.SetGetstrOrdStatus == FieldType.OrderStatusValues.CONF)
                     strStatus = "CONFIRMED";
-                else if (newRectInfo.SetGetstrOrdStatus == Messages.FieldType.OrderStatusValues.REJECTED)
+                else if ((FieldType.OrderStatusValues)newRectInfo.SetGetstrOrdStatus == FieldType.OrderStatusValues.REJ)
                     strStatus = "REJECTED";
 
                 DateTime expirydate = (DateTime)(newRectInfo.SetGetExpDate);
@@ -659,11 +659,11 @@ namespace Trading
 
                 switch (newRectInfo.SetGetBuy_sell)
                 {
-                    case Messages.FieldType.BuySellValues.BUYORDER:
+                    case FieldType.BuySellValues.BUY:
                         newMsg.MsgColor = Color.FromArgb(Convert.ToInt32(MdiTrading.m_ConnSettingsReader.m_MsgColorDictionary["BuyExecutionColor"]));
                           break;
 
-                    case Messages.FieldType.BuySellValues.SELLORDER:
+                    case FieldType.BuySellValues.SELL:
                         newMsg.MsgColor = Color.FromArgb(Convert.ToInt32(MdiTrading.m_ConnSettingsReader.m_MsgColorDictionary["SellExecutionColor"]));
                         break;
                 }

@@ -203,7 +203,7 @@ namespace Trading
                 return;
             }
  
-            cInfo = this.m_ActiveWorkSpc.m_CustomerInfo;
+            cInfo = m_ActiveWorkSpc.m_CustomerInfo;
  
             // One spread order form is kept and re-targeted to the new exchange on later calls. It
             // is created or reloaded even when the record turns out not to be a spread, though it
@@ -289,7 +289,7 @@ namespace Trading
                 return;
             }
 
-            cInfo = this.m_ActiveWorkSpc.m_CustomerInfo;
+            cInfo = m_ActiveWorkSpc.m_CustomerInfo;
 
             if (OrderfrmNCDEXSpread == null)
             {

@@ -689,7 +689,7 @@ namespace Trading
 
             // If a saved position exists it wins over the computed default below. If the saved
             // values are not integers, int.Parse will throw.
-            saveAndRestore.LoadFormPosition(OrderForm, out strXpos, out strYpos, out isMarketWatchChecked, out isChangeFormChecked);
+            saveAndRestore.LoadFormPosition(OrderForm, ref strXpos, ref strYpos, ref isMarketWatchChecked, ref isChangeFormChecked);
 
             // The saved "change form" flag switches every control on the order form to bold.
             // Labels keep their own size; all other controls are forced to Tahoma 8pt, in both
@@ -867,7 +867,7 @@ namespace Trading
             // When the shortcut setting is off, client logins always open a CASH order and
             // everyone else gets INTRADAY. When it is on, the saved radio choice picks the
             // product. A null or unrecognised choice opens no window at all.
-            saveAndRestore.LoadOrerFormChangeStat(out n_ChangeFormlocation, out rdChecked, out shortkeyStat);
+            saveAndRestore.LoadOrerFormChangeStat(ref n_ChangeFormlocation, ref rdChecked, ref shortkeyStat);
             if (!shortkeyStat)
             {
                 if (UserDetails.m_bClient)
@@ -913,7 +913,7 @@ namespace Trading
             string rdChecked = null;
             saveAndRestore = new SaveAndRestore3();
             // This mirrors OnMnu_Buy, with false selecting the sell side.
-            saveAndRestore.LoadOrerFormChangeStat(out n_ChangeFormlocation, out rdChecked, out shortkeyStat);
+            saveAndRestore.LoadOrerFormChangeStat(ref n_ChangeFormlocation, ref rdChecked, ref shortkeyStat);
             if (!shortkeyStat)
             {
                 if (UserDetails.m_bClient)

@@ -33,7 +33,7 @@ namespace Trading
 			//You cannot delete the last Tab.
 			if (tabWorkspace.TabCount == 1)
 			{
-				MessageBox.Show(this.resources.GetString("message195"), this.resources.GetString("message196"), MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, msgOptions);
+				MessageBox.Show(resources.GetString("message195"), resources.GetString("message196"), MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, msgOptions);
 				return;
 			}
 
@@ -113,7 +113,7 @@ namespace Trading
 			}
 
 			// Declining the confirmation leaves every workspace, tab and menu item as it was.
-			if (MessageBox.Show(this.resources.GetString("message197") + strSelected + this.resources.GetString("message198"), this.resources.GetString("message199"), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, msgOptions) == DialogResult.No) return;
+			if (MessageBox.Show(resources.GetString("message197") + strSelected + resources.GetString("message198"), resources.GetString("message199"), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, msgOptions) == DialogResult.No) return;
 
 			//Hide current workspace, remove it from workspaces available and then call it's destructor.
 			m_ActiveWorkSpc.Hide(m_ActiveWorkSpc);
@@ -178,7 +178,7 @@ namespace Trading
 					var bDestExists = File.Exists(fDestination);
 					if (!File.Exists(fileSource))
 					{
-						MessageBox.Show("File doesn't exists", this.resources.GetString("message201"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, msgOptions);
+						MessageBox.Show("File doesn't exists", resources.GetString("message201"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, msgOptions);
 						return;
 					}
 
@@ -187,7 +187,7 @@ namespace Trading
 					if (fDestination.Equals(fileSource))
 					{
 						samefilename = true;
-						MessageBox.Show(this.resources.GetString("message200"), this.resources.GetString("message201"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, msgOptions);
+						MessageBox.Show(resources.GetString("message200"), resources.GetString("message201"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, msgOptions);
 						// The working directory is reset to AppPath on every exit path, because
 						// the file dialogs can change it and later relative paths depend on it.
 						Environment.CurrentDirectory = AppPath;
@@ -203,12 +203,12 @@ namespace Trading
 					if (!bDestExists && !samefilename)
 					{
 						File.Copy(fileSource, fDestination);
-						MessageBox.Show(this.resources.GetString("message202"), this.resources.GetString("message203"), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, msgOptions);
+						MessageBox.Show(resources.GetString("message202"), resources.GetString("message203"), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, msgOptions);
 					}
 					else
 					{
 						File.Copy(fileSource, fDestination, true);
-						MessageBox.Show(this.resources.GetString("message202"), this.resources.GetString("message203"), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, msgOptions);
+						MessageBox.Show(resources.GetString("message202"), resources.GetString("message203"), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, msgOptions);
 					}
 				}
 
@@ -216,7 +216,7 @@ namespace Trading
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(this.resources.GetString("message200"), this.resources.GetString("message201"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, msgOptions);
+				MessageBox.Show(resources.GetString("message200"), resources.GetString("message201"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, msgOptions);
 				pLogger.WriteLine(Logging.LogType.Error, "Error in export workspace");
 			}
 		}
@@ -247,7 +247,7 @@ namespace Trading
 					if (fileSource.Equals(fileSwitch))
 					{
 						samefilename = true;
-						MessageBox.Show(this.resources.GetString("message206"), this.resources.GetString("message207"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, msgOptions);
+						MessageBox.Show(resources.GetString("message206"), resources.GetString("message207"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, msgOptions);
 						Environment.CurrentDirectory = AppPath;
 						return;
 					}
@@ -259,16 +259,16 @@ namespace Trading
 					if (!bDestExists && !samefilename)
 					{
 						File.Copy(fileSource, fileSwitch);
-						MessageBox.Show(this.resources.GetString("message208"), this.resources.GetString("message209"), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, msgOptions);
+						MessageBox.Show(resources.GetString("message208"), resources.GetString("message209"), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, msgOptions);
 					}
-					else if (MessageBox.Show(this.resources.GetString("message204"), this.resources.GetString("message205"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, msgOptions) == DialogResult.Yes)
+					else if (MessageBox.Show(resources.GetString("message204"), resources.GetString("message205"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, msgOptions) == DialogResult.Yes)
 					{
 						File.Copy(fileSource, fileSwitch, true);
 
 						// The imported layout takes effect only after a restart. Answering Yes
 						// logs the user out instead of reloading in place.
 						if (MessageBox.Show("WorkSpace imported successfully.\nRestart the application to apply the new changes.\nDo you want to restart now?",
-											this.resources.GetString("message209"), MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, msgOptions) == DialogResult.Yes)
+											resources.GetString("message209"), MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, msgOptions) == DialogResult.Yes)
 						{
 							Environment.CurrentDirectory = AppPath;
 							LogOutUser();
@@ -285,7 +285,7 @@ namespace Trading
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(this.resources.GetString("message206"), this.resources.GetString("message207"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, msgOptions);
+				MessageBox.Show(resources.GetString("message206"), resources.GetString("message207"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, msgOptions);
 				pLogger.WriteLine(Logging.LogType.Error, "Error in import workspace");
 			}
 		}

@@ -20,16 +20,16 @@ namespace Trading
         {
             this.mnuCodeCorrectionReportToolStripMenuItem.Checked = false;
             this.m_CodeCorrectionReport = null;
-            if (this.m_ActiveWorkSpc != null && this.m_ActiveWorkSpc.m_frmWatch != null)
+            if (m_ActiveWorkSpc != null && m_ActiveWorkSpc.m_frmWatch != null)
             {
-                this.m_ActiveWorkSpc.m_frmWatch.fgcMarketAll.Focus();
+                m_ActiveWorkSpc.m_frmWatch.fgcMarketAll.Focus();
             }
         }
         public void SetFocus()
         {
-            if (this.m_ActiveWorkSpc != null && this.m_ActiveWorkSpc.m_frmWatch != null)
+            if (m_ActiveWorkSpc != null && m_ActiveWorkSpc.m_frmWatch != null)
             {
-                this.m_ActiveWorkSpc.m_frmWatch.fgcMarketAll.Focus();
+                m_ActiveWorkSpc.m_frmWatch.fgcMarketAll.Focus();
             }
         }
         public void OnlineOrderFormLayout(Form OnlineOrderForm)
@@ -695,9 +695,9 @@ namespace Trading
         {
             OrderfrmNseBse.Visible = false;
             OrderfrmNseBse = null;
-            if (this.m_ActiveWorkSpc != null && this.m_ActiveWorkSpc.m_frmWatch != null)
+            if (m_ActiveWorkSpc != null && m_ActiveWorkSpc.m_frmWatch != null)
             {
-                this.m_ActiveWorkSpc.m_frmWatch.fgcMarketAll.Focus();
+                m_ActiveWorkSpc.m_frmWatch.fgcMarketAll.Focus();
             }
         }
 
@@ -751,9 +751,9 @@ namespace Trading
         {
             OrderfrmNseNseFo.Visible = false;
             OrderfrmNseNseFo = null;
-            if (this.m_ActiveWorkSpc != null&&this.m_ActiveWorkSpc.m_frmWatch!=null)
+            if (m_ActiveWorkSpc != null&&m_ActiveWorkSpc.m_frmWatch!=null)
             {
-                this.m_ActiveWorkSpc.m_frmWatch.fgcMarketAll.Focus();
+                m_ActiveWorkSpc.m_frmWatch.fgcMarketAll.Focus();
             }
         }
 
@@ -852,7 +852,7 @@ namespace Trading
                 this.CreateNewTab(n_FundTransfer);
                 // Assumes CreateNewTab made this workspace active and that its first form is a
                 // CustomerCareWsp. The cast throws otherwise.
-                CustomerCareWsp cccWSP = (CustomerCareWsp)this.m_ActiveWorkSpc.m_wrkSpcForms[0];
+                CustomerCareWsp cccWSP = (CustomerCareWsp)m_ActiveWorkSpc.m_wrkSpcForms[0];
                 cccWSP.NavigateToFundTransfer(UserDetails.m_UserCode, M_ServerTime.ToString(), OmsSesssionKey);
                 this.mnuOnlineFundTransfer.Enabled = true;
             }
@@ -980,7 +980,7 @@ namespace Trading
                 // If no OnlineIPO URL is configured, an empty string is passed to NavigateToGcc.
                 strIpoURL = URL_Dict.ContainsKey("OnlineIPO") ? URL_Dict["OnlineIPO"] : "";
                 this.CreateNewTab(n_OnlineIPO);
-                CustomerCareWsp cccWSP = (CustomerCareWsp)this.m_ActiveWorkSpc.m_wrkSpcForms[0];
+                CustomerCareWsp cccWSP = (CustomerCareWsp)m_ActiveWorkSpc.m_wrkSpcForms[0];
                 cccWSP.NavigateToGcc(UserDetails.m_UserCode, M_ServerTime.ToString(), strIpoURL);
                 this.mnuOnlineIPO.Enabled = true;
             }

@@ -764,7 +764,7 @@ namespace Trading
                 }
                 else
                 {
-                    _MultiLegOrderRequest.setOrderSubType(FieldType.OrderSubTypeValue.SPREAD);
+                    _MultiLegOrderRequest.setOrderSubType((int)FieldType.OrderSubTypeValue.SPREAD);
                     _MultiLegOrderRequest.setOrderType((int)FieldType.OrderTypeValue.SPREAD_NEW_ORDER);
                     _MultiLegOrderRequest.setSpreadPrice((double)n_OrderInfoAll.SetGetPrice);
                 }
@@ -1011,7 +1011,7 @@ namespace Trading
                 _SmartOrderRequest.setSeries(List.SetGetSeries);
                 _SmartOrderRequest.setDiscloseQty((double)List.SetGetDiscQty);
                 _SmartOrderRequest.setNoOfLegs(ListSmartOrderinfo.Count);
-                _SmartOrderRequest.setOrderSubType(FieldType.OrderSubTypeValue.SMARTPLUS_ORDER);
+                _SmartOrderRequest.setOrderSubType((int)FieldType.OrderSubTypeValue.SMARTPLUS_ORDER);
                 _SmartOrderRequest.setTifCD("DAY");
                 _SmartOrderRequest.setGoodTillDate((DateTime)List.SetGetGoodTillDate);
                 _SmartOrderRequest.setIndexOrSymbol(List.SetGetIndexOrSymbol);
@@ -1200,7 +1200,7 @@ namespace Trading
                 modifyReq.setPriceTypeLeg2((int)n_Orderinfo2.SetGetPriceType);
                 //End changes for EOS
 
-                modifyReq.setOrderSubType(FieldType.OrderSubTypeValue.SMARTPLUS_ORDER);
+                modifyReq.setOrderSubType((int)FieldType.OrderSubTypeValue.SMARTPLUS_ORDER);
                 modifyReq.setIndexOrSymbol(FieldType.IndexOrSymbolValue.INDEX);
                 modifyReq.setBuyOrSellLeg2((int)n_Orderinfo2.SetGetBuy_sell);
 
@@ -2728,7 +2728,7 @@ namespace Trading
                 _SmartPlusOrderRequest.setIoc((int)n_OrderInfoAll.SetGetbIOC);
                 _SmartPlusOrderRequest.setChannel((int)n_OrderInfoAll.SetGetChannel);
                 _SmartPlusOrderRequest.setOrderType((int)FieldType.OrderTypeValue.SMART_PLUS_ORDER);
-                _SmartPlusOrderRequest.setOrderSubType(FieldType.OrderSubTypeValue.SMARTPLUS_ORDER);
+                _SmartPlusOrderRequest.setOrderSubType((int)FieldType.OrderSubTypeValue.SMARTPLUS_ORDER);
                 _SmartPlusOrderRequest.setSeries(n_OrderInfoAll.SetGetSeries);
                 _SmartPlusOrderRequest.setDiscloseQty((double)n_OrderInfoAll.SetGetDiscQty);
                 _SmartPlusOrderRequest.setGoodTillDate((DateTime)n_OrderInfoAll.SetGetGoodTillDate);
@@ -2823,7 +2823,7 @@ namespace Trading
                 lobjDTOFactory = OMSMessagingAPI.Messages.OMSDTOFactory.getInstance();
                 OrderInfo n_OrderInfoAll = ListSmartOrderinfo[0];
                 OMSMessagingAPI.Messages.Order.request.ModifyOrderDTO modifyReq = lobjDTOFactory.getModifyOrderDTO();
-                modifyReq.setOrderSubType(FieldType.OrderSubTypeValue.SMARTPLUS_ORDER);
+                modifyReq.setOrderSubType((int)FieldType.OrderSubTypeValue.SMARTPLUS_ORDER);
                 modifyReq.setIndexOrSymbol(FieldType.IndexOrSymbolValue.INDEX);
                 //Request Header
                 modifyReq.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
@@ -2832,8 +2832,7 @@ namespace Trading
 
                 modifyReq.setDiscloseQty((double)n_OrderInfoAll.SetGetDiscQty);
                 modifyReq.setTransID(n_OrderInfoAll.SetGetTransID);
-                // The LM unique ID is cast to int here. The cancel path sends it without a cast.
-                modifyReq.setSubLmUniqueID((int)n_OrderInfoAll.SetGetLMuniqueID);
+                modifyReq.setSubLmUniqueID(n_OrderInfoAll.SetGetLMuniqueID);
                 modifyReq.setOrderingUserCode(n_OrderInfoAll.SetGetOrdering_client_id);
                 modifyReq.setPrice((double)n_OrderInfoAll.SetGetPrice);
                 modifyReq.setPriceCondition((int)n_OrderInfoAll.SetGetPrice_cond);

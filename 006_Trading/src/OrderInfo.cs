@@ -147,6 +147,7 @@ namespace Trading
         private bool m_bOnlineOrder;        
         [XmlElement("OrderType")]    
         private int m_OrderType;        
+        private int m_NewOrder;
         [XmlElement("CounterClient")]        
         private string m_CounterClientID;        
         [XmlElement("CustodianID")]
@@ -2837,6 +2838,13 @@ namespace Trading
         {
             get { return m_bOnlineOrder; }
             set { m_bOnlineOrder = value; }
+        }
+
+        /// <summary>1 when the order server marks the status a new order (Misc1 "1"), else 0.</summary>
+        public int SetgetNewOrder
+        {
+            get { return m_NewOrder; }
+            set { m_NewOrder = value; }
         }
 
         public int SetGetSendOrderType 

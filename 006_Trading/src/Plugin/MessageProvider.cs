@@ -548,7 +548,7 @@ namespace Trading.Plugin
                 {
                     exhelper = MdiTrading.CurrentExchanges[ordInfo.SetGetExchange];
                 }
-                int precision = exhelper.GetPrecision();
+                string precision = exhelper.GetPrecision();
                 DateTime ServerTime = (DateTime)ordInfo.SetGetExpDate;
 
 
@@ -1342,18 +1342,18 @@ namespace Trading.Plugin
                 {
                     strREq = (a_Trdinfo.SetGetOrderReply_type) + " @ " + strTriggerPrice;
                 }
-                else if (Convert.ToInt32(a_Trdinfo.SetGetOrder_type) == (int)OrderTypes.BESTBID ||
-                Convert.ToInt32(a_Trdinfo.SetGetOrder_type) == (int)OrderTypes.BESTASK ||
-                Convert.ToInt32(a_Trdinfo.SetGetOrder_type) == (int)OrderTypes.THIRDBEST
+                else if (Convert.ToInt32(a_Trdinfo.SetGetOrder_type) == (int)FieldType.OrderTypeValue.BESTBID ||
+                Convert.ToInt32(a_Trdinfo.SetGetOrder_type) == (int)FieldType.OrderTypeValue.BESTASK ||
+                Convert.ToInt32(a_Trdinfo.SetGetOrder_type) == (int)FieldType.OrderTypeValue.THIRDBEST
                 )
                 {
                     strREq = (a_Trdinfo.SetGetOrder_type).ToString().Replace('_', ' ');
                 }
-                else if (Convert.ToInt32(a_Trdinfo.SetGetstrOrdStatus) == (int)OrdStatusValues.PENDINGVERIFICATION)
+                else if (Convert.ToInt32(a_Trdinfo.SetGetstrOrdStatus) == (int)FieldType.OrderStatusValues.PEND)
                 {
                     strREq = "PENDING";
                 }
-                else if (Convert.ToInt32(a_Trdinfo.SetGetstrOrdStatus) == (int)OrdStatusValues.SENDTOSTREAMER)
+                else if (Convert.ToInt32(a_Trdinfo.SetGetstrOrdStatus) == (int)FieldType.OrderStatusValues.SEND)
                 {
                     strREq = "SEND TO ONE TOUCH RECEIVER";
                 }

@@ -9,6 +9,7 @@ namespace OMSMessagingAPI.Messages.FieldType
         SELL = 2,
         BUYTOCOVER = 3,
         SHORTSELL = 4,
-        CROSS = 5
+        CROSS = 5,
+        INDEX_INCREASE = 7
     }
 }
