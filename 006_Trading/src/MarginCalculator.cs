@@ -955,7 +955,8 @@ namespace Trading
                 Styles.Clear();
                 //For Restoring Back the saved Color and Font Settings
                 SaveAndRestore3 m_SaveLoad = new SaveAndRestore3();
-                m_SaveLoad.LoadCols(this.Name, this.fgcTradePosition, m_cfgDummy, ref colDetails, ref Width, ref Styles, false);
+                string strTheme = "";
+                m_SaveLoad.LoadCols(this.Name, this.fgcTradePosition, m_cfgDummy, ref colDetails, ref Width, ref Styles, false, ref strTheme, this.Name);
                 // No saved styles leaves the designer defaults in place.
                 if (Styles.Count != 0)
                 {
@@ -2137,7 +2138,7 @@ namespace Trading
         {
             C1.Win.C1FlexGrid.Classic.C1FlexGridClassic m_cfgDummy = null;
             saveandrestre = new SaveAndRestore3();
-            saveandrestre.Save(this, fgcTradePosition, m_cfgDummy, false);
+            saveandrestre.Save(this, fgcTradePosition, m_cfgDummy, false, this.Name);
             // The file is closed right after saving.
             saveandrestre.CloseFile();
         }

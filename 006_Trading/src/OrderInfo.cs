@@ -148,6 +148,7 @@ namespace Trading
         [XmlElement("OrderType")]    
         private int m_OrderType;        
         private int m_NewOrder;
+        private object m_BeforeOrderImpactCost, m_AfterOrderImpactCost;
         [XmlElement("CounterClient")]        
         private string m_CounterClientID;        
         [XmlElement("CustodianID")]
@@ -2845,6 +2846,18 @@ namespace Trading
         {
             get { return m_NewOrder; }
             set { m_NewOrder = value; }
+        }
+
+        /// <summary>The impact cost of the order before and after it, as the risk screen copies it with the order.</summary>
+        public object SetGetBeforeOrderImpactCost
+        {
+            get { return m_BeforeOrderImpactCost; }
+            set { m_BeforeOrderImpactCost = value; }
+        }
+        public object SetGetAfterOrderImpactCost
+        {
+            get { return m_AfterOrderImpactCost; }
+            set { m_AfterOrderImpactCost = value; }
         }
 
         public int SetGetSendOrderType 

@@ -166,7 +166,7 @@ namespace Trading
                 int iLegNo = statusDto.getLegNO();
                 // Leg number 2 of an EQT_OPT product is folded to 1, so that product only ever
                 // carries leg numbers 0 or 1.
-                iLegNo = (prodType == (int)ProductType2.EQT_OPT && iLegNo == 2) ? 1 : iLegNo;  // Leg no for EQT-OPT is 0,1
+                iLegNo = (prodType == (int)ProductType.EQT_OPT && iLegNo == 2) ? 1 : iLegNo;  // Leg no for EQT-OPT is 0,1
 
                 // The order is built fresh, so every old value passed to CheckOrdInfoUpdation
                 // starts null; a null field in the DTO ends up as an empty string rather than
@@ -350,31 +350,31 @@ namespace Trading
                     */
                     strValue = ord.SetGetOrder_type.ToString().Replace('_', ' ');
                 }
-                else if ((OrderStatus)ord.SetGetstrOrdStatus == OrderStatus.PENDING_NEW)
+                else if ((FieldType.OrderStatusValues)ord.SetGetstrOrdStatus == FieldType.OrderStatusValues.PEND)
                 {
                     strValue = "PENDING";
                 }
-                else if ((OrderStatus)ord.SetGetstrOrdStatus == OrderStatus.SENT_TO_OTR)
+                else if ((FieldType.OrderStatusValues)ord.SetGetstrOrdStatus == FieldType.OrderStatusValues.SOTR)
                 {
                     strValue = "SEND TO ONE TOUCH RECEIVER";
                 }
-                else if ((OrderStatus)ord.SetGetstrOrdStatus == OrderStatus.SAVED)
+                else if ((FieldType.OrderStatusValues)ord.SetGetstrOrdStatus == FieldType.OrderStatusValues.SAVED)
                 {
                     strValue = "SAVED";
                 }
-                else if ((OrderStatus)ord.SetGetstrOrdStatus == OrderStatus.CANCELED)
+                else if ((FieldType.OrderStatusValues)ord.SetGetstrOrdStatus == FieldType.OrderStatusValues.CAN)
                 {
                     strValue = "CANCELLED";
                 }
-                else if ((OrderStatus)ord.SetGetstrOrdStatus == OrderStatus.IN_PROGRESS)
+                else if ((FieldType.OrderStatusValues)ord.SetGetstrOrdStatus == FieldType.OrderStatusValues.INPROC)
                 {
                     strValue = "IN PROGRESS";
                 }
-                else if ((OrderStatus)ord.SetGetstrOrdStatus == OrderStatus.REJECTED)
+                else if ((FieldType.OrderStatusValues)ord.SetGetstrOrdStatus == FieldType.OrderStatusValues.REJ)
                 {
                     strValue = "REJECTED";
                 }
-                else if ((OrderStatus)ord.SetGetstrOrdStatus == OrderStatus.TRIGGERED)
+                else if ((FieldType.OrderStatusValues)ord.SetGetstrOrdStatus == FieldType.OrderStatusValues.TRIGGERED)
                 {
                     strValue = "TRIGGERED";
                 }

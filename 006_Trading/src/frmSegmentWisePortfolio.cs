@@ -310,7 +310,7 @@ namespace Trading
 				OMSMessagingAPI.Messages.Report.Response.ReportResponse lobjResponse;
             	DataTable lObjDT = null;
 
-            	lobjResponse = MdiTrading.ltOMSService.getRMSSegmtwisePortfolioRequestDTO(SegmtwisePortfolio);
+            	lobjResponse = (OMSMessagingAPI.Messages.Report.Response.ReportResponse)MdiTrading.ltOMSService.getRMSSegmtwisePortfolioRequestDTO(SegmtwisePortfolio);
             	if (lobjResponse.getDTOHeader().getErrorCode() == 0)
             	{
             		lObjDT = lobjResponse.getDataset().Tables["Result"];

@@ -81,7 +81,8 @@ namespace Trading
         SENSEXONE = 23,
         FUTURE = 24,
         SPREAD = 25,
-        Product_SPD = 26
+        Product_SPD = 26,
+        EQT_OPT = 27            // equity options: legs 0 and 1 (TradeForm folds leg 2 to 1)
     }
 
     /// <summary>Reply types of order messages.</summary>
