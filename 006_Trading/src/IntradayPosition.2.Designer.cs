@@ -227,9 +227,9 @@ namespace Trading
                 }
 
 
-                if (pt == FieldType.ProductTypeValue.OCO.ToString() ||
-                    pt == FieldType.ProductTypeValue.OCO.ToString() ||
-                    pt == FieldType.ProductTypeValue.TSL.ToString())
+                if (pt == "OCO" ||
+                    pt == "COVER" ||
+                    pt == "TSL")
                 {
                     frmMdi.SetOrderWindow(ordInfo.SetGetBuy_sell.ToString().Equals("BUY"), pt);
                     return;
