@@ -101,16 +101,7 @@ namespace Trading
     /// <summary>Role ids: below Admin are clients, from Admin up are office users.</summary>
     public enum UserRole
     {
-        Admin = 20,
-        DEALER = 60     // from here up orders go on the dealer channel
-    }
-
-    /// <summary>Market data field ids of a record (config\FIELDS.DEF).</summary>
-    public enum EFieldIDS
-    {
-        BID = 7,        // BestBuyPrice
-        ASK = 9,        // BestSellPrice
-        LAST = 10       // LastTradePrice
+        Admin = 20
     }
 }
 
