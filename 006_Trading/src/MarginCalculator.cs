@@ -949,14 +949,14 @@ namespace Trading
             C1.Win.C1FlexGrid.Classic.C1FlexGridClassic m_cfgDummy = null;
             List<int> Width = new List<int>();
             List<string> Styles = new List<string>();
+            string strTheme = "";
             colDetails = new Dictionary<string, bool>();
             try
             {
                 Styles.Clear();
                 //For Restoring Back the saved Color and Font Settings
                 SaveAndRestore3 m_SaveLoad = new SaveAndRestore3();
-                string strTheme = "";
-                m_SaveLoad.LoadCols(this.Name, this.fgcTradePosition, m_cfgDummy, ref colDetails, ref Width, ref Styles, false, ref strTheme, this.Name);
+                m_SaveLoad.LoadCols(this.Name, this.fgcTradePosition, m_cfgDummy, ref colDetails, ref Width, ref Styles, false, ref strTheme, "");
                 // No saved styles leaves the designer defaults in place.
                 if (Styles.Count != 0)
                 {
@@ -1921,7 +1921,7 @@ namespace Trading
                         {
                             m_MarginCalc.SetGetProduct_type = this.cmbProductType.SelectedItem.ToString();
                         }
-                        m_MarginCalc.SetGetRequsetType = FieldType.FOMarginReqTypeValue.SPAN_AND_ADD_MARGIN_CALCULATOR;
+                        m_MarginCalc.SetGetRequsetType = FieldType.FOMarginReqTypeValue.FO_MRGN_REQ_TYPE_PERSON;
                         m_MarginCalc.SetGetFlag = 1;
 
                         m_ListMarginCalc.Add(m_MarginCalc);
@@ -1976,7 +1976,7 @@ namespace Trading
                                 // FillData treats the same value as having no option type.
                                 m_MarginCalc.SetGetCallPut = "X";
                             }
-                            m_MarginCalc.SetGetRequsetType = FieldType.FOMarginReqTypeValue.SPAN_AND_ADD_MARGIN_CALCULATOR;
+                            m_MarginCalc.SetGetRequsetType = FieldType.FOMarginReqTypeValue.FO_MRGN_REQ_TYPE_PERSON;
                             // The flag is 0 only for NEW POSITION. HOLDING and CONSOLIDATED both
                             // send 1.
                             if (cmbMgnCalcType.SelectedItem.ToString() == "NEW POSITION")
@@ -2138,7 +2138,7 @@ namespace Trading
         {
             C1.Win.C1FlexGrid.Classic.C1FlexGridClassic m_cfgDummy = null;
             saveandrestre = new SaveAndRestore3();
-            saveandrestre.Save(this, fgcTradePosition, m_cfgDummy, false, this.Name);
+            saveandrestre.Save(this, fgcTradePosition, m_cfgDummy, false, "");
             // The file is closed right after saving.
             saveandrestre.CloseFile();
         }
