@@ -1921,7 +1921,7 @@ namespace Trading
                         {
                             m_MarginCalc.SetGetProduct_type = this.cmbProductType.SelectedItem.ToString();
                         }
-                        m_MarginCalc.SetGetRequsetType = FieldType.FOMarginReqTypeValue.FO_MRGN_REQ_TYPE_PERSON;
+                        m_MarginCalc.SetGetRequsetType = FieldType.FOMarginReqTypeValue.SPAN_AND_ADD_MARGIN_CALCULATOR;
                         m_MarginCalc.SetGetFlag = 1;
 
                         m_ListMarginCalc.Add(m_MarginCalc);
@@ -1976,7 +1976,7 @@ namespace Trading
                                 // FillData treats the same value as having no option type.
                                 m_MarginCalc.SetGetCallPut = "X";
                             }
-                            m_MarginCalc.SetGetRequsetType = FieldType.FOMarginReqTypeValue.FO_MRGN_REQ_TYPE_PERSON;
+                            m_MarginCalc.SetGetRequsetType = FieldType.FOMarginReqTypeValue.SPAN_AND_ADD_MARGIN_CALCULATOR;
                             // The flag is 0 only for NEW POSITION. HOLDING and CONSOLIDATED both
                             // send 1.
                             if (cmbMgnCalcType.SelectedItem.ToString() == "NEW POSITION")
