@@ -154,7 +154,7 @@ namespace Trading
                 //for merchant Implementation 
                 n_OrderInfoAll.SetGetLogin_id = MdiTrading.UserDetails.m_UserCode;
 
-                // An unset trading session (0) defaults to REGULAR before any request is built.
+                // An unset trading session (0) defaults to CONTINUOUS before any request is built.
                 if ((int)n_OrderInfoAll.SetGetTradingSession == 0) n_OrderInfoAll.SetGetTradingSession = FieldType.TradingSessionIDValue.CONTINUOUS;
                 n_OrderInfoAll.SetGetChannel = MdiTrading.ChannelID;
 
@@ -1302,7 +1302,7 @@ namespace Trading
                     else
                     {
                         // Online modifies that are neither Smart nor SPREAD go out as
-                        // MULTILEG_MODIFY, not MODIFY.
+                        // MODIFY_ORDER (011 has no multi-leg modify type).
                         if ((int)n_OrderInfoAll.SetGetOrder_type != (int)MdiTrading.OrdType.Smartorder && (int)n_OrderInfoAll.SetGetOrder_type != (int)FieldType.OrderTypeValue.SPREAD_NEW_ORDER)
                             n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.MODIFY_ORDER;
                         modifyReq.setOrderType((int)n_OrderInfoAll.SetGetOrder_type);
@@ -2635,7 +2635,7 @@ namespace Trading
             int ErrorCode = 0;
             try
             {
-                // Offline cancels keep their type. Sub-type 21 becomes SPREADLEGCANCEL and every
+                // Offline cancels keep their type. Sub-type 21 becomes SPREAD_CANCEL_ORDER and every
                 // other order becomes Cancel.
                 if ((int)CancelOrdInfo.SetGetOrder_type != (int)MdiTrading.OrdType.OffCancel)
                 {
@@ -2682,7 +2682,7 @@ namespace Trading
                         else
                         {
                             // Here both the send type and the order type are set to
-                            // SPREADLEGCANCEL. SendOrdertoOMS switches on the send type, so it has
+                            // SPREAD_CANCEL_ORDER. SendOrdertoOMS switches on the send type, so it has
                             // to match one of its cases for anything to be sent.
                             n_OrderInfoAll.SetGetSendOrderType =
                             (int)FieldType.OrderTypeValue.SPREAD_CANCEL_ORDER;
@@ -2852,7 +2852,7 @@ namespace Trading
                 modifyReq.setProClient(n_OrderInfoAll.SetGetClient_type);
                 modifyReq.setIoc((int)n_OrderInfoAll.SetGetbIOC);
                 modifyReq.setTifCD(FieldType.TifValue.DAY);
-                // The sub-type is set to EBO at the top and then replaced here by the order's own
+                // The sub-type is set to SMARTPLUS_ORDER at the top and then replaced here by the order's own
                 // sub-type.
                 modifyReq.setOrderSubType((int)n_OrderInfoAll.SetGetOrderSubType);
                 modifyReq.setOrderSource((int)n_OrderInfoAll.SetGetorder_source);
