@@ -556,6 +556,7 @@ namespace Trading
                         }
                         break;
                     case (int)MdiTrading.OrdType.Cancel:
+                    case (int)FieldType.OrderTypeValue.SPREAD_CANCEL_ORDER:
                         OMSMessagingAPI.Messages.Order.request.CancelOrderDTO cancelReq = lobjDTOFactory.getCancelOrderDTO();
                         // A second DTO is fetched from the factory and replaces the first one.
                         cancelReq = lobjDTOFactory.getCancelOrderDTO();
