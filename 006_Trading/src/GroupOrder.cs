@@ -22,6 +22,23 @@ namespace Trading
     {
         #region Variables
         private double TICK_SIZE = 0.01;
+        private MdiTrading frmMdi;
+        private ExchangeHelper a_ExgHelper;
+        private OrderInfo m_ModifyordStatusInfo;
+        private OrderFilterClass m_OrderFilterClass;
+        private OMSMessagingAPI.Messages.OMSDTOFactory lobjDTOFactory;
+        private OMSWrapper m_Order;
+        private SaveAndRestore3 saveandrestre;
+        private ApplyThemes frmApplyThemes;
+        private Dictionary<string, int> m_ProductType;
+        private Dictionary<string, string> m_PriceCond;
+        private Dictionary<string, bool> colDetails;
+        public List<string> a_SymList, a_DateList, a_strikeList;
+        private string nPrecision = "0.00";
+        private long actQty;
+        private bool b_QtyLeave, isSaved;
+        private Color buyRowColor, sellRowColor;
+        private int m_Direction;
         #endregion Variables
 
         #region grouphelper
