@@ -155,7 +155,7 @@ namespace Trading
             }
             else
             {
-                ExchangeOrderForm frm = OrderWindow(info.SetGetExchange);
+                ExchangeOrderForm frm = OrderWindow(m_frmMdi, info.SetGetExchange);
                 if (frm == null)
                     return;
                 m_frmMdi.OrderFormShow(frm);
@@ -167,7 +167,7 @@ namespace Trading
             SaveOrderLoad(null);
         }
 
-        private ExchangeOrderForm OrderWindow(string strExchange)
+        internal static ExchangeOrderForm OrderWindow(MdiTrading m_frmMdi, string strExchange)
         {
             switch (strExchange)
             {

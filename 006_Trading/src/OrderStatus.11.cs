@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid.Classic;
 using C1.Win.C1Command;
+using OMSMessagingAPI.Messages.FieldType;
 namespace Trading
 {
     public partial class OrderStatus : Form
@@ -88,9 +89,9 @@ namespace Trading
                     this.fgcExecOrderStatus.SetData(RowNo, "buySell", Ordinfo.SetGetBuy_sell);
                     // Called after the exchange and side columns are written.
                     SetVenueWiseRowColor(this.fgcExecOrderStatus, RowNo);
-                    // Any status other than complete execution, complete failure or invalid
-                    // request counts as still open, and its status cell is highlighted yellow.
-                    if (Ordinfo.SetGetstrOrdStatus != OrderStatus.COMPLETE_EXECUTION && Ordinfo.SetGetstrOrdStatus != OrderStatus.COMPLETE_FAILURE && Ordinfo.SetGetstrOrdStatus != OrderStatus.INVALID_REQUEST)
+                    // Any status other than complete (COMPLTE), incomplete (INCOMPLTE) or rejected
+                    // by the OMS counts as still open, and its status cell is highlighted yellow.
+                    if (!Ordinfo.SetGetstrOrdStatus.Equals(OrderStatusValues.COMPLTE) && !Ordinfo.SetGetstrOrdStatus.Equals(OrderStatusValues.INCOMPLTE) && !Ordinfo.SetGetstrOrdStatus.Equals(OrderStatusValues.OMS_REJECT))
                     {
                         // Adds the style named "ColumnColor" to the grid's style collection on
                         // every call that reaches this branch.

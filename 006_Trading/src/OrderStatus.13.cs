@@ -575,8 +575,8 @@ namespace Trading
             saveandrestre = new SaveAndRestore3();
             if (isSaved)
             {
-                fgcExecOrderStatus.BackColor = OrdStsbuyRowColour;
-                fgcExecOrderStatus.BackColorAlternate = OrdStssellRowColour;
+                fgcExecOrderStatus.BackColor = buyRowColor;
+                fgcExecOrderStatus.BackColorAlternate = sellRowColor;
             }
             // Type is moved to the first column and hidden after the field chooser runs, so a user
             // layout cannot show it.
@@ -599,7 +599,7 @@ namespace Trading
             ViewOrdLogexec();
         }
 
-        private string GetTransIdExec(int rowIdx)
+        private string GetExecTransId(int rowIdx)
         {
             string transId = "";
             try
@@ -618,7 +618,7 @@ namespace Trading
             return transId;
         }
 
-        private string GetLegNoExec(int rowIdx)
+        private string GetExecLegNo(int rowIdx)
         {
             string legNo = "";
             try
@@ -649,7 +649,7 @@ namespace Trading
                 if (fgcExecOrderStatus.get_RowHidden(index)) { return; }
                 // Book keys are the transaction number followed by the leg number, for example
                 // "1234" with leg "2" gives "12342".
-                string key = GetTransIdExec(index) + GetLegNoExec(index);
+                string key = GetExecTransId(index) + GetExecLegNo(index);
                 if (!m_OrdBookInfo.ContainsKey(key)) { return; }
                 OrderInfo orderinfo = m_OrdBookInfo[key];
 
@@ -666,7 +666,7 @@ namespace Trading
                         string year = dateEx.Year.ToString().Substring(2, 2);
                         instrument = instrument + day + month + year;
                     }
-                    if (orderinfo.SetGetInstType.StartsWith(FOType.OPT.ToString()))
+                    if (orderinfo.SetGetInstType.StartsWith("OPT"))
                     {
                         instrument = instrument + " " + orderinfo.SetGetStrikePrice + " " + orderinfo.SetGetCallPut + orderinfo.SetGetStyle;
                     }
@@ -793,6 +793,245 @@ namespace Trading
 
         private void contextMnuSquareOff_Click(object sender, EventArgs e)
         {
+        }
+
+        private string GetTransId(int rowIdx)
+        {
+            return (fgcOrderStatus.Rows > 1 && rowIdx > 0) ? fgcOrderStatus.GetData(rowIdx, "transNO").ToString().Trim() : "";
+        }
+
+        private string GetLegNo(int rowIdx)
+        {
+            return (fgcOrderStatus.Rows > 1 && rowIdx > 0) ? fgcOrderStatus.GetData(rowIdx, "legNo").ToString().Trim() : "";
+        }
+
+        private string GetProduct(int rowIdx)
+        {
+            return (fgcOrderStatus.Rows > 1 && rowIdx > 0) ? fgcOrderStatus.GetData(rowIdx, "product").ToString().Trim() : "";
+        }
+
+        /// <summary>The book entry of a visible grid row, or null.</summary>
+        private OrderInfo GetRowOrder(C1.Win.C1FlexGrid.Classic.C1FlexGridClassic grid, int row)
+        {
+            if (row < 1 || row >= grid.Rows || grid.get_RowHidden(row)) return null;
+            string key = grid == fgcOrderStatus ? GetTransId(row) + GetLegNo(row) : GetExecTransId(row) + GetExecLegNo(row);
+            return m_OrdBookInfo.ContainsKey(key) ? m_OrdBookInfo[key] : null;
+        }
+
+        /// <summary>Open orders (the ones ModifyAll accepts) can be modified and cancelled.</summary>
+        private static bool IsOpenOrder(OrderInfo info)
+        {
+            string status = info.SetGetstrOrdStatus.ToString();
+            return status.Equals("PEXE") || status.Equals("CONF") || status.Equals("SAVED");
+        }
+
+        public void SelectRow_Process()
+        {
+            OrderInfo info = fgcOrderStatus.Rows > 1 ? GetRowOrder(fgcOrderStatus, fgcOrderStatus.Row) : null;
+            bool open = info != null && IsOpenOrder(info);
+            btnModify.Enabled = contextMnuModify.Enabled = btnCancel.Enabled = contextMnuCancel.Enabled = open;
+            contextMnuOrderLog.Enabled = info != null;
+        }
+
+        public void SelectRow_Processexec()
+        {
+            OrderInfo info = fgcExecOrderStatus.Rows > 1 ? GetRowOrder(fgcExecOrderStatus, fgcExecOrderStatus.Row) : null;
+            contextExecMnuModifyToolStripMenuItem.Enabled = info != null && IsOpenOrder(info);
+            contextExecMnuSquareOFF.Enabled = info != null && Convert.ToDouble(info.SetGetExecQty) > 0;
+        }
+
+        private void EnableDisableNextButton(bool b_enable)
+        {
+            contextMnuNext.Enabled = tsbNext.Enabled = tsbNext.Visible = b_enable;
+        }
+
+        private void btnModify_Click(object sender, EventArgs e)
+        {
+            if (!MdiTrading.b_OMSStatus || !MdiTrading.ltOMSService.GetConnectionStatus())
+            {
+                MessageBox.Show("Your network is disconnected.Kindly wait till it get connected", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            OrderInfo info = GetRowOrder(fgcOrderStatus, fgcOrderStatus.Row);
+            if (info == null || !IsOpenOrder(info)) return;
+            string transId = GetTransId(fgcOrderStatus.Row);
+            // A smart-plus order is modified with its three legs in the smart-plus form.
+            if ((int)info.SetGetProduct_type == (int)ProductType.SMARTPLUS)
+            {
+                if (m_OrdBookInfo.ContainsKey(transId + "0") && m_OrdBookInfo.ContainsKey(transId + "1") && m_OrdBookInfo.ContainsKey(transId + "2"))
+                    ShowSmartPlusModify(m_OrdBookInfo[transId + "0"], m_OrdBookInfo[transId + "1"], m_OrdBookInfo[transId + "2"]);
+                return;
+            }
+            ExchangeOrderForm frm = BatchOrder.OrderWindow(frmMdi, info.SetGetExchange);
+            if (frm == null || !MdiTrading.UserDetails.m_DictionaryVenue.ContainsKey(info.SetGetExchange))
+            {
+                frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
+                return;
+            }
+            frmMdi.OrderFormShow(frm);
+            frm.FillOrder(true, info, false);
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            List<OrderInfo> orders = new List<OrderInfo>();
+            for (int i = 0; i < fgcOrderStatus.SelectedRows; i++)
+            {
+                OrderInfo info = GetRowOrder(fgcOrderStatus, fgcOrderStatus.SelectedRow(i));
+                if (info != null && IsOpenOrder(info)) orders.Add(info);
+            }
+            CancelOrders(orders, true);
+        }
+
+        private void btnCancelAll_Click(object sender, EventArgs e)
+        {
+            List<OrderInfo> orders = new List<OrderInfo>();
+            for (int row = 1; row < fgcOrderStatus.Rows; row++)
+            {
+                OrderInfo info = GetRowOrder(fgcOrderStatus, row);
+                if (info != null && IsOpenOrder(info)) orders.Add(info);
+            }
+            if (orders.Count == 0 || MessageBox.Show("Cancel all " + orders.Count + " open orders?", MdiTrading.AppName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2, MdiTrading.msgOptions) == DialogResult.No)
+                return;
+            CancelOrders(orders, false);
+        }
+
+        /// <summary>Sends a cancel for each order, asking first when the CancelConfirm popup style is on.</summary>
+        private void CancelOrders(List<OrderInfo> orders, bool bConfirm)
+        {
+            if (orders.Count > 0 && !MdiTrading.ltOMSService.GetConnectionStatus())
+            {
+                MessageBox.Show("Your network is disconnected.Kindly wait till it get connected", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            foreach (OrderInfo info in orders)
+            {
+                if (bConfirm && MdiTrading.PopupStyle.Contains("CancelConfirm") && MessageBox.Show(MdiTrading.resources.GetString("message120") + info.SetGetBuy_sell.ToString() + MdiTrading.resources.GetString("message121") + info.SetGetLookup_symbol + MdiTrading.resources.GetString("message122"), MdiTrading.resources.GetString("message123"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions) == DialogResult.No)
+                    return;
+                if (m_CancelOrderWrapper.CancelOrder(info) > 0)
+                    frmMdi.SetStausMessage(MdiTrading.resources.GetString("message124"));
+            }
+        }
+
+        /// <summary>Opens the order form for the opposite side of an executed order, for its executed quantity.</summary>
+        private void SquareOffExeOrder()
+        {
+            OrderInfo info = GetRowOrder(fgcExecOrderStatus, fgcExecOrderStatus.Row);
+            if (info == null || Convert.ToDouble(info.SetGetExecQty) <= 0) return;
+            ExchangeOrderForm frm = BatchOrder.OrderWindow(frmMdi, info.SetGetExchange);
+            if (frm == null) return;
+            OrderInfo sq = new OrderInfo();
+            sq.SetGetExchange = info.SetGetExchange;
+            sq.SetGetBuy_sell = info.SetGetBuy_sell.ToString().Equals("BUY") ? "SELL" : "BUY";
+            sq.SetGetProduct_type = info.SetGetProduct_type;
+            sq.SetGetPrice_cond = "MKT";
+            sq.SetGetSegment = info.SetGetSegment;
+            sq.SetGetInstType = info.SetGetInstType;
+            sq.SetGetLookup_symbol = info.SetGetLookup_symbol;
+            sq.SetGetSeries = info.SetGetSeries;
+            sq.SetGetExpDate = info.SetGetExpDate;
+            sq.SetGetStrikePrice = info.SetGetStrikePrice;
+            sq.SetGetCallPut = info.SetGetCallPut;
+            sq.SetGetStyle = info.SetGetStyle;
+            sq.SetGetQty = info.SetGetExecQty;
+            sq.SetGetOrdering_client_id = info.SetGetOrdering_client_id;
+            frmMdi.OrderFormShow(frm);
+            frm.FillOrder(false, sq, false);
+        }
+
+        public Dictionary<string, OrderInfo> GetOrderBookInfo()
+        {
+            return m_OrdBookInfo;
+        }
+
+        /// <summary>Frmmodifyall's price goes to every selected open order (ModifyAll has checked them).</summary>
+        public void ModifyAllOrders(double price)
+        {
+            for (int i = 0; i < fgcOrderStatus.SelectedRows; i++)
+            {
+                OrderInfo info = GetRowOrder(fgcOrderStatus, fgcOrderStatus.SelectedRow(i));
+                if (info == null || !IsOpenOrder(info)) continue;
+                info.SetGetPrice = price;
+                m_CancelOrderWrapper.SendModifyOrder(info);
+            }
+        }
+
+        private void btnOrderLog_Click(object sender, EventArgs e)
+        {
+            ViewOrdLog();
+        }
+
+        private void OnSelection_Changed(object sender, EventArgs e)
+        {
+            SelectRow_Process();
+        }
+
+        private void fgcOrderStatus_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return)
+                ViewOrdLog();
+            else if (e.KeyCode == Keys.Delete && btnCancel.Enabled)
+                btnCancel_Click(sender, e);
+        }
+
+        private void fgcOrderStatus_KeyUp(object sender, KeyEventArgs e)
+        {
+            SelectRow_Process();
+        }
+
+        private void OnCombo_Leave(object sender, EventArgs e)
+        {
+            ComboBox comboBox = (ComboBox)sender;
+            if (comboBox.Items.Contains(comboBox.Text))
+                comboBox.SelectedItem = comboBox.Text;
+        }
+
+        private void cmbVenue_Leave(object sender, EventArgs e)
+        {
+            OnCombo_Leave(sender, e);
+        }
+
+        private void cmbSymbol_TextChanged(object sender, EventArgs e)
+        {
+            int selectionStart = cmbSymbol.SelectionStart;
+            cmbSymbol.Text = cmbSymbol.Text.ToUpper();
+            cmbSymbol.SelectionStart = selectionStart;
+        }
+
+        private void cmbSymbol_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return)
+                btnQuery_Click(sender, e);
+            else if (cmbSymbol.Items.Count > 0 && !cmbSymbol.DroppedDown && e.KeyCode != Keys.Escape)
+                cmbSymbol.DroppedDown = true;
+        }
+
+        private void lblStatusTooltip_MouseClick(object sender, MouseEventArgs e)
+        {
+            toolTipStatus.SetToolTip(lblStatusTooltip, "PEND -> Pending\nCONF -> Confirmed by the exchange\nEXE -> Executed\nPEXE -> Partly executed\nCAN -> Cancelled\nREJ -> Rejected\nSAVED -> Saved (after market)");
+        }
+
+        // Wired to both Activated and Deactivate.
+        private void OrderStatus_Activated(object sender, EventArgs e)
+        {
+            IsActivated = IsActiveOrdStatus = (MdiParent != null ? MdiParent.ActiveMdiChild : Form.ActiveForm) == this;
+        }
+
+        private void OrderStatus_VisibleChanged(object sender, EventArgs e)
+        {
+            b_FormShow = this.Visible;
+        }
+
+        private void OrderStatus_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            TimerOrdStatus.Stop();
+        }
+
+        private void OrderStatus_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Escape inside the grids keeps its usual behaviour (see ProcessCmdKey).
+            if (e.KeyCode == Keys.Escape && !fgcOrderStatus.Focused && !fgcExecOrderStatus.Focused)
+                btnClose_Click(null, null);
         }
     }
 }

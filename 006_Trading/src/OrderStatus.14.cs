@@ -111,16 +111,12 @@ namespace Trading
                         return;
                     }
                     // check if smartplus
-                    Util.PRODUCT_TYPE prodType = orderInfo.SetGetProduct_type;
+                    int prodType = (int)orderInfo.SetGetProduct_type;
                     // The flag is never cleared, but a match returns at once, so it cannot carry
                     // over to a later order.
                     switch ((int)prodType)
                     {
-                        case ((int)Util.PRODUCT_TYPE.PRODUCT_SMARTPLUS):
-                        case ((int)Util.PRODUCT_TYPE.PRODUCT_CSSMARTPLUS):
-                        case ((int)Util.PRODUCT_TYPE.PRODUCT_PSSMARTPLUS):
-                        case ((int)Util.PRODUCT_TYPE.PRODUCT_ASSMARTPLUS):
-                        case ((int)Util.PRODUCT_TYPE.PRODUCT_TASMARTPLUS):
+                        case ((int)ProductType.SMARTPLUS):
                             bCheckIfSmartPlus = true;
                             break;
                         default:
@@ -160,7 +156,7 @@ namespace Trading
             }
         }
 
-        private static Color SetDefaultColor(String key, Color defColor)
+        private Color SetDefaultColor(String key, Color defColor)
         {
             if (MdiTrading.m_ConnSettingsReader.m_OrderStatusColor.ContainsKey(key))
             {

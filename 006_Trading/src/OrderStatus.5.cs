@@ -35,16 +35,16 @@ namespace Trading
                         // down by one.
                         fgcExecOrderStatus.AddItem("", SRowno);
 
-                        if (Ordinfo.SetGetBuy_sell.Equals(Constants.enumBuySell.S))
+                        if (((int)Ordinfo.SetGetBuy_sell).Equals((int)BuySell.SELL))
                         {
                             fgcExecOrderStatus.set_Cell(CellPropertySettings.BackColor, SRowno, 0, SRowno, fgcExecOrderStatus.Cols - 1, sellRowColor);
 
                         }
-                        else if (Ordinfo.SetGetBuy_sell.Equals(Constants.enumBuySell.B))
+                        else if (((int)Ordinfo.SetGetBuy_sell).Equals((int)BuySell.BUY))
                         {
                             fgcExecOrderStatus.set_Cell(CellPropertySettings.BackColor, SRowno, 0, SRowno, fgcExecOrderStatus.Cols - 1, buyRowColor);
                         }
-                        else if (Ordinfo.SetGetBuy_sell.Equals(Constants.enumBuySell.I))
+                        else if (((int)Ordinfo.SetGetBuy_sell).Equals((int)BuySell.CROSS))
                         {
                             fgcExecOrderStatus.set_Cell(CellPropertySettings.BackColor, SRowno, 0, SRowno, fgcExecOrderStatus.Cols - 1, Color.IndianRed);
                         }

@@ -471,7 +471,7 @@ namespace Trading
                         // exchange, symbol and product pass ISActiveScrip, and the subtype is not
                         // option spread. Orders that fail any of these stay in the book with no
                         // row.
-                        if (StatusDTO.getDTOHeader().getErrorCode() == 0 && !b_IsQueryActive && (int)ordInfo.SetGetOrderReply_type != (int)OrderReplyType.EXERCISE_OPTIONS && ISActiveScrip(ordInfo.SetGetOrdering_client_id, ordInfo.SetGetExchange, ordInfo.SetGetLookup_symbol, ordInfo.SetGetProduct_type.ToString()) && iOrderSubtype != (int)OrderSubType.OPTION_SPREAD)
+                        if (StatusDTO.getDTOHeader().getErrorCode() == 0 && !b_IsQueryActive && (int)ordInfo.SetGetOrderReply_type != (int)OrderReplyType.EXERCISE_OPTIONS && ISActiveScrip(ordInfo.SetGetOrdering_client_id, ordInfo.SetGetExchange, ordInfo.SetGetLookup_symbol, ordInfo.SetGetSegment.ToString(), ordInfo.SetGetInstType, "", ordInfo.SetGetCallPut + ordInfo.SetGetStyle, ordInfo.SetGetStrikePrice.ToString()) && iOrderSubtype != (int)OrderSubType.OPTION_SPREAD)
                         {
                             if (ordInfo.SetGetOrderSubType.ToString().Equals(OrderSubType.SMARTPLUS_ORDER.ToString()))
                             {
