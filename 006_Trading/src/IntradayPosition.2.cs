@@ -94,7 +94,7 @@ namespace Trading
                     OrderInfo pOrderInfo = new OrderInfo();
                     pOrderInfo.SetGetExchange = exchCode;
 
-                    repRes = MdiTrading.m_FlipBooster.getTradedClients(pOrderInfo);
+                    repRes = MdiTrading.m_FlipBooster.getTradedClients();
 
                 }
                 else
@@ -229,7 +229,7 @@ namespace Trading
                 PnlUCcontainer.Visible = true;
                 tstripSymbolSearch.Visible = false;
 
-                if (objUserCntrl == null)
+                if (objUserCntrl.Parent == null)
                 {
                     objUserCntrl = new UserCtrlAddInstrument();
                     objUserCntrl.SegmentWise = true;
@@ -912,10 +912,10 @@ namespace Trading
                         if (!(ClientDetails.GetClientType(pOrderInfo.SetGetOrdering_client_id).Equals("1")) || MdiTrading.UserDetails.GetRoleID() >= 60)
                             intraDayNetPos = MdiTrading.m_FlipBooster.GetIntraDayPosition(intraDayReq);
                         else
-                            intraDayNetPos = MdiTrading.ltOMSService.getUserPosition(intraDayReq);                        
+                            intraDayNetPos = (OMSMessagingAPI.Messages.Report.Response.ReportResponse)MdiTrading.ltOMSService.getUserPosition(intraDayReq);                        
                     }
                     else
-                        intraDayNetPos = MdiTrading.ltOMSService.getUserPosition(intraDayReq);
+                        intraDayNetPos = (OMSMessagingAPI.Messages.Report.Response.ReportResponse)MdiTrading.ltOMSService.getUserPosition(intraDayReq);
                     #endregion
                     
                     if (intraDayNetPos.getDTOHeader().getErrorCode() == 0)

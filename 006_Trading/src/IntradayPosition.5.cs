@@ -231,8 +231,8 @@ namespace Trading
             }
 
         /// <summary>
-        /// Only successful TRADEMODIFY status messages are turned into an order record; every other
-        /// status or any non-zero error code returns before anything is built or touched on the
+        /// Only successful trade-modify messages (order type TRADE_MODIFY) are turned into an order
+        /// record; every other type or any non-zero error code returns before anything is built or touched on the
         /// grid.
         /// </summary>
         public void UpdateOrderBookInfo(OMSMessagingAPI.Messages.Order.Response.OrderStatusDTO statusDto)
@@ -240,15 +240,15 @@ namespace Trading
             try
                 {
                 if (statusDto.getDTOHeader().getErrorCode() != 0) return;
-                if (statusDto.getOrderStatus() != (int)OrderStatus.TRADEMODIFY) return;
+                if (statusDto.getOrderType() != (int)OrderType.TRADE_MODIFY) return;
                 long lTransID = statusDto.getTransID();
                 string sLmUniqueID = statusDto.getLmUniqueID();
                 int nProductType = statusDto.getProductType();
                 int legNo = statusDto.getLegNO();
-                // For a SWAP product, leg 2 is reported as leg 1, so both legs of a swap land on
-                // the same leg number in the record. Other products keep the leg number as
-                // received.
-                legNo = ((nProductType == (int)ProductConstants.SWAP) && legNo == 2) ? 1 : legNo;
+                // For a COVER product (code 22, as OrderInfo maps "COVER"), leg 2 is reported as
+                // leg 1, so both legs land on the same leg number in the record (as in the order
+                // book's ViewOrdLog). Other products keep the leg number as received.
+                legNo = ((nProductType == 22) && legNo == 2) ? 1 : legNo;
                 // The record is new, so every old value handed to CheckOrdInfoUpdation below is
                 // the property's initial value. The merge only falls back to the old value when
                 // the message field is null.
@@ -280,9 +280,9 @@ namespace Trading
                 orderInfo.SetGetTotalLegNo = statusDto.getTotalLegNo();
                 orderInfo.SetGetSubProduct_type = CheckOrdInfoUpdation(orderInfo.SetGetSubProduct_type, statusDto.getSubProductType()).ToString();
                 orderInfo.SetGetPrice = CheckOrdInfoUpdation(orderInfo.SetGetPrice, statusDto.getPrice());
-                // For a buy spread the spread price replaces the plain price taken just above.
+                // For a spread order the spread price replaces the plain price taken just above.
                 // This step must stay after the plain price assignment.
-                if (statusDto.getOrderSubType() == (int)SubOrderTypes.BUYSPREAD)
+                if (statusDto.getOrderSubType() == (int)OrderSubType.SPREAD)
                     orderInfo.SetGetPrice = CheckOrdInfoUpdation(orderInfo.SetGetPrice, statusDto.getSpreadPrice());
                 orderInfo.SetGetPriceType = CheckOrdInfoUpdation(orderInfo.SetGetPriceType, statusDto.getpriceType());
                 // An unparsable good-till date is swallowed here so it cannot abort the whole
@@ -308,10 +308,10 @@ namespace Trading
                 orderInfo.SetGetPendingQty = (double)orderInfo.SetGetQty - (double)orderInfo.SetGetExecQty;
                 orderInfo.SetGetReducedQty = CheckOrdInfoUpdation(orderInfo.SetGetReducedQty, statusDto.getReducedQty());
                 orderInfo.SetGetstrOrdStatus = CheckOrdInfoUpdation(orderInfo.SetGetstrOrdStatus, statusDto.getOrderStatus());
-                // Cancelled and completed orders, including forcefully completed ones, show no
+                // Cancelled and completed orders, including partly executed then cancelled ones, show no
                 // pending quantity whatever remains unexecuted. This overrides the subtraction
                 // above, so it must stay after it.
-                if ((int)orderInfo.SetGetstrOrdStatus == (int)OrderStatus.CANCEL || (int)orderInfo.SetGetstrOrdStatus == (int)OrderStatus.COMPLETED || (int)orderInfo.SetGetstrOrdStatus == (int)OrderStatus.COMPLETED_FORCEFULLY) orderInfo.SetGetPendingQty = "0";
+                if ((int)orderInfo.SetGetstrOrdStatus == (int)OMSMessagingAPI.Messages.FieldType.OrderStatusValues.CAN || (int)orderInfo.SetGetstrOrdStatus == (int)OMSMessagingAPI.Messages.FieldType.OrderStatusValues.COMPLTE || (int)orderInfo.SetGetstrOrdStatus == (int)OMSMessagingAPI.Messages.FieldType.OrderStatusValues.PEXECAN) orderInfo.SetGetPendingQty = "0";
                 orderInfo.SetGetOrderReplyTime = CheckOrdInfoUpdation(orderInfo.SetGetOrderReplyTime, statusDto.getOrderReplyTime()).ToString();
                 orderInfo.SetGetCurrencyCode = CheckOrdInfoUpdation(orderInfo.SetGetCurrencyCode, statusDto.getCurrencyCode()).ToString();
                 orderInfo.SetGetChannel = CheckOrdInfoUpdation(orderInfo.SetGetChannel, statusDto.getChannel()).ToString();

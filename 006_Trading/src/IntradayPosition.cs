@@ -92,7 +92,7 @@ namespace Trading
         /// Field initializers run before the constructor body, so this control already exists when
         /// the constructor and designer code run.
         /// </summary>
-        public UserCtrlAddInstrument objUserCntrl = new UserCtrlAddInstrument("OPTIONS");
+        public UserCtrlAddInstrument objUserCntrl = new UserCtrlAddInstrument();
     	/// <summary>
     	/// Managed members are released only when disposing is true; the finalizer path passes
     	/// false and must not touch other objects. base.Dispose runs in both cases and must stay

@@ -521,6 +521,21 @@ namespace Trading
         }
 
         /// <summary>
+        /// Cell styles for the intraday grid's figures, in PositionForm's colours: red below zero,
+        /// blue otherwise, Bisque behind a converted position.
+        /// </summary>
+        private class ColorsData
+        {
+            private readonly C1.Win.C1FlexGrid.Classic.C1FlexGridClassic m_Grid;
+            public ColorsData(C1.Win.C1FlexGrid.Classic.C1FlexGridClassic grid) { m_Grid = grid; }
+            private CellStyle Style(string name) { return m_Grid.Styles[name] ?? m_Grid.Styles.Add(name); }
+            public CellStyle GetRedStyle() { CellStyle s = Style("NegativeFigure"); s.ForeColor = Color.Red; return s; }
+            public CellStyle GetBlueStyle() { CellStyle s = Style("PositiveFigure"); s.ForeColor = Color.Blue; return s; }
+            public CellStyle GetHighlightConvertedPosition() { CellStyle s = Style("ConvertedPosition"); s.BackColor = Color.Bisque; return s; }
+        }
+        private ColorsData colorsData { get { return new ColorsData(fgcIntradayPosition); } }
+
+        /// <summary>
         /// Applies the highlight style to the symbol and received columns when the
         /// HIGHLIGHTCONVERTEDPOSITION setting is "YES" and the row is flagged 1. Failures are
         /// logged and not rethrown.

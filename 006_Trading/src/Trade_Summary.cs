@@ -2072,10 +2072,10 @@ namespace Trading
                             ltTradeSummary = MdiTrading.m_FlipBooster.GetTradeSummary(ordReq);
                     }
                     else
-                        ltTradeSummary = MdiTrading.ltOMSService.getTradeSummary(ordReq);
+                        ltTradeSummary = (OMSMessagingAPI.Messages.Report.Response.ReportResponse)MdiTrading.ltOMSService.getTradeSummary(ordReq);
                 }
                 else
-                    ltTradeSummary = MdiTrading.ltOMSService.getTradeSummary(ordReq);
+                    ltTradeSummary = (OMSMessagingAPI.Messages.Report.Response.ReportResponse)MdiTrading.ltOMSService.getTradeSummary(ordReq);
                 // Error code 0 means success, a positive code is shown on the status bar when it
                 // is known, and a negative code shows a generic message box.
                 if (ltTradeSummary.getDTOHeader().getErrorCode() == 0)
@@ -2161,7 +2161,7 @@ namespace Trading
             }
             try
             {
-                OMSMessagingAPI.Messages.Report.Response.ReportResponse ltTradeSummary = MdiTrading.ltOMSService.getTradeSummary(ordReq);
+                OMSMessagingAPI.Messages.Report.Response.ReportResponse ltTradeSummary = (OMSMessagingAPI.Messages.Report.Response.ReportResponse)MdiTrading.ltOMSService.getTradeSummary(ordReq);
                 if (ltTradeSummary.getDTOHeader().getErrorCode() == 0)
                 {
                     DataTable OrdDataTable = ltTradeSummary.getDataset().Tables["TrdSum"];
@@ -2307,8 +2307,8 @@ namespace Trading
                     orderInfo.SetGetstrOrdStatus = GetVal(rw, "Status", OrdDataTable).ToString();
                     // Confirmed, cancelled and rejected orders are shown with pending quantity 0,
                     // whatever the server sent.
-                    if ((int)orderInfo.SetGetstrOrdStatus == (int)OrderStatus.ORD_CONFIRM || (int)orderInfo.SetGetstrOrdStatus == (int)OrderStatus.ORD_CANCEL
-                       || (int)orderInfo.SetGetstrOrdStatus == (int)OrderStatus.ORD_REJECT)
+                    if ((int)orderInfo.SetGetstrOrdStatus == (int)OrdStatus.ACCEPTED || (int)orderInfo.SetGetstrOrdStatus == (int)OrdStatus.CANCELLED
+                       || (int)orderInfo.SetGetstrOrdStatus == (int)OrdStatus.REJECTED)
                     {
                         orderInfo.SetGetPendingQty = "0";
                     }
