@@ -227,9 +227,9 @@ namespace Trading
                 }
 
 
-                if (pt == FieldType.ProductTypeValue.OCO ||
-                    pt == FieldType.ProductTypeValue.COVER ||
-                    pt == FieldType.ProductTypeValue.TSL)
+                if (pt == "OCO" ||
+                    pt == "COVER" ||
+                    pt == "TSL")
                 {
                     frmMdi.SetOrderWindow(ordInfo.SetGetBuy_sell.ToString().Equals("BUY"), pt);
                     return;

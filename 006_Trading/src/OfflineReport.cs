@@ -1145,7 +1145,7 @@ namespace Trading
             string wrkspcName = "";
             // The workspace name is part of the save key only for cascade-style workspaces;
             // otherwise settings are saved with an empty workspace name.
-            if (pWrkSpc != null && pWrkSpc.m_wrkSpcStyle.ToString() == Workspace.pWrkSpcStyle.STYLE_CASCADE.ToString())
+            if (pWrkSpc != null && pWrkSpc.m_wrkSpcStyle.ToString() == WorkSpaceStyle.STYLE_CASCADE.ToString())
             {
                 wrkspcName = pWrkSpc.m_wrkSpcName;
             }
@@ -1174,7 +1174,7 @@ namespace Trading
                 // loading.
                 this.Name = strFrmName;
                 lstFormDesign.Clear();
-                if (pWrkSpc != null && pWrkSpc.m_wrkSpcStyle.ToString() == Workspace.pWrkSpcStyle.STYLE_CASCADE.ToString())
+                if (pWrkSpc != null && pWrkSpc.m_wrkSpcStyle.ToString() == WorkSpaceStyle.STYLE_CASCADE.ToString())
                 {
                     wrkspcName = pWrkSpc.m_wrkSpcName;
                 }
@@ -1958,7 +1958,7 @@ namespace Trading
             // In cascade style, a form tagged "OfflineReport" clears the MDI reference, and an
             // untagged one is removed from the workspace's form list. In other styles the
             // reference is always cleared.
-            if (MdiTrading.m_ActiveWorkSpc.m_wrkSpcStyle.ToString() == Workspace.pWrkSpcStyle.STYLE_CASCADE.ToString())
+            if (MdiTrading.m_ActiveWorkSpc.m_wrkSpcStyle.ToString() == WorkSpaceStyle.STYLE_CASCADE.ToString())
             {
                 if (this.Tag != null)
                 {

@@ -610,6 +610,158 @@ namespace Trading
         }
         #endregion
 
+        #region Lists, enabling and quote
+        /// <summary>Order types of the main and counter legs: SubmitOrder reads the key (SelectedValue); the value is shown.</summary>
+        private void GetPriceCond()
+        {
+            m_PriceCond = new Dictionary<string, string>();
+            m_PriceCond.Add("LMT", MdiTrading.resources.GetString("LMT"));
+            m_PriceCond.Add("MKT", MdiTrading.resources.GetString("MKT"));
+            m_PriceCond.Add("STL", MdiTrading.resources.GetString("STL"));
+            m_PriceCond.Add("STLM", "STLM");
+            m_PriceCondleg = new Dictionary<string, string>(m_PriceCond);
+            m_PriceCondleg1 = new Dictionary<string, string>(m_PriceCond);
+            BindList(cmbOrderType, m_PriceCond, "Value");
+            BindList(CmbCountrOrdTyp1, m_PriceCondleg, "Value");
+            BindList(CmbCountrOrdTyp2, m_PriceCondleg1, "Value");
+        }
+
+        /// <summary>
+        /// The smart-plus products with their order server codes (as OrderInfo codes them); a form
+        /// opened for one of them lists only that one, so the constructor's index 0 selects it.
+        /// </summary>
+        private void GetProductType(string productType)
+        {
+            m_ProductType = new Dictionary<string, int>();
+            m_ProductType.Add("OCO", 17);
+            m_ProductType.Add("COVER", 22);
+            m_ProductType.Add("TSL", 18);
+            if (m_ProductType.ContainsKey(productType ?? ""))
+                m_ProductType = new Dictionary<string, int> { { productType, m_ProductType[productType] } };
+            BindList(cmbProduct, m_ProductType, "Key");
+        }
+
+        private static void BindList(ComboBox combo, object list, string display)
+        {
+            combo.DataSource = new BindingSource(list, null);
+            combo.DisplayMember = display;
+            combo.ValueMember = "Key";
+        }
+
+        private void EnableStrikeOptType(bool bEnable)
+        {
+            cmbStrike.Enabled = cmbOptType.Enabled = bEnable;
+        }
+
+        private void EnableInstTyprExpDate(bool bEnable)
+        {
+            cmbInstType.Enabled = cmbDate.Enabled = bEnable;
+        }
+
+        private void EnableSeries(bool bEnable)
+        {
+            cmbSeries.Enabled = bEnable;
+        }
+
+        private void ClearDPR()
+        {
+            DPRCeil = dPRFloor = 0;
+            lblDPRCeilVal.Text = lblDPRFloorVal.Text = "";
+        }
+
+        /// <summary>Lot entry goes first for derivatives, quantity otherwise.</summary>
+        private void setQtyLotFocus()
+        {
+            TextBox box = (a_ExgHelper != null && a_ExgHelper.SetGetExgType.Equals("FO") && txtLot.Enabled) ? txtLot : txtQty;
+            box.Focus();
+            box.SelectAll();
+        }
+
+        /// <summary>Enter takes the symbol typed in the box as the selected one.</summary>
+        private void selectSymbol()
+        {
+            if (cmbSymbol.Items.Count > 0 && cmbSymbol.SelectedIndex < 0)
+                cmbSymbol.SelectedIndex = cmbSymbol.FindStringExact(cmbSymbol.Text);
+        }
+
+        /// <summary>The quantity is the lots times the market lot (actQty).</summary>
+        private void lotLeave(object sender, EventArgs e)
+        {
+            long lots;
+            long.TryParse(txtLot.Text.Trim(), out lots);
+            if (actQty > 0 && lots > 0)
+                txtQty.Text = (actQty * lots).ToString();
+        }
+
+        private void LoadTickSize()
+        {
+            SelectedSymbol sym = new SelectedSymbol();
+            sym.strExchange = m_exchange;
+            sym.strSymbol = cmbSymbol.Text;
+            sym.strSeries = cmbSeries.Text;
+            sym.strInstType = cmbInstType.Text;
+            sym.strExpDate = cmbDate.Text;
+            sym.strStrike = cmbStrike.Text;
+            sym.strOptType = cmbOptType.Text;
+            TICK_SIZE = a_ExgHelper.GetTickSize(sym);
+        }
+
+        /// <summary>Subscribes the quote of the contract on screen, dropping the previous one; held off while subscribe is false.</summary>
+        public void StartSubscribe()
+        {
+            if (!subscribe || a_ExgHelper == null || m_record == null || cmbSymbol.Text.Trim().Equals(""))
+                return;
+            try
+            {
+                m_record.p_Exchange = m_exchange;
+                m_record.p_strScripcode = strScripCode;
+                m_record.p_strName = cmbSymbol.Text;
+                m_record.p_strSeries = cmbSeries.Text;
+                m_record.p_instType = cmbInstType.Text;
+                m_record.p_expDate = cmbDate.Text;
+                m_record.p_strikePrice = cmbStrike.Text;
+                m_record.p_optType = cmbOptType.Text;
+                a_ExgHelper.GetRIC(ref m_record, "FD");
+                if (string.IsNullOrEmpty(m_record.p_RIC) || m_record.p_RIC == oldRicMbp)
+                    return;
+                m_recUpdate.OnSubscribeUnSubscribe(ref oldRicMbp, false);
+                oldRicMbp = m_record.p_RIC;
+            }
+            catch (Exception ex)
+            {
+                MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Error in StartSubscribe() in OrderSmartPlus: " + ex.Message);
+            }
+        }
+
+        private void cmbInstType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            LoadSymbol();
+            EnableStrikeOptType(cmbInstType.Text.StartsWith("OPT"));
+        }
+
+        private void cmbSymbol_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (a_ExgHelper != null && a_ExgHelper.SetGetExgType.Equals("FO"))
+                LoadDates();
+            else if (a_ExgHelper != null)
+                LoadSeries();
+            StartSubscribe();
+        }
+
+        private void cmbDate_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cmbStrike.Enabled)
+                LoadStrikePrice();
+            long.TryParse(GetMarketLot(), out actQty);
+            StartSubscribe();
+        }
+
+        private void OnContract_Changed(object sender, EventArgs e)
+        {
+            StartSubscribe();
+        }
+        #endregion
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
