@@ -86,7 +86,7 @@ namespace Trading
 
             cmbTradeCode.Items.Clear();
             // GetMargin checks typed client codes against these items for role ID 50.
-            frmMdi.m_ClientDetails.GetClientCode(ref cmbTradeCode);
+            MdiTrading.m_ClientDetails.GetClientCode(ref cmbTradeCode);
 
             if (MdiTrading.UserDetails != null)
             {
@@ -949,13 +949,14 @@ namespace Trading
             C1.Win.C1FlexGrid.Classic.C1FlexGridClassic m_cfgDummy = null;
             List<int> Width = new List<int>();
             List<string> Styles = new List<string>();
+            string strTheme = "";
             colDetails = new Dictionary<string, bool>();
             try
             {
                 Styles.Clear();
                 //For Restoring Back the saved Color and Font Settings
                 SaveAndRestore3 m_SaveLoad = new SaveAndRestore3();
-                m_SaveLoad.LoadCols(this.Name, this.fgcTradePosition, m_cfgDummy, ref colDetails, ref Width, ref Styles, false);
+                m_SaveLoad.LoadCols(this.Name, this.fgcTradePosition, m_cfgDummy, ref colDetails, ref Width, ref Styles, false, ref strTheme, "");
                 // No saved styles leaves the designer defaults in place.
                 if (Styles.Count != 0)
                 {
@@ -2137,7 +2138,7 @@ namespace Trading
         {
             C1.Win.C1FlexGrid.Classic.C1FlexGridClassic m_cfgDummy = null;
             saveandrestre = new SaveAndRestore3();
-            saveandrestre.Save(this, fgcTradePosition, m_cfgDummy, false);
+            saveandrestre.Save(this, fgcTradePosition, m_cfgDummy, false, "");
             // The file is closed right after saving.
             saveandrestre.CloseFile();
         }
