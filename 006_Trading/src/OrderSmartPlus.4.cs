@@ -643,9 +643,9 @@ namespace Trading
 
         private static void BindList(ComboBox combo, object list, string display)
         {
-            combo.DataSource = new BindingSource(list, null);
             combo.DisplayMember = display;
             combo.ValueMember = "Key";
+            combo.DataSource = new BindingSource(list, null);
         }
 
         private void EnableStrikeOptType(bool bEnable)
