@@ -797,17 +797,17 @@ namespace Trading
 
         private string GetTransId(int rowIdx)
         {
-            return (fgcOrderStatus.Rows > 1 && rowIdx > 0) ? fgcOrderStatus.GetData(rowIdx, "transNO").ToString().Trim() : "";
+            return (fgcOrderStatus.Rows > 1 && rowIdx > 0) ? Convert.ToString(fgcOrderStatus.GetData(rowIdx, "transNO")).Trim() : "";
         }
 
         private string GetLegNo(int rowIdx)
         {
-            return (fgcOrderStatus.Rows > 1 && rowIdx > 0) ? fgcOrderStatus.GetData(rowIdx, "legNo").ToString().Trim() : "";
+            return (fgcOrderStatus.Rows > 1 && rowIdx > 0) ? Convert.ToString(fgcOrderStatus.GetData(rowIdx, "legNo")).Trim() : "";
         }
 
         private string GetProduct(int rowIdx)
         {
-            return (fgcOrderStatus.Rows > 1 && rowIdx > 0) ? fgcOrderStatus.GetData(rowIdx, "product").ToString().Trim() : "";
+            return (fgcOrderStatus.Rows > 1 && rowIdx > 0) ? Convert.ToString(fgcOrderStatus.GetData(rowIdx, "product")).Trim() : "";
         }
 
         /// <summary>The book entry of a visible grid row, or null.</summary>
