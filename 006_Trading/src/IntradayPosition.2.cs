@@ -863,7 +863,7 @@ namespace Trading
                     intraDayReq.setVenueCode(pOrderInfo.SetGetExchange);
                     intraDayReq.setSecurityCode(pOrderInfo.SetGetLookup_symbol);
                     intraDayReq.setEnteringUserCode(MdiTrading.loginID);
-                    intraDayReq.setProductType(pOrderInfo.SetGetProduct_type);
+                    intraDayReq.setProductType((int)pOrderInfo.SetGetProduct_type);
                     intraDayReq.setRoleID(MdiTrading.UserDetails.GetRoleID().ToString());
                     if (pOrderInfo.SetGetExchange != null && MdiTrading.CurrentExchanges.ContainsKey(pOrderInfo.SetGetExchange))
                     {
@@ -873,8 +873,8 @@ namespace Trading
                             intraDayReq.setInstrumentType(pOrderInfo.SetGetInstType);
                             // Sends the expiry only when one was parsed into the OrderInfo.
                             if (pOrderInfo.SetGetExpDate != DateTime.MinValue)
-                                intraDayReq.setExpirationDate(pOrderInfo.SetGetExpDate);
-                            intraDayReq.setStrikePrice(pOrderInfo.SetGetStrikePrice);
+                                intraDayReq.setExpirationDate((DateTime)pOrderInfo.SetGetExpDate);
+                            intraDayReq.setStrikePrice((double)pOrderInfo.SetGetStrikePrice);
                             intraDayReq.setCallPut(pOrderInfo.SetGetCallPut);
                             intraDayReq.setStyle(pOrderInfo.SetGetStyle);
                         }

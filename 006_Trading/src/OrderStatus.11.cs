@@ -101,7 +101,7 @@ namespace Trading
                     }
 
                     // Prices use the exchange precision; for example, 2 decimals gives "101.50".
-                    this.fgcExecOrderStatus.SetData(RowNo, "price", Ordinfo.SetGetPrice.ToString(nPrecision));
+                    this.fgcExecOrderStatus.SetData(RowNo, "price", ((double)Ordinfo.SetGetPrice).ToString(nPrecision));
                     this.fgcExecOrderStatus.SetData(RowNo, "orderQty", Ordinfo.SetGetQty);
                     this.fgcExecOrderStatus.SetData(RowNo, "symbol", Ordinfo.SetGetLookup_symbol);
                     this.fgcExecOrderStatus.SetData(RowNo, "ordID", Ordinfo.SetGetOrderID);
@@ -109,12 +109,12 @@ namespace Trading
                     this.fgcExecOrderStatus.SetData(RowNo, "ordUserId", Ordinfo.SetGetOrdering_User_id);
                     this.fgcExecOrderStatus.SetData(RowNo, "product", Ordinfo.SetGetProduct_type);
                     this.fgcExecOrderStatus.SetData(RowNo, "priceCond", Ordinfo.SetGetPrice_cond);
-                    this.fgcExecOrderStatus.SetData(RowNo, "triggerPrice", Ordinfo.SetGetTriggerPrice.ToString(nPrecision));
+                    this.fgcExecOrderStatus.SetData(RowNo, "triggerPrice", ((double)Ordinfo.SetGetTriggerPrice).ToString(nPrecision));
                     this.fgcExecOrderStatus.SetData(RowNo, "TradingSession", Ordinfo.SetGetTradingSession);
                     this.fgcExecOrderStatus.SetData(RowNo, "series", Ordinfo.SetGetSeries);
                     this.fgcExecOrderStatus.SetData(RowNo, "custodianid", Ordinfo.SetGetCustodianID);
                     this.fgcExecOrderStatus.SetData(RowNo, "clientname", Ordinfo.SetGetUserName);
-                    this.fgcExecOrderStatus.SetData(RowNo, "execAvgRate", Ordinfo.SetGetExecAvgRate.ToString(nPrecision));
+                    this.fgcExecOrderStatus.SetData(RowNo, "execAvgRate", ((double)Ordinfo.SetGetExecAvgRate).ToString(nPrecision));
                     this.fgcExecOrderStatus.SetData(RowNo, "execQty", Ordinfo.SetGetExecQty);
                     this.fgcExecOrderStatus.SetData(RowNo, "PendingQty", Ordinfo.SetGetPendingQty);
                     this.fgcExecOrderStatus.SetData(RowNo, "ReducedQty", Ordinfo.SetGetReducedQty);
@@ -137,14 +137,14 @@ namespace Trading
                         // A strike of zero or below leaves the cell as it was.
                         if(Ordinfo.SetGetStrikePrice > 0)
                         {
-                            this.fgcExecOrderStatus.SetData(RowNo, "strikePrice", Ordinfo.SetGetStrikePrice.ToString(nPrecision));
+                            this.fgcExecOrderStatus.SetData(RowNo, "strikePrice", ((double)Ordinfo.SetGetStrikePrice).ToString(nPrecision));
                         }
                         // Expiry is written as a two-digit day, the MonthType name and a two-digit
                         // year. For example, day 5 and year 2024 give "05", the month name and
                         // "24".
                         if (Ordinfo.SetGetExpDate != DateTime.MinValue && Ordinfo.SetGetExpDate != null && !Ordinfo.SetGetExpDate.Equals(""))
                         {
-                            DateTime exdate = Ordinfo.SetGetExpDate;
+                            DateTime exdate = (DateTime)Ordinfo.SetGetExpDate;
                             this.fgcExecOrderStatus.SetData(RowNo, "expDate", exdate.Day.ToString("00")  +
                                       ((MonthType)exdate.Month).ToString() + exdate.Year.ToString().Substring(2, 2));
                         }
@@ -152,7 +152,7 @@ namespace Trading
                         // zero-padded: day 5 gives "5".
                         if (Ordinfo.SetGetTifdate != DateTime.MinValue && Ordinfo.SetGetTime_cond.ToString() == "GTD" && Ordinfo.SetGetTifdate != null && !Ordinfo.SetGetTifdate.Equals(""))
                         {
-                            DateTime temDate = Ordinfo.SetGetTifdate;
+                            DateTime temDate = (DateTime)Ordinfo.SetGetTifdate;
                             this.fgcExecOrderStatus.SetData(RowNo, "TifDate", temDate.Day.ToString()  +
                                       ((MonthType)temDate.Month).ToString() + temDate.Year.ToString().Substring(2, 2));
                         }
@@ -286,7 +286,7 @@ namespace Trading
                     prodInfo = " - " + ordInfo.SetGetInstType + " ";
                     if(ordInfo.SetGetExpDate != null && !ordInfo.SetGetExpDate.Equals(""))
                     {
-                        DateTime expDate = ordInfo.SetGetExpDate;
+                        DateTime expDate = (DateTime)ordInfo.SetGetExpDate;
                         // The expiry day here is not padded, unlike the grid column.
                         prodInfo = prodInfo + expDate.Day + ((MonthType)expDate.Month).ToString() +
                                                 expDate.Year.ToString().Substring(2, 2);

@@ -246,13 +246,13 @@ namespace Trading
                     {
                         l_orderBookRequest.setInstrumentType(m_ordStatusInfo.SetGetInstType);
                         if (m_ordStatusInfo.SetGetExpDate != DateTime.MinValue)
-                        { l_orderBookRequest.setExpirationDate(m_ordStatusInfo.SetGetExpDate); }
+                        { l_orderBookRequest.setExpirationDate((DateTime)m_ordStatusInfo.SetGetExpDate); }
                         l_orderBookRequest.setStrikePrice((double)m_ordStatusInfo.SetGetStrikePrice);
                         l_orderBookRequest.setCallPut(m_ordStatusInfo.SetGetCallPut);
                         l_orderBookRequest.setStyle(m_ordStatusInfo.SetGetStyle);
                     }
                 }
-                l_orderBookRequest.setChannel(m_ordStatusInfo.SetGetChannel);
+                l_orderBookRequest.setChannel((int)m_ordStatusInfo.SetGetChannel);
 
                 // The SPREAD product is sent as code 1001 instead of the product text held in the
                 // filter.
@@ -262,11 +262,11 @@ namespace Trading
                 }
                 else
                 {
-                    l_orderBookRequest.setProductType(m_ordStatusInfo.SetGetProduct_type);
+                    l_orderBookRequest.setProductType((int)m_ordStatusInfo.SetGetProduct_type);
                 }
 
-                l_orderBookRequest.setOrderStatus(m_ordStatusInfo.SetGetstrOrdStatus);
-                l_orderBookRequest.setBuySell(m_ordStatusInfo.SetGetBuy_sell);
+                l_orderBookRequest.setOrderStatus((int)m_ordStatusInfo.SetGetstrOrdStatus);
+                l_orderBookRequest.setBuySell((int)m_ordStatusInfo.SetGetBuy_sell);
                 l_orderBookRequest.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
                 l_orderBookRequest.setInitRequest(true);
                 l_orderBookRequest.setDirection(m_Direction);
@@ -369,7 +369,7 @@ namespace Trading
                                 "p_FromDate" + Convert.ToChar(31) + " " + Convert.ToChar(30) +
                                 "p_ToDate" + Convert.ToChar(31) + " " + Convert.ToChar(30) +
                                 "p_InstrumentType" + Convert.ToChar(31) + ((m_ordStatusInfo.SetGetInstType == "") || (m_ordStatusInfo.SetGetInstType == null) ? " " : m_ordStatusInfo.SetGetInstType) + Convert.ToChar(30) +
-                                "p_ExpirationDate" + Convert.ToChar(31) + ((m_ordStatusInfo.SetGetExpDate == DateTime.MinValue) ? " " : m_ordStatusInfo.SetGetExpDate.ToString("yyyy-MM-dd")) + Convert.ToChar(30) +
+                                "p_ExpirationDate" + Convert.ToChar(31) + ((m_ordStatusInfo.SetGetExpDate == DateTime.MinValue) ? " " : ((DateTime)m_ordStatusInfo.SetGetExpDate).ToString("yyyy-MM-dd")) + Convert.ToChar(30) +
                                 "p_CallPut" + Convert.ToChar(31) + ((m_ordStatusInfo.SetGetCallPut == "") || (m_ordStatusInfo.SetGetCallPut == null) ? " " : m_ordStatusInfo.SetGetCallPut) + Convert.ToChar(30) +
                                 "p_Style" + Convert.ToChar(31) + ((m_ordStatusInfo.SetGetStyle == null) || (m_ordStatusInfo.SetGetStyle == "") ? " " : m_ordStatusInfo.SetGetStyle) + Convert.ToChar(30) +
                                 "p_StrikePrice" + Convert.ToChar(31) + m_ordStatusInfo.SetGetStrikePrice + Convert.ToChar(30) +

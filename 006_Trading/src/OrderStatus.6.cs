@@ -94,7 +94,7 @@ namespace Trading
                     }
                     else
                     {
-                        fgcOrderStatus.SetData(SRowno, "price", Ordinfo.SetGetPrice.ToString(nPrecision));
+                        fgcOrderStatus.SetData(SRowno, "price", ((double)Ordinfo.SetGetPrice).ToString(nPrecision));
                     }
                     fgcOrderStatus.SetData(SRowno, "orderQty", Ordinfo.SetGetQty);
 
@@ -112,12 +112,12 @@ namespace Trading
                     fgcOrderStatus.SetData(SRowno, "product", Ordinfo.SetGetProduct_type);
                     fgcOrderStatus.SetData(SRowno, "TradingSession", Ordinfo.SetGetTradingSession);
                     fgcOrderStatus.SetData(SRowno, "priceCond", Ordinfo.SetGetPrice_cond);
-                    fgcOrderStatus.SetData(SRowno, "triggerPrice", Ordinfo.SetGetTriggerPrice.ToString(nPrecision));
+                    fgcOrderStatus.SetData(SRowno, "triggerPrice", ((double)Ordinfo.SetGetTriggerPrice).ToString(nPrecision));
                     fgcOrderStatus.SetData(SRowno, "series", Ordinfo.SetGetSeries);
 
                     fgcOrderStatus.SetData(SRowno, "custodianid", Ordinfo.SetGetCustodianID);
                     fgcOrderStatus.SetData(SRowno, "clientname", Ordinfo.SetGetUserName);
-                    fgcOrderStatus.SetData(SRowno, "execAvgRate", Ordinfo.SetGetExecAvgRate.ToString(nPrecision));
+                    fgcOrderStatus.SetData(SRowno, "execAvgRate", ((double)Ordinfo.SetGetExecAvgRate).ToString(nPrecision));
 
                     fgcOrderStatus.SetData(SRowno, "execQty", Ordinfo.SetGetExecQty);
                     fgcOrderStatus.SetData(SRowno, "PendingQty", Ordinfo.SetGetPendingQty);
@@ -147,7 +147,7 @@ namespace Trading
                         // showing 0.
                         if (Ordinfo.SetGetStrikePrice > 0)
                         {
-                            fgcOrderStatus.SetData(SRowno, "strikePrice", Ordinfo.SetGetStrikePrice.ToString(nPrecision));
+                            fgcOrderStatus.SetData(SRowno, "strikePrice", ((double)Ordinfo.SetGetStrikePrice).ToString(nPrecision));
                         }
 
                         // DateTime is a value type, so only the MinValue test can match here; the
@@ -157,7 +157,7 @@ namespace Trading
                         }
                         else
                         {
-                            DateTime dt = Ordinfo.SetGetExpDate;
+                            DateTime dt = (DateTime)Ordinfo.SetGetExpDate;
                             MonthType mt = (MonthType)dt.Month;
                             // The expiry shows as a two-digit day, the month name from MonthType
                             // and a two-digit year, e.g. 5 March 2024 becomes "05" + month name +
@@ -169,7 +169,7 @@ namespace Trading
                         }
                         else
                         {
-                            DateTime dt = Ordinfo.SetGetTifdate;
+                            DateTime dt = (DateTime)Ordinfo.SetGetTifdate;
                             MonthType mt = (MonthType)dt.Month;
                             // Unlike the expiry date, the day here is not zero-padded, so 5 March
                             // 2024 gives "5" + month name + "24".
@@ -258,14 +258,14 @@ namespace Trading
                         fgcOrderStatus.SetData(SRowno, "style", Ordinfo.SetGetStyle);
                         if (Ordinfo.SetGetStrikePrice > 0)
                         {
-                            fgcOrderStatus.SetData(SRowno, "strikePrice", Ordinfo.SetGetStrikePrice.ToString(nPrecision));
+                            fgcOrderStatus.SetData(SRowno, "strikePrice", ((double)Ordinfo.SetGetStrikePrice).ToString(nPrecision));
                         }
                         if (Ordinfo.SetGetExpDate == System.DateTime.MinValue || Ordinfo.SetGetExpDate == null || Ordinfo.SetGetExpDate.Equals(""))
                         {
                         }
                         else
                         {
-                            DateTime dt = Ordinfo.SetGetExpDate;
+                            DateTime dt = (DateTime)Ordinfo.SetGetExpDate;
                             MonthType mt = (MonthType)dt.Month;
                             fgcOrderStatus.SetData(SRowno, "expDate", dt.Day.ToString("00") + mt.ToString() + dt.Year.ToString().Substring(2, 2));
                         }
@@ -274,7 +274,7 @@ namespace Trading
                         }
                         else
                         {
-                            DateTime dt = Ordinfo.SetGetTifdate;
+                            DateTime dt = (DateTime)Ordinfo.SetGetTifdate;
                             MonthType mt = (MonthType)dt.Month;
                             fgcOrderStatus.SetData(SRowno, "TifDate", dt.Day.ToString() + mt.ToString() + dt.Year.ToString().Substring(2, 2));
                         }
