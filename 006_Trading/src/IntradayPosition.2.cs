@@ -94,7 +94,7 @@ namespace Trading
                     OrderInfo pOrderInfo = new OrderInfo();
                     pOrderInfo.SetGetExchange = exchCode;
 
-                    repRes = MdiTrading.m_FlipBooster.getTradedClients(pOrderInfo);
+                    repRes = MdiTrading.m_FlipBooster.getTradedClients();
 
                 }
                 else
@@ -229,7 +229,7 @@ namespace Trading
                 PnlUCcontainer.Visible = true;
                 tstripSymbolSearch.Visible = false;
 
-                if (objUserCntrl == null)
+                if (objUserCntrl.Parent == null)
                 {
                     objUserCntrl = new UserCtrlAddInstrument();
                     objUserCntrl.SegmentWise = true;
@@ -863,7 +863,7 @@ namespace Trading
                     intraDayReq.setVenueCode(pOrderInfo.SetGetExchange);
                     intraDayReq.setSecurityCode(pOrderInfo.SetGetLookup_symbol);
                     intraDayReq.setEnteringUserCode(MdiTrading.loginID);
-                    intraDayReq.setProductType(pOrderInfo.SetGetProduct_type);
+                    intraDayReq.setProductType((int)pOrderInfo.SetGetProduct_type);
                     intraDayReq.setRoleID(MdiTrading.UserDetails.GetRoleID().ToString());
                     if (pOrderInfo.SetGetExchange != null && MdiTrading.CurrentExchanges.ContainsKey(pOrderInfo.SetGetExchange))
                     {
@@ -873,8 +873,8 @@ namespace Trading
                             intraDayReq.setInstrumentType(pOrderInfo.SetGetInstType);
                             // Sends the expiry only when one was parsed into the OrderInfo.
                             if ((DateTime)pOrderInfo.SetGetExpDate != DateTime.MinValue)
-                                intraDayReq.setExpirationDate(pOrderInfo.SetGetExpDate);
-                            intraDayReq.setStrikePrice(pOrderInfo.SetGetStrikePrice);
+                                intraDayReq.setExpirationDate((DateTime)pOrderInfo.SetGetExpDate);
+                            intraDayReq.setStrikePrice((double)pOrderInfo.SetGetStrikePrice);
                             intraDayReq.setCallPut(pOrderInfo.SetGetCallPut);
                             intraDayReq.setStyle(pOrderInfo.SetGetStyle);
                         }
@@ -912,10 +912,10 @@ namespace Trading
                         if (!(ClientDetails.GetClientType(pOrderInfo.SetGetOrdering_client_id).Equals("1")) || MdiTrading.UserDetails.GetRoleID() >= 60)
                             intraDayNetPos = MdiTrading.m_FlipBooster.GetIntraDayPosition(intraDayReq);
                         else
-                            intraDayNetPos = MdiTrading.ltOMSService.getUserPosition(intraDayReq);                        
+                            intraDayNetPos = (OMSMessagingAPI.Messages.Report.Response.ReportResponse)MdiTrading.ltOMSService.getUserPosition(intraDayReq);                        
                     }
                     else
-                        intraDayNetPos = MdiTrading.ltOMSService.getUserPosition(intraDayReq);
+                        intraDayNetPos = (OMSMessagingAPI.Messages.Report.Response.ReportResponse)MdiTrading.ltOMSService.getUserPosition(intraDayReq);
                     #endregion
                     
                     if (intraDayNetPos.getDTOHeader().getErrorCode() == 0)

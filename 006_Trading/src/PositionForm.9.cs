@@ -379,6 +379,12 @@ namespace Trading
             saveandrestre.CloseFile();
 
         }
+        /// <summary>Header clicks sort the grid (the Designer's ExplorerBar setting), also after a saved layout is applied.</summary>
+        private void ColumnSort(ref C1FlexGridClassic grid)
+        {
+            grid.ExplorerBar = C1.Win.C1FlexGrid.Classic.ExplorerBarSettings.SortShow;
+        }
+
         private void RestoreFlexSettings(C1FlexGridClassic fgcPosition)
         {
             C1FlexGridClassic fgrid = null;
