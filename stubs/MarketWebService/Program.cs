@@ -23,7 +23,9 @@ namespace MarketWebService
     /// of member names); a header column "@argN" is a key: a row is kept when its cell is empty or equals the call's
     /// argument N (e.g. "@arg0", the exchange every screen passes first). A type without a file (commonObject) is
     /// built of the files of its array members. getTopNSecurities without dates (today) ranks the exchange's contracts
-    /// by the market data server's prices, when one answers at the given address.
+    /// by the market data server's prices, when one answers at the given address. getBoardMeetings keeps the meetings
+    /// of security arg1 ("" all) from date arg2 ("" today) to arg3 ("" on); a string[] result is the first column's cells
+    /// of &lt;folder&gt;/&lt;operation without "get"&gt;.txt.
     /// </summary>
     public class Server
     {
@@ -39,7 +41,8 @@ namespace MarketWebService
             { "getMarketCapitalization", "marketCapitalization[]" }, { "getIndexMovement", "indexMovement[]" },
             { "getCategoryTurnOver", "categoryTurnOver[]" }, { "getAdvancesDeclines", "advancesDeclines[]" },
             { "getFIITrading", "fiiTrading[]" }, { "getWorldMarket", "worldMarket[]" }, { "getDynamicWatch", "dynamicWatch[]" },
-            { "getScripEOD", "scripEOD[]" }, { "getClientIpAddress", "" }, { "getCorpConsolidate", "" }
+            { "getScripEOD", "scripEOD[]" }, { "getClientIpAddress", "" }, { "getCorpConsolidate", "" },
+            { "getBoardMeetings", "boardMeetings[]" }, { "getHolidayCalender", "holidayCalender[]" }, { "getNRIBannedScrips", "string[]" }
         };
 
         private readonly HttpListener listener = new HttpListener();
@@ -95,6 +98,13 @@ namespace MarketWebService
                 w.WriteStartElement("ns", call.LocalName + "Response", NS);
                 if (call.LocalName == "getClientIpAddress")
                     w.WriteElementString("return", "", context.Request.RemoteEndPoint.Address.ToString());
+                else if (result == "string[]")
+                    foreach (List<KeyValuePair<string, string>> row in Rows(call.LocalName.Substring(3), args))
+                        w.WriteElementString("return", "", row[0].Value);
+                else if (call.LocalName == "getBoardMeetings")
+                    foreach (boardMeetings m in Results("boardMeetings", args).Cast<boardMeetings>().Where(m => (args[1] == "" || m.security.Equals(args[1], StringComparison.OrdinalIgnoreCase))
+                        && string.CompareOrdinal(m.BMDate, args[2] == "" ? DateTime.Today.ToString("yyyy-MM-dd") : args[2]) >= 0 && (args[3] == "" || string.CompareOrdinal(m.BMDate.Substring(0, 10), args[3]) <= 0)))
+                        Write(w, m);
                 else if (result != "")
                     foreach (object item in (call.LocalName == "getTopNSecurities" && args.Length > 1 && args[1] == "" ? Today(args[0]) : null) ?? Results(result.TrimEnd('[', ']'), args))
                         Write(w, item);
