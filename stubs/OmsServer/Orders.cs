@@ -130,6 +130,38 @@ namespace OmsServer
             return Binary(res, 0);
         }
 
+        /// <summary>
+        /// Client rectification: a traded order the user sees is booked to the user or one of the user's clients; its
+        /// trades and positions go with it, and its dealer and both clients get its status (type 90, Misc1 from, Misc2 to).
+        /// </summary>
+        private Message Rectify(User u, Hashtable m)
+        {
+            ClientRectificationResponseDTO res = (ClientRectificationResponseDTO)Reply(25, m);
+            Order o = Find(u, m);
+            User to;
+            if (o == null || o.ExecQty == 0) return Binary(res, NO_ORDER);
+            res.setTransID(o.TransID);
+            if (!store.Users.TryGetValue(S(m, "NewUserCode"), out to) || to != u && !u.ClientList.Contains(to.ID, StringComparer.OrdinalIgnoreCase))
+                return Binary(res, BAD_CLIENT);
+            Rectification r = new Rectification { Order = o, From = o.Client, To = to.ID, Dealer = u.ID };
+            store.Rectifications.Add(r);
+            o.Fields["OrderingUserCode"] = to.ID;
+            ClientRectificationStatusDTO s = new ClientRectificationStatusDTO();
+            foreach (KeyValuePair<string, object> f in o.Fields) Set(s, f.Key, f.Value);
+            s.getDTOHeader().setLoginID(o.User);
+            s.setTransID(o.TransID);
+            s.setOrderID(o.OrderID);
+            s.setOrderStatus(CONF);
+            s.setEnteringUserCode(o.User);
+            s.setQty(o.ExecQty);
+            s.setPrice(o.ExecValue / o.ExecQty);
+            s.setMisc1(r.From);
+            s.setMisc2(r.To);
+            Send(s, o.User, r.From, r.To);
+            res.setStatus(true);
+            return Binary(res, 0);
+        }
+
         // A client's answer to a one-touch order (named RV fields TransID and OtReplyType: 1 accept, 2 reject); no reply.
         private Message OneTouch(Message m)
         {
@@ -209,11 +241,17 @@ namespace OmsServer
             }
             if (message != null) s.setErrorMessage(message);
             o.Log.Add(Reports.OrderRow(o, message));
-            foreach (string user in new[] { o.User, o.Client }.Distinct(StringComparer.OrdinalIgnoreCase))
+            Send(s, o.User, o.Client);
+        }
+
+        /// <summary>Queues the DTO for the login topics of the users, kept with each user's pushed messages.</summary>
+        private void Send(OMSDTO s, params string[] users)
+        {
+            foreach (string user in users.Distinct(StringComparer.OrdinalIgnoreCase))
             {
                 List<byte[]> sent;
                 if (!store.Pushed.TryGetValue(user, out sent)) store.Pushed[user] = sent = new List<byte[]>();
-                s.setMsgSerialNo(sent.Count + 1);
+                (s as OrderStatusDTO)?.setMsgSerialNo(sent.Count + 1);
                 byte[] bytes = MessageTransformerHelper.encode(s);
                 sent.Add(bytes);
                 Message push = new Message { SendSubject = string.Format(loginTopic, user) };

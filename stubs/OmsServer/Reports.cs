@@ -47,6 +47,7 @@ namespace OmsServer
         }
 
         private static readonly string[] orderColumns = OrderRow(new Order(), null).Keys.ToArray();
+        private static readonly string[] tradeColumns = TradeRow(new Trade { Order = new Order() }).Keys.ToArray();
 
         /// <summary>The report a request asks for: the general report its GeneralReportStr names, else by MethodName (213).</summary>
         public static DataSet Build(Store store, User u, Hashtable m, Func<string, double?> last)
@@ -71,7 +72,7 @@ namespace OmsServer
                     break;
                 case 4: // trade book
                     List<Trade> trades = store.Trades.Where(t => mine(t.Order)).ToList();
-                    ds.Tables.Add(Table("TrdSum", trades.Select(TradeRow), TradeRow(new Trade { Order = new Order() }).Keys.ToArray()));
+                    ds.Tables.Add(Table("TrdSum", trades.Select(TradeRow), tradeColumns));
                     ds.Tables.Add(Table("Total", new[] { new Dictionary<string, object> {
                         { "BuyQty", trades.Where(t => t.Order.Buy).Sum(t => t.Qty) }, { "SellQty", trades.Where(t => !t.Order.Buy).Sum(t => t.Qty) },
                         { "BuyValue", trades.Where(t => t.Order.Buy).Sum(t => t.Qty * t.Price) }, { "SellValue", trades.Where(t => !t.Order.Buy).Sum(t => t.Qty * t.Price) } } }));
@@ -90,6 +91,17 @@ namespace OmsServer
                 case 7: // dealer clients
                 case 13: // find user
                     ds.Tables.Add(Table("Result", store.Users.Values.Where(x => u.ClientList.Contains(x.ID, StringComparer.OrdinalIgnoreCase)).Select(UserRow), UserRow(u).Keys.ToArray()));
+                    break;
+                case 19: // client rectifications (each one done) of the orders the user sees
+                    string[] f = { Server.S(m, "EnteringUserCode"), Server.S(m, "OrderingUserCode"), Server.S(m, "VenueCode"), Server.S(m, "SecurityCode") };
+                    Func<string, string, bool> eq = (a, b) => b == "" || a.Equals(b, StringComparison.OrdinalIgnoreCase);
+                    ds.Tables.Add(Table("Result", store.Rectifications.Where(r => store.Sees(u, r.Order) && (Server.I(m, "OrderStatus") == 0 || Server.I(m, "OrderStatus") == Server.CONF)
+                        && eq(r.Order.User, f[0]) && (eq(r.From, f[1]) || eq(r.To, f[1])) && eq(r.Order.S("VenueCode"), f[2]) && eq(r.Order.S("SecurityCode"), f[3]))
+                        .Select(RectificationRow), RectificationRow(new Rectification { Order = new Order() }).Keys.ToArray()));
+                    break;
+                case 40: // RMS margin violation: the store keeps no ledger or margin limits, so no client is past one
+                    ds.Tables.Add(Table("Result", new Dictionary<string, object>[0], "USERCODE", "CLIENTTYPE", "RISKMANAGEMENT", "LEDGER", "MARGINUSED",
+                        "MARGINAVAILABLEPER", "MTM", "MTMVIOLATIONPER", "NETPANDL", "LOCATION"));
                     break;
                 default: // a procedure with nothing to report
                     ds.Tables.Add(new DataTable("Result"));
@@ -110,6 +122,14 @@ namespace OmsServer
             return r;
         }
 
+        private static Dictionary<string, object> RectificationRow(Rectification r) => new Dictionary<string, object>
+        {
+            { "TransID", r.Order.TransID }, { "OrderID", r.Order.OrderID }, { "VenueCode", r.Order.S("VenueCode") }, { "SecurityCode", r.Order.S("SecurityCode") },
+            { "BuySell", r.Order.I("BuySell") }, { "ExecQty", r.Order.ExecQty }, { "ExecAvgRate", r.Order.ExecQty > 0 ? r.Order.ExecValue / r.Order.ExecQty : 0 },
+            { "EnteringUserCode", r.Order.User }, { "FromClient", r.From }, { "ToClient", r.To }, { "CodeCorrectionDealer", r.Dealer },
+            { "Status", "SUCCESS" }, { "RectificationTime", r.Time.ToString("dd/MM/yyyy HH:mm:ss") },
+        };
+
         private static readonly string[] PositionColumns = { "orderingusercode", "VenueCode", "VenueScripCode", "SecurityCode", "ProductType",
             "BoughtQty", "SoldQty", "BuyValNew", "SellValNew", "AvgRate", "LastTradePrice", "BookedPandL", "Units", "LOTSIZE", "StrikePrice" };
 
@@ -120,8 +140,7 @@ namespace OmsServer
             {
                 double bq = g.Where(t => t.Order.Buy).Sum(t => t.Qty), sq = g.Where(t => !t.Order.Buy).Sum(t => t.Qty);
                 double bv = g.Where(t => t.Order.Buy).Sum(t => t.Qty * t.Price), sv = g.Where(t => !t.Order.Buy).Sum(t => t.Qty * t.Price);
-                double matched = Math.Min(bq, sq);
-                double booked = matched > 0 ? matched * (sv / sq - bv / bq) : 0;
+                double booked = Booked(g);
                 double net = bq - sq;
                 Trade first = g.First();
                 yield return new Dictionary<string, object>
@@ -135,6 +154,15 @@ namespace OmsServer
             }
         }
 
+        // The profit booked on the matched quantity of one position's trades.
+        private static double Booked(IEnumerable<Trade> g)
+        {
+            double bq = g.Where(t => t.Order.Buy).Sum(t => t.Qty), sq = g.Where(t => !t.Order.Buy).Sum(t => t.Qty);
+            double bv = g.Where(t => t.Order.Buy).Sum(t => t.Qty * t.Price), sv = g.Where(t => !t.Order.Buy).Sum(t => t.Qty * t.Price);
+            double matched = Math.Min(bq, sq);
+            return matched > 0 ? matched * (sv / sq - bv / bq) : 0;
+        }
+
         private static Dictionary<string, object> UserRow(User x) => new Dictionary<string, object>
         {
             { "USERCODE", x.ID }, { "USERNAME", x.UserName }, { "ROLEID", x.RoleID }, { "ROLENAME", x.RoleName }, { "CLIENTTYPE", x.RoleName },
@@ -144,13 +172,17 @@ namespace OmsServer
 
         /// <summary>
         /// GeneralReportStr: ["db" 0x1E] procedure 0x1D then "PARAM 0x1F value 0x1E" items. Order books, the order log,
-        /// client info, settings and products come from the store; the other procedures get the empty tables of
-        /// oms_reports.txt (or an empty Result table).
+        /// client info, settings, products, dealer volume, login history and the trade download fields come from the
+        /// store; the other procedures get the empty tables of oms_reports.txt (or an empty Result table).
         /// </summary>
         private static IEnumerable<DataTable> General(Store store, User u, string request)
         {
-            string proc = request.Split('\u001D')[0];
-            proc = proc.Substring(proc.LastIndexOf('\u001E') + 1).Trim().ToUpperInvariant();
+            string[] parts = request.Split('\u001D');
+            string proc = parts[0].Substring(parts[0].LastIndexOf('\u001E') + 1).Trim().ToUpperInvariant();
+            Dictionary<string, string> p = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (string[] kv in parts.Skip(1).SelectMany(x => x.Split('\u001E')).Select(x => x.Split('\u001F')).Where(kv => kv.Length == 2)) p[kv[0].Trim()] = kv[1].Trim();
+            Func<string, string> P = name => p.TryGetValue(name, out string v) ? v : "";
+            Func<DateTime, bool> within = t => string.CompareOrdinal(t.ToString("yyyy-MM-dd"), P("P_FROMDATE")) >= 0 && string.CompareOrdinal(t.ToString("yyyy-MM-dd"), P("P_TODATE")) <= 0;
             IEnumerable<Order> orders = store.Orders.Where(o => store.Sees(u, o));
             if (proc.EndsWith("SPGETSETTINGS"))
                 yield return Table("Result", store.Settings.Select(s => new Dictionary<string, object> { { "ULTIMATEKEY", s.Key }, { "ULTIMATEPATH", s.Value } }), "ULTIMATEKEY", "ULTIMATEPATH");
@@ -165,6 +197,26 @@ namespace OmsServer
                 yield return Table("Result", orders.Where(o => o.Status == Server.REJ || o.Status == Server.OMS_REJECT).Select(o => RejectedRow(o)), RejectedRow(new Order()).Keys.ToArray());
             else if (proc.EndsWith("SPGETCLIENTINFO"))
                 yield return Table("Result", store.Users.Values.Where(x => x == u || u.ClientList.Contains(x.ID, StringComparer.OrdinalIgnoreCase)).Select(UserRow), UserRow(u).Keys.ToArray());
+            else if (proc.EndsWith("SPDEALERVOLUME")) // the trades the user sees per dealer (entering user) and exchange; P&L booked per position
+                yield return Table("Result", store.Trades.Where(t => store.Sees(u, t.Order) && (P("P_VENUECODE") == "" || t.Order.S("VenueCode") == P("P_VENUECODE")) && within(t.Time))
+                    .GroupBy(t => new { t.Order.User, V = t.Order.S("VenueCode") }).Select(g => new Dictionary<string, object> {
+                        { "DEALERCODE", g.Key.User }, { "VENUECODE", g.Key.V }, { "BUYQTY", g.Where(t => t.Order.Buy).Sum(t => t.Qty) },
+                        { "BUYVALUE", g.Where(t => t.Order.Buy).Sum(t => t.Qty * t.Price) }, { "SELLQTY", g.Where(t => !t.Order.Buy).Sum(t => t.Qty) },
+                        { "SELLVALUE", g.Where(t => !t.Order.Buy).Sum(t => t.Qty * t.Price) },
+                        { "PNL", Math.Round(g.GroupBy(t => new { t.Order.Client, S = t.Order.S("VenueScripCode"), P = t.Order.I("ProductType") }).Sum(Booked), 4) } }),
+                    "DEALERCODE", "VENUECODE", "BUYQTY", "BUYVALUE", "SELLQTY", "SELLVALUE", "PNL");
+            else if (proc.EndsWith("SPLOGINHISTORY")) // the logins of the user or a client of theirs, newest first; requests carry no address
+                yield return Table("Result", store.Logins.Where(l => l.User.Equals(P("P_USERCODE") == "" ? u.ID : P("P_USERCODE"), StringComparison.OrdinalIgnoreCase)
+                    && (l.User == u.ID || u.ClientList.Contains(l.User, StringComparer.OrdinalIgnoreCase)) && within(l.Time)).Reverse().Select(l => new Dictionary<string, object> {
+                        { "LOGINTIME", l.Time.ToString("dd/MM/yyyy HH:mm:ss") }, { "LOGOUTTIME", l.Logout?.ToString("dd/MM/yyyy HH:mm:ss") ?? "" },
+                        { "IPADDRESS", "" }, { "STATUS", l.Status } }), "LOGINTIME", "LOGOUTTIME", "IPADDRESS", "STATUS");
+            else if (proc.EndsWith("GETORSETTRADEDWNLDFORMAT")) // P_TYPE GETINITIALDATA: the trade book's columns; GETUSERDATA: the saved FORMAT; INSERTUSERDATA/DELETEUSERDATA
+            {
+                if (P("P_TYPE") == "INSERTUSERDATA") store.TradeFormats[u.ID] = P("P_DATA");
+                if (P("P_TYPE") == "DELETEUSERDATA") store.TradeFormats.Remove(u.ID);
+                yield return P("P_TYPE") == "GETINITIALDATA" ? Table("Result", new Dictionary<string, object>[0], tradeColumns)
+                    : Table("Result", store.TradeFormats.Where(x => x.Key == u.ID).Select(x => new Dictionary<string, object> { { "FORMAT", x.Value } }), "FORMAT");
+            }
             else if (store.ReportTables.ContainsKey(proc))
                 foreach (KeyValuePair<string, string[]> t in store.ReportTables[proc]) yield return Table(t.Key, new Dictionary<string, object>[0], t.Value);
             else

@@ -19,7 +19,7 @@ namespace OmsServer
     {
         // Error codes of the program's config\ErrorCodes.txt.
         public const int INVALID_LOGIN = 1501, SESSION_EXPIRED = 1505, OLD_PASSWORD_WRONG = 1507, PASSWORD_REUSED = 1508,
-            BAD_QTY = 2960, BAD_PRICE = 2961, NO_VENUE = 2962, NO_ORDER = 2963, NOT_OPEN = 2964;
+            BAD_QTY = 2960, BAD_PRICE = 2961, NO_VENUE = 2962, NO_ORDER = 2963, NOT_OPEN = 2964, BAD_CLIENT = 2965;
         // Order status values (011 FieldType.OrderStatusValues).
         public const int PEND = 1, CONF = 3, EXE = 4, PEXE = 5, CAN = 7, REJ = 8, SOTR = 11, OMS_REJECT = 18;
 
@@ -90,6 +90,7 @@ namespace OmsServer
                 case 10: return NewOrder(u, m, type, subject == offlineTopic);
                 case 11: return ModifyOrder(u, m);
                 case 12: return CancelOrder(u, m);
+                case 25: return Rectify(u, m);
                 case 85:
                 case 91: return LegOrder(u, m, type);
                 default: return Binary(Reply(type, m), 0);
@@ -134,9 +135,13 @@ namespace OmsServer
             AuthenticationResponseDTO res = (AuthenticationResponseDTO)Reply(2, m);
             User u;
             if (!store.Users.TryGetValue(S(m, "LoginID"), out u) || u.Password != S(m, "LoginPassword"))
+            {
+                if (u != null) store.Logins.Add(new Login { User = u.ID, Status = "Invalid password" });
                 return Binary(res, INVALID_LOGIN);
+            }
             string key = u.ID + DateTime.Now.ToString("HHmmssfff");
             store.Sessions[key] = u;
+            store.Logins.Add(new Login { User = u.ID, SessionKey = key, Status = "Success" });
             res.getDTOHeader().setLoginID(u.ID);
             res.getDTOHeader().setSessionKey(key);
             res.setSubscribeTopics(string.Format(loginTopic, u.ID) + "#" + string.Format(sessionTopic, key));
@@ -160,6 +165,7 @@ namespace OmsServer
         private Message Logout(User u, Hashtable m)
         {
             store.Sessions.Remove(S(m, "SessionKey"));
+            foreach (Login l in store.Logins.Where(l => l.SessionKey == S(m, "SessionKey"))) l.Logout = DateTime.Now;
             return Binary(Reply(4, m), 0);
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for the order server's database: the users file, and the orders, trades and pushed messages of this run.
+// Stand-in for the order server's database: the users file, and the orders, trades, logins, rectifications and pushed messages of this run.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -69,6 +69,22 @@ namespace OmsServer
         public DateTime Time = DateTime.Now;
     }
 
+    /// <summary>A login attempt of a known user; a successful one is closed by its logout.</summary>
+    public class Login
+    {
+        public string User, SessionKey, Status;
+        public DateTime Time = DateTime.Now;
+        public DateTime? Logout;
+    }
+
+    /// <summary>A traded order booked to another client (client rectification).</summary>
+    public class Rectification
+    {
+        public Order Order;
+        public string From, To, Dealer;
+        public DateTime Time = DateTime.Now;
+    }
+
     public class Store
     {
         private readonly string usersFile;
@@ -76,6 +92,10 @@ namespace OmsServer
         public readonly Dictionary<string, User> Sessions = new Dictionary<string, User>();
         public readonly List<Order> Orders = new List<Order>();
         public readonly List<Trade> Trades = new List<Trade>();
+        public readonly List<Login> Logins = new List<Login>();
+        public readonly List<Rectification> Rectifications = new List<Rectification>();
+        // Each user's chosen trade download fields ('|' separated).
+        public readonly Dictionary<string, string> TradeFormats = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         // Each user's pushed messages (FAST bytes) by serial number, for the missed-messages report.
         public readonly Dictionary<string, List<byte[]>> Pushed = new Dictionary<string, List<byte[]>>(StringComparer.OrdinalIgnoreCase);
         public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();

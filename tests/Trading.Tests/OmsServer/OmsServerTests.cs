@@ -47,7 +47,7 @@ namespace Trading.Tests.OmsServerTests
             mds.Start();
             new Thread(ServeMarket) { IsBackground = true }.Start();
             int port = ((IPEndPoint)mds.LocalEndpoint).Port;
-            server = new OmsServer.Server("tcp:127.0.0.1:" + daemon.Port, new[] { "OMS.AS.REQ", "OMS.ORD.NEW", "OMS.ORD.CNCL", "OMS.RPT.REQ" },
+            server = new OmsServer.Server("tcp:127.0.0.1:" + daemon.Port, new[] { "OMS.AS.REQ", "OMS.ORD.NEW", "OMS.ORD.CNCL", "OMS.RPT.REQ", "OMS.RECT.REQ" },
                 new OmsServer.Store(data), new OmsServer.Prices("127.0.0.1", port), "OMS.LOGIN.{0}", "OMS.SESSION.{0}", "OMS.ORD.OFFLINE");
         }
 
@@ -346,6 +346,53 @@ namespace Trading.Tests.OmsServerTests
 
             Assert.Empty(messages.Rows);
             Assert.True(messages.Columns.Contains("MESSAGE"));
+        }
+
+        [Fact]
+        public void DealerVolumeSumsTheDealersTradesOfTheDay()
+        {
+            Login("TRADER1", "demo123");
+            foreach (double qty in new[] { 10.0, 5.0 })
+            {
+                long transID = Buy("NSE", (int)PriceConditionValue.MKT, qty, 0).getTransID();
+                listener.Next(transID);
+                listener.Next(transID);
+                Assert.Equal(OmsServer.Server.EXE, listener.Next(transID).getOrderStatus());
+            }
+            string today = DateTime.Today.ToString("yyyy-MM-dd");
+
+            DataTable volume = GeneralReport("defaultDB" + (char)30 + "FLIP_FE_REPORT_FLIP_SPDEALERVOLUME" + (char)29 + "P_USERCODE" + (char)31 + "TRADER1" + (char)30
+                + "P_VENUECODE" + (char)31 + " " + (char)30 + "P_FROMDATE" + (char)31 + today + (char)30 + "P_TODATE" + (char)31 + today + (char)30);
+
+            DataRow row = Assert.Single(volume.Rows.Cast<DataRow>());
+            Assert.Equal(new object[] { "TRADER1", "NSE", "15", "1500", "0", "0" }, new[] { "DEALERCODE", "VENUECODE", "BUYQTY", "BUYVALUE", "SELLQTY", "SELLVALUE" }.Select(c => row[c]));
+        }
+
+        // As CodeCorrection books a trade to another client.
+        [Fact]
+        public void RectifiedTradeShowsUnderTheNewClientInTheTradeBook()
+        {
+            Login("DEALER1", "demo123");
+            NewOrderResponseDTO placed = Buy("NSE", (int)PriceConditionValue.MKT, 10, 0);
+            listener.Next(placed.getTransID());
+            listener.Next(placed.getTransID());
+            Assert.Equal(OmsServer.Server.EXE, listener.Next(placed.getTransID()).getOrderStatus());
+            ClientRectificationRequestDTO req = OMSDTOFactory.getInstance().getClientRectificationRequest();
+            req.getDTOHeader().setSessionKey(sessionKey);
+            req.getDTOHeader().setLoginID("DEALER1");
+            req.setEnteringUserCode("DEALER1");
+            req.setOrderingUserCode("TRADER1");
+            req.setNewUserCode("CLIENT2");
+            req.setTransID(placed.getTransID());
+            req.setOrderID(placed.getOrderID());
+            req.setVenueCode("NSE");
+
+            OMSDTO res = services.ClientRectification(req);
+
+            Assert.Equal(0, res.getDTOHeader().getErrorCode());
+            TradeSummaryRequest summary = OMSDTOFactory.getInstance().getTradeSummaryRequest();
+            summary.setEnteringUserCode("DEALER1");
+            Assert.Equal("CLIENT2", Report(summary, services.getTradeSummary, "TrdSum").Rows[0]["OrderingUserCode"]);
         }
     }
 }
