@@ -589,16 +589,16 @@ namespace Trading
                             switch (fields[i].p_Fid)
                             {
                                 case FIDs.BUY_ORDERS:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(4, 0, fields[i].p_Data);
                                     }
                                     break;
                                 case FIDs.BUY_PRICE:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         // Prices are shown with the field's display precision. The
                                         // cast needs p_Data to hold a double; otherwise the
                                         // exception ends this update and later fields of it are
@@ -607,23 +607,23 @@ namespace Trading
                                     }
                                     break;
                                 case FIDs.SELL_ORDERS:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(4, 1, fields[i].p_Data);
                                     }
                                     break;
                                 case FIDs.SELL_PRICE:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(3, 1, ((double)fields[i].p_Data).ToString(fields[i].SetGetPrecision));
                                     }
                                     break;
                                 case FIDs.LAST_TRADE:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(1, 0, ((double)fields[i].p_Data).ToString(fields[i].SetGetPrecision));
                                         // The arrow is refreshed only when the last price itself
                                         // changes.
@@ -631,95 +631,95 @@ namespace Trading
                                     }
                                     break;
                                 case FIDs.LAST_RADE_TIME:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(2, 0, fields[i].p_Data);
                                     }
                                     break;
                                 case FIDs.PERCENTAGE_CHANGE:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         // Shown with a percent sign in the current culture and no
                                         // precision applied, e.g. 1.25 becomes "1.25%".
                                         c1flg.SetData(1, 1, ((double)(fields[i].p_Data)) + "%");
                                     }
                                     break;
                                 case FIDs.HIGH_PRICE:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(5, 0, fields[i].p_Data);
                                     }
                                     break;
                                 case FIDs.LOW_PRICE:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(5, 1, fields[i].p_Data);
                                     }
                                     break;
                                 case FIDs.VOLUME:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(6, 0, fields[i].p_Data);
                                     }
                                     break;
                                 case FIDs.VWAP:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(6, 1, fields[i].p_Data);
                                     }
                                     break;
                                 case FIDs.TRADE_QTY:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(8, 1, fields[i].p_Data);
                                     }
                                     break;
                                 case FIDs.ASK_SIZE1:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(9, 0, fields[i].p_Data);
                                     }
                                     break;
                                 case FIDs.CLOSE_PRICE:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(2, 1, fields[i].p_Data);
                                     }
                                     break;
                                 case FIDs.BID_SIZE1:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(8, 0, fields[i].p_Data);
                                     }
                                     break;
                                 case FIDs.OPEN_INT:
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(9,1, fields[i].p_Data);
                                     }
                                     break;
                                 case FIDs.COMPONENT_NAME:      // For Mkt. Map
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(7, 0, fields[i].p_Data);
                                     }
                                     break;
                                 case FIDs.COMPONENT_RIC:      // For Mkt. Map
-                                    if (fields[i].p_State == (int)CiRecord.eFieldState.UPDATED)
+                                    if (fields[i].p_State == (int)CiField.FIELD_STATE.ACTIVE)
                                     {
-                                        fields[i].p_State = (int)CiRecord.eFieldState.NONE;
+                                        fields[i].p_State = (int)CiField.FIELD_STATE.INACTIVE;
                                         c1flg.SetData(7, 1, fields[i].p_Data);
                                     }
                                     break;
@@ -733,7 +733,7 @@ namespace Trading
             {
                 
                 // Any failure is logged, and the rest of this update is dropped.
-                LogFile.WriteToFile("Error"+ex, LogLevel.ERROR);
+                MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Error"+ex);
             }
         }
 

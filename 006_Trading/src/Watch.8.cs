@@ -124,7 +124,7 @@ namespace Trading
             this.m_RankUpdater = new RecordUpdater();
             this.m_RankUpdater.SetDisplayRecord(ref m_RankRecord);
             CiField fieldRNK = new CiField(35);
-            m_RankRecord.Add(35, ref fieldRNK);
+            m_RankRecord.Add(35, ref fieldRNK, 0);
 
             exchange=strExchange;
 
@@ -272,7 +272,7 @@ namespace Trading
             if (fgcMarketAll.Row > 0)
             {
                 int nRow = fgcMarketAll.Row;
-                string symbol = fgcMarketAll.get_TextMatrix(nRow, fgcMarketAll.ColumnCollection.IndexOf(fgpVisibleCols.Key)).ToString();
+                string symbol = fgcMarketAll.get_TextMatrix(nRow, fgcMarketAll.ColumnCollection.IndexOf("Key")).ToString();
                 // An empty key cell means the row is not bound to a record and is skipped.
                 if (!symbol.Equals(""))
                 {
