@@ -90,7 +90,7 @@ namespace Trading
             set { m_strPrecision = value; }//Instrument wise
         }
 
-        public object setGetCheckNumeric
+        public int setGetCheckNumeric
         {
             get { return m_bIsDecimal; }
             set

@@ -907,7 +907,7 @@ namespace Trading
                 OMSMessagingAPI.Messages.Report.Request.OMSGeneralReportRequestDTO objOMSGeneralReportRequestDTO;
                 objOMSGeneralReportRequestDTO = OMSMessagingAPI.Messages.OMSDTOFactory.getInstance().oMSGeneralReportRequestDTO();
                 objOMSGeneralReportRequestDTO.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
-                objOMSGeneralReportRequestDTO.setMethodName((int)FLIP.FEReportMapper.FEReportMapperMethodName.FLIP_FE_REPORT_FLIP_GETORSETTRADEDWNLDFORMAT);
+                objOMSGeneralReportRequestDTO.setMethodName(45);
                 objOMSGeneralReportRequestDTO.getDTOHeader().setMessageType((int)OMSMessagingAPI.Messages.ReportEnums.ReportMesgTypes.MESGT_REPORT_USERDATA_SAVE);
                 objOMSGeneralReportRequestDTO.setInitRequest(true);
 
