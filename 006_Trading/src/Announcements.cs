@@ -321,7 +321,7 @@ namespace Trading
                 OMSGeneralReportRequestDTO oGhelpReprtLogReqDTO = OMSDTOFactory.getInstance().oMSGeneralReportRequestDTO();
 
                 oGhelpReprtLogReqDTO.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
-                oGhelpReprtLogReqDTO.setMethodName((int)MethodName.M_GET_HELP_LOG_MSG);
+                oGhelpReprtLogReqDTO.setMethodName(45);
                 oGhelpReprtLogReqDTO.getDTOHeader().setMessageType((int)MessageType.REPORTSLOG_REQ);
                 oGhelpReprtLogReqDTO.setInitRequest(true);
 
@@ -2556,7 +2556,7 @@ namespace Trading
             // The Tag tells which MDI slot holds this instance, and that slot is unsubscribed and
             // cleared. In cascade style, an untagged form is also removed from the workspace's
             // form list.
-            if (MdiTrading.m_ActiveWorkSpc.m_wrkSpcStyle.ToString() == WorkspaceStyle.STYLE_CASCADE.ToString())
+            if (MdiTrading.m_ActiveWorkSpc.m_wrkSpcStyle.ToString() == WorkSpaceStyle.STYLE_CASCADE.ToString())
             {
                 if (this.Tag != null)
                 {

@@ -1326,7 +1326,7 @@ namespace Trading
                 int intVenuewiseVal = 0;
                 String temp = sm.DecimalLocator.ToString();
                 bool FBSE = false;
-                if (exchange.Venues.Contains("FBSEFO"))
+                if (exchange.SetGetVenue.Contains("FBSEFO"))
                 {
                     FBSE = true;
                     
