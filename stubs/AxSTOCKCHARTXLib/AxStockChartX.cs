@@ -10,7 +10,7 @@ using STOCKCHARTXLib;
 
 namespace AxSTOCKCHARTXLib
 {
-    public class AxStockChartX : Control, ISupportInitialize
+    public partial class AxStockChartX : Control, ISupportInitialize
     {
         private class Series
         {
@@ -163,14 +163,14 @@ namespace AxSTOCKCHARTXLib
 
         public void ResetZoom() { firstRecord = 0; visibleRecords = int.MaxValue; Invalidate(); }
 
-        // The stand-in draws no indicators and only the standard price style, so there is nothing to list.
-        public void EnumIndicators() { }
+        // The stand-in draws one indicator (a moving average) and the standard price style.
+        public void EnumIndicators() { if (EnumIndicator != null) EnumIndicator(this, new _DStockChartXEvents_EnumIndicatorEvent("Simple Moving Average", 0)); }
 
-        public void EnumPriceStyles() { }
+        public void EnumPriceStyles() { if (EnumPriceStyle != null) EnumPriceStyle(this, new _DStockChartXEvents_EnumPriceStyleEvent(0, "Standard")); }
 
         public new void Update() { Invalidate(); base.Update(); }
 
-        private int RecordCount { get { return series.SelectMany(s => s.Parts.Values).Select(p => p.Count).DefaultIfEmpty(0).Max(); } }
+        public int RecordCount { get { return series.SelectMany(s => s.Parts.Values).Select(p => p.Count).DefaultIfEmpty(0).Max(); } }
 
         private int Shown { get { return Math.Max(1, Math.Min(visibleRecords, RecordCount - firstRecord)); } }
 
@@ -202,6 +202,8 @@ namespace AxSTOCKCHARTXLib
         {
             Rectangle b = PanelBounds(panel);
             double[] scale = PanelScale(panel);
+            if (ScaleType == 1 && scale[0] > 0 && value > 0)
+                return b.Bottom - 2 - (float)(Math.Log(value / scale[0]) / Math.Log(scale[1] / scale[0]) * (b.Height - 16));
             return b.Bottom - 2 - (float)((value - scale[0]) / (scale[1] - scale[0]) * (b.Height - 16));
         }
 
@@ -215,7 +217,7 @@ namespace AxSTOCKCHARTXLib
                     g.FillRectangle(back, ClientRectangle);
             Rectangle plot = PlotArea;
             using (Pen fore = new Pen(ChartForeColor))
-            using (Pen grid = new Pen(Color.FromArgb(60, ChartForeColor)))
+            using (Pen grid = new Pen(GridColor.IsEmpty ? Color.FromArgb(60, ChartForeColor) : GridColor))
             using (Pen separator = new Pen(HorizontalSeparatorColor))
             using (Brush text = new SolidBrush(ChartForeColor))
             {
@@ -228,7 +230,7 @@ namespace AxSTOCKCHARTXLib
                     {
                         double v = scale[0] + (scale[1] - scale[0]) * k / 2;
                         float y = ValueY(p, v);
-                        g.DrawString(v.ToString("0.##"), Font, text, labelX, y - Font.Height / 2);
+                        g.DrawString(v.ToString("F" + ScalePrecision), Font, text, labelX, y - Font.Height / 2);
                         if (YGrid)
                             g.DrawLine(grid, plot.Left, y, plot.Right, y);
                     }
@@ -253,6 +255,7 @@ namespace AxSTOCKCHARTXLib
             g.SetClip(plot);
             foreach (Series s in series.Where(x => x.Visible && x.Panel < panels))
                 DrawSeries(g, s);
+            DrawObjects(g);
         }
 
         private void DrawSeries(Graphics g, Series s)
@@ -261,15 +264,23 @@ namespace AxSTOCKCHARTXLib
             if (s.Type == SeriesType.scCandleSeries)
             {
                 List<KeyValuePair<double, double>>[] ohlc = CandleParts.Select(s.Part).ToArray();
-                float half = Math.Max(1, PlotArea.Width / (float)Shown / 3);
+                float half = Math.Max(1, PlotArea.Width / (float)Shown / (WideCandles ? 2.2f : 3));
                 for (int i = firstRecord; i < end && i < ohlc.Min(p => p.Count); i++)
                 {
                     double open = ohlc[0][i].Value, high = ohlc[1][i].Value, low = ohlc[2][i].Value, close = ohlc[3][i].Value;
                     float x = RecordX(i), top = ValueY(s.Panel, Math.Max(open, close)), bottom = ValueY(s.Panel, Math.Min(open, close));
-                    using (Pen wick = new Pen(s.Color, s.Weight))
+                    using (Pen wick = new Pen(BarStyle == 0 ? (close >= open ? UpColor : DownColor) : s.Color, Math.Max(s.Weight, WickWidth)))
                     using (Brush body = new SolidBrush(close >= open ? UpColor : DownColor))
                     {
                         g.DrawLine(wick, x, ValueY(s.Panel, high), x, ValueY(s.Panel, low));
+                        if (BarStyle == 0)
+                        {
+                            g.DrawLine(wick, x - half, ValueY(s.Panel, open), x, ValueY(s.Panel, open));
+                            g.DrawLine(wick, x, ValueY(s.Panel, close), x + half, ValueY(s.Panel, close));
+                            continue;
+                        }
+                        if (ThreeDStyle)
+                            g.FillRectangle(Brushes.DimGray, x - half + 2, top + 2, 2 * half, Math.Max(1, bottom - top));
                         g.FillRectangle(body, x - half, top, 2 * half, Math.Max(1, bottom - top));
                     }
                 }
@@ -304,6 +315,8 @@ namespace AxSTOCKCHARTXLib
                 OnLButtonDown(this, EventArgs.Empty);
             if (userZoom && e.Button == MouseButtons.Left)
                 zoomStartX = e.X;
+            if (ObjectMouseDown(e))
+                return;
             Series hit = SeriesAt(e.Location);
             if (hit == null)
                 return;
@@ -321,6 +334,7 @@ namespace AxSTOCKCHARTXLib
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
+            ObjectMouseUp(e);
             if (zoomStartX < 0)
                 return;
             int from = Math.Max(0, RecordAt(Math.Min(zoomStartX, e.X))), to = RecordAt(Math.Max(zoomStartX, e.X));
@@ -337,6 +351,9 @@ namespace AxSTOCKCHARTXLib
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            mouse = e.Location;
+            if (CrossHairs)
+                Invalidate();
             if (MouseMoveEvent != null)
                 MouseMoveEvent(this, new _DStockChartXEvents_MouseMoveEvent(e.X, e.Y, RecordAt(e.X)));
         }

@@ -5,7 +5,11 @@ namespace STOCKCHARTXLib
 
     public enum SeriesTypeConstants { ciPointSeries = 1 }
 
-    public enum ObjectType { otSeries }
+    public enum ObjectType
+    {
+        otSeries, otSymbolObject, lsTrendLine, lsEllipse, lsRectangle, lsSpeedLines, lsGannFan, lsFibonacciArcs, lsFibonacciFan,
+        lsFibonacciRetracements, lsFibonacciTimeZones, lsTironeLevels, lsQuadrantLines, lsRaffRegression, lsErrorChannel
+    }
 
     // ScaleAlignment takes these values and plain ints alike, so they are int constants.
     public static class OrientationType
