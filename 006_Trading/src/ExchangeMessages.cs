@@ -471,7 +471,7 @@ namespace Trading
         {
             C1FlexGridClassic cfgDummy = null;
             saveandrestre = new SaveAndRestore3();
-            this.saveandrestre.Save(this, fgcExchageMessages, cfgDummy, false);
+            this.saveandrestre.Save(this, fgcExchageMessages, cfgDummy, false, "");
             // The file is closed straight after saving. Each save uses a fresh SaveAndRestore3.
             this.saveandrestre.CloseFile();
         }
@@ -487,7 +487,8 @@ namespace Trading
             try
             {
                 Subhead.Clear();
-                saveandrestre.LoadCols(this.Name, fgcExchageMessages, cfgDummy, ref colDetails, ref width, ref Subhead, false);
+                string strTheme = "";
+                saveandrestre.LoadCols(this.Name, fgcExchageMessages, cfgDummy, ref colDetails, ref width, ref Subhead, false, ref strTheme, "");
 
             }
             catch (System.Exception f)

@@ -316,13 +316,6 @@ namespace Trading
         /// matching ColorFont. Callers index into it, so the order must match Column_Save and
         /// InitSave.
         /// </summary>
-        public void LoadCols(string FormName, C1FlexGridClassic cFlex, C1FlexGridClassic cFlex1, ref Dictionary<string, bool> Columns, ref List<int> width, ref List<string> colorFont, bool isLoadMBP)
-        {
-            // A form outside any workspace: its columns are saved under the empty workspace name.
-            string strTheme = "";
-            LoadCols(FormName, cFlex, cFlex1, ref Columns, ref width, ref colorFont, isLoadMBP, ref strTheme, "");
-        }
-
         public void LoadCols(string FormName, C1FlexGridClassic cFlex, C1FlexGridClassic cFlex1, ref Dictionary<string, bool> Columns, ref List<int> width, ref List<string> colorFont, bool isLoadMBP, ref string strTheme, string strWorkspaceName)
         {
             try
@@ -774,7 +767,7 @@ namespace Trading
         /// node matching the workspace and form name, or creates that node. Only m_FileName is
         /// written; the encrypted profile changes only when CloseFile runs.
         /// </summary>
-        public void Save(Form formName, C1FlexGridClassic Cflexgrid, C1FlexGridClassic Cflexgrid1, bool isMbpRestre, string strworkSpaceName = "")
+        public void Save(Form formName, C1FlexGridClassic Cflexgrid, C1FlexGridClassic Cflexgrid1, bool isMbpRestre, string strworkSpaceName)
         {
 
             bool flagcf = false;
