@@ -134,7 +134,7 @@ namespace Trading
                     frmWatch.AddSymbolsToWatch(a_AddLst, a_DeletedSymWatch);
                     frmWatch.SetVisibility();
                     a_DeletedSymWatch.Clear();
-                    a_DispRecords = frmWatch.GetDisplayRecords();
+                    a_DispRecords = frmWatch.GetSymbolsRec();
                     // This numbers the rows now on display from 1 upward, so three display records
                     // append 1, 2, 3 to be removed on the next refresh or on Unsubscribe.
                     for (int lCount = 0; lCount < a_DispRecords.Count; lCount++)
