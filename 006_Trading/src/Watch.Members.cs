@@ -128,18 +128,17 @@ namespace Trading
         }
 
         /// <summary>
-        /// Subscribes every row that has a subject, in one request.
+        /// Subscribes every row's updater that has a subject (set when the row was added), in one request.
         /// </summary>
         public void InitialSubscribe()
         {
             SubscriptionRequest request = new SubscriptionRequest(SubscriptionReqType.Add);
-            foreach (CiRecord rec in m_arDispRecords.Values)
+            foreach (RecordUpdater upd in m_arUpdate)
             {
-                if (!string.IsNullOrEmpty(rec.p_RIC) && rec.p_Key >= 1 && rec.p_Key <= m_arUpdate.Count)
+                if (upd != null && !string.IsNullOrEmpty(upd.RemoveSubject))
                 {
-                    m_arUpdate[rec.p_Key - 1].ListenSubject = rec.p_RIC;
-                    m_arUpdate[rec.p_Key - 1].RemoveSubject = rec.p_RIC;
-                    request.Add(m_arUpdate[rec.p_Key - 1]);
+                    upd.ListenSubject = upd.RemoveSubject;
+                    request.Add(upd);
                 }
             }
             if (request.Count() > 0)
