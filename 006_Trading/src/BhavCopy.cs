@@ -196,7 +196,7 @@ namespace Trading
 
                         record.SetFieldDisplayFormat();
 
-                        int scripType = a_ExgHelper.GetScripType(record.p_strScripcode);
+                        string scripType = a_ExgHelper.GetScripType(record.p_strScripcode);
                         CommonModule.GetScripType(scripType);
 
                         record.GetArrayList();

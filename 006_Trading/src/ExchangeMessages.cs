@@ -471,7 +471,7 @@ namespace Trading
         {
             C1FlexGridClassic cfgDummy = null;
             saveandrestre = new SaveAndRestore3();
-            this.saveandrestre.Save(this, fgcExchageMessages, cfgDummy, false, "");
+            this.saveandrestre.Save(this, fgcExchageMessages, cfgDummy, false);
             // The file is closed straight after saving. Each save uses a fresh SaveAndRestore3.
             this.saveandrestre.CloseFile();
         }
@@ -487,8 +487,7 @@ namespace Trading
             try
             {
                 Subhead.Clear();
-                string strTheme = "";
-                saveandrestre.LoadCols(this.Name, fgcExchageMessages, cfgDummy, ref colDetails, ref width, ref Subhead, false, ref strTheme, "");
+                saveandrestre.LoadCols(this.Name, fgcExchageMessages, cfgDummy, ref colDetails, ref width, ref Subhead, false);
 
             }
             catch (System.Exception f)
