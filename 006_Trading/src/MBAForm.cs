@@ -1727,9 +1727,9 @@ namespace Trading
                         lobjrequest.setInstrumentType(OrderInfoStruct.SetGetInstType);
                         if (OrderInfoStruct.SetGetExpDate != DateTime.MinValue)
                         {
-                            lobjrequest.setExpirationDate(OrderInfoStruct.SetGetExpDate);
+                            lobjrequest.setExpirationDate((DateTime)OrderInfoStruct.SetGetExpDate);
                         }
-                        lobjrequest.setStrikePrice(OrderInfoStruct.SetGetStrikePrice);
+                        lobjrequest.setStrikePrice((double)OrderInfoStruct.SetGetStrikePrice);
                         lobjrequest.setCallPut(OrderInfoStruct.SetGetCallPut);
                         lobjrequest.setStyle(OrderInfoStruct.SetGetStyle);
                     }

@@ -761,9 +761,9 @@ namespace Trading
                         // filter on DateTime.MinValue.
                         if (l_info.SetGetExpDate != DateTime.MinValue)
                         {
-                            l_UserPosition.setExpirationDate(l_info.SetGetExpDate);
+                            l_UserPosition.setExpirationDate((DateTime)l_info.SetGetExpDate);
                         }
-                        l_UserPosition.setStrikePrice(l_info.SetGetStrikePrice);
+                        l_UserPosition.setStrikePrice((double)l_info.SetGetStrikePrice);
                         l_UserPosition.setCallPut(l_info.SetGetCallPut);
                         l_UserPosition.setStyle(l_info.SetGetStyle);
                     }
