@@ -2324,7 +2324,7 @@ namespace Trading
             // Data rows are dropped and the header kept; m_arDispRecordsFuture is rebuilt with
             // keys starting from 1.
             fgcFuture.Rows = 1;
-            System.IO.UnmanagedMemoryStream lsound = Trading.Properties.Resources.sound;
+            System.Drawing.Image lsound = Trading.Properties.Resources.sound;
 
             ExchangeHelper exgHelper = null;
 

@@ -210,7 +210,7 @@ namespace Trading
 		{
 			string ricNm = "";
 			MdiTrading.changed = true;
-			System.IO.Stream s = Trading.Properties.Resources.sound;
+			System.Drawing.Image s = Trading.Properties.Resources.sound;
 			ExchangeHelper exchange = null;
 			SubscriptionRequest subscriptionRequest = new SubscriptionRequest(SubscriptionReqType.Subscribe);
 			string strScripcode = "";
@@ -345,7 +345,7 @@ namespace Trading
 		{
 			string ricNm = "";
 			MdiTrading.changed = true;
-			System.IO.Stream s = Trading.Properties.Resources.sound;
+			System.Drawing.Image s = Trading.Properties.Resources.sound;
 			CiRecord newRecord = default(CiRecord);
             ExchangeHelper exchange = null;
 			// Keys are removed from highest to lowest, so each removal and the renumbering after

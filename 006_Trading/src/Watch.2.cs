@@ -465,7 +465,7 @@ namespace Trading
             // flags it.
             MdiTrading.changed = true;
             IsChanged = true;
-            System.IO.Stream _sound = Trading.Properties.Resources.sound;
+            System.Drawing.Image _sound = Trading.Properties.Resources.sound;
 
             CiRecord a_DispRecord;
 

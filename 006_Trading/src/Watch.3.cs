@@ -30,7 +30,7 @@ namespace Trading
         {
             MdiTrading.changed = true;
             IsChanged = true;
-            System.IO.Stream s = Trading.Properties.Resources.sound;
+            System.Drawing.Image s = Trading.Properties.Resources.sound;
             CiRecord a_Record;
             ExchangeHelper a_ExgHelper;
 

@@ -384,8 +384,8 @@ namespace Trading.Properties {
             get { return (Bitmap)ResourceManager.GetObject("settings"); }
         }
 
-        internal static UnmanagedMemoryStream sound {
-            get { return ResourceManager.GetStream("sound"); }
+        internal static Bitmap sound {
+            get { return (Bitmap)ResourceManager.GetObject("sound"); }
         }
 
         internal static Bitmap sound_comment {
