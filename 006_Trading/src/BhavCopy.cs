@@ -196,7 +196,7 @@ namespace Trading
 
                         record.SetFieldDisplayFormat();
 
-                        string scripType = a_ExgHelper.GetScripType(record.p_strScripcode);
+                        int scripType = a_ExgHelper.GetScripType(record.p_strScripcode);
                         CommonModule.GetScripType(scripType);
 
                         record.GetArrayList();

@@ -471,7 +471,7 @@ namespace Trading
         {
             C1FlexGridClassic cfgDummy = null;
             saveandrestre = new SaveAndRestore3();
-            this.saveandrestre.Save(this, fgcExchageMessages, cfgDummy, false);
+            this.saveandrestre.Save(this, fgcExchageMessages, cfgDummy, false, "");
             // The file is closed straight after saving. Each save uses a fresh SaveAndRestore3.
             this.saveandrestre.CloseFile();
         }
@@ -481,13 +481,14 @@ namespace Trading
             C1FlexGridClassic cfgDummy = new C1FlexGridClassic();
             List<int> width = new List<int>();
             List<string> Subhead = new List<string>();
+            string strTheme = "";
             colDetails = new Dictionary<string, bool>();
             fgcExchageMessages.AllowDragging = AllowDraggingEnum.Columns ;
 
             try
             {
                 Subhead.Clear();
-                saveandrestre.LoadCols(this.Name, fgcExchageMessages, cfgDummy, ref colDetails, ref width, ref Subhead, false);
+                saveandrestre.LoadCols(this.Name, fgcExchageMessages, cfgDummy, ref colDetails, ref width, ref Subhead, false, ref strTheme, "");
 
             }
             catch (System.Exception f)

@@ -125,10 +125,10 @@ public class FOSymbolCMPrice : MagicForm
                     {
                         CiField o_field = data[cnt];
                         // Only fields touched since the last pass are written, and each is reset
-                        // to NORMAL, so one change paints only once.
-                        if (o_field.p_State == (int)CiField.State.TOUCHED)
+                        // to INACTIVE, so one change paints only once.
+                        if (o_field.p_State == (int)CiField.FIELD_STATE.ACTIVE)
                         {
-                            o_field.p_State = (int)CiField.State.NORMAL;
+                            o_field.p_State = (int)CiField.FIELD_STATE.INACTIVE;
                             // Columns are named after the field id; a field with no column gives
                             // -1.
                             FidIndex = fgcFOPriceInCM.ColumnCollection.IndexOf(o_field.p_Fid.ToString());

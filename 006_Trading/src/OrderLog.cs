@@ -91,7 +91,7 @@ namespace Trading
                 if (!m_IsFlipBooster && !IsHoQry)
                     lobjOrderDetails = MdiTrading.m_FlipBooster.GetOrderDetails(lobjOrderRequest);
                 else
-                    lobjOrderDetails = MdiTrading.ltOMSService.getOrderDetails(lobjOrderRequest);
+                    lobjOrderDetails = (ReportResponse)MdiTrading.ltOMSService.getOrderDetails(lobjOrderRequest);
 
                 if (lobjOrderDetails.getDTOHeader().getErrorCode() == 0)
                 {

@@ -51,7 +51,7 @@ namespace Trading
                 lobjShareDTO.setSRStatus(0.ToString());
                 lobjShareDTO.setSeries(strseries);
 
-                lobjShareDTO.setProductType(ProductType.EQUITY);
+                lobjShareDTO.setProductType((int)ProductType.EQUITY);
 
                 // The response header carries the outcome. Any error code above zero shows a
                 // message, but the response is still returned, so callers must check the code

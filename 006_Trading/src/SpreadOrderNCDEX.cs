@@ -1099,8 +1099,8 @@ namespace Trading
                     decimal.TryParse(txtPriceLeg2.Text, out res1);
                     newOrdInfo2.SetGetPrice = res;
                     // Both legs always go as limit orders, including a zero price.
-                    newOrdInfo.SetGetPrice_cond = OrderPriceType.LMT.ToString();
-                    newOrdInfo2.SetGetPrice_cond = OrderPriceType.LMT.ToString();
+                    newOrdInfo.SetGetPrice_cond = PriceConditionValue.LMT.ToString();
+                    newOrdInfo2.SetGetPrice_cond = PriceConditionValue.LMT.ToString();
 
                     String[] iocData = a_ExgHelper.GetIocData(cmbSymbolLeg1.Text.ToString().ToUpper().Trim());
 
@@ -1132,7 +1132,7 @@ namespace Trading
                     // The role ID is parsed as a number. Roles at or above DEALER go on the dealer
                     // channel and lower ones on the client channel. A non-numeric role ID throws
                     // and validation returns false without a message.
-                    if (int.Parse(MdiTrading.UserDetails.SetGetRoleID) >= (int)Role.DEALER)
+                    if (int.Parse(MdiTrading.UserDetails.SetGetRoleID) >= (int)UserRole.DEALER)
                     {
                         newOrdInfo.SetGetChannel = (OMSMessagingAPI.Messages.FieldType.ChannelValue)(Channel.DEALER);
                         newOrdInfo2.SetGetChannel = (OMSMessagingAPI.Messages.FieldType.ChannelValue)(Channel.DEALER);

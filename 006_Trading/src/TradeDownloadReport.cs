@@ -435,8 +435,8 @@ namespace Trading
             fgcTradeDownloadReport.Rows = 1;
             OMSGeneralReportRequestDTO oMSGeneralReportRequestDTO = OMSMessagingAPI.Messages.OMSDTOFactory.getInstance().oMSGeneralReportRequestDTO();
             oMSGeneralReportRequestDTO.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
-            oMSGeneralReportRequestDTO.setMethodName((int)ReportMethodENUM.OMS_GENERALREPORT);
-            oMSGeneralReportRequestDTO.getDTOHeader().setMessageType((int)MessageCodes.REPORT_REQUEST);
+            oMSGeneralReportRequestDTO.setMethodName((int)OMSMethodNameList.MNAME_GENERALREPORTS);
+            oMSGeneralReportRequestDTO.getDTOHeader().setMessageType((int)MessageType.REPORT_REQUEST);
             oMSGeneralReportRequestDTO.setInitRequest(true);
             // The request is one delimited string. It starts with the database name, then the
             // procedure name, then the parameters. (char)30 ends the database name and each
@@ -543,7 +543,7 @@ namespace Trading
                  obj = new UserCtrlAddInstrument();
                  obj.DisableSeries = false;
                  PnlUCcontainer.Controls.Add(this.obj);
-                 if (MdiTrading.UserDetails.GetRoleID() >= (int)Role.DEALER)
+                 if (MdiTrading.UserDetails.GetRoleID() >= (int)UserRole.DEALER)
                  {
                      txtDealercode.Enabled = false;
                  }

@@ -367,7 +367,7 @@ namespace Trading
             {
                 // The format gives a two-digit day, an abbreviated month name in the current
                 // culture and a two-digit year.
-                this.txtExpDate.Text = OrderInfo.SetGetExpDate.Value.ToString("ddMMMyy");
+                this.txtExpDate.Text = ((DateTime)OrderInfo.SetGetExpDate).ToString("ddMMMyy");
             }
             if (OrderInfo.SetGetStrikePrice != null)
             {
@@ -457,11 +457,11 @@ namespace Trading
             excReq.setBuySell((int)ExcersiceOrderInfo.SetGetBuy_sell);
             if (!Modify)
             {
-                excReq.setOrderType((int)OrderTYPE.ExcersiceOrder);
+                excReq.setOrderType((int)OrderType.ExcersiceOrder);
             }
             else
             {
-                excReq.setOrderType((int)OrderTYPE.ModifyExcersiceOrder);
+                excReq.setOrderType((int)OrderType.ModifyExcersiceOrder);
             }
             excReq.setOrderSource((int)ExcersiceOrderInfo.SetGetorder_source);
             excReq.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);

@@ -54,7 +54,9 @@ namespace Trading
         TRADE_CORRECT = 31,     // CODE_CORRECTED
         TRADE_MODIFY = 45,
         MakerDesk = 46,
-        Risk_Mgr_Sqr_Off = 47
+        Risk_Mgr_Sqr_Off = 47,
+        ExcersiceOrder = 1,     // a new exercise or delivery request (PositionMaintenanceReqDTO)
+        ModifyExcersiceOrder = 2
     }
 
     /// <summary>Order sub types; the numbers are OrderSubTypeValue's.</summary>
@@ -100,7 +102,8 @@ namespace Trading
     /// <summary>Role ids: below Admin are clients, from Admin up are office users.</summary>
     public enum UserRole
     {
-        Admin = 20
+        Admin = 20,
+        DEALER = 50             // from DEALER up the user's own dealer code is fixed
     }
 }
 
@@ -137,5 +140,13 @@ namespace Trading
         IndexName = 35,     // SymbolName
         Last = 10,          // LastTradePrice
         NetChng = 11        // NetChange_FID
+    }
+
+    /// <summary>Market data field ids of a record (config\FIELDS.DEF): best buy, best sell and last traded price.</summary>
+    public enum EFieldIDS
+    {
+        BID = 7,
+        ASK = 9,
+        LAST = 10
     }
 }

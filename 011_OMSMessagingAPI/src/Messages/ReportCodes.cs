@@ -34,6 +34,12 @@ namespace OMSMessagingAPI.Messages.Enums
         OEM = ChannelValue.DMA,
         TERMINAL = ChannelValue.FLIP_THICK_TRD
     }
+
+    /// <summary>Reply formats a report request asks for (ReportRequest.setRptResponseMsgType).</summary>
+    public static class ReportMessageType
+    {
+        public const int NORMAL = (int)RptResponseMsgTypeVal.XML_MESSAGE;   // a dataset, read with getDataset
+    }
 }
 
 namespace OMSMessagingAPI.Messages.Order.Request
