@@ -567,7 +567,7 @@ namespace Trading
                     }
                 }
                 string strDealerLocationTraderCode = m_ConnSettingsReader.GetDealerLocation();
-                m_CreditReq = new CreditRequest.CreditRequest(objectExchDict, UserDetails.SetGetRegion, UserDetails.GetDealerLocations(), bIsReadOnlycreditreq, dtClients, new CreditReq(this), setGetRequestLimit, nRoleID, m_Product, m_ProductT, strDealerLocationTraderCode, CreditRequiredUser, UserDetails.m_bClient);
+                m_CreditReq = new CreditRequest.CreditRequest(objectExchDict, UserDetails.SetGetRegion, UserDetails.GetDealerLocations(), bIsReadOnlycreditreq, dtClients, new CreditReq(this), setGetRequestLimit, nRoleID, m_Product, m_ProductT, CreditRequiredUser != "" ? CreditRequiredUser : strDealerLocationTraderCode, new Dictionary<string, string>(), loginID, OmsSesssionKey, ltOMSService);
                 m_CreditReq.Icon = this.Icon;
                 RecalcLayout(m_CreditReq);
                 if (Arabic)

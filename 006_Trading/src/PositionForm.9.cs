@@ -492,7 +492,7 @@ namespace Trading
             }//Error catcher for block to  try
             catch (System.Exception Ex)
             {
-                MdiTrading.pLogger.LogStringD(9001, Logging.ERROREVENT, MdiTrading.pLogger.LogLevel, fgcPosition.Name + "color restore " + Ex.Message.ToString());
+                MdiTrading.pLogger.LogStringD(9001, Logging.LogType.Error, MdiTrading.pLogger.LogLevel, fgcPosition.Name + "color restore " + Ex.Message.ToString());
             }
             //Restoring Columns and Width
             try
@@ -518,7 +518,7 @@ namespace Trading
             {
                 // Column restore runs even when the colour restore failed, because each block logs
                 // its own error and carries on.
-                MdiTrading.pLogger.LogStringD(9001, Logging.ERROREVENT, MdiTrading.pLogger.LogLevel, fgcPosition.Name + "column restore " + Ex.StackTrace);
+                MdiTrading.pLogger.LogStringD(9001, Logging.LogType.Error, MdiTrading.pLogger.LogLevel, fgcPosition.Name + "column restore " + Ex.StackTrace);
             }
         }
         //Added on 09-Apr-13 for  Export To Excel

@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using CommonClasses;
 using C1.Win.C1Command;
 using C1.Win.C1FlexGrid.Classic;
 using OMSMessagingAPI.Messages;
@@ -105,6 +104,9 @@ namespace CreditRequest
             loginID = usercode;
             OmsSesssionKey = SesssionKey;
             ltOMSService = omsservices;
+            m_SendReq.ltOMSService = omsservices;
+            m_SendReq.loginID = usercode;
+            m_SendReq.OmsSesssionKey = SesssionKey;
             // Sets the trade code box again unconditionally, so with an empty prefix the box
             // starts empty.
             this.cmbTradecode.Text = strClientIDPrefix;

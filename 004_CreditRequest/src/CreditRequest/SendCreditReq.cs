@@ -3,7 +3,6 @@ using System.Drawing;
 
 using Logging;
 
-using OMSMessagingAPI.Messages.Trading;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
 using OMSMessagingAPI.Messages.Risk.Request;
@@ -19,7 +18,9 @@ namespace CreditRequest
 		/// </summary>
 		public CRResponseDTO CreditRequest(string Region, string Location, string TrdCode, string strReqAmount, string Narration, string strWithdraw, string Type)
 		{
-			return (getCreditRequest(Region, Location, TrdCode, strReqAmount, Narration, strWithdraw, Type));
+			// The order server's credit request has no withdraw flag or type: a withdrawal is a
+			// negative amount in strReqAmount.
+			return (getCreditRequest(Region, Location, TrdCode, strReqAmount, Narration));
 		}
 
 		/// <summary>
@@ -41,7 +42,7 @@ namespace CreditRequest
 		/// </summary>
 		public ReportResponse CLTypeReport(string Region, string Location, string statusType)
 		{
-			return (GetCLTypeReport(Region, Location, statusType));
+			return (GetCLTypeReport(Region, Location, statusType, ""));
 		}
 	}
 

@@ -109,6 +109,16 @@ namespace Logging
                 }
             }
 
+        ///<summary> Lowest type LogStringD writes; callers pass it back as the level </summary>
+        public LogType LogLevel = LogType.Info;
+
+        ///<summary> Logs the message with its event id when its type is at least level </summary>
+        public void LogStringD(int eventID, LogType logtype, LogType level, String message)
+            {
+            if (logtype >= level)
+                WriteLine(logtype, eventID + " " + message);
+            }
+
         /// <summary>
         /// Declared before _lock, but the constructor does not touch _lock, so initialisation order
         /// does not matter here.

@@ -9,6 +9,10 @@ namespace Logging
 	{
 		Info = 1,
 		Warning = 2,
-		Error = 3
+		Error = 3,
+		// Names the program's parts log under: an error or a caught exception as Error, a trace as Info.
+		ERROR = Error,
+		CATCH = Error,
+		TRACE = Info
 	}
 }

@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using Logging;
 using System.Globalization;
-using OMSMessagingAPI.Messages.Master.Response;
 using OMSMessagingAPI.Messages.Report.Response;
 using OMSMessagingAPI.Messages.Risk.Response;
 
