@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid.Classic;
+using OMSMessagingAPI;
+using OMSMessagingAPI.Messages;
+using OMSMessagingAPI.Messages.Risk.Request;
+using OMSMessagingAPI.Messages.Risk.Response;
+using OMSMessagingAPI.Services;
+using OMSMessagingAPI.Util;
+using TIBCO.Rendezvous;
+using Xunit;
+using Message = TIBCO.Rendezvous.Message;
+
+namespace Trading.Tests.CreditRequest
+{
+    /// <summary>
+    /// 004's credit request screen with its own SendCreditReq, over the Rendezvous stand-in and RvDaemon;
+    /// the test side plays the order server.
+    /// </summary>
+    public class CreditRequestScreenTests : IDisposable
+    {
+        private readonly RvDaemon.Daemon daemon = new RvDaemon.Daemon(0);
+        private string Daemon => "tcp:127.0.0.1:" + daemon.Port;
+
+        public void Dispose() => daemon.Stop();
+
+        private OMSServices Start()
+        {
+            OMSConfig config = new OMSConfig();
+            config.setDaemonName(Daemon);
+            config.setEncoding(true);
+            config.setTimeout(5);
+            config.setRptTimeout(5);
+            OMSAPI api = new OMSAPI();
+            api.init(config);
+            api.start();
+            return api.getOMSServices();
+        }
+
+        private void Responder(string subject, Func<OMSDTO, OMSDTO> answer)
+        {
+            Transport transport = new NetTransport(null, null, Daemon);
+            TIBCO.Rendezvous.Queue queue = new TIBCO.Rendezvous.Queue();
+            new Dispatcher(queue);
+            Listener listener = new Listener(queue, transport, subject, null);
+            listener.MessageReceived += (s, e) =>
+            {
+                Message reply = new Message();
+                OMSDTO request = MessageTransformerHelper.decode((byte[])e.Message.GetField("D").Value);
+                reply.AddField("D", new Opaque { Value = MessageTransformerHelper.encode(answer(request)) }, 0);
+                reply.SendSubject = e.Message.ReplySubject;
+                transport.Send(reply);
+            };
+        }
+
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+
+        private global::CreditRequest.CreditRequest Screen(OMSServices services)
+        {
+            DataTable clients = new DataTable();
+            clients.Columns.Add("USERCODE");
+            clients.Columns.Add("NAME");
+            clients.Columns.Add("CLIENTTYPE");
+            clients.Rows.Add("MU1001", "Client", "1");
+            return new global::CreditRequest.CreditRequest(new Dictionary<string, string> { { "NSE", "1" }, { "BSE", "2" } }, "West",
+                new List<string> { "MU" }, false, clients, new global::CreditRequest.SendCreditReq(), 100000, 50,
+                new Dictionary<string, string>(), false, "", new Dictionary<string, string>(), "DEALER1", "S42", services);
+        }
+
+        [Fact]
+        public void CreditRequestAnsweredByTheOrderServerShowsAsPendingInTheRequestsGrid()
+        {
+            CRRequestDTO sent = null;
+            Responder("OMS.RSK.REQ", request =>
+            {
+                sent = (CRRequestDTO)request;
+                CRResponseDTO res = new CRResponseDTO();
+                res.setReqID(77);
+                return res;
+            });
+            global::CreditRequest.CreditRequest screen = Screen(Start());
+            screen.Show();
+            Field<ComboBox>(screen, "cmbTradecode").Text = "MU1001";
+            Field<RichTextBox>(screen, "rtxtNarration").Text = "margin for expiry";
+            Field<C1FlexGridClassic>(screen, "fgcReqEnter").SetData(1, "2", 5000);
+
+            Field<Button>(screen, "btnSave").PerformClick();
+
+            Assert.Equal("MU1001", sent.getOrderingUserCode());
+            Assert.Equal("DEALER1", sent.getEnteringUserCode());
+            Assert.Equal("S42", sent.getDTOHeader().getSessionKey());
+            Assert.Equal("2,5000.00|", sent.getCRRequest());
+            C1FlexGridClassic requests = Field<C1FlexGridClassic>(screen, "fgcCreditReq");
+            Assert.Equal(3, requests.Rows);
+            Assert.Equal("77", requests.GetData(2, "ReqID"));
+            Assert.Equal("5000", requests.GetData(2, "RAmtBSE").ToString());
+            Assert.Equal("Pending From Risk", requests.GetData(2, "Status"));
+            screen.Close();
+        }
+    }
+}
