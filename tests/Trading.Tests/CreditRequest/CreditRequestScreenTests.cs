@@ -1,8 +1,10 @@
 using System;
+using System.IO;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
+using C1.Win.C1Command;
 using C1.Win.C1FlexGrid.Classic;
 using OMSMessagingAPI;
 using OMSMessagingAPI.Messages;
@@ -13,6 +15,7 @@ using OMSMessagingAPI.Util;
 using TIBCO.Rendezvous;
 using Xunit;
 using Message = TIBCO.Rendezvous.Message;
+using Environment = System.Environment;
 
 namespace Trading.Tests.CreditRequest
 {
@@ -59,7 +62,7 @@ namespace Trading.Tests.CreditRequest
         private static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
 
-        private global::CreditRequest.CreditRequest Screen(OMSServices services)
+        private global::CreditRequest.CreditRequest Screen(OMSServices services, int role = 50)
         {
             DataTable clients = new DataTable();
             clients.Columns.Add("USERCODE");
@@ -67,7 +70,7 @@ namespace Trading.Tests.CreditRequest
             clients.Columns.Add("CLIENTTYPE");
             clients.Rows.Add("MU1001", "Client", "1");
             return new global::CreditRequest.CreditRequest(new Dictionary<string, string> { { "NSE", "1" }, { "BSE", "2" } }, "West",
-                new List<string> { "MU" }, false, clients, new global::CreditRequest.SendCreditReq(), 100000, 50,
+                new List<string> { "MU" }, false, clients, new global::CreditRequest.SendCreditReq(), 100000, role,
                 new Dictionary<string, string>(), false, "", new Dictionary<string, string>(), "DEALER1", "S42", services);
         }
 
@@ -100,6 +103,66 @@ namespace Trading.Tests.CreditRequest
             Assert.Equal("5000", requests.GetData(2, "RAmtBSE").ToString());
             Assert.Equal("Pending From Risk", requests.GetData(2, "Status"));
             screen.Close();
+        }
+        private static void Mail(string folder, string name, DateTime sent, string from, string subject)
+        {
+            File.WriteAllText(Path.Combine(folder, name), "From: " + from + "\nSubject: " + subject + "\nDate: " + sent.ToString("r") + "\n\nPlease raise the limit.\n");
+        }
+
+        private static void Click(C1FlexGridClassic grid, int row, int col)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellRect(row, col);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0);
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { e });
+        }
+
+        // The mail tab (role 31) fills its grid from the inbox by column name, hides the HTML body, leaves the
+        // order alone on a header click, and its click handler keeps one ticked mail to attach.
+        [Fact]
+        public void MailTabListsTheInboxNewestFirstAndAttachesTheOneTickedMail()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "libs6-mail-" + Guid.NewGuid().ToString("N"));
+            string inbox = Path.Combine(data, "Outlook", "Inbox");
+            Directory.CreateDirectory(inbox);
+            Mail(inbox, "a.eml", DateTime.Now.AddHours(-20), "Asha Rao <asha@example.com>", "Limit for MU1001");
+            Mail(inbox, "b.eml", DateTime.Now.AddHours(-1), "Ravi Iyer <ravi@example.com>", "Expiry margin");
+            Mail(inbox, "c.eml", DateTime.Now.AddDays(-3), "Old Sender <old@example.com>", "Last week");
+            string saved = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+            try
+            {
+                global::CreditRequest.CreditRequest screen = Screen(Start(), 31);
+                screen.Show();
+                C1FlexGridClassic mails = Field<C1FlexGridClassic>(screen, "cgdmail");
+                C1DockingTab tabs = Field<C1DockingTab>(screen, "tabReports");
+
+                tabs.SelectedTab = Field<C1DockingTabPage>(screen, "tpgattatchmail");
+
+                Assert.Equal(3, mails.Rows);
+                Assert.Equal("Expiry margin", mails.GetData(1, mails.ColumnCollection["subject"].Index));
+                Assert.Equal("Ravi Iyer", mails.GetData(1, "from"));
+                Assert.Equal("Limit for MU1001", mails.GetData(2, "subject"));
+                Assert.False(mails.ColumnCollection["html"].Visible);
+                Assert.Contains("Please raise the limit.", (string)mails.GetData(2, "html"));
+                Click(mails, 0, mails.ColumnCollection["subject"].Index);
+                Assert.Equal("Expiry margin", mails.GetData(1, "subject"));
+
+                mails.SetData(1, "istrue", true);
+                mails.SetData(2, "istrue", true);
+                Click(mails, 2, 0);
+                Field<Button>(screen, "bt_attatch").PerformClick();
+
+                Assert.Equal(false, mails.GetData(1, "istrue"));
+                Assert.StartsWith("Mail Date: ", Field<TextBox>(screen, "txt_attatchdetails").Text);
+                Assert.EndsWith(", Sender: Asha Rao, Subject :Limit for MU1001, User: DEALER1", Field<TextBox>(screen, "txt_attatchdetails").Text);
+                screen.Close();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", saved);
+                Directory.Delete(data, true);
+            }
         }
     }
 }
