@@ -19,15 +19,11 @@ using Environment = System.Environment;
 
 namespace Trading.Tests.CreditRequest
 {
-    // OMSAPI keeps its services in statics, so these run apart from the other tests that start it.
-    [CollectionDefinition("CreditRequestScreen", DisableParallelization = true)]
-    public class CreditRequestScreenCollection { }
-
     /// <summary>
     /// 004's credit request screen with its own SendCreditReq, over the Rendezvous stand-in and RvDaemon;
     /// the test side plays the order server.
     /// </summary>
-    [Collection("CreditRequestScreen")]
+    [Collection("OMS transporter")]
     public class CreditRequestScreenTests : IDisposable
     {
         private readonly RvDaemon.Daemon daemon = new RvDaemon.Daemon(0);
