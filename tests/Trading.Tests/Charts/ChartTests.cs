@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Trading.Tests.Charts
 {
+    using Chart = global::Charts.Chart;
     /// <summary>Daily bars given by the test, one per day from 2024-01-01 (a Monday).</summary>
     class TestData : ChartData
     {

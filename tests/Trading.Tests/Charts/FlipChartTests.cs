@@ -14,7 +14,7 @@ namespace Trading.Tests.Charts
     public class FlipChartTests
     {
         /// <summary>A symbol whose end-of-day bars come from the test's local server.</summary>
-        class EodSymbol : Symbol
+        class EodSymbol : FlipChart.Symbol
         {
             public string Url;
             public ManualResetEvent Ready = new ManualResetEvent(false);

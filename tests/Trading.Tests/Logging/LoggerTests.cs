@@ -1,8 +1,9 @@
+extern alias Libraries;
 using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using Logging;
+using Libraries::Logging;
 using Xunit;
 
 namespace Trading.Tests.Logging
