@@ -202,6 +202,8 @@ namespace Trading
             m_MdiIndexFrmNSE = new IndexMdi(ref lblNSEidxName, ref lblNSEIdxValue, ref lblNSEIdxChange, txtValue, txtPercent, this);
             m_MdiIndexFrmBSE = new IndexMdi(ref lblBSEIndxName, ref lblBSEIdxValue, ref lblBSEIdxChange, txtValue, txtPercent, this);
             m_TickerFrm = new TickerForm();
+            m_SpotTicker = new SpotTicker();
+            m_ExgStatus = new ExgStatusAll();
 
             savenrestore2events.WaitOne();
             m_saveRestore.LoadIndexPosition(ref m_IndexPos);
