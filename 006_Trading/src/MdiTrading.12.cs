@@ -302,9 +302,6 @@ namespace Trading
             g.DrawString(newMsg3.Time + newMsg3.MsgTitle + newMsg3.Msg, newFont, new SolidBrush(newMsg3.MsgColor), 0, height - (n_LineDifMsg * 3));
             g.DrawString(newMsg2.Time + newMsg2.MsgTitle + newMsg2.Msg, newFont, new SolidBrush(newMsg2.MsgColor), 0, height - (n_LineDifMsg * 2));
             g.DrawString(newMsg1.Time + newMsg1.MsgTitle + newMsg1.Msg, newFont, new SolidBrush(newMsg1.MsgColor), 0, height - (n_LineDifMsg));
-
-            g.Dispose();
-            g = null;
         }
 
         #endregion
