@@ -10,43 +10,55 @@ using Xunit;
 
 namespace Trading.Tests.FEAPITests
 {
+    /// <summary>
+    /// The program's market data path: ConnectAndSubscribe opens the FEAPI session, each watch row is a CiRecord
+    /// whose RecordUpdater subscribes it; the test side plays the market data server.
+    /// </summary>
     public class SessionTests
     {
-        class Client : IRecordUpdateClient
+        /// <summary>The watch a record pushes its updated fields to.</summary>
+        public class WatchForm : MagicForm
         {
-            public readonly BlockingCollection<MDSMsg> Updates = new BlockingCollection<MDSMsg>();
-            public string ListenSubject { get; set; }
-            public string RemoveSubject { get; set; }
-            public void OnUpdate(MDSMsg msg) { Updates.Add(msg); }
-            public void OnSystemMessage(MDSMsg msg) { }
+            public readonly BlockingCollection<CiRecord> Pushed = new BlockingCollection<CiRecord>();
+            public override void UpdateWatch(CiRecord recAcc) { Pushed.Add(recAcc); }
         }
 
-        static FEAPI.Config NewConfig(string name, int port)
+        /// <summary>The session as the program sets it up after login, with this machine's server on the port.</summary>
+        static Session Open(int port)
         {
-            // Set the way ConnectHelper.initSession sets it, with this machine as the server.
-            return new FEAPI.Config
-            {
-                HostNameOrAddress = "localhost", Protocol = ConnectionProtocol.TCP, RemoteEndPort = port,
-                ConnectionTimeOut = 5, SessionName = name, UserCode = "U1",
-                DefinitionFile = AppDomain.CurrentDomain.BaseDirectory + "\\config\\FIELDS.DEF"
-            };
+            MdiTrading.AppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+            MdiTrading.loginID = "U1";
+            if (MdiTrading.m_ConnSettingsReader == null)
+                MdiTrading.m_ConnSettingsReader = new Connection();
+            new ConnectAndSubscribe().initSession("localhost", port, 0, 0, "TCP");
+            return SessionManager.getInstance().getSession("DRABEVO");
         }
 
-        static Client Subscribe(Session session, SubscriptionReqType type, string subject)
+        /// <summary>A watch row as the watch builds it: its RIC, the fields of FIELDS.DEF, its form and its updater.</summary>
+        public static CiRecord Row(string ric, MagicForm watch, out RecordUpdater updater)
         {
-            Client c = new Client { ListenSubject = subject, RemoveSubject = subject };
-            SubscriptionRequest r = new SubscriptionRequest(type);
-            r.Add(c);
-            session.subscribe(r);
-            return c;
+            CiRecord rec = new CiRecord { p_RIC = ric };
+            FIDHelper fids = new FIDHelper();
+            fids.SetFID(MdiTrading.AppPath + @"\config\FIELDS.DEF");
+            rec.LoadFIDs(fids);
+            rec.SetDisplayForm(watch);
+            updater = new RecordUpdater();
+            updater.SetDisplayRecord(ref rec);
+            return rec;
         }
 
-        [Fact]
-        public void SubscribesTwoSymbolsAndDeliversTypedFields()
+        static TcpListener Listen(out int port)
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            return listener;
+        }
+
+        [Fact]
+        public void WatchRowsOfTwoSymbolsGetTheirUpdatesWithTypedFields()
+        {
+            TcpListener listener = Listen(out int port);
             BlockingCollection<string> received = new BlockingCollection<string>();
             new Thread(() =>
             {
@@ -66,50 +78,48 @@ namespace Trading.Tests.FEAPITests
                 }
             }) { IsBackground = true }.Start();
 
-            Session session = SessionManager.getInstance().CreateSession(NewConfig("T1", port));
-            MDSMsg login = session.Connect();
-            Assert.Equal(ErrorCodes.MDS_LOGIN_SUCCESS, (int)login.getField("ERROR_CD").GetFirstElement());
+            Session session = Open(port);
+            Assert.Equal(ErrorCodes.MDS_LOGIN_SUCCESS, (int)session.Connect().getField("ERROR_CD").GetFirstElement());
             Assert.Equal("S-42", session.getSessionId());
-            Assert.Equal("LOGIN T1 U1", received.Take());
+            Assert.Equal("LOGIN DRABEVO U1", received.Take());
 
-            Client nse = Subscribe(session, SubscriptionReqType.Subscribe, "1.NSE.6.3");
-            Client bse = Subscribe(session, SubscriptionReqType.CS_REQ_ADRTS_ONLY, "1.BSE.6.7");
+            using (WatchForm watch = new WatchForm())
+            {
+                CiRecord nse = Row("1.NSE.1.22", watch, out RecordUpdater nseUpdater);
+                CiRecord bse = Row("1.BSE.1.500112", watch, out RecordUpdater bseUpdater);
+                nseUpdater.Subscribe();
+                bseUpdater.Subscribe();
 
-            Assert.True(nse.Updates.TryTake(out MDSMsg a, 5000));
-            Assert.True(bse.Updates.TryTake(out MDSMsg b, 5000));
-            Assert.Equal("1.NSE.6.3", a.getField(76).GetFirstElement());
-            Assert.Equal("1.BSE.6.7", b.getField(76).GetFirstElement());
-            Assert.Equal(101.25, (double)a.getField(10).GetFirstElement());
-            Assert.Equal(new object[] { 101.2, 101.15 }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<object>(a.getField(7))));
-            Assert.Equal(1500L, b.getField(17).GetFirstElement());
-            Assert.Equal("10:15:02", b.getField("LastTradeTime").GetFirstElement());
-            Assert.Equal(5, b.no_of_Fields());
-            SessionManager.getInstance().RemoveSession("T1");
+                Assert.True(watch.Pushed.TryTake(out CiRecord first, 5000));
+                Assert.True(watch.Pushed.TryTake(out CiRecord second, 5000));
+                Assert.Equal(new[] { nse, bse }, new[] { first, second });
+                Assert.Equal(101.25, nse.GetFieldByFid(10).p_Data);
+                Assert.Equal(101.2, bse.GetFieldByFid(7).p_Data);
+                Assert.Equal(1500L, bse.GetFieldByFid(17).p_Data);
+                Assert.Equal("10:15:02", nse.GetFieldByFid(22).p_Data);
+                Assert.Equal(new[] { "SUB 1.NSE.1.22", "SUB 1.BSE.1.500112" }, new[] { received.Take(), received.Take() });
+            }
+            SessionManager.getInstance().RemoveSession("DRABEVO");
             listener.Stop();
         }
-    
+
         [Fact]
         public void MissingServerGivesConnectionError()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            TcpListener listener = Listen(out int port);
             listener.Stop();
 
-            Assert.False(SessionManager.getInstance().TestConnection(NewConfig("T2", port)));
-            Session session = SessionManager.getInstance().CreateSession(NewConfig("T2", port));
+            Assert.False(new ConnectHelper(null).testMDSConnection("localhost", port, 0, 0, "TCP"));
+            Session session = Open(port);
             Assert.Equal(ErrorCodes.CONNECTION_ERROR, (int)session.Connect().getField("ERROR_CD").GetFirstElement());
-            Assert.Same(session, SessionManager.getInstance().getSession("T2"));
-            SessionManager.getInstance().RemoveSession("T2");
-            Assert.Null(SessionManager.getInstance().getSession("T2"));
+            SessionManager.getInstance().RemoveSession("DRABEVO");
+            Assert.Null(SessionManager.getInstance().getSession("DRABEVO"));
         }
 
         [Fact]
-        public void UnsubscribesASubjectOnlyWhenItsLastClientLeaves()
+        public void UnsubscribesASubjectOnlyWhenItsLastRowLeaves()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            TcpListener listener = Listen(out int port);
             BlockingCollection<string> received = new BlockingCollection<string>();
             new Thread(() =>
             {
@@ -122,27 +132,25 @@ namespace Trading.Tests.FEAPITests
                         received.Add(line);
                 }
             }) { IsBackground = true }.Start();
-            Session session = SessionManager.getInstance().CreateSession(NewConfig("T3", port));
-            session.Connect();
+            Open(port).Connect();
 
-            Client first = Subscribe(session, SubscriptionReqType.Subscribe, "1.NSE.6.3");
-            Client second = Subscribe(session, SubscriptionReqType.Subscribe, "1.NSE.6.3");
-            SubscriptionRequest remove = new SubscriptionRequest(SubscriptionReqType.UnSubscribe);
-            remove.Add(first);
-            session.subscribe(remove);
-            // CS_REQ_FFSD moves a client from its RemoveSubject to its ListenSubject.
-            second.ListenSubject = "1.NSE.6.4";
-            SubscriptionRequest move = new SubscriptionRequest(SubscriptionReqType.CS_REQ_FFSD);
-            move.Add(second);
-            session.subscribe(move);
+            Row("1.NSE.1.22", null, out RecordUpdater first);
+            CiRecord moved = Row("1.NSE.1.22", null, out RecordUpdater second);
+            first.Subscribe();
+            second.Subscribe();
+            first.UnSubscribe();
+            // A symbol changed in the row: CS_REQ_FFSD moves the row from its old RIC to its new one.
+            string oldRic = moved.p_RIC;
+            moved.p_RIC = "1.NSE.1.2885";
+            second.OnSubscribeUnSubscribe(ref oldRic);
 
-            string[] expected = { "LOGIN T3 U1", "SUB 1.NSE.6.3", "SUB 1.NSE.6.3", "UNSUB 1.NSE.6.3", "SUB 1.NSE.6.4" };
+            string[] expected = { "LOGIN DRABEVO U1", "SUB 1.NSE.1.22", "SUB 1.NSE.1.22", "UNSUB 1.NSE.1.22", "SUB 1.NSE.1.2885" };
             foreach (string line in expected)
             {
                 Assert.True(received.TryTake(out string got, 5000));
                 Assert.Equal(line, got);
             }
-            SessionManager.getInstance().RemoveSession("T3");
+            SessionManager.getInstance().RemoveSession("DRABEVO");
             listener.Stop();
         }
     }

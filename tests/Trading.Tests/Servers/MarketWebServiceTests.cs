@@ -3,31 +3,13 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Web.Services;
-using System.Web.Services.Protocols;
-using System.Xml.Schema;
-using System.Xml.Serialization;
-using MarketWebService::Trading.WebRefSummary;
+using Trading.WebRefSummary;
 using Xunit;
 
 namespace Trading.Tests.Servers
 {
     public class MarketWebServiceTests
     {
-        /// <summary>getBulkDeal declared as the program's WsSummary client declares it.</summary>
-        [WebServiceBinding(Name = "WsSummaryPortBinding", Namespace = NS)]
-        public class Summary : SoapHttpClientProtocol
-        {
-            public const string NS = "http://ws.marketsummary.git.com/";
-
-            [SoapDocumentMethod("", RequestNamespace = NS, ResponseNamespace = NS, Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
-            [return: XmlElement("return", Form = XmlSchemaForm.Unqualified)]
-            public bulkDeal[] getBulkDeal([XmlElement(Form = XmlSchemaForm.Unqualified)] string arg0, [XmlElement(Form = XmlSchemaForm.Unqualified)] string arg1, [XmlElement(Form = XmlSchemaForm.Unqualified)] string arg2, [XmlElement(Form = XmlSchemaForm.Unqualified)] string arg3)
-            {
-                return (bulkDeal[])Invoke("getBulkDeal", new object[] { arg0, arg1, arg2, arg3 })[0];
-            }
-        }
-
         [Fact]
         public void GetBulkDealReturnsTheExchangesRowsOfItsFile()
         {
@@ -39,7 +21,9 @@ namespace Trading.Tests.Servers
             server.Start();
             try
             {
-                bulkDeal[] deals = new Summary { Url = url }.getBulkDeal("NSE", "2026-12-01", "2026-12-11", "");
+                // The program's proxy, at the address it reads from the MIWebService setting.
+                MdiTrading.m_MIWebService = url;
+                bulkDeal[] deals = new WsSummary().getBulkDeal("NSE", "2026-12-01", "2026-12-11", "");
                 Assert.Equal(2, deals.Length);
                 Assert.Equal("SBIN", deals[0].security);
                 Assert.Equal(1250000m, deals[0].quantityTraded);
