@@ -20,8 +20,8 @@ using Environment = System.Environment;
 namespace Trading.Tests.CreditRequest
 {
     /// <summary>
-    /// 004's credit request screen with its own SendCreditReq, over the Rendezvous stand-in and RvDaemon;
-    /// the test side plays the order server.
+    /// 004's credit request screen with the program's CreditReq, as MdiTrading opens it, over the Rendezvous
+    /// stand-in and RvDaemon; the test side plays the order server.
     /// </summary>
     [Collection("OMS transporter")]
     public class CreditRequestScreenTests : IDisposable
@@ -70,8 +70,13 @@ namespace Trading.Tests.CreditRequest
             clients.Columns.Add("NAME");
             clients.Columns.Add("CLIENTTYPE");
             clients.Rows.Add("MU1001", "Client", "1");
+            // CreditReq sends with the session and user the login left in MdiTrading.
+            MdiTrading.ltOMSService = services;
+            MdiTrading.loginID = "DEALER1";
+            MdiTrading.OmsSesssionKey = "S42";
+            MdiTrading.UserDetails = new UserInfo("DEALER1", "", "Dealer", "", "", "Dealer") { SetGetRoleID = role.ToString() };
             return new global::CreditRequest.CreditRequest(new Dictionary<string, string> { { "NSE", "1" }, { "BSE", "2" } }, "West",
-                new List<string> { "MU" }, false, clients, new global::CreditRequest.SendCreditReq(), 100000, role,
+                new List<string> { "MU" }, false, clients, new CreditReq(null), 100000, role,
                 new Dictionary<string, string>(), false, "", new Dictionary<string, string>(), "DEALER1", "S42", services);
         }
 
@@ -97,6 +102,7 @@ namespace Trading.Tests.CreditRequest
             Assert.Equal("MU1001", sent.getOrderingUserCode());
             Assert.Equal("DEALER1", sent.getEnteringUserCode());
             Assert.Equal("S42", sent.getDTOHeader().getSessionKey());
+            Assert.Equal("50|WEST", sent.getRegion());
             Assert.Equal("2,5000.00|", sent.getCRRequest());
             C1FlexGridClassic requests = Field<C1FlexGridClassic>(screen, "fgcCreditReq");
             Assert.Equal(3, requests.Rows);
