@@ -33,7 +33,7 @@ namespace Trading.Tests.Dde
                     updater.OnUpdate(msg);
 
                     Assert.Equal("101.25", Encoding.ASCII.GetString(MdiTrading.FlipDDE.Advised["1.NSE.1.22!10"]));
-                    Assert.True(watch.Pushed.TryTake(out CiRecord pushed, 0));
+                    Assert.True(watch.Pushed.TryTake(out var pushed, 0));
                 }
             }
             finally

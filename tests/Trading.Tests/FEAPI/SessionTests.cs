@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -16,15 +18,18 @@ namespace Trading.Tests.FEAPITests
     /// </summary>
     public class SessionTests
     {
-        /// <summary>The watch a record pushes its updated fields to.</summary>
+        /// <summary>The watch a record pushes its updated fields to; keeps each push with the fields' values then.</summary>
         public class WatchForm : MagicForm
         {
-            public readonly BlockingCollection<CiRecord> Pushed = new BlockingCollection<CiRecord>();
-            public override void UpdateWatch(CiRecord recAcc) { Pushed.Add(recAcc); }
+            public readonly BlockingCollection<Tuple<CiRecord, Dictionary<int, object>>> Pushed = new BlockingCollection<Tuple<CiRecord, Dictionary<int, object>>>();
+            public override void UpdateWatch(CiRecord recAcc)
+            {
+                Pushed.Add(Tuple.Create(recAcc, recAcc.GetArrayList().ToDictionary(f => f.Key, f => f.Value.p_Data)));
+            }
         }
 
         /// <summary>The session as the program sets it up after login, with this machine's server on the port.</summary>
-        static Session Open(int port)
+        public static Session Open(int port)
         {
             MdiTrading.AppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
             MdiTrading.loginID = "U1";
@@ -90,13 +95,13 @@ namespace Trading.Tests.FEAPITests
                 nseUpdater.Subscribe();
                 bseUpdater.Subscribe();
 
-                Assert.True(watch.Pushed.TryTake(out CiRecord first, 5000));
-                Assert.True(watch.Pushed.TryTake(out CiRecord second, 5000));
-                Assert.Equal(new[] { nse, bse }, new[] { first, second });
-                Assert.Equal(101.25, nse.GetFieldByFid(10).p_Data);
-                Assert.Equal(101.2, bse.GetFieldByFid(7).p_Data);
-                Assert.Equal(1500L, bse.GetFieldByFid(17).p_Data);
-                Assert.Equal("10:15:02", nse.GetFieldByFid(22).p_Data);
+                Assert.True(watch.Pushed.TryTake(out var first, 5000));
+                Assert.True(watch.Pushed.TryTake(out var second, 5000));
+                Assert.Equal(new[] { nse, bse }, new[] { first.Item1, second.Item1 });
+                Assert.Equal(101.25, first.Item2[10]);
+                Assert.Equal(101.2, second.Item2[7]);
+                Assert.Equal(1500L, second.Item2[17]);
+                Assert.Equal("10:15:02", first.Item2[22]);
                 Assert.Equal(new[] { "SUB 1.NSE.1.22", "SUB 1.BSE.1.500112" }, new[] { received.Take(), received.Take() });
             }
             SessionManager.getInstance().RemoveSession("DRABEVO");

@@ -8,44 +8,59 @@ using Xunit;
 
 namespace Trading.Tests.Servers
 {
-    public class DownloadCentreTests
+    /// <summary>The program's SymbolsDownload against the download centre stand-in, into a fresh AppPath.</summary>
+    public class DownloadCentreTests : IDisposable
     {
-        [Fact]
-        public void ProgramsCompanyInfoReaderReadsTheDownloadedCompanySettings()
+        private readonly DownloadCentre.Server server;
+        private readonly string appPath = Path.Combine(Path.GetTempPath(), "dc" + Guid.NewGuid().ToString("N"));
+
+        public DownloadCentreTests()
         {
-            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
             probe.Stop();
-            DownloadCentre.Server server = new DownloadCentre.Server(url, Path.Combine(data, "download"));
+            server = new DownloadCentre.Server(url, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"));
             server.Start();
-            try
-            {
-                string appPath = Path.Combine(Path.GetTempPath(), "dc" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(appPath + "\\config");
-                new WebClient().DownloadFile(url + "CompanySettings", appPath + "\\config\\CompanySettings");
+            Directory.CreateDirectory(appPath + "\\config");
+            MdiTrading.AppPath = appPath;
+            MdiTrading.m_downloadCenter = url;
+        }
 
-                // The program's CompanyInfoReader, as linked into the download centre, decrypts and reads it.
-                Assembly program = typeof(DownloadCentre.Server).Assembly;
-                program.GetType("Trading.MdiTrading").GetField("AppPath").SetValue(null, appPath);
-                Type readerType = program.GetType("Trading.CompanyInfoReader");
-                readerType.GetField("FileName").SetValue(null, appPath + "\\config\\CompanySettings.xml");
-                object reader = Activator.CreateInstance(readerType, true);
-                Dictionary<string, string> urls = (Dictionary<string, string>)readerType.GetMethod("GetUrl").Invoke(reader, null);
-                Assert.Equal("http://127.0.0.1:8081", urls["DownloadCenter"]);
-                Assert.Equal("http://127.0.0.1:8082/", urls["MIWebService"]);
-                Assert.Equal("1.0.0.0", readerType.GetMethod("GetVersion").Invoke(reader, null));
+        public void Dispose()
+        {
+            server.Stop();
+            Directory.Delete(appPath, true);
+        }
 
-                // The symbol lists are served by file name, whatever the path and case.
-                Assert.Equal(File.ReadAllText(Path.Combine(data, "download", "symbol_list_nse_1.csv")),
-                    new WebClient().DownloadString(url + "config/symbol_list_NSE_1.csv"));
-                Directory.Delete(appPath, true);
-            }
-            finally
-            {
-                server.Stop();
-            }
+        [Fact]
+        public void ProgramsCompanyInfoReaderReadsTheDownloadedCompanySettings()
+        {
+            Type readerType = typeof(MdiTrading).Assembly.GetType("Trading.CompanyInfoReader");
+            readerType.GetField("FileName").SetValue(null, appPath + "\\config\\CompanySettings.xml");
+            new SymbolsDownload().DownloadCompanySettings("1.0.0.0");
+
+            object reader = Activator.CreateInstance(readerType, true);
+            Dictionary<string, string> urls = (Dictionary<string, string>)readerType.GetMethod("GetUrl").Invoke(reader, null);
+            Assert.Equal("http://127.0.0.1:8081", urls["DownloadCenter"]);
+            Assert.Equal("http://127.0.0.1:8082/", urls["MIWebService"]);
+            Assert.Equal("1.0.0.0", readerType.GetMethod("GetVersion").Invoke(reader, null));
+        }
+
+        [Fact]
+        public void DownloadedSymbolListLoadsTheExchangesContracts()
+        {
+            Assert.True(new SymbolsDownload().DownloadSymbolList("NSE", "1.0") > 0);
+
+            // The start switches the local cache off on this machine (SetFlipBooster).
+            MdiTrading.m_bEnableBooster = false;
+            ExchangeHelper nse = new ExchangeHelper { SetGetExgName = "NSE", SetGetExgType = "CM", SetGetExgPrefix = "NSE." };
+            nse.SetSymbolList("NSE", new Dictionary<string, List<string>> { { "NSE", new List<string> { "NSE", "1", "0", "2" } } });
+            Symbol reliance = nse.GetSymbol("RELIANCE");
+            Assert.Equal("2885", reliance.InstrId);
+            Assert.Equal("EQ", reliance.Series);
+            Assert.Equal("RELIANCE INDUSTRIES LTD", reliance.SymbolFullName);
+            Assert.Equal(new List<string> { "BE", "BZ" }, nse.GetTradetoTradeSeries());
         }
     }
 }
