@@ -29,21 +29,17 @@ namespace Trading.Tests.Messaging
         }
 
         // The admin message screen broadcasts a tip on SERVER.RESPONSE through the program's transporter, which
-        // connects to the broker at the order server address (TransactionIP).
+        // connects to the broker at the order server address (TransactionIP); the broker hands it to the topic's subscriber.
         [Fact]
         public void TipPublishedOnATopicReachesItsSubscriber()
         {
             MdiTrading.TransactionIP = "tcp://127.0.0.1:" + StartBroker();
             MessageTransporter transporter = MessageTransporter.GetInstance;
             Assert.True(transporter.b_Connected);
-            IConnection connection = new Apache.NMS.ActiveMQ.ConnectionFactory(new Uri(MdiTrading.TransactionIP)).CreateConnection();
-            ISession other = connection.CreateSession();
-            IMessageConsumer subscriber = other.CreateConsumer(other.GetTopic("SERVER.RESPONSE"));
+            // A subscriber on the program's shared session, as its own listeners subscribe (SubscribeAllOrderMessages).
+            IMessageConsumer subscriber = transporter.MDSsession.CreateConsumer(transporter.MDSsession.GetTopic("SERVER.RESPONSE"));
             BlockingCollection<IMessage> received = new BlockingCollection<IMessage>();
             subscriber.Listener += received.Add;
-            connection.Start();
-            // The subscription travels on its own connection: give the broker time to register it.
-            Thread.Sleep(200);
 
             transporter.MDsActiveMqRequestReplay("SERVER.RESPONSE", "Results at 4 pm", "CASH");
 
