@@ -1952,11 +1952,11 @@ namespace Trading
                 // read from column "10" of the position grid.
                 if (Issquareoff)
                 {
-                    ordInfo.SetGetPrice_cond = PriceConditionValue.MARKET;
+                    ordInfo.SetGetPrice_cond = PriceConditionValue.MKT;
                 }
                 else
                 {
-                    ordInfo.SetGetPrice_cond = PriceConditionValue.LIMIT;
+                    ordInfo.SetGetPrice_cond = PriceConditionValue.LMT;
                 }
 
                  ordInfo.SetGetPrice = strCol;
@@ -2042,11 +2042,11 @@ namespace Trading
                             // exchange is sent as derivative.
                             if (ordInfo.SetGetExchange == "NSE" || ordInfo.SetGetExchange == "BSE" || ordInfo.SetGetExchange == "MSM" || ordInfo.SetGetExchange == "TADAWUL" || ordInfo.SetGetExchange == "MCXSXCM")
                             {
-                                ordInfo.SetGetSegment = SegmentValue.EQUITY;
+                                ordInfo.SetGetSegment = SegmentValue.CM;
                             }
                             else 
                             {
-                                ordInfo.SetGetSegment = SegmentValue.DERIVATIVE;
+                                ordInfo.SetGetSegment = SegmentValue.FO;
                             }
                             string strAck = "";
 
@@ -2110,8 +2110,8 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                        if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.CNC; }
+                        if ((int)ordInfo.SetGetProduct_type == 0)
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.CASH; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmNSE);
                         frmMdi.OrderfrmNSE.FillOrder(false, ordInfo, false);
                         break;
@@ -2121,8 +2121,8 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                         if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.CNC; }
+                         if ((int)ordInfo.SetGetProduct_type == 0)
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.CASH; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmBSE);
                         frmMdi.OrderfrmBSE.FillOrder(false, ordInfo, false);
                         break;
@@ -2132,8 +2132,8 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                        if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.MIS; }
+                        if ((int)ordInfo.SetGetProduct_type == 0)
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.FAO; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmNSEFO);
                         frmMdi.OrderfrmNSEFO.FillOrder(false, ordInfo, false);
                         break;
@@ -2143,8 +2143,8 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                            if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.MS; }
+                            if ((int)ordInfo.SetGetProduct_type == 0)
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.COMMODITY; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmNMCE);
                         frmMdi.OrderfrmNMCE.FillOrder(false, ordInfo, false);
                         break;
@@ -2154,9 +2154,9 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                         if (ordInfo.SetGetProduct_type == 0)
+                         if ((int)ordInfo.SetGetProduct_type == 0)
                         {
-                            ordInfo.SetGetProduct_type = ProductTypeValue.MS;
+                            ordInfo.SetGetProduct_type = ProductTypeValue.COMMODITY;
                         }
                             frmMdi.OrderFormShow(frmMdi.OrderfrmNCDEX);
                             frmMdi.OrderfrmNCDEX.FillOrder(false, ordInfo, false);
@@ -2167,8 +2167,8 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                        if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.MIS; }
+                        if ((int)ordInfo.SetGetProduct_type == 0)
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.FAO; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmBSEFO);
                         frmMdi.OrderfrmBSEFO.FillOrder(false, ordInfo, false);
                         break;
@@ -2178,8 +2178,8 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                         if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.CASA; }
+                         if ((int)ordInfo.SetGetProduct_type == 0)
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.CASH; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmNSEMF);
                         break;
                     case "NSECD":
@@ -2188,8 +2188,8 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                         if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.MIS; }
+                         if ((int)ordInfo.SetGetProduct_type == 0)
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.FAO; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmNSECD);
                         frmMdi.OrderfrmNSECD.FillOrder(false, ordInfo, false);
                         break;
@@ -2199,8 +2199,8 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                        if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.MIS; }
+                        if ((int)ordInfo.SetGetProduct_type == 0)
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.FAO; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmMCXSX);
                         frmMdi.OrderfrmMCXSX.FillOrder(false, ordInfo, false);
                         break;
@@ -2210,8 +2210,8 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                         if (ordInfo.SetGetProduct_type == 0)
-                        { ordInfo.SetGetProduct_type = ProductTypeValue.MS; }
+                         if ((int)ordInfo.SetGetProduct_type == 0)
+                        { ordInfo.SetGetProduct_type = ProductTypeValue.COMMODITY; }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmMCX);
                         frmMdi.OrderfrmMCX.FillOrder(false, ordInfo, false);
                         break;
@@ -2239,9 +2239,9 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                        if (ordInfo.SetGetProduct_type == 0)
+                        if ((int)ordInfo.SetGetProduct_type == 0)
                         { 
-                            ordInfo.SetGetProduct_type = ProductTypeValue.MIS;
+                            ordInfo.SetGetProduct_type = ProductTypeValue.FAO;
                         }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmMCXSXFO);
                         frmMdi.OrderfrmMCXSXFO.FillOrder(false, ordInfo, false);
@@ -2253,9 +2253,9 @@ namespace Trading
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No venue membership"));
                             break;
                         }
-                        if (ordInfo.SetGetProduct_type == 0)
+                        if ((int)ordInfo.SetGetProduct_type == 0)
                         {
-                            ordInfo.SetGetProduct_type = ProductTypeValue.CNC; 
+                            ordInfo.SetGetProduct_type = ProductTypeValue.CASH; 
                         }
                         frmMdi.OrderFormShow(frmMdi.OrderfrmMCXSXCM);
                         frmMdi.OrderfrmMCXSXCM.FillOrder(false, ordInfo, false);
@@ -2324,7 +2324,7 @@ namespace Trading
             // Data rows are dropped and the header kept; m_arDispRecordsFuture is rebuilt with
             // keys starting from 1.
             fgcFuture.Rows = 1;
-            System.IO.UnmanagedMemoryStream lsound = Trading.Properties.Resources.sound;
+            System.Drawing.Image lsound = Trading.Properties.Resources.sound;
 
             ExchangeHelper exgHelper = null;
 

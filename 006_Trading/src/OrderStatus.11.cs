@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid.Classic;
 using C1.Win.C1Command;
+using OMSMessagingAPI.Messages.FieldType;
 namespace Trading
 {
     public partial class OrderStatus : Form
@@ -88,9 +89,9 @@ namespace Trading
                     this.fgcExecOrderStatus.SetData(RowNo, "buySell", Ordinfo.SetGetBuy_sell);
                     // Called after the exchange and side columns are written.
                     SetVenueWiseRowColor(this.fgcExecOrderStatus, RowNo);
-                    // Any status other than complete execution, complete failure or invalid
-                    // request counts as still open, and its status cell is highlighted yellow.
-                    if (Ordinfo.SetGetstrOrdStatus != OrderStatus.COMPLETE_EXECUTION && Ordinfo.SetGetstrOrdStatus != OrderStatus.COMPLETE_FAILURE && Ordinfo.SetGetstrOrdStatus != OrderStatus.INVALID_REQUEST)
+                    // Any status other than complete (COMPLTE), incomplete (INCOMPLTE) or rejected
+                    // by the OMS counts as still open, and its status cell is highlighted yellow.
+                    if (!Ordinfo.SetGetstrOrdStatus.Equals(OrderStatusValues.COMPLTE) && !Ordinfo.SetGetstrOrdStatus.Equals(OrderStatusValues.INCOMPLTE) && !Ordinfo.SetGetstrOrdStatus.Equals(OrderStatusValues.OMS_REJECT))
                     {
                         // Adds the style named "ColumnColor" to the grid's style collection on
                         // every call that reaches this branch.
@@ -100,7 +101,7 @@ namespace Trading
                     }
 
                     // Prices use the exchange precision; for example, 2 decimals gives "101.50".
-                    this.fgcExecOrderStatus.SetData(RowNo, "price", Ordinfo.SetGetPrice.ToString(nPrecision));
+                    this.fgcExecOrderStatus.SetData(RowNo, "price", ((double)Ordinfo.SetGetPrice).ToString(nPrecision));
                     this.fgcExecOrderStatus.SetData(RowNo, "orderQty", Ordinfo.SetGetQty);
                     this.fgcExecOrderStatus.SetData(RowNo, "symbol", Ordinfo.SetGetLookup_symbol);
                     this.fgcExecOrderStatus.SetData(RowNo, "ordID", Ordinfo.SetGetOrderID);
@@ -108,12 +109,12 @@ namespace Trading
                     this.fgcExecOrderStatus.SetData(RowNo, "ordUserId", Ordinfo.SetGetOrdering_User_id);
                     this.fgcExecOrderStatus.SetData(RowNo, "product", Ordinfo.SetGetProduct_type);
                     this.fgcExecOrderStatus.SetData(RowNo, "priceCond", Ordinfo.SetGetPrice_cond);
-                    this.fgcExecOrderStatus.SetData(RowNo, "triggerPrice", Ordinfo.SetGetTriggerPrice.ToString(nPrecision));
+                    this.fgcExecOrderStatus.SetData(RowNo, "triggerPrice", ((double)Ordinfo.SetGetTriggerPrice).ToString(nPrecision));
                     this.fgcExecOrderStatus.SetData(RowNo, "TradingSession", Ordinfo.SetGetTradingSession);
                     this.fgcExecOrderStatus.SetData(RowNo, "series", Ordinfo.SetGetSeries);
                     this.fgcExecOrderStatus.SetData(RowNo, "custodianid", Ordinfo.SetGetCustodianID);
                     this.fgcExecOrderStatus.SetData(RowNo, "clientname", Ordinfo.SetGetUserName);
-                    this.fgcExecOrderStatus.SetData(RowNo, "execAvgRate", Ordinfo.SetGetExecAvgRate.ToString(nPrecision));
+                    this.fgcExecOrderStatus.SetData(RowNo, "execAvgRate", ((double)Ordinfo.SetGetExecAvgRate).ToString(nPrecision));
                     this.fgcExecOrderStatus.SetData(RowNo, "execQty", Ordinfo.SetGetExecQty);
                     this.fgcExecOrderStatus.SetData(RowNo, "PendingQty", Ordinfo.SetGetPendingQty);
                     this.fgcExecOrderStatus.SetData(RowNo, "ReducedQty", Ordinfo.SetGetReducedQty);
@@ -134,24 +135,24 @@ namespace Trading
                         this.fgcExecOrderStatus.SetData(RowNo, "callPut", Ordinfo.SetGetCallPut);
                         this.fgcExecOrderStatus.SetData(RowNo, "style", Ordinfo.SetGetStyle);
                         // A strike of zero or below leaves the cell as it was.
-                        if(Ordinfo.SetGetStrikePrice > 0)
+                        if((double)Ordinfo.SetGetStrikePrice > 0)
                         {
-                            this.fgcExecOrderStatus.SetData(RowNo, "strikePrice", Ordinfo.SetGetStrikePrice.ToString(nPrecision));
+                            this.fgcExecOrderStatus.SetData(RowNo, "strikePrice", ((double)Ordinfo.SetGetStrikePrice).ToString(nPrecision));
                         }
                         // Expiry is written as a two-digit day, the MonthType name and a two-digit
                         // year. For example, day 5 and year 2024 give "05", the month name and
                         // "24".
-                        if (Ordinfo.SetGetExpDate != DateTime.MinValue && Ordinfo.SetGetExpDate != null && !Ordinfo.SetGetExpDate.Equals(""))
+                        if ((DateTime)Ordinfo.SetGetExpDate != DateTime.MinValue && Ordinfo.SetGetExpDate != null && !Ordinfo.SetGetExpDate.Equals(""))
                         {
-                            DateTime exdate = Ordinfo.SetGetExpDate;
+                            DateTime exdate = (DateTime)Ordinfo.SetGetExpDate;
                             this.fgcExecOrderStatus.SetData(RowNo, "expDate", exdate.Day.ToString("00")  +
                                       ((MonthType)exdate.Month).ToString() + exdate.Year.ToString().Substring(2, 2));
                         }
                         // The TIF date is shown only for GTD orders. Unlike expiry, the day is not
                         // zero-padded: day 5 gives "5".
-                        if (Ordinfo.SetGetTifdate != DateTime.MinValue && Ordinfo.SetGetTime_cond.ToString() == "GTD" && Ordinfo.SetGetTifdate != null && !Ordinfo.SetGetTifdate.Equals(""))
+                        if ((DateTime)Ordinfo.SetGetTifdate != DateTime.MinValue && Ordinfo.SetGetTime_cond.ToString() == "GTD" && Ordinfo.SetGetTifdate != null && !Ordinfo.SetGetTifdate.Equals(""))
                         {
-                            DateTime temDate = Ordinfo.SetGetTifdate;
+                            DateTime temDate = (DateTime)Ordinfo.SetGetTifdate;
                             this.fgcExecOrderStatus.SetData(RowNo, "TifDate", temDate.Day.ToString()  +
                                       ((MonthType)temDate.Month).ToString() + temDate.Year.ToString().Substring(2, 2));
                         }
@@ -164,7 +165,7 @@ namespace Trading
                         this.fgcExecOrderStatus.SetData(RowNo, "DPID", Ordinfo.SetGetDpId + "-" + Ordinfo.SetGetDPClientCode);
                     }
                     // A purchase type of zero or below leaves the cell untouched.
-                    if (Ordinfo.SetGetPurchaseType > 0)
+                    if ((int)Ordinfo.SetGetPurchaseType > 0)
                     {
                         this.fgcExecOrderStatus.SetData(RowNo, "PurchaseType", Ordinfo.SetGetPurchaseType.ToString());
                     }
@@ -177,7 +178,7 @@ namespace Trading
 
                     // A frequency of zero or below counts as unset. Underscores in the name become
                     // spaces in the grid.
-                    if (Ordinfo.SetGetFrequency > 0)
+                    if ((int)Ordinfo.SetGetFrequency > 0)
                     {
                         this.fgcExecOrderStatus.SetData(RowNo, "frequency", Ordinfo.SetGetFrequency.ToString().Replace('_', ' '));
                     }
@@ -192,7 +193,7 @@ namespace Trading
                     // A month combination is written only for quarterly, semi-annual and annual
                     // frequencies. Any other set frequency clears the cell. Underscores become
                     // dashes.
-                    if (Ordinfo.SetGetFrequency > 0)
+                    if ((int)Ordinfo.SetGetFrequency > 0)
                     {
                         if (Ordinfo.SetGetFrequency.ToString() == ("QUARTERLY"))
                         {
@@ -285,7 +286,7 @@ namespace Trading
                     prodInfo = " - " + ordInfo.SetGetInstType + " ";
                     if(ordInfo.SetGetExpDate != null && !ordInfo.SetGetExpDate.Equals(""))
                     {
-                        DateTime expDate = ordInfo.SetGetExpDate;
+                        DateTime expDate = (DateTime)ordInfo.SetGetExpDate;
                         // The expiry day here is not padded, unlike the grid column.
                         prodInfo = prodInfo + expDate.Day + ((MonthType)expDate.Month).ToString() +
                                                 expDate.Year.ToString().Substring(2, 2);

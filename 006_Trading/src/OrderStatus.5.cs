@@ -35,16 +35,16 @@ namespace Trading
                         // down by one.
                         fgcExecOrderStatus.AddItem("", SRowno);
 
-                        if (Ordinfo.SetGetBuy_sell.Equals(Constants.enumBuySell.S))
+                        if (((int)Ordinfo.SetGetBuy_sell).Equals((int)BuySell.SELL))
                         {
                             fgcExecOrderStatus.set_Cell(CellPropertySettings.BackColor, SRowno, 0, SRowno, fgcExecOrderStatus.Cols - 1, sellRowColor);
 
                         }
-                        else if (Ordinfo.SetGetBuy_sell.Equals(Constants.enumBuySell.B))
+                        else if (((int)Ordinfo.SetGetBuy_sell).Equals((int)BuySell.BUY))
                         {
                             fgcExecOrderStatus.set_Cell(CellPropertySettings.BackColor, SRowno, 0, SRowno, fgcExecOrderStatus.Cols - 1, buyRowColor);
                         }
-                        else if (Ordinfo.SetGetBuy_sell.Equals(Constants.enumBuySell.I))
+                        else if (((int)Ordinfo.SetGetBuy_sell).Equals((int)BuySell.CROSS))
                         {
                             fgcExecOrderStatus.set_Cell(CellPropertySettings.BackColor, SRowno, 0, SRowno, fgcExecOrderStatus.Cols - 1, Color.IndianRed);
                         }
@@ -123,7 +123,7 @@ namespace Trading
                         fgcExecOrderStatus.SetData(SRowno, "style", Ordinfo.SetGetStyle);
                         // A strike of zero or less leaves the strike cell unchanged instead of
                         // showing 0.
-                        if (Ordinfo.SetGetStrikePrice > 0.0)
+                        if ((double)Ordinfo.SetGetStrikePrice > 0.0)
                         {
                             fgcExecOrderStatus.SetData(SRowno, "strikePrice", ((double)Ordinfo.SetGetStrikePrice).ToString(nPrecision));
                         }
@@ -215,7 +215,7 @@ namespace Trading
                         fgcExecOrderStatus.SetData(SRowno, "instType", Ordinfo.SetGetInstType);
                         fgcExecOrderStatus.SetData(SRowno, "callPut", Ordinfo.SetGetCallPut);
                         fgcExecOrderStatus.SetData(SRowno, "style", Ordinfo.SetGetStyle);
-                        if (Ordinfo.SetGetStrikePrice > 0.0)
+                        if ((double)Ordinfo.SetGetStrikePrice > 0.0)
                         {
                             fgcExecOrderStatus.SetData(SRowno, "strikePrice", ((double)Ordinfo.SetGetStrikePrice).ToString(nPrecision));
                         }
