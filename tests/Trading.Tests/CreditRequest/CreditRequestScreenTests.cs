@@ -19,16 +19,11 @@ using Environment = System.Environment;
 
 namespace Trading.Tests.CreditRequest
 {
-    // Runs after the parallel tests, alone: OMSAPI's transport is static, and screens and grids are slow under
-    // Mono while other tests (FEAPI connects) wait only 5 seconds.
-    [CollectionDefinition("Alone", DisableParallelization = true)]
-    public class AloneCollection { }
-
     /// <summary>
     /// 004's credit request screen with its own SendCreditReq, over the Rendezvous stand-in and RvDaemon;
     /// the test side plays the order server.
     /// </summary>
-    [Collection("Alone")]
+    [Collection("OMS transporter")]
     public class CreditRequestScreenTests : IDisposable
     {
         private readonly RvDaemon.Daemon daemon = new RvDaemon.Daemon(0);

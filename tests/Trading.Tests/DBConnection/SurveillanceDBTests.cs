@@ -9,7 +9,6 @@ namespace Trading.Tests.DBConnection
     /// 005's surveillance report helpers. Its Oracle connection is not tested: Mono's System.Data.OracleClient, with no
     /// Oracle client library here, throws from a finalizer and ends the test host.
     /// </summary>
-    [Collection("Alone")]
     public class SurveillanceDBTests
     {
         [Fact]
