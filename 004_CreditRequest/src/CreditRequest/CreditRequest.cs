@@ -104,9 +104,6 @@ namespace CreditRequest
             loginID = usercode;
             OmsSesssionKey = SesssionKey;
             ltOMSService = omsservices;
-            m_SendReq.ltOMSService = omsservices;
-            m_SendReq.loginID = usercode;
-            m_SendReq.OmsSesssionKey = SesssionKey;
             // Sets the trade code box again unconditionally, so with an empty prefix the box
             // starts empty.
             this.cmbTradecode.Text = strClientIDPrefix;

@@ -20,7 +20,7 @@ using Environment = System.Environment;
 namespace Trading.Tests.CreditRequest
 {
     /// <summary>
-    /// 004's credit request screen with its own SendCreditReq, over the Rendezvous stand-in and RvDaemon;
+    /// 004's credit request screen with the program's CreditReq, over the Rendezvous stand-in and RvDaemon;
     /// the test side plays the order server.
     /// </summary>
     [Collection("OMS transporter")]
@@ -63,7 +63,7 @@ namespace Trading.Tests.CreditRequest
         private static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
 
-        private global::CreditRequest.CreditRequest Screen(OMSServices services, int role = 50)
+        private global::CreditRequest.CreditRequest Screen(OMSServices services, global::CreditRequest.SendCreditReq sender, int role = 50)
         {
             DataTable clients = new DataTable();
             clients.Columns.Add("USERCODE");
@@ -71,7 +71,7 @@ namespace Trading.Tests.CreditRequest
             clients.Columns.Add("CLIENTTYPE");
             clients.Rows.Add("MU1001", "Client", "1");
             return new global::CreditRequest.CreditRequest(new Dictionary<string, string> { { "NSE", "1" }, { "BSE", "2" } }, "West",
-                new List<string> { "MU" }, false, clients, new global::CreditRequest.SendCreditReq(), 100000, role,
+                new List<string> { "MU" }, false, clients, sender, 100000, role,
                 new Dictionary<string, string>(), false, "", new Dictionary<string, string>(), "DEALER1", "S42", services);
         }
 
@@ -86,7 +86,13 @@ namespace Trading.Tests.CreditRequest
                 res.setReqID(77);
                 return res;
             });
-            global::CreditRequest.CreditRequest screen = Screen(Start());
+            // The program's CreditReq sends for the user logged in at the main window.
+            MdiTrading.ltOMSService = Start();
+            MdiTrading.OmsSesssionKey = "S42";
+            MdiTrading.loginID = "DEALER1";
+            MdiTrading.UserDetails = new UserInfo("DEALER1", "", "", "", "", "Dealer");
+            MdiTrading.UserDetails.SetGetRoleID = "50";
+            global::CreditRequest.CreditRequest screen = Screen(MdiTrading.ltOMSService, new CreditReq(null));
             screen.Show();
             Field<ComboBox>(screen, "cmbTradecode").Text = "MU1001";
             Field<RichTextBox>(screen, "rtxtNarration").Text = "margin for expiry";
@@ -98,6 +104,7 @@ namespace Trading.Tests.CreditRequest
             Assert.Equal("DEALER1", sent.getEnteringUserCode());
             Assert.Equal("S42", sent.getDTOHeader().getSessionKey());
             Assert.Equal("2,5000.00|", sent.getCRRequest());
+            Assert.Equal("50|WEST", sent.getRegion());
             C1FlexGridClassic requests = Field<C1FlexGridClassic>(screen, "fgcCreditReq");
             Assert.Equal(3, requests.Rows);
             Assert.Equal("77", requests.GetData(2, "ReqID"));
@@ -133,7 +140,7 @@ namespace Trading.Tests.CreditRequest
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
             try
             {
-                global::CreditRequest.CreditRequest screen = Screen(Start(), 31);
+                global::CreditRequest.CreditRequest screen = Screen(Start(), new global::CreditRequest.SendCreditReq(), 31);
                 screen.Show();
                 C1FlexGridClassic mails = Field<C1FlexGridClassic>(screen, "cgdmail");
                 C1DockingTab tabs = Field<C1DockingTab>(screen, "tabReports");
