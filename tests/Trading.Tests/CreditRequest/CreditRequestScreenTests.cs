@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
@@ -44,7 +45,8 @@ namespace Trading.Tests.CreditRequest
             return api.getOMSServices();
         }
 
-        private void Responder(string subject, Func<OMSDTO, OMSDTO> answer)
+        // The order server's side: answers each request on subject at its reply inbox.
+        private void Responder(string subject, Func<Message, Message> answer)
         {
             Transport transport = new NetTransport(null, null, Daemon);
             TIBCO.Rendezvous.Queue queue = new TIBCO.Rendezvous.Queue();
@@ -52,12 +54,45 @@ namespace Trading.Tests.CreditRequest
             Listener listener = new Listener(queue, transport, subject, null);
             listener.MessageReceived += (s, e) =>
             {
-                Message reply = new Message();
-                OMSDTO request = MessageTransformerHelper.decode((byte[])e.Message.GetField("D").Value);
-                reply.AddField("D", new Opaque { Value = MessageTransformerHelper.encode(answer(request)) }, 0);
+                Message reply = answer(e.Message);
                 reply.SendSubject = e.Message.ReplySubject;
                 transport.Send(reply);
             };
+        }
+
+        private void Responder(string subject, Func<OMSDTO, OMSDTO> answer)
+        {
+            Responder(subject, (Message request) =>
+            {
+                Message reply = new Message();
+                OMSDTO dto = MessageTransformerHelper.decode((byte[])request.GetField("D").Value);
+                reply.AddField("D", new Opaque { Value = MessageTransformerHelper.encode(answer(dto)) }, 0);
+                return reply;
+            });
+        }
+
+        // A report reply in the order server's delimited text form (format 2; fields split by ";" here): a head line,
+        // the column names, the rows.
+        private static Message Report(params string[] lines)
+        {
+            OMSFEDictionary dictionary = OMSFEDictionary.getInstance();
+            Message m = new Message();
+            m.AddField(dictionary.getFieldID("MessageType").ToString(), MessageTypes.getMessageType(MessageType.REPORT_RESPONSE));
+            m.AddField(dictionary.getFieldID("RptResponseMsgType").ToString(), 2);
+            m.AddField(dictionary.getFieldID("ErrorCode").ToString(), 0);
+            m.AddField("D", string.Join("\r", lines).Replace(';', '\u0001'));
+            return m;
+        }
+
+        // As the program holds them after login; its CreditReq sends for this user.
+        private OMSServices LoggedIn()
+        {
+            MdiTrading.ltOMSService = Start();
+            MdiTrading.OmsSesssionKey = "S42";
+            MdiTrading.loginID = "DEALER1";
+            MdiTrading.UserDetails = new UserInfo("DEALER1", "", "", "", "", "Dealer");
+            MdiTrading.UserDetails.SetGetRoleID = "50";
+            return MdiTrading.ltOMSService;
         }
 
         private static T Field<T>(object form, string name) =>
@@ -86,13 +121,7 @@ namespace Trading.Tests.CreditRequest
                 res.setReqID(77);
                 return res;
             });
-            // The program's CreditReq sends for the user logged in at the main window.
-            MdiTrading.ltOMSService = Start();
-            MdiTrading.OmsSesssionKey = "S42";
-            MdiTrading.loginID = "DEALER1";
-            MdiTrading.UserDetails = new UserInfo("DEALER1", "", "", "", "", "Dealer");
-            MdiTrading.UserDetails.SetGetRoleID = "50";
-            global::CreditRequest.CreditRequest screen = Screen(MdiTrading.ltOMSService, new CreditReq(null));
+            global::CreditRequest.CreditRequest screen = Screen(LoggedIn(), new CreditReq(null));
             screen.Show();
             Field<ComboBox>(screen, "cmbTradecode").Text = "MU1001";
             Field<RichTextBox>(screen, "rtxtNarration").Text = "margin for expiry";
@@ -112,6 +141,40 @@ namespace Trading.Tests.CreditRequest
             Assert.Equal("Pending From Risk", requests.GetData(2, "Status"));
             screen.Close();
         }
+        // A request approved on two venues comes back as two report rows: one grid row takes both venues'
+        // amounts, and the summary row (negative REQID) gives the balance left of the credit limit.
+        [Fact]
+        public void CreditReportShowsAnApprovedRequestOnOneRowAndTheBalanceLeft()
+        {
+            Hashtable asked = null;
+            Responder("OMS.RPT.REQ", (Message request) =>
+            {
+                asked = new OMSSerializer().decodeToMap((byte[])request.GetField("D").Value);
+                return Report("3;Q1;CREDIT",
+                    "REQID;ENTERINGUSERCODE;ORDERINGUSERCODE;REQAMOUNT;APPROVEDAMOUNT;VENUEID;STATUS;APPROVERREMARKS;REQUESTERREMARKS;REGIONID;LOCATIONID;approvalauthority",
+                    "77;DEALER1;MU1001;4000;3000;1;3;ok;expiry;WEST;MU;DIRECT",
+                    "77;DEALER1;MU1001;2000;2000;2;3;ok;expiry;WEST;MU;DIRECT",
+                    "-1;DEALER1;;0;0;0;0;30000|15000;;;;");
+            });
+            global::CreditRequest.CreditRequest screen = Screen(LoggedIn(), new CreditReq(null));
+            screen.Show();
+            Field<TextBox>(screen, "txtTradeCode").Text = "MU1001";
+
+            Field<Button>(screen, "btnRefresh").PerformClick();
+
+            OMSFEDictionary dictionary = OMSFEDictionary.getInstance();
+            Assert.Equal("MU1001", asked[dictionary.getFieldID("OrderingUserCode")]);
+            Assert.Equal("'WEST'", asked[dictionary.getFieldID("Region")]);
+            C1FlexGridClassic requests = Field<C1FlexGridClassic>(screen, "fgcCreditReq");
+            Assert.Equal(3, requests.Rows);
+            Assert.Equal("77", requests.GetData(2, "ReqID"));
+            Assert.Equal("3000", requests.GetData(2, "AAmtNSE").ToString());
+            Assert.Equal("2000", requests.GetData(2, "AAmtBSE").ToString());
+            Assert.Equal("Approved", requests.GetData(2, "Status"));
+            Assert.Equal("55000", Field<Label>(screen, "lblBalance").Text);
+            screen.Close();
+        }
+
         private static void Mail(string folder, string name, DateTime sent, string from, string subject)
         {
             File.WriteAllText(Path.Combine(folder, name), "From: " + from + "\nSubject: " + subject + "\nDate: " + sent.ToString("r") + "\n\nPlease raise the limit.\n");
