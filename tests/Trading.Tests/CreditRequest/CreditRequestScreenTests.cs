@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
@@ -20,7 +21,7 @@ using Environment = System.Environment;
 namespace Trading.Tests.CreditRequest
 {
     /// <summary>
-    /// 004's credit request screen with its own SendCreditReq, over the Rendezvous stand-in and RvDaemon;
+    /// 004's credit request screen with the program's CreditReq, over the Rendezvous stand-in and RvDaemon;
     /// the test side plays the order server.
     /// </summary>
     [Collection("OMS transporter")]
@@ -44,7 +45,8 @@ namespace Trading.Tests.CreditRequest
             return api.getOMSServices();
         }
 
-        private void Responder(string subject, Func<OMSDTO, OMSDTO> answer)
+        // The order server's side: answers each request on subject at its reply inbox.
+        private void Responder(string subject, Func<Message, Message> answer)
         {
             Transport transport = new NetTransport(null, null, Daemon);
             TIBCO.Rendezvous.Queue queue = new TIBCO.Rendezvous.Queue();
@@ -52,18 +54,51 @@ namespace Trading.Tests.CreditRequest
             Listener listener = new Listener(queue, transport, subject, null);
             listener.MessageReceived += (s, e) =>
             {
-                Message reply = new Message();
-                OMSDTO request = MessageTransformerHelper.decode((byte[])e.Message.GetField("D").Value);
-                reply.AddField("D", new Opaque { Value = MessageTransformerHelper.encode(answer(request)) }, 0);
+                Message reply = answer(e.Message);
                 reply.SendSubject = e.Message.ReplySubject;
                 transport.Send(reply);
             };
         }
 
+        private void Responder(string subject, Func<OMSDTO, OMSDTO> answer)
+        {
+            Responder(subject, (Message request) =>
+            {
+                Message reply = new Message();
+                OMSDTO dto = MessageTransformerHelper.decode((byte[])request.GetField("D").Value);
+                reply.AddField("D", new Opaque { Value = MessageTransformerHelper.encode(answer(dto)) }, 0);
+                return reply;
+            });
+        }
+
+        // A report reply in the order server's delimited text form (format 2; fields split by ";" here): a head line,
+        // the column names, the rows.
+        private static Message Report(params string[] lines)
+        {
+            OMSFEDictionary dictionary = OMSFEDictionary.getInstance();
+            Message m = new Message();
+            m.AddField(dictionary.getFieldID("MessageType").ToString(), MessageTypes.getMessageType(MessageType.REPORT_RESPONSE));
+            m.AddField(dictionary.getFieldID("RptResponseMsgType").ToString(), 2);
+            m.AddField(dictionary.getFieldID("ErrorCode").ToString(), 0);
+            m.AddField("D", string.Join("\r", lines).Replace(';', '\u0001'));
+            return m;
+        }
+
+        // As the program holds them after login; its CreditReq sends for this user.
+        private OMSServices LoggedIn()
+        {
+            MdiTrading.ltOMSService = Start();
+            MdiTrading.OmsSesssionKey = "S42";
+            MdiTrading.loginID = "DEALER1";
+            MdiTrading.UserDetails = new UserInfo("DEALER1", "", "", "", "", "Dealer");
+            MdiTrading.UserDetails.SetGetRoleID = "50";
+            return MdiTrading.ltOMSService;
+        }
+
         private static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
 
-        private global::CreditRequest.CreditRequest Screen(OMSServices services, int role = 50)
+        private global::CreditRequest.CreditRequest Screen(OMSServices services, global::CreditRequest.SendCreditReq sender, int role = 50)
         {
             DataTable clients = new DataTable();
             clients.Columns.Add("USERCODE");
@@ -71,7 +106,7 @@ namespace Trading.Tests.CreditRequest
             clients.Columns.Add("CLIENTTYPE");
             clients.Rows.Add("MU1001", "Client", "1");
             return new global::CreditRequest.CreditRequest(new Dictionary<string, string> { { "NSE", "1" }, { "BSE", "2" } }, "West",
-                new List<string> { "MU" }, false, clients, new global::CreditRequest.SendCreditReq(), 100000, role,
+                new List<string> { "MU" }, false, clients, sender, 100000, role,
                 new Dictionary<string, string>(), false, "", new Dictionary<string, string>(), "DEALER1", "S42", services);
         }
 
@@ -86,7 +121,7 @@ namespace Trading.Tests.CreditRequest
                 res.setReqID(77);
                 return res;
             });
-            global::CreditRequest.CreditRequest screen = Screen(Start());
+            global::CreditRequest.CreditRequest screen = Screen(LoggedIn(), new CreditReq(null));
             screen.Show();
             Field<ComboBox>(screen, "cmbTradecode").Text = "MU1001";
             Field<RichTextBox>(screen, "rtxtNarration").Text = "margin for expiry";
@@ -98,6 +133,7 @@ namespace Trading.Tests.CreditRequest
             Assert.Equal("DEALER1", sent.getEnteringUserCode());
             Assert.Equal("S42", sent.getDTOHeader().getSessionKey());
             Assert.Equal("2,5000.00|", sent.getCRRequest());
+            Assert.Equal("50|WEST", sent.getRegion());
             C1FlexGridClassic requests = Field<C1FlexGridClassic>(screen, "fgcCreditReq");
             Assert.Equal(3, requests.Rows);
             Assert.Equal("77", requests.GetData(2, "ReqID"));
@@ -105,6 +141,40 @@ namespace Trading.Tests.CreditRequest
             Assert.Equal("Pending From Risk", requests.GetData(2, "Status"));
             screen.Close();
         }
+        // A request approved on two venues comes back as two report rows: one grid row takes both venues'
+        // amounts, and the summary row (negative REQID) gives the balance left of the credit limit.
+        [Fact]
+        public void CreditReportShowsAnApprovedRequestOnOneRowAndTheBalanceLeft()
+        {
+            Hashtable asked = null;
+            Responder("OMS.RPT.REQ", (Message request) =>
+            {
+                asked = new OMSSerializer().decodeToMap((byte[])request.GetField("D").Value);
+                return Report("3;Q1;CREDIT",
+                    "REQID;ENTERINGUSERCODE;ORDERINGUSERCODE;REQAMOUNT;APPROVEDAMOUNT;VENUEID;STATUS;APPROVERREMARKS;REQUESTERREMARKS;REGIONID;LOCATIONID;approvalauthority",
+                    "77;DEALER1;MU1001;4000;3000;1;3;ok;expiry;WEST;MU;DIRECT",
+                    "77;DEALER1;MU1001;2000;2000;2;3;ok;expiry;WEST;MU;DIRECT",
+                    "-1;DEALER1;;0;0;0;0;30000|15000;;;;");
+            });
+            global::CreditRequest.CreditRequest screen = Screen(LoggedIn(), new CreditReq(null));
+            screen.Show();
+            Field<TextBox>(screen, "txtTradeCode").Text = "MU1001";
+
+            Field<Button>(screen, "btnRefresh").PerformClick();
+
+            OMSFEDictionary dictionary = OMSFEDictionary.getInstance();
+            Assert.Equal("MU1001", asked[dictionary.getFieldID("OrderingUserCode")]);
+            Assert.Equal("'WEST'", asked[dictionary.getFieldID("Region")]);
+            C1FlexGridClassic requests = Field<C1FlexGridClassic>(screen, "fgcCreditReq");
+            Assert.Equal(3, requests.Rows);
+            Assert.Equal("77", requests.GetData(2, "ReqID"));
+            Assert.Equal("3000", requests.GetData(2, "AAmtNSE").ToString());
+            Assert.Equal("2000", requests.GetData(2, "AAmtBSE").ToString());
+            Assert.Equal("Approved", requests.GetData(2, "Status"));
+            Assert.Equal("55000", Field<Label>(screen, "lblBalance").Text);
+            screen.Close();
+        }
+
         private static void Mail(string folder, string name, DateTime sent, string from, string subject)
         {
             File.WriteAllText(Path.Combine(folder, name), "From: " + from + "\nSubject: " + subject + "\nDate: " + sent.ToString("r") + "\n\nPlease raise the limit.\n");
@@ -133,7 +203,7 @@ namespace Trading.Tests.CreditRequest
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
             try
             {
-                global::CreditRequest.CreditRequest screen = Screen(Start(), 31);
+                global::CreditRequest.CreditRequest screen = Screen(Start(), new global::CreditRequest.SendCreditReq(), 31);
                 screen.Show();
                 C1FlexGridClassic mails = Field<C1FlexGridClassic>(screen, "cgdmail");
                 C1DockingTab tabs = Field<C1DockingTab>(screen, "tabReports");
