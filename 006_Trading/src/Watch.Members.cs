@@ -37,6 +37,17 @@ namespace Trading
             heatmapimage = BtnHeatMap.Image;
         }
 
+        /// <summary>A market data update of a row's record: drawn by DoUpdate on the form's thread.</summary>
+        public override void UpdateWatch(CiRecord a_rec)
+        {
+            try
+            {
+                if (!IsDisposed)
+                    BeginInvoke(new DoUpdateDelegate(DoUpdate), a_rec);
+            }
+            catch { }
+        }
+
         public void SetWorkSpace(Workspace aWrkSpc)
         {
             pWrkSpc = aWrkSpc;
