@@ -1,0 +1,120 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using OMSMessagingAPI.Messages;
+using OMSMessagingAPI.Messages.AS.Request;
+using Xunit;
+
+namespace Trading.Tests.Start
+{
+    /// <summary>
+    /// The program's LoginForm, clicked as a user does, over RvDaemon and the order server stand-in (users of
+    /// stubs/data/oms_users.txt) with the program's config\ (its TransactionIP pointed at this test's daemon).
+    /// </summary>
+    [Collection("OMS transporter")]
+    public class LoginTests : IDisposable
+    {
+        private readonly RvDaemon.Daemon daemon = new RvDaemon.Daemon(0);
+        private readonly OmsServer.Server server;
+        private readonly string data = Path.Combine(Path.GetTempPath(), "login" + Guid.NewGuid().ToString("N"));
+        private readonly LoginForm form;
+        private readonly MdiTrading mdi;
+
+        public LoginTests()
+        {
+            Directory.CreateDirectory(data);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), "oms_*.txt"))
+                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
+            // No price is asked for at login, so the market data address is never used.
+            server = new OmsServer.Server("tcp:127.0.0.1:" + daemon.Port, new[] { "OMS.AS.REQ" }, new OmsServer.Store(data),
+                new OmsServer.Prices("127.0.0.1", 1), "OMS.LOGIN.{0}", "OMS.SESSION.{0}", "OMS.ORD.OFFLINE");
+
+            // The main window's constructor reads (and, missing, writes) config\ in the test host's own folder, so the
+            // login gets the window built by its designer part alone: LoginForm keeps it, sets session fields on it,
+            // and the program's OMSListener shows the network status on it.
+            mdi = (MdiTrading)FormatterServices.GetUninitializedObject(typeof(MdiTrading));
+            typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(mdi, null);
+            typeof(MdiTrading).GetMethod("InitializeComponent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mdi, null);
+            // The program's config\ is copied beside the tests.
+            MdiTrading.AppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+            Connection conn = MdiTrading.m_ConnSettingsReader = new Connection();
+            MdiTrading.ErrCodes = new ErrorCodeHelper();
+            ServerType st = conn.m_ServerSettings[conn.ActiveConnType];
+            st.m_transip = "tcp:127.0.0.1:" + daemon.Port;
+            conn.m_ServerSettings[conn.ActiveConnType] = st;
+            MdiTrading.ltOMSService = null;
+            form = new LoginForm(mdi);
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            if (MdiTrading.OmsSesssionKey != null && MdiTrading.ltOMSService != null)
+            {
+                LogoutRequestDTO logout = OMSDTOFactory.getInstance().getLogoutRequestDTO();
+                logout.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
+                logout.getDTOHeader().setLoginID(MdiTrading.loginID);
+                logout.setUserCode(MdiTrading.loginID);
+                MdiTrading.ltOMSService.logout(logout);
+                MdiTrading.ltOMSService.unsubscribeFromService();
+            }
+            MdiTrading.ltOMSService = null;
+            MdiTrading.OmsSesssionKey = null;
+            form.Dispose();
+            mdi.Dispose();
+            server.Stop();
+            daemon.Stop();
+            Directory.Delete(data, true);
+        }
+
+        private void Enter(string user, string password)
+        {
+            form.Controls.Find("txtUserID", true)[0].Text = user;
+            form.Controls.Find("txtPassword", true)[0].Text = password;
+            ((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
+        }
+
+        [Fact]
+        public void GoodPasswordLogsInAndSetsTheSession()
+        {
+            Enter("TRADER1", "demo123");
+
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.Equal(1, form.LoginStatus);
+            Assert.Equal("TRADER1", MdiTrading.loginID);
+            Assert.False(string.IsNullOrEmpty(MdiTrading.OmsSesssionKey));
+            Assert.Equal("TRADER1", MdiTrading.UserDetails.m_UserCode);
+            Assert.Equal("tcp:127.0.0.1:" + daemon.Port, MdiTrading.TransactionIP);
+        }
+
+        [Fact]
+        public void WrongPasswordShowsTheServersErrorAndTheFormStaysOpen()
+        {
+            // The error box is modal: a timer on this thread reads its text and closes it, as a user's OK does.
+            string shown = null;
+            Timer closer = new Timer { Interval = 100 };
+            closer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
+                if (box == null) return;
+                shown = box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box)).FirstOrDefault(v => !string.IsNullOrEmpty(v) && v != box.Text);
+                box.Close();
+                closer.Stop();
+            };
+            closer.Start();
+            Enter("TRADER1", "wrong");
+            closer.Dispose();
+
+            // ErrorCodes.txt: 1501|Invalid user ID or password
+            Assert.Equal("Invalid user ID or password", shown);
+            Assert.True(form.Visible);
+            Assert.Equal(DialogResult.None, form.DialogResult);
+            Assert.Equal(-1, form.LoginStatus);
+            Assert.Equal("", form.Controls.Find("txtPassword", true)[0].Text);
+        }
+    }
+}
