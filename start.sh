@@ -1,0 +1,14 @@
+#!/bin/sh
+# Starts the stand-in servers (addresses of PORTS.md / config/Configuration.xml) and then the program on the
+# user's display ($DISPLAY); the servers stop when the program ends. Build first: dotnet build Trading.sln
+cd "$(dirname "$0")" || exit 1
+b=bin/Debug/net48
+mono stubs/RvDaemon/$b/RvDaemon.exe 7500 & pids=$!
+MONO_IOMAP=all mono stubs/DownloadCentre/$b/DownloadCentre.exe http://127.0.0.1:8081/ & pids="$pids $!"
+mono stubs/MarketDataServer/$b/MarketDataServer.exe 127.0.0.1:7600 "" 006_Trading/config/Exchanges.xml & pids="$pids $!"
+sleep 2
+mono stubs/OmsServer/$b/OmsServer.exe & pids="$pids $!"
+mono stubs/MarketWebService/$b/MarketWebService.exe http://127.0.0.1:8082/ "" 127.0.0.1:7600 & pids="$pids $!"
+trap 'kill $pids 2>/dev/null' EXIT INT TERM
+sleep 2
+cd 006_Trading/$b && MONO_IOMAP=all mono Trading.exe
