@@ -20,7 +20,8 @@ namespace Trading {
         delegate void TimerDelegate(int nIDEvent);
         public static Logger pLogger = Logger.instance;
 
-        public static Dictionary<string, ExchangeHelper> CurrentExchanges = new Dictionary<string, ExchangeHelper>();
+        // The main window's exchanges (LoadExchanges lists them); MdiTrading never replaces its dictionary.
+        public static Dictionary<string, ExchangeHelper> CurrentExchanges = MdiTrading.CurrentExchanges;
 
         /// <summary>
         /// Folds one executed order, or a product conversion, into the position row for its client,
