@@ -6,8 +6,8 @@ namespace Trading
         #region Windows Form Designer generated code
 
         /// <summary>
-        /// The smart-plus order window: the contract and main leg on top, the profit leg (groupBox1)
-        /// and loss leg (groupBox2) below; cmbProduct_SelectedIndexChanged moves the buttons and sets
+        /// The smart-plus order window: the contract and main leg on top, the loss leg (groupBox2)
+        /// and profit leg (groupBox1) below; cmbProduct_SelectedIndexChanged moves the buttons and sets
         /// the height per product.
         /// </summary>
         private void InitializeComponent()
@@ -67,25 +67,6 @@ namespace Trading
             this.rdbtnBuy = new System.Windows.Forms.RadioButton();
             this.rdbtnSell = new System.Windows.Forms.RadioButton();
             this.lblBuySell = new System.Windows.Forms.Label();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.lblProfitGroup = new System.Windows.Forms.Label();
-            this.lblLineHead1 = new System.Windows.Forms.Label();
-            this.label3 = new System.Windows.Forms.Label();
-            this.CmbCountrOrdBs1 = new System.Windows.Forms.ComboBox();
-            this.lblLine1 = new System.Windows.Forms.Label();
-            this.lblOrderType = new System.Windows.Forms.Label();
-            this.CmbCountrOrdTyp1 = new System.Windows.Forms.ComboBox();
-            this.lblLine2 = new System.Windows.Forms.Label();
-            this.label17 = new System.Windows.Forms.Label();
-            this.cmbMaxProfit = new System.Windows.Forms.ComboBox();
-            this.label18 = new System.Windows.Forms.Label();
-            this.txtmaxproftval = new System.Windows.Forms.TextBox();
-            this.lblLine3 = new System.Windows.Forms.Label();
-            this.label6 = new System.Windows.Forms.Label();
-            this.txtrateleg1 = new System.Windows.Forms.TextBox();
-            this.lblLine4 = new System.Windows.Forms.Label();
-            this.label24 = new System.Windows.Forms.Label();
-            this.txttrigrrateleg1 = new System.Windows.Forms.TextBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.lblLossGroup = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
@@ -105,6 +86,25 @@ namespace Trading
             this.lblLine24 = new System.Windows.Forms.Label();
             this.label25 = new System.Windows.Forms.Label();
             this.txttrgrrateleg2 = new System.Windows.Forms.TextBox();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.lblProfitGroup = new System.Windows.Forms.Label();
+            this.lblLineHead1 = new System.Windows.Forms.Label();
+            this.label3 = new System.Windows.Forms.Label();
+            this.CmbCountrOrdBs1 = new System.Windows.Forms.ComboBox();
+            this.lblLine1 = new System.Windows.Forms.Label();
+            this.lblOrderType = new System.Windows.Forms.Label();
+            this.CmbCountrOrdTyp1 = new System.Windows.Forms.ComboBox();
+            this.lblLine2 = new System.Windows.Forms.Label();
+            this.label17 = new System.Windows.Forms.Label();
+            this.cmbMaxProfit = new System.Windows.Forms.ComboBox();
+            this.label18 = new System.Windows.Forms.Label();
+            this.txtmaxproftval = new System.Windows.Forms.TextBox();
+            this.lblLine3 = new System.Windows.Forms.Label();
+            this.label6 = new System.Windows.Forms.Label();
+            this.txtrateleg1 = new System.Windows.Forms.TextBox();
+            this.lblLine4 = new System.Windows.Forms.Label();
+            this.label24 = new System.Windows.Forms.Label();
+            this.txttrigrrateleg1 = new System.Windows.Forms.TextBox();
             this.lblRemarks = new System.Windows.Forms.Label();
             this.txtRemarks = new System.Windows.Forms.TextBox();
             this.btnSave = new System.Windows.Forms.Button();
@@ -119,8 +119,8 @@ namespace Trading
             this.tsOrderForm.SuspendLayout();
             this.contextMenuStrip1.SuspendLayout();
             this.gBoxBuySell.SuspendLayout();
-            this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
+            this.groupBox1.SuspendLayout();
             this.SuspendLayout();
             // 
             // tsOrderForm
@@ -587,185 +587,6 @@ namespace Trading
             this.lblBuySell.TabIndex = 47;
             this.lblBuySell.Text = "BUY";
             // 
-            // groupBox1
-            // 
-            this.groupBox1.Controls.Add(this.lblProfitGroup);
-            this.groupBox1.Controls.Add(this.lblLineHead1);
-            this.groupBox1.Controls.Add(this.label3);
-            this.groupBox1.Controls.Add(this.CmbCountrOrdBs1);
-            this.groupBox1.Controls.Add(this.lblLine1);
-            this.groupBox1.Controls.Add(this.lblOrderType);
-            this.groupBox1.Controls.Add(this.CmbCountrOrdTyp1);
-            this.groupBox1.Controls.Add(this.lblLine2);
-            this.groupBox1.Controls.Add(this.label17);
-            this.groupBox1.Controls.Add(this.cmbMaxProfit);
-            this.groupBox1.Controls.Add(this.label18);
-            this.groupBox1.Controls.Add(this.txtmaxproftval);
-            this.groupBox1.Controls.Add(this.lblLine3);
-            this.groupBox1.Controls.Add(this.label6);
-            this.groupBox1.Controls.Add(this.txtrateleg1);
-            this.groupBox1.Controls.Add(this.lblLine4);
-            this.groupBox1.Controls.Add(this.label24);
-            this.groupBox1.Controls.Add(this.txttrigrrateleg1);
-            this.groupBox1.Location = new System.Drawing.Point(3, 112);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(700, 36);
-            this.groupBox1.TabIndex = 48;
-            // 
-            // lblProfitGroup
-            // 
-            this.lblProfitGroup.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.lblProfitGroup.Location = new System.Drawing.Point(3, 10);
-            this.lblProfitGroup.Name = "lblProfitGroup";
-            this.lblProfitGroup.Size = new System.Drawing.Size(55, 20);
-            this.lblProfitGroup.TabIndex = 49;
-            this.lblProfitGroup.Text = "Profit";
-            // 
-            // lblLineHead1
-            // 
-            this.lblLineHead1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.lblLineHead1.Location = new System.Drawing.Point(60, 10);
-            this.lblLineHead1.Name = "lblLineHead1";
-            this.lblLineHead1.Size = new System.Drawing.Size(1, 20);
-            this.lblLineHead1.TabIndex = 50;
-            // 
-            // label3
-            // 
-            this.label3.Location = new System.Drawing.Point(63, 12);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(28, 15);
-            this.label3.TabIndex = 51;
-            this.label3.Text = "B/S";
-            // 
-            // CmbCountrOrdBs1
-            // 
-            this.CmbCountrOrdBs1.Enabled = false;
-            this.CmbCountrOrdBs1.Items.AddRange(new object[] {
-            "Buy",
-            "Sell"});
-            this.CmbCountrOrdBs1.Location = new System.Drawing.Point(93, 9);
-            this.CmbCountrOrdBs1.Name = "CmbCountrOrdBs1";
-            this.CmbCountrOrdBs1.Size = new System.Drawing.Size(50, 21);
-            this.CmbCountrOrdBs1.TabIndex = 52;
-            // 
-            // lblLine1
-            // 
-            this.lblLine1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.lblLine1.Location = new System.Drawing.Point(146, 10);
-            this.lblLine1.Name = "lblLine1";
-            this.lblLine1.Size = new System.Drawing.Size(1, 20);
-            this.lblLine1.TabIndex = 53;
-            // 
-            // lblOrderType
-            // 
-            this.lblOrderType.Location = new System.Drawing.Point(149, 12);
-            this.lblOrderType.Name = "lblOrderType";
-            this.lblOrderType.Size = new System.Drawing.Size(35, 15);
-            this.lblOrderType.TabIndex = 54;
-            this.lblOrderType.Text = "Type";
-            // 
-            // CmbCountrOrdTyp1
-            // 
-            this.CmbCountrOrdTyp1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.CmbCountrOrdTyp1.Location = new System.Drawing.Point(186, 9);
-            this.CmbCountrOrdTyp1.Name = "CmbCountrOrdTyp1";
-            this.CmbCountrOrdTyp1.Size = new System.Drawing.Size(55, 21);
-            this.CmbCountrOrdTyp1.TabIndex = 55;
-            // 
-            // lblLine2
-            // 
-            this.lblLine2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.lblLine2.Location = new System.Drawing.Point(244, 10);
-            this.lblLine2.Name = "lblLine2";
-            this.lblLine2.Size = new System.Drawing.Size(1, 20);
-            this.lblLine2.TabIndex = 56;
-            // 
-            // label17
-            // 
-            this.label17.Location = new System.Drawing.Point(247, 12);
-            this.label17.Name = "label17";
-            this.label17.Size = new System.Drawing.Size(40, 15);
-            this.label17.TabIndex = 57;
-            this.label17.Text = "Profit";
-            // 
-            // cmbMaxProfit
-            // 
-            this.cmbMaxProfit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbMaxProfit.Location = new System.Drawing.Point(289, 9);
-            this.cmbMaxProfit.Name = "cmbMaxProfit";
-            this.cmbMaxProfit.Size = new System.Drawing.Size(125, 21);
-            this.cmbMaxProfit.TabIndex = 58;
-            this.cmbMaxProfit.SelectedIndexChanged += new System.EventHandler(this.cmbMaxProfit_SelectedIndexChanged);
-            // 
-            // label18
-            // 
-            this.label18.Location = new System.Drawing.Point(417, 12);
-            this.label18.Name = "label18";
-            this.label18.Size = new System.Drawing.Size(10, 15);
-            this.label18.TabIndex = 59;
-            this.label18.Text = "=";
-            // 
-            // txtmaxproftval
-            // 
-            this.txtmaxproftval.Location = new System.Drawing.Point(429, 9);
-            this.txtmaxproftval.Name = "txtmaxproftval";
-            this.txtmaxproftval.Size = new System.Drawing.Size(60, 20);
-            this.txtmaxproftval.TabIndex = 60;
-            this.txtmaxproftval.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtmaxproftval_KeyPress);
-            this.txtmaxproftval.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtmaxproftval_KeyUp);
-            this.txtmaxproftval.Leave += new System.EventHandler(this.txtmaxproftval_Leave);
-            // 
-            // lblLine3
-            // 
-            this.lblLine3.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.lblLine3.Location = new System.Drawing.Point(492, 10);
-            this.lblLine3.Name = "lblLine3";
-            this.lblLine3.Size = new System.Drawing.Size(1, 20);
-            this.lblLine3.TabIndex = 61;
-            // 
-            // label6
-            // 
-            this.label6.Location = new System.Drawing.Point(495, 12);
-            this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size(32, 15);
-            this.label6.TabIndex = 62;
-            this.label6.Text = "Rate";
-            // 
-            // txtrateleg1
-            // 
-            this.txtrateleg1.Location = new System.Drawing.Point(529, 9);
-            this.txtrateleg1.Name = "txtrateleg1";
-            this.txtrateleg1.Size = new System.Drawing.Size(65, 20);
-            this.txtrateleg1.TabIndex = 63;
-            this.txtrateleg1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnPrice_KeyDown);
-            this.txtrateleg1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.CheckPricevalue);
-            this.txtrateleg1.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnPrice_KeyUp);
-            this.txtrateleg1.TextChanged += new System.EventHandler(this.txtrateleg1_TextChanged);
-            // 
-            // lblLine4
-            // 
-            this.lblLine4.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.lblLine4.Location = new System.Drawing.Point(597, 10);
-            this.lblLine4.Name = "lblLine4";
-            this.lblLine4.Size = new System.Drawing.Size(1, 20);
-            this.lblLine4.TabIndex = 64;
-            // 
-            // label24
-            // 
-            this.label24.Location = new System.Drawing.Point(600, 12);
-            this.label24.Name = "label24";
-            this.label24.Size = new System.Drawing.Size(25, 15);
-            this.label24.TabIndex = 65;
-            this.label24.Text = "Trg";
-            // 
-            // txttrigrrateleg1
-            // 
-            this.txttrigrrateleg1.Enabled = false;
-            this.txttrigrrateleg1.Location = new System.Drawing.Point(627, 9);
-            this.txttrigrrateleg1.Name = "txttrigrrateleg1";
-            this.txttrigrrateleg1.Size = new System.Drawing.Size(65, 20);
-            this.txttrigrrateleg1.TabIndex = 66;
-            // 
             // groupBox2
             // 
             this.groupBox2.Controls.Add(this.lblLossGroup);
@@ -786,34 +607,34 @@ namespace Trading
             this.groupBox2.Controls.Add(this.lblLine24);
             this.groupBox2.Controls.Add(this.label25);
             this.groupBox2.Controls.Add(this.txttrgrrateleg2);
-            this.groupBox2.Location = new System.Drawing.Point(3, 148);
+            this.groupBox2.Location = new System.Drawing.Point(3, 112);
             this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(700, 36);
-            this.groupBox2.TabIndex = 67;
+            this.groupBox2.Size = new System.Drawing.Size(458, 36);
+            this.groupBox2.TabIndex = 48;
             // 
             // lblLossGroup
             // 
             this.lblLossGroup.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblLossGroup.Location = new System.Drawing.Point(3, 10);
             this.lblLossGroup.Name = "lblLossGroup";
-            this.lblLossGroup.Size = new System.Drawing.Size(55, 20);
-            this.lblLossGroup.TabIndex = 68;
+            this.lblLossGroup.Size = new System.Drawing.Size(36, 20);
+            this.lblLossGroup.TabIndex = 49;
             this.lblLossGroup.Text = "Loss";
             // 
             // label5
             // 
             this.label5.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.label5.Location = new System.Drawing.Point(60, 10);
+            this.label5.Location = new System.Drawing.Point(41, 10);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(1, 20);
-            this.label5.TabIndex = 69;
+            this.label5.TabIndex = 50;
             // 
             // label4
             // 
-            this.label4.Location = new System.Drawing.Point(63, 12);
+            this.label4.Location = new System.Drawing.Point(43, 12);
             this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(28, 15);
-            this.label4.TabIndex = 70;
+            this.label4.Size = new System.Drawing.Size(22, 15);
+            this.label4.TabIndex = 51;
             this.label4.Text = "B/S";
             // 
             // CmbCountrOrdBs2
@@ -822,74 +643,74 @@ namespace Trading
             this.CmbCountrOrdBs2.Items.AddRange(new object[] {
             "Buy",
             "Sell"});
-            this.CmbCountrOrdBs2.Location = new System.Drawing.Point(93, 9);
+            this.CmbCountrOrdBs2.Location = new System.Drawing.Point(66, 9);
             this.CmbCountrOrdBs2.Name = "CmbCountrOrdBs2";
-            this.CmbCountrOrdBs2.Size = new System.Drawing.Size(50, 21);
-            this.CmbCountrOrdBs2.TabIndex = 71;
+            this.CmbCountrOrdBs2.Size = new System.Drawing.Size(40, 21);
+            this.CmbCountrOrdBs2.TabIndex = 52;
             // 
             // lblLine21
             // 
             this.lblLine21.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.lblLine21.Location = new System.Drawing.Point(146, 10);
+            this.lblLine21.Location = new System.Drawing.Point(108, 10);
             this.lblLine21.Name = "lblLine21";
             this.lblLine21.Size = new System.Drawing.Size(1, 20);
-            this.lblLine21.TabIndex = 72;
+            this.lblLine21.TabIndex = 53;
             // 
             // label15
             // 
-            this.label15.Location = new System.Drawing.Point(149, 12);
+            this.label15.Location = new System.Drawing.Point(110, 12);
             this.label15.Name = "label15";
-            this.label15.Size = new System.Drawing.Size(35, 15);
-            this.label15.TabIndex = 73;
+            this.label15.Size = new System.Drawing.Size(26, 15);
+            this.label15.TabIndex = 54;
             this.label15.Text = "Type";
             // 
             // CmbCountrOrdTyp2
             // 
             this.CmbCountrOrdTyp2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.CmbCountrOrdTyp2.Location = new System.Drawing.Point(186, 9);
+            this.CmbCountrOrdTyp2.Location = new System.Drawing.Point(137, 9);
             this.CmbCountrOrdTyp2.Name = "CmbCountrOrdTyp2";
-            this.CmbCountrOrdTyp2.Size = new System.Drawing.Size(55, 21);
-            this.CmbCountrOrdTyp2.TabIndex = 74;
+            this.CmbCountrOrdTyp2.Size = new System.Drawing.Size(46, 21);
+            this.CmbCountrOrdTyp2.TabIndex = 55;
             // 
             // lblLine22
             // 
             this.lblLine22.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.lblLine22.Location = new System.Drawing.Point(244, 10);
+            this.lblLine22.Location = new System.Drawing.Point(185, 10);
             this.lblLine22.Name = "lblLine22";
             this.lblLine22.Size = new System.Drawing.Size(1, 20);
-            this.lblLine22.TabIndex = 75;
+            this.lblLine22.TabIndex = 56;
             // 
             // label7
             // 
-            this.label7.Location = new System.Drawing.Point(247, 12);
+            this.label7.Location = new System.Drawing.Point(187, 12);
             this.label7.Name = "label7";
-            this.label7.Size = new System.Drawing.Size(40, 15);
-            this.label7.TabIndex = 76;
-            this.label7.Text = "Loss";
+            this.label7.Size = new System.Drawing.Size(12, 15);
+            this.label7.TabIndex = 57;
+            this.label7.Text = "In";
             // 
             // cmbMinLoss
             // 
             this.cmbMinLoss.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbMinLoss.Location = new System.Drawing.Point(289, 9);
+            this.cmbMinLoss.Location = new System.Drawing.Point(200, 9);
             this.cmbMinLoss.Name = "cmbMinLoss";
-            this.cmbMinLoss.Size = new System.Drawing.Size(125, 21);
-            this.cmbMinLoss.TabIndex = 77;
+            this.cmbMinLoss.Size = new System.Drawing.Size(70, 21);
+            this.cmbMinLoss.TabIndex = 58;
             this.cmbMinLoss.SelectedIndexChanged += new System.EventHandler(this.cmbMinLoss_SelectedIndexChanged);
             // 
             // label19
             // 
-            this.label19.Location = new System.Drawing.Point(417, 12);
+            this.label19.Location = new System.Drawing.Point(271, 12);
             this.label19.Name = "label19";
-            this.label19.Size = new System.Drawing.Size(10, 15);
-            this.label19.TabIndex = 78;
+            this.label19.Size = new System.Drawing.Size(8, 15);
+            this.label19.TabIndex = 59;
             this.label19.Text = "=";
             // 
             // txtMinLossval
             // 
-            this.txtMinLossval.Location = new System.Drawing.Point(429, 9);
+            this.txtMinLossval.Location = new System.Drawing.Point(280, 9);
             this.txtMinLossval.Name = "txtMinLossval";
-            this.txtMinLossval.Size = new System.Drawing.Size(60, 20);
-            this.txtMinLossval.TabIndex = 79;
+            this.txtMinLossval.Size = new System.Drawing.Size(40, 20);
+            this.txtMinLossval.TabIndex = 60;
             this.txtMinLossval.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtMinLossval_KeyPress);
             this.txtMinLossval.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtMinLossval_KeyUp);
             this.txtMinLossval.Leave += new System.EventHandler(this.txtMinLossval_Leave);
@@ -897,25 +718,25 @@ namespace Trading
             // lblLine23
             // 
             this.lblLine23.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.lblLine23.Location = new System.Drawing.Point(492, 10);
+            this.lblLine23.Location = new System.Drawing.Point(322, 10);
             this.lblLine23.Name = "lblLine23";
             this.lblLine23.Size = new System.Drawing.Size(1, 20);
-            this.lblLine23.TabIndex = 80;
+            this.lblLine23.TabIndex = 61;
             // 
             // label2
             // 
-            this.label2.Location = new System.Drawing.Point(495, 12);
+            this.label2.Location = new System.Drawing.Point(324, 12);
             this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(32, 15);
-            this.label2.TabIndex = 81;
+            this.label2.Size = new System.Drawing.Size(26, 15);
+            this.label2.TabIndex = 62;
             this.label2.Text = "Rate";
             // 
             // txtrateleg2
             // 
-            this.txtrateleg2.Location = new System.Drawing.Point(529, 9);
+            this.txtrateleg2.Location = new System.Drawing.Point(351, 9);
             this.txtrateleg2.Name = "txtrateleg2";
-            this.txtrateleg2.Size = new System.Drawing.Size(65, 20);
-            this.txtrateleg2.TabIndex = 82;
+            this.txtrateleg2.Size = new System.Drawing.Size(45, 20);
+            this.txtrateleg2.TabIndex = 63;
             this.txtrateleg2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnPrice_KeyDown);
             this.txtrateleg2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.CheckPricevalue);
             this.txtrateleg2.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnPrice_KeyUp);
@@ -924,26 +745,205 @@ namespace Trading
             // lblLine24
             // 
             this.lblLine24.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.lblLine24.Location = new System.Drawing.Point(597, 10);
+            this.lblLine24.Location = new System.Drawing.Point(398, 10);
             this.lblLine24.Name = "lblLine24";
             this.lblLine24.Size = new System.Drawing.Size(1, 20);
-            this.lblLine24.TabIndex = 83;
+            this.lblLine24.TabIndex = 64;
             // 
             // label25
             // 
-            this.label25.Location = new System.Drawing.Point(600, 12);
+            this.label25.Location = new System.Drawing.Point(400, 12);
             this.label25.Name = "label25";
-            this.label25.Size = new System.Drawing.Size(25, 15);
-            this.label25.TabIndex = 84;
+            this.label25.Size = new System.Drawing.Size(20, 15);
+            this.label25.TabIndex = 65;
             this.label25.Text = "Trg";
             // 
             // txttrgrrateleg2
             // 
             this.txttrgrrateleg2.Enabled = false;
-            this.txttrgrrateleg2.Location = new System.Drawing.Point(627, 9);
+            this.txttrgrrateleg2.Location = new System.Drawing.Point(421, 9);
             this.txttrgrrateleg2.Name = "txttrgrrateleg2";
-            this.txttrgrrateleg2.Size = new System.Drawing.Size(65, 20);
-            this.txttrgrrateleg2.TabIndex = 85;
+            this.txttrgrrateleg2.Size = new System.Drawing.Size(35, 20);
+            this.txttrgrrateleg2.TabIndex = 66;
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.lblProfitGroup);
+            this.groupBox1.Controls.Add(this.lblLineHead1);
+            this.groupBox1.Controls.Add(this.label3);
+            this.groupBox1.Controls.Add(this.CmbCountrOrdBs1);
+            this.groupBox1.Controls.Add(this.lblLine1);
+            this.groupBox1.Controls.Add(this.lblOrderType);
+            this.groupBox1.Controls.Add(this.CmbCountrOrdTyp1);
+            this.groupBox1.Controls.Add(this.lblLine2);
+            this.groupBox1.Controls.Add(this.label17);
+            this.groupBox1.Controls.Add(this.cmbMaxProfit);
+            this.groupBox1.Controls.Add(this.label18);
+            this.groupBox1.Controls.Add(this.txtmaxproftval);
+            this.groupBox1.Controls.Add(this.lblLine3);
+            this.groupBox1.Controls.Add(this.label6);
+            this.groupBox1.Controls.Add(this.txtrateleg1);
+            this.groupBox1.Controls.Add(this.lblLine4);
+            this.groupBox1.Controls.Add(this.label24);
+            this.groupBox1.Controls.Add(this.txttrigrrateleg1);
+            this.groupBox1.Location = new System.Drawing.Point(3, 148);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(458, 36);
+            this.groupBox1.TabIndex = 67;
+            // 
+            // lblProfitGroup
+            // 
+            this.lblProfitGroup.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblProfitGroup.Location = new System.Drawing.Point(3, 10);
+            this.lblProfitGroup.Name = "lblProfitGroup";
+            this.lblProfitGroup.Size = new System.Drawing.Size(36, 20);
+            this.lblProfitGroup.TabIndex = 68;
+            this.lblProfitGroup.Text = "Profit";
+            // 
+            // lblLineHead1
+            // 
+            this.lblLineHead1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lblLineHead1.Location = new System.Drawing.Point(41, 10);
+            this.lblLineHead1.Name = "lblLineHead1";
+            this.lblLineHead1.Size = new System.Drawing.Size(1, 20);
+            this.lblLineHead1.TabIndex = 69;
+            // 
+            // label3
+            // 
+            this.label3.Location = new System.Drawing.Point(43, 12);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(22, 15);
+            this.label3.TabIndex = 70;
+            this.label3.Text = "B/S";
+            // 
+            // CmbCountrOrdBs1
+            // 
+            this.CmbCountrOrdBs1.Enabled = false;
+            this.CmbCountrOrdBs1.Items.AddRange(new object[] {
+            "Buy",
+            "Sell"});
+            this.CmbCountrOrdBs1.Location = new System.Drawing.Point(66, 9);
+            this.CmbCountrOrdBs1.Name = "CmbCountrOrdBs1";
+            this.CmbCountrOrdBs1.Size = new System.Drawing.Size(40, 21);
+            this.CmbCountrOrdBs1.TabIndex = 71;
+            // 
+            // lblLine1
+            // 
+            this.lblLine1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lblLine1.Location = new System.Drawing.Point(108, 10);
+            this.lblLine1.Name = "lblLine1";
+            this.lblLine1.Size = new System.Drawing.Size(1, 20);
+            this.lblLine1.TabIndex = 72;
+            // 
+            // lblOrderType
+            // 
+            this.lblOrderType.Location = new System.Drawing.Point(110, 12);
+            this.lblOrderType.Name = "lblOrderType";
+            this.lblOrderType.Size = new System.Drawing.Size(26, 15);
+            this.lblOrderType.TabIndex = 73;
+            this.lblOrderType.Text = "Type";
+            // 
+            // CmbCountrOrdTyp1
+            // 
+            this.CmbCountrOrdTyp1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.CmbCountrOrdTyp1.Location = new System.Drawing.Point(137, 9);
+            this.CmbCountrOrdTyp1.Name = "CmbCountrOrdTyp1";
+            this.CmbCountrOrdTyp1.Size = new System.Drawing.Size(46, 21);
+            this.CmbCountrOrdTyp1.TabIndex = 74;
+            // 
+            // lblLine2
+            // 
+            this.lblLine2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lblLine2.Location = new System.Drawing.Point(185, 10);
+            this.lblLine2.Name = "lblLine2";
+            this.lblLine2.Size = new System.Drawing.Size(1, 20);
+            this.lblLine2.TabIndex = 75;
+            // 
+            // label17
+            // 
+            this.label17.Location = new System.Drawing.Point(187, 12);
+            this.label17.Name = "label17";
+            this.label17.Size = new System.Drawing.Size(12, 15);
+            this.label17.TabIndex = 76;
+            this.label17.Text = "In";
+            // 
+            // cmbMaxProfit
+            // 
+            this.cmbMaxProfit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbMaxProfit.Location = new System.Drawing.Point(200, 9);
+            this.cmbMaxProfit.Name = "cmbMaxProfit";
+            this.cmbMaxProfit.Size = new System.Drawing.Size(70, 21);
+            this.cmbMaxProfit.TabIndex = 77;
+            this.cmbMaxProfit.SelectedIndexChanged += new System.EventHandler(this.cmbMaxProfit_SelectedIndexChanged);
+            // 
+            // label18
+            // 
+            this.label18.Location = new System.Drawing.Point(271, 12);
+            this.label18.Name = "label18";
+            this.label18.Size = new System.Drawing.Size(8, 15);
+            this.label18.TabIndex = 78;
+            this.label18.Text = "=";
+            // 
+            // txtmaxproftval
+            // 
+            this.txtmaxproftval.Location = new System.Drawing.Point(280, 9);
+            this.txtmaxproftval.Name = "txtmaxproftval";
+            this.txtmaxproftval.Size = new System.Drawing.Size(40, 20);
+            this.txtmaxproftval.TabIndex = 79;
+            this.txtmaxproftval.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtmaxproftval_KeyPress);
+            this.txtmaxproftval.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtmaxproftval_KeyUp);
+            this.txtmaxproftval.Leave += new System.EventHandler(this.txtmaxproftval_Leave);
+            // 
+            // lblLine3
+            // 
+            this.lblLine3.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lblLine3.Location = new System.Drawing.Point(322, 10);
+            this.lblLine3.Name = "lblLine3";
+            this.lblLine3.Size = new System.Drawing.Size(1, 20);
+            this.lblLine3.TabIndex = 80;
+            // 
+            // label6
+            // 
+            this.label6.Location = new System.Drawing.Point(324, 12);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(26, 15);
+            this.label6.TabIndex = 81;
+            this.label6.Text = "Rate";
+            // 
+            // txtrateleg1
+            // 
+            this.txtrateleg1.Location = new System.Drawing.Point(351, 9);
+            this.txtrateleg1.Name = "txtrateleg1";
+            this.txtrateleg1.Size = new System.Drawing.Size(45, 20);
+            this.txtrateleg1.TabIndex = 82;
+            this.txtrateleg1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnPrice_KeyDown);
+            this.txtrateleg1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.CheckPricevalue);
+            this.txtrateleg1.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnPrice_KeyUp);
+            this.txtrateleg1.TextChanged += new System.EventHandler(this.txtrateleg1_TextChanged);
+            // 
+            // lblLine4
+            // 
+            this.lblLine4.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.lblLine4.Location = new System.Drawing.Point(398, 10);
+            this.lblLine4.Name = "lblLine4";
+            this.lblLine4.Size = new System.Drawing.Size(1, 20);
+            this.lblLine4.TabIndex = 83;
+            // 
+            // label24
+            // 
+            this.label24.Location = new System.Drawing.Point(400, 12);
+            this.label24.Name = "label24";
+            this.label24.Size = new System.Drawing.Size(20, 15);
+            this.label24.TabIndex = 84;
+            this.label24.Text = "Trg";
+            // 
+            // txttrigrrateleg1
+            // 
+            this.txttrigrrateleg1.Enabled = false;
+            this.txttrigrrateleg1.Location = new System.Drawing.Point(421, 9);
+            this.txttrigrrateleg1.Name = "txttrigrrateleg1";
+            this.txttrigrrateleg1.Size = new System.Drawing.Size(35, 20);
+            this.txttrigrrateleg1.TabIndex = 85;
             // 
             // lblRemarks
             // 
@@ -1092,8 +1092,8 @@ namespace Trading
             this.Controls.Add(this.label1);
             this.Controls.Add(this.gBoxBuySell);
             this.Controls.Add(this.lblBuySell);
-            this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.lblRemarks);
             this.Controls.Add(this.txtRemarks);
             this.Controls.Add(this.btnSave);
@@ -1120,10 +1120,10 @@ namespace Trading
             this.contextMenuStrip1.ResumeLayout(false);
             this.gBoxBuySell.ResumeLayout(false);
             this.gBoxBuySell.PerformLayout();
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
