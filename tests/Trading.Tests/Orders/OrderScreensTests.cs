@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Trading.Tests.Orders
+{
+    /// <summary>
+    /// The order book, group order and smart-plus order windows as the main window opens them. The
+    /// main window itself is not started: its statics are set the way its start-up sets them
+    /// (settings from a copy of 006_Trading/config, a client login, the string resources).
+    /// </summary>
+    public class OrderScreensTests
+    {
+        static readonly MdiTrading Mdi = Start();
+
+        static MdiTrading Start()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "006_Trading")))
+                dir = Path.GetDirectoryName(dir);
+            string app = Path.Combine(Path.GetTempPath(), "p2orders-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(app, "config"));
+            foreach (string f in Directory.GetFiles(Path.Combine(dir, "006_Trading", "config")))
+                File.Copy(f, Path.Combine(app, "config", Path.GetFileName(f)));
+            MdiTrading.AppPath = app;
+            MdiTrading.m_ConnSettingsReader = new Connection();
+            MdiTrading.UserDetails = new UserInfo("TRADER1", "", "CLIENT", "NSE", "1", "Trader");
+            MdiTrading.resources = new System.Resources.ResourceManager(typeof(MdiTrading));
+            MdiTrading mdi = (MdiTrading)FormatterServices.GetUninitializedObject(typeof(MdiTrading));
+            mdi.URL_Dict = new Dictionary<string, string>();
+            return mdi;
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        [Fact]
+        public void OrderBook_ModifyAndCancelOnlyForAnOpenOrder()
+        {
+            using (OrderStatus book = new OrderStatus(Mdi))
+            {
+                OrderInfo order = new OrderInfo();
+                order.SetGetTransID = 1234L;
+                order.SetGetLegNo = 0;
+                order.SetGetstrOrdStatus = "CONF";
+                book.m_OrdBookInfo.Add("12340", order);
+                book.fgcOrderStatus.Rows = 2;
+                book.fgcOrderStatus.SetData(1, "transNO", "1234");
+                book.fgcOrderStatus.SetData(1, "legNo", "0");
+                book.fgcOrderStatus.Row = 1;
+
+                book.SelectRow_Process();
+                Assert.True(Field<Button>(book, "btnModify").Enabled);
+                Assert.True(Field<Button>(book, "btnCancel").Enabled);
+
+                order.SetGetstrOrdStatus = "EXE";
+                book.SelectRow_Process();
+                Assert.False(Field<Button>(book, "btnModify").Enabled);
+                Assert.False(Field<Button>(book, "btnCancel").Enabled);
+            }
+        }
+
+        [Fact]
+        public void SmartPlusOrder_OpensForItsProductWithTheOrderTypesSubmitReads()
+        {
+            using (OrderSmartPlus form = new OrderSmartPlus(Mdi, false, "COVER", "NSE"))
+            {
+                ComboBox product = Field<ComboBox>(form, "cmbProduct");
+                Assert.Equal(1, product.Items.Count);
+                Assert.Equal("COVER", product.SelectedValue);
+                ComboBox orderType = Field<ComboBox>(form, "cmbOrderType");
+                Assert.Equal("LMT", orderType.SelectedValue);
+            }
+        }
+
+        [Fact]
+        public void GroupOrder_OffersTheExchangesButNSEMF()
+        {
+            MdiTrading.CurrentExchanges["NSEFO"] = new ExchangeHelper();
+            MdiTrading.CurrentExchanges["NSEMF"] = new ExchangeHelper();
+
+            using (GroupOrder form = new GroupOrder(Mdi))
+            {
+                ComboBox exchanges = Field<ComboBox>(form, "cmbExchange");
+                Assert.Contains("NSEFO", exchanges.Items.Cast<object>());
+                Assert.DoesNotContain("NSEMF", exchanges.Items.Cast<object>());
+            }
+        }
+    }
+}
