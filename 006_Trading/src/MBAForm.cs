@@ -1725,11 +1725,11 @@ namespace Trading
                     if (ExgHelper.SetGetExgType.Equals("FO"))
                     {
                         lobjrequest.setInstrumentType(OrderInfoStruct.SetGetInstType);
-                        if (OrderInfoStruct.SetGetExpDate != DateTime.MinValue)
+                        if ((DateTime)OrderInfoStruct.SetGetExpDate != DateTime.MinValue)
                         {
-                            lobjrequest.setExpirationDate(OrderInfoStruct.SetGetExpDate);
+                            lobjrequest.setExpirationDate((DateTime)OrderInfoStruct.SetGetExpDate);
                         }
-                        lobjrequest.setStrikePrice(OrderInfoStruct.SetGetStrikePrice);
+                        lobjrequest.setStrikePrice((double)OrderInfoStruct.SetGetStrikePrice);
                         lobjrequest.setCallPut(OrderInfoStruct.SetGetCallPut);
                         lobjrequest.setStyle(OrderInfoStruct.SetGetStyle);
                     }

@@ -147,6 +147,8 @@ namespace Trading
         private bool m_bOnlineOrder;        
         [XmlElement("OrderType")]    
         private int m_OrderType;        
+        private int m_NewOrder;
+        private object m_BeforeOrderImpactCost, m_AfterOrderImpactCost;
         [XmlElement("CounterClient")]        
         private string m_CounterClientID;        
         [XmlElement("CustodianID")]
@@ -2837,6 +2839,25 @@ namespace Trading
         {
             get { return m_bOnlineOrder; }
             set { m_bOnlineOrder = value; }
+        }
+
+        /// <summary>1 when the order server marks the status a new order (Misc1 "1"), else 0.</summary>
+        public int SetgetNewOrder
+        {
+            get { return m_NewOrder; }
+            set { m_NewOrder = value; }
+        }
+
+        /// <summary>The impact cost of the order before and after it, as the risk screen copies it with the order.</summary>
+        public object SetGetBeforeOrderImpactCost
+        {
+            get { return m_BeforeOrderImpactCost; }
+            set { m_BeforeOrderImpactCost = value; }
+        }
+        public object SetGetAfterOrderImpactCost
+        {
+            get { return m_AfterOrderImpactCost; }
+            set { m_AfterOrderImpactCost = value; }
         }
 
         public int SetGetSendOrderType 

@@ -191,9 +191,9 @@ namespace Trading
                     // These listed venues are sent as the NORMAL segment and every other venue as
                     // DERIVATIVES. A new cash venue must be added here.
                     if (ordInfo.SetGetExchange == "NSE" || ordInfo.SetGetExchange == "BSE" || ordInfo.SetGetExchange == "MSM" || ordInfo.SetGetExchange == "TADAWUL" || ordInfo.SetGetExchange == "MCXSXCM")
-                        ordInfo.SetGetSegment = FieldType.SegmentValue.NORMAL;
+                        ordInfo.SetGetSegment = FieldType.SegmentValue.CM;
                     else
-                        ordInfo.SetGetSegment = FieldType.SegmentValue.DERIVATIVES;
+                        ordInfo.SetGetSegment = FieldType.SegmentValue.FO;
                     ordInfo.SetGetMisc3 = "SQUAREOFF";
 
                     string strConfirm = "";
@@ -498,7 +498,7 @@ namespace Trading
             }//Error catcher for block to  try
             catch (System.Exception Ex)
             {
-                MdiTrading.pLogger.LogStringD(9001, Logging.ERROREVENT, MdiTrading.pLogger.LogLevel, fgcPosition.Name + "color restore " + Ex.Message.ToString());
+                MdiTrading.pLogger.LogStringD(9001, Logging.LogType.Error, MdiTrading.pLogger.LogLevel, fgcPosition.Name + "color restore " + Ex.Message.ToString());
             }
             //Restoring Columns and Width
             try
@@ -524,7 +524,7 @@ namespace Trading
             {
                 // Column restore runs even when the colour restore failed, because each block logs
                 // its own error and carries on.
-                MdiTrading.pLogger.LogStringD(9001, Logging.ERROREVENT, MdiTrading.pLogger.LogLevel, fgcPosition.Name + "column restore " + Ex.StackTrace);
+                MdiTrading.pLogger.LogStringD(9001, Logging.LogType.Error, MdiTrading.pLogger.LogLevel, fgcPosition.Name + "column restore " + Ex.StackTrace);
             }
         }
         //Added on 09-Apr-13 for  Export To Excel

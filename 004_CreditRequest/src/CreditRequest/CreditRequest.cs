@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using CommonClasses;
 using C1.Win.C1Command;
 using C1.Win.C1FlexGrid.Classic;
 using OMSMessagingAPI.Messages;
