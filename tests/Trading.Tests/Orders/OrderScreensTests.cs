@@ -12,28 +12,25 @@ namespace Trading.Tests.Orders
     /// <summary>
     /// The order book, group order and smart-plus order windows as the main window opens them. The
     /// main window itself is not started: its statics are set the way its start-up sets them
-    /// (settings from a copy of 006_Trading/config, a client login, the string resources).
+    /// (settings from a copy of the program's config, a client login, the string resources).
     /// </summary>
+    [Collection("WinForms")]
     public class OrderScreensTests
     {
-        static readonly MdiTrading Mdi = Start();
+        private readonly MdiTrading Mdi;
 
-        static MdiTrading Start()
+        public OrderScreensTests()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "006_Trading")))
-                dir = Path.GetDirectoryName(dir);
-            string app = Path.Combine(Path.GetTempPath(), "p2orders-" + Guid.NewGuid().ToString("N"));
+            string app = Path.Combine(Path.GetTempPath(), "orders" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(app, "config"));
-            foreach (string f in Directory.GetFiles(Path.Combine(dir, "006_Trading", "config")))
+            foreach (string f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"), "*.xml"))
                 File.Copy(f, Path.Combine(app, "config", Path.GetFileName(f)));
             MdiTrading.AppPath = app;
             MdiTrading.m_ConnSettingsReader = new Connection();
             MdiTrading.UserDetails = new UserInfo("TRADER1", "", "CLIENT", "NSE", "1", "Trader");
             MdiTrading.resources = new System.Resources.ResourceManager(typeof(MdiTrading));
-            MdiTrading mdi = (MdiTrading)FormatterServices.GetUninitializedObject(typeof(MdiTrading));
-            mdi.URL_Dict = new Dictionary<string, string>();
-            return mdi;
+            Mdi = (MdiTrading)FormatterServices.GetUninitializedObject(typeof(MdiTrading));
+            Mdi.URL_Dict = new Dictionary<string, string>();
         }
 
         static T Field<T>(object o, string name)
@@ -85,12 +82,19 @@ namespace Trading.Tests.Orders
         {
             MdiTrading.CurrentExchanges["NSEFO"] = new ExchangeHelper();
             MdiTrading.CurrentExchanges["NSEMF"] = new ExchangeHelper();
-
-            using (GroupOrder form = new GroupOrder(Mdi))
+            try
             {
-                ComboBox exchanges = Field<ComboBox>(form, "cmbExchange");
-                Assert.Contains("NSEFO", exchanges.Items.Cast<object>());
-                Assert.DoesNotContain("NSEMF", exchanges.Items.Cast<object>());
+                using (GroupOrder form = new GroupOrder(Mdi))
+                {
+                    ComboBox exchanges = Field<ComboBox>(form, "cmbExchange");
+                    Assert.Contains("NSEFO", exchanges.Items.Cast<object>());
+                    Assert.DoesNotContain("NSEMF", exchanges.Items.Cast<object>());
+                }
+            }
+            finally
+            {
+                MdiTrading.CurrentExchanges.Remove("NSEFO");
+                MdiTrading.CurrentExchanges.Remove("NSEMF");
             }
         }
     }
