@@ -30,6 +30,7 @@ namespace Trading.Tests.Orders
             MdiTrading.UserDetails = new UserInfo("TRADER1", "", "CLIENT", "NSE", "1", "Trader");
             MdiTrading.resources = new System.Resources.ResourceManager(typeof(MdiTrading));
             Mdi = (MdiTrading)FormatterServices.GetUninitializedObject(typeof(MdiTrading));
+            typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(Mdi, null);
             Mdi.URL_Dict = new Dictionary<string, string>();
         }
 
@@ -95,6 +96,28 @@ namespace Trading.Tests.Orders
             {
                 MdiTrading.CurrentExchanges.Remove("NSEFO");
                 MdiTrading.CurrentExchanges.Remove("NSEMF");
+            }
+        }
+
+        [Fact]
+        public void IntradayPosition_ListsTheMainWindowsExchanges()
+        {
+            // As on this machine: no local cache (the booster is off).
+            bool booster = MdiTrading.m_bEnableBooster;
+            MdiTrading.m_bEnableBooster = false;
+            MdiTrading.CurrentExchanges["NSE"] = new ExchangeHelper();
+            try
+            {
+                using (IntradayPosition form = new IntradayPosition(Mdi))
+                {
+                    form.LoadExchanges();
+                    Assert.Equal("NSE", Field<ToolStripComboBox>(form, "tscmbExchange").SelectedItem);
+                }
+            }
+            finally
+            {
+                MdiTrading.CurrentExchanges.Remove("NSE");
+                MdiTrading.m_bEnableBooster = booster;
             }
         }
     }
