@@ -38,7 +38,7 @@ namespace Trading
         private long actQty;
         private bool b_QtyLeave, isSaved;
         private Color buyRowColor, sellRowColor;
-        private int m_Direction;
+        private int m_Direction = MdiTrading.m_ConnSettingsReader.SetGetHOQueryRowCount; // as the order book pages
         #endregion Variables
 
         #region grouphelper
