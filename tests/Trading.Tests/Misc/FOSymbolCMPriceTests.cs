@@ -1,10 +1,8 @@
-extern alias TradingApp;
 using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid.Classic;
-using TradingApp::Trading;
 using Xunit;
 
 namespace Trading.Tests.Misc
