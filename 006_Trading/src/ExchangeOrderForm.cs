@@ -493,9 +493,9 @@ namespace Trading
             { focus = cmbSymbol; strKey = "msgSelectSymbol"; }
             else if (b_Derivative && cmbDate.Text.Trim().Equals(""))
             { focus = cmbDate; strKey = "select a date"; }
-            else if (cmbStrike.Enabled && cmbStrike.Text.Trim().Equals(""))
+            else if (b_Derivative && cmbStrike.Enabled && cmbStrike.Text.Trim().Equals(""))
             { focus = cmbStrike; strKey = "select a strike price"; }
-            else if (cmbOptType.Enabled && cmbOptType.Text.Trim().Equals(""))
+            else if (b_Derivative && cmbOptType.Enabled && cmbOptType.Text.Trim().Equals(""))
             { focus = cmbOptType; strKey = "select an option type"; }
             else if (strScripCode.Equals(""))
             { focus = cmbSymbol; strValidation = MdiTrading.resources.GetString("msgInvalidContract"); }

@@ -117,7 +117,7 @@ namespace Trading
 
         // Status bar, tool strip and menu items made in code.
         public ToolStripStatusLabel StatusLabel, lblNwStatus, lblTime, tslblServerTime;
-        public ToolStrip tspGTLPanel;
+        public ToolStrip tspGTLPanel = new ToolStrip();
         public ToolStripComboBox tscbxExchangeWatch, tscbxConditionWatch;
         public ComboBox comboBSESymbol, comboCNDTNBSESymbol;
         public ToolStripMenuItem ObjToolStripMenuIntegratedNetPosition, ObjToolStripMessageLog, ObjToolStripSymboleChart, ObjToolStripSecurityInformation,

@@ -159,7 +159,8 @@ namespace Trading
 			TicksChartFrame.frame.setMdiParent(this);
 			AppName = "Flip";
 			Text = AppName;
-			AppPath = Application.StartupPath.ToString();
+			// The program's own folder, also when a host (a test runner) loads it.
+			AppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
 			AppVer = Application.ProductVersion;
             // A version text in AppVer.txt takes precedence over the assembly's product version.
             // The file is opened with FileShare.ReadWrite so it can still be read while another

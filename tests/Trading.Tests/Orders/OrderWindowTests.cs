@@ -1,0 +1,238 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Trading;
+using Xunit;
+
+namespace Trading.Tests.Orders
+{
+    /// <summary>
+    /// The program as LoginForm and LoadAll join it, against the order server stand-in behind RvDaemon: the terminal's
+    /// settings point at this machine's daemon, the symbol lists are the download centre's test lists, and the market
+    /// data server is a small FEAPI peer whose last price is 100 for every subject.
+    /// </summary>
+    public class ProgramSession : IDisposable
+    {
+        public readonly RvDaemon.Daemon Daemon = new RvDaemon.Daemon(0);
+        private readonly TcpListener mds = new TcpListener(IPAddress.Loopback, 0);
+        public readonly OmsServer.Store Store;
+        private readonly OmsServer.Server server;
+        private readonly string data = Path.Combine(Path.GetTempPath(), "oms" + Guid.NewGuid().ToString("N"));
+        public readonly MdiTrading Mdi;
+
+        public ProgramSession()
+        {
+            Directory.CreateDirectory(data);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), "oms_*.txt"))
+                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
+            mds.Start();
+            new Thread(ServeMarket) { IsBackground = true }.Start();
+            Store = new OmsServer.Store(data);
+            server = new OmsServer.Server("tcp:127.0.0.1:" + Daemon.Port, new[] { "OMS.AS.REQ", "OMS.ORD.NEW", "OMS.ORD.CNCL", "OMS.RPT.REQ", "OMS.RECT.REQ" },
+                Store, new OmsServer.Prices("127.0.0.1", ((IPEndPoint)mds.LocalEndpoint).Port), "OMS.LOGIN.{0}", "OMS.SESSION.{0}", "OMS.ORD.OFFLINE");
+
+            Mdi = new MdiTrading();
+            // The settings' order server is this test's daemon (the connection settings screen edits the same table).
+            Connection conn = MdiTrading.m_ConnSettingsReader;
+            ServerType settings = conn.m_ServerSettings[conn.ActiveConnType];
+            settings.m_transip = settings.m_SecondaryTransIP = "tcp:127.0.0.1:" + Daemon.Port;
+            conn.m_ServerSettings[conn.ActiveConnType] = settings;
+            MdiTrading.ltOMSService = null;
+            // As doLogin: the exchanges of Exchanges.xml.
+            conn.ReadAllExchanges(ref MdiTrading.AllExglist);
+            foreach (string exg in MdiTrading.AllExglist)
+                if (!MdiTrading.AllExchanges.ContainsKey(exg))
+                    MdiTrading.AllExchanges.Add(exg, new ExchangeHelper());
+            conn.ReadExchangesDetails(ref MdiTrading.AllExchanges);
+            Assert.Null(Login("TRADER1", "demo123"));
+            // As LoadAll: order threads, the terminal's exchanges, their symbol lists (the test lists are in config\,
+            // so nothing is downloaded), the order windows and the active workspace.
+            OMSWrapper.SetOrderThreads(Mdi);
+            Call("GetVenue");
+            typeof(MdiTrading).GetField("loadfidEvents", BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(Mdi, new ManualResetEvent(false));
+            Call("CreateLoadFid");
+            // Reports from the order server, not the local cache (Settings.xml without LocalDB).
+            MdiTrading.m_bEnableBooster = false;
+            foreach (string exg in MdiTrading.CurrentExchanges.Keys)
+                if (!conn.SymbollistDownloadblock.Contains(exg))
+                    conn.SymbollistDownloadblock.Add(exg);
+            Call("backgroundWorker1_DoWork", null, null);
+            Call("CreateShowErrorMessage");
+            Mdi.CreateOrderScreens();
+            Mdi.Show();
+            MdiTrading.m_ActiveWorkSpc = new Workspace(Mdi, "Professional", WorkSpaceStyle.STYLE_SPLITTER);
+        }
+
+        public string Login(string user, string password) => new LoginForm(Mdi).Login(user, password);
+
+        private object Call(string method, params object[] args) =>
+            typeof(MdiTrading).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Mdi, args);
+
+        /// <summary>A watch row of a contract of the exchange's symbol list, as the symbol search makes it.</summary>
+        public static CiRecord Row(string exg, string scripCode)
+        {
+            SelectedSymbol s = MdiTrading.CurrentExchanges[exg].GetSymbolDetails(scripCode);
+            CiRecord rec = new CiRecord();
+            rec.p_Exchange = rec.m_strExchange = exg;
+            rec.p_strName = s.strSymbol;
+            rec.p_strSeries = s.strSeries;
+            rec.p_instType = s.strInstType;
+            rec.p_expDate = s.strExpDate;
+            rec.p_strikePrice = s.strStrike;
+            rec.p_optType = s.strOptType;
+            MdiTrading.CurrentExchanges[exg].GetRIC(ref rec, "FD");
+            return rec;
+        }
+
+        private void ServeMarket()
+        {
+            try
+            {
+                while (true)
+                {
+                    TcpClient peer = mds.AcceptTcpClient();
+                    new Thread(() =>
+                    {
+                        try
+                        {
+                            StreamReader r = new StreamReader(peer.GetStream());
+                            StreamWriter w = new StreamWriter(peer.GetStream()) { AutoFlush = true, NewLine = "\n" };
+                            string line;
+                            while ((line = r.ReadLine()) != null)
+                            {
+                                if (line.StartsWith("LOGIN")) w.WriteLine("LOGIN 0 M1");
+                                else if (line.StartsWith("SUB ")) w.WriteLine("UPD " + line.Substring(4) + " 76=" + line.Substring(4) + "|10=100");
+                            }
+                        }
+                        catch (Exception) { }
+                    }) { IsBackground = true }.Start();
+                }
+            }
+            catch (Exception) { }
+        }
+
+        public void Dispose()
+        {
+            try { MdiTrading.ltOMSService.unsubscribeFromService(); } catch (Exception) { }
+            MdiTrading.ltOMSService = null;
+            server.Stop();
+            mds.Stop();
+            Daemon.Stop();
+            Directory.Delete(data, true);
+        }
+    }
+
+    [Collection("OMS transporter")]
+    public class OrderWindowTests : IClassFixture<ProgramSession>
+    {
+        private readonly ProgramSession session;
+
+        public OrderWindowTests(ProgramSession session) { this.session = session; }
+
+        private static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        // The order the stand-in received last, once it is in its store.
+        private OmsServer.Order Received(int before)
+        {
+            for (int i = 0; i < 100 && session.Store.Orders.Count <= before; i++)
+                Thread.Sleep(50);
+            lock (session.Store) return session.Store.Orders.Last();
+        }
+
+        // An NSE window whose messages the test reads instead of a message box.
+        private class CaughtNSE : OrderNSE
+        {
+            public readonly List<string> Shown = new List<string>();
+            public CaughtNSE(MdiTrading frmMdi) : base(frmMdi) { }
+            protected override DialogResult ShowMessage(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+            {
+                Shown.Add(text);
+                return DialogResult.OK;
+            }
+        }
+
+        [Fact]
+        public void BuyFromAnNseWatchRowOpensTheNseWindowWithTheContract()
+        {
+            session.Mdi.SetOrderWindow(true, "CASH", "", "", ProgramSession.Row("NSE", "2885"));
+
+            ExchangeOrderForm form = session.Mdi.OrderfrmNSE;
+            Assert.True(form.Visible);
+            Assert.Equal("RELIANCE", Find<ComboBox>(form, "cmbSymbol").Text);
+            Assert.Equal("EQ", Find<ComboBox>(form, "cmbSeries").Text);
+            Assert.Equal("CASH", Find<ComboBox>(form, "cmbProduct").SelectedValue);
+            Assert.True(Find<RadioButton>(form, "rdbtnBuy").Checked);
+            Assert.Equal("TRADER1", Find<TextBox>(form, "txtClientId").Text);
+        }
+
+        [Fact]
+        public void SellFromAnNseFoWatchRowFillsTheContractAndOneLot()
+        {
+            session.Mdi.SetOrderWindow(false, "CASH", "", "", ProgramSession.Row("NSEFO", "35001"));
+
+            ExchangeOrderForm form = session.Mdi.OrderfrmNSEFO;
+            Assert.True(form.Visible);
+            Assert.Equal(new[] { "FUTIDX", "NIFTY", "31DEC2026" }, new[] { "cmbInstType", "cmbSymbol", "cmbDate" }.Select(c => Find<ComboBox>(form, c).Text));
+            Assert.Equal("FAO", Find<ComboBox>(form, "cmbProduct").SelectedValue);
+            Assert.True(Find<RadioButton>(form, "rdbtnSell").Checked);
+            Assert.Equal("50", Find<TextBox>(form, "txtQty").Text);
+            Assert.Equal("1", Find<TextBox>(form, "txtLot").Text);
+        }
+
+        [Fact]
+        public void AnEmptyQuantityIsRefusedWithTheWindowsMessage()
+        {
+            CaughtNSE form = new CaughtNSE(session.Mdi);
+            int before = session.Store.Orders.Count;
+            form.FillOrder(true, "CASH", ProgramSession.Row("NSE", "2885"), null);
+            Find<TextBox>(form, "txtPrice").Text = "2450.50";
+
+            form.SubmitOrder();
+
+            Assert.Equal(new[] { MdiTrading.resources.GetString("msgPlease") + " " + MdiTrading.resources.GetString("msgEnterQuantityGreaterThanZero") }, form.Shown);
+            Assert.Equal(before, session.Store.Orders.Count);
+        }
+
+        [Fact]
+        public void NseWindowSendsTheNewOrderWithItsFields()
+        {
+            session.Mdi.SetOrderWindow(true, "CASH", "10", "2450.50", ProgramSession.Row("NSE", "2885"));
+            ExchangeOrderForm form = session.Mdi.OrderfrmNSE;
+            Find<TextBox>(form, "txtTranPwd").Text = "demo123";
+            int before = session.Store.Orders.Count;
+
+            form.SubmitOrder();
+
+            OmsServer.Order order = Received(before);
+            Assert.Equal(new[] { "NSE", "2885", "RELIANCE", "EQ", "10", "2450.5", "1", "TRADER1", "TRADER1" },
+                new[] { "VenueCode", "VenueScripCode", "SecurityCode", "Series", "Qty", "Price", "BuySell", "EnteringUserCode", "OrderingUserCode" }.Select(order.S));
+            Assert.Equal((int)OMSMessagingAPI.Messages.FieldType.ProductTypeValue.CASH, order.I("ProductType"));
+            Assert.Equal((int)OMSMessagingAPI.Messages.FieldType.PriceConditionValue.LMT, order.I("PriceCondition"));
+            Assert.Equal("", Find<TextBox>(form, "txtQty").Text);
+        }
+
+        [Fact]
+        public void NseFoWindowSendsTheContractOfTheRow()
+        {
+            session.Mdi.SetOrderWindow(false, "CASH", "100", "22150", ProgramSession.Row("NSEFO", "35001"));
+            ExchangeOrderForm form = session.Mdi.OrderfrmNSEFO;
+            Find<TextBox>(form, "txtTranPwd").Text = "demo123";
+            int before = session.Store.Orders.Count;
+
+            form.SubmitOrder();
+
+            OmsServer.Order order = Received(before);
+            Assert.Equal(new[] { "NSEFO", "35001", "NIFTY", "FUTIDX", "100", "22150", "2" },
+                new[] { "VenueCode", "VenueScripCode", "SecurityCode", "InstrumentType", "Qty", "Price", "BuySell" }.Select(order.S));
+            Assert.Equal(new DateTime(2026, 12, 31), Convert.ToDateTime(order.Fields["ExpirationDate"]).Date);
+            Assert.Equal((int)OMSMessagingAPI.Messages.FieldType.SegmentValue.FO, order.I("Segment"));
+        }
+    }
+}
