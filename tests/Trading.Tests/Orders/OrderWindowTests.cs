@@ -25,7 +25,7 @@ namespace Trading.Tests.Orders
         public readonly OmsServer.Store Store;
         private readonly OmsServer.Server server;
         private readonly string data = Path.Combine(Path.GetTempPath(), "oms" + Guid.NewGuid().ToString("N"));
-        public readonly MdiTrading Mdi;
+        public MdiTrading Mdi;
 
         public ProgramSession()
         {
@@ -38,6 +38,19 @@ namespace Trading.Tests.Orders
             server = new OmsServer.Server("tcp:127.0.0.1:" + Daemon.Port, new[] { "OMS.AS.REQ", "OMS.ORD.NEW", "OMS.ORD.CNCL", "OMS.RPT.REQ", "OMS.RECT.REQ" },
                 Store, new OmsServer.Prices("127.0.0.1", ((IPEndPoint)mds.LocalEndpoint).Port), "OMS.LOGIN.{0}", "OMS.SESSION.{0}", "OMS.ORD.OFFLINE");
 
+            // The program's windows are made on a thread of their own that then ends, so what the program posts to its
+            // main window from other threads (the order server's rejections in message boxes) is never shown here.
+            Exception failed = null;
+            Thread ui = new Thread(() => { try { Start(); } catch (Exception e) { failed = e; } });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            ui.Join();
+            if (failed != null)
+                throw failed;
+        }
+
+        private void Start()
+        {
             Mdi = new MdiTrading();
             // The settings' order server is this test's daemon (the connection settings screen edits the same table).
             Connection conn = MdiTrading.m_ConnSettingsReader;
@@ -56,7 +69,7 @@ namespace Trading.Tests.Orders
             // so nothing is downloaded), the order windows and the active workspace.
             OMSWrapper.SetOrderThreads(Mdi);
             Call("GetVenue");
-            typeof(MdiTrading).GetField("loadfidEvents", BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(Mdi, new ManualResetEvent(false));
+            Mdi.loadfidEvents = new ManualResetEvent(false);
             Call("CreateLoadFid");
             // Reports from the order server, not the local cache (Settings.xml without LocalDB).
             MdiTrading.m_bEnableBooster = false;

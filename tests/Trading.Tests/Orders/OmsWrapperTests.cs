@@ -1,0 +1,127 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using OMSMessagingAPI.Messages;
+using OMSMessagingAPI.Messages.Report.Request;
+using OMSMessagingAPI.Messages.Report.Response;
+using Trading;
+using Xunit;
+
+namespace Trading.Tests.Orders
+{
+    /// <summary>
+    /// The program's login (LoginForm.Login) and its order calls (OMSWrapper) against the order server stand-in, with the
+    /// reports asked as the program's order book, trade book and position windows ask them. The market's last price is 100.
+    /// </summary>
+    [Collection("OMS transporter")]
+    public class OmsWrapperTests : IClassFixture<ProgramSession>
+    {
+        private readonly ProgramSession session;
+
+        public OmsWrapperTests(ProgramSession session) { this.session = session; }
+
+        // An NSE order of RELIANCE as the NSE window makes it (ValidateOrder) from a watch row.
+        private OrderInfo Order(bool buy, string qty, string price, string priceCond = "LMT")
+        {
+            ExchangeOrderForm form = session.Mdi.OrderfrmNSE;
+            form.FillOrder(buy, "CASH", ProgramSession.Row("NSE", "2885"), null, qty, price);
+            ((ComboBox)form.Controls.Find("cmbPriceCond", true).Single()).SelectedValue = priceCond;
+            if (price != "")
+                ((TextBox)form.Controls.Find("txtPrice", true).Single()).Text = price;
+            ((TextBox)form.Controls.Find("txtTranPwd", true).Single()).Text = "demo123";
+            OrderInfo info = new OrderInfo();
+            Assert.True(form.ValidateOrder(info));
+            return info;
+        }
+
+        // Sends the order through OMSWrapper; the stand-in's copy once its status is one of the given.
+        private OmsServer.Order Send(OrderInfo info, params int[] statuses)
+        {
+            int before = session.Store.Orders.Count;
+            Assert.Equal(0, new OMSWrapper().SendNewOrder(info));
+            OmsServer.Order order = session.Store.Orders[before];
+            for (int i = 0; i < 100 && !statuses.Contains(order.Status); i++)
+                Thread.Sleep(50);
+            return order;
+        }
+
+        private static DataTable Report<T>(T req, Func<T, OMSDTO> call, string table) where T : ReportRequest
+        {
+            req.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
+            req.setRoleID(MdiTrading.UserDetails.GetRoleID().ToString());
+            ReportResponse res = (ReportResponse)call(req);
+            Assert.Equal(0, res.getErrorCode());
+            return res.getDataset().Tables[table];
+        }
+
+        // The session's login (ProgramSession) with the user's password.
+        [Fact]
+        public void LoginWithThePasswordSetsTheSessionTheProgramReads()
+        {
+            Assert.Equal("TRADER1", MdiTrading.loginID);
+            Assert.Contains(MdiTrading.OmsSesssionKey, session.Store.Sessions.Keys);
+            Assert.True(MdiTrading.UserDetails.m_bClient);
+            Assert.Equal(new[] { "BSE", "NSE", "NSEFO" }, MdiTrading.UserDetails.m_DictionaryVenue.Keys.OrderBy(k => k));
+        }
+
+        [Fact]
+        public void LoginWithAWrongPasswordGetsTheErrorCodesText()
+        {
+            string key = MdiTrading.OmsSesssionKey;
+
+            Assert.Equal("Invalid user ID or password", session.Login("TRADER1", "wrong"));
+            Assert.Equal(key, MdiTrading.OmsSesssionKey);
+        }
+
+        [Fact]
+        public void LimitBuyBelowTheMarketIsConfirmedAndShowsInTheOrderBook()
+        {
+            OmsServer.Order order = Send(Order(true, "10", "90"), OmsServer.Server.CONF);
+
+            Assert.Equal(OmsServer.Server.CONF, order.Status);
+            OrderBookRequest book = OMSDTOFactory.getInstance().getOrderBookRequest();
+            book.setEnteringUserCode(MdiTrading.UserDetails.m_UserCode);
+            DataRow row = Report(book, MdiTrading.ltOMSService.getOrderBook, "Result").Rows.Cast<DataRow>().Single(r => (string)r["TransID"] == order.TransID.ToString());
+            Assert.Equal(new object[] { "3", "10", "RELIANCE" }, new[] { "Status", "PendingQty", "SecurityCode" }.Select(c => row[c]));
+        }
+
+        [Fact]
+        public void MarketableLimitBuyExecutesAndShowsInTheTradeBookAndPositions()
+        {
+            int trades = session.Store.Trades.Count;
+
+            OmsServer.Order order = Send(Order(true, "7", "110"), OmsServer.Server.EXE);
+
+            Assert.Equal(OmsServer.Server.EXE, order.Status);
+            TradeSummaryRequest summary = OMSDTOFactory.getInstance().getTradeSummaryRequest();
+            summary.setEnteringUserCode(MdiTrading.UserDetails.m_UserCode);
+            DataRow trade = Report(summary, MdiTrading.ltOMSService.getTradeSummary, "TrdSum").Rows.Cast<DataRow>().Single(r => (string)r["TransID"] == order.TransID.ToString());
+            Assert.Equal("100", trade["Price"]);
+            // As the cash position window asks: all of the user's positions on the venue.
+            UserPositionRequest position = OMSDTOFactory.getInstance().getUserPositionRequest();
+            position.setUserCode(MdiTrading.UserDetails.m_UserCode);
+            position.setVenueCode("NSE");
+            position.setTypeFilter("A");
+            DataRow pos = Report(position, MdiTrading.ltOMSService.getUserPosition, "Intraday").Rows.Cast<DataRow>().Single(r => (string)r["SecurityCode"] == "RELIANCE");
+            double bought = session.Store.Trades.Where(t => t.Order.S("SecurityCode") == "RELIANCE" && t.Order.Buy).Sum(t => t.Qty);
+            Assert.True(session.Store.Trades.Count > trades);
+            Assert.Equal(bought.ToString(), pos["BoughtQty"]);
+        }
+
+        [Fact]
+        public void CancelOfAnExecutedOrderIsRefused()
+        {
+            OrderInfo info = Order(false, "5", "", "MKT");
+            OmsServer.Order order = Send(info, OmsServer.Server.EXE);
+            Assert.Equal(OmsServer.Server.EXE, order.Status);
+            info.SetGetTransID = order.TransID;
+
+            int code = new OMSWrapper().CancelOrder(info);
+
+            Assert.Equal(OmsServer.Server.NOT_OPEN, code);
+            Assert.Equal(OmsServer.Server.EXE, order.Status);
+        }
+    }
+}
