@@ -159,11 +159,22 @@ namespace Trading.Tests.Orders
             lock (session.Store) return session.Store.Orders.Last();
         }
 
-        // An NSE window whose messages the test reads instead of a message box.
+        // NSE and NSE F&O windows whose messages the test reads instead of a message box.
         private class CaughtNSE : OrderNSE
         {
             public readonly List<string> Shown = new List<string>();
             public CaughtNSE(MdiTrading frmMdi) : base(frmMdi) { }
+            protected override DialogResult ShowMessage(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+            {
+                Shown.Add(text);
+                return DialogResult.OK;
+            }
+        }
+
+        private class CaughtNSEFO : OrderNSEFO
+        {
+            public readonly List<string> Shown = new List<string>();
+            public CaughtNSEFO(MdiTrading frmMdi) : base(frmMdi) { }
             protected override DialogResult ShowMessage(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
             {
                 Shown.Add(text);
@@ -210,6 +221,20 @@ namespace Trading.Tests.Orders
             form.SubmitOrder();
 
             Assert.Equal(new[] { MdiTrading.resources.GetString("msgPlease") + " " + MdiTrading.resources.GetString("msgEnterQuantityGreaterThanZero") }, form.Shown);
+            Assert.Equal(before, session.Store.Orders.Count);
+        }
+
+        [Fact]
+        public void AnF_OQuantityOfPartLotsIsRefused()
+        {
+            CaughtNSEFO form = new CaughtNSEFO(session.Mdi);
+            int before = session.Store.Orders.Count;
+            form.FillOrder(true, "FAO", ProgramSession.Row("NSEFO", "35001"), null, "75", "22150");
+            Find<TextBox>(form, "txtTranPwd").Text = "demo123";
+
+            form.SubmitOrder();
+
+            Assert.Equal(new[] { MdiTrading.resources.GetString("msgQtyLot") }, form.Shown);
             Assert.Equal(before, session.Store.Orders.Count);
         }
 
