@@ -135,6 +135,9 @@ namespace Trading.Tests.Orders
         {
             try { MdiTrading.ltOMSService.unsubscribeFromService(); } catch (Exception) { }
             MdiTrading.ltOMSService = null;
+            // Other tests find no terminal exchanges or workspace, as before the session.
+            MdiTrading.CurrentExchanges.Clear();
+            MdiTrading.m_ActiveWorkSpc = null;
             server.Stop();
             mds.Stop();
             Daemon.Stop();
