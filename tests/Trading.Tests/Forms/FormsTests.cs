@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Threading;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid.Classic;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace Trading.Tests.Forms
+{
+    /// <summary>The program's forms made and shown under Xvfb as the main window makes them (issues 13, 12 and 4).</summary>
+    [Collection("WinForms")]
+    public class FormsTests
+    {
+        private readonly ITestOutputHelper output;
+
+        public FormsTests(ITestOutputHelper output) { this.output = output; }
+
+        private static bool IsResourceFault(Exception e)
+        {
+            for (; e != null; e = e.InnerException)
+                if (e is MissingManifestResourceException || e is MissingSatelliteAssemblyException
+                    || (e.StackTrace ?? "").Contains("InitializeComponent") || (e.StackTrace ?? "").Contains("ApplyResources"))
+                    return true;
+            return false;
+        }
+
+        private static string Where(Exception e) =>
+            e.GetType().Name + " at " + ((e.StackTrace ?? "").Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.StartsWith("at Trading.") || l.StartsWith("at FlipGraph.") || l.StartsWith("at OneTouch.")) ?? "?");
+
+        private static bool Made(Form form)
+        {
+            try { return form.Controls.Count > 0; } catch (Exception) { return false; }
+        }
+
+        // Each form through its own constructor (the one with fewest parameters; the main window for a MdiTrading
+        // parameter), then shown. A fault in InitializeComponent or in reading a resource fails the test; a form whose
+        // constructor or Load needs what a login or a server gives (user files, FIDs, exchanges, web service) is listed.
+        [Fact]
+        public void EveryFormIsCreatedAndShownWithItsResources()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            List<string> faults = new List<string>(), needMore = new List<string>(), boxes = new List<string>();
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 500 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    boxes.Add(m.Text);
+                    m.Close();
+                }
+            };
+            closer.Start();
+            Exception loadFault = null;
+            ThreadExceptionEventHandler onLoad = (s, e) => loadFault = e.Exception;
+            Application.ThreadException += onLoad;
+            foreach (Type t in typeof(MdiTrading).Assembly.GetTypes().Where(t => typeof(Form).IsAssignableFrom(t) && !t.IsAbstract && t != typeof(MdiTrading)).OrderBy(t => t.FullName))
+            {
+                ConstructorInfo ctor = t.GetConstructors().OrderBy(c => c.GetParameters().Length).FirstOrDefault();
+                if (ctor == null) continue;
+                object[] args = ctor.GetParameters().Select(p => p.ParameterType == typeof(MdiTrading) ? mdi : p.ParameterType == typeof(string) ? ""
+                    : p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null).ToArray();
+                Form form = (Form)FormatterServices.GetUninitializedObject(t);
+                boxes.Clear();
+                loadFault = null;
+                try
+                {
+                    ctor.Invoke(form, args);
+                    form.Show();
+                    Application.DoEvents();
+                    if (loadFault != null) throw loadFault;
+                }
+                catch (Exception e)
+                {
+                    Exception inner = e is TargetInvocationException ? e.InnerException : e;
+                    if (IsResourceFault(inner)) faults.Add(t.FullName + ": " + inner);
+                    else needMore.Add(t.FullName + ": " + Where(inner) + (Made(form) ? "" : " (no controls made)"));
+                }
+                if (boxes.Count > 0) needMore.Add(t.FullName + ": message box " + string.Join(", ", boxes));
+                try { form.Dispose(); } catch (Exception) { }
+            }
+            closer.Dispose();
+            Application.ThreadException -= onLoad;
+            needMore.ForEach(output.WriteLine);
+            Assert.Empty(faults);
+        }
+
+        // The order book's grid (layout from OrderStatus.resx) has a column for every name OrderStatus reads.
+        [Fact]
+        public void OrderBookGridResolvesTheNamesOrderStatusReads()
+        {
+            OrderStatus book = new OrderStatus(TheProgram.Mdi);
+            C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(book, "fgcOrderStatus");
+            string[] names = { "ClientCode2", "ClientCode3", "ClientType", "CounterClientCode", "DPID", "FolioNo", "GroupID", "Ioc", "LMUniqueID", "OMS",
+                "ORDERROUTE", "OrderSource", "OrderSubType", "PendingQty", "PurchaseType", "ReducedQty", "Remarks", "Segment", "SequenceId", "SettleMode",
+                "TifDate", "TimeCond", "TradingSession", "Type", "buySell", "callPut", "channel", "chkSelect", "clientID", "clientname", "currCode",
+                "custodianid", "daysordates", "discQty", "exchange", "execAvgRate", "execQty", "expDate", "frequency", "instType", "legNo",
+                "monthcombination", "ordID", "ordUserId", "orderQty", "periodicity", "price", "priceCond", "product", "series", "spreadexpiry1",
+                "spreadexpiry2", "spreadscripcodes", "status", "strikePrice", "style", "symbol", "transNO", "triggerPrice" };
+            int[] indices = names.Select(n => grid.ColumnCollection.IndexOf(n)).ToArray();
+            Assert.DoesNotContain(-1, indices);
+            Assert.Equal(names.Length, indices.Distinct().Count());
+            for (int i = 0; i < names.Length; i++)
+                Assert.Equal(names[i], grid.ColumnCollection[indices[i]].Name, StringComparer.OrdinalIgnoreCase);
+            book.Dispose();
+        }
+
+        // Issue 12: Black-Scholes of a one-year at-the-money option (100, 20% volatility, 5% rate): call 10.4506, put 5.5735.
+        [Fact]
+        public void OptionCalculatorPricesTheCallAndPut()
+        {
+            OptionCalculator calc = new OptionCalculator(TheProgram.Mdi);
+            calc.Show();
+            TheProgram.Field<TextBox>(calc, "txtSpot").Text = "100";
+            TheProgram.Field<TextBox>(calc, "txtStrike").Text = "100";
+            TheProgram.Field<TextBox>(calc, "txtDays").Text = "365";
+            TheProgram.Field<TextBox>(calc, "txtVolatility").Text = "20";
+            TheProgram.Field<TextBox>(calc, "txtRate").Text = "5";
+            TheProgram.Field<TextBox>(calc, "txtDividend").Text = "0";
+            TheProgram.Field<Button>(calc, "btnCalculate").PerformClick();
+            C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(calc, "fgcResult");
+            Assert.Equal("Price", grid.GetData(1, 1));
+            Assert.Equal(10.4506, Convert.ToDouble(grid.GetData(1, 2)), 3);
+            Assert.Equal(5.5735, Convert.ToDouble(grid.GetData(1, 3)), 3);
+            Assert.Equal("10.4506", grid.get_TextMatrix(1, 2));
+            calc.Close();
+        }
+
+        // Issue 12: the About box as mnuAbout_Click fills it.
+        [Fact]
+        public void AboutBoxNamesTheProgramAndItsLibraries()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            AboutBoxForm about = new AboutBoxForm();
+            about.aboutboxdetails();
+            Assert.Equal("Flip", TheProgram.Field<Label>(about, "lblProduct").Text);
+            Assert.Equal("OMSMessagingAPI : " + typeof(OMSMessagingAPI.Services.OMSServices).Assembly.GetName().Version, TheProgram.Field<Label>(about, "lblOMS").Text);
+            about.Dispose();
+        }
+    }
+}
