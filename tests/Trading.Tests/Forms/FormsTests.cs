@@ -37,6 +37,11 @@ namespace Trading.Tests.Forms
             try { return form.Controls.Count > 0; } catch (Exception) { return false; }
         }
 
+        private static bool Readable(FieldInfo f)
+        {
+            try { f.GetValue(null); return true; } catch (Exception) { return false; }
+        }
+
         // Each form through its own constructor (the one with fewest parameters; the main window for a MdiTrading
         // parameter), then shown. A fault in InitializeComponent or in reading a resource fails the test; a form whose
         // constructor or Load needs what a login or a server gives (user files, FIDs, exchanges, web service) is listed.
@@ -44,6 +49,9 @@ namespace Trading.Tests.Forms
         public void EveryFormIsCreatedAndShownWithItsResources()
         {
             MdiTrading mdi = TheProgram.Mdi;
+            Dictionary<FieldInfo, object> statics = typeof(MdiTrading).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+                .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                .Where(f => !f.IsLiteral && !f.IsInitOnly && Readable(f)).ToDictionary(f => f, f => f.GetValue(null));
             List<string> faults = new List<string>(), needMore = new List<string>(), boxes = new List<string>();
             System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 500 };
             closer.Tick += (s, e) =>
@@ -85,6 +93,9 @@ namespace Trading.Tests.Forms
             }
             closer.Dispose();
             Application.ThreadException -= onLoad;
+            // The walk leaves the program's statics as it found them (the test connection screen sets the web service
+            // address, the admin message screen makes the one transporter with no broker address).
+            foreach (KeyValuePair<FieldInfo, object> saved in statics) saved.Key.SetValue(null, saved.Value);
             needMore.ForEach(output.WriteLine);
             Assert.Empty(faults);
         }
@@ -140,6 +151,22 @@ namespace Trading.Tests.Forms
             Assert.Equal("Flip", TheProgram.Field<Label>(about, "lblProduct").Text);
             Assert.Equal("OMSMessagingAPI : " + typeof(OMSMessagingAPI.Services.OMSServices).Assembly.GetName().Version, TheProgram.Field<Label>(about, "lblOMS").Text);
             about.Dispose();
+        }
+    
+        // Issue 4: the asset screen's "Hide column head" menu hides the grid's header row and a second click shows it.
+        [Fact]
+        public void AssetMenuHidesAndShowsTheGridHeader()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            Asset asset = new Asset();
+            C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(asset, "fgcAsset");
+            ToolStripMenuItem hide = TheProgram.Field<ToolStripMenuItem>(asset, "mnuHideColumnHead");
+            hide.PerformClick();
+            Assert.True(grid.get_RowHidden(0));
+            Assert.True(MdiTrading.b_ShowAssetColHead);
+            hide.PerformClick();
+            Assert.False(grid.get_RowHidden(0));
+            asset.Dispose();
         }
     }
 }
