@@ -1,6 +1,10 @@
+extern alias MarketWebService;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Resources;
 using System.Threading;
@@ -167,6 +171,47 @@ namespace Trading.Tests.Forms
             hide.PerformClick();
             Assert.False(grid.get_RowHidden(0));
             asset.Dispose();
+        }
+    
+        // Issue 12 and 4: the Holiday Calendar menu opens the screen, which fills its grid from the web service stand-in
+        // (the exchange's holidays of the server year, each value in the column of its name); a sort on the filled grid
+        // reorders the rows.
+        [Fact]
+        public void HolidayCalendarListsTheExchangesHolidaysFromTheWebService()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            MarketWebService::MarketWebService.Server server = new MarketWebService::MarketWebService.Server(url, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ws"), null);
+            server.Start();
+            string saved = MdiTrading.m_MIWebService;
+            try
+            {
+                MdiTrading.m_MIWebService = url;
+                MdiTrading.m_ServerTime = new DateTime(2026, 12, 13);
+                MdiTrading.CurrentExchanges["NSE"] = null;
+                TheProgram.Call(mdi, "holidayCalendarToolStripMenuItem_Click", mdi, EventArgs.Empty);
+                HolidayCalendar screen = TheProgram.Field<HolidayCalendar>(mdi, "holidaycalendar");
+                C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(screen, "fgcHoliday");
+                Assert.Same(mdi, screen.Parent);
+                Assert.Equal(5, grid.Rows);
+                Assert.Equal("26-01-2026", grid.get_TextMatrix(1, 1));
+                Assert.Equal("Monday", grid.get_TextMatrix(1, 2));
+                Assert.Equal("Republic Day", grid.get_TextMatrix(1, 3));
+                Assert.Equal("Christmas", grid.get_TextMatrix(4, grid.ColumnCollection.IndexOf("description")));
+                grid.Sort(C1.Win.C1FlexGrid.SortFlags.Ascending, grid.ColumnCollection.IndexOf("description"));
+                Assert.Equal(new[] { "Christmas", "Independence Day", "Mahatma Gandhi Jayanti", "Republic Day" }, Enumerable.Range(1, 4).Select(r => grid.get_TextMatrix(r, 3)));
+                Assert.Equal("25-12-2026", grid.get_TextMatrix(1, 1));
+                screen.Close();
+            }
+            finally
+            {
+                MdiTrading.CurrentExchanges.Remove("NSE");
+                MdiTrading.m_MIWebService = saved;
+                server.Stop();
+            }
         }
     }
 }
