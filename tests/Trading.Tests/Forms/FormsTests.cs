@@ -145,18 +145,29 @@ namespace Trading.Tests.Forms
             calc.Close();
         }
 
-        // Issue 12: the About box as mnuAbout_Click fills it.
+        // Issue 12: the About menu's dialog names the program and the libraries' versions (read while it is open).
         [Fact]
         public void AboutBoxNamesTheProgramAndItsLibraries()
         {
             MdiTrading mdi = TheProgram.Mdi;
-            AboutBoxForm about = new AboutBoxForm();
-            about.aboutboxdetails();
-            Assert.Equal("Flip", TheProgram.Field<Label>(about, "lblProduct").Text);
-            Assert.Equal("OMSMessagingAPI : " + typeof(OMSMessagingAPI.Services.OMSServices).Assembly.GetName().Version, TheProgram.Field<Label>(about, "lblOMS").Text);
-            about.Dispose();
+            string product = null, oms = null;
+            System.Windows.Forms.Timer reader = new System.Windows.Forms.Timer { Interval = 200 };
+            reader.Tick += (s, e) =>
+            {
+                foreach (AboutBoxForm about in Application.OpenForms.OfType<AboutBoxForm>().ToArray())
+                {
+                    product = TheProgram.Field<Label>(about, "lblProduct").Text;
+                    oms = TheProgram.Field<Label>(about, "lblOMS").Text;
+                    about.Close();
+                }
+            };
+            reader.Start();
+            TheProgram.Call(mdi, "mnuAbout_Click", mdi, EventArgs.Empty);
+            reader.Dispose();
+            Assert.Equal("Flip", product);
+            Assert.Equal("OMSMessagingAPI : " + typeof(OMSMessagingAPI.Services.OMSServices).Assembly.GetName().Version, oms);
         }
-    
+
         // Issue 4: the asset screen's "Hide column head" menu hides the grid's header row and a second click shows it.
         [Fact]
         public void AssetMenuHidesAndShowsTheGridHeader()
@@ -212,6 +223,32 @@ namespace Trading.Tests.Forms
                 MdiTrading.m_MIWebService = saved;
                 server.Stop();
             }
+        }
+    
+        // Issue 12: the System Information menu fills the dialog's grid with the machine's facts (read here while the dialog
+        // is open, then closed).
+        [Fact]
+        public void SystemInformationListsTheMachinesFacts()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            List<string> rows = new List<string>();
+            System.Windows.Forms.Timer reader = new System.Windows.Forms.Timer { Interval = 200 };
+            reader.Tick += (s, e) =>
+            {
+                foreach (SystemInformation dialog in Application.OpenForms.OfType<SystemInformation>().ToArray())
+                {
+                    C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(dialog, "fgcSystemInfo");
+                    for (int r = 1; r < grid.Rows; r++)
+                        rows.Add(grid.get_TextMatrix(r, grid.ColumnCollection.IndexOf("item")) + "=" + grid.get_TextMatrix(r, grid.ColumnCollection.IndexOf("value")));
+                    dialog.Close();
+                }
+            };
+            reader.Start();
+            TheProgram.Call(mdi, "systemInformationToolStripMenuItem_Click_1", mdi, EventArgs.Empty);
+            reader.Dispose();
+            Assert.Contains("Machine Name=" + Environment.MachineName, rows);
+            Assert.Contains("Processors=" + Environment.ProcessorCount, rows);
+            Assert.Contains(rows, r => r.StartsWith("Disk /="));
         }
     }
 }
