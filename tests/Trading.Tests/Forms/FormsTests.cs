@@ -250,5 +250,23 @@ namespace Trading.Tests.Forms
             Assert.Contains("Processors=" + Environment.ProcessorCount, rows);
             Assert.Contains(rows, r => r.StartsWith("Disk /="));
         }
+    
+        // Issue 4: the comments screen's BeforeEdit handler lets only the new note's comments cell be edited; the typed
+        // note lands in the "comments" column.
+        [Fact]
+        public void CommentsGridEditsOnlyTheNewNote()
+        {
+            frmComments comments = new frmComments();
+            comments.Show();
+            C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(comments, "fgcComments");
+            grid.StartEditing(1, grid.ColumnCollection.IndexOf("time"));
+            Assert.Empty(grid.Controls.OfType<TextBox>());
+            grid.StartEditing(1, grid.ColumnCollection.IndexOf("comments"));
+            grid.Controls.OfType<TextBox>().Single().Text = "Results due";
+            grid.FinishEditing();
+            Assert.Equal("Results due", grid.GetData(1, "comments"));
+            Assert.Equal("Results due", grid.get_TextMatrix(1, 0));
+            comments.Close();
+        }
     }
 }
