@@ -1,6 +1,10 @@
+extern alias MarketWebService;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Resources;
 using System.Threading;
@@ -37,6 +41,11 @@ namespace Trading.Tests.Forms
             try { return form.Controls.Count > 0; } catch (Exception) { return false; }
         }
 
+        private static bool Readable(FieldInfo f)
+        {
+            try { f.GetValue(null); return true; } catch (Exception) { return false; }
+        }
+
         // Each form through its own constructor (the one with fewest parameters; the main window for a MdiTrading
         // parameter), then shown. A fault in InitializeComponent or in reading a resource fails the test; a form whose
         // constructor or Load needs what a login or a server gives (user files, FIDs, exchanges, web service) is listed.
@@ -44,6 +53,9 @@ namespace Trading.Tests.Forms
         public void EveryFormIsCreatedAndShownWithItsResources()
         {
             MdiTrading mdi = TheProgram.Mdi;
+            Dictionary<FieldInfo, object> statics = typeof(MdiTrading).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+                .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                .Where(f => !f.IsLiteral && !f.IsInitOnly && Readable(f)).ToDictionary(f => f, f => f.GetValue(null));
             List<string> faults = new List<string>(), needMore = new List<string>(), boxes = new List<string>();
             System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 500 };
             closer.Tick += (s, e) =>
@@ -85,6 +97,9 @@ namespace Trading.Tests.Forms
             }
             closer.Dispose();
             Application.ThreadException -= onLoad;
+            // The walk leaves the program's statics as it found them (the test connection screen sets the web service
+            // address, the admin message screen makes the one transporter with no broker address).
+            foreach (KeyValuePair<FieldInfo, object> saved in statics) saved.Key.SetValue(null, saved.Value);
             needMore.ForEach(output.WriteLine);
             Assert.Empty(faults);
         }
@@ -130,16 +145,128 @@ namespace Trading.Tests.Forms
             calc.Close();
         }
 
-        // Issue 12: the About box as mnuAbout_Click fills it.
+        // Issue 12: the About menu's dialog names the program and the libraries' versions (read while it is open).
         [Fact]
         public void AboutBoxNamesTheProgramAndItsLibraries()
         {
             MdiTrading mdi = TheProgram.Mdi;
-            AboutBoxForm about = new AboutBoxForm();
-            about.aboutboxdetails();
-            Assert.Equal("Flip", TheProgram.Field<Label>(about, "lblProduct").Text);
-            Assert.Equal("OMSMessagingAPI : " + typeof(OMSMessagingAPI.Services.OMSServices).Assembly.GetName().Version, TheProgram.Field<Label>(about, "lblOMS").Text);
-            about.Dispose();
+            string product = null, oms = null;
+            System.Windows.Forms.Timer reader = new System.Windows.Forms.Timer { Interval = 200 };
+            reader.Tick += (s, e) =>
+            {
+                foreach (AboutBoxForm about in Application.OpenForms.OfType<AboutBoxForm>().ToArray())
+                {
+                    product = TheProgram.Field<Label>(about, "lblProduct").Text;
+                    oms = TheProgram.Field<Label>(about, "lblOMS").Text;
+                    about.Close();
+                }
+            };
+            reader.Start();
+            TheProgram.Call(mdi, "mnuAbout_Click", mdi, EventArgs.Empty);
+            reader.Dispose();
+            Assert.Equal("Flip", product);
+            Assert.Equal("OMSMessagingAPI : " + typeof(OMSMessagingAPI.Services.OMSServices).Assembly.GetName().Version, oms);
+        }
+
+        // Issue 4: the asset screen's "Hide column head" menu hides the grid's header row and a second click shows it.
+        [Fact]
+        public void AssetMenuHidesAndShowsTheGridHeader()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            Asset asset = new Asset();
+            C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(asset, "fgcAsset");
+            ToolStripMenuItem hide = TheProgram.Field<ToolStripMenuItem>(asset, "mnuHideColumnHead");
+            hide.PerformClick();
+            Assert.True(grid.get_RowHidden(0));
+            Assert.True(MdiTrading.b_ShowAssetColHead);
+            hide.PerformClick();
+            Assert.False(grid.get_RowHidden(0));
+            asset.Dispose();
+        }
+    
+        // Issue 12 and 4: the Holiday Calendar menu opens the screen, which fills its grid from the web service stand-in
+        // (the exchange's holidays of the server year, each value in the column of its name); a sort on the filled grid
+        // reorders the rows.
+        [Fact]
+        public void HolidayCalendarListsTheExchangesHolidaysFromTheWebService()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            MarketWebService::MarketWebService.Server server = new MarketWebService::MarketWebService.Server(url, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ws"), null);
+            server.Start();
+            string saved = MdiTrading.m_MIWebService;
+            try
+            {
+                MdiTrading.m_MIWebService = url;
+                MdiTrading.m_ServerTime = new DateTime(2026, 12, 13);
+                MdiTrading.CurrentExchanges["NSE"] = null;
+                TheProgram.Call(mdi, "holidayCalendarToolStripMenuItem_Click", mdi, EventArgs.Empty);
+                HolidayCalendar screen = TheProgram.Field<HolidayCalendar>(mdi, "holidaycalendar");
+                C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(screen, "fgcHoliday");
+                Assert.Same(mdi, screen.Parent);
+                Assert.Equal(5, grid.Rows);
+                Assert.Equal("26-01-2026", grid.get_TextMatrix(1, 1));
+                Assert.Equal("Monday", grid.get_TextMatrix(1, 2));
+                Assert.Equal("Republic Day", grid.get_TextMatrix(1, 3));
+                Assert.Equal("Christmas", grid.get_TextMatrix(4, grid.ColumnCollection.IndexOf("description")));
+                grid.Sort(C1.Win.C1FlexGrid.SortFlags.Ascending, grid.ColumnCollection.IndexOf("description"));
+                Assert.Equal(new[] { "Christmas", "Independence Day", "Mahatma Gandhi Jayanti", "Republic Day" }, Enumerable.Range(1, 4).Select(r => grid.get_TextMatrix(r, 3)));
+                Assert.Equal("25-12-2026", grid.get_TextMatrix(1, 1));
+                screen.Close();
+            }
+            finally
+            {
+                MdiTrading.CurrentExchanges.Remove("NSE");
+                MdiTrading.m_MIWebService = saved;
+                server.Stop();
+            }
+        }
+    
+        // Issue 12: the System Information menu fills the dialog's grid with the machine's facts (read here while the dialog
+        // is open, then closed).
+        [Fact]
+        public void SystemInformationListsTheMachinesFacts()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            List<string> rows = new List<string>();
+            System.Windows.Forms.Timer reader = new System.Windows.Forms.Timer { Interval = 200 };
+            reader.Tick += (s, e) =>
+            {
+                foreach (SystemInformation dialog in Application.OpenForms.OfType<SystemInformation>().ToArray())
+                {
+                    C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(dialog, "fgcSystemInfo");
+                    for (int r = 1; r < grid.Rows; r++)
+                        rows.Add(grid.get_TextMatrix(r, grid.ColumnCollection.IndexOf("item")) + "=" + grid.get_TextMatrix(r, grid.ColumnCollection.IndexOf("value")));
+                    dialog.Close();
+                }
+            };
+            reader.Start();
+            TheProgram.Call(mdi, "systemInformationToolStripMenuItem_Click_1", mdi, EventArgs.Empty);
+            reader.Dispose();
+            Assert.Contains("Machine Name=" + Environment.MachineName, rows);
+            Assert.Contains("Processors=" + Environment.ProcessorCount, rows);
+            Assert.Contains(rows, r => r.StartsWith("Disk /="));
+        }
+    
+        // Issue 4: the comments screen's BeforeEdit handler lets only the new note's comments cell be edited; the typed
+        // note lands in the "comments" column.
+        [Fact]
+        public void CommentsGridEditsOnlyTheNewNote()
+        {
+            frmComments comments = new frmComments();
+            comments.Show();
+            C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(comments, "fgcComments");
+            grid.StartEditing(1, grid.ColumnCollection.IndexOf("time"));
+            Assert.Empty(grid.Controls.OfType<TextBox>());
+            grid.StartEditing(1, grid.ColumnCollection.IndexOf("comments"));
+            grid.Controls.OfType<TextBox>().Single().Text = "Results due";
+            grid.FinishEditing();
+            Assert.Equal("Results due", grid.GetData(1, "comments"));
+            Assert.Equal("Results due", grid.get_TextMatrix(1, 0));
+            comments.Close();
         }
     }
 }
