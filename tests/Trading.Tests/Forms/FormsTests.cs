@@ -36,6 +36,19 @@ namespace Trading.Tests.Forms
         private static string Where(Exception e) =>
             e.GetType().Name + " at " + ((e.StackTrace ?? "").Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.StartsWith("at Trading.") || l.StartsWith("at FlipGraph.") || l.StartsWith("at OneTouch.")) ?? "?");
 
+        // The web service stand-in on a free port, set as the program's market info web service.
+        private static MarketWebService::MarketWebService.Server StartWebService()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            MarketWebService::MarketWebService.Server server = new MarketWebService::MarketWebService.Server(url, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ws"), null);
+            server.Start();
+            MdiTrading.m_MIWebService = url;
+            return server;
+        }
+
         private static bool Made(Form form)
         {
             try { return form.Controls.Count > 0; } catch (Exception) { return false; }
@@ -56,6 +69,8 @@ namespace Trading.Tests.Forms
             Dictionary<FieldInfo, object> statics = typeof(MdiTrading).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
                 .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 .Where(f => !f.IsLiteral && !f.IsInitOnly && Readable(f)).ToDictionary(f => f, f => f.GetValue(null));
+            // The market summary screens read the web service at the address the login's settings give.
+            MarketWebService::MarketWebService.Server server = StartWebService();
             List<string> faults = new List<string>(), needMore = new List<string>(), boxes = new List<string>();
             System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 500 };
             closer.Tick += (s, e) =>
@@ -79,18 +94,21 @@ namespace Trading.Tests.Forms
                 Form form = (Form)FormatterServices.GetUninitializedObject(t);
                 boxes.Clear();
                 loadFault = null;
+                Action<Exception> record = inner =>
+                {
+                    if (IsResourceFault(inner)) faults.Add(t.FullName + ": " + inner);
+                    else needMore.Add(t.FullName + ": " + Where(inner) + (Made(form) ? "" : " (no controls made)"));
+                };
                 try
                 {
                     ctor.Invoke(form, args);
                     form.Show();
                     Application.DoEvents();
-                    if (loadFault != null) throw loadFault;
+                    if (loadFault != null) record(loadFault);
                 }
                 catch (Exception e)
                 {
-                    Exception inner = e is TargetInvocationException ? e.InnerException : e;
-                    if (IsResourceFault(inner)) faults.Add(t.FullName + ": " + inner);
-                    else needMore.Add(t.FullName + ": " + Where(inner) + (Made(form) ? "" : " (no controls made)"));
+                    record(e is TargetInvocationException ? e.InnerException : e);
                 }
                 if (boxes.Count > 0) needMore.Add(t.FullName + ": message box " + string.Join(", ", boxes));
                 try { form.Dispose(); } catch (Exception) { }
@@ -100,6 +118,7 @@ namespace Trading.Tests.Forms
             // The walk leaves the program's statics as it found them (the test connection screen sets the web service
             // address, the admin message screen makes the one transporter with no broker address).
             foreach (KeyValuePair<FieldInfo, object> saved in statics) saved.Key.SetValue(null, saved.Value);
+            server.Stop();
             needMore.ForEach(output.WriteLine);
             Assert.Empty(faults);
         }
@@ -191,16 +210,10 @@ namespace Trading.Tests.Forms
         public void HolidayCalendarListsTheExchangesHolidaysFromTheWebService()
         {
             MdiTrading mdi = TheProgram.Mdi;
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            MarketWebService::MarketWebService.Server server = new MarketWebService::MarketWebService.Server(url, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ws"), null);
-            server.Start();
             string saved = MdiTrading.m_MIWebService;
+            MarketWebService::MarketWebService.Server server = StartWebService();
             try
             {
-                MdiTrading.m_MIWebService = url;
                 MdiTrading.m_ServerTime = new DateTime(2026, 12, 13);
                 MdiTrading.CurrentExchanges["NSE"] = null;
                 TheProgram.Call(mdi, "holidayCalendarToolStripMenuItem_Click", mdi, EventArgs.Empty);
