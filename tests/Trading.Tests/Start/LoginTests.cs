@@ -98,7 +98,7 @@ namespace Trading.Tests.Start
             Timer closer = new Timer { Interval = 100 };
             closer.Tick += (s, e) =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
+                Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
                 if (box == null) return;
                 shown = box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                     .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box)).FirstOrDefault(v => !string.IsNullOrEmpty(v) && v != box.Text);
