@@ -50,7 +50,8 @@ namespace DownloadCentre
 
         /// <summary>
         /// Answers by file name: the last part of the path, without a query ("?..." or "&amp;ver=..." as MI_XML_URL
-        /// carries it), matched case-insensitively in the folder; "CompanySettings" is the encrypted settings.
+        /// carries it), matched case-insensitively in the folder; "CompanySettings" is the encrypted settings; the root
+        /// answers empty (the auto-updater's reachability check).
         /// </summary>
         private void Answer(IAsyncResult ar)
         {
@@ -67,7 +68,7 @@ namespace DownloadCentre
             string path = WebUtility.UrlDecode(context.Request.RawUrl.Split('?')[0]).Split('&')[0];
             string name = path.Split('/', '\\').Last();
             string file = Directory.GetFiles(folder).FirstOrDefault(f => Path.GetFileName(f).Equals(name, StringComparison.OrdinalIgnoreCase));
-            byte[] body = name.Equals("CompanySettings", StringComparison.OrdinalIgnoreCase) ? companySettings : file != null ? File.ReadAllBytes(file) : null;
+            byte[] body = name.Equals("CompanySettings", StringComparison.OrdinalIgnoreCase) ? companySettings : file != null ? File.ReadAllBytes(file) : path == "/" ? new byte[0] : null;
             Console.WriteLine(context.Request.HttpMethod + " " + context.Request.RawUrl + " -> " + (body == null ? "404" : body.Length + " bytes"));
             if (body == null)
                 context.Response.StatusCode = 404;

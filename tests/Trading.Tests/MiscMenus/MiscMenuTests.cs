@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Trading.Tests.Forms;
+using Xunit;
+
+namespace Trading.Tests.MiscMenus
+{
+    /// <summary>The main window's Help and Tools items (issue 12) as their handlers run them.</summary>
+    [Collection("WinForms")]
+    public class MiscMenuTests
+    {
+        // Help / Check for Updates: the updater reaches the download centre stand-in, compares its Update.Xml with the
+        // shipped config\Update.xml and finds no update (-1) without a warning box.
+        [Fact]
+        public void CheckForUpdatesFindsTheInstalledVersionCurrent()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            DownloadCentre.Server server = new DownloadCentre.Server(url + "/", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"));
+            server.Start();
+            MdiTrading.AppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+            MdiTrading.m_downloadCenter = url;
+            List<string> boxes = new List<string>();
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { boxes.Add(m.Text); m.Close(); } };
+            closer.Start();
+            int check = (int)typeof(MdiTrading).GetMethod("CheckUpdate").Invoke(mdi, null);
+            closer.Dispose();
+            server.Stop();
+
+            Assert.Equal(-1, check);
+            Assert.Empty(boxes);
+        }
+    }
+}
