@@ -11,6 +11,7 @@ namespace GTLChat
 
         public string AppName, UserCode, TransactionIp, LogPath, AppPath;
 
+        /// <summary>Takes the user's data and opens the chat window (the host shows it no other way).</summary>
         public void SetInitialData(string application, string userCode, string transactionIp, string logPath, string appPath)
         {
             AppName = application;
@@ -19,6 +20,7 @@ namespace GTLChat
             LogPath = logPath;
             AppPath = appPath;
             Text = application + " Chat - " + userCode;
+            Show();
         }
 
         /// <summary>Hands the request back to the host through OnMessageRecived.</summary>
