@@ -40,5 +40,19 @@ namespace Trading.Tests.MiscMenus
             Assert.Equal(-1, check);
             Assert.Empty(boxes);
         }
+
+        // Tools / Chat: the chat window opens for the user; the chat's close request closes it again.
+        [Fact]
+        public void ChatOpensTheUsersChatWindow()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            TheProgram.Call(mdi, "mnuChat_Click", null, EventArgs.Empty);
+            GTLChat.GTLChat chat = mdi.frmchat;
+
+            Assert.True(chat.Visible);
+            Assert.Equal("TRADER1", chat.UserCode);
+            chat.CloseChat(1);
+            Assert.Null(mdi.frmchat);
+        }
     }
 }
