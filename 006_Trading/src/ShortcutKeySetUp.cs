@@ -96,7 +96,10 @@ namespace Trading
         private void btnSave_Click(object sender, EventArgs e)
         {
             RadioButton chosen = rdbtn4.Checked ? rdbtn4 : rdbtn3.Checked ? rdbtn3 : rdbtn2.Checked ? rdbtn2 : rdbtn1;
-            new SaveAndRestore3().SetisOrdFrmShortCut(chosen, chkShortcut);
+            // CloseFile writes the working file into the user's profile, which the next reader loads.
+            SaveAndRestore3 sar = new SaveAndRestore3();
+            sar.SetisOrdFrmShortCut(chosen, chkShortcut);
+            sar.CloseFile();
             Close();
         }
 

@@ -54,5 +54,28 @@ namespace Trading.Tests.MiscMenus
             chat.CloseChat(1);
             Assert.Null(mdi.frmchat);
         }
+
+        // Tools / Shortcut Key Setup: the order window choice saved is the one the dialog (and Buy/Sell) read next time.
+        [Fact]
+        public void ShortcutKeySetupKeepsTheSavedOrderWindowChoice()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            MdiTrading.AppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+            // The user's profile folder, as the login's SaveAndRestore2 makes it.
+            Directory.CreateDirectory(Path.Combine(MdiTrading.AppPath, "Profile"));
+            ShortcutKeySetUp dialog = new ShortcutKeySetUp(mdi);
+            dialog.Deserialize();
+            TheProgram.Field<CheckBox>(dialog, "chkShortcut").Checked = true;
+            TheProgram.Field<RadioButton>(dialog, "rdbtn3").Checked = true;
+            TheProgram.Call(dialog, "btnSave_Click", null, EventArgs.Empty);
+
+            ShortcutKeySetUp reopened = new ShortcutKeySetUp(mdi);
+            reopened.Deserialize();
+            Assert.True(TheProgram.Field<CheckBox>(reopened, "chkShortcut").Checked);
+            Assert.True(TheProgram.Field<RadioButton>(reopened, "rdbtn3").Checked);
+            TheProgram.Field<CheckBox>(reopened, "chkShortcut").Checked = false;
+            reopened.rdbtn1Set();
+            TheProgram.Call(reopened, "btnSave_Click", null, EventArgs.Empty);
+        }
     }
 }
