@@ -54,5 +54,13 @@ namespace Trading
         {
             Fill();
         }
+
+        // The menu shows the calendar before turning TopLevel off; Mono hides a form at that step.
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent != null && !TopLevel)
+                Visible = true;
+        }
     }
 }

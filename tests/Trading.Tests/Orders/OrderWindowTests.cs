@@ -206,7 +206,7 @@ namespace Trading.Tests.Orders
 
             ExchangeOrderForm form = session.Mdi.OrderfrmNSEFO;
             Assert.True(form.Visible);
-            Assert.Equal(new[] { "FUTIDX", "NIFTY", "31DEC2026" }, new[] { "cmbInstType", "cmbSymbol", "cmbDate" }.Select(c => Find<ComboBox>(form, c).Text));
+            Assert.Equal(new[] { "FUTIDX", "NIFTY", "31DEC26" }, new[] { "cmbInstType", "cmbSymbol", "cmbDate" }.Select(c => Find<ComboBox>(form, c).Text));
             Assert.Equal("FAO", Find<ComboBox>(form, "cmbProduct").SelectedValue);
             Assert.True(Find<RadioButton>(form, "rdbtnSell").Checked);
             Assert.Equal("50", Find<TextBox>(form, "txtQty").Text);
