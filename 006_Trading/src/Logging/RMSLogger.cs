@@ -38,7 +38,7 @@ namespace Logging
             DateTime LastWeek = DateTime.Today;
             LastWeek.AddDays(-7.0).ToString();
 
-            lstLogfiles = Directory.GetFiles(Application.StartupPath + "\\Log");
+            lstLogfiles = Directory.GetFiles(Application.StartupPath + "\\log");
             ArrayList LogFiles = new ArrayList();
 
             foreach (string Fpath in LogFiles)
