@@ -143,6 +143,28 @@ namespace Trading.Tests.Forms
             book.Dispose();
         }
 
+        // The Time and Sales menu opens its screen (its constructor keeps each column's width under the column's name).
+        [Fact]
+        public void TimeAndSalesMenuOpensItsScreen()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            FIDHelper fids = MdiTrading.TSFid;
+            MdiTrading.TSFid = (FIDHelper)typeof(MdiTrading).GetMethod("LoadFid", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            MdiTrading.m_ActiveWorkSpc = new Workspace(mdi, "Start Page", WorkSpaceStyle.STYLE_CASCADE);
+            try
+            {
+                TheProgram.Call(mdi, "mnuTimeandsalesAll_Click_1", mdi, EventArgs.Empty);
+                Assert.Contains(mdi.objTimeSales, mdi.MdiChildren);
+                Assert.Equal(9, TheProgram.Field<Dictionary<string, int>>(mdi.objTimeSales, "m_WidthDict").Count);
+                mdi.objTimeSales.Close();
+            }
+            finally
+            {
+                MdiTrading.TSFid = fids;
+                MdiTrading.m_ActiveWorkSpc = null;
+            }
+        }
+
         // Issue 12: Black-Scholes of a one-year at-the-money option (100, 20% volatility, 5% rate): call 10.4506, put 5.5735.
         [Fact]
         public void OptionCalculatorPricesTheCallAndPut()
