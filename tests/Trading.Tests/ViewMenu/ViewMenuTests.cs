@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Trading;
+using Trading.Tests.Orders;
+using Xunit;
+
+namespace Trading.Tests.ViewMenu
+{
+    /// <summary>
+    /// View menu items that work on the active watch's selected row, over the program session of the order tests (its
+    /// symbol lists are the download centre's).
+    /// </summary>
+    [Collection("OMS transporter")]
+    public class ViewMenuTests : IClassFixture<ProgramSession>
+    {
+        private readonly ProgramSession session;
+
+        public ViewMenuTests(ProgramSession session) { this.session = session; }
+
+        private static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).First();
+
+        // The menu's handler run with a watch of the active workspace holding the contract as its selected row; the
+        // message boxes it shows are closed and returned.
+        private List<string> ClickWithRow(string handler, string exchange, string scripCode)
+        {
+            Watch watch = new Watch(session.Mdi);
+            watch.SetWorkSpace(MdiTrading.m_ActiveWorkSpc);
+            MdiTrading.m_ActiveWorkSpc.m_frmWatch = watch;
+            watch.AddSelectedSymbols(MdiTrading.CurrentExchanges[exchange].GetSymbolDetails(scripCode));
+            watch.fgcMarketAll.Select(1, 0);
+            List<string> boxes = new List<string>();
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    boxes.Add(box.Text);
+                    box.Close();
+                }
+            };
+            closer.Start();
+            try
+            {
+                typeof(MdiTrading).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(session.Mdi, new object[] { null, EventArgs.Empty });
+            }
+            finally
+            {
+                closer.Dispose();
+                MdiTrading.m_ActiveWorkSpc.m_frmWatch = null;
+                watch.Dispose();
+            }
+            return boxes;
+        }
+
+        // Issue 12: FO Chain opens the chain of the watch row's F&O contract with its expiry chosen in the chain's date
+        // list, without the "choose a date" warning (the symbol list's expiry reads as ExchangeHelper.GetDates lists it).
+        [Fact]
+        public void FOChainOpensOnTheRowsContractAndExpiry()
+        {
+            List<string> boxes = ClickWithRow("Mnuitemfochain_Click", "NSEFO", "35001");
+            FOChain chain = (FOChain)typeof(MdiTrading).GetField("m_FOChain", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(session.Mdi);
+            try
+            {
+                Assert.Empty(boxes);
+                Assert.Equal(new object[] { "NSEFO", "FUTIDX", "NIFTY", "31DEC26" },
+                    new[] { "cmbExchange", "cmbInstType", "cmbSymbol", "cmbDate" }.Select(c => Find<ComboBox>(chain, c).SelectedItem));
+            }
+            finally
+            {
+                chain.Close();
+            }
+        }
+
+        // Issue 12: Spread MBP opens for an NCDEX row (NCDEX contracts join a watch as F&O-type venue contracts) on the
+        // row's contract and expiry.
+        [Fact]
+        public void SpreadMbpOpensOnAnNcdexRowsContract()
+        {
+            List<string> boxes = ClickWithRow("mnu_spreadmbp_Click", "NCDEX", "7001");
+            SPREADMBPForm depth = (SPREADMBPForm)typeof(MdiTrading).GetField("faoSpreadMbpfrm", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(session.Mdi);
+            try
+            {
+                Assert.Empty(boxes);
+                Assert.True(depth.Visible);
+                Assert.Equal(new object[] { "NCDEX", "SOYBEAN", "20JAN27" },
+                    new[] { "cmbExchange2", "cmbSymbol2", "cmbDate2" }.Select(c => Find<ComboBox>(depth, c).SelectedItem));
+            }
+            finally
+            {
+                depth.Close();
+            }
+        }
+    }
+}
