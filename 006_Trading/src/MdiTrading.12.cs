@@ -122,6 +122,7 @@ namespace Trading
                     m_Sec = new frmSecurityInformation(this);
                     m_Sec.MdiParent = this;
                     m_Sec.Tag = "SecurityInformation";
+                    m_Sec.FormClosing += new FormClosingEventHandler(m_Sec_FormClosing);
                 }
                 this.Focus();
                 m_Sec.BringToFront();

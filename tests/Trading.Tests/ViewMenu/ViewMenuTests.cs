@@ -74,6 +74,24 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // Issue 12: Security Information opens again after its window was closed (the menu makes a new one).
+        [Fact]
+        public void SecurityInformationOpensAgainAfterItsWindowWasClosed()
+        {
+            session.Mdi.mnuSecuritiesInfo_Click(null, EventArgs.Empty);
+            session.Mdi.m_Sec.Close();
+            session.Mdi.mnuSecuritiesInfo_Click(null, EventArgs.Empty);
+            try
+            {
+                Assert.False(session.Mdi.m_Sec.IsDisposed);
+                Assert.True(session.Mdi.m_Sec.Visible);
+            }
+            finally
+            {
+                session.Mdi.m_Sec.Close();
+            }
+        }
+
         // Issue 12: Spread MBP opens for an NCDEX row (NCDEX contracts join a watch as F&O-type venue contracts) on the
         // row's contract and expiry.
         [Fact]
