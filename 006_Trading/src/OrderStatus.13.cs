@@ -1025,6 +1025,14 @@ namespace Trading
         private void OrderStatus_FormClosing(object sender, FormClosingEventArgs e)
         {
             TimerOrdStatus.Stop();
+            // Outside cascade style the main window's one order book is only hidden (as OrderStatus_FormClosed says),
+            // so the menu can show it again.
+            if (e.CloseReason == CloseReason.UserClosing && this == MdiTrading.frmOrderStatus && MdiTrading.m_ActiveWorkSpc != null
+                && MdiTrading.m_ActiveWorkSpc.m_wrkSpcStyle.ToString() != "STYLE_CASCADE")
+            {
+                e.Cancel = true;
+                Visible = false;
+            }
         }
 
         private void OrderStatus_KeyDown(object sender, KeyEventArgs e)

@@ -92,6 +92,18 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // Issue 12: the Order Status shortcut shows the order book again after its window was closed (closing hides it).
+        [Fact]
+        public void OrderStatusOpensAgainAfterItsWindowWasClosed()
+        {
+            session.Mdi.mnuOrderStatus_Click(null, EventArgs.Empty);
+            MdiTrading.frmOrderStatus.Close();
+            session.Mdi.mnuOrderStatus_Click(null, EventArgs.Empty);
+            Assert.False(MdiTrading.frmOrderStatus.IsDisposed);
+            Assert.True(MdiTrading.frmOrderStatus.Visible);
+            MdiTrading.frmOrderStatus.Visible = false;
+        }
+
         // Issue 12: Spread MBP opens for an NCDEX row (NCDEX contracts join a watch as F&O-type venue contracts) on the
         // row's contract and expiry.
         [Fact]
