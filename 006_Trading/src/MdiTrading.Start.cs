@@ -189,8 +189,8 @@ namespace Trading
         }
 
         /// <summary>
-        /// The index strip, the ticker and the saved workspaces (the default "Professional" one when
-        /// none is saved), each in its tab; the saved active workspace becomes active.
+        /// The index strip, the tickers (ticker, spot, trade) in their panels and the saved workspaces (the default
+        /// "Professional" one when none is saved), each in its tab; the saved active workspace becomes active.
         /// </summary>
         private void LoadUI()
         {
@@ -202,7 +202,11 @@ namespace Trading
             m_MdiIndexFrmNSE = new IndexMdi(ref lblNSEidxName, ref lblNSEIdxValue, ref lblNSEIdxChange, txtValue, txtPercent, this);
             m_MdiIndexFrmBSE = new IndexMdi(ref lblBSEIndxName, ref lblBSEIdxValue, ref lblBSEIdxChange, txtValue, txtPercent, this);
             m_TickerFrm = new TickerForm();
+            m_TickerFrm.TickerFormShow(this, ref TickerPanel);
             m_SpotTicker = new SpotTicker();
+            m_SpotTicker.TickerFormShow(this, ref SpotTicker);
+            m_TradeFrm = new TradeForm(this);
+            m_TradeFrm.TickerFormShow(ref tradeTickerPanel);
             m_ExgStatus = new ExgStatusAll();
 
             savenrestore2events.WaitOne();
