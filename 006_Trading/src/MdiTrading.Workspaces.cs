@@ -11,14 +11,17 @@ namespace Trading
     /// </summary>
     public partial class MdiTrading
     {
-        /// <summary>Adds a tab for the workspace and selects it, which makes the workspace active.</summary>
+        /// <summary>Adds a tab for the workspace (one per name: a shown one is selected) and selects it, which makes the workspace active.</summary>
         public void CreateNewTab(string strWorkspace)
         {
-            C1DockingTabPage page = new C1DockingTabPage();
-            page.Name = strWorkspace;
-            page.Text = strWorkspace;
-            tabWorkspace.TabPages.Insert(tabWorkspace.TabPages.Count, page);
-            tabWorkspace.SelectedTab = page;
+            if (!ExistsTab(strWorkspace))
+            {
+                C1DockingTabPage page = new C1DockingTabPage();
+                page.Name = strWorkspace;
+                page.Text = strWorkspace;
+                tabWorkspace.TabPages.Insert(tabWorkspace.TabPages.Count, page);
+            }
+            ActivateTab(strWorkspace);
             ActivateWorkspace(strWorkspace);
         }
 
@@ -81,7 +84,8 @@ namespace Trading
                 wsp.Subscribe();
         }
 
-        /// <summary>Shows the workspace (made once, by name) in a new tab, or removes its tab; the menu item shows which.</summary>
+        /// <summary>Shows the workspace (made once, by name) in a new tab, or removes its shown tab (a saved one shown at start
+        /// too); the menu item shows which.</summary>
         private void ToggleWorkspace(ToolStripMenuItem menuItem, string strWorkspace)
         {
             if (!m_Workspaces.ContainsKey(strWorkspace))
@@ -90,7 +94,7 @@ namespace Trading
                 wsp.CreateForms(new ArrayList());
                 m_Workspaces.Add(strWorkspace, wsp);
             }
-            if (!menuItem.Checked)
+            if (!ExistsTab(strWorkspace))
             {
                 CreateNewTab(strWorkspace);
                 menuItem.Checked = true;
