@@ -38,14 +38,10 @@ namespace Trading
             Workspace wsp = new Workspace(this, wizard.m_WorkspaceName, wizard.m_wrkSpcStyle);
             wsp.CreateForms(wizard.m_WorkspaceDetails);
             wsp.setCustomerInfo(wizard.m_CutomerInfo);
+            wsp.m_bCustomWsp = true;
             m_Workspaces.Add(wizard.m_WorkspaceName, wsp);
             changed = true;
-            ToolStripMenuItem item = new ToolStripMenuItem(wizard.m_WorkspaceName);
-            item.Name = wizard.m_WorkspaceName;
-            item.Checked = true;
-            item.Click += new EventHandler(Menu_Click);
-            mnuCustomWorkspace.DropDown.Items.Add(item);
-            mnuCustomWorkspace.Visible = true;
+            AddWorkspaceItem(mnuCustomWorkspace, wizard.m_WorkspaceName, true);
             CreateNewTab(wizard.m_WorkspaceName);
             wsp.Subscribe();
         }
@@ -169,14 +165,21 @@ namespace Trading
             wsp.CreateForms(forms);
             m_Workspaces.Add(strWorkspace, wsp);
             changed = true;
-            ToolStripMenuItem item = new ToolStripMenuItem(strWorkspace);
-            item.Name = strWorkspace;
-            item.Checked = true;
-            item.Click += new EventHandler(Menu_Click);
-            mnuIndexWorkspace.DropDown.Items.Add(item);
-            mnuIndexWorkspace.Visible = true;
+            AddWorkspaceItem(mnuIndexWorkspace, strWorkspace, true);
             CreateNewTab(strWorkspace);
             wsp.Subscribe();
+        }
+
+        /// <summary>The workspace's item (checked while its tab is shown) in a user workspace menu (custom, index), which then shows.</summary>
+        private void AddWorkspaceItem(ToolStripMenuItem menu, string strWorkspace, bool shown)
+        {
+            ToolStripMenuItem item = new ToolStripMenuItem(strWorkspace);
+            item.Name = strWorkspace;
+            item.Checked = shown;
+            item.Click += new EventHandler(Menu_Click);
+            menu.DropDown.Items.Add(item);
+            menu.Visible = true;
+            sepConditionalWsp.Visible = true;
         }
 
         /// <summary>Shows a logged credit request mail (its HTML body) in a window of its own.</summary>

@@ -190,7 +190,8 @@ namespace Trading
 
         /// <summary>
         /// The index strip, the tickers (ticker, spot, trade) in their panels and the saved workspaces (the default
-        /// "Professional" one when none is saved), each in its tab; the saved active workspace becomes active.
+        /// "Professional" one when none is saved), each saved as shown in its tab and a custom or index one in its menu;
+        /// the saved active workspace becomes active.
         /// </summary>
         private void LoadUI()
         {
@@ -226,12 +227,22 @@ namespace Trading
                 wsp.CreateForms(forms);
                 m_saveRestore.LoadWorkSpaceForms(wsp, wsp.m_wrkSpcForms);
                 m_Workspaces[ws.Key] = wsp;
-                CreateNewTab(ws.Key);
+                if (wsp.m_bCustomWsp || wsp.m_bCustomIndex)
+                    AddWorkspaceItem(wsp.m_bCustomWsp ? mnuCustomWorkspace : mnuIndexWorkspace, ws.Key, wsp.m_bVisibleInTab);
+                if (wsp.m_bVisibleInTab)
+                    CreateNewTab(ws.Key);
+            }
+            // Classic is always made (with no tab unless saved with one): deleting a workspace falls back to it.
+            if (!m_Workspaces.ContainsKey("Classic"))
+            {
+                Workspace classic = new Workspace(this, "Classic", WorkSpaceStyle.STYLE_SPLITTER);
+                classic.CreateForms(new ArrayList());
+                m_Workspaces["Classic"] = classic;
             }
             string active = m_saveRestore.GetActiveWrkSpc();
-            if (active != null && m_Workspaces.ContainsKey(active))
-                m_ActiveWorkSpc = m_Workspaces[active];
-            else
+            if (active != null && ExistsTab(active))
+                CreateNewTab(active);
+            else if (m_ActiveWorkSpc == null)
                 foreach (Workspace wsp in m_Workspaces.Values) { m_ActiveWorkSpc = wsp; break; }
         }
 

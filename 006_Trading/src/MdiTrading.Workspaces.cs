@@ -146,10 +146,8 @@ namespace Trading
             rankings.UnSubscribe();
             rankings.SetTopRankingExchange(strExchange, strInstType);
             UncheckItems(mnuTopRankings.DropDownItems);
-            if (ExistsTab(strWorkspace))
-                rankings.Subscribe();
-            else
-                CreateNewTab(strWorkspace);
+            CreateNewTab(strWorkspace);
+            rankings.Subscribe();
             return true;
         }
 
