@@ -1,0 +1,115 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using C1.Win.C1Command;
+using Xunit;
+
+namespace Trading.Tests.Forms
+{
+    /// <summary>
+    /// Issue 12: the Work Space menu, the workspace tool buttons and the tickers on the main window as LoadUI sets it up
+    /// at start (no saved workspaces: the default Professional one shown).
+    /// </summary>
+    [Collection("WinForms")]
+    public class WorkspaceMenuTests
+    {
+        private static MdiTrading started;
+
+        private static MdiTrading Started()
+        {
+            if (started == null)
+            {
+                started = TheProgram.Mdi;
+                // As LoadAll: the field lists, the status bar's time labels, the save-and-restore object made on its
+                // thread, then the UI.
+                started.loadfidEvents = new ManualResetEvent(false);
+                TheProgram.Call(started, "CreateLoadFid");
+                foreach (string label in new[] { "lblTime", "tslblServerTime" })
+                    typeof(MdiTrading).GetField(label, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(started, new ToolStripStatusLabel());
+                started.m_saveRestore = new SaveAndRestore2(started);
+                // The company settings' country (the download centre's: IN) chooses the default workspaces' screens.
+                started.URL_Dict["COUNTRY"] = "IN";
+                MdiTrading.savenrestore2events = new ManualResetEvent(true);
+                TheProgram.Call(started, "LoadUI");
+            }
+            return started;
+        }
+
+        private static string[] Tabs(MdiTrading mdi) =>
+            TheProgram.Field<C1DockingTab>(mdi, "tabWorkspace").TabPages.Cast<Control>().Select(p => p.Name).ToArray();
+
+        // Modal forms shown while the action runs, each handled (filled, answered or closed) by the given step.
+        private static void WithModals(Action action, Action<Form> step)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) step(m); };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+        }
+
+        // The toolbar's Add Ticker Symbols opens the ticker strip's instrument editor (the strip's panel is given at start).
+        [Fact]
+        public void AddTickerSymbolsOpensTheTickerStripsInstrumentEditor()
+        {
+            MdiTrading mdi = Started();
+            string shown = null;
+            WithModals(() => TheProgram.Call(mdi, "OnAddTickerSymbol_Click", null, EventArgs.Empty), m => { shown = m.GetType().Name; m.Close(); });
+            Assert.Equal("AddInstruments", shown);
+        }
+
+        // View/Ticker shows the strip and arranges the workspace, also after its container was asked to close (Ctrl+F4).
+        [Fact]
+        public void TickerShowsTheStripAfterTheWorkspaceContainerRefusedToClose()
+        {
+            MdiTrading mdi = Started();
+            // The container's window, as shown in the main window (a form without one is disposed by Close).
+            Assert.NotEqual(IntPtr.Zero, MdiTrading.m_ActiveWorkSpc.cForm.Handle);
+            MdiTrading.m_ActiveWorkSpc.cForm.Close();
+            TheProgram.Call(mdi, "mnuTicker_Click", null, EventArgs.Empty);
+            Assert.True(mdi.m_TickerFrm.bVisible);
+            Assert.False(MdiTrading.m_ActiveWorkSpc.cForm.IsDisposed);
+            TheProgram.Call(mdi, "mnuTicker_Click", null, EventArgs.Empty);
+            Assert.False(mdi.m_TickerFrm.bVisible);
+        }
+
+        // The start workspace is toggled off by its menu item (not shown in a second tab of the same name).
+        [Fact]
+        public void ProfessionalMenuItemRemovesTheStartWorkspacesTab()
+        {
+            MdiTrading mdi = Started();
+            TheProgram.Call(mdi, "mnuClassic_Click", null, EventArgs.Empty);
+            TheProgram.Call(mdi, "mnuProfessional_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "Classic" }, Tabs(mdi));
+            TheProgram.Call(mdi, "mnuProfessional_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "Classic", "Professional" }, Tabs(mdi));
+        }
+
+        // New Custom Workspace (the wizard with a name and a market watch) shows it in a tab and the custom workspace
+        // menu; Delete Workspace, answered Yes, removes it and falls back to Classic.
+        [Fact]
+        public void NewCustomWorkspaceIsShownAndDeleteWorkspaceRemovesIt()
+        {
+            MdiTrading mdi = Started();
+            WithModals(() => TheProgram.Call(mdi, "mnuCustomWorkspaceCreate_Click", null, EventArgs.Empty), m =>
+            {
+                CreateWorkspace wizard = (CreateWorkspace)m;
+                wizard.Controls.Find("txtWorkspaceName", true)[0].Text = "Mine";
+                ((CheckBox)wizard.Controls.Find("chkMarket", true)[0]).Checked = true;
+                wizard.ButtonNextClick();
+            });
+            Assert.Equal("Mine", Tabs(mdi).Last());
+            Assert.Equal("Mine", MdiTrading.m_ActiveWorkSpc.GetName());
+            ToolStripMenuItem custom = TheProgram.Field<ToolStripMenuItem>(mdi, "mnuCustomWorkspace");
+            Assert.Equal(new[] { "Mine" }, custom.DropDownItems.Cast<ToolStripItem>().Select(i => i.Name));
+
+            WithModals(() => TheProgram.Call(mdi, "mnuDelete_Click", null, EventArgs.Empty),
+                m => m.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
+            Assert.DoesNotContain("Mine", Tabs(mdi));
+            Assert.False(mdi.m_Workspaces.ContainsKey("Mine"));
+            Assert.Empty(custom.DropDownItems);
+        }
+    }
+}
