@@ -41,7 +41,7 @@ namespace Trading
             list = new List<string>(MdiTrading.DicTeamsettings.Keys);
             // This preview is shown until a scheme is selected. A missing or unreadable file
             // throws here, so the dialog cannot be constructed.
-            this.pictureboxThemes.Image = Image.FromFile(MdiTrading.AppPath + @"\config\ThemesImage\default.jpg");
+            this.pictureboxThemes.Image = Image.FromStream(System.IO.File.OpenRead(MdiTrading.AppPath + @"\config\ThemesImage\default.jpg"));
             foreach (string str in list)
             {
                 this.cmbColorScheme.Items.Add(str);
@@ -380,9 +380,9 @@ namespace Trading
             if (!string.IsNullOrEmpty(this.cmbColorScheme.Text))
             {
                 // Items come from the DicTeamsettings keys, so the lookup succeeds as long as the
-                // dictionary has not changed since the constructor. Image.FromFile throws if the
+                // dictionary has not changed since the constructor. Reading the image throws if the
                 // file is missing or is not a valid image, and nothing here catches it.
-                this.pictureboxThemes.Image = Image.FromFile(MdiTrading.AppPath + @"\config\ThemesImage\" + MdiTrading.DicTeamsettings[this.cmbColorScheme.Text].SetGetThemesImage);
+                this.pictureboxThemes.Image = Image.FromStream(System.IO.File.OpenRead(MdiTrading.AppPath + @"\config\ThemesImage\" + MdiTrading.DicTeamsettings[this.cmbColorScheme.Text].SetGetThemesImage));
             }
         }
 
@@ -392,14 +392,14 @@ namespace Trading
             // before the combo is updated.
             if (!string.IsNullOrEmpty(MdiTrading.strThemes))
             {
-                this.pictureboxThemes.Image = Image.FromFile(MdiTrading.AppPath + @"\config\ThemesImage\" + MdiTrading.DicTeamsettings[MdiTrading.strThemes].SetGetThemesImage);
+                this.pictureboxThemes.Image = Image.FromStream(System.IO.File.OpenRead(MdiTrading.AppPath + @"\config\ThemesImage\" + MdiTrading.DicTeamsettings[MdiTrading.strThemes].SetGetThemesImage));
                 // Setting Text on a DropDownList selects the matching item. That raises
                 // SelectedIndexChanged, which loads the same preview image a second time.
                 this.cmbColorScheme.Text = MdiTrading.strThemes;
             }
             else
             {
-                this.pictureboxThemes.Image = this.pictureboxThemes.Image = Image.FromFile(MdiTrading.AppPath + @"\config\ThemesImage\default.jpg");
+                this.pictureboxThemes.Image = this.pictureboxThemes.Image = Image.FromStream(System.IO.File.OpenRead(MdiTrading.AppPath + @"\config\ThemesImage\default.jpg"));
                 if (this.cmbColorScheme.Items.Count > 0)
                 {
                     this.cmbColorScheme.SelectedIndex = 0;

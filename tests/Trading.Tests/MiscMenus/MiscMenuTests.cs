@@ -77,5 +77,34 @@ namespace Trading.Tests.MiscMenus
             reopened.rdbtn1Set();
             TheProgram.Call(reopened, "btnSave_Click", null, EventArgs.Empty);
         }
+
+        // Tool bar / Change Themes: the dialog lists the colour schemes of config\FlipTheme.xml (read as LoadAll reads
+        // them) with the preview image of config\ThemesImage.
+        [Fact]
+        public void ChangeThemesListsTheColourSchemesWithTheirPreview()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            MdiTrading.AppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+            if (MdiTrading.DicTeamsettings.Count == 0)
+                new ThemesSettings().LoadThemessettings();
+            List<string> schemes = null;
+            System.Drawing.Image preview = null;
+            Timer reader = new Timer { Interval = 200 };
+            reader.Tick += (s, e) =>
+            {
+                foreach (ApplyThemes dialog in Application.OpenForms.OfType<ApplyThemes>().ToArray())
+                {
+                    schemes = TheProgram.Field<ComboBox>(dialog, "cmbColorScheme").Items.Cast<object>().Select(o => o.ToString()).ToList();
+                    preview = TheProgram.Field<PictureBox>(dialog, "pictureboxThemes").Image;
+                    dialog.Close();
+                }
+            };
+            reader.Start();
+            TheProgram.Call(mdi, "btnThemes_Click", null, EventArgs.Empty);
+            reader.Dispose();
+
+            Assert.Equal(new[] { "Default", "Blue" }, schemes);
+            Assert.NotNull(preview);
+        }
     }
 }
