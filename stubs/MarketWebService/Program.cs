@@ -81,6 +81,13 @@ namespace MarketWebService
             {
                 return;
             }
+            if (context.Request.HttpMethod == "GET")
+            {
+                byte[] bars = Encoding.ASCII.GetBytes(Daily(context.Request.QueryString["cmd"] ?? ""));
+                context.Response.OutputStream.Write(bars, 0, bars.Length);
+                context.Response.Close();
+                return;
+            }
             MemoryStream body = new MemoryStream();
             XmlWriter w = XmlWriter.Create(body, new XmlWriterSettings { Encoding = new UTF8Encoding(false) });
             w.WriteStartElement("soap", "Envelope", Soap);
@@ -217,6 +224,22 @@ namespace MarketWebService
             public void OnSystemMessage(MDSMsg msg)
             {
             }
+        }
+
+        /// <summary>
+        /// The chart's daily bars, asked by GET "?cmd=D,&lt;venue.category.code&gt;,&lt;bars&gt;" ('F' for other venues' equities):
+        /// the last bars of the scripEOD rows of that signature (column @sig), as "yyyy-MM-dd;open;high;low;close;volume|".
+        /// </summary>
+        private string Daily(string cmd)
+        {
+            string[] c = cmd.Split(',');
+            if (c.Length < 3) return "";
+            string[] lines = File.ReadAllLines(Path.Combine(folder, "scripEOD.txt")).Where(l => l.Length > 0 && l[0] != '#').ToArray();
+            List<string> header = lines[0].Split('|').ToList();
+            Func<string[], string, string> cell = (row, name) => row[header.IndexOf(name)];
+            List<string[]> rows = lines.Skip(1).Select(l => l.Split('|')).Where(r => cell(r, "@sig") == c[1]).OrderBy(r => cell(r, "tranDate")).ToList();
+            return string.Concat(rows.Skip(Math.Max(0, rows.Count - int.Parse(c[2]))).Select(r => cell(r, "tranDate").Substring(0, 10) + ";" + cell(r, "openingRate")
+                + ";" + cell(r, "high") + ";" + cell(r, "low") + ";" + cell(r, "closingRate") + ";" + cell(r, "volume") + "|"));
         }
 
         /// <summary>The rows of &lt;folder&gt;/&lt;name&gt;.txt that match the call's arguments, as member name/value pairs.</summary>
