@@ -25,7 +25,7 @@ namespace MarketWebService
     /// built of the files of its array members. getTopNSecurities without dates (today) ranks the exchange's contracts
     /// by the market data server's prices, when one answers at the given address. getBoardMeetings keeps the meetings
     /// of security arg1 ("" all) from date arg2 ("" today) to arg3 ("" on); a string[] result is the first column's cells
-    /// of &lt;folder&gt;/&lt;operation without "get"&gt;.txt.
+    /// of &lt;folder&gt;/&lt;operation without "get"&gt;.txt. A GET asks the chart's bars (Daily, Intraday).
     /// </summary>
     public class Server
     {
@@ -83,7 +83,8 @@ namespace MarketWebService
             }
             if (context.Request.HttpMethod == "GET")
             {
-                byte[] bars = Encoding.ASCII.GetBytes(Daily(context.Request.QueryString["cmd"] ?? ""));
+                string[] cmd = (context.Request.QueryString["cmd"] ?? "").Split(',');
+                byte[] bars = cmd[0] == "G" && cmd.Length > 2 ? Intraday(cmd) : Encoding.ASCII.GetBytes(Daily(cmd));
                 context.Response.OutputStream.Write(bars, 0, bars.Length);
                 context.Response.Close();
                 return;
@@ -172,9 +173,43 @@ namespace MarketWebService
 
         /// <summary>
         /// Today's top securities: the ranking the market data server sends for "1.&lt;exchange&gt;.6.3" (highest percent
-        /// change first), read through the program's FEAPI client; null when no market data server answers.
+        /// change first); null when no market data server answers.
         /// </summary>
         private IEnumerable<object> Today(string exchange)
+        {
+            MDSMsg ranking = Snap("1." + exchange.ToUpper() + ".6.3");
+            if (ranking == null) return null;
+            Func<int, string[]> field = fid => ranking.getField(fid).Cast<object>().Select(v => v.ToString()).ToArray();
+            Func<int, int, decimal> number = (fid, i) => decimal.Parse(field(fid)[i], CultureInfo.InvariantCulture);
+            return field(35).Select((security, i) => (object)new topNSecurities
+            {
+                tradeDate = DateTime.Today.ToString("yyyy-MM-dd 00:00:00.0"), security = security,
+                closePrice = number(10, i), closePriceSpecified = true, prevClose = number(10, i) - number(11, i), prevCloseSpecified = true,
+                percentageVar = number(12, i), percentageVarSpecified = true
+            }).ToList();
+        }
+
+        /// <summary>
+        /// The chart's intraday bars, asked by GET "?cmd=G,&lt;venue&gt;,&lt;category&gt;.&lt;code&gt;,&lt;bars&gt;": the day so far of the market
+        /// data server's contract "1.&lt;venue&gt;.&lt;category&gt;.&lt;code&gt;" as one 'G' record (2-byte minute of the day, then open, high,
+        /// low, last and volume as 4-byte big-endian integers, prices times 10000); empty when no market data server answers.
+        /// </summary>
+        private byte[] Intraday(string[] cmd)
+        {
+            MDSMsg quote = Snap("1." + cmd[1] + "." + cmd[2]);
+            if (quote == null) return new byte[0];
+            int minute = (int)DateTime.Now.TimeOfDay.TotalMinutes;
+            List<byte> bar = new List<byte> { (byte)'G', (byte)(minute >> 8), (byte)minute };
+            foreach (int fid in new[] { 13, 14, 15, 10, 17 })
+            {
+                int v = (int)Math.Round(Convert.ToDouble(quote.getField(fid).GetFirstElement(), CultureInfo.InvariantCulture) * (fid == 17 ? 1 : 10000));
+                bar.AddRange(new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v });
+            }
+            return bar.ToArray();
+        }
+
+        /// <summary>The market data server's snapshot of the subject, read through the program's FEAPI client; null when none answers.</summary>
+        private MDSMsg Snap(string subject)
         {
             if (marketData == null) return null;
             lock (marketData)
@@ -187,19 +222,11 @@ namespace MarketWebService
                 try
                 {
                     if ((int)session.Connect().getField("ERROR_CD").GetFirstElement() != ErrorCodes.MDS_LOGIN_SUCCESS) return null;
-                    Snapshot ranking = new Snapshot { ListenSubject = "1." + exchange.ToUpper() + ".6.3" };
+                    Snapshot snapshot = new Snapshot { ListenSubject = subject };
                     SubscriptionRequest request = new SubscriptionRequest(SubscriptionReqType.SNAPSHOT);
-                    request.Add(ranking);
+                    request.Add(snapshot);
                     session.subscribe(request);
-                    if (!ranking.Received.WaitOne(2000)) return null;
-                    Func<int, string[]> field = fid => ranking.Message.getField(fid).Cast<object>().Select(v => v.ToString()).ToArray();
-                    Func<int, int, decimal> number = (fid, i) => decimal.Parse(field(fid)[i], CultureInfo.InvariantCulture);
-                    return field(35).Select((security, i) => (object)new topNSecurities
-                    {
-                        tradeDate = DateTime.Today.ToString("yyyy-MM-dd 00:00:00.0"), security = security,
-                        closePrice = number(10, i), closePriceSpecified = true, prevClose = number(10, i) - number(11, i), prevCloseSpecified = true,
-                        percentageVar = number(12, i), percentageVarSpecified = true
-                    }).ToList();
+                    return snapshot.Received.WaitOne(2000) ? snapshot.Message : null;
                 }
                 finally
                 {
@@ -230,9 +257,8 @@ namespace MarketWebService
         /// The chart's daily bars, asked by GET "?cmd=D,&lt;venue.category.code&gt;,&lt;bars&gt;" ('F' for other venues' equities):
         /// the last bars of the scripEOD rows of that signature (column @sig), as "yyyy-MM-dd;open;high;low;close;volume|".
         /// </summary>
-        private string Daily(string cmd)
+        private string Daily(string[] c)
         {
-            string[] c = cmd.Split(',');
             if (c.Length < 3) return "";
             string[] lines = File.ReadAllLines(Path.Combine(folder, "scripEOD.txt")).Where(l => l.Length > 0 && l[0] != '#').ToArray();
             List<string> header = lines[0].Split('|').ToList();
