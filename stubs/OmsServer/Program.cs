@@ -9,7 +9,7 @@ namespace OmsServer
     public static class Program
     {
         /// <summary>
-        /// OmsServer.exe [--daemon tcp:127.0.0.1:7500] [--mds 127.0.0.1:7600] [--data &lt;folder with oms_users.txt&gt;]
+        /// OmsServer.exe [--daemon tcp:127.0.0.1:7500] [--mds 127.0.0.1:7600] [--data &lt;folder with oms_users.txt and download\symbol_list_*_1.csv&gt;]
         ///   [--topics OMS.AS.REQ,OMS.ORD.NEW,...] [--login-topic OMS.LOGIN.{0}] [--session-topic OMS.SESSION.{0}] [--offline-topic OMS.ORD.OFFLINE]
         /// The default topics are 011's default request topics (OMSServiceProvider).
         /// </summary>

@@ -58,7 +58,7 @@ namespace OmsServer
             Func<Order, bool> mine = o => store.Sees(u, o) && (client == "" || o.Client.Equals(client, StringComparison.OrdinalIgnoreCase));
             if (Server.S(m, "GeneralReportStr") != "") // general report (method 53, or another the caller names)
             {
-                foreach (DataTable t in General(store, u, Server.S(m, "GeneralReportStr"))) ds.Tables.Add(t);
+                foreach (DataTable t in General(store, u, Server.S(m, "GeneralReportStr"), last)) ds.Tables.Add(t);
                 return ds;
             }
             switch (method)
@@ -172,10 +172,10 @@ namespace OmsServer
 
         /// <summary>
         /// GeneralReportStr: ["db" 0x1E] procedure 0x1D then "PARAM 0x1F value 0x1E" items. Order books, the order log,
-        /// client info, settings, products, dealer volume, login history and the trade download fields come from the
-        /// store; the other procedures get the empty tables of oms_reports.txt (or an empty Result table).
+        /// client info, settings, products, dealer volume, login history, the trade download fields and the option chain
+        /// come from the store; the other procedures get the empty tables of oms_reports.txt (or an empty Result table).
         /// </summary>
-        private static IEnumerable<DataTable> General(Store store, User u, string request)
+        private static IEnumerable<DataTable> General(Store store, User u, string request, Func<string, double?> last)
         {
             string[] parts = request.Split('\u001D');
             string proc = parts[0].Substring(parts[0].LastIndexOf('\u001E') + 1).Trim().ToUpperInvariant();
@@ -217,6 +217,21 @@ namespace OmsServer
                 yield return P("P_TYPE") == "GETINITIALDATA" ? Table("Result", new Dictionary<string, object>[0], tradeColumns)
                     : Table("Result", store.TradeFormats.Where(x => x.Key == u.ID).Select(x => new Dictionary<string, object> { { "FORMAT", x.Value } }), "FORMAT");
             }
+            else if (proc == "SPFLIPXL_GETOPTIONCHAIN") // Result1: the options of the symbol and expiry (P_TYPE I index, C currency, S stock) by strike; Result: the strike nearest the spot (P_SPOTPRICE, else its future's last price)
+            {
+                List<Dictionary<string, string>> contracts = store.Contracts.Where(x => x["VENUECODE"].StartsWith(P("P_VENUECODE"), StringComparison.OrdinalIgnoreCase)
+                    && x["SecurityCode"] == P("P_SECURITYCODE") && x["ExpirationDate"].Equals(P("P_EXPIRATIONDATE"), StringComparison.OrdinalIgnoreCase)).ToList();
+                string type = "OPT" + (P("P_TYPE") == "I" ? "IDX" : P("P_TYPE") == "C" ? "CUR" : "STK");
+                List<IGrouping<double, Dictionary<string, string>>> strikes = contracts.Where(x => x["InstrumentType"] == type)
+                    .GroupBy(x => double.Parse(x["StrikePrice"], CultureInfo.InvariantCulture)).OrderBy(g => g.Key).ToList();
+                Dictionary<string, string> future = contracts.FirstOrDefault(x => x["InstrumentType"].StartsWith("FUT"));
+                if (!double.TryParse(P("P_SPOTPRICE"), NumberStyles.Float, CultureInfo.InvariantCulture, out double spot) || spot <= 0)
+                    spot = future == null ? 0 : last("1." + future["VENUECODE"] + ".1." + future["VenueScripCode"]) ?? double.Parse(future["ClosingRate"], CultureInfo.InvariantCulture);
+                Func<IGrouping<double, Dictionary<string, string>>, char, string> leg = (g, cp) => g.FirstOrDefault(x => x["OptionType"].StartsWith(cp.ToString()))?["VenueScripCode"] ?? "";
+                yield return Table("Result", new[] { new Dictionary<string, object> { { "AtTheMoneyStrike", strikes.Select(g => g.Key).OrderBy(k => Math.Abs(k - spot)).FirstOrDefault() } } });
+                yield return Table("Result1", strikes.Select(g => new Dictionary<string, object> { { "StrikePrice", g.Key }, { "CALL_VenueScripCode", leg(g, 'C') },
+                    { "PUTS_VenuescripCode", leg(g, 'P') } }), "StrikePrice", "CALL_VenueScripCode", "PUTS_VenuescripCode");
+            }
             else if (store.ReportTables.ContainsKey(proc))
                 foreach (KeyValuePair<string, string[]> t in store.ReportTables[proc]) yield return Table(t.Key, new Dictionary<string, object>[0], t.Value);
             else
@@ -234,10 +249,12 @@ namespace OmsServer
         /// <summary>
         /// The reply in the request's RptResponseMsgType: 1 the DataSet as XML after a head table (name, error code,
         /// record count), 2 the first table as text ("Rows\x01QryID\x01QrySubject", the column names, then the rows;
-        /// lines end in \r, fields \x01), 3 "Num" and the DTOs as D0..Dn.
+        /// lines end in \r, fields \x01), 3 "Num" and the DTOs as D0..Dn. A report of several tables asked for as text
+        /// goes as 1, the only format that carries them all (the option chain's Result and Result1).
         /// </summary>
         public static Message Encode(int format, DataSet ds, int errorCode, List<byte[]> dtos)
         {
+            if (format == 2 && ds.Tables.Count > 1) format = 1;
             Message m = new Message();
             m.AddField("2", 18);
             m.AddField("212", format);

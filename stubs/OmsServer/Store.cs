@@ -1,4 +1,4 @@
-// Stand-in for the order server's database: the users file, and the orders, trades, logins, rectifications and pushed messages of this run.
+// Stand-in for the order server's database: the users file, the symbol lists' contracts, and the orders, trades, logins, rectifications and pushed messages of this run.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -101,9 +101,11 @@ namespace OmsServer
         public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
         // Empty report tables by procedure (oms_reports.txt): table name and columns.
         public readonly Dictionary<string, List<KeyValuePair<string, string[]>>> ReportTables = new Dictionary<string, List<KeyValuePair<string, string[]>>>();
+        // The contracts of the download centre's symbol lists (symbol_list_<exg>_1.csv), each by column name.
+        public readonly List<Dictionary<string, string>> Contracts = new List<Dictionary<string, string>>();
         private long nextTrans = 1000, nextTrade = 1;
 
-        public Store(string dataFolder)
+        public Store(string dataFolder, string symbolFolder = null)
         {
             usersFile = Path.Combine(dataFolder, "oms_users.txt");
             foreach (string line in Lines(usersFile))
@@ -118,6 +120,13 @@ namespace OmsServer
                 string proc = f[0].Trim().ToUpperInvariant();
                 if (!ReportTables.ContainsKey(proc)) ReportTables[proc] = new List<KeyValuePair<string, string[]>>();
                 ReportTables[proc].Add(new KeyValuePair<string, string[]>(f[1], f[2].Split(',')));
+            }
+            symbolFolder = symbolFolder ?? Path.Combine(dataFolder, "download");
+            foreach (string file in Directory.Exists(symbolFolder) ? Directory.GetFiles(symbolFolder, "symbol_list_*_1.csv") : new string[0])
+            {
+                string[] head = File.ReadLines(file).First().Split(',');
+                Contracts.AddRange(Lines(file).Skip(1).Select(l => l.Split(',')).Where(f => f.Length == head.Length)
+                    .Select(f => head.Zip(f, (h, v) => new { h, v }).ToDictionary(x => x.h, x => x.v.Trim(), StringComparer.OrdinalIgnoreCase)));
             }
         }
 

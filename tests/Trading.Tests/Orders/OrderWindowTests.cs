@@ -34,7 +34,7 @@ namespace Trading.Tests.Orders
                 File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
             mds.Start();
             new Thread(ServeMarket) { IsBackground = true }.Start();
-            Store = new OmsServer.Store(data);
+            Store = new OmsServer.Store(data, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"));
             server = new OmsServer.Server("tcp:127.0.0.1:" + Daemon.Port, new[] { "OMS.AS.REQ", "OMS.ORD.NEW", "OMS.ORD.CNCL", "OMS.RPT.REQ", "OMS.RECT.REQ" },
                 Store, new OmsServer.Prices("127.0.0.1", ((IPEndPoint)mds.LocalEndpoint).Port), "OMS.LOGIN.{0}", "OMS.SESSION.{0}", "OMS.ORD.OFFLINE");
 

@@ -56,7 +56,8 @@ namespace Trading.Tests.ViewMenu
         }
 
         // Issue 12: FO Chain opens the chain of the watch row's F&O contract with its expiry chosen in the chain's date
-        // list, without the "choose a date" warning (the symbol list's expiry reads as ExchangeHelper.GetDates lists it).
+        // list, without the "choose a date" warning (the symbol list's expiry reads as ExchangeHelper.GetDates lists it), and fills
+        // the grid with the order server's option chain of that symbol and expiry.
         [Fact]
         public void FOChainOpensOnTheRowsContractAndExpiry()
         {
@@ -67,6 +68,10 @@ namespace Trading.Tests.ViewMenu
                 Assert.Empty(boxes);
                 Assert.Equal(new object[] { "NSEFO", "FUTIDX", "NIFTY", "31DEC26" },
                     new[] { "cmbExchange", "cmbInstType", "cmbSymbol", "cmbDate" }.Select(c => Find<ComboBox>(chain, c).SelectedItem));
+                // The order server's chain: one row per NIFTY 31DEC26 strike of the symbol list, its call and put RICs (NSEFO prefix "3.").
+                Assert.Equal(new[] { "22000|1.3.1.35002|1.3.1.35003", "22100|1.3.1.35005|1.3.1.35006" },
+                    Enumerable.Range(1, chain.fgcFOChain.Rows - 1).Select(r => string.Join("|", new[] { "strike", "RIC", "RIC1" }
+                        .Select(c => chain.fgcFOChain.get_TextMatrix(r, chain.fgcFOChain.ColumnCollection.IndexOf(c))))));
             }
             finally
             {
