@@ -367,6 +367,10 @@ namespace Trading
             // m_ConnectionSettings here, such as the custodian set in InstEnable, act on the same
             // object MdiTrading reads.
             m_ConnectionSettings = MdiTrading.m_ConnSettingsReader;
+            // A Settings.xml without order window colours (a new one) gets the defaults now: the
+            // start builds this form (LoadAll) without showing it, and the smart-plus window reads them.
+            if (m_ConnectionSettings.m_OrderWindowColor.Count == 0)
+                DefaultOrderWindowColor();
             tctrlGeneralSettings.TabPages.Clear();
             tctrlGeneralSettings.TabPages.Insert(0, this.tpgConfiguration);
             tctrlGeneralSettings.SelectedIndex = 0;

@@ -65,6 +65,21 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // A Settings.xml without order window colours (a new one): the general settings the start builds (LoadAll)
+        // give the defaults, so a buy in the smart-plus window takes the intraday buy colour instead of failing.
+        [Fact]
+        public void SmartPlusBuy_TakesTheDefaultColoursOfANewSettingsFile()
+        {
+            MdiTrading.m_ConnSettingsReader.m_OrderWindowColor.Clear();
+            MdiTrading.UserDetails.SetGetRoleID = "20";
+            new GeneralSettings(Mdi).Dispose();
+            using (OrderSmartPlus form = new OrderSmartPlus(Mdi, false, "OCO", "NSE"))
+            {
+                form.SetBuySell(true);
+                Assert.Equal(System.Drawing.Color.SteelBlue.ToArgb(), form.BackColor.ToArgb());
+            }
+        }
+
         [Fact]
         public void SmartPlusOrder_OpensForItsProductWithTheOrderTypesSubmitReads()
         {
