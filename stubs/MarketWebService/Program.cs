@@ -260,7 +260,7 @@ namespace MarketWebService
         private string Daily(string[] c)
         {
             if (c.Length < 3) return "";
-            string[] lines = File.ReadAllLines(Path.Combine(folder, "scripEOD.txt")).Where(l => l.Length > 0 && l[0] != '#').ToArray();
+            string[] lines = DataLines("scripEOD");
             List<string> header = lines[0].Split('|').ToList();
             Func<string[], string, string> cell = (row, name) => row[header.IndexOf(name)];
             List<string[]> rows = lines.Skip(1).Select(l => l.Split('|')).Where(r => cell(r, "@sig") == c[1]).OrderBy(r => cell(r, "tranDate")).ToList();
@@ -268,10 +268,14 @@ namespace MarketWebService
                 + ";" + cell(r, "high") + ";" + cell(r, "low") + ";" + cell(r, "closingRate") + ";" + cell(r, "volume") + "|"));
         }
 
+        /// <summary>The lines of &lt;folder&gt;/&lt;name&gt;.txt without blank and comment lines: the header, then one row each.</summary>
+        private string[] DataLines(string name) =>
+            File.ReadAllLines(Path.Combine(folder, name + ".txt")).Where(l => l.Length > 0 && l[0] != '#').ToArray();
+
         /// <summary>The rows of &lt;folder&gt;/&lt;name&gt;.txt that match the call's arguments, as member name/value pairs.</summary>
         private IEnumerable<List<KeyValuePair<string, string>>> Rows(string name, string[] args)
         {
-            string[] lines = File.ReadAllLines(Path.Combine(folder, name + ".txt")).Where(l => l.Length > 0 && l[0] != '#').ToArray();
+            string[] lines = DataLines(name);
             string[] header = lines[0].Split('|');
             foreach (string[] cells in lines.Skip(1).Select(l => l.Split('|')))
                 if (Enumerable.Range(0, header.Length).All(i => !header[i].StartsWith("@arg") || cells[i] == ""

@@ -124,8 +124,9 @@ namespace OmsServer
             symbolFolder = symbolFolder ?? Path.Combine(dataFolder, "download");
             foreach (string file in Directory.Exists(symbolFolder) ? Directory.GetFiles(symbolFolder, "symbol_list_*_1.csv") : new string[0])
             {
-                string[] head = File.ReadLines(file).First().Split(',');
-                Contracts.AddRange(Lines(file).Skip(1).Select(l => l.Split(',')).Where(f => f.Length == head.Length)
+                List<string> lines = Lines(file).ToList();
+                string[] head = lines.First().Split(',');
+                Contracts.AddRange(lines.Skip(1).Select(l => l.Split(',')).Where(f => f.Length == head.Length)
                     .Select(f => head.Zip(f, (h, v) => new { h, v }).ToDictionary(x => x.h, x => x.v.Trim(), StringComparer.OrdinalIgnoreCase)));
             }
         }
