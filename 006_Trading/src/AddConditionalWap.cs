@@ -45,7 +45,10 @@ namespace Trading
             m_WorkspaceNames.AddRange(workspaceNames);
         }
 
-        /// <summary>The exchange's numeric symbol list columns are the fields a condition can test.</summary>
+        /// <summary>
+        /// The exchange's numeric symbol list columns (a number in every row that has a value; the list keeps most
+        /// columns as text) are the fields a condition can test.
+        /// </summary>
         private void cmbExchange_SelectedIndexChanged(object sender, EventArgs e)
         {
             cmbField.Items.Clear();
@@ -54,7 +57,18 @@ namespace Trading
                 return;
             foreach (DataColumn column in dt.Columns)
             {
-                if (column.DataType != typeof(string) && column.DataType != typeof(DateTime) && column.DataType != typeof(bool))
+                bool numeric = false;
+                double number;
+                foreach (DataRow row in dt.Rows)
+                {
+                    string text = Convert.ToString(row[column], CultureInfo.InvariantCulture);
+                    if (text == "")
+                        continue;
+                    numeric = double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
+                    if (!numeric)
+                        break;
+                }
+                if (numeric)
                     cmbField.Items.Add(column.ColumnName);
             }
             if (cmbField.Items.Contains("ClosingRate"))
@@ -87,10 +101,13 @@ namespace Trading
             string field = cmbField.SelectedItem.ToString();
             string strExchange = cmbExchange.SelectedItem.ToString();
             m_CWspCiRecordList.Clear();
-            foreach (DataRow row in dt.Select("[" + field + "] " + cmbOperator.Text + " " + value.ToString(CultureInfo.InvariantCulture)))
+            foreach (DataRow row in dt.Rows)
             {
                 if (m_CWspCiRecordList.Count == MAX_SYMBOLS)
                     break;
+                double cell;
+                if (!double.TryParse(Convert.ToString(row[field], CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out cell) || !Meets(cell, cmbOperator.Text, value))
+                    continue;
                 CiRecord rec = new CiRecord();
                 rec.p_Exchange = strExchange;
                 rec.p_strName = Convert.ToString(row["SecurityCode"]);
@@ -111,6 +128,19 @@ namespace Trading
             ToolLbl = strExchange + " : " + field + " " + cmbOperator.Text + " " + txtValue.Text.Trim();
             bCreated = true;
             Close();
+        }
+
+        /// <summary>The value compared with the condition's number by the chosen operator.</summary>
+        private static bool Meets(double cell, string op, double value)
+        {
+            switch (op)
+            {
+                case ">": return cell > value;
+                case ">=": return cell >= value;
+                case "<": return cell < value;
+                case "<=": return cell <= value;
+                default: return cell == value;
+            }
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

@@ -1170,14 +1170,17 @@ namespace Trading
         }
 
         /// <summary>
-        /// Same registration as above. Then the venue box is set to ALL, the requested type is
-        /// selected when listed, and a load runs.
+        /// Same registration as above. Then the requested type is selected when listed. With the
+        /// plugin's venue box (it holds ALL), ALL is checked and a load runs; without it the
+        /// selection fills the list.
         /// </summary>
         public void InitialSubscribe(string strExg)
         {
             this.pGeneralMsg = GeneralMsg.m_GeneralMsg;
             this.pGeneralMsg.RegisterForm(this);
-            ((CheckBox)cmbCheckVenue.CheckBoxItems["ALL"]).Checked = true;
+            bool venues = cmbCheckVenue.Items.Contains("ALL");
+            if (venues)
+                ((CheckBox)cmbCheckVenue.CheckBoxItems["ALL"]).Checked = true;
 
             if (this.cmbExchange.Items.Count > 1)
             {
@@ -1187,7 +1190,8 @@ namespace Trading
             {
                 this.cmbExchange.SelectedItem = strExg;
             }
-            RefreshClick(); //To open the form with one click
+            if (venues)
+                RefreshClick(); //To open the form with one click
         }
 
         public void UnSubscribe()
@@ -1252,12 +1256,12 @@ namespace Trading
                 this.fgcAnnouncements.Rows = 1;
                 List<MsgStruct> msglist = null;
                 // With the booster on, messages come from FlipBooster; otherwise they come from
-                // GeneralMsg's dictionary. That dictionary's indexer throws if the type has no
-                // list yet.
+                // GeneralMsg's dictionary, where a type with no list (the margin and limit
+                // types) has none to show.
                 if (MdiTrading.m_bEnableBooster)
                     msglist = MdiTrading.m_FlipBooster.messages.GetMessages(this.cmbExchange.SelectedItem.ToString());
-                else
-                    msglist = this.pGeneralMsg.m_msgDictionary[this.cmbExchange.SelectedItem.ToString()];
+                else if (!this.pGeneralMsg.m_msgDictionary.TryGetValue(this.cmbExchange.SelectedItem.ToString(), out msglist))
+                    msglist = new List<MsgStruct>();
 
                 for (int i = 0; i < msglist.Count; i++)
                 {

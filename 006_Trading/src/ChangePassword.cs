@@ -126,7 +126,12 @@ namespace Trading
                 ChangePasswordResponseDTO resp = (ChangePasswordResponseDTO)MdiTrading.ltOMSService.changePassword(req);
                 int code = resp.getDTOHeader().getErrorCode();
                 if (code == 0)
+                {
+                    // The lock screen compares with the login password kept from the login.
+                    if (!transPassword)
+                        MdiTrading.UserDetails.m_Pwd = newPassword;
                     return null;
+                }
                 if (MdiTrading.ErrCodes != null && MdiTrading.ErrCodes.m_Errorcode != null && MdiTrading.ErrCodes.m_Errorcode.ContainsKey(code))
                     return MdiTrading.ErrCodes.m_Errorcode[code];
                 return "Password not changed (" + code + ").";

@@ -27,7 +27,7 @@ namespace Trading
 
         public bool changed;
         public bool b_Logout;
-        public string LockTime;
+        public string LockTime = "";
         public string LoginTopic;
         public string DealerLocation;
         public Dictionary<string, long> m_MsgColorDictionary = new Dictionary<string, long>();

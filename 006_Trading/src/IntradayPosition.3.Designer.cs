@@ -170,7 +170,8 @@ namespace Trading
             {
                 CTimer _s = (CTimer)sender;
                 _s.Stop();
-                if (!this.IsDisposed)
+                // A closed window has no handle left to post to.
+                if (this.IsHandleCreated)
                 {
                     TimerDelegate del = new TimerDelegate(OnTickTimer);
                     this.BeginInvoke(del, new object[] { _s.nTimerID });

@@ -237,10 +237,12 @@ namespace Trading
                 // here. Chat runs through the in-process GTLChat form created below.
                 Processbar1.StartInfo.FileName = AppPath + "\\GTLChat.exe";
 
-                // Only one chat instance exists. While frmchat is set, further clicks do nothing.
+                // Only one chat instance exists. While frmchat is set, further clicks do nothing;
+                // it is cleared when the chat window closes.
                 if (frmchat == null)
                 {
                     frmchat = new GTLChat.GTLChat();
+                    frmchat.FormClosed += delegate { frmchat = null; };
                     // The chat is initialised with the user code, the transaction IP and the log
                     // folder under the application path.
                     frmchat.SetInitialData("FLIP", UserCode, TransactionIP, AppPath + "\\Log", AppPath);
@@ -640,19 +642,19 @@ namespace Trading
             if (URL_Dict.ContainsKey("FlipSpecial"))
             {
                 mnuEntertainment.Checked = !mnuEntertainment.Checked;
-                if (m_StartupFrm == null)
+                if (m_EntertainmentFrm == null)
                 {
-                    m_StartupFrm = new StartupScreen("FlipSpecial", this, false);
-                    m_StartupFrm.BringToFront();
-                    m_StartupFrm.FormClosing += new FormClosingEventHandler(m_Entertainment_FormClosing);
-                    m_StartupFrm.Show(this);
+                    m_EntertainmentFrm = new StartupScreen("FlipSpecial", this, false);
+                    m_EntertainmentFrm.BringToFront();
+                    m_EntertainmentFrm.FormClosing += new FormClosingEventHandler(m_Entertainment_FormClosing);
+                    m_EntertainmentFrm.Show(this);
                 }
             }
          
         }
         private void m_Entertainment_FormClosing(object sender, FormClosingEventArgs e)
         {
-            m_StartupFrm = null;
+            m_EntertainmentFrm = null;
             // This toggles the checkmark instead of clearing it, so it relies on the click having
             // checked it when the form opened.
             mnuEntertainment.Checked = !mnuEntertainment.Checked;

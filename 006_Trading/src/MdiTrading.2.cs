@@ -668,6 +668,14 @@ namespace Trading
 
             #region " Start Loading GUI"
 
+            // Failures while loading saved alerts are ignored, so startup always reaches its end.
+            // Loaded before the UI: the start workspace's watch takes its alerts back as it subscribes.
+            try
+            {
+                frmSaveRestorealert = new Flip_Alert.SaveandRestoreAlerts(this);
+                frmSaveRestorealert.LoadAlertDictionary();                
+            }
+            catch { }
             LoadUI();
 
             setindexevents.WaitOne();
@@ -1187,13 +1195,6 @@ namespace Trading
             SetLicenceMessage();
             LoadMBPFormData();
             LoadMultiMBPFormData();
-            // Failures while loading saved alerts are ignored, so startup always reaches its end.
-            try
-            {
-                frmSaveRestorealert = new Flip_Alert.SaveandRestoreAlerts(this);
-                frmSaveRestorealert.LoadAlertDictionary();                
-            }
-            catch { }
             pLogger.WriteLine(Logging.LogType.Info, "Optimization : stop");
         }
     }

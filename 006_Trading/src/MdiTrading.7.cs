@@ -182,9 +182,8 @@ namespace Trading
 						return;
 					}
 
-					// This is an ordinal, case-sensitive path comparison, so the same file reached
-					// through different casing or a relative path is not caught here.
-					if (fDestination.Equals(fileSource))
+					// The profile file's name is built with backslashes; both names are compared as full paths.
+					if (Path.GetFullPath(fDestination).Equals(Path.GetFullPath(fileSource)))
 					{
 						samefilename = true;
 						MessageBox.Show(resources.GetString("message200"), resources.GetString("message201"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, msgOptions);
@@ -244,7 +243,7 @@ namespace Trading
 					var fileSource = fbd.FileName;
 					var bDestExists = File.Exists(fileSwitch);
 
-					if (fileSource.Equals(fileSwitch))
+					if (Path.GetFullPath(fileSource).Equals(Path.GetFullPath(fileSwitch)))
 					{
 						samefilename = true;
 						MessageBox.Show(resources.GetString("message206"), resources.GetString("message207"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, msgOptions);

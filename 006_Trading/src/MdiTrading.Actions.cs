@@ -25,7 +25,11 @@ namespace Trading
             CreateCustomWorkspace();
         }
 
-        /// <summary>Asks for a new custom workspace (name, style, windows, client) and shows it in a new tab.</summary>
+        /// <summary>
+        /// Asks for a new workspace (type, name, style, windows, client) and shows it in a new tab: a custom or mutual
+        /// fund one under the custom workspace menu, an index one ("EXCHANGE-INDEX", its watch holding the index's
+        /// members) under the index workspace menu.
+        /// </summary>
         public void CreateCustomWorkspace()
         {
             ArrayList names = new ArrayList(m_Workspaces.Keys);
@@ -36,12 +40,19 @@ namespace Trading
             if (!wizard.Create)
                 return;
             Workspace wsp = new Workspace(this, wizard.m_WorkspaceName, wizard.m_wrkSpcStyle);
+            if (wizard.IndexCreate)
+            {
+                wsp.m_bCustomIndex = true;
+                wsp.m_bVenue = wizard.m_Venue;
+                wsp.m_bIndex = wizard.m_IndexName;
+            }
+            wsp.m_bCustomMF = wizard.MFCreate;
             wsp.CreateForms(wizard.m_WorkspaceDetails);
             wsp.setCustomerInfo(wizard.m_CutomerInfo);
-            wsp.m_bCustomWsp = true;
+            wsp.m_bCustomWsp = !wizard.IndexCreate;
             m_Workspaces.Add(wizard.m_WorkspaceName, wsp);
             changed = true;
-            AddWorkspaceItem(mnuCustomWorkspace, wizard.m_WorkspaceName, true);
+            AddWorkspaceItem(wizard.IndexCreate ? mnuIndexWorkspace : mnuCustomWorkspace, wizard.m_WorkspaceName, true);
             CreateNewTab(wizard.m_WorkspaceName);
             wsp.Subscribe();
         }

@@ -196,7 +196,7 @@ namespace Trading
         public ThemesSettings frmThemesSettings;
         public UnlockTerminal uLock;
         public ShortcutKeySetUp shortcutkeysetup;
-        public StartupScreen m_StartupFrm;
+        public StartupScreen m_StartupFrm, m_EntertainmentFrm;
         public frmUserwiseAdminMessageReport ObjAdminReport;
         public frmadminMessage m_adminMessage;
         public frmMessageReports m_MessageReports;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using IBSplash;
@@ -216,7 +217,11 @@ namespace Trading
             m_saveRestore.GetAllWorkSpaces(ref saved);
             if (saved.Count == 0)
                 saved.Add("Professional", WorkSpaceStyle.STYLE_SPLITTER.ToString());
-            foreach (KeyValuePair<string, string> ws in saved)
+            // The tabs come back in their saved order; a workspace without a place in it follows.
+            Dictionary<string, string> tabIndex = new Dictionary<string, string>();
+            m_saveRestore.GetTabindex(ref tabIndex);
+            List<string> tabs = new List<string>(tabIndex.Keys);
+            foreach (KeyValuePair<string, string> ws in saved.OrderBy(w => tabs.Contains(w.Key) ? tabs.IndexOf(w.Key) : tabs.Count))
             {
                 WorkSpaceStyle style;
                 if (!Enum.TryParse(ws.Value, out style))

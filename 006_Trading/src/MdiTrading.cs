@@ -215,6 +215,8 @@ namespace Trading
             Appl_Ion = Icon;
             Arabic = false;
 			m_ConnSettingsReader = new Connection();
+			// The notification choices of Settings.xml (the settings dialog keeps the same list).
+			m_ConnSettingsReader.ReadPopUps(ref PopupStyle);
             this.RightToLeftLayout = false;
 
 			#region Language Support Arabic Menu

@@ -486,7 +486,8 @@ namespace Trading
                 CTimer tmr = (CTimer)sender;
                 tmr.Stop();
 
-                if (this.IsDisposed == false)
+                // A closed window has no handle left to post to.
+                if (this.IsHandleCreated)
                 {
                     TimerDelegate cDel = new TimerDelegate(OnTickTimer);
                     this.BeginInvoke(cDel, new object[] { tmr.nTimerID , m_arStkInHandRecords});
@@ -503,7 +504,8 @@ namespace Trading
                 CTimer tmr = (CTimer)sender;
                 tmr.Stop();
 
-                if (this.IsDisposed == false)
+                // A closed window has no handle left to post to.
+                if (this.IsHandleCreated)
                 {
                     TimerDelegate cDel = new TimerDelegate(OnTickTimer);
                     this.BeginInvoke(cDel, new object[] { tmr.nTimerID, m_arIntradayRecords });

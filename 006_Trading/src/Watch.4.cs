@@ -397,12 +397,17 @@ namespace Trading
                 ResetToPrev_Click(sender, e);
             }
 
-            string symb = fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("symbolMarketAll"));
-            string exg = fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("Exchange"));
-            string styp = fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("instType"));
-            string xpdt = fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("expDate"));
-            string strk = fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("strike"));
-            string optT = fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("optType"));
+            // An empty watch has no current row (Row is -1) to read.
+            string exg = "";
+            if (fgcMarketAll.Row > 0)
+            {
+                string symb = fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("symbolMarketAll"));
+                exg = fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("Exchange"));
+                string styp = fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("instType"));
+                string xpdt = fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("expDate"));
+                string strk = fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("strike"));
+                string optT = fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("optType"));
+            }
 
             if (e.Alt && (e.KeyCode == Keys.A) && !pWrkSpc.m_bConditional && !pWrkSpc.m_bCustomIndex && !pWrkSpc.m_bMyPortfolioWsp
                 && !pWrkSpc.m_Researchwsp && !pWrkSpc.m_bActionWatch)

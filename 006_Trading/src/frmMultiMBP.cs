@@ -39,7 +39,8 @@ namespace Trading
 
         /// <summary>
         /// Shows the row's symbol on both exchanges: the row's own exchange in its pane, the same
-        /// security code on the other exchange in the other pane.
+        /// security code on the other exchange in the other pane (left empty when that exchange
+        /// has no such security).
         /// </summary>
         public void LoadData(CiRecord cirec)
         {
@@ -49,9 +50,10 @@ namespace Trading
             otherRec.p_strName = cirec.p_strName;
             otherRec.p_instType = cirec.p_instType;
             otherRec.p_strSeries = cirec.p_strSeries;
+            Symbol sym = null;
             if (MdiTrading.CurrentExchanges.ContainsKey(other))
             {
-                Symbol sym = MdiTrading.CurrentExchanges[other].GetSymbol(cirec.p_strName);
+                sym = MdiTrading.CurrentExchanges[other].GetSymbol(cirec.p_strName);
                 if (sym != null && sym.Series != null)
                 {
                     otherRec.p_strSeries = sym.Series;
@@ -59,8 +61,10 @@ namespace Trading
             }
             m_NSEMbp.UnSubscribe();
             m_BSEMbp.UnSubscribe();
-            m_NSEMbp.LoadInitialData(other.Equals("BSE") ? cirec : otherRec);
-            m_BSEMbp.LoadInitialData(other.Equals("BSE") ? otherRec : cirec);
+            if (other.Equals("BSE") || sym != null)
+                m_NSEMbp.LoadInitialData(other.Equals("BSE") ? cirec : otherRec);
+            if (other.Equals("NSE") || sym != null)
+                m_BSEMbp.LoadInitialData(other.Equals("BSE") ? otherRec : cirec);
             SetScripcode();
         }
 
