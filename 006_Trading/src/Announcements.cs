@@ -74,6 +74,9 @@ namespace Trading
             this.cmbExchange.Items.Add("All");
             this.TopLevel = false;
             this.anim = new AnimationControl(this);
+            // Not left inside the animation panel (never shown): under Mono a form parented there keeps a window
+            // manager that cannot make it an MDI child (View > Announcements, Order > Order Messages).
+            this.anim.Controls.Remove(this);
             this.m_Exchange = MdiTrading.DefaultExchange;
         }
 

@@ -676,6 +676,7 @@ namespace Trading
                 frmSaveRestorealert.LoadAlertDictionary();                
             }
             catch { }
+            CreatePopUpNotify();
             LoadUI();
 
             setindexevents.WaitOne();

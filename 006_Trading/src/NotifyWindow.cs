@@ -788,14 +788,28 @@ namespace Trading
         }
         #endregion
 
-        #region 	Dll Imports    
-        [DllImport("user32.dll")]
-        protected static extern bool ShowWindow(IntPtr hWnd, int flags);
+        #region 	Window calls
+        // The Win32 ShowWindow and SetWindowPos, done with the form's own calls (user32 is not there under Mono):
+        // the popup shows without taking the focus and stays on top.
+        protected override bool ShowWithoutActivation
+        {
+            get { return true; }
+        }
 
-        [DllImport("user32.dll")]
-        protected static extern bool SetWindowPos(IntPtr hWnd,
+        protected bool ShowWindow(IntPtr hWnd, int flags)
+        {
+            Visible = flags != SW_HIDE;
+            return true;
+        }
+
+        protected bool SetWindowPos(IntPtr hWnd,
         int hWndInsertAfter, int X, int Y, int cx, int cy,
-                uint uFlags);
+                uint uFlags)
+        {
+            TopMost = hWndInsertAfter == HWND_TOPMOST;
+            SetBounds(X, Y, cx, cy);
+            return true;
+        }
         #endregion
 
 
