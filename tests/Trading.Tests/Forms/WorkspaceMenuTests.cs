@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -20,21 +21,24 @@ namespace Trading.Tests.Forms
         private static MdiTrading Started()
         {
             if (started == null)
-            {
-                started = TheProgram.Mdi;
-                // As LoadAll: the field lists, the status bar's time labels, the save-and-restore object made on its
-                // thread, then the UI.
-                started.loadfidEvents = new ManualResetEvent(false);
-                TheProgram.Call(started, "CreateLoadFid");
-                foreach (string label in new[] { "lblTime", "tslblServerTime" })
-                    typeof(MdiTrading).GetField(label, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(started, new ToolStripStatusLabel());
-                started.m_saveRestore = new SaveAndRestore2(started);
-                // The company settings' country (the download centre's: IN) chooses the default workspaces' screens.
-                started.URL_Dict["COUNTRY"] = "IN";
-                MdiTrading.savenrestore2events = new ManualResetEvent(true);
-                TheProgram.Call(started, "LoadUI");
-            }
+                started = Start(TheProgram.Mdi);
             return started;
+        }
+
+        private static MdiTrading Start(MdiTrading mdi)
+        {
+            // As LoadAll: the field lists, the status bar's time labels, the save-and-restore object made on its
+            // thread, then the UI.
+            mdi.loadfidEvents = new ManualResetEvent(false);
+            TheProgram.Call(mdi, "CreateLoadFid");
+            foreach (string label in new[] { "lblTime", "tslblServerTime" })
+                typeof(MdiTrading).GetField(label, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(mdi, new ToolStripStatusLabel());
+            mdi.m_saveRestore = new SaveAndRestore2(mdi);
+            // The company settings' country (the download centre's: IN) chooses the default workspaces' screens.
+            mdi.URL_Dict["COUNTRY"] = "IN";
+            MdiTrading.savenrestore2events = new ManualResetEvent(true);
+            TheProgram.Call(mdi, "LoadUI");
+            return mdi;
         }
 
         private static string[] Tabs(MdiTrading mdi) =>
@@ -110,6 +114,69 @@ namespace Trading.Tests.Forms
             Assert.DoesNotContain("Mine", Tabs(mdi));
             Assert.False(mdi.m_Workspaces.ContainsKey("Mine"));
             Assert.Empty(custom.DropDownItems);
+        }
+
+        // Issue 27: File / Import Workspaces of the profile file itself is refused and leaves the file as it was.
+        [Fact]
+        public void ImportOfTheProfileFileItselfIsRefused()
+        {
+            MdiTrading mdi = Started();
+            string profile = Path.GetFullPath(SaveAndRestore2.m_FileNameSave);
+            bool saved = File.Exists(profile);
+            if (!saved)
+                File.WriteAllText(profile, "saved workspaces");
+            byte[] before = File.ReadAllBytes(profile);
+            int boxes = 0;
+            // The file dialog given the profile file; a question answered Yes the first time (to replace the profile), No after.
+            WithModals(() => TheProgram.Call(mdi, "mnuImport_Click", null, EventArgs.Empty), m =>
+            {
+                Control[] all = m.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).ToArray();
+                Button open = all.OfType<Button>().FirstOrDefault(b => b.Text == "Open");
+                if (open != null)
+                {
+                    all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = profile;
+                    open.PerformClick();
+                    return;
+                }
+                m.DialogResult = boxes++ == 0 ? DialogResult.Yes : DialogResult.No;
+            });
+            try
+            {
+                Assert.Equal(1, boxes);
+                Assert.Equal(before, File.ReadAllBytes(profile));
+            }
+            finally
+            {
+                if (!saved)
+                    File.Delete(profile);
+            }
+        }
+
+        // Issue 27: the tabs come back at start (LoadUI) in their saved order, not in the order the workspaces are saved.
+        [Fact]
+        public void SavedTabsComeBackInTheirOrder()
+        {
+            Workspace active = MdiTrading.m_ActiveWorkSpc;
+            Connection settings = MdiTrading.m_ConnSettingsReader;
+            MdiTrading first = Start(new MdiTrading());
+            string profile = Path.GetFullPath(SaveAndRestore2.m_FileNameSave);
+            try
+            {
+                // Professional's tab moved after Classic's; Professional stays the first workspace saved.
+                TheProgram.Call(first, "mnuClassic_Click", null, EventArgs.Empty);
+                TheProgram.Call(first, "mnuProfessional_Click", null, EventArgs.Empty);
+                TheProgram.Call(first, "mnuProfessional_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "Classic", "Professional" }, Tabs(first));
+                first.SaveWorkSpaces(false, false);
+
+                Assert.Equal(new[] { "Classic", "Professional" }, Tabs(Start(new MdiTrading())));
+            }
+            finally
+            {
+                File.Delete(profile);
+                MdiTrading.m_ActiveWorkSpc = active;
+                MdiTrading.m_ConnSettingsReader = settings;
+            }
         }
     }
 }

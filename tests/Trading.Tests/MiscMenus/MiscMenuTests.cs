@@ -53,6 +53,45 @@ namespace Trading.Tests.MiscMenus
             Assert.Equal("TRADER1", chat.UserCode);
             chat.CloseChat(1);
             Assert.Null(mdi.frmchat);
+
+            // Issue 27: closed by the user, the chat opens again from the menu.
+            TheProgram.Call(mdi, "mnuChat_Click", null, EventArgs.Empty);
+            mdi.frmchat.Close();
+            TheProgram.Call(mdi, "mnuChat_Click", null, EventArgs.Empty);
+            Assert.True(mdi.frmchat.Visible);
+            mdi.frmchat.CloseChat(1);
+        }
+
+        // Issue 27: Help / Flip Special opens its page also after What Is New was opened and hidden again.
+        [Fact]
+        public void FlipSpecialOpensAfterWhatIsNewWasHidden()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            mdi.URL_Dict["FlipSpecial"] = "";
+            TheProgram.Call(mdi, "mnuWhatisNew_Click", null, EventArgs.Empty);
+            TheProgram.Call(mdi, "mnuWhatisNew_Click", null, EventArgs.Empty);
+            TheProgram.Call(mdi, "mnuEntertainment_Click", null, EventArgs.Empty);
+            StartupScreen[] pages = Application.OpenForms.OfType<StartupScreen>().ToArray();
+            Assert.Contains(pages, p => p.Visible && p.Text == "FlipSpecial");
+            foreach (StartupScreen page in pages)
+                page.Close();
+        }
+
+        // Issue 27: an alert popup (the notifier the start builds) shows its message and hides again.
+        [Fact]
+        public void AlertPopupShowsItsMessageAndHidesAgain()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            TheProgram.Call(mdi, "CreatePopUpNotify");
+            MsgStruct alert = new MsgStruct();
+            alert.Msg = " LT Price of INFY is Greater Than 1.00";
+            alert.MsgTitle = "Alert";
+            mdi.ShowPopUpNotify(alert);
+            NotifyWindow popup = TheProgram.Field<NotifyWindow>(mdi, "m_Notifier");
+            Assert.True(popup.Visible);
+            Assert.Equal(alert.Msg, popup.lbl_Text.Text);
+            popup.HideForm();
+            Assert.False(popup.Visible);
         }
 
         // Tools / Shortcut Key Setup: the order window choice saved is the one the dialog (and Buy/Sell) read next time.

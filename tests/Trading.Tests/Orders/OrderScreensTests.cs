@@ -135,5 +135,34 @@ namespace Trading.Tests.Orders
                 MdiTrading.m_bEnableBooster = booster;
             }
         }
+
+        // Issue 27: a price timer of Intraday Position or Portfolio that ends when the window has no handle (closed, or
+        // never shown) posts nothing and shows no error box.
+        [Fact]
+        public void PositionTimers_OfAWindowWithoutHandleShowNoError()
+        {
+            bool booster = MdiTrading.m_bEnableBooster;
+            MdiTrading.m_bEnableBooster = false;
+            List<string> boxes = new List<string>();
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { boxes.Add(m.Text); m.Close(); } };
+            closer.Start();
+            try
+            {
+                using (IntradayPosition intraday = new IntradayPosition(Mdi))
+                    intraday.OnTimer(new CTimer(1, 2000), null);
+                using (PositionFormOld portfolio = new PositionFormOld(Mdi))
+                {
+                    portfolio.OnIntradayTimer(new CTimer(1, 2000), null);
+                    portfolio.OnStkInHandTimer(new CTimer(1, 2000), null);
+                }
+                Assert.Empty(boxes);
+            }
+            finally
+            {
+                closer.Dispose();
+                MdiTrading.m_bEnableBooster = booster;
+            }
+        }
     }
 }

@@ -116,5 +116,22 @@ namespace Trading.Tests.Start
             Assert.Equal(-1, form.LoginStatus);
             Assert.Equal("", form.Controls.Find("txtPassword", true)[0].Text);
         }
+
+        // Issue 27: after File > Change Password the lock screen unlocks with the new password, not the old one.
+        [Fact]
+        public void LockScreenTakesThePasswordChangedAfterLogin()
+        {
+            Enter("TRADER1", "demo123");
+            Assert.Null(new ChangePassword(false, mdi).Change("demo123", "newpass1", "newpass1", false));
+
+            UnlockTerminal lockScreen = new UnlockTerminal();
+            lockScreen.Show();
+            lockScreen.txtPassword.Text = "demo123";
+            ((Button)lockScreen.Controls.Find("btnUnlock", true)[0]).PerformClick();
+            Assert.Equal("Invalid password.", lockScreen.Controls.Find("lblMessage", true)[0].Text);
+            lockScreen.txtPassword.Text = "newpass1";
+            ((Button)lockScreen.Controls.Find("btnUnlock", true)[0]).PerformClick();
+            Assert.True(lockScreen.IsDisposed);
+        }
     }
 }

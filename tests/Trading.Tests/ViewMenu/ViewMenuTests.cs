@@ -1,9 +1,11 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Trading;
+using Trading.Tests.Forms;
 using Trading.Tests.Orders;
 using Xunit;
 
@@ -126,6 +128,60 @@ namespace Trading.Tests.ViewMenu
             finally
             {
                 depth.Close();
+            }
+        }
+
+        // Issue 27: Cross Exchange MBP on a symbol the other venue lacks (TCS is not in the BSE list) shows the NSE
+        // depth and leaves the BSE pane empty.
+        [Fact]
+        public void CrossExchangeMbpLeavesTheOtherVenuesPaneEmptyForASymbolItLacks()
+        {
+            List<string> boxes = ClickWithRow("mnuMultipleMBP_Click", "NSE", "11536");
+            frmMultiMBP depth = (frmMultiMBP)typeof(MdiTrading).GetField("multiMBP", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(session.Mdi);
+            try
+            {
+                Assert.Empty(boxes);
+                Assert.Equal("TCS", TheProgram.Field<FAOMBPForm>(depth, "m_NSEMbp").m_MWrecord.p_strName);
+                Assert.True(string.IsNullOrEmpty(TheProgram.Field<FAOMBPForm>(depth, "m_BSEMbp").m_MWrecord.p_strName));
+            }
+            finally
+            {
+                depth.Close();
+            }
+        }
+
+        // Issue 27: Order > Order Messages opens (without the plug-in's venue box) on the Order messages, and every type
+        // of its list can be chosen, those that keep no message list (Terminal Limit, the margin types) too.
+        [Fact]
+        public void OrderMessagesOpenOnOrderAndEachTypeOfTheListCanBeChosen()
+        {
+            // The message lists as MdiMsgArea.InitialSubscribe starts them (its subscriptions left out).
+            new GeneralMsg(new ArrayList { "All", "Order" }, null);
+            typeof(MdiTrading).GetMethod("mnuordMsgToolStripMnuItm_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(session.Mdi, new object[] { null, EventArgs.Empty });
+            Announcements messages = TheProgram.Field<Announcements>(session.Mdi, "m_OrderAnnouncements");
+            try
+            {
+                ToolStripComboBox types = TheProgram.Field<ToolStripComboBox>(messages, "cmbExchange");
+                Assert.True(messages.Visible);
+                Assert.Equal("Order", types.SelectedItem);
+                foreach (object type in types.Items.Cast<object>().ToArray())
+                    types.SelectedItem = type;
+                Assert.Equal("Terminal Limit", types.SelectedItem);
+            }
+            finally
+            {
+                messages.Close();
+            }
+        }
+
+        // Issue 27: a key pressed in an empty watch (no current row) reads no row.
+        [Fact]
+        public void KeyPressedInAnEmptyWatchReadsNoRow()
+        {
+            using (Watch watch = new Watch(session.Mdi))
+            {
+                watch.SetWorkSpace(MdiTrading.m_ActiveWorkSpc);
+                Assert.Null(Record.Exception(() => watch.Watch_KeyDown(watch, new KeyEventArgs(Keys.Down))));
             }
         }
     }
