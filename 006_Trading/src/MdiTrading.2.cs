@@ -768,6 +768,10 @@ namespace Trading
             pLogger.WriteLine(Logging.LogType.Info, "Optimization : 4.1");
 
             this.Show();
+            // Mono shows an MDI child made visible before its parent was shown (CreateOrderScreens)
+            // and loses the Visible = false that followed; they are hidden again now.
+            m_Smartmain.Visible = false;
+            frmOrderStatus.Visible = false;
 
             pLogger.WriteLine(Logging.LogType.Info, "Optimization : 4.2");
             // The save-and-restore objects started earlier must be ready before the shortcut menu

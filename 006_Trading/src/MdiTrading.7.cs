@@ -875,6 +875,9 @@ namespace Trading
 					sr.LoadFormProperties(frmOrderStatus);
 					frmOrderStatus.FillOrderStatus(curSym, m_strOrderBookFilter);
 					frmOrderStatus.Activate();
+					// Mono maps a hidden MDI child shown again at its old stacking place, and BringToFront does
+					// nothing for the child already first among its siblings: sent back first, it is raised.
+					frmOrderStatus.SendToBack();
 					frmOrderStatus.BringToFront();
 					m_strOrderBookFilter = "ALL";
 				}

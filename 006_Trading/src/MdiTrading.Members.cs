@@ -76,7 +76,7 @@ namespace Trading
         public static int m_MBPXPos;
         public static int m_MBAXPos;
         public static FIDHelper WatchFid, MBPFid, IndexFid, TSFid;
-        public static UpdateMessageArea m_UpdateMessageArea;
+        public static UpdateMessageArea m_UpdateMessageArea = new UpdateMessageArea();
         public static OrderStatus OrdStatus;
         public PositionForm m_Positonfrm;
         public string CorrectVer = "";

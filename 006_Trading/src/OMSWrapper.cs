@@ -1626,7 +1626,8 @@ namespace Trading
                 // user can tell which order was rejected.
                 objmsg.Msg = objmsg.Msg + " " + str_Order;
                 objmsg.Time = MdiTrading.M_ServerTime.ToString("HH:mm:ss");
-                MdiTrading.m_FlipBooster.messages.insertMessage(objmsg);
+                if (MdiTrading.m_bEnableBooster)
+                    MdiTrading.m_FlipBooster.messages.insertMessage(objmsg);
                 // These UI calls run on whichever thread sent the order. Marshalling to the UI
                 // thread is left to SetStausMessage and SetOrderErrorMessage.
                 m_frmMdi.SetStausMessage(objmsg.Msg, System.Drawing.Color.DarkRed);
@@ -1871,7 +1872,8 @@ namespace Trading
                 }
                 objmsg.Msg = objmsg.Msg + " " + str_Order;
                 objmsg.Time = MdiTrading.M_ServerTime.ToString("HH:mm:ss");
-                MdiTrading.m_FlipBooster.messages.insertMessage(objmsg);
+                if (MdiTrading.m_bEnableBooster)
+                    MdiTrading.m_FlipBooster.messages.insertMessage(objmsg);
                 m_frmMdi.SetStausMessage(objmsg.Msg, System.Drawing.Color.DarkRed);
                 m_frmMdi.SetOrderErrorMessage(Msg + "\n" + str_Order);
 

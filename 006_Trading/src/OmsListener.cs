@@ -85,12 +85,16 @@ namespace Trading
                                 // SetOrderStaus is called.
                                 if (m_OrdStatus != null)
                                 {
-                                    // The booster receives the reply when it is enabled and the
-                                    // order status is not 11. Order type 34 is always sent, even
-                                    // with the booster disabled.
-                                    if ((MdiTrading.m_bEnableBooster && objOrderStDTO.getOrderStatus() != 11) || OrderType == 34)// Sets the Order Update et to Booster
+                                    // When enabled, the booster receives the reply if the order
+                                    // status is not 11 or the order type is 34. With the booster
+                                    // off, the listener feeds the open order book itself.
+                                    if (MdiTrading.m_bEnableBooster && (objOrderStDTO.getOrderStatus() != 11 || OrderType == 34))// Sets the Order Update et to Booster
                                     {
                                         MdiTrading.m_FlipBooster.orderStatus.Update((OMSDTO)objOrderStDTO);
+                                    }
+                                    else if (!MdiTrading.m_bEnableBooster)
+                                    {
+                                        QueueInfoProcessor(objOrderStDTO);
                                     }
                                     if (ProductType == 20)
                                     {
@@ -276,11 +280,15 @@ namespace Trading
                             {
                                 if (m_OrdStatus != null)
                                 {
-                                    // Same booster rule as the equity path, but here the
-                                    // always-forwarded order type is 1.
-                                    if ((MdiTrading.m_bEnableBooster && (objOrderStDTO.getOrderStatus() != 11)) || (OrderType == 1))
+                                    // Same booster rule as the equity path, but here the order
+                                    // type sent whatever its status is 1.
+                                    if (MdiTrading.m_bEnableBooster && ((objOrderStDTO.getOrderStatus() != 11) || (OrderType == 1)))
                                     {
                                         MdiTrading.m_FlipBooster.orderStatus.Update((OMSDTO)objOrderStDTO);
+                                    }
+                                    else if (!MdiTrading.m_bEnableBooster)
+                                    {
+                                        QueueInfoProcessor(objOrderStDTO);
                                     }
                                     MdiTrading.OrdStatus.UpdateOrderBookInfo(objOrderStDTO);
                                 }

@@ -233,7 +233,7 @@ namespace Trading
         private long m_OrderElaspedTime;
         
         [XmlElement("TransactionPassword")]
-        private string m_TransactionPassword;
+        private string m_TransactionPassword = "";
         
         [XmlElement("orderConditions ")]    
         [XmlElement("SEQUENCEID")]

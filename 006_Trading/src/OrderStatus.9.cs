@@ -352,7 +352,8 @@ namespace Trading
 
                 // The message is stamped with the server time, not local time.
                 pData.Time = MdiTrading.M_ServerTime.ToString("HH:mm:ss");
-                MdiTrading.m_FlipBooster.messages.insertMessage(pData);
+                if (MdiTrading.m_bEnableBooster)
+                    MdiTrading.m_FlipBooster.messages.insertMessage(pData);
 
                 frmMdi.SetStausMessage(sMessage + " " + sProductDetails, Color.DarkRed);
 

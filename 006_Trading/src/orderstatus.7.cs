@@ -388,6 +388,13 @@ namespace Trading
 
         public void UpdateOrderBookInfo(OrderInfo Ordinfo)
         {
+            // A reply from the order listener's thread is applied on the window's thread, after the
+            // replies before it: the row a reply looks up is then already added by the one before.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<OrderInfo>(UpdateOrderBookInfo), Ordinfo);
+                return;
+            }
             try
             {
                 #region OPenORderFill

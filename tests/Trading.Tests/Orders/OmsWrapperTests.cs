@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using C1.Win.C1FlexGrid.Classic;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.Report.Request;
 using OMSMessagingAPI.Messages.Report.Response;
@@ -122,6 +123,61 @@ namespace Trading.Tests.Orders
 
             Assert.Equal(OmsServer.Server.NOT_OPEN, code);
             Assert.Equal(OmsServer.Server.EXE, order.Status);
+        }
+
+        // Issue 21: with the local cache off (Settings.xml without LocalDB) the listener feeds the open order book itself:
+        // an order the market does not reach stays open, one that executes moves to the completed grid in its venue colour.
+        [Fact]
+        public void OrderRepliesReachTheOpenOrderBook()
+        {
+            OrderStatus shown = MdiTrading.frmOrderStatus;
+            // As the start makes the listener's book and the user opens Order Status.
+            session.Mdi.CreateOmsListener();
+            OrderStatus book = MdiTrading.frmOrderStatus = new OrderStatus(session.Mdi);
+            try
+            {
+                long open = Send(Order(true, "10", "90"), OmsServer.Server.CONF).TransID, done = Send(Order(true, "7", "110"), OmsServer.Server.EXE).TransID;
+                C1FlexGridClassic openGrid = Forms.TheProgram.Field<C1FlexGridClassic>(book, "fgcOrderStatus"), doneGrid = Forms.TheProgram.Field<C1FlexGridClassic>(book, "fgcExecOrderStatus");
+                Func<C1FlexGridClassic, long, int> row = (g, id) => Enumerable.Range(1, g.Rows - 1).FirstOrDefault(r => Convert.ToString(g.GetData(r, "transNO")) == id.ToString());
+                for (int i = 0; i < 100 && (row(openGrid, open) == 0 || row(doneGrid, done) == 0); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                Assert.Equal("CONF", openGrid.GetData(row(openGrid, open), "status").ToString());
+                Assert.Equal(0, row(openGrid, done));
+                Assert.Equal("EXE", doneGrid.GetData(row(doneGrid, done), "status").ToString());
+                Assert.Equal(book.btnColorNseBuy, doneGrid.get_Cell(CellPropertySettings.flexcpBackColor, row(doneGrid, done), 0));
+            }
+            finally
+            {
+                MdiTrading.frmOrderStatus = shown;
+            }
+        }
+
+        // Issue 21: Panic SquareOff's order (PanicSquareoff.btnSubmit_Click) carries no transaction password; it reaches the
+        // order server.
+        [Fact]
+        public void AnOrderWithoutTransactionPasswordIsSent()
+        {
+            OrderInfo info = new OrderInfo();
+            info.SetGetOrdering_client_id = info.SetGetOrdering_User_id = info.SetGetLogin_id = MdiTrading.UserDetails.m_UserCode;
+            info.SetGetProduct_type = "CASH";
+            info.SetGetExchange = "NSE";
+            info.SetGetScripCode = "2885";
+            info.SetGetLookup_symbol = "RELIANCE";
+            info.SetGetSeries = "EQ";
+            info.SetGetQty = 2;
+            info.SetGetPrice_cond = OMSMessagingAPI.Messages.FieldType.PriceConditionValue.MKT;
+            info.SetGetClient_type = "CLI";
+            info.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.CM;
+            info.SetGetTime_cond = OMSMessagingAPI.Messages.FieldType.MarketPhaseValue.DAY;
+            info.SetGetSendOrderType = 1;
+            info.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.SELL;
+
+            OmsServer.Order order = Send(info, OmsServer.Server.EXE);
+
+            Assert.Equal(new[] { "RELIANCE", "2", "2" }, new[] { "SecurityCode", "Qty", "BuySell" }.Select(order.S));
         }
     }
 }
