@@ -21,7 +21,8 @@ namespace FEAPI
     ///           "UPD 1.NSE.6.3 76=1.NSE.6.3|10=101.25|7=101.20;101.15|9=101.30;101.35|22=10:15:02"
     /// Values take their type from the definition file (config\FIELDS.DEF, lines "fid TAB NAME TAB TYPE"):
     /// NUMERIC and SIGNEDNUMERIC give double ('.' decimal point), INTEGER int, LONGINTEGER long, any other
-    /// type or an undefined fid a string. The program drops updates whose field 76 (RIC) differs from
+    /// type or an undefined fid a string, percent-decoded (a text value holding '|', ';', '%' or a line break, such as a
+    /// research message, is sent percent-encoded). The program drops updates whose field 76 (RIC) differs from
     /// the subject, so the server sends 76=&lt;subject&gt; in each update.
     /// </summary>
     public class Session
@@ -210,7 +211,7 @@ namespace FEAPI
                 case "SIGNEDNUMERIC": return double.Parse(value, CultureInfo.InvariantCulture);
                 case "INTEGER": return int.Parse(value, CultureInfo.InvariantCulture);
                 case "LONGINTEGER": return long.Parse(value, CultureInfo.InvariantCulture);
-                default: return value;
+                default: return Uri.UnescapeDataString(value);
             }
         }
 

@@ -122,6 +122,16 @@ namespace MarketDataServer
             }
         }
 
+        /// <summary>Sends the update line to the sessions that subscribe the subject.</summary>
+        public void Publish(string subject, string line)
+        {
+            Peer[] all;
+            lock (peers) all = peers.ToArray();
+            foreach (Peer p in all)
+                lock (p)
+                    if (p.Subjects.Contains(subject)) Send(p, line);
+        }
+
         private static void Send(Peer peer, string line)
         {
             if (line == null) return;
@@ -138,7 +148,7 @@ namespace MarketDataServer
 
     public static class Program
     {
-        /// <summary>MarketDataServer.exe [address, default 127.0.0.1:7600] [symbol file folder, default data/download beside the exe] [the program's Exchanges.xml, default none (subjects name the exchange)] [seed, default 1] [step in ms, default 1000]; "" takes the default</summary>
+        /// <summary>MarketDataServer.exe [address, default 127.0.0.1:7600] [symbol file folder, default data/download beside the exe] [the program's Exchanges.xml, default none (subjects name the exchange)] [seed, default 1] [step in ms, default 1000] [message broker whose research messages it relays, default none]; "" takes the default</summary>
         public static void Main(string[] args)
         {
             Func<int, string> arg = i => args.Length > i && args[i] != "" ? args[i] : null;
@@ -148,6 +158,11 @@ namespace MarketDataServer
             Server server = new Server(market, new IPEndPoint(IPAddress.Parse(address[0]), int.Parse(address[1])), int.Parse(arg(4) ?? "1000"));
             server.Start();
             Console.WriteLine("Market data server on " + address[0] + ":" + server.Port + ", symbols from " + folder);
+            if (arg(5) != null)
+            {
+                try { Research.Relay(server, arg(5)); }
+                catch (Apache.NMS.NMSException e) { Console.Error.WriteLine("MarketDataServer: no broker, research messages are not relayed: " + e.Message); }
+            }
             Thread.Sleep(Timeout.Infinite);
         }
     }

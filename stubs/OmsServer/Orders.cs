@@ -242,6 +242,7 @@ namespace OmsServer
             if (message != null) s.setErrorMessage(message);
             o.Log.Add(Reports.OrderRow(o, message));
             Send(s, o.User, o.Client);
+            PublishStatus(o, status, t, message);
         }
 
         /// <summary>Queues the DTO for the login topics of the users, kept with each user's pushed messages.</summary>

@@ -23,13 +23,17 @@ namespace Trading.Tests.Forms
         public static void Call(object o, string name, params object[] args) =>
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
 
+        /// <summary>Application.StartupPath becomes the tests' folder (Trading.exe and config\ beside them).</summary>
+        public static void StartupBesideTests() =>
+            mono_runtime_set_main_args(1, new[] { Marshal.StringToHGlobalAnsi(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Trading.exe")) });
+
         public static MdiTrading Mdi
         {
             get
             {
                 if (mdi == null)
                 {
-                    mono_runtime_set_main_args(1, new[] { Marshal.StringToHGlobalAnsi(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Trading.exe")) });
+                    StartupBesideTests();
                     mdi = new MdiTrading();
                     // As LoginForm.SetSession after a login (the per-user files are named by the user code).
                     MdiTrading.loginID = "TRADER1";

@@ -1,17 +1,20 @@
 using System;
-using System.Collections.Concurrent;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using Apache.NMS;
+using FEAPI;
+using MarketDataServer;
+using Trading.Tests.FEAPITests;
 using Xunit;
 
 namespace Trading.Tests.Messaging
 {
     public class MessageTransporterTests
     {
-        /// <summary>Runs the NmsBroker stand-in in this process on a free port; returns the port once it listens.</summary>
+        /// <summary>The NmsBroker stand-in, run once in this process on a free port (the program's transporter is one per process).</summary>
+        public static readonly Lazy<int> Broker = new Lazy<int>(StartBroker);
+
         static int StartBroker()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -28,25 +31,42 @@ namespace Trading.Tests.Messaging
             throw new TimeoutException("NmsBroker did not start");
         }
 
-        // The admin message screen broadcasts a tip on SERVER.RESPONSE through the program's transporter, which
-        // connects to the broker at the order server address (TransactionIP); the broker hands it to the topic's subscriber.
+        // The Research Messenger broadcasts a tip on SERVER.RESPONSE through the program's transporter, which connects to
+        // the broker at the order server address (TransactionIP); the market data server relays a cash tip to the market
+        // pointer record 1.0.0.1 (the ALERT record CM of the message screens), its '|' fields intact.
         [Fact]
-        public void TipPublishedOnATopicReachesItsSubscriber()
+        public void ResearchTipReachesTheCashMarketPointerRecord()
         {
-            MdiTrading.TransactionIP = "tcp://127.0.0.1:" + StartBroker();
+            string broker = "tcp://127.0.0.1:" + Broker.Value, tip = "TRADER1 says: Buy RELIANCE above 2460; target 2500|7";
+            MdiTrading.TransactionIP = broker;
             MessageTransporter transporter = MessageTransporter.GetInstance;
             Assert.True(transporter.b_Connected);
-            // A subscriber on the program's shared session, as its own listeners subscribe (SubscribeAllOrderMessages).
-            IMessageConsumer subscriber = transporter.MDSsession.CreateConsumer(transporter.MDSsession.GetTopic("SERVER.RESPONSE"));
-            BlockingCollection<IMessage> received = new BlockingCollection<IMessage>();
-            subscriber.Listener += received.Add;
-
-            transporter.MDsActiveMqRequestReplay("SERVER.RESPONSE", "Results at 4 pm", "CASH");
-
-            Assert.True(received.TryTake(out IMessage tip, 5000));
-            Assert.Equal("Results at 4 pm", tip.Properties.GetString("PASSTOALL"));
-            Assert.Equal("0.1", tip.Properties.GetString("SEND_SUBJECT"));
-            Assert.Equal("TIP", tip.Properties.GetString("TYPE"));
+            Server server = new Server(new Market(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"), 7), new IPEndPoint(IPAddress.Loopback, 0), 60000);
+            server.Start();
+            Research.Relay(server, broker);
+            try
+            {
+                SessionTests.Open(server.Port).Connect();
+                using (SessionTests.WatchForm screen = new SessionTests.WatchForm())
+                {
+                    SessionTests.Row("1.0.0.1", screen, out RecordUpdater updater);
+                    updater.Subscribe();
+                    // Sent again until the relay and the record have subscribed (a tip before that reaches no one).
+                    Tuple<CiRecord, System.Collections.Generic.Dictionary<int, object>> push = null;
+                    for (int i = 0; i < 20 && push == null; i++)
+                    {
+                        transporter.MDsActiveMqRequestReplay("SERVER.RESPONSE", tip, "CASH");
+                        screen.Pushed.TryTake(out push, 250);
+                    }
+                    Assert.NotNull(push);
+                    Assert.Equal(tip, push.Item2[36]);
+                }
+            }
+            finally
+            {
+                server.Stop();
+                SessionManager.getInstance().RemoveSession("DRABEVO");
+            }
         }
     }
 }

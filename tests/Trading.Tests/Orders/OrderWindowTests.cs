@@ -37,6 +37,8 @@ namespace Trading.Tests.Orders
             Store = new OmsServer.Store(data, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"));
             server = new OmsServer.Server("tcp:127.0.0.1:" + Daemon.Port, new[] { "OMS.AS.REQ", "OMS.ORD.NEW", "OMS.ORD.CNCL", "OMS.RPT.REQ", "OMS.RECT.REQ" },
                 Store, new OmsServer.Prices("127.0.0.1", ((IPEndPoint)mds.LocalEndpoint).Port), "OMS.LOGIN.{0}", "OMS.SESSION.{0}", "OMS.ORD.OFFLINE");
+            // It publishes on the broker the program's broker screens subscribe (the RMS log, the order message log).
+            server.ConnectBroker("tcp://127.0.0.1:" + Messaging.MessageTransporterTests.Broker.Value);
 
             // The program's windows are made on a thread of their own that then ends, so what the program posts to its
             // main window from other threads (the order server's rejections in message boxes) is never shown here.
@@ -52,11 +54,13 @@ namespace Trading.Tests.Orders
         private void Start()
         {
             Mdi = new MdiTrading();
-            // The settings' order server is this test's daemon (the connection settings screen edits the same table).
+            // The settings' order server is this test's daemon (the connection settings screen edits the same table), over
+            // Rendezvous: the shipped settings (ActiveMq) reach it over the default daemon.
             Connection conn = MdiTrading.m_ConnSettingsReader;
             ServerType settings = conn.m_ServerSettings[conn.ActiveConnType];
             settings.m_transip = settings.m_SecondaryTransIP = "tcp:127.0.0.1:" + Daemon.Port;
             conn.m_ServerSettings[conn.ActiveConnType] = settings;
+            conn.m_MessagingService = "Rv";
             MdiTrading.ltOMSService = null;
             // As doLogin: the exchanges of Exchanges.xml.
             conn.ReadAllExchanges(ref MdiTrading.AllExglist);

@@ -12,7 +12,7 @@ namespace Trading.Tests.Start
 {
     /// <summary>
     /// The program's LoginForm, clicked as a user does, over RvDaemon and the order server stand-in (users of
-    /// stubs/data/oms_users.txt) with the program's config\ (its TransactionIP pointed at this test's daemon).
+    /// stubs/data/oms_users.txt) with the program's config\ (its TransactionIP pointed at this test's daemon, over Rendezvous).
     /// </summary>
     [Collection("OMS transporter")]
     public class LoginTests : IDisposable
@@ -45,6 +45,8 @@ namespace Trading.Tests.Start
             ServerType st = conn.m_ServerSettings[conn.ActiveConnType];
             st.m_transip = "tcp:127.0.0.1:" + daemon.Port;
             conn.m_ServerSettings[conn.ActiveConnType] = st;
+            // The shipped settings reach the order server over the default daemon (ActiveMq); this one is on a free port.
+            conn.m_MessagingService = "Rv";
             MdiTrading.ltOMSService = null;
             form = new LoginForm(mdi);
             form.Show();
