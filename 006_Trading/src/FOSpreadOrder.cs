@@ -899,7 +899,7 @@ namespace Trading
                     // multileg order, leg 1 first.
                     if (m_ModifyOrder)
                         nRet = m_Order.SendModifyOrder(m_OrdInfoLeg1);
-                        else nRet = m_Order.SendMultilegOrder(m_Lst);
+                        else nRet = m_Order.SendMultilegOrder(m_Lst, m_OrdInfoLeg1.SetGetTime_cond.ToString(), cmbSymbolLeg1.Text.Trim());
                                              
 
                     // The window closes only on a zero return. Any other value leaves the form
@@ -1058,20 +1058,20 @@ namespace Trading
                         // or the screen will show a different side than the one sent.
                         if (rdbtnBuy.Checked)
                         {
-                            newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Sell;
-                            newOrdInfo2.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Buy;
+                            newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.SELL;
+                            newOrdInfo2.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.BUY;
                         }
                         else if (rdbtnSell.Checked)
                         {
-                            newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Buy;
-                            newOrdInfo2.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Sell;
+                            newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.BUY;
+                            newOrdInfo2.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.SELL;
                         }
                         newOrdInfo.SetGetLogin_id = MdiTrading.loginID;
                         newOrdInfo2.SetGetLogin_id = MdiTrading.loginID;
                         newOrdInfo.SetGetExchange = Exchange;
                         newOrdInfo2.SetGetExchange = Exchange;
-                        newOrdInfo.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.NormalOrder;
-                        newOrdInfo2.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.NormalOrder;
+                        newOrdInfo.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.FAO;
+                        newOrdInfo2.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.FAO;
                         
                         newOrdInfo.SetGetQty = txtQtyLeg1.Text;
                         newOrdInfo2.SetGetQty = txtQtyLeg2.Text;
@@ -1091,21 +1091,21 @@ namespace Trading
                         newOrdInfo.SetGetOrdering_client_id = txtClientIdLeg1.Text.Trim();
                         newOrdInfo2.SetGetOrdering_client_id = txtClientIdLeg2.Text.Trim();
                         // A role ID of 60 or above routes both legs through the dealer channel.
-                        // Lower IDs use the mutual-fund channel. A role ID that does not parse
+                        // Lower IDs use the terminal's own channel. A role ID that does not parse
                         // throws, and the catch below turns that into a silent false.
                         if (Int32.Parse(MdiTrading.UserDetails.SetGetRoleID) >= 60)
                         {
-                            newOrdInfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.DealerOrders;
-                            newOrdInfo2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.DealerOrders;
+                            newOrdInfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_CC;
+                            newOrdInfo2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_CC;
                         }
                         else
                         {
-                            newOrdInfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.MutualFundOrders;
-                            newOrdInfo2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.MutualFundOrders;
+                            newOrdInfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_THICK_TRD;
+                            newOrdInfo2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_THICK_TRD;
 
                         }
-                        newOrdInfo.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.FutureAndOption;
-                        newOrdInfo2.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.FutureAndOption;
+                        newOrdInfo.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.FO;
+                        newOrdInfo2.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.FO;
                         newOrdInfo.SetGetLegNo = 1;
                         newOrdInfo2.SetGetLegNo = 2;
                         
@@ -1127,21 +1127,21 @@ namespace Trading
                         string strDate = cmbDateLeg1.Text.ToString().Trim();
                         string strDateLeg2 = cmbDateLeg2.Text.ToString().Trim();
                         
-                        newOrdInfo.SetGetOrderSubType = OMSMessagingAPI.Messages.FieldType.OrderSubTypeValue.OptionSpreadOrderTypeValue;
-                        newOrdInfo2.SetGetOrderSubType = OMSMessagingAPI.Messages.FieldType.OrderSubTypeValue.OptionSpreadOrderTypeValue;
+                        newOrdInfo.SetGetOrderSubType = OMSMessagingAPI.Messages.FieldType.OrderSubTypeValue.SPREAD;
+                        newOrdInfo2.SetGetOrderSubType = OMSMessagingAPI.Messages.FieldType.OrderSubTypeValue.SPREAD;
       
 
                         if (!m_ModifyOrder)
                         {
-                            newOrdInfo.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.New;
-                            newOrdInfo2.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.New;
+                            newOrdInfo.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.NEW_ORDER;
+                            newOrdInfo2.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.NEW_ORDER;
 
                         }
                         else
                         {
 
-                            newOrdInfo.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.Modify;
-                            newOrdInfo2.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.Modify;
+                            newOrdInfo.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.MODIFY_ORDER;
+                            newOrdInfo2.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.MODIFY_ORDER;
 
                         }
 

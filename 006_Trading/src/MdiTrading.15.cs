@@ -320,6 +320,62 @@ namespace Trading
             OrderfrmNCDEXSpread.Visible = false;
         }
 
+        public void OrderfrmFOSpread_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            OrderfrmFOSpread.Visible = false;
+        }
+
+        public void OrderfrmnsecdSpread_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            OrderfrmnsecdSpread.Visible = false;
+        }
+
+        public void m_OnlineOrderNSE_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            m_OnlineOrderNSE.Visible = false;
+        }
+
+        public void m_OnlineOrderNSEFO_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            m_OnlineOrderNSEFO.Visible = false;
+        }
+
+        public void m_OnlineOrderNSECD_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            m_OnlineOrderNSECD.Visible = false;
+        }
+
+        public void m_OnlineOrderBSE_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            m_OnlineOrderBSE.Visible = false;
+        }
+
+        /// <summary>
+        /// A reply on the CRM service (CRMRequest.SubscribeToCRMService): a credit ("21") or HNI reply, read as 011 reads
+        /// the order server's risk replies, goes to the credit request window as the order listener's credit replies do.
+        /// </summary>
+        public void CRMListener_MessageReceived(object listener, TIBCO.Rendezvous.MessageReceivedEventArgs messageReceivedEventArgs)
+        {
+            try
+            {
+                TIBCO.Rendezvous.Message message = messageReceivedEventArgs.Message;
+                OMSMessagingAPI.Util.JMSMessageOMSDTOMapper mapper = OMSMessagingAPI.Util.JMSMessageOMSDTOMapper.getInstance();
+                Hashtable crMap = message.GetField("D").Value.ToString().Replace('\0', ' ').Trim().Equals("21") ? mapper.getCRResponse(message) : mapper.getHNIResponse(message);
+                if (m_CreditReq != null)
+                    m_CreditReq.SetCreditApprove(crMap);
+            }
+            catch (Exception ex)
+            {
+                pLogger.WriteLine(Logging.LogType.Error, "CRMListener_MessageReceived : " + ex.Message);
+            }
+        }
+
+        /// <summary>A share request message (CRMRequest.SubscribeToSRMessage): no share request window is kept, so it is logged.</summary>
+        public void SRListener_MessageReceived(object listener, TIBCO.Rendezvous.MessageReceivedEventArgs messageReceivedEventArgs)
+        {
+            pLogger.WriteLine(Logging.LogType.Info, "Share request message on " + messageReceivedEventArgs.Message.SendSubject);
+        }
+
         private void mnuAdminMessageReport_Click_1(object sender, System.EventArgs e)
         {
                if (m_ActiveWorkSpc.GetName().StartsWith("Start Page") || m_ActiveWorkSpc.GetName().StartsWith("Customer Care")

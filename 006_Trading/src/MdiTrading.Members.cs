@@ -150,6 +150,12 @@ namespace Trading
         public OrderOman OrderfrmMSM;
         public OrderTadawul OrderfrmTadawul;
         public SpreadOrderNCDEX OrderfrmNCDEXSpread;
+        public FOSpreadOrder OrderfrmFOSpread;
+        public SpreadOrderNSECD OrderfrmnsecdSpread;
+        public OnlineClientReports.OnlineOrderNSE m_OnlineOrderNSE;
+        public OnlineClientReports.OnlineOrderNSEFO m_OnlineOrderNSEFO;
+        public OnlineClientReports.OnlineOrderNSECD m_OnlineOrderNSECD;
+        public OnlineClientReports.OnlineOrderBSE m_OnlineOrderBSE;
         public NseNseFO OrderfrmNseNseFo;
         public NseBse OrderfrmNseBse;
         public OneTouch.OneTouchOrder OrderfrmOneTouch;

@@ -1448,7 +1448,7 @@ namespace Trading
                     }
                     else
                     {
-                        m_Status = m_Order.SendMultilegOrder(manyOrderInfo);
+                        m_Status = m_Order.SendMultilegOrder(manyOrderInfo, m_OrdInfoLeg1.SetGetTime_cond.ToString(), cmbSymbolLeg1.Text.Trim());
                     }
                     if (m_Status == 0)
                     {
@@ -1592,21 +1592,21 @@ namespace Trading
                     string strSym2 = cmbSymbolLeg2.Text.ToString().ToUpper().Trim();
                     if (rdbtnBuy.Checked)
                     {
-                        newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Sell;
-                        newOrdInfo2.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Buy;
+                        newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.SELL;
+                        newOrdInfo2.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.BUY;
                     }
                     else if (rdbtnSell.Checked)
                     {
-                        newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Buy;
-                        newOrdInfo2.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Sell;
+                        newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.BUY;
+                        newOrdInfo2.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.SELL;
                     }
                     newOrdInfo.SetGetLogin_id = MdiTrading.loginID;
                     newOrdInfo2.SetGetLogin_id = MdiTrading.loginID;
                     newOrdInfo.SetGetExchange = Exchange;
                     newOrdInfo2.SetGetExchange = Exchange;
 
-                    newOrdInfo.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.Intraday;
-                    newOrdInfo2.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.Intraday;
+                    newOrdInfo.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.FAOINTRADAY;
+                    newOrdInfo2.SetGetProduct_type = OMSMessagingAPI.Messages.FieldType.ProductTypeValue.FAOINTRADAY;
 
                     newOrdInfo.SetGetQty = txtQtyLeg1.Text;
                     newOrdInfo2.SetGetQty = txtQtyLeg2.Text;
@@ -1630,13 +1630,13 @@ namespace Trading
 
                     if (Int32.Parse(MdiTrading.UserDetails.SetGetRoleID) >= 60)
                     {
-                        newOrdInfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.Direct;
-                        newOrdInfo2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.Direct;
+                        newOrdInfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_THICK_TRD;
+                        newOrdInfo2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_THICK_TRD;
                     }
                     else
                     {
-                        newOrdInfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.Dealer;
-                        newOrdInfo2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.Dealer;
+                        newOrdInfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_CC;
+                        newOrdInfo2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_CC;
                     }
 
                     # region FO related
@@ -1661,18 +1661,18 @@ namespace Trading
                     string strExpDate = cmbDateLeg1.Text.ToString().Trim();
                     string strExpDate2 = cmbDateLeg2.Text.ToString().Trim();
 
-                    newOrdInfo.SetGetOrderSubType = OMSMessagingAPI.Messages.FieldType.OrderSubTypeValue.SpreadOrders;
-                    newOrdInfo2.SetGetOrderSubType = OMSMessagingAPI.Messages.FieldType.OrderSubTypeValue.SpreadOrders;
+                    newOrdInfo.SetGetOrderSubType = OMSMessagingAPI.Messages.FieldType.OrderSubTypeValue.SPREAD;
+                    newOrdInfo2.SetGetOrderSubType = OMSMessagingAPI.Messages.FieldType.OrderSubTypeValue.SPREAD;
 
                     if (m_ModifyOrder == false)
                     {
-                        newOrdInfo.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.GroupSpreadOrder;
-                        newOrdInfo2.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.GroupSpreadOrder;
+                        newOrdInfo.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.SPREAD_NEW_ORDER;
+                        newOrdInfo2.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.SPREAD_NEW_ORDER;
                     }
                     else
                     {
-                        newOrdInfo.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.GroupSpreadOrderModify;
-                        newOrdInfo2.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.GroupSpreadOrderModify;
+                        newOrdInfo.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.SPREAD_MODIFY_ORDER;
+                        newOrdInfo2.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.SPREAD_MODIFY_ORDER;
                     }
 
 

@@ -771,7 +771,7 @@ namespace OnlineClientReports
                     // saved order.
                     newOrdInfo.SetGetRemarks = txtClientID.Text;
                     newOrdInfo.SetGetChannel = "TMOLTRD";
-                    newOrdInfo.SetGetSegment = FieldType.SegmentValue.CASH;
+                    newOrdInfo.SetGetSegment = FieldType.SegmentValue.CM;
                     newOrdInfo.SetGetOnlineOrderType = true; 
 
                     SelectedSymbol selContract = new SelectedSymbol();

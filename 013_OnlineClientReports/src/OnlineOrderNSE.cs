@@ -1153,7 +1153,7 @@ namespace OnlineClientReports
 
             bool ioc = false;
             String strIoC = a_OrdInfo.SetGetbIOC.ToString();
-            if (strIoC.Equals(OMSMessagingAPI.Messages.FieldType.IocValues.IOC.ToString())) ioc = true;
+            if (strIoC.Equals(OMSMessagingAPI.Messages.FieldType.IocValues.Yes.ToString())) ioc = true;
             this.chkIOC.Checked = ioc;
 
             if (a_OrdInfo.SetGetClient_type != null)
@@ -1549,23 +1549,23 @@ namespace OnlineClientReports
                     String strseries = cmbSeries.Text.ToString().ToUpper().Trim();
                     if (this.rdbtnBuy.Checked)
                     {
-                        newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Buy;
+                        newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.BUY;
                     }
                     if (this.rdbtnSell.Checked)
                     {
-                        newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Sell;
+                        newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.SELL;
                     }
                     newOrdInfo.SetGetExchange = "NSE";
                     // Buy to cover and short sell go out as Buy and Sell, told apart by OpenClose
                     // 1 and 2. Plain buy and sell leave OpenClose at its default.
                     if (rdbtnBuyToCover.Checked)
                     {
-                        newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Buy;
+                        newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.BUY;
                         newOrdInfo.SetGetOpenClose = 1;
                     }
                     else if(rdbtnShortSell.Checked)
                     {
-                        newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.Sell;
+                        newOrdInfo.SetGetBuy_sell = OMSMessagingAPI.Messages.FieldType.BuySellValues.SELL;
                         newOrdInfo.SetGetOpenClose = 2;
                     }
                     newOrdInfo.SetGetProduct_type = this.cmbProduct.SelectedValue.ToString().ToUpper().Trim();
@@ -1587,7 +1587,7 @@ namespace OnlineClientReports
                     newOrdInfo.SetGetTime_cond = this.cmbTimeCond.SelectedItem.ToString().ToUpper().Trim();
                     newOrdInfo.SetGetRemarks = txtRemarks.Text;
                     newOrdInfo.SetGetChannel = "TMOLTRD";
-                    newOrdInfo.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.Cash;
+                    newOrdInfo.SetGetSegment = OMSMessagingAPI.Messages.FieldType.SegmentValue.CM;
                     newOrdInfo.SetGetOnlineOrderType = true;
 
                     SelectedSymbol a_SelSym = new SelectedSymbol();
@@ -2081,7 +2081,7 @@ namespace OnlineClientReports
 
             txtOrderType.Text = "NL";
             //For restore default setting 
-            saveNrestre.LoadFormPosition(this, out FormXPos, out FormYPos, out StyleXLoc, out bold);
+            saveNrestre.LoadFormPosition(this, ref FormXPos, ref FormYPos, ref StyleXLoc, ref bold);
 
             // The position is restored only when both coordinates were saved, and both must parse
             // as integers.

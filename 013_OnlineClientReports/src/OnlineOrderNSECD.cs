@@ -215,7 +215,7 @@ namespace OnlineClientReports
                     txtClientId.Text = MdiTrading.UserDetails.m_UserCode.ToUpper();
                     if (MdiTrading.m_ConnSettingsReader.strCustodian.Equals("CUSTODIAN"))
                     {
-                        txtPartiID.Text = ClientDetails.GetCustodian(txtClientId.Text.Trim(), "NSECD");
+                        txtPartiID.Text = ClientDetails.GetCustodian(txtClientId.Text.Trim(), "NSECD", ref cmbClientType);
                     }
                     else
                     {
@@ -504,7 +504,7 @@ namespace OnlineClientReports
                 txtClientId.Text = pCustomInfo.clientCode.ToString().ToUpper();
                 if (MdiTrading.m_ConnSettingsReader.strCustodian.Equals("CUSTODIAN"))
                 {
-                    txtPartiID.Text = ClientDetails.GetCustodian(txtClientId.Text.Trim(), "NSECD");
+                    txtPartiID.Text = ClientDetails.GetCustodian(txtClientId.Text.Trim(), "NSECD", ref cmbClientType);
                 }
                 else
                 {
@@ -757,7 +757,7 @@ namespace OnlineClientReports
             txtClientId.Text = (a_OrdInfo.SetGetOrdering_client_id).ToString();
             if (MdiTrading.m_ConnSettingsReader.strCustodian.Equals("CUSTODIAN"))
             {
-                txtPartiID.Text = ClientDetails.GetCustodian(txtClientId.Text.Trim(), "NSECD");
+                txtPartiID.Text = ClientDetails.GetCustodian(txtClientId.Text.Trim(), "NSECD", ref cmbClientType);
             }
             else
             {
@@ -765,7 +765,7 @@ namespace OnlineClientReports
             }
             
             bool Anywhere = false;
-            if (a_OrdInfo.SetGetAnywhereTrade.ToString().Equals(FieldType.AnywhereOrderValue.Anywhere.ToString()))
+            if (a_OrdInfo.SetGetAnywhereTrade.ToString().Equals(FieldType.AnywhereOrderValue.Yes.ToString()))
             {
                 Anywhere = true;
             }
@@ -780,7 +780,7 @@ namespace OnlineClientReports
             }
 
             bool b_IOC = false;
-            if (a_OrdInfo.SetGetbIOC.ToString().Equals(FieldType.IocValues.IOC.ToString()))
+            if (a_OrdInfo.SetGetbIOC.ToString().Equals(FieldType.IocValues.Yes.ToString()))
             {
                 b_IOC = true;
             }
@@ -1244,18 +1244,18 @@ namespace OnlineClientReports
 
 				if (rdbtnBuy.Checked == true)
 				{
-					newOrdInfo.SetGetBuy_sell = FieldType.BuySellValues.Buy;
+					newOrdInfo.SetGetBuy_sell = FieldType.BuySellValues.BUY;
 				}
 
 				if (rdbtnSell.Checked == true)
 				{
-					newOrdInfo.SetGetBuy_sell = FieldType.BuySellValues.Sell;
+					newOrdInfo.SetGetBuy_sell = FieldType.BuySellValues.SELL;
 				}
 
 
 				//Fill order info with controls value.
 				newOrdInfo.SetGetExchange = "NSECD";
-				newOrdInfo.SetGetProduct_type = FieldType.ProductTypeValue.CashOrF_O;
+				newOrdInfo.SetGetProduct_type = FieldType.ProductTypeValue.FAO;
 				newOrdInfo.SetGetQty = txtQty.Text;
 				newOrdInfo.SetGetPrice = txtPrice.Text;
 				newOrdInfo.SetGetTriggerPrice = txtTriggerPrice.Text;
@@ -1282,7 +1282,7 @@ namespace OnlineClientReports
 
 
 				newOrdInfo.SetGetChannel = "TMOLTRD";
-				newOrdInfo.SetGetSegment = FieldType.SegmentValue.Capital;
+				newOrdInfo.SetGetSegment = FieldType.SegmentValue.CM;
 
 				newOrdInfo.SetGetOnlineOrderType = true;
 
@@ -2185,7 +2185,7 @@ namespace OnlineClientReports
 							txtClientId.Text = frmTradeCodes1.strTrdCode;
 							if (MdiTrading.m_ConnSettingsReader.strCustodian.Equals("CUSTODIAN"))
 							{
-								txtPartiID.Text = ClientDetails.GetCustodian(txtClientId.Text.Trim(), "NSECD");
+								txtPartiID.Text = ClientDetails.GetCustodian(txtClientId.Text.Trim(), "NSECD", ref cmbClientType);
 							}
 							else
 							{
@@ -2205,7 +2205,7 @@ namespace OnlineClientReports
 			{
 				if (MdiTrading.m_ConnSettingsReader.strCustodian.Equals("CUSTODIAN"))
 				{
-					txtPartiID.Text = ClientDetails.GetCustodian(txtClientId.Text.Trim(), "NSECD");
+					txtPartiID.Text = ClientDetails.GetCustodian(txtClientId.Text.Trim(), "NSECD", ref cmbClientType);
 				}
 				else
 				{

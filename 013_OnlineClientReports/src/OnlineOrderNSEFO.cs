@@ -490,7 +490,7 @@ namespace OnlineClientReports
             txtClientId.Text = a_OrdInfo.SetGetOrdering_client_id.ToString();
             bool b_IOC = false;
             // IOC is ticked only when the stored value equals the name of the IOC enum member.
-            if (a_OrdInfo.SetGetbIOC.ToString().Equals(FieldType.IocValues.IOC.ToString()))
+            if (a_OrdInfo.SetGetbIOC.ToString().Equals(FieldType.IocValues.Yes.ToString()))
             {
                 b_IOC = true;
             }
@@ -867,7 +867,7 @@ namespace OnlineClientReports
                 newOrdInfo.SetGetExchange = "NSEFO";
                 // Product type, segment, online flag and channel are the same for every order from
                 // this window.
-                newOrdInfo.SetGetProduct_type = FieldType.ProductTypeValue.CARRYFORWARD;
+                newOrdInfo.SetGetProduct_type = FieldType.ProductTypeValue.FAO;
                 newOrdInfo.SetGetQty = this.txtQty.Text;
                 newOrdInfo.SetGetPrice = this.txtPrice.Text;
                 newOrdInfo.SetGetTriggerPrice = this.txtTriggerPrice.Text;
@@ -882,7 +882,7 @@ namespace OnlineClientReports
 
                 newOrdInfo.SetGetRemarks = this.txtRemarks.Text;
 
-                newOrdInfo.SetGetSegment = FieldType.SegmentValue.DERIVATIVES;
+                newOrdInfo.SetGetSegment = FieldType.SegmentValue.FO;
                 newOrdInfo.SetGetOnlineOrderType = true;
                 newOrdInfo.SetGetInstType = this.cmbInstType.SelectedItem.ToString().Trim();
                 strSymbol = cmbSymbol.SelectedItem.ToString().ToUpper().Trim();

@@ -345,7 +345,7 @@ namespace OnlineClientReports
                 m_ordInfo.SetGetScripCode= a_ExgHelper.GetScripCode(selSymbol);
                 m_ordInfo.SetGetTime_cond = FieldType.MarketPhaseValue.DAY;
                 m_ordInfo.SetGetProduct_type = strProductType;
-                m_ordInfo.SetGetPrice_cond = FieldType.PriceConditionValue.LIMIT;
+                m_ordInfo.SetGetPrice_cond = FieldType.PriceConditionValue.LMT;
                 // A quantity of 0, as Buy and Sell pass, leaves the order quantity unset.
                 if (qty > 0)
                     m_ordInfo.SetGetQty = qty;
@@ -579,7 +579,7 @@ namespace OnlineClientReports
                            }
                         txtClientName.Visible = true;
                         label3.Visible = true;
-                        txtClientName.Text = frmMdi.m_ClientDetails.GetUserName(txtUser.Text);
+                        txtClientName.Text = Trading.MdiTrading.m_ClientDetails.GetUserName(txtUser.Text);
 					  }
                         else if (userType != 15 && txtUser.Text.Length > 1 &&
 						   !Trading.MdiTrading.m_LocationList.Contains(txtUser.Text.Substring(0,2)))
@@ -1295,7 +1295,7 @@ namespace OnlineClientReports
                            }
                         txtClientName.Visible = true;
                         label3.Visible = true;
-                        txtClientName.Text = frmMdi.m_ClientDetails.GetUserName(txtUser.Text);
+                        txtClientName.Text = Trading.MdiTrading.m_ClientDetails.GetUserName(txtUser.Text);
 					  }
                         else if (userType != 15 && txtUser.Text.Length > 1 &&
 						   !Trading.MdiTrading.m_LocationList.Contains(txtUser.Text.Substring(0,2)))

@@ -106,6 +106,13 @@ namespace Trading
         Admin = 20,
         DEALER = 50             // from DEALER up the user's own dealer code is fixed
     }
+
+    /// <summary>The dealer role ids whose order windows show the client's trade name (SpreadOrderNSECD compares 50 and 40).</summary>
+    public enum RoleType
+    {
+        Dealer = 40,
+        Sales_Dealer = 50
+    }
 }
 
 namespace Trading
