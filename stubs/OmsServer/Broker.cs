@@ -57,7 +57,7 @@ namespace OmsServer
             if (broker == null) return;
             string side = ((BuySellValues)o.I("BuySell")).ToString(), state = ((OrderStatusValues)status).ToString();
             string text = string.Format("{0} {1} {2} {3} {4} @ {5}: {6}{7}", o.S("VenueCode"), side, t != null ? t.Qty : o.Qty, o.S("SecurityCode"),
-                o.S("Series"), t != null ? t.Price : o.D("Price"), state, message == null ? "" : " (" + message + ")");
+                o.S("Series"), t != null ? t.Price : o.Market ? (object)"MKT" : o.D("Price"), state, message == null ? "" : " (" + message + ")");
             IMapMessage log = broker.CreateMapMessage();
             Dictionary<string, object> properties = new Dictionary<string, object>
             {
