@@ -21,7 +21,8 @@ namespace FEAPI
     ///           "UPD 1.NSE.6.3 76=1.NSE.6.3|10=101.25|7=101.20;101.15|9=101.30;101.35|22=10:15:02"
     /// Values take their type from the definition file (config\FIELDS.DEF, lines "fid TAB NAME TAB TYPE"):
     /// NUMERIC and SIGNEDNUMERIC give double ('.' decimal point), INTEGER int, LONGINTEGER long, any other
-    /// type or an undefined fid a string. The program drops updates whose field 76 (RIC) differs from
+    /// type or an undefined fid a string. A value writes '%', '|' and ';' as %25, %7C and %3B (a market pointer's
+    /// "text|user|venue|..."). The program drops updates whose field 76 (RIC) differs from
     /// the subject, so the server sends 76=&lt;subject&gt; in each update.
     /// </summary>
     public class Session
@@ -196,7 +197,7 @@ namespace FEAPI
                 definitions.TryGetValue(fid, out def);
                 Field field = new Field(fid, def == null ? null : def[0]);
                 foreach (string value in part.Substring(eq + 1).Split(';'))
-                    field.Add(Value(value, def == null ? null : def[1]));
+                    field.Add(Value(Uri.UnescapeDataString(value), def == null ? null : def[1]));
                 msg.Add(field);
             }
             return msg;

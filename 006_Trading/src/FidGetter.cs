@@ -5,19 +5,19 @@ namespace Trading
     {
         public const int D = 7;         // Best Buy Price
         public const int BQ = 6;        // Best Buy Qty
-        public const int NP = 14;       // Day High
-        public const int Left1c = 13;   // Open Price
-        public const int TQ = 74;       // Total Buy Qty
+        public const int NP = 13;       // Day High
+        public const int Left1c = 15;   // Open Price
+        public const int TQ = 23;       // Total Buy Qty
         public const int Left4 = 10;    // Last Trd Price
-        public const int Left5 = 18;    // Total Trade Value
+        public const int Left5 = 19;    // Total Trade Value
         public const int C = 9;         // Best Sell Price
         public const int OQ = 8;        // Best Sell Qty
-        public const int LO = 15;       // Day Low
+        public const int LO = 14;       // Day Low
         public const int OP = 21;       // Close Price
-        public const int TM = 75;       // Total Sell Qty
-        public const int LQ = 16;       // Last Trd Qty
+        public const int TM = 24;       // Total Sell Qty
+        public const int LQ = 20;       // Last Trd Qty
         public const int TV = 17;       // Total Trade Qty (Volume)
-        public const int AP = 63;       // Average Price
+        public const int AP = 18;       // Average Price
         public const int LT = 22;       // Last Traded Time
     }
 }

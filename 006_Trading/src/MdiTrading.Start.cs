@@ -48,6 +48,7 @@ namespace Trading
                 if (AllExchanges.ContainsKey(exg) && !CurrentExchanges.ContainsKey(exg))
                     CurrentExchanges.Add(exg, AllExchanges[exg]);
             }
+            SetDefaultExchange();
         }
 
         /// <summary>

@@ -225,9 +225,9 @@ namespace Trading
 				if (symbolIsIndex(rec.strExchange,rec.strSymbol))
 				{
 					Id = getIndexCode(rec.strExchange,rec.strSymbol);
-					// Only the text after the first dot is kept, for example "X.123" becomes
-					// "123"; a code with no dot is used as is.
-					int i = Id.IndexOf('.');
+					// Only the text after the last dot is kept (the token, as the chart reads it), for
+					// example "NSE.0.123" becomes "123"; a code with no dot is used as is.
+					int i = Id.LastIndexOf('.');
 
 					if (i >= 0)
 					{

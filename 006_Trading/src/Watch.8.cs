@@ -164,7 +164,12 @@ namespace Trading
            m_RankRecord.p_strName = TopType;
             m_RankRecord.p_Exchange = strExchange;
             m_RankRecord.p_instType = FAOType;
-            a_ExgHelper.GetMoversShakersRic(ref m_RankRecord, TopType);
+            // A Top Rankings window takes the exchange's top list of its category and
+            // instrument type ("TP"); the action watch, the movers and shakers.
+            if (this is TopRankWatch)
+                a_ExgHelper.GetRIC(ref m_RankRecord, "TP");
+            else
+                a_ExgHelper.GetMoversShakersRic(ref m_RankRecord, TopType);
 
             // Marks the record as the ranking feed, which is kept apart from the per-row quote
             // records.

@@ -1,8 +1,10 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
 using FEAPI;
 
 namespace Trading
@@ -46,6 +48,59 @@ namespace Trading
                     BeginInvoke(new DoUpdateDelegate(DoUpdate), a_rec);
             }
             catch { }
+        }
+
+        /// <summary>
+        /// A ranking update of the watch's rank record (SubscribeNewRIC): the ranked contracts' scrip codes (field 35), best
+        /// first, laid into the rows by DosecurityUpdate on the form's thread.
+        /// </summary>
+        public override void UpdateWatch(ArrayList a_fldValist, int Fid)
+        {
+            try
+            {
+                if (Fid == 35 && !IsDisposed)
+                    BeginInvoke(new DosecurityUpdateDelegate(DosecurityUpdate), a_fldValist);
+            }
+            catch { }
+        }
+
+        /// <summary>
+        /// Row i takes the i-th contract of the ranking: a row whose contract changed is filled with the new one and moved
+        /// to its subject (the old one dropped); rows past the list are emptied and unsubscribed.
+        /// </summary>
+        private void DosecurityUpdate(ArrayList a_fldValist)
+        {
+            if (m_arDispRecs == null || a_ExgHelper == null)
+                return;
+            for (int i = 0; i < MAX_ROWS; i++)
+            {
+                CiRecord rec = m_arDispRecs[i];
+                SelectedSymbol s = i < a_fldValist.Count ? a_ExgHelper.GetSymbolDetails(a_fldValist[i].ToString()) : new SelectedSymbol();
+                if (rec.p_strScripcode == s.strVenuScripCode)
+                    continue;
+                string oldRic = rec.p_RIC;
+                if (s.strSymbol == "")
+                    m_arUpdate[i].UnSubscribe();
+                rec.ResetContent();
+                fgcMarketAll.Clear(ClearFlags.Content, rec.p_RowIndex, 0, rec.p_RowIndex, fgcMarketAll.Cols - 1);
+                if (s.strSymbol == "")
+                    continue;
+                rec.p_Exchange = s.strExchange;
+                rec.p_strName = s.strSymbol;
+                rec.p_strSeries = s.strSeries;
+                rec.p_instType = s.strInstType;
+                rec.p_expDate = s.strExpDate;
+                rec.p_strikePrice = s.strStrike;
+                rec.p_optType = s.strOptType;
+                a_ExgHelper.GetRIC(ref rec, "FD");
+                rec.setVenueDisplayFormat = a_ExgHelper.SetGetPrecision;
+                rec.SetFieldDisplayFormat();
+                foreach (KeyValuePair<string, string> cell in new Dictionary<string, string> { { "symbolMarketAll", rec.p_strName }, { "Series", rec.p_strSeries },
+                    { "RIC", rec.p_RIC }, { "Exchange", rec.p_Exchange }, { "instType", rec.p_instType }, { "expDate", rec.p_expDate },
+                    { "strike", rec.p_strikePrice }, { "optType", rec.p_optType }, { "DisplaySymbol", a_ExgHelper.GetSymbolInfo(rec)[1] } })
+                    fgcMarketAll.SetData(rec.p_RowIndex, fgcMarketAll.ColumnCollection.IndexOf(cell.Key), cell.Value);
+                m_arUpdate[i].OnSubscribeUnSubscribe(ref oldRic);
+            }
         }
 
         public void SetWorkSpace(Workspace aWrkSpc)
@@ -170,6 +225,8 @@ namespace Trading
             }
             if (request.Count() > 0)
                 MdsRequests.Subscribe(request);
+            // A ranking watch also leaves its ranking.
+            UnSubscribeOLDRIC();
             SubscribeStarted = false;
         }
 

@@ -1002,6 +1002,21 @@ namespace Trading
 
                         Watch watch = new Watch(this.m_frmMdi);
                         watch.SetWorkSpace(this);
+                        // The sector, mini and action watches get their own tool strips; a sector
+                        // watch lists the sectors of config\SecuritySector_Subsector.txt.
+                        if (this.m_wrkSpcName.Equals("Sector"))
+                        {
+                            SectorNames.ParseSector();
+                            watch.SectorToolStripSetting();
+                        }
+                        else if (this.m_wrkSpcName.Equals("MiniWatch"))
+                        {
+                            watch.MiniWatchToolStripSetting();
+                        }
+                        else if (this.m_wrkSpcName.Equals("ActionWatch"))
+                        {
+                            watch.ActionWatchToolStripSetting();
+                        }
                         if (FormsList.Count < 4)
                         {
                             watch.BtnExpandView();

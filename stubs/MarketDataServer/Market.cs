@@ -12,10 +12,10 @@ namespace MarketDataServer
     /// <summary>One contract of a symbol list and its day so far.</summary>
     public class Contract
     {
-        public string Exchange, Code, Symbol, Series;
+        public string Exchange, Code, Symbol, Series, InstType;
         public decimal Tick, Close, Last, Open, High, Low, Value;
         public long Lot, Qty, Volume;
-        public long[] BidQty = new long[5], AskQty = new long[5];
+        public long[] BidQty = new long[5], AskQty = new long[5], BidOrders = new long[5], AskOrders = new long[5];
 
         public decimal Change { get { return Last - Close; } }
         public decimal Percent { get { return Close == 0 ? 0 : Math.Round(Change * 100 / Close, 2); } }
@@ -23,11 +23,21 @@ namespace MarketDataServer
 
     /// <summary>
     /// The contracts of each exchange, read from symbol_list_&lt;exg&gt;_1.csv (the columns ExchangeHelper reads:
-    /// VenueScripCode, SecurityCode, Series, TickSize, ClosingRate, MarketLot), and the indices of Index_File.txt
-    /// with their constituents from SecurityIndex.txt. Subjects are those the program builds:
-    /// "1.&lt;exg&gt;.&lt;category&gt;.&lt;scrip code&gt;" for a contract, "1." + the Index_File subject for an index,
-    /// and categories 5 and 6 ("1.NSE.6.3") for the exchange's ranking; &lt;exg&gt; is the exchange's name or its
-    /// prefix in the program's Exchanges.xml (Venue children by position, [3] = Prefix, as SettingsReader reads them).
+    /// VenueScripCode, SecurityCode, Series, InstrumentType, TickSize, ClosingRate, MarketLot), the indices of
+    /// Index_File.txt with their constituents from SecurityIndex.txt, and the messages of messages.txt. Subjects are
+    /// those the program builds, in the program's field ids (config\FIELDS.DEF); &lt;exg&gt; is the exchange's name or
+    /// its prefix in the program's Exchanges.xml (Venue children by position, [3] = Prefix, as SettingsReader reads them):
+    /// - "1.&lt;exg&gt;.&lt;category&gt;.&lt;scrip code&gt;" a contract; the scrip codes of two contracts joined (the spread depth's
+    ///   "1.NCDEX.2.70017003") a calendar spread, the second contract's prices less the first's;
+    /// - "1." or "2." + the Index_File subject an index, named in field 40;
+    /// - "1.&lt;exg&gt;.5.&lt;code&gt;" the top rankings (ExchangeHelper.GetTopRic: last digit 0 gainers, 1 losers, 2 most active,
+    ///   3 value, 4 volume; a first digit 1, 2 or 3 keeps FUTSTK, OPTSTK or OPTIDX), "1.&lt;exg&gt;.6.&lt;code&gt;" the movers and
+    ///   shakers (GetMoversShakersRic: 1 52 week high, 2 low, 3 intraday calls, 4 volume), which time and sales also
+    ///   reads as the exchange's trades: field 35 lists the scrip codes, 40 the symbols;
+    /// - "1.91.51.&lt;n&gt;" and "1.91.50.&lt;n&gt;" (Googly) the n-th NSEFO contract by percent change, highest or lowest first;
+    ///   n = 0 gives the count (field 11);
+    /// - "1.&lt;exg&gt;.4.0" (an exchange's messages and market status) and "1.0.0.&lt;n&gt;" (the broadcasts: 0 admin, 1 cash
+    ///   and 2 commodity market pointers, 3 RMS, 4 other) the lines of messages.txt, sent when subscribed (Messages).
     /// </summary>
     public class Market
     {
@@ -35,6 +45,9 @@ namespace MarketDataServer
         private readonly Dictionary<string, Contract> contracts = new Dictionary<string, Contract>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, List<Contract>> indices = new Dictionary<string, List<Contract>>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, string> venues = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, string> indexNames = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, Contract[]> spreads = new Dictionary<string, Contract[]>(StringComparer.OrdinalIgnoreCase);
+        private readonly List<string[]> messages;
 
         public Market(string folder, int seed, string exchangesXml = null)
         {
@@ -50,9 +63,14 @@ namespace MarketDataServer
                 LoadSymbols(Path.GetFileName(file).Split('_')[2].ToUpper(), file);
             List<string[]> members = Lines(Path.Combine(folder, "SecurityIndex.txt")).Skip(1).Select(l => l.Split('|')).ToList();
             foreach (string[] s in Lines(Path.Combine(folder, "Index_File.txt")).Select(l => l.Split('|')))
+            {
                 indices[s[2]] = members.Where(m => m[0] == s[0] && m[1] == s[1])
                     .Select(m => contracts.Values.FirstOrDefault(c => c.Exchange == s[0] && c.Symbol == m[2] && c.Series == m[3]))
                     .Where(c => c != null).ToList();
+                indexNames[s[2]] = s[1];
+            }
+            // subject TAB message type (field 32) TAB text (field 36)
+            messages = Lines(Path.Combine(folder, "messages.txt")).Select(l => l.Split('\t')).Where(m => m.Length == 3).ToList();
         }
 
         /// <summary>Lines that are not empty or metadata ('#', '@', '~').</summary>
@@ -71,6 +89,7 @@ namespace MarketDataServer
                 Contract c = new Contract
                 {
                     Exchange = exchange, Code = col(row, "VenueScripCode"), Symbol = col(row, "SecurityCode"), Series = col(row, "Series"),
+                    InstType = col(row, "InstrumentType"),
                     Tick = decimal.Parse(col(row, "TickSize"), CultureInfo.InvariantCulture),
                     Close = decimal.Parse(col(row, "ClosingRate"), CultureInfo.InvariantCulture),
                     Lot = long.Parse(col(row, "MarketLot"))
@@ -80,26 +99,49 @@ namespace MarketDataServer
             }
         }
 
-        /// <summary>One trade in every contract: the price moves at most one tick from the last and stays above zero.</summary>
+        /// <summary>
+        /// One trade in every contract: the price moves at most one tick from the last and stays above zero; each level of
+        /// the depth gets new quantities and order counts. A spread trades its legs' difference in their smaller quantity.
+        /// </summary>
         public void Step()
         {
             lock (contracts)
+            {
                 foreach (Contract c in contracts.Values)
                 {
                     int move = random.Next(-1, 2);
                     if (c.Last + move * c.Tick <= 0) move = 1;
-                    c.Last += move * c.Tick;
-                    c.High = Math.Max(c.High, c.Last);
-                    c.Low = Math.Min(c.Low, c.Last);
-                    c.Qty = c.Lot * random.Next(1, 11);
-                    c.Volume += c.Qty;
-                    c.Value += c.Qty * c.Last;
+                    Trade(c, c.Last + move * c.Tick, c.Lot * random.Next(1, 11));
                     for (int i = 0; i < 5; i++)
                     {
                         c.BidQty[i] = c.Lot * random.Next(1, 101);
                         c.AskQty[i] = c.Lot * random.Next(1, 101);
+                        c.BidOrders[i] = random.Next(1, (int)Math.Min(20, c.BidQty[i] / c.Lot) + 1);
+                        c.AskOrders[i] = random.Next(1, (int)Math.Min(20, c.AskQty[i] / c.Lot) + 1);
                     }
                 }
+                foreach (Contract[] s in spreads.Values)
+                {
+                    Trade(s[0], s[2].Last - s[1].Last, Math.Min(s[1].Qty, s[2].Qty));
+                    for (int i = 0; i < 5; i++)
+                    {
+                        s[0].BidQty[i] = Math.Min(s[1].AskQty[i], s[2].BidQty[i]);
+                        s[0].AskQty[i] = Math.Min(s[1].BidQty[i], s[2].AskQty[i]);
+                        s[0].BidOrders[i] = Math.Min(s[1].AskOrders[i], s[2].BidOrders[i]);
+                        s[0].AskOrders[i] = Math.Min(s[1].BidOrders[i], s[2].AskOrders[i]);
+                    }
+                }
+            }
+        }
+
+        private static void Trade(Contract c, decimal price, long qty)
+        {
+            c.Last = price;
+            c.High = Math.Max(c.High, c.Last);
+            c.Low = Math.Min(c.Low, c.Last);
+            c.Qty = qty;
+            c.Volume += c.Qty;
+            c.Value += c.Qty * c.Last;
         }
 
         /// <summary>The update line for the subject ("UPD &lt;subject&gt; fid=value|..."), or null for a subject this market does not know.</summary>
@@ -113,47 +155,124 @@ namespace MarketDataServer
             {
                 List<Contract> members;
                 Contract c;
-                if (indices.TryGetValue(subject.Substring(parts[0].Length + 1), out members))
-                    return Index(subject, members);
+                string index = subject.Substring(parts[0].Length + 1);
+                int n;
+                if (indices.TryGetValue(index, out members))
+                    return Index(subject, indexNames[index], members);
+                if (parts[1] == "91" && (parts[2] == "50" || parts[2] == "51") && int.TryParse(parts[3], out n))
+                    return Googly(subject, parts[2] == "51", n);
                 if (parts[2] == "5" || parts[2] == "6")
-                    return Ranking(subject, exchange, parts[3] == "1" || parts[3] == "3");
-                return contracts.TryGetValue(exchange + "." + parts[3], out c) ? Quote(subject, c) : null;
+                    return Ranking(subject, exchange, parts[2] == "5", parts[3]);
+                return contracts.TryGetValue(exchange + "." + parts[3], out c) || (c = Spread(exchange, parts[3])) != null ? Quote(subject, c) : null;
             }
         }
 
+        /// <summary>The update lines of the subject's messages (messages.txt, in its order), or none.</summary>
+        public IEnumerable<string> Messages(string subject)
+        {
+            string[] parts = subject.Split('.');
+            string exchange;
+            if (parts.Length == 4 && venues.TryGetValue(parts[1], out exchange)) parts[1] = exchange;
+            string name = string.Join(".", parts);
+            return messages.Where(m => m[0].Equals(name, StringComparison.OrdinalIgnoreCase))
+                .Select(m => { StringBuilder line = Start(subject); Add(line, 32, m[1]); Add(line, 36, m[2]); return End(line); }).ToList();
+        }
+
+        /// <summary>
+        /// The calendar spread of two contracts whose scrip codes make the code, the first contract's code first (made on
+        /// the first request and traded from then on), or null.
+        /// </summary>
+        private Contract Spread(string exchange, string code)
+        {
+            Contract[] s;
+            if (spreads.TryGetValue(exchange + "." + code, out s)) return s[0];
+            for (int i = 1; i < code.Length; i++)
+            {
+                Contract near, far;
+                if (!contracts.TryGetValue(exchange + "." + code.Substring(0, i), out near) || !contracts.TryGetValue(exchange + "." + code.Substring(i), out far))
+                    continue;
+                Contract spread = new Contract
+                {
+                    Exchange = exchange, Code = code, Symbol = near.Symbol, Series = near.Series, InstType = near.InstType, Tick = near.Tick, Lot = near.Lot,
+                    Close = far.Close - near.Close, Last = far.Last - near.Last
+                };
+                spread.Open = spread.Close;
+                spread.High = Math.Max(spread.Close, spread.Last);
+                spread.Low = Math.Min(spread.Close, spread.Last);
+                spreads[exchange + "." + code] = new[] { spread, near, far };
+                return spread;
+            }
+            return null;
+        }
+
+        /// <summary>A contract's day: prices, the last trade, totals and five levels of depth (price, quantity, orders).</summary>
         private static string Quote(string subject, Contract c)
         {
-            StringBuilder line = Start(subject).Append("|4=").Append(c.Code).Append("|35=").Append(c.Symbol);
-            Add(line, 10, c.Last); Add(line, 16, c.Qty); Add(line, 17, c.Volume); Add(line, 18, c.Value);
-            Add(line, 13, c.Open); Add(line, 14, c.High); Add(line, 15, c.Low); Add(line, 21, c.Close);
+            StringBuilder line = Start(subject);
+            Add(line, 4, c.Code); Add(line, 35, c.Symbol);
+            Add(line, 10, c.Last); Add(line, 20, c.Qty); Add(line, 17, c.Volume); Add(line, 19, c.Value);
+            Add(line, 15, c.Open); Add(line, 13, c.High); Add(line, 14, c.Low); Add(line, 21, c.Close); Add(line, 16, c.Close);
             Add(line, 11, c.Change); Add(line, 12, c.Percent);
-            Add(line, 63, c.Volume == 0 ? c.Last : Math.Round(c.Value / c.Volume, 2));
+            decimal average = c.Volume == 0 ? c.Last : Math.Round(c.Value / c.Volume, 2);
+            Add(line, 18, average); Add(line, 63, average);
             Add(line, 6, c.BidQty.Cast<object>()); Add(line, 7, Enumerable.Range(1, 5).Select(i => (object)(c.Last - i * c.Tick)));
             Add(line, 8, c.AskQty.Cast<object>()); Add(line, 9, Enumerable.Range(1, 5).Select(i => (object)(c.Last + i * c.Tick)));
-            Add(line, 74, c.BidQty.Sum()); Add(line, 75, c.AskQty.Sum());
+            Add(line, 74, c.BidOrders.Cast<object>()); Add(line, 75, c.AskOrders.Cast<object>());
+            Add(line, 23, c.BidQty.Sum()); Add(line, 24, c.AskQty.Sum());
             return End(line);
         }
 
         /// <summary>An index is the sum of its constituents' prices (price weighted, divisor 1).</summary>
-        private static string Index(string subject, List<Contract> members)
+        private static string Index(string subject, string name, List<Contract> members)
         {
             decimal value = members.Sum(c => c.Last), close = members.Sum(c => c.Close);
             StringBuilder line = Start(subject);
-            Add(line, 10, value); Add(line, 13, close); Add(line, 14, members.Sum(c => c.High)); Add(line, 15, members.Sum(c => c.Low));
-            Add(line, 21, close); Add(line, 11, value - close); Add(line, 12, close == 0 ? 0 : Math.Round((value - close) * 100 / close, 2));
+            Add(line, 40, name); Add(line, 10, value); Add(line, 15, members.Sum(c => c.Open)); Add(line, 13, members.Sum(c => c.High));
+            Add(line, 14, members.Sum(c => c.Low)); Add(line, 21, close); Add(line, 16, close);
+            Add(line, 11, value - close); Add(line, 12, close == 0 ? 0 : Math.Round((value - close) * 100 / close, 2));
             return End(line);
         }
 
-        /// <summary>The exchange's contracts by percent change: highest first for codes 1 and 3 (highs, gainers), else lowest first.</summary>
-        private string Ranking(string subject, string exchange, bool highestFirst)
+        /// <summary>
+        /// The exchange's contracts (of the instrument type a top ranking's first digit names) best first: by percent change,
+        /// lowest first for losers and 52 week lows, by volume for most active and volume, by value for value.
+        /// </summary>
+        private string Ranking(string subject, string exchange, bool top, string code)
         {
-            IEnumerable<Contract> list = contracts.Values.Where(c => c.Exchange.Equals(exchange, StringComparison.OrdinalIgnoreCase));
-            list = (highestFirst ? list.OrderByDescending(c => c.Percent) : list.OrderBy(c => c.Percent)).ToList();
+            string rank = code.Length > 0 ? code.Substring(code.Length - 1) : "";
+            string instType = !top || code.Length < 2 ? "" : code[0] == '1' ? "FUTSTK" : code[0] == '2' ? "OPTSTK" : code[0] == '3' ? "OPTIDX" : "";
+            IEnumerable<Contract> list = contracts.Values.Where(c => c.Exchange.Equals(exchange, StringComparison.OrdinalIgnoreCase) && (instType == "" || c.InstType == instType));
+            Func<Contract, decimal> by = c => c.Percent;
+            if (rank == (top ? "2" : "4") || (top && rank == "4")) by = c => c.Volume;
+            else if (top && rank == "3") by = c => c.Value;
+            list = (rank == (top ? "1" : "2") ? list.OrderBy(by) : list.OrderByDescending(by)).ToList();
             if (!list.Any()) return null;
+            string now = DateTime.Now.ToString("HH:mm:ss");
             StringBuilder line = Start(subject);
-            Add(line, 35, list.Select(c => (object)c.Symbol)); Add(line, 4, list.Select(c => (object)c.Code));
+            Add(line, 35, list.Select(c => (object)c.Code)); Add(line, 40, list.Select(c => (object)c.Symbol)); Add(line, 4, list.Select(c => (object)c.Code));
             Add(line, 10, list.Select(c => (object)c.Last)); Add(line, 11, list.Select(c => (object)c.Change));
-            Add(line, 12, list.Select(c => (object)c.Percent));
+            Add(line, 12, list.Select(c => (object)c.Percent)); Add(line, 22, list.Select(c => (object)now));
+            return line.ToString();
+        }
+
+        /// <summary>Googly: row n of the NSEFO contracts by percent change (at most 10), with its underlying's price; row 0 the count.</summary>
+        private string Googly(string subject, bool up, int n)
+        {
+            IEnumerable<Contract> all = contracts.Values.Where(c => c.Exchange == "NSEFO");
+            List<Contract> list = (up ? all.OrderByDescending(c => c.Percent) : all.OrderBy(c => c.Percent)).Take(10).ToList();
+            StringBuilder line = Start(subject);
+            if (n == 0)
+                Add(line, 11, list.Count);
+            else if (n <= list.Count)
+            {
+                Contract c = list[n - 1];
+                Contract cash = contracts.Values.FirstOrDefault(x => x.Exchange == "NSE" && x.Symbol == c.Symbol);
+                string index = indexNames.Where(i => i.Key.StartsWith("NSE.") && i.Value == c.Symbol).Select(i => i.Key).FirstOrDefault();
+                Add(line, 4, c.Code); Add(line, 10, c.Last); Add(line, 11, c.Change); Add(line, 12, c.Percent); Add(line, 17, c.Volume);
+                Add(line, 90, cash != null ? cash.Last : index != null ? indices[index].Sum(m => m.Last) : 0);
+            }
+            else
+                return null;
             return End(line);
         }
 
@@ -172,9 +291,11 @@ namespace MarketDataServer
             Add(line, fid, new[] { value });
         }
 
+        /// <summary>The field's values, '%', '|' and ';' escaped as FEAPI reads them (%25, %7C, %3B).</summary>
         private static void Add(StringBuilder line, int fid, IEnumerable<object> values)
         {
-            line.Append('|').Append(fid).Append('=').Append(string.Join(";", values.Select(v => Convert.ToString(v, CultureInfo.InvariantCulture))));
+            line.Append('|').Append(fid).Append('=').Append(string.Join(";", values.Select(v => Convert.ToString(v, CultureInfo.InvariantCulture)
+                .Replace("%", "%25").Replace("|", "%7C").Replace(";", "%3B"))));
         }
     }
 }

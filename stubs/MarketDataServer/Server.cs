@@ -11,8 +11,8 @@ namespace MarketDataServer
 {
     /// <summary>
     /// Accepts FEAPI sessions: answers "LOGIN &lt;session&gt; &lt;user&gt;" with "LOGIN 0 &lt;session id&gt;", keeps each
-    /// session's subjects (SUB/UNSUB), answers a SUB with the subject's current values, and after each market
-    /// step pushes the update of every subscribed subject.
+    /// session's subjects (SUB/UNSUB), answers a SUB with the subject's current values and its messages, and after
+    /// each market step pushes the update of every subscribed subject.
     /// </summary>
     public class Server
     {
@@ -92,6 +92,8 @@ namespace MarketDataServer
                         {
                             peer.Subjects.Add(parts[1]);
                             Send(peer, market.Update(parts[1]));
+                            foreach (string message in market.Messages(parts[1]))
+                                Send(peer, message);
                         }
                     }
                     else if (parts[0] == "UNSUB" && parts.Length == 2)

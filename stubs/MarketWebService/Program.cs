@@ -173,7 +173,7 @@ namespace MarketWebService
 
         /// <summary>
         /// Today's top securities: the ranking the market data server sends for "1.&lt;exchange&gt;.6.3" (highest percent
-        /// change first); null when no market data server answers.
+        /// change first, the symbols in field 40); null when no market data server answers.
         /// </summary>
         private IEnumerable<object> Today(string exchange)
         {
@@ -181,7 +181,7 @@ namespace MarketWebService
             if (ranking == null) return null;
             Func<int, string[]> field = fid => ranking.getField(fid).Cast<object>().Select(v => v.ToString()).ToArray();
             Func<int, int, decimal> number = (fid, i) => decimal.Parse(field(fid)[i], CultureInfo.InvariantCulture);
-            return field(35).Select((security, i) => (object)new topNSecurities
+            return field(40).Select((security, i) => (object)new topNSecurities
             {
                 tradeDate = DateTime.Today.ToString("yyyy-MM-dd 00:00:00.0"), security = security,
                 closePrice = number(10, i), closePriceSpecified = true, prevClose = number(10, i) - number(11, i), prevCloseSpecified = true,
@@ -200,7 +200,7 @@ namespace MarketWebService
             if (quote == null) return new byte[0];
             int minute = (int)DateTime.Now.TimeOfDay.TotalMinutes;
             List<byte> bar = new List<byte> { (byte)'G', (byte)(minute >> 8), (byte)minute };
-            foreach (int fid in new[] { 13, 14, 15, 10, 17 })
+            foreach (int fid in new[] { 15, 13, 14, 10, 17 })
             {
                 int v = (int)Math.Round(Convert.ToDouble(quote.getField(fid).GetFirstElement(), CultureInfo.InvariantCulture) * (fid == 17 ? 1 : 10000));
                 bar.AddRange(new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v });
