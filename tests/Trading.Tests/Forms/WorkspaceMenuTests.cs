@@ -87,6 +87,24 @@ namespace Trading.Tests.Forms
             Assert.Equal(new[] { "Classic", "Professional" }, Tabs(mdi));
         }
 
+        // Issue 24: each watch of the Sector Wise workspace offers the main sectors of config\SecuritySector_Subsector.txt.
+        [Fact]
+        public void SectorWiseWorkspaceWatchesOfferTheSectors()
+        {
+            MdiTrading mdi = Started();
+            TheProgram.Call(mdi, "mnuSectorWiseWorkspace_Click", null, EventArgs.Empty);
+            try
+            {
+                Assert.Equal(6, mdi.m_Workspaces["Sector"].m_wrkSpcForms.Count);
+                foreach (Watch watch in mdi.m_Workspaces["Sector"].m_wrkSpcForms)
+                    Assert.Equal(new[] { "Banks", "Energy", "Information Technology" }, watch.btnAddSector.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+            }
+            finally
+            {
+                TheProgram.Call(mdi, "mnuSectorWiseWorkspace_Click", null, EventArgs.Empty);
+            }
+        }
+
         // New Custom Workspace (the wizard with a name and a market watch) shows it in a tab and the custom workspace
         // menu; Delete Workspace, answered Yes, removes it and falls back to Classic.
         [Fact]
