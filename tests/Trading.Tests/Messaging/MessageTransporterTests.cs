@@ -51,9 +51,10 @@ namespace Trading.Tests.Messaging
                 {
                     SessionTests.Row("1.0.0.1", screen, out RecordUpdater updater);
                     updater.Subscribe();
-                    // Sent again until the relay and the record have subscribed (a tip before that reaches no one).
+                    // Sent again until the relay and the record have subscribed (a tip before that reaches no one); the
+                    // record also gets the research calls of the server's messages.txt.
                     Tuple<CiRecord, System.Collections.Generic.Dictionary<int, object>> push = null;
-                    for (int i = 0; i < 20 && push == null; i++)
+                    for (int i = 0; i < 20 && (push == null || !tip.Equals(push.Item2[36])); i++)
                     {
                         transporter.MDsActiveMqRequestReplay("SERVER.RESPONSE", tip, "CASH");
                         screen.Pushed.TryTake(out push, 250);
