@@ -20,8 +20,10 @@ namespace Trading
     {
         RecordUpdater m_recUpdate;
         RecordUpdater m_SpotrecUpdate;
+        RecordUpdater m_MWrecUpdate;
         public CiRecord m_record ;
         public CiRecord m_Spotrecord ;
+        public CiRecord m_MWrecord;
 
         public List<string> a_SymList;
         public List<string> a_DateList;
@@ -138,9 +140,9 @@ namespace Trading
         private System.Windows.Forms.ToolStripMenuItem saveFormToolStripMenuItem;
 
         /// <summary>
-        /// Builds the contract record and the spot record and sets up the merged value ranges.
-        /// Exchanges come from MdiTrading.CurrentExchanges, so they must be loaded before the form
-        /// is created.
+        /// Builds the contract's depth and values records and the spot record and sets up the
+        /// merged value ranges. Exchanges come from MdiTrading.CurrentExchanges, so they must be
+        /// loaded before the form is created.
         /// </summary>
         public MBAForm(MdiTrading m_frmMdi)
         {
@@ -187,6 +189,14 @@ namespace Trading
             m_record.Add(104, ref FidField, 7);
             m_recUpdate = new RecordUpdater();
             m_recUpdate.SetDisplayRecord(ref m_record);
+
+            // The contract's own values (the values grid) come on its watch subject, as in the
+            // MBP window.
+            m_MWrecord = new CiRecord();
+            m_MWrecord.SetDisplayForm(this);
+            m_MWrecord.LoadFIDs(MdiTrading.WatchFid);
+            m_MWrecUpdate = new RecordUpdater();
+            m_MWrecUpdate.SetDisplayRecord(ref m_MWrecord);
 
             // The spot record takes the field list from MdiTrading.WatchFid instead of a fixed
             // list.
@@ -1509,6 +1519,8 @@ namespace Trading
                 m_record.SetFieldDisplayFormat();
 
                 ExgHelper.GetRIC(ref m_record, "MBA");
+                m_MWrecord.p_strScripcode = m_record.p_strScripcode;
+                ExgHelper.GetRICScripcode(ref m_MWrecord);
              
 
                 string strScripCode = m_record.p_strScripcode;
@@ -1631,7 +1643,9 @@ namespace Trading
                 // after the call. That way the updater still sees the old RIC when it switches
                 // over.
                 m_recUpdate.OnSubscribeUnSubscribe(ref oldRicMbp);
+                m_MWrecUpdate.OnSubscribeUnSubscribe(ref oldRicWatch);
                 oldRicMbp = m_record.p_RIC;
+                oldRicWatch = m_MWrecord.p_RIC;
                 oldRicSpot = m_Spotrecord.p_RIC;
             }
         }
@@ -1972,7 +1986,7 @@ namespace Trading
         }
 
         /// <summary>
-        /// Clears the values shown for the current contract, resets both records, and blocks
+        /// Clears the values shown for the current contract, resets the records, and blocks
         /// further updates until the next Subscribe.
         /// </summary>
         private void ResetFAOMBAContent()
@@ -2036,6 +2050,8 @@ namespace Trading
             {
                 m_record.ResetContent();
             }
+            if (m_MWrecord.p_RIC != null)
+                m_MWrecord.ResetContent();
 
             // The spot record is unsubscribed as well as cleared, so a contract with no underlying
             // does not keep showing the previous spot.
@@ -2049,11 +2065,13 @@ namespace Trading
             IsResetContent = true;
         }
         /// <summary>
-        /// Drops both live subscriptions, but only for records that hold a non-empty RIC, and then
+        /// Drops the live subscriptions, but only for records that hold a non-empty RIC, and then
         /// clears the display.
         /// </summary>
         public void UnSubscribeMBP()
         {
+            if (m_MWrecord.p_RIC != null && !m_MWrecord.p_RIC.Equals(""))
+                m_MWrecUpdate.UnSubscribe();
             if (m_record.p_RIC != null && !m_record.p_RIC.Equals(""))
             {
                 m_recUpdate.UnSubscribe();
@@ -3194,11 +3212,13 @@ namespace Trading
         }
 
         /// <summary>
-        /// Restores saved widths, colours and fonts, then applies the custom or default look. Any
-        /// failure while restoring is swallowed, and the default look is used.
+        /// Fills the grids' captions, restores saved widths, colours and fonts, then applies the
+        /// custom or default look. Any failure while restoring is swallowed, and the default look
+        /// is used.
         /// </summary>
         private void MBAForm_Load(object sender, EventArgs e)
         {
+            SetFlexText();
             try
             {
                 string strdimension = "";
@@ -3734,7 +3754,7 @@ namespace Trading
             this.fgcMBAFAO.NodeClosedPicture = null;
             this.fgcMBAFAO.NodeOpenPicture = null;
             this.fgcMBAFAO.OutlineCol = -1;
-            this.fgcMBAFAO.Rows = 6;
+            this.fgcMBAFAO.Rows = 9;
             this.fgcMBAFAO.SheetBorder = System.Drawing.Color.Transparent;
             this.fgcMBAFAO.ShowSort = false;
             this.fgcMBAFAO.Size = new System.Drawing.Size(698, 110);

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using Trading;
@@ -107,6 +109,35 @@ namespace Trading.Tests.ViewMenu
             Assert.False(MdiTrading.frmOrderStatus.IsDisposed);
             Assert.True(MdiTrading.frmOrderStatus.Visible);
             MdiTrading.frmOrderStatus.Visible = false;
+        }
+
+        // Issue 24: MBA's values grid shows the row's contract's own values from the market data server (its watch subject,
+        // as MBP takes them): the contract's open (the symbol list's closing rate) and its last trade as "quantity @ price".
+        [Fact]
+        public void MbaShowsTheRowsContractValues()
+        {
+            MarketDataServer.Server server = new MarketDataServer.Server(new MarketDataServer.Market(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"), 7,
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "Exchanges.xml")), new IPEndPoint(IPAddress.Loopback, 0), 50);
+            server.Start();
+            MBAForm mba = null;
+            try
+            {
+                FEAPITests.SessionTests.Open(server.Port).Connect();
+                Assert.Empty(ClickWithRow("mBAToolStripMenuItem_Click", "NSEFO", "35001"));
+                mba = session.Mdi.faoMbafrm;
+                C1.Win.C1FlexGrid.Classic.C1FlexGridClassic values = Find<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(mba, "fgcValues1");
+                DateTime until = DateTime.Now.AddSeconds(5);
+                while (values.get_TextMatrix(1, 3) != "22150.00" && DateTime.Now < until)
+                    Application.DoEvents();
+                Assert.Equal("22150.00", values.get_TextMatrix(1, 3));
+                Assert.Matches(@"^\d+ @ \d+\.\d\d$", values.get_TextMatrix(1, 1));
+            }
+            finally
+            {
+                mba?.Dispose();
+                FEAPI.SessionManager.getInstance().RemoveSession("DRABEVO");
+                server.Stop();
+            }
         }
 
         // Issue 12: Spread MBP opens for an NCDEX row (NCDEX contracts join a watch as F&O-type venue contracts) on the
