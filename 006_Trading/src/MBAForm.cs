@@ -976,6 +976,7 @@ namespace Trading
                 return;
             }
             ExgHelper.GetSeriesCombo(ref cmbSeries, Symbol);
+            if (cmbSeries.SelectedIndex < 0 && cmbSeries.Items.Count > 0) cmbSeries.SelectedIndex = 0;
         }
 
         private void LoadBseSeries()
@@ -992,6 +993,7 @@ namespace Trading
                 return;
             }
             ExgHelper.GetSeriesCombo(ref cmbSeries, Symbol);
+            if (cmbSeries.SelectedIndex < 0 && cmbSeries.Items.Count > 0) cmbSeries.SelectedIndex = 0;
         }
 
         private void LoadNseSeries()
@@ -1008,6 +1010,7 @@ namespace Trading
                 return;
             }
             ExgHelper.GetSeriesCombo(ref cmbSeries, Symbol);
+            if (cmbSeries.SelectedIndex < 0 && cmbSeries.Items.Count > 0) cmbSeries.SelectedIndex = 0;
         }
         /// <summary>
         /// Clears the symbol, date and strike lists before refilling symbols. Selecting the first
@@ -1203,8 +1206,7 @@ namespace Trading
                 if (cmbSymbol.SelectedItem != null)
                 {
                     a_SelectedSymbol.strSymbol = cmbSymbol.SelectedItem.ToString();
-                    // The series must be loaded before it is read. LoadSeries has to leave an item
-                    // selected, or SelectedItem.ToString throws.
+                    // The series must be loaded before it is read; LoadSeries leaves one selected.
                     LoadSeries();
                     a_SelectedSymbol.strSeries = cmbSeries.SelectedItem.ToString();
                     strScripCode = ExgHelper.GetScripCode(a_SelectedSymbol);

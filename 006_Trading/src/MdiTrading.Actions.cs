@@ -58,7 +58,10 @@ namespace Trading
             {
                 GetGraphDetails(a_Rec, true);
                 if (frmGrph != null)
+                {
+                    frmGrph.AddSelectedSymbols(CommonModule.GetSelectedSymbols(a_Rec));
                     frmGrph.Show();
+                }
                 return;
             }
             ChartCiRecord = a_Rec;

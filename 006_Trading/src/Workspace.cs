@@ -3258,13 +3258,13 @@ namespace Trading
             }
             else
             {
-                // Only split-pane workspaces get here. The container is resized to the MDI client
-                // area before it is made visible, so each switch back to this workspace re-fits
-                // it.
+                // Only split-pane workspaces get here. The container is fitted to the MDI client
+                // area after it is made visible (a first show would place it cascaded), so each
+                // switch back to this workspace re-fits it.
                 if (this.cForm != null || !cForm.b_SizeChanged)
                 {
-                    this.Arrange();
                     this.cForm.Visible = true;
+                    this.Arrange();
                 }
             }
 

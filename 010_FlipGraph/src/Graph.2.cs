@@ -251,6 +251,7 @@ namespace FlipGraph
             else return;
 
             exgHelp.GetSeriesCombo(ref cmbSeries,sym);
+            if (cmbSeries.SelectedIndex < 0 && cmbSeries.Items.Count > 0) cmbSeries.SelectedIndex = 0;
         }
 
         /// <summary>
@@ -438,8 +439,7 @@ namespace FlipGraph
                 {
                     symbol.strSymbol = cmbSymbol.SelectedItem.ToString();
                     LoadSeries();
-                     // This requires LoadSeries to have left an item selected in cmbSeries. If
-                     // none is selected, it throws on null.
+                     // LoadSeries leaves a series selected (the first when none was).
                      symbol.strSeries = this.cmbSeries.SelectedItem.ToString();
                     scripCode = exgHelp.GetScripCode(symbol);
                     cmbScripcode.Text = scripCode;

@@ -25,7 +25,8 @@ namespace MarketDataServer
     /// The contracts of each exchange, read from symbol_list_&lt;exg&gt;_1.csv (the columns ExchangeHelper reads:
     /// VenueScripCode, SecurityCode, Series, TickSize, ClosingRate, MarketLot), and the indices of Index_File.txt
     /// with their constituents from SecurityIndex.txt. Subjects are those the program builds:
-    /// "1.&lt;exg&gt;.&lt;category&gt;.&lt;scrip code&gt;" for a contract, "1." + the Index_File subject for an index,
+    /// "1.&lt;exg&gt;.&lt;category&gt;.&lt;scrip code&gt;" for a contract, "1." + the Index_File subject for an index (or, as the
+    /// charts ask, "1.&lt;exg&gt;.3.&lt;the subject's last part&gt;"),
     /// and categories 5 and 6 ("1.NSE.6.3") for the exchange's ranking; &lt;exg&gt; is the exchange's name or its
     /// prefix in the program's Exchanges.xml (Venue children by position, [3] = Prefix, as SettingsReader reads them).
     /// </summary>
@@ -50,7 +51,7 @@ namespace MarketDataServer
                 LoadSymbols(Path.GetFileName(file).Split('_')[2].ToUpper(), file);
             List<string[]> members = Lines(Path.Combine(folder, "SecurityIndex.txt")).Skip(1).Select(l => l.Split('|')).ToList();
             foreach (string[] s in Lines(Path.Combine(folder, "Index_File.txt")).Select(l => l.Split('|')))
-                indices[s[2]] = members.Where(m => m[0] == s[0] && m[1] == s[1])
+                indices[s[2]] = indices[s[0] + ".3." + s[2].Split('.').Last()] = members.Where(m => m[0] == s[0] && m[1] == s[1])
                     .Select(m => contracts.Values.FirstOrDefault(c => c.Exchange == s[0] && c.Symbol == m[2] && c.Series == m[3]))
                     .Where(c => c != null).ToList();
         }
@@ -113,7 +114,7 @@ namespace MarketDataServer
             {
                 List<Contract> members;
                 Contract c;
-                if (indices.TryGetValue(subject.Substring(parts[0].Length + 1), out members))
+                if (indices.TryGetValue(subject.Substring(parts[0].Length + 1), out members) || parts[2] == "3" && indices.TryGetValue(exchange + ".3." + parts[3], out members))
                     return Index(subject, members);
                 if (parts[2] == "5" || parts[2] == "6")
                     return Ranking(subject, exchange, parts[3] == "1" || parts[3] == "3");

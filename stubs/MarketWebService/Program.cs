@@ -12,6 +12,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using FEAPI;
 using FEAPI.Common;
+using Fields = Exchange.FEAPI.Enums.Enumerators.Fields;
 using Trading.WebRefSummary;
 
 namespace MarketWebService
@@ -20,12 +21,16 @@ namespace MarketWebService
     /// Document/literal, wrapped: the request body holds &lt;op xmlns="NS"&gt;&lt;arg0&gt;..&lt;/arg0&gt;..&lt;/op&gt;, the answer
     /// &lt;opResponse xmlns="NS"&gt; with one unqualified &lt;return&gt; per result, written by XmlSerializer from the
     /// program's own data classes. The results of type T are the rows of &lt;folder&gt;/T.txt ('|' separated, a header
-    /// of member names); a header column "@argN" is a key: a row is kept when its cell is empty or equals the call's
-    /// argument N (e.g. "@arg0", the exchange every screen passes first). A type without a file (commonObject) is
-    /// built of the files of its array members. getTopNSecurities without dates (today) ranks the exchange's contracts
-    /// by the market data server's prices, when one answers at the given address. getBoardMeetings keeps the meetings
-    /// of security arg1 ("" all) from date arg2 ("" today) to arg3 ("" on); a string[] result is the first column's cells
-    /// of &lt;folder&gt;/&lt;operation without "get"&gt;.txt. A GET asks the chart's bars (Daily, Intraday).
+    /// of member names); a header column "@argN" is a key: a row is kept when its cell or the call's argument N is empty
+    /// or they are equal (e.g. "@arg0", the exchange every screen passes first). "name@argN" is member name and such a
+    /// key (a symbol); "name@argN-argM" is a member holding a date, kept from argument N to argument M (yyyy-MM-dd, an
+    /// empty one leaves that end open); a further "@argK=text" applies it only when argument K is text (the date a
+    /// corporate action is asked by). An empty cell sends no value, but a string member's sends "" (a date's, a member
+    /// named "...Date", none). A type without a file (commonObject) is built of the files of its array members.
+    /// getTopNSecurities without dates (today) ranks the exchange's contracts by the market data server's prices, when
+    /// one answers at the given address. getBoardMeetings keeps the meetings of security arg1 ("" all) from date arg2
+    /// ("" today) to arg3 ("" on); a string[] result is the first column's cells of &lt;folder&gt;/&lt;operation without
+    /// "get"&gt;.txt. A GET asks the chart's bars (Daily, Intraday) or the tick chart's trades (Ticks).
     /// </summary>
     public class Server
     {
@@ -84,7 +89,8 @@ namespace MarketWebService
             if (context.Request.HttpMethod == "GET")
             {
                 string[] cmd = (context.Request.QueryString["cmd"] ?? "").Split(',');
-                byte[] bars = cmd[0] == "G" && cmd.Length > 2 ? Intraday(cmd) : Encoding.ASCII.GetBytes(Daily(cmd));
+                byte[] bars = cmd[0] == "G" && cmd.Length > 2 ? Intraday(cmd)
+                    : Encoding.ASCII.GetBytes(cmd[0] == "T" && cmd.Length > 3 ? Ticks(cmd) : Daily(cmd));
                 context.Response.OutputStream.Write(bars, 0, bars.Length);
                 context.Response.Close();
                 return;
@@ -160,9 +166,10 @@ namespace MarketWebService
             return Rows(type.Name, args).Select(row =>
             {
                 object item = Activator.CreateInstance(type);
-                foreach (KeyValuePair<string, string> cell in row.Where(c => c.Value != ""))
+                foreach (KeyValuePair<string, string> cell in row)
                 {
                     PropertyInfo p = type.GetProperty(cell.Key);
+                    if (cell.Value == "" && (p.PropertyType != typeof(string) || cell.Key.EndsWith("Date"))) continue;
                     p.SetValue(item, Convert.ChangeType(cell.Value, p.PropertyType, CultureInfo.InvariantCulture), null);
                     PropertyInfo specified = type.GetProperty(cell.Key + "Specified");
                     if (specified != null) specified.SetValue(item, true, null);
@@ -200,12 +207,37 @@ namespace MarketWebService
             if (quote == null) return new byte[0];
             int minute = (int)DateTime.Now.TimeOfDay.TotalMinutes;
             List<byte> bar = new List<byte> { (byte)'G', (byte)(minute >> 8), (byte)minute };
-            foreach (int fid in new[] { 13, 14, 15, 10, 17 })
+            double[] day = Day(quote);
+            for (int i = 0; i < day.Length; i++)
             {
-                int v = (int)Math.Round(Convert.ToDouble(quote.getField(fid).GetFirstElement(), CultureInfo.InvariantCulture) * (fid == 17 ? 1 : 10000));
+                int v = (int)Math.Round(day[i] * (i == 4 ? 1 : 10000));
                 bar.AddRange(new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v });
             }
             return bar.ToArray();
+        }
+
+        /// <summary>A record's day so far: open, high, low, last price and volume (an index has none: 0).</summary>
+        private static double[] Day(MDSMsg quote)
+        {
+            return new[] { Fields.OpenPrice_FID, Fields.HighPrice_FID, Fields.LowPrice_FID, Fields.LastTradePrice, Fields.Volume }
+                .Select(f => Convert.ToDouble(quote.getField((int)f)?.GetFirstElement() ?? 0, CultureInfo.InvariantCulture)).ToArray();
+        }
+
+        /// <summary>
+        /// The tick chart's trades, asked by GET "?cmd=T,&lt;venue&gt;,&lt;category&gt;.&lt;code&gt;,&lt;sequence&gt;": the last trade of the
+        /// market data server's "1.&lt;venue&gt;.&lt;category&gt;.&lt;code&gt;" as "seq;HH:mm:ss;price;qty|", its sequence number the second
+        /// of the day of its time and its price in hundredths; empty when it is not newer than the asked sequence or no
+        /// market data server answers.
+        /// </summary>
+        private string Ticks(string[] cmd)
+        {
+            MDSMsg quote = Snap("1." + cmd[1] + "." + cmd[2]);
+            if (quote == null) return "";
+            string time = Convert.ToString(quote.getField(22).GetFirstElement());
+            int seq = (int)TimeSpan.Parse(time, CultureInfo.InvariantCulture).TotalSeconds;
+            if (seq <= int.Parse(cmd[3])) return "";
+            long qty = Convert.ToInt64(quote.getField((int)Fields.LastTradeQty_FID)?.GetFirstElement() ?? 0);
+            return seq + ";" + time + ";" + (int)Math.Round(Day(quote)[3] * 100) + ";" + qty + "|";
         }
 
         /// <summary>The market data server's snapshot of the subject, read through the program's FEAPI client; null when none answers.</summary>
@@ -255,17 +287,22 @@ namespace MarketWebService
 
         /// <summary>
         /// The chart's daily bars, asked by GET "?cmd=D,&lt;venue.category.code&gt;,&lt;bars&gt;" ('F' for other venues' equities):
-        /// the last bars of the scripEOD rows of that signature (column @sig), as "yyyy-MM-dd;open;high;low;close;volume|".
+        /// the last bars of the scripEOD rows of that signature (column @sig), then today's of the market data server's
+        /// "1.&lt;venue.category.code&gt;" (an index's too) when it answers, as "yyyy-MM-dd;open;high;low;close;volume|".
         /// </summary>
         private string Daily(string[] c)
         {
             if (c.Length < 3) return "";
             string[] lines = DataLines("scripEOD");
-            List<string> header = lines[0].Split('|').ToList();
+            List<string> header = lines[0].Split('|').Select(Member).ToList();
             Func<string[], string, string> cell = (row, name) => row[header.IndexOf(name)];
-            List<string[]> rows = lines.Skip(1).Select(l => l.Split('|')).Where(r => cell(r, "@sig") == c[1]).OrderBy(r => cell(r, "tranDate")).ToList();
-            return string.Concat(rows.Skip(Math.Max(0, rows.Count - int.Parse(c[2]))).Select(r => cell(r, "tranDate").Substring(0, 10) + ";" + cell(r, "openingRate")
-                + ";" + cell(r, "high") + ";" + cell(r, "low") + ";" + cell(r, "closingRate") + ";" + cell(r, "volume") + "|"));
+            List<string> bars = lines.Skip(1).Select(l => l.Split('|')).Where(r => cell(r, "@sig") == c[1]).OrderBy(r => cell(r, "tranDate"))
+                .Select(r => string.Join(";", new[] { cell(r, "tranDate").Substring(0, 10), cell(r, "openingRate"), cell(r, "high"), cell(r, "low"), cell(r, "closingRate"), cell(r, "volume") })).ToList();
+            MDSMsg quote = Snap("1." + c[1]);
+            string today = DateTime.Today.ToString("yyyy-MM-dd");
+            if (quote != null && !bars.Any(b => b.StartsWith(today)))
+                bars.Add(today + ";" + string.Join(";", Day(quote).Select(v => v.ToString(CultureInfo.InvariantCulture))));
+            return string.Concat(bars.Skip(Math.Max(0, bars.Count - int.Parse(c[2]))).Select(b => b + "|"));
         }
 
         /// <summary>The lines of &lt;folder&gt;/&lt;name&gt;.txt without blank and comment lines: the header, then one row each.</summary>
@@ -278,10 +315,27 @@ namespace MarketWebService
             string[] lines = DataLines(name);
             string[] header = lines[0].Split('|');
             foreach (string[] cells in lines.Skip(1).Select(l => l.Split('|')))
-                if (Enumerable.Range(0, header.Length).All(i => !header[i].StartsWith("@arg") || cells[i] == ""
-                    || cells[i].Equals(args.ElementAtOrDefault(int.Parse(header[i].Substring(4))), StringComparison.OrdinalIgnoreCase)))
+                if (Enumerable.Range(0, header.Length).All(i => Matches(header[i], cells[i], args)))
                     yield return Enumerable.Range(0, header.Length).Where(i => !header[i].StartsWith("@"))
-                        .Select(i => new KeyValuePair<string, string>(header[i], cells[i])).ToList();
+                        .Select(i => new KeyValuePair<string, string>(Member(header[i]), cells[i])).ToList();
+        }
+
+        /// <summary>A header column's name: a member's without its conditions, a key column's ("@...") as it is.</summary>
+        private static string Member(string column) => column.StartsWith("@") ? column : column.Split('@')[0];
+
+        /// <summary>Whether the cell meets its header column's condition on the call's arguments (see the class).</summary>
+        private static bool Matches(string column, string cell, string[] args)
+        {
+            string[] spec = column.Split('@');
+            Func<string, string> arg = a => args.ElementAtOrDefault(int.Parse(a.Substring(3))) ?? "";
+            if (spec.Length < 2 || !spec[1].StartsWith("arg")
+                || spec.Skip(2).Any(c => !arg(c.Split('=')[0]).Equals(c.Split('=')[1], StringComparison.OrdinalIgnoreCase)))
+                return true;
+            string[] range = spec[1].Split('-');
+            if (range.Length == 1)
+                return cell == "" || arg(range[0]) == "" || cell.Equals(arg(range[0]), StringComparison.OrdinalIgnoreCase);
+            string day = cell.Length > 10 ? cell.Substring(0, 10) : cell;
+            return (arg(range[0]) == "" || string.CompareOrdinal(day, arg(range[0])) >= 0) && (arg(range[1]) == "" || string.CompareOrdinal(day, arg(range[1])) <= 0);
         }
 
         private void Write(XmlWriter w, object item)

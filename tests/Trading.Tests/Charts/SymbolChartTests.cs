@@ -3,9 +3,11 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Charts;
+using TickCharts;
 using Xunit;
 
 namespace Trading.Tests.Charts
@@ -39,6 +41,53 @@ namespace Trading.Tests.Charts
             {
                 server.Stop();
                 MdiTrading.EODCHARTURL = "";
+            }
+        }
+
+        // The day so far comes from the market data server: as the daily chart's last bar and, at the company
+        // settings' tick address, as the tick chart's trades (RELIANCE of symbol_list_nse_1.csv, closing rate 2450.50).
+        [Fact]
+        public void DailyChartsLastBarAndTickChartsTradesAreTheMarketDataServersDay()
+        {
+            string download = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download");
+            MarketDataServer.Server prices = new MarketDataServer.Server(new MarketDataServer.Market(download, 7, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "Exchanges.xml")),
+                new IPEndPoint(IPAddress.Loopback, 0), 50);
+            prices.Start();
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            MarketWebService::MarketWebService.Server server = new MarketWebService::MarketWebService.Server(url, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ws"), "127.0.0.1:" + prices.Port);
+            server.Start();
+            TicksData ticks = new TicksData();
+            try
+            {
+                XmlDocument settings = new XmlDocument();
+                settings.Load(Path.Combine(download, "CompanySettings.xml"));
+                MdiTrading.EODCHARTURL = settings.SelectSingleNode("//EODCHARTURL").InnerText.Replace("http://127.0.0.1:8082/", url);
+                MdiTrading.INTRADAYTICKCHARTURL = settings.SelectSingleNode("//INTRADAYTICKCHARTURL").InnerText.Replace("http://127.0.0.1:8082/", url);
+                ChartView view = new ChartView();
+                view.SetSymbol(new FlipChartSymbol(1, 1, 2885, "RELIANCE EQ - NSE", "", null));
+                for (DateTime end = DateTime.Now.AddSeconds(10); view.Chart.Data.Datetime.Length == 0 && DateTime.Now < end; Application.DoEvents()) ;
+                Assert.Equal(new[] { ChartTime.Time(2026, 12, 10), ChartTime.Time(2026, 12, 11), ChartTime.Time(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day) },
+                    view.Chart.Data.Datetime);
+                Assert.InRange(view.Chart.Data.Close[2], 2440f, 2461f);
+
+                ManualResetEvent ready = new ManualResetEvent(false);
+                ticks.DataReady += () => ready.Set();
+                FlipTickChartSymbol symbol = new FlipTickChartSymbol(null) { Venue = 1, Category = 1, ScripCode = "2885" };
+                Thread th = new Thread(() => ticks.SetSymbol(symbol));
+                th.Start();
+                th.Join();
+                for (DateTime end = DateTime.Now.AddSeconds(10); ticks.Ticks.Count == 0 && DateTime.Now < end; ready.WaitOne(1000)) ;
+                Assert.InRange(ticks.mkSeries("Price").Values[0], 2440f, 2461f);
+            }
+            finally
+            {
+                ticks.Stop();
+                server.Stop();
+                prices.Stop();
+                MdiTrading.EODCHARTURL = MdiTrading.INTRADAYTICKCHARTURL = "";
             }
         }
     }

@@ -1,6 +1,7 @@
 extern alias MarketWebService;
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Trading.WebRefSummary;
@@ -11,7 +12,7 @@ namespace Trading.Tests.Servers
     public class MarketWebServiceTests
     {
         [Fact]
-        public void GetBulkDealReturnsTheExchangesRowsOfItsFile()
+        public void GetBulkDealReturnsTheExchangesRowsOfTheAskedDaysAndSymbol()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -23,12 +24,15 @@ namespace Trading.Tests.Servers
             {
                 // The program's proxy, at the address it reads from the MIWebService setting.
                 MdiTrading.m_MIWebService = url;
-                bulkDeal[] deals = new WsSummary().getBulkDeal("NSE", "2026-12-01", "2026-12-11", "");
-                Assert.Equal(2, deals.Length);
-                Assert.Equal("SBIN", deals[0].security);
+                bulkDeal[] deals = new WsSummary().getBulkDeal("NSE", "2026-12-11", "2026-12-11", "");
+                Assert.Equal(new[] { "SBIN", "INFY" }, deals.Select(d => d.security));
                 Assert.Equal(1250000m, deals[0].quantityTraded);
                 Assert.Equal(611.20m, deals[0].tradedPriceOrWeighted);
                 Assert.Equal("SELL", deals[1].buySell);
+                // An empty remark is sent as one (the screens read every member of a row).
+                Assert.Equal("", deals[0].remarks);
+                deals = new WsSummary().getBulkDeal("NSE", "", "", "RELIANCE");
+                Assert.Equal("2026-12-10 00:00:00.0", deals.Single().tradeDate);
             }
             finally
             {

@@ -1,0 +1,104 @@
+extern alias MarketWebService;
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AxSTOCKCHARTXLib;
+using Trading.Tests.Forms;
+using Trading.Tests.Orders;
+using Xunit;
+
+namespace Trading.Tests.Charts
+{
+    /// <summary>The charts a watch row opens, over the program session of the order tests (its symbol lists are the download centre's).</summary>
+    [Collection("OMS transporter")]
+    public class WatchChartTests : IClassFixture<ProgramSession>
+    {
+        private readonly ProgramSession session;
+
+        public WatchChartTests(ProgramSession session) { this.session = session; }
+
+        /// <summary>Keeps what is posted to it until Run runs it on the calling thread.</summary>
+        private class Posts : SynchronizationContext
+        {
+            private readonly ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback d, object state) => posted.Enqueue(() => d(state));
+
+            public void Run()
+            {
+                Thread.Sleep(10);
+                while (posted.TryDequeue(out Action a)) a();
+            }
+        }
+
+        // Ctrl+G on a watch row opens a chart window set to the row's symbol.
+        [Fact]
+        public void CtrlGOpensAChartOfTheRowsSymbol()
+        {
+            SynchronizationContext context = SynchronizationContext.Current;
+            Watch watch = new Watch(session.Mdi);
+            watch.SetWorkSpace(MdiTrading.m_ActiveWorkSpc);
+            MdiTrading.m_ActiveWorkSpc.m_frmWatch = watch;
+            watch.AddSelectedSymbols(MdiTrading.CurrentExchanges["NSE"].GetSymbolDetails("2885"));
+            watch.fgcMarketAll.Select(1, 0);
+            bool popOut = MdiTrading.m_ConnSettingsReader.b_ShowGraphInPopOutwindow;
+            try
+            {
+                typeof(Watch).GetMethod("fgcMarketAll_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(watch, new object[] { null, new KeyEventArgs(Keys.Control | Keys.G) });
+                Assert.True(MdiTrading.frmGrph.Visible);
+                Assert.StartsWith("NSE - RELIANCE", TheProgram.Field<ToolStripLabel>(MdiTrading.frmGrph, "tslblChartName").Text);
+            }
+            finally
+            {
+                MdiTrading.frmGrph?.Close();
+                MdiTrading.m_ConnSettingsReader.b_ShowGraphInPopOutwindow = popOut;
+                MdiTrading.m_ActiveWorkSpc.m_frmWatch = null;
+                watch.Dispose();
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
+        }
+
+        // The graph (the watch's Advanced Graph when EXCLUDENEWGRPH is set) takes a cash symbol with its series and, on
+        // Refresh in end-of-day mode, draws the web service's daily bars of it.
+        [Fact]
+        public void GraphDrawsACashSymbolsDailyBars()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            MarketWebService::MarketWebService.Server server = new MarketWebService::MarketWebService.Server(url, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ws"), null);
+            server.Start();
+            MdiTrading.m_MIWebService = url;
+            SynchronizationContext context = SynchronizationContext.Current;
+            FlipGraph.Graph graph = new FlipGraph.Graph();
+            try
+            {
+                TheProgram.Field<ComboBox>(graph, "cmbSymbol").SelectedItem = "RELIANCE";
+                Assert.Equal("EQ", TheProgram.Field<ComboBox>(graph, "cmbSeries").SelectedItem);
+                Assert.Equal("2885", TheProgram.Field<ComboBox>(graph, "cmbScripcode").Text);
+                TheProgram.Field<RadioButton>(graph, "m_endofDay").Checked = true;
+                // Its replies are run here from a queue: making it set the WinForms context, whose posts this thread does not
+                // run (the session's windows were made on a thread that has ended).
+                Posts posts = new Posts();
+                SynchronizationContext.SetSynchronizationContext(posts);
+                TheProgram.Call(graph, "btnRefresh_Click", null, EventArgs.Empty);
+                AxStockChartX chart = TheProgram.Field<AxStockChartX>(graph, "m_stockchart");
+                for (DateTime end = DateTime.Now.AddSeconds(10); graph.ncount < 2 && DateTime.Now < end; posts.Run()) ;
+                Assert.Equal(2462.35, chart.GetMaxValue("RELIANCE.close"));
+                Assert.Equal(2415.20, chart.GetMinValue("RELIANCE.low"));
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                graph.Dispose();
+                server.Stop();
+            }
+        }
+    }
+}
