@@ -180,7 +180,7 @@ namespace MarketWebService
 
         /// <summary>
         /// Today's top securities: the ranking the market data server sends for "1.&lt;exchange&gt;.6.3" (highest percent
-        /// change first); null when no market data server answers.
+        /// change first, the symbols in field 40); null when no market data server answers.
         /// </summary>
         private IEnumerable<object> Today(string exchange)
         {
@@ -188,7 +188,7 @@ namespace MarketWebService
             if (ranking == null) return null;
             Func<int, string[]> field = fid => ranking.getField(fid).Cast<object>().Select(v => v.ToString()).ToArray();
             Func<int, int, decimal> number = (fid, i) => decimal.Parse(field(fid)[i], CultureInfo.InvariantCulture);
-            return field(35).Select((security, i) => (object)new topNSecurities
+            return field(40).Select((security, i) => (object)new topNSecurities
             {
                 tradeDate = DateTime.Today.ToString("yyyy-MM-dd 00:00:00.0"), security = security,
                 closePrice = number(10, i), closePriceSpecified = true, prevClose = number(10, i) - number(11, i), prevCloseSpecified = true,
