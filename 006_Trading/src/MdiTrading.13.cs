@@ -756,6 +756,45 @@ namespace Trading
             }
         }
 
+        /// <summary>
+        /// The venues' session times from the order server into m_TimeStructDics, keyed by venue id (the exchange
+        /// prefix without its dot), as new orders, SmartPlus orders and the panic square-off read them.
+        /// </summary>
+        private void GetExchangeTimings()
+        {
+            OMSGeneralReportRequestDTO gnrlRptRqst = OMSDTOFactory.getInstance().oMSGeneralReportRequestDTO();
+            gnrlRptRqst.getDTOHeader().setSessionKey(OmsSesssionKey);
+            gnrlRptRqst.setMethodName((int)OMSMessagingAPI.Messages.OMSMethodNameList.MNAME_GENERALREPORTS);
+            gnrlRptRqst.getDTOHeader().setMessageType((int)OMSMessagingAPI.Messages.OMSMessageTypes.GENERAL_REPORTS);
+            gnrlRptRqst.setInitRequest(true);
+            string strXML = "SPGETEXCHANGETIMINGS" + (char)29 + "P_COMPANYID" + (char)31 + companyID + (char)30;
+            gnrlRptRqst.setGeneralReportStr(strXML);
+            try
+            {
+                ReportResponse gnrlRptResp = (ReportResponse)ltOMSService.oMSGeneralReportRequestDTO(gnrlRptRqst);
+                if (gnrlRptResp.getDTOHeader().getErrorCode() == 0 && gnrlRptResp.getDataset().Tables.Contains("Result"))
+                {
+                    DataTable dtResult = gnrlRptResp.getDataset().Tables["Result"];
+                    foreach (DataRow dr in dtResult.Rows)
+                    {
+                        OmsTimeStruct timeStruct = new OmsTimeStruct();
+                        timeStruct.OnlineStartTime = Convert.ToDateTime(CommonModule.GetVal(dr, "ONLINESTARTTIME", dtResult));
+                        timeStruct.OnlineEndTime = Convert.ToDateTime(CommonModule.GetVal(dr, "ONLINEENDTIME", dtResult));
+                        timeStruct.PreOpenEndTime = Convert.ToDateTime(CommonModule.GetVal(dr, "PREOPENENDTIME", dtResult));
+                        timeStruct.ContinousSendTime = Convert.ToDateTime(CommonModule.GetVal(dr, "CONTINUOUSSTARTTIME", dtResult));
+                        timeStruct.AllowOffline = CommonModule.GetVal(dr, "ALLOWOFFLINE", dtResult).ToString().Equals("Y");
+                        m_TimeStructDics[CommonModule.GetVal(dr, "VENUEID", dtResult).ToString()] = timeStruct;
+                    }
+                }
+                else
+                    pLogger.WriteLine(LogType.Error, "Error in GetExchangeTimings : " + gnrlRptResp.getDTOHeader().getErrorCode());
+            }
+            catch (Exception ex)
+            {
+                pLogger.WriteLine(LogType.Error, "Error in GetExchangeTimings : " + ex.Message);
+            }
+        }
+
         #region "Clock"
 
         

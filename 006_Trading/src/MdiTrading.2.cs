@@ -461,6 +461,14 @@ namespace Trading
             {
                 bool.TryParse(URL_Dict["ENABLEGROUPORDER"], out EnableGroupOrder);
             }
+            if (URL_Dict.ContainsKey("ENABLESMARTPLUS") && URL_Dict["ENABLESMARTPLUS"] != "")
+            {
+                bool.TryParse(URL_Dict["ENABLESMARTPLUS"], out b_SmartPlusEnable);
+            }
+            if (URL_Dict.ContainsKey("ENABLECODECORRECTION") && URL_Dict["ENABLECODECORRECTION"] != "")
+            {
+                bool.TryParse(URL_Dict["ENABLECODECORRECTION"], out m_EnableCodeCorrection);
+            }
 
             try
             {
@@ -673,6 +681,7 @@ namespace Trading
             setindexevents.WaitOne();
             
             GetActiveProducts();
+            GetExchangeTimings();
             // The dealer volume menu is shown only to role 50.
             if (Convert.ToInt32(UserDetails.GetRoleID()) == 50)
             {

@@ -1044,7 +1044,7 @@ namespace Trading
             // OrderSmartPlus
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(706, 213);
             this.ContextMenuStrip = this.contextMenuStrip1;
             this.Controls.Add(this.lblVenue);

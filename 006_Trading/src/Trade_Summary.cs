@@ -3118,6 +3118,7 @@ namespace Trading
                 }
                 if (frmMdi.m_EnableCodeCorrection)
                 {
+                    this.contextMnuCodeCorrection.Visible = true;
                     this.mnuTradeModify.Visible = true;
                     this.mnuTradeModify.Enabled = true;
                     toolStripSeparator4.Visible = true;

@@ -54,7 +54,7 @@ namespace OmsServer
             return Binary(res, 0);
         }
 
-        // Multi-leg, spread and smart-plus orders: one order per leg under one TransID, each leg's fields over the request's.
+        // Multi-leg and spread orders: one order per leg under one TransID, each leg's fields over the request's.
         private Message LegOrder(User u, Hashtable m, int type)
         {
             OMSDTO res = Reply(type, m);
@@ -182,10 +182,11 @@ namespace OmsServer
         /// <summary>
         /// A market order executes at the last price, and is rejected when there is none; a limit order executes at the
         /// last price when marketable there (at its own price when there is no last price), else it stays open.
+        /// A SmartPlus order's exit legs match by their own rule (MatchExit), and its main leg arms them (ArmExits).
         /// </summary>
         private void Match(Order o)
         {
-            if (!o.Open) return;
+            if (!o.Open || MatchExit(o)) return;
             double? last = prices.Last(o.Subject);
             if (o.Market && last == null)
             {
@@ -196,6 +197,7 @@ namespace OmsServer
             if (!o.Market && last != null && (o.Buy ? limit < last.Value : limit > last.Value)) return;
             Trade t = store.AddTrade(o, o.Pending, last ?? limit);
             Push(o, EXE, ORDER_EXECUTION, t, null);
+            ArmExits(o);
         }
 
         private void PriceChanged(string subject, double price)
@@ -240,6 +242,7 @@ namespace OmsServer
                 s.setLastExecPrice(t.Price);
             }
             if (message != null) s.setErrorMessage(message);
+            if (o.Legs != null) s.setOrderLegs(Leg(o));
             o.Log.Add(Reports.OrderRow(o, message));
             Send(s, o.User, o.Client);
         }

@@ -172,7 +172,7 @@ namespace OmsServer
 
         /// <summary>
         /// GeneralReportStr: ["db" 0x1E] procedure 0x1D then "PARAM 0x1F value 0x1E" items. Order books, the order log,
-        /// client info, settings, products, dealer volume, login history, the trade download fields and the option chain
+        /// client info, settings, products, venue session times, dealer volume, login history, the trade download fields and the option chain
         /// come from the store; the other procedures get the empty tables of oms_reports.txt (or an empty Result table).
         /// </summary>
         private static IEnumerable<DataTable> General(Store store, User u, string request, Func<string, double?> last)
@@ -189,6 +189,10 @@ namespace OmsServer
             else if (proc == "SPGETACTIVEPRODUCTS")
                 yield return Table("Result", Enum.GetValues(typeof(ProductTypeValue)).Cast<ProductTypeValue>()
                     .Select(p => new Dictionary<string, object> { { "PRODUCTID", (int)p }, { "PRODUCTNAME", p.ToString() } }), "PRODUCTID", "PRODUCTNAME");
+            else if (proc == "SPGETEXCHANGETIMINGS") // the venues' session times (HH:mm[:ss]) on today's date
+                yield return Table("Result", store.VenueSessions.Select(f => new Dictionary<string, object> { { "VENUEID", f[0] },
+                    { "ONLINESTARTTIME", Today(f[1]) }, { "ONLINEENDTIME", Today(f[2]) }, { "PREOPENENDTIME", Today(f[3]) },
+                    { "CONTINUOUSSTARTTIME", Today(f[4]) }, { "ALLOWOFFLINE", f[5].Trim() } }), "VENUEID");
             else if (proc.Contains("ORDBOOK"))
                 yield return Table("Result", orders.Where(o => !proc.Contains("OFFLINE") || o.Offline).Select(o => OrderRow(o, null)), orderColumns);
             else if (proc.Contains("GTCGTD"))
@@ -237,6 +241,8 @@ namespace OmsServer
             else
                 yield return new DataTable("Result");
         }
+
+        private static string Today(string time) => DateTime.Today.Add(TimeSpan.Parse(time.Trim(), CultureInfo.InvariantCulture)).ToString("yyyy-MM-dd HH:mm:ss");
 
         private static Dictionary<string, object> RejectedRow(Order o)
         {

@@ -91,8 +91,8 @@ namespace OmsServer
                 case 11: return ModifyOrder(u, m);
                 case 12: return CancelOrder(u, m);
                 case 25: return Rectify(u, m);
-                case 85:
-                case 91: return LegOrder(u, m, type);
+                case 85: return LegOrder(u, m, type);
+                case 91: return SmartOrder(u, m);
                 default: return Binary(Reply(type, m), 0);
             }
         }

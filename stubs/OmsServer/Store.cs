@@ -48,6 +48,8 @@ namespace OmsServer
         public double ExecQty, ExecValue;
         public DateTime Time = DateTime.Now;
         public readonly List<Dictionary<string, object>> Log = new List<Dictionary<string, object>>();
+        // The legs of a SmartPlus order, this one among them (SmartPlus.cs).
+        public List<Order> Legs;
 
         public string S(string name) => Fields.TryGetValue(name, out object v) && v != null ? Convert.ToString(v, CultureInfo.InvariantCulture) : "";
         public double D(string name) => Fields.TryGetValue(name, out object v) && v != null ? Convert.ToDouble(v, CultureInfo.InvariantCulture) : 0;
@@ -101,6 +103,8 @@ namespace OmsServer
         public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
         // Empty report tables by procedure (oms_reports.txt): table name and columns.
         public readonly Dictionary<string, List<KeyValuePair<string, string[]>>> ReportTables = new Dictionary<string, List<KeyValuePair<string, string[]>>>();
+        // Each venue's session times (oms_sessions.txt): venue id, online start and end, pre-open end, continuous start, offline allowed.
+        public readonly List<string[]> VenueSessions = new List<string[]>();
         // The contracts of the download centre's symbol lists (symbol_list_<exg>_1.csv), each by column name.
         public readonly List<Dictionary<string, string>> Contracts = new List<Dictionary<string, string>>();
         private long nextTrans = 1000, nextTrade = 1;
@@ -121,6 +125,7 @@ namespace OmsServer
                 if (!ReportTables.ContainsKey(proc)) ReportTables[proc] = new List<KeyValuePair<string, string[]>>();
                 ReportTables[proc].Add(new KeyValuePair<string, string[]>(f[1], f[2].Split(',')));
             }
+            VenueSessions.AddRange(Lines(Path.Combine(dataFolder, "oms_sessions.txt")).Select(l => l.Split('|')));
             symbolFolder = symbolFolder ?? Path.Combine(dataFolder, "download");
             foreach (string file in Directory.Exists(symbolFolder) ? Directory.GetFiles(symbolFolder, "symbol_list_*_1.csv") : new string[0])
             {

@@ -1,7 +1,7 @@
 namespace OMSMessagingAPI.Messages.FieldType
 {
 	/// <summary>
-	/// Codes are not contiguous: 3, 4 and 11 to 14 are unused, so never derive a code by counting
+	/// Codes are not contiguous: 3, 4, 11 to 14 and 21 are unused, so never derive a code by counting
 	/// members.
 	/// </summary>
 	public enum ProductTypeValue 
@@ -19,6 +19,7 @@ namespace OMSMessagingAPI.Messages.FieldType
 		OCO = 17,
 		TSL = 18,
 		GTD = 19,
-		EBO = 20
+		EBO = 20,
+		COVER = 22
 	}
 }
