@@ -75,6 +75,7 @@ namespace OmsServer
                 orders.Add(o);
             }
             if (orders.Count == 0) error = BAD_QTY;
+            if (I(m, "OrderSubType") == 21) foreach (Order o in orders) o.Spread = orders;
             Set(res, "TransID", transID);
             Set(res, "OrderID", orders.Count > 0 ? orders[0].OrderID : null);
             foreach (Order o in orders)
@@ -182,11 +183,12 @@ namespace OmsServer
         /// <summary>
         /// A market order executes at the last price, and is rejected when there is none; a limit order executes at the
         /// last price when marketable there (at its own price when there is no last price), else it stays open.
-        /// A SmartPlus order's exit legs match by their own rule (MatchExit), and its main leg arms them (ArmExits).
+        /// A SmartPlus order's exit legs match by their own rule (MatchExit), and its main leg arms them (ArmExits); a
+        /// spread's legs match together (MatchSpread).
         /// </summary>
         private void Match(Order o)
         {
-            if (!o.Open || MatchExit(o)) return;
+            if (!o.Open || MatchExit(o) || MatchSpread(o)) return;
             double? last = prices.Last(o.Subject);
             if (o.Market && last == null)
             {

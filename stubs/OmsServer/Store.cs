@@ -50,6 +50,8 @@ namespace OmsServer
         public readonly List<Dictionary<string, object>> Log = new List<Dictionary<string, object>>();
         // The legs of a SmartPlus order, this one among them (SmartPlus.cs).
         public List<Order> Legs;
+        // The legs of a spread order, this one among them (Spread.cs).
+        public List<Order> Spread;
 
         public string S(string name) => Fields.TryGetValue(name, out object v) && v != null ? Convert.ToString(v, CultureInfo.InvariantCulture) : "";
         public double D(string name) => Fields.TryGetValue(name, out object v) && v != null ? Convert.ToDouble(v, CultureInfo.InvariantCulture) : 0;
