@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Trading;
+using Xunit;
+
+namespace Trading.Tests.Orders
+{
+    /// <summary>
+    /// The venues' session times the program reads from the order server at start, and the SmartPlus and spread orders
+    /// (issue 22), against the order server stand-in whose market's last price is 100 for every contract.
+    /// </summary>
+    [Collection("OMS transporter")]
+    public class SessionOrderTests : IClassFixture<ProgramSession>
+    {
+        private readonly ProgramSession session;
+
+        public SessionOrderTests(ProgramSession session) { this.session = session; }
+
+        private static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        // As LoadAll asks for them; other tests' NSE orders find no session times again afterwards.
+        private void WithSessionTimes(Action test)
+        {
+            typeof(MdiTrading).GetMethod("GetExchangeTimings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(session.Mdi, null);
+            try { test(); }
+            finally { MdiTrading.m_TimeStructDics.Clear(); }
+        }
+
+        [Fact]
+        public void SessionTimesOfEachVenueComeFromTheOrderServer() => WithSessionTimes(() =>
+        {
+            OmsTimeStruct nse = MdiTrading.m_TimeStructDics["1"], nsefo = MdiTrading.m_TimeStructDics["3"];
+
+            Assert.Equal(new[] { DateTime.Today.AddHours(9.25), DateTime.Today.AddHours(15.5) }, new[] { nse.OnlineStartTime, nse.OnlineEndTime });
+            Assert.True(nse.AllowOffline);
+            Assert.False(nsefo.AllowOffline);
+            Assert.True(session.Mdi.ValidateOfflineSmartPlusOrder("NSEFO"));
+        });
+
+        // A COVER order's main leg executes at the market; its loss leg then waits at 50 below the average price.
+        [Fact]
+        public void CoverOrderSendsItsMainAndLossLegs() => WithSessionTimes(() =>
+        {
+            session.Mdi.InitializeSmartPlusForm("COVER", "NSEFO");
+            OrderSmartPlus form = session.Mdi.m_Smartmain;
+            form.FillOrder(true, "COVER", ProgramSession.Row("NSEFO", "35001"), null, "", null);
+            Find<TextBox>(form, "txtPrice").Text = "110";
+            Find<TextBox>(form, "txtMinLossval").Text = "50";
+            typeof(OrderSmartPlus).GetMethod("txtMinLossval_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            int before = session.Store.Orders.Count;
+
+            form.SubmitOrder();
+
+            List<OmsServer.Order> legs = session.Store.Orders.Skip(before).ToList();
+            Assert.Equal(new[] { "0:1:4", "2:2:3" }, legs.Select(o => o.I("LegNo") + ":" + o.I("BuySell") + ":" + o.Status));
+            Assert.All(legs, o => Assert.Equal(22, o.I("ProductType")));
+            Assert.Equal(50, legs[1].D("TriggerPrice"));
+        });
+
+        // The spread contract's legs (its Remarks) are bought and sold together once the spread is at the price or below.
+        [Fact]
+        public void SpreadOrderSendsTheLegsOfTheSpreadContract()
+        {
+            session.Mdi.setSpreadOrderWindow(true, ProgramSession.Row("NSEFO", "35101"));
+            SpreadOrderNCDEX form = session.Mdi.OrderfrmNCDEXSpread;
+            Find<TextBox>(form, "txtPriceLeg1").Text = "10";
+            int before = session.Store.Orders.Count;
+
+            form.SubmitOrder();
+
+            Assert.Equal(new[] { "35008:1:4", "35009:2:4" },
+                session.Store.Orders.Skip(before).Select(o => o.S("VenueScripCode") + ":" + o.I("BuySell") + ":" + o.Status));
+        }
+    }
+}
