@@ -1002,6 +1002,21 @@ namespace Trading
 
                         Watch watch = new Watch(this.m_frmMdi);
                         watch.SetWorkSpace(this);
+                        // The sector, mini and action watches get their own tool strips; a sector
+                        // watch lists the sectors of config\SecuritySector_Subsector.txt.
+                        if (this.m_wrkSpcName.Equals("Sector"))
+                        {
+                            SectorNames.ParseSector();
+                            watch.SectorToolStripSetting();
+                        }
+                        else if (this.m_wrkSpcName.Equals("MiniWatch"))
+                        {
+                            watch.MiniWatchToolStripSetting();
+                        }
+                        else if (this.m_wrkSpcName.Equals("ActionWatch"))
+                        {
+                            watch.ActionWatchToolStripSetting();
+                        }
                         if (FormsList.Count < 4)
                         {
                             watch.BtnExpandView();
@@ -3258,13 +3273,13 @@ namespace Trading
             }
             else
             {
-                // Only split-pane workspaces get here. The container is resized to the MDI client
-                // area before it is made visible, so each switch back to this workspace re-fits
-                // it.
+                // Only split-pane workspaces get here. The container is fitted to the MDI client
+                // area after it is made visible (a first show would place it cascaded), so each
+                // switch back to this workspace re-fits it.
                 if (this.cForm != null || !cForm.b_SizeChanged)
                 {
-                    this.Arrange();
                     this.cForm.Visible = true;
+                    this.Arrange();
                 }
             }
 
