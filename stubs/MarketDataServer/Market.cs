@@ -29,7 +29,8 @@ namespace MarketDataServer
     /// its prefix in the program's Exchanges.xml (Venue children by position, [3] = Prefix, as SettingsReader reads them):
     /// - "1.&lt;exg&gt;.&lt;category&gt;.&lt;scrip code&gt;" a contract; the scrip codes of two contracts joined (the spread depth's
     ///   "1.NCDEX.2.70017003") a calendar spread, the second contract's prices less the first's;
-    /// - "1." or "2." + the Index_File subject an index, named in field 40;
+    /// - "1." or "2." + the Index_File subject an index, named in field 40 (also "1.&lt;exg&gt;.3.&lt;the subject's last part&gt;",
+    ///   as the charts ask);
     /// - "1.&lt;exg&gt;.5.&lt;code&gt;" the top rankings (ExchangeHelper.GetTopRic: last digit 0 gainers, 1 losers, 2 most active,
     ///   3 value, 4 volume; a first digit 1, 2 or 3 keeps FUTSTK, OPTSTK or OPTIDX), "1.&lt;exg&gt;.6.&lt;code&gt;" the movers and
     ///   shakers (GetMoversShakersRic: 1 52 week high, 2 low, 3 intraday calls, 4 volume), which time and sales also
@@ -64,10 +65,10 @@ namespace MarketDataServer
             List<string[]> members = Lines(Path.Combine(folder, "SecurityIndex.txt")).Skip(1).Select(l => l.Split('|')).ToList();
             foreach (string[] s in Lines(Path.Combine(folder, "Index_File.txt")).Select(l => l.Split('|')))
             {
-                indices[s[2]] = members.Where(m => m[0] == s[0] && m[1] == s[1])
+                indices[s[2]] = indices[s[0] + ".3." + s[2].Split('.').Last()] = members.Where(m => m[0] == s[0] && m[1] == s[1])
                     .Select(m => contracts.Values.FirstOrDefault(c => c.Exchange == s[0] && c.Symbol == m[2] && c.Series == m[3]))
                     .Where(c => c != null).ToList();
-                indexNames[s[2]] = s[1];
+                indexNames[s[2]] = indexNames[s[0] + ".3." + s[2].Split('.').Last()] = s[1];
             }
             // subject TAB message type (field 32) TAB text (field 36)
             messages = Lines(Path.Combine(folder, "messages.txt")).Select(l => l.Split('\t')).Where(m => m.Length == 3).ToList();
@@ -157,6 +158,8 @@ namespace MarketDataServer
                 Contract c;
                 string index = subject.Substring(parts[0].Length + 1);
                 int n;
+                if (!indices.ContainsKey(index) && parts[2] == "3")
+                    index = exchange + ".3." + parts[3];
                 if (indices.TryGetValue(index, out members))
                     return Index(subject, indexNames[index], members);
                 if (parts[1] == "91" && (parts[2] == "50" || parts[2] == "51") && int.TryParse(parts[3], out n))
