@@ -461,6 +461,14 @@ namespace Trading
             {
                 bool.TryParse(URL_Dict["ENABLEGROUPORDER"], out EnableGroupOrder);
             }
+            if (URL_Dict.ContainsKey("ENABLESMARTPLUS") && URL_Dict["ENABLESMARTPLUS"] != "")
+            {
+                bool.TryParse(URL_Dict["ENABLESMARTPLUS"], out b_SmartPlusEnable);
+            }
+            if (URL_Dict.ContainsKey("ENABLECODECORRECTION") && URL_Dict["ENABLECODECORRECTION"] != "")
+            {
+                bool.TryParse(URL_Dict["ENABLECODECORRECTION"], out m_EnableCodeCorrection);
+            }
 
             try
             {
@@ -682,6 +690,7 @@ namespace Trading
             setindexevents.WaitOne();
             
             GetActiveProducts();
+            GetExchangeTimings();
             // The dealer volume menu is shown only to role 50.
             if (Convert.ToInt32(UserDetails.GetRoleID()) == 50)
             {
@@ -777,6 +786,10 @@ namespace Trading
             pLogger.WriteLine(Logging.LogType.Info, "Optimization : 4.1");
 
             this.Show();
+            // Mono shows an MDI child made visible before its parent was shown (CreateOrderScreens)
+            // and loses the Visible = false that followed; they are hidden again now.
+            m_Smartmain.Visible = false;
+            frmOrderStatus.Visible = false;
 
             pLogger.WriteLine(Logging.LogType.Info, "Optimization : 4.2");
             // The save-and-restore objects started earlier must be ready before the shortcut menu
