@@ -14,8 +14,9 @@ namespace FEAPI
     /// Wire format: TCP, UTF-8 text, one message per line ending in "\n".
     ///   client: LOGIN &lt;sessionName&gt; &lt;userCode&gt;
     ///   server: LOGIN &lt;errorCode&gt; &lt;sessionId&gt;     errorCode as in ErrorCodes (0 = logged in)
-    ///   client: SUB &lt;subject&gt;        e.g. "SUB 1.NSE.6.3", sent each time a client starts listening to
-    ///                                 the subject (the server answers with the subject's current values)
+    ///   client: SUB &lt;subject&gt;        e.g. "SUB 1.NSE.6.3", sent when the first client starts listening to
+    ///                                 the subject (the server answers with the subject's current values); a later
+    ///                                 client of the subject takes the last update the session received for it
     ///   client: UNSUB &lt;subject&gt;      sent when the last client of the subject stops listening
     ///   server: UPD &lt;subject&gt; &lt;fid&gt;=&lt;value&gt;[;&lt;value&gt;...]|&lt;fid&gt;=...   e.g.
     ///           "UPD 1.NSE.6.3 76=1.NSE.6.3|10=101.25|7=101.20;101.15|9=101.30;101.35|22=10:15:02"
@@ -30,6 +31,7 @@ namespace FEAPI
         private readonly Config config;
         private readonly Dictionary<int, string[]> definitions = new Dictionary<int, string[]>();
         private readonly Dictionary<string, List<IRecordUpdateClient>> listeners = new Dictionary<string, List<IRecordUpdateClient>>();
+        private readonly Dictionary<string, MDSMsg> last = new Dictionary<string, MDSMsg>();
         private TcpClient client;
         private StreamWriter writer;
         private string sessionId;
@@ -104,6 +106,8 @@ namespace FEAPI
         /// </summary>
         public MDSMsg subscribe(SubscriptionRequest request)
         {
+            List<KeyValuePair<IRecordUpdateClient, MDSMsg>> known = new List<KeyValuePair<IRecordUpdateClient, MDSMsg>>();
+            MDSMsg reply;
             lock (listeners)
             {
                 foreach (KeyValuePair<string, IRecordUpdateClient> entry in request)
@@ -111,11 +115,15 @@ namespace FEAPI
                     IRecordUpdateClient c = entry.Value;
                     if (!string.IsNullOrEmpty(c.RemoveSubject) && (request.IsUnsubscribe || c.RemoveSubject != c.ListenSubject))
                         Unlisten(c.RemoveSubject, c);
-                    if (!request.IsUnsubscribe && !string.IsNullOrEmpty(c.ListenSubject))
-                        Listen(c.ListenSubject, c);
+                    MDSMsg msg;
+                    if (!request.IsUnsubscribe && !string.IsNullOrEmpty(c.ListenSubject) && (msg = Listen(c.ListenSubject, c)) != null)
+                        known.Add(new KeyValuePair<IRecordUpdateClient, MDSMsg>(c, msg));
                 }
-                return Reply(writer != null ? ErrorCodes.MDS_LOGIN_SUCCESS : ErrorCodes.CONNECTION_ERROR);
+                reply = Reply(writer != null ? ErrorCodes.MDS_LOGIN_SUCCESS : ErrorCodes.CONNECTION_ERROR);
             }
+            foreach (KeyValuePair<IRecordUpdateClient, MDSMsg> k in known)
+                k.Key.OnUpdate(k.Value);
+            return reply;
         }
 
         internal void Disconnect()
@@ -128,13 +136,23 @@ namespace FEAPI
             }
         }
 
-        private void Listen(string subject, IRecordUpdateClient c)
+        /// <summary>
+        /// Adds the client; when the subject is already subscribed returns its last update, if one came (asking the
+        /// server again would send its answer, a message subject's messages, to the subject's other clients once more),
+        /// else subscribes it and returns null.
+        /// </summary>
+        private MDSMsg Listen(string subject, IRecordUpdateClient c)
         {
             List<IRecordUpdateClient> list;
-            if (!listeners.TryGetValue(subject, out list))
+            MDSMsg msg;
+            bool subscribed = listeners.TryGetValue(subject, out list);
+            if (!subscribed)
                 listeners[subject] = list = new List<IRecordUpdateClient>();
             if (!list.Contains(c)) list.Add(c);
+            if (subscribed)
+                return last.TryGetValue(subject, out msg) ? msg : null;
             Send("SUB " + subject);
+            return null;
         }
 
         private void Unlisten(string subject, IRecordUpdateClient c)
@@ -142,6 +160,7 @@ namespace FEAPI
             List<IRecordUpdateClient> list;
             if (!listeners.TryGetValue(subject, out list) || !list.Remove(c) || list.Count > 0) return;
             listeners.Remove(subject);
+            last.Remove(subject);
             Send("UNSUB " + subject);
         }
 
@@ -172,6 +191,7 @@ namespace FEAPI
                     {
                         List<IRecordUpdateClient> list;
                         if (!listeners.TryGetValue(parts[1], out list)) continue;
+                        last[parts[1]] = msg;
                         targets = list.ToArray();
                     }
                     foreach (IRecordUpdateClient target in targets)

@@ -902,6 +902,8 @@ namespace Trading
             // Subscriptions start only after the layout is restored, so each window subscribes the
             // symbols it actually shows.
             m_MdiMsgArea.InitialSubscribe();
+            // The order replies' messages go to the message area and Order > Order Messages (RegisterMessageArea had no caller).
+            m_UpdateMessageArea.RegisterMessageArea(m_MdiMsgArea);
             m_ActiveWorkSpc.Subscribe();
             m_ExgStatus.Subscribe();
 

@@ -14,11 +14,23 @@ namespace Trading
         [DllImport("user32.dll")]
         private static extern IntPtr GetFocus();
 
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        private static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
+        // The Win32 FindWindow and SendMessage (WM_CLOSE) with the forms' own calls (user32 is not there under Mono; the
+        // unanswered research prompt's timer threw there and left the prompt dead): the open modal window of the title.
+        private static IntPtr FindWindow(string lpClassName, string lpWindowName)
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f.Modal && f.Text == lpWindowName)
+                    return f.Handle;
+            return IntPtr.Zero;
+        }
 
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        private static extern IntPtr SendMessage(HandleRef hWnd, int Msg, IntPtr wParam, IntPtr lParam);
+        private static IntPtr SendMessage(HandleRef hWnd, int Msg, IntPtr wParam, IntPtr lParam)
+        {
+            Form f = Control.FromHandle(hWnd.Handle) as Form;
+            if (f != null && Msg == 0x10)
+                f.Close();
+            return IntPtr.Zero;
+        }
 
         private void mnuCustomWorkspaceCreate_Click(object sender, EventArgs e)
         {

@@ -149,7 +149,7 @@ namespace Trading.Tests.FEAPITests
             moved.p_RIC = "1.NSE.1.2885";
             second.OnSubscribeUnSubscribe(ref oldRic);
 
-            string[] expected = { "LOGIN DRABEVO U1", "SUB 1.NSE.1.22", "SUB 1.NSE.1.22", "UNSUB 1.NSE.1.22", "SUB 1.NSE.1.2885" };
+            string[] expected = { "LOGIN DRABEVO U1", "SUB 1.NSE.1.22", "UNSUB 1.NSE.1.22", "SUB 1.NSE.1.2885" };
             foreach (string line in expected)
             {
                 Assert.True(received.TryTake(out string got, 5000));

@@ -127,13 +127,20 @@ namespace Trading.Tests.Orders
 
         // Issue 21: with the local cache off (Settings.xml without LocalDB) the listener feeds the open order book itself:
         // an order the market does not reach stays open, one that executes moves to the completed grid in its venue colour.
+        // Issue 28: the orders' messages reach Order > Order Messages.
         [Fact]
         public void OrderRepliesReachTheOpenOrderBook()
         {
             OrderStatus shown = MdiTrading.frmOrderStatus;
-            // As the start makes the listener's book and the user opens Order Status.
+            // As the start makes the listener's book and the message area (LoadAll) and the user opens Order Status and
+            // Order Messages.
             session.Mdi.CreateOmsListener();
             OrderStatus book = MdiTrading.frmOrderStatus = new OrderStatus(session.Mdi);
+            session.Mdi.m_MdiMsgArea = new MdiMsgArea(session.Mdi);
+            session.Mdi.m_MdiMsgArea.InitialSubscribe();
+            MdiTrading.m_UpdateMessageArea.RegisterMessageArea(session.Mdi.m_MdiMsgArea);
+            typeof(MdiTrading).GetMethod("mnuordMsgToolStripMnuItm_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(session.Mdi, new object[] { null, EventArgs.Empty });
+            Announcements messages = Forms.TheProgram.Field<Announcements>(session.Mdi, "m_OrderAnnouncements");
             try
             {
                 long open = Send(Order(true, "10", "90"), OmsServer.Server.CONF).TransID, done = Send(Order(true, "7", "110"), OmsServer.Server.EXE).TransID;
@@ -148,10 +155,21 @@ namespace Trading.Tests.Orders
                 Assert.Equal(0, row(openGrid, done));
                 Assert.Equal("EXE", doneGrid.GetData(row(doneGrid, done), "status").ToString());
                 Assert.Equal(book.btnColorNseBuy, doneGrid.get_Cell(CellPropertySettings.flexcpBackColor, row(doneGrid, done), 0));
+                C1FlexGridClassic lines = Forms.TheProgram.Field<C1FlexGridClassic>(messages, "fgcAnnouncements");
+                Func<string, bool> listed = text => Enumerable.Range(1, lines.Rows - 1).Any(r => Convert.ToString(lines.GetData(r, "message")).Contains(text));
+                for (int i = 0; i < 100 && !(listed("BUY CASH 10 RELIANCE") && listed("BUY CASH 7 RELIANCE")); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                Assert.True(listed("[Order] NSE CM LMT BUY CASH 10 RELIANCE EQ @ 90.00"));
+                Assert.True(listed("BUY CASH 7 RELIANCE"));
             }
             finally
             {
                 MdiTrading.frmOrderStatus = shown;
+                MdiTrading.m_UpdateMessageArea.RegisterMessageArea(null);
+                messages.Close();
             }
         }
 

@@ -75,8 +75,14 @@ namespace Trading.Tests.Servers
                 using (ExgStatusAll status = new ExgStatusAll())
                 using (SessionTests.WatchForm watch = new SessionTests.WatchForm())
                 {
+                    // Announcements' record of the exchange's messages (GeneralMsg) listens first: Market Status takes the
+                    // last of them, and the record gets none twice.
+                    SessionTests.Row("1.1.4.0", watch, out Trading.RecordUpdater messages);
+                    messages.Subscribe();
+                    Assert.True(watch.Pushed.TryTake(out var first, 5000) && watch.Pushed.TryTake(out var second, 5000));
                     status.Show();
                     status.Subscribe();
+                    Assert.False(watch.Pushed.TryTake(out var again, 500));
                     C1.Win.C1FlexGrid.Classic.C1FlexGridClassic grid = Forms.TheProgram.Field<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(status, "fgcExgStatus");
                     DateTime until = DateTime.Now.AddSeconds(5);
                     // The exchange's messages in their order, the status last.
