@@ -240,7 +240,7 @@ namespace OmsServer
                 s.setLastExecPrice(t.Price);
             }
             if (message != null) s.setErrorMessage(message);
-            o.Log.Add(Reports.OrderRow(o, message));
+            o.Log.Add(Reports.LogRow(o, orderType, t, message));
             Send(s, o.User, o.Client);
         }
 

@@ -18,20 +18,36 @@ namespace OmsServer
             public string RemoveSubject { get; set; }
             public void OnSystemMessage(MDSMsg msg) { }
 
-            // Field 10 is LastTradePrice (config\FIELDS.DEF).
+            // Field 10 is LastTradePrice (config\FIELDS.DEF); the day's other prices and totals are kept with it.
             public void OnUpdate(MDSMsg msg)
             {
-                Field f = msg.getField(10);
                 double price;
-                if (f == null || !double.TryParse(Convert.ToString(f.GetFirstElement(), CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out price)) return;
-                lock (Owner.last) Owner.last[ListenSubject] = price;
+                if (!Read(msg, 10, out price)) return;
+                lock (Owner.last)
+                {
+                    Owner.last[ListenSubject] = price;
+                    if (!Owner.day.TryGetValue(ListenSubject, out Dictionary<int, double> day)) Owner.day[ListenSubject] = day = new Dictionary<int, double>();
+                    foreach (int fid in DayFields)
+                        if (Read(msg, fid, out double value)) day[fid] = value;
+                }
                 First.Set();
                 Owner.Changed?.Invoke(ListenSubject, price);
             }
         }
 
+        /// <summary>The day's fields kept (config\FIELDS.DEF): last, open, high, low, previous close, volume, value.</summary>
+        public static readonly int[] DayFields = { 10, 13, 14, 15, 21, 17, 18 };
+
+        private static bool Read(MDSMsg msg, int fid, out double value)
+        {
+            Field f = msg.getField(fid);
+            value = 0;
+            return f != null && double.TryParse(Convert.ToString(f.GetFirstElement(), CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+        }
+
         private readonly Config config;
         private readonly Dictionary<string, double> last = new Dictionary<string, double>();
+        private readonly Dictionary<string, Dictionary<int, double>> day = new Dictionary<string, Dictionary<int, double>>();
         private readonly Dictionary<string, Subscriber> subscribers = new Dictionary<string, Subscriber>();
         private Session session;
         private DateTime nextTry = DateTime.MinValue;
@@ -64,6 +80,13 @@ namespace OmsServer
             }
             s.First.Wait(1000);
             lock (last) return last.TryGetValue(subject, out double p) ? p : (double?)null;
+        }
+
+        /// <summary>The subject's day so far by field (DayFields), empty when the server has no price for it.</summary>
+        public Dictionary<int, double> Day(string subject)
+        {
+            Last(subject);
+            lock (last) return day.TryGetValue(subject, out Dictionary<int, double> d) ? new Dictionary<int, double>(d) : new Dictionary<int, double>();
         }
 
         // Connects on first use; after a failed connect it tries again at most every 30 seconds.

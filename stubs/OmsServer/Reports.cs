@@ -11,7 +11,7 @@ using TIBCO.Rendezvous;
 
 namespace OmsServer
 {
-    public static class Reports
+    public static partial class Reports
     {
         /// <summary>An order's row as the order book and order log grids read it (OrderStatus.4.cs createorderinfo).</summary>
         public static Dictionary<string, object> OrderRow(Order o, string message)
@@ -26,7 +26,7 @@ namespace OmsServer
                 { "Style", o.S("Style") }, { "Quantity", o.Qty }, { "DisclosedQuantity", o.D("DiscloseQty") }, { "Price", o.D("Price") },
                 { "BookedPrice", o.D("Price") }, { "TriggerPrice", o.D("TriggerPrice") }, { "BuyorSell", o.I("BuySell") },
                 { "ExecQty", o.ExecQty }, { "ExecAvgRate", o.ExecQty > 0 ? o.ExecValue / o.ExecQty : 0 },
-                { "PendingQty", o.Open ? o.Pending : 0 }, { "Status", o.Status }, { "OrderReplyTime", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") },
+                { "PendingQty", o.Open ? o.Pending : 0 }, { "Status", o.Status }, { "OrderReplyTime", Time(DateTime.Now) },
                 { "Channel", o.I("Channel") }, { "PriceCondition", o.I("PriceCondition") }, { "IOC", o.I("Ioc") }, { "TIFCD", o.S("TifCD") },
                 { "ORDERSUBTYPE", o.I("OrderSubType") }, { "MARKETPHASE", o.I("MktPhaseCD") }, { "INDEXORSYMBOL", o.I("IndexOrSymbol") },
                 { "SUBPRODUCTTYPE", o.I("SubProductType") }, { "PRICETYPE", o.I("PriceType") }, { "TOTALLEGNO", Math.Max(1, o.I("TotalLegNo")) },
@@ -35,6 +35,30 @@ namespace OmsServer
                 { "ERRORMESSAGES", message ?? "" },
             };
         }
+
+        /// <summary>
+        /// A row of the order log (OrderLog.SetOrderLogData): the order's row as one status message left it, with that
+        /// message's order type, the order's entry time and the message's time; an execution's row is its trade.
+        /// </summary>
+        public static Dictionary<string, object> LogRow(Order o, int orderType, Trade t, string message)
+        {
+            Dictionary<string, object> r = OrderRow(o, message);
+            r["OrderType"] = orderType;
+            r["OrderTime"] = Time(o.Time);
+            r["LastupdatedOn"] = Time(DateTime.Now);
+            r["RemainingQty"] = r["PendingQty"];
+            r["VenueExecutionID"] = t?.ID ?? "";
+            r["VenueErrorMessage"] = message ?? "";
+            if (t != null)
+            {
+                r["Quantity"] = t.Qty;
+                r["Price"] = t.Price;
+            }
+            return r;
+        }
+
+        /// <summary>A time as the program's readers parse it under any culture (DateTime.Parse reads ISO 8601 whatever the calendar).</summary>
+        public static string Time(DateTime t) => t.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture);
 
         private static DataTable Table(string name, IEnumerable<Dictionary<string, object>> rows, params string[] columns)
         {
@@ -50,37 +74,37 @@ namespace OmsServer
         private static readonly string[] tradeColumns = TradeRow(new Trade { Order = new Order() }).Keys.ToArray();
 
         /// <summary>The report a request asks for: the general report its GeneralReportStr names, else by MethodName (213).</summary>
-        public static DataSet Build(Store store, User u, Hashtable m, Func<string, double?> last)
+        public static DataSet Build(Store store, User u, Hashtable m, Func<string, double?> last, Func<string, Dictionary<int, double>> day)
         {
             DataSet ds = new DataSet("Report");
             int method = Server.I(m, "MethodName");
             string client = Server.S(m, "UserCode");
-            Func<Order, bool> mine = o => store.Sees(u, o) && (client == "" || o.Client.Equals(client, StringComparison.OrdinalIgnoreCase));
+            Func<Order, bool> mine = o => store.Sees(u, o) && (client == "" || client == "ALL" || o.Client.Equals(client, StringComparison.OrdinalIgnoreCase));
             if (Server.S(m, "GeneralReportStr") != "") // general report (method 53, or another the caller names)
             {
-                foreach (DataTable t in General(store, u, Server.S(m, "GeneralReportStr"), last)) ds.Tables.Add(t);
+                foreach (DataTable t in General(store, u, Server.S(m, "GeneralReportStr"), last, day)) ds.Tables.Add(t);
                 return ds;
             }
             switch (method)
             {
                 case 1: // order book
-                    ds.Tables.Add(Table("Result", store.Orders.Where(mine).Select(o => OrderRow(o, null)), orderColumns));
+                    ds.Tables.Add(Table("Result", store.Orders.Where(o => mine(o) && Matches(o, m)).Select(o => OrderRow(o, null)), orderColumns));
                     break;
                 case 2: // order log: every status of the order
                     long transID = Server.F(m, "TransID") == null ? 0 : Convert.ToInt64(Server.F(m, "TransID"));
                     ds.Tables.Add(Table("Result", store.Orders.Where(o => o.TransID == transID && store.Sees(u, o)).SelectMany(o => o.Log), orderColumns));
                     break;
                 case 4: // trade book
-                    List<Trade> trades = store.Trades.Where(t => mine(t.Order)).ToList();
+                    List<Trade> trades = store.Trades.Where(t => mine(t.Order) && Matches(t.Order, m)).ToList();
                     ds.Tables.Add(Table("TrdSum", trades.Select(TradeRow), tradeColumns));
                     ds.Tables.Add(Table("Total", new[] { new Dictionary<string, object> {
                         { "BuyQty", trades.Where(t => t.Order.Buy).Sum(t => t.Qty) }, { "SellQty", trades.Where(t => !t.Order.Buy).Sum(t => t.Qty) },
                         { "BuyValue", trades.Where(t => t.Order.Buy).Sum(t => t.Qty * t.Price) }, { "SellValue", trades.Where(t => !t.Order.Buy).Sum(t => t.Qty * t.Price) } } }));
                     break;
                 case 5:
-                case 29: // positions
-                    string venue = Server.S(m, "VenueCode");
-                    ds.Tables.Add(Table("Intraday", Positions(store.Trades.Where(t => mine(t.Order) && (venue == "" || t.Order.S("VenueCode") == venue)), last), PositionColumns));
+                case 29: // positions, with the quantities product conversions moved
+                    ds.Tables.Add(Table("Intraday", Positions(store.Trades.Where(t => mine(t.Order) && Matches(t.Order, m)),
+                        store.Conversions.Where(t => mine(t.Order) && Matches(t.Order, m)), last), PositionColumns));
                     break;
                 case 3: // user profile
                     User p = store.Users.TryGetValue(client == "" ? u.ID : client, out p) ? p : u;
@@ -103,11 +127,37 @@ namespace OmsServer
                     ds.Tables.Add(Table("Result", new Dictionary<string, object>[0], "USERCODE", "CLIENTTYPE", "RISKMANAGEMENT", "LEDGER", "MARGINUSED",
                         "MARGINAVAILABLEPER", "MTM", "MTMVIOLATIONPER", "NETPANDL", "LOCATION"));
                     break;
+                case 10: // credit requests
+                    ds.Tables.Add(CreditRequests(store, u, Server.S(m, "OrderingUserCode"), Server.S(m, "CRStatus")));
+                    break;
                 default: // a procedure with nothing to report
                     ds.Tables.Add(new DataTable("Result"));
                     break;
             }
             return ds;
+        }
+
+        private const int OPEN = 12; // the books' status filter for the open orders (the program's OrderInfo "OPEN")
+
+        /// <summary>
+        /// Whether an order passes the filters a book or position request carries: venue, symbol, scrip code, client,
+        /// side, product, channel, status (OPEN: the open orders) and an F&amp;O contract's instrument, expiry, strike and
+        /// call/put. An empty, "ALL" or zero filter passes every order.
+        /// </summary>
+        private static bool Matches(Order o, Hashtable m)
+        {
+            Func<string, string, bool> eq = (name, value) => Server.S(m, name).Trim() == "" || Server.S(m, name).Trim() == "ALL"
+                || Server.S(m, name).Trim().Equals(value, StringComparison.OrdinalIgnoreCase);
+            Func<string, int, bool> num = (name, value) => Server.I(m, name) == 0 || Server.I(m, name) == value;
+            DateTime? expiry = Server.F(m, "ExpirationDate") as DateTime?;
+            double strike = Server.F(m, "StrikePrice") == null ? 0 : Convert.ToDouble(Server.F(m, "StrikePrice"), CultureInfo.InvariantCulture);
+            int status = Server.I(m, "OrderStatus");
+            return eq("VenueCode", o.S("VenueCode")) && eq("SecurityCode", o.S("SecurityCode")) && eq("VenueScripCode", o.S("VenueScripCode"))
+                && eq("OrderingUserCode", o.Client) && eq("InstrumentType", o.S("InstrumentType")) && eq("CallPut", o.S("CallPut"))
+                && num("BuySell", o.I("BuySell")) && num("ProductType", o.I("ProductType")) && num("Channel", o.I("Channel"))
+                && (status == 0 || (status == OPEN ? o.Open : o.Status == status))
+                && (expiry == null || o.Fields.TryGetValue("ExpirationDate", out object e) && e is DateTime d && d.Date == expiry.Value.Date)
+                && (strike <= 0 || o.D("StrikePrice") == strike);
         }
 
         private static Dictionary<string, object> TradeRow(Trade t)
@@ -116,7 +166,7 @@ namespace OmsServer
             r["VENUEEXECUTIONID"] = t.ID;
             r["Quantity"] = r["ExecQty"] = t.Qty;
             r["Price"] = r["ExecAvgRate"] = t.Price;
-            r["OrderReplyTime"] = t.Time.ToString("dd/MM/yyyy HH:mm:ss");
+            r["OrderReplyTime"] = Time(t.Time);
             r["Units"] = 1;
             r["LOTSIZE"] = 1;
             return r;
@@ -131,26 +181,53 @@ namespace OmsServer
         };
 
         private static readonly string[] PositionColumns = { "orderingusercode", "VenueCode", "VenueScripCode", "SecurityCode", "ProductType",
-            "BoughtQty", "SoldQty", "BuyValNew", "SellValNew", "AvgRate", "LastTradePrice", "BookedPandL", "Units", "LOTSIZE", "StrikePrice" };
+            "BoughtQty", "SoldQty", "BuyValNew", "SellValNew", "AvgRate", "LastTradePrice", "BookedPandL", "Units", "LOTSIZE", "StrikePrice", "IsConverted",
+            "CONVERTEDBUYQTY", "CONVERTEDBUYVAL", "CONVERTEDSELLQTY", "CONVERTEDSELLVAL", "RECEIVEDBUYQTY", "RECEIVEDBUYVAL", "RECEIVEDSELLQTY", "RECEIVEDSELLVAL",
+            "CON__BOUGHTQTY", "CON__SOLDQTY", "CON__BUYVAL", "CON__SELLVAL", "CON_BOUGHTQTY", "CON_SOLDQTY", "CON_BUYVAL", "CON_SELLVAL" };
 
-        // Net position per client, venue, scrip and product; the booked profit is on the matched quantity.
-        private static IEnumerable<Dictionary<string, object>> Positions(IEnumerable<Trade> trades, Func<string, double?> last)
+        /// <summary>
+        /// Net position per client, venue, scrip and product: its trades (BoughtQty ...), the quantities product conversions
+        /// moved out of it (CONVERTED...) and into it (RECEIVED...), and, once a conversion touched it (IsConverted 1), the
+        /// totals after them (CON__..., the portfolio windows' names; CON_..., their consolidated views'). The average and
+        /// the booked profit (on the matched quantity) are of the totals after the conversions.
+        /// </summary>
+        private static IEnumerable<Dictionary<string, object>> Positions(IEnumerable<Trade> trades, IEnumerable<Trade> conversions, Func<string, double?> last)
         {
-            foreach (var g in trades.GroupBy(t => new { t.Order.Client, V = t.Order.S("VenueCode"), S = t.Order.S("VenueScripCode"), P = t.Order.I("ProductType") }))
+            List<Trade> moved = conversions.ToList();
+            foreach (var g in trades.Concat(moved).GroupBy(t => new { t.Order.Client, V = t.Order.S("VenueCode"), S = t.Order.S("VenueScripCode"), P = t.Order.I("ProductType") }))
             {
-                double bq = g.Where(t => t.Order.Buy).Sum(t => t.Qty), sq = g.Where(t => !t.Order.Buy).Sum(t => t.Qty);
-                double bv = g.Where(t => t.Order.Buy).Sum(t => t.Qty * t.Price), sv = g.Where(t => !t.Order.Buy).Sum(t => t.Qty * t.Price);
+                Func<Func<Trade, bool>, Func<Trade, double>, double> sum = (which, f) => g.Where(which).Sum(f);
+                Func<Trade, bool> traded = t => !moved.Contains(t), buy = t => t.Order.Buy;
+                double bq = sum(t => buy(t), t => t.Qty), sq = sum(t => !buy(t), t => t.Qty);
+                double bv = sum(t => buy(t), t => t.Qty * t.Price), sv = sum(t => !buy(t), t => t.Qty * t.Price);
                 double booked = Booked(g);
                 double net = bq - sq;
                 Trade first = g.First();
-                yield return new Dictionary<string, object>
+                Dictionary<string, object> row = new Dictionary<string, object>
                 {
                     { "orderingusercode", g.Key.Client }, { "VenueCode", g.Key.V }, { "VenueScripCode", g.Key.S },
-                    { "SecurityCode", first.Order.S("SecurityCode") }, { "ProductType", g.Key.P }, { "BoughtQty", bq }, { "SoldQty", sq },
-                    { "BuyValNew", bv }, { "SellValNew", sv }, { "AvgRate", net > 0 ? bv / bq : net < 0 ? sv / sq : 0 },
+                    { "SecurityCode", first.Order.S("SecurityCode") }, { "ProductType", g.Key.P }, { "BoughtQty", sum(t => traded(t) && buy(t), t => t.Qty) },
+                    { "SoldQty", sum(t => traded(t) && !buy(t), t => t.Qty) }, { "BuyValNew", sum(t => traded(t) && buy(t), t => t.Qty * t.Price) },
+                    { "SellValNew", sum(t => traded(t) && !buy(t), t => t.Qty * t.Price) }, { "AvgRate", net > 0 ? bv / bq : net < 0 ? sv / sq : 0 },
                     { "LastTradePrice", last(first.Order.Subject) ?? first.Price }, { "BookedPandL", Math.Round(booked, 4) },
-                    { "Units", 1 }, { "LOTSIZE", 1 }, { "StrikePrice", first.Order.D("StrikePrice") },
+                    { "Units", 1 }, { "LOTSIZE", 1 }, { "StrikePrice", first.Order.D("StrikePrice") }, { "IsConverted", g.Any(t => !traded(t)) ? 1 : 0 },
                 };
+                foreach (bool side in new[] { true, false })
+                {
+                    string name = side ? "BUY" : "SELL";
+                    row["CONVERTED" + name + "QTY"] = -sum(t => !traded(t) && buy(t) == side && t.Qty < 0, t => t.Qty);
+                    row["CONVERTED" + name + "VAL"] = -sum(t => !traded(t) && buy(t) == side && t.Qty < 0, t => t.Qty * t.Price);
+                    row["RECEIVED" + name + "QTY"] = sum(t => !traded(t) && buy(t) == side && t.Qty > 0, t => t.Qty);
+                    row["RECEIVED" + name + "VAL"] = sum(t => !traded(t) && buy(t) == side && t.Qty > 0, t => t.Qty * t.Price);
+                }
+                foreach (string prefix in new[] { "CON__", "CON_" })
+                {
+                    row[prefix + "BOUGHTQTY"] = bq;
+                    row[prefix + "SOLDQTY"] = sq;
+                    row[prefix + "BUYVAL"] = bv;
+                    row[prefix + "SELLVAL"] = sv;
+                }
+                yield return row;
             }
         }
 
@@ -175,7 +252,7 @@ namespace OmsServer
         /// client info, settings, products, dealer volume, login history, the trade download fields and the option chain
         /// come from the store; the other procedures get the empty tables of oms_reports.txt (or an empty Result table).
         /// </summary>
-        private static IEnumerable<DataTable> General(Store store, User u, string request, Func<string, double?> last)
+        private static IEnumerable<DataTable> General(Store store, User u, string request, Func<string, double?> last, Func<string, Dictionary<int, double>> day)
         {
             string[] parts = request.Split('\u001D');
             string proc = parts[0].Substring(parts[0].LastIndexOf('\u001E') + 1).Trim().ToUpperInvariant();
@@ -232,6 +309,17 @@ namespace OmsServer
                 yield return Table("Result1", strikes.Select(g => new Dictionary<string, object> { { "StrikePrice", g.Key }, { "CALL_VenueScripCode", leg(g, 'C') },
                     { "PUTS_VenuescripCode", leg(g, 'P') } }), "StrikePrice", "CALL_VenueScripCode", "PUTS_VenuescripCode");
             }
+            else if (proc == "FLIP_SURV_GETSYMBOLWISEHOLDINGSREPORT")
+                yield return SymbolwiseHoldings(store, u, P);
+            else if (proc == "SPFLIP_SETSECURITYOPTIONS" || proc == "SPFLIP_GETSECURITYOPTIONS" || proc == "SPFLIP_UPDATESECURITYOPTIONLTP")
+                yield return InTheMoney(store, u, proc, P, last);
+            else if (proc == "FLIP_SURVEILLANCE_SPCONSOLDATEDTRADETOFILE")
+                yield return ConsolidatedTrades(store, u, P);
+            else if (proc == "SPFLIP_GET_BHAVCOPYDATA")
+                yield return BhavCopy(store, P("P_VENUE"), day);
+            else if (proc == "FLIP_SURVEILLANCE_SPSEARCH" && P("SearchType") == "VENUE") // the user's venues and member (account) codes
+                yield return Table("Result", u.VenueList.Select((v, i) => new Dictionary<string, object> { { "V.VenueCode", v },
+                    { "V.MEMBERCODE", u.Accounts.Split('|').ElementAtOrDefault(i) ?? "" }, { "V.WEBADDRESS", "" }, { "V.SEBIREGNO", "" } }), "V.VenueCode", "V.MEMBERCODE", "V.WEBADDRESS", "V.SEBIREGNO");
             else if (store.ReportTables.ContainsKey(proc))
                 foreach (KeyValuePair<string, string[]> t in store.ReportTables[proc]) yield return Table(t.Key, new Dictionary<string, object>[0], t.Value);
             else

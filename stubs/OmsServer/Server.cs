@@ -91,6 +91,9 @@ namespace OmsServer
                 case 11: return ModifyOrder(u, m);
                 case 12: return CancelOrder(u, m);
                 case 25: return Rectify(u, m);
+                case 21: return Credit(u, m);
+                case 57: return ConvertProduct(u, m);
+                case 97: return Margin(u, m);
                 case 85:
                 case 91: return LegOrder(u, m, type);
                 default: return Binary(Reply(type, m), 0);
@@ -150,6 +153,7 @@ namespace OmsServer
             res.setUserName(u.UserName);
             res.setRoleName(u.RoleName);
             res.setRoleID(u.RoleID.ToString());
+            res.setRegion(u.Region);
             res.setDealerType(u.DealerType);
             res.setVenueCodes(u.Venues);
             res.setAccountIDs(u.Accounts);
@@ -210,7 +214,7 @@ namespace OmsServer
                 long from = F(m, "FromSerialNo") == null ? 0 : Convert.ToInt64(F(m, "FromSerialNo"));
                 return Reports.Encode(3, new DataSet(), 0, (sent ?? new List<byte[]>()).Skip((int)Math.Max(0, from)).ToList());
             }
-            return Reports.Encode(format, Reports.Build(store, u, m, prices.Last), 0, null);
+            return Reports.Encode(format, Reports.Build(store, u, m, prices.Last, prices.Day), 0, null);
         }
 
         public static object F(Hashtable m, string name) => m[dict.getFieldID(name)];

@@ -11,7 +11,7 @@ namespace OmsServer
 {
     public class User
     {
-        public string ID, Password, RoleName, Venues, Accounts, Clients, UserName;
+        public string ID, Password, RoleName, Venues, Accounts, Clients, UserName, Region;
         public int RoleID, DealerType;
         public DateTime Expiry, DateOfBirth;
         public DateTime? LastLogin;
@@ -27,14 +27,14 @@ namespace OmsServer
             {
                 ID = f[0].Trim(), Password = f[1].Trim(), RoleName = f[2], RoleID = int.Parse(f[3]), DealerType = int.Parse(f[4]),
                 Venues = f[5], Accounts = f[6], Clients = f[7], Expiry = Date(f[8]), UserName = f[9],
-                DateOfBirth = f.Length > 10 ? Date(f[10]) : DateTime.MinValue
+                DateOfBirth = f.Length > 10 ? Date(f[10]) : DateTime.MinValue, Region = f.Length > 11 ? f[11].Trim() : ""
             };
         }
 
         private static DateTime Date(string s) => DateTime.ParseExact(s.Trim(), "yyyy-MM-dd", CultureInfo.InvariantCulture);
 
         public override string ToString() => string.Join(",", ID, Password, RoleName, RoleID, DealerType, Venues, Accounts, Clients,
-            Expiry.ToString("yyyy-MM-dd"), UserName, DateOfBirth.ToString("yyyy-MM-dd"));
+            Expiry.ToString("yyyy-MM-dd"), UserName, DateOfBirth.ToString("yyyy-MM-dd"), Region);
     }
 
     /// <summary>An order: the fields of its last new/modify request, keyed by field name, and its state.</summary>
@@ -85,6 +85,15 @@ namespace OmsServer
         public DateTime Time = DateTime.Now;
     }
 
+    /// <summary>A credit request: the amount asked per venue ("venue,amount|..."); status 0 is pending from risk.</summary>
+    public class CreditRequest
+    {
+        public long ID;
+        public string User, Client, Region, Location, Amounts, Remarks;
+        public int Status;
+        public DateTime Time = DateTime.Now;
+    }
+
     public class Store
     {
         private readonly string usersFile;
@@ -103,6 +112,14 @@ namespace OmsServer
         public readonly Dictionary<string, List<KeyValuePair<string, string[]>>> ReportTables = new Dictionary<string, List<KeyValuePair<string, string[]>>>();
         // The contracts of the download centre's symbol lists (symbol_list_<exg>_1.csv), each by column name.
         public readonly List<Dictionary<string, string>> Contracts = new List<Dictionary<string, string>>();
+        // Product conversions: each moves a quantity of a position to another product, kept as two trades of the position's
+        // order fields, the quantity taken off the old product negative and the quantity added to the new one.
+        public readonly List<Trade> Conversions = new List<Trade>();
+        public readonly List<CreditRequest> CreditRequests = new List<CreditRequest>();
+        // The underlying prices the in-the-money report was sent (SPFLIP_UPDATESECURITYOPTIONLTP), by subject.
+        public readonly Dictionary<string, double> UnderlyingPrices = new Dictionary<string, double>();
+        // Margin rates (oms_margins.txt): venue, instrument type, span %, exposure %, Y when quantities come in lots.
+        public readonly List<string[]> MarginRates = new List<string[]>();
         private long nextTrans = 1000, nextTrade = 1;
 
         public Store(string dataFolder, string symbolFolder = null)
@@ -121,6 +138,7 @@ namespace OmsServer
                 if (!ReportTables.ContainsKey(proc)) ReportTables[proc] = new List<KeyValuePair<string, string[]>>();
                 ReportTables[proc].Add(new KeyValuePair<string, string[]>(f[1], f[2].Split(',')));
             }
+            MarginRates.AddRange(Lines(Path.Combine(dataFolder, "oms_margins.txt")).Select(l => l.Split('|').Select(x => x.Trim()).ToArray()));
             symbolFolder = symbolFolder ?? Path.Combine(dataFolder, "download");
             foreach (string file in Directory.Exists(symbolFolder) ? Directory.GetFiles(symbolFolder, "symbol_list_*_1.csv") : new string[0])
             {

@@ -92,7 +92,7 @@ namespace Trading
     {
         NEW = 1,
         SENT = 2,
-        ACK = 3,
+        ACK = 13,               // an execution's reply: the message log keeps executed rows by reply type 13 (MessageProvider)
         ACKNOWLEDGEMENT = 4,
         QUERY_ACK = 5,
         CLIENT_RMS_REJECT = 6,

@@ -1,0 +1,262 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid.Classic;
+using OMSMessagingAPI.Messages;
+using OMSMessagingAPI.Messages.FieldType;
+using OMSMessagingAPI.Messages.Order.Request;
+using OMSMessagingAPI.Messages.Order.Response;
+using OMSMessagingAPI.Messages.Report.Request;
+using OMSMessagingAPI.Messages.Report.Response;
+using OMSMessagingAPI.Util;
+using Trading;
+using Trading.Tests.Forms;
+using Xunit;
+
+namespace Trading.Tests.Orders
+{
+    /// <summary>
+    /// Issue 23: the order server stand-in answers the program's order, report and risk screens from the request and its
+    /// own orders and trades, over the program session of the order tests (every last price is 100).
+    /// </summary>
+    [Collection("OMS transporter")]
+    public class OrderServerAnswersTests : IClassFixture<ProgramSession>
+    {
+        private readonly ProgramSession session;
+
+        public OrderServerAnswersTests(ProgramSession session) { this.session = session; }
+
+        // An order as the exchange's window makes it from a watch row (ValidateOrder), sent through OMSWrapper; the
+        // stand-in's copy once it is confirmed or executed.
+        private OmsServer.Order Send(string exg, string scrip, string product, string qty, string price)
+        {
+            ExchangeOrderForm form = exg == "NSE" ? session.Mdi.OrderfrmNSE : session.Mdi.OrderfrmNSEFO;
+            form.FillOrder(true, product, ProgramSession.Row(exg, scrip), null, qty, price);
+            ((TextBox)form.Controls.Find("txtPrice", true).Single()).Text = price;
+            ((TextBox)form.Controls.Find("txtTranPwd", true).Single()).Text = "demo123";
+            OrderInfo info = new OrderInfo();
+            Assert.True(form.ValidateOrder(info));
+            int before = session.Store.Orders.Count;
+            Assert.Equal(0, new OMSWrapper().SendNewOrder(info));
+            OmsServer.Order order = session.Store.Orders[before];
+            for (int i = 0; i < 100 && order.Status != OmsServer.Server.CONF && order.Status != OmsServer.Server.EXE; i++)
+                Thread.Sleep(50);
+            Thread.Sleep(200);
+            return order;
+        }
+
+        private static DataTable Report<T>(T req, Func<T, OMSDTO> call, string table) where T : ReportRequest
+        {
+            req.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
+            req.setRoleID(MdiTrading.UserDetails.GetRoleID().ToString());
+            ReportResponse res = (ReportResponse)call(req);
+            Assert.Equal(0, res.getErrorCode());
+            return res.getDataset().Tables[table];
+        }
+
+        private static string[] Column(DataTable t, string name) => t.Rows.Cast<DataRow>().Select(r => r[name].ToString()).ToArray();
+
+        // Order Status's OPEN view, Trade Summary's symbol and the intraday position's symbol and product narrow what
+        // comes back.
+        [Fact]
+        public void BooksAndPositionsFollowTheRequestsFilters()
+        {
+            OmsServer.Order open = Send("NSE", "2885", "CASH", "5", "90");
+            OmsServer.Order traded = Send("NSE", "2885", "CASH", "7", "110");
+
+            OrderBookRequest book = OMSDTOFactory.getInstance().getOrderBookRequest();
+            book.setEnteringUserCode("TRADER1");
+            book.setVenueCode("NSE");
+            book.setOrderStatus((int)new OrderInfo { SetGetstrOrdStatus = "OPEN" }.SetGetstrOrdStatus);
+            DataTable orders = Report(book, MdiTrading.ltOMSService.getOrderBook, "Result");
+            Assert.Contains(open.TransID.ToString(), Column(orders, "TransID"));
+            Assert.DoesNotContain(traded.TransID.ToString(), Column(orders, "TransID"));
+            Assert.All(Column(orders, "Status"), s => Assert.Equal("3", s));
+
+            TradeSummaryRequest trades = OMSDTOFactory.getInstance().getTradeSummaryRequest();
+            trades.setEnteringUserCode("TRADER1");
+            trades.setSecurityCode("INFY");
+            Assert.Empty(Report(trades, MdiTrading.ltOMSService.getTradeSummary, "TrdSum").Rows);
+
+            UserPositionRequest positions = OMSDTOFactory.getInstance().getUserPositionRequest();
+            positions.setUserCode("TRADER1");
+            positions.setVenueCode("NSE");
+            positions.setSecurityCode("RELIANCE");
+            positions.setProductType((int)ProductTypeValue.INTRADAY);
+            Assert.Empty(Report(positions, MdiTrading.ltOMSService.getUserPosition, "Intraday").Rows);
+            positions.setProductType((int)ProductTypeValue.CASH);
+            Assert.Equal(new[] { "RELIANCE" }, Column(Report(positions, MdiTrading.ltOMSService.getUserPosition, "Intraday"), "SecurityCode"));
+        }
+
+        // The order log opens with each message of the order, its times read the same under a day-first or month-first
+        // culture.
+        [Fact]
+        public void OrderLogListsEachMessageOfTheOrder()
+        {
+            OmsServer.Order traded = Send("NSE", "2885", "CASH", "3", "110");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                using (OrderLog log = new OrderLog())
+                {
+                    Assert.True(log.setTrandIDLeg(traded.TransID, 0, "", "NSE", true, (int)ProductTypeValue.CASH, ""));
+                    C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(log, "fgcOrderlog");
+                    Assert.Equal(new[] { "ORDER_EXECUTION", "NEW_ORDER_CONFIRM", "NEW_ORDER" },
+                        Enumerable.Range(1, grid.Rows - 1).Select(r => Convert.ToString(grid.GetData(r, "OrderType"))));
+                    Assert.Equal(traded.Time.ToString("dd/MM/yyyy HH:mm:ss:fff"), grid.GetData(1, "OrderTime"));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        // The execution the stand-in pushes reaches the trade ticker (TradeForm takes an execution by its reply type).
+        [Fact]
+        public void TradeTickerShowsAnExecution()
+        {
+            OmsServer.Order traded = Send("NSE", "2885", "CASH", "2", "110");
+            OrderStatusDTO execution = session.Store.Pushed["TRADER1"].Select(b => (OrderStatusDTO)MessageTransformerHelper.decode(b))
+                .Last(s => s.getTransID() == traded.TransID);
+            MdiTrading host = (MdiTrading)FormatterServices.GetUninitializedObject(typeof(MdiTrading));
+            typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(host, null);
+            Panel strip = host.tradeTickerPanel = new Panel();
+            host.Controls.Add(strip);
+            Assert.NotEqual(IntPtr.Zero, strip.Handle);
+            TradeForm ticker = new TradeForm(host);
+            ticker.TickerFormShow(ref strip);
+
+            ticker.AddToTicker(execution);
+
+            Assert.Equal(OmsServer.Server.EXE, execution.getOrderStatus());
+            Assert.Single(ticker.TickerPanels);
+            host.Dispose();
+        }
+
+        // Product conversion as ProductConversion sends it moves bought quantity to the other product; more than the
+        // position holds is refused.
+        [Fact]
+        public void ConversionMovesQuantityToTheOtherProduct()
+        {
+            Send("NSE", "1594", "INTRADAY", "6", "110");
+            ProductTypeConversionRequestDTO convert = OMSDTOFactory.getInstance().getProductTypeConversionRequestDTO();
+            convert.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
+            convert.getDTOHeader().setLoginID(MdiTrading.loginID);
+            convert.setEnteringUserCode("TRADER1");
+            convert.setOrderingUserCode("TRADER1");
+            convert.setSecurityCode("INFY");
+            convert.setVenueCode("NSE");
+            convert.setVenueScripCode("1594");
+            convert.setBuySell(1);
+            convert.setFromProductType((int)ProductTypeValue.INTRADAY);
+            convert.setToProductType((int)ProductTypeValue.CASH);
+            convert.setQty(7);
+            Assert.Equal(OmsServer.Server.BAD_QTY, MdiTrading.ltOMSService.ConvertProductType(convert).getDTOHeader().getErrorCode());
+            convert.setQty(4);
+
+            Assert.Equal(0, MdiTrading.ltOMSService.ConvertProductType(convert).getDTOHeader().getErrorCode());
+
+            UserPositionRequest positions = OMSDTOFactory.getInstance().getUserPositionRequest();
+            positions.setUserCode("TRADER1");
+            positions.setVenueCode("NSE");
+            positions.setSecurityCode("INFY");
+            DataTable rows = Report(positions, MdiTrading.ltOMSService.getUserPosition, "Intraday");
+            Assert.Equal(new[] { "1:0:0:4", "2:6:4:0" }, rows.Rows.Cast<DataRow>().Select(r => string.Join(":", r["ProductType"], r["BoughtQty"],
+                r["CONVERTEDBUYQTY"], r["RECEIVEDBUYQTY"])).OrderBy(x => x).ToArray());
+        }
+        // Symbolwise Holding Report (View, Todays) lists the client's net quantity of the day in the symbol.
+        [Fact]
+        public void SymbolwiseHoldingListsTheDaysNetQuantity()
+        {
+            Send("NSE", "11536", "CASH", "4", "110");
+            using (symbolwiseholdingreport form = new symbolwiseholdingreport(session.Mdi))
+            {
+                TheProgram.Field<CheckBox>(form, "chktodays").Checked = true;
+                TheProgram.Field<TextBox>(form, "txtSymbol").Text = "TCS";
+                TheProgram.Field<ComboBox>(form, "cmbSegment").SelectedItem = "CM";
+                TheProgram.Call(form, "btnview_Click", null, EventArgs.Empty);
+                Assert.Equal(new object[] { "TRADER1", "4", "4" }, new[] { "USERCODE", "INTRADAYNET", "Net" }.Select(c => Convert.ToString(form.fgcOrderStatus.GetData(1, c))));
+            }
+        }
+
+        // In The Money Contract lists the client's option that its underlying (the future, at 100) puts in the money.
+        [Fact]
+        public void InTheMoneyListsTheClientsOptionInTheMoney()
+        {
+            Send("NSEFO", "35003", "FAO", "50", "400");
+            using (FrmInTheMoneyContract form = new FrmInTheMoneyContract())
+            {
+                TheProgram.Field<DateTimePicker>(form, "dtp_expiry").Value = new DateTime(2026, 12, 31);
+                TheProgram.Field<ComboBox>(form, "cmbCType").SelectedItem = "PE";
+                form.GetDetails();
+                C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(form, "fgccontractdetails");
+                Assert.Equal(new[] { "TRADER1", "NIFTY", "22000", "100", "PE" }, new[] { "USERCODE", "SECURITYCODE", "STP", "LTP", "CALLPUT" }.Select(c => Convert.ToString(grid.GetData(1, c))));
+            }
+        }
+
+        // Bhav Copy lists the venue's contracts with their day's prices.
+        [Fact]
+        public void BhavCopyListsTheVenuesContractsWithTheirPrices()
+        {
+            using (BhavCopy form = new BhavCopy())
+            {
+                form.GetDetails("NSE");
+                DataTable prices = (DataTable)form.fgcBhavcopy.DataSource;
+                Assert.Equal(session.Store.Contracts.Where(c => c["VENUECODE"] == "NSE").Select(c => c["SecurityCode"]), Column(prices, "SYMBOL"));
+                Assert.All(Column(prices, "CLOSE"), p => Assert.Equal("100", p));
+            }
+        }
+
+        // Help > Exchange Details lists the user's venues with the member (account) codes.
+        [Fact]
+        public void ExchangeDetailsListTheUsersVenues()
+        {
+            using (frmVenueDetails form = new frmVenueDetails(session.Mdi))
+            {
+                form.FillVenueDetailsGrid();
+                C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(form, "fgcVenueDetails");
+                Assert.Equal(new[] { "NSE:TRADER1", "BSE:TRADER1", "NSEFO:TRADER1" }, Enumerable.Range(1, grid.Rows - 1).Select(r => grid.GetData(r, "venue") + ":" + grid.GetData(r, "membercode")));
+            }
+        }
+
+        // Margin List prices a lot of a future: span 10% and exposure 3% of its value (oms_margins.txt).
+        [Fact]
+        public void MarginListPricesTheContractsMargin()
+        {
+            using (FutureListReport form = new FutureListReport(session.Mdi))
+            {
+                form.fgcTradePosition.Rows = 2;
+                // As GetMargin builds a row's leg.
+                OrderInfo leg = new OrderInfo
+                {
+                    SetGetOrdering_User_id = "TRADER1", SetGetExchange = "NSEFO", SetGetScripCode = "35001", SetGetInstType = "FUTIDX", SetGetBuy_sell = "BUY",
+                    SetGetQty = "50", SetGetLookup_symbol = "NIFTY", SetGetProduct_type = "FAO", SetGetCallPut = "X",
+                    SetGetRequsetType = FOMarginReqTypeValue.SPAN_AND_ADDMARGIN, SetGetFlag = 0
+                };
+                form.GetMarginForSingleSecurity(new List<OrderInfo> { leg }, 0, 1, 100, 50);
+                Assert.Equal(new[] { "500.00", "150.00", "650.00" }, new[] { "spanMgn", "additionalMgn", "totalMgn" }.Select(c => Convert.ToString(form.fgcTradePosition.GetData(1, c))));
+            }
+        }
+
+        // Manage Funds > Credit request: sent with the region of the login, kept and listed by the credit report.
+        [Fact]
+        public void CreditRequestIsKeptAndListed()
+        {
+            CreditReq credit = new CreditReq(session.Mdi);
+
+            OMSMessagingAPI.Messages.Risk.Response.CRResponseDTO sent = credit.getCreditRequest(MdiTrading.UserDetails.SetGetRegion, "TR", "TRADER1", "1,5000.00|", "top-up");
+
+            Assert.Equal(0, sent.getDTOHeader().getErrorCode());
+            DataRow row = credit.GetCreditReqReport("'WEST'", "", "0,8,9", "TRADER1").getDataset().Tables["Result"].Rows.Cast<DataRow>()
+                .Single(r => r["REQID"].ToString() == sent.getReqID().ToString());
+            Assert.Equal(new object[] { "WEST", "1", "5000", "0" }, new[] { "REGIONID", "VENUEID", "REQAMOUNT", "STATUS" }.Select(c => row[c]));
+        }
+    }
+}
