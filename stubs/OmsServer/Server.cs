@@ -94,8 +94,8 @@ namespace OmsServer
                 case 21: return Credit(u, m);
                 case 57: return ConvertProduct(u, m);
                 case 97: return Margin(u, m);
-                case 85:
-                case 91: return LegOrder(u, m, type);
+                case 85: return LegOrder(u, m, type);
+                case 91: return SmartOrder(u, m);
                 default: return Binary(Reply(type, m), 0);
             }
         }
