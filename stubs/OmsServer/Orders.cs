@@ -245,7 +245,7 @@ namespace OmsServer
             }
             if (message != null) s.setErrorMessage(message);
             if (o.Legs != null) s.setOrderLegs(Leg(o));
-            o.Log.Add(Reports.OrderRow(o, message));
+            o.Log.Add(Reports.LogRow(o, orderType, t, message));
             Send(s, o.User, o.Client);
             PublishStatus(o, status, t, message);
         }
