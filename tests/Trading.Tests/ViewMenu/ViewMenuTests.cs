@@ -79,6 +79,38 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // Issue 26: a double-click in the chain orders the contract of its side at the price clicked: a call's ask buys,
+        // a put's bid sells, a put's last traded price buys (the handlers read the columns by position).
+        [Fact]
+        public void FOChainDoubleClickOrdersTheCellClicked()
+        {
+            ClickWithRow("Mnuitemfochain_Click", "NSEFO", "35001");
+            FOChain chain = (FOChain)typeof(MdiTrading).GetField("m_FOChain", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(session.Mdi);
+            ExchangeOrderForm order = session.Mdi.OrderfrmNSEFO;
+            // The first strike's quotes as the market data updates put them in the cells.
+            chain.fgcFOChain.SetData(1, "9", 310.5);
+            chain.fgcFOChain.SetData(1, "1007", 99.5);
+            chain.fgcFOChain.SetData(1, "1010", 100.25);
+            Func<string, string> click = column =>
+            {
+                chain.fgcFOChain.Select(1, chain.fgcFOChain.ColumnCollection.IndexOf(column));
+                typeof(FOChain).GetMethod("fgcFOChain_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(chain, new object[] { null, EventArgs.Empty });
+                return string.Join("|", Find<RadioButton>(order, "rdbtnBuy").Checked ? "Buy" : "Sell", Find<ComboBox>(order, "cmbStrike").Text,
+                    Find<ComboBox>(order, "cmbOptType").Text, double.Parse(Find<TextBox>(order, "txtPrice").Text));
+            };
+            try
+            {
+                Assert.Equal("Buy|22000|CE|310.5", click("9"));
+                Assert.Equal("Sell|22000|PE|99.5", click("1007"));
+                Assert.Equal("Buy|22000|PE|100.25", click("1010"));
+            }
+            finally
+            {
+                order.Hide();
+                chain.Close();
+            }
+        }
+
         // Issue 12: Security Information opens again after its window was closed (the menu makes a new one).
         [Fact]
         public void SecurityInformationOpensAgainAfterItsWindowWasClosed()
