@@ -237,10 +237,12 @@ namespace Trading
                 // here. Chat runs through the in-process GTLChat form created below.
                 Processbar1.StartInfo.FileName = AppPath + "\\GTLChat.exe";
 
-                // Only one chat instance exists. While frmchat is set, further clicks do nothing.
+                // Only one chat instance exists. While frmchat is set, further clicks do nothing;
+                // it is cleared when the chat window closes.
                 if (frmchat == null)
                 {
                     frmchat = new GTLChat.GTLChat();
+                    frmchat.FormClosed += delegate { frmchat = null; };
                     // The chat is initialised with the user code, the transaction IP and the log
                     // folder under the application path.
                     frmchat.SetInitialData("FLIP", UserCode, TransactionIP, AppPath + "\\Log", AppPath);
@@ -640,19 +642,19 @@ namespace Trading
             if (URL_Dict.ContainsKey("FlipSpecial"))
             {
                 mnuEntertainment.Checked = !mnuEntertainment.Checked;
-                if (m_StartupFrm == null)
+                if (m_EntertainmentFrm == null)
                 {
-                    m_StartupFrm = new StartupScreen("FlipSpecial", this, false);
-                    m_StartupFrm.BringToFront();
-                    m_StartupFrm.FormClosing += new FormClosingEventHandler(m_Entertainment_FormClosing);
-                    m_StartupFrm.Show(this);
+                    m_EntertainmentFrm = new StartupScreen("FlipSpecial", this, false);
+                    m_EntertainmentFrm.BringToFront();
+                    m_EntertainmentFrm.FormClosing += new FormClosingEventHandler(m_Entertainment_FormClosing);
+                    m_EntertainmentFrm.Show(this);
                 }
             }
          
         }
         private void m_Entertainment_FormClosing(object sender, FormClosingEventArgs e)
         {
-            m_StartupFrm = null;
+            m_EntertainmentFrm = null;
             // This toggles the checkmark instead of clearing it, so it relies on the click having
             // checked it when the form opened.
             mnuEntertainment.Checked = !mnuEntertainment.Checked;
@@ -753,6 +755,45 @@ namespace Trading
             catch (Exception ex)
             {
                 pLogger.WriteLine(LogType.Error, "Error in GetActiveProducts : " + ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// The venues' session times from the order server into m_TimeStructDics, keyed by venue id (the exchange
+        /// prefix without its dot), as new orders, SmartPlus orders and the panic square-off read them.
+        /// </summary>
+        private void GetExchangeTimings()
+        {
+            OMSGeneralReportRequestDTO gnrlRptRqst = OMSDTOFactory.getInstance().oMSGeneralReportRequestDTO();
+            gnrlRptRqst.getDTOHeader().setSessionKey(OmsSesssionKey);
+            gnrlRptRqst.setMethodName((int)OMSMessagingAPI.Messages.OMSMethodNameList.MNAME_GENERALREPORTS);
+            gnrlRptRqst.getDTOHeader().setMessageType((int)OMSMessagingAPI.Messages.OMSMessageTypes.GENERAL_REPORTS);
+            gnrlRptRqst.setInitRequest(true);
+            string strXML = "SPGETEXCHANGETIMINGS" + (char)29 + "P_COMPANYID" + (char)31 + companyID + (char)30;
+            gnrlRptRqst.setGeneralReportStr(strXML);
+            try
+            {
+                ReportResponse gnrlRptResp = (ReportResponse)ltOMSService.oMSGeneralReportRequestDTO(gnrlRptRqst);
+                if (gnrlRptResp.getDTOHeader().getErrorCode() == 0 && gnrlRptResp.getDataset().Tables.Contains("Result"))
+                {
+                    DataTable dtResult = gnrlRptResp.getDataset().Tables["Result"];
+                    foreach (DataRow dr in dtResult.Rows)
+                    {
+                        OmsTimeStruct timeStruct = new OmsTimeStruct();
+                        timeStruct.OnlineStartTime = Convert.ToDateTime(CommonModule.GetVal(dr, "ONLINESTARTTIME", dtResult));
+                        timeStruct.OnlineEndTime = Convert.ToDateTime(CommonModule.GetVal(dr, "ONLINEENDTIME", dtResult));
+                        timeStruct.PreOpenEndTime = Convert.ToDateTime(CommonModule.GetVal(dr, "PREOPENENDTIME", dtResult));
+                        timeStruct.ContinousSendTime = Convert.ToDateTime(CommonModule.GetVal(dr, "CONTINUOUSSTARTTIME", dtResult));
+                        timeStruct.AllowOffline = CommonModule.GetVal(dr, "ALLOWOFFLINE", dtResult).ToString().Equals("Y");
+                        m_TimeStructDics[CommonModule.GetVal(dr, "VENUEID", dtResult).ToString()] = timeStruct;
+                    }
+                }
+                else
+                    pLogger.WriteLine(LogType.Error, "Error in GetExchangeTimings : " + gnrlRptResp.getDTOHeader().getErrorCode());
+            }
+            catch (Exception ex)
+            {
+                pLogger.WriteLine(LogType.Error, "Error in GetExchangeTimings : " + ex.Message);
             }
         }
 

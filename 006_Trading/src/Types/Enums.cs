@@ -92,7 +92,7 @@ namespace Trading
     {
         NEW = 1,
         SENT = 2,
-        ACK = 3,
+        ACK = 13,               // an execution's reply: the message log keeps executed rows by reply type 13 (MessageProvider)
         ACKNOWLEDGEMENT = 4,
         QUERY_ACK = 5,
         CLIENT_RMS_REJECT = 6,
@@ -105,6 +105,13 @@ namespace Trading
     {
         Admin = 20,
         DEALER = 50             // from DEALER up the user's own dealer code is fixed
+    }
+
+    /// <summary>The dealer role ids whose order windows show the client's trade name (SpreadOrderNSECD compares 50 and 40).</summary>
+    public enum RoleType
+    {
+        Dealer = 40,
+        Sales_Dealer = 50
     }
 }
 

@@ -12,7 +12,7 @@ namespace Trading.Tests.Start
 {
     /// <summary>
     /// The program's LoginForm, clicked as a user does, over RvDaemon and the order server stand-in (users of
-    /// stubs/data/oms_users.txt) with the program's config\ (its TransactionIP pointed at this test's daemon).
+    /// stubs/data/oms_users.txt) with the program's config\ (its TransactionIP pointed at this test's daemon, over Rendezvous).
     /// </summary>
     [Collection("OMS transporter")]
     public class LoginTests : IDisposable
@@ -45,6 +45,8 @@ namespace Trading.Tests.Start
             ServerType st = conn.m_ServerSettings[conn.ActiveConnType];
             st.m_transip = "tcp:127.0.0.1:" + daemon.Port;
             conn.m_ServerSettings[conn.ActiveConnType] = st;
+            // The shipped settings reach the order server over the default daemon (ActiveMq); this one is on a free port.
+            conn.m_MessagingService = "Rv";
             MdiTrading.ltOMSService = null;
             form = new LoginForm(mdi);
             form.Show();
@@ -115,6 +117,23 @@ namespace Trading.Tests.Start
             Assert.Equal(DialogResult.None, form.DialogResult);
             Assert.Equal(-1, form.LoginStatus);
             Assert.Equal("", form.Controls.Find("txtPassword", true)[0].Text);
+        }
+
+        // Issue 27: after File > Change Password the lock screen unlocks with the new password, not the old one.
+        [Fact]
+        public void LockScreenTakesThePasswordChangedAfterLogin()
+        {
+            Enter("TRADER1", "demo123");
+            Assert.Null(new ChangePassword(false, mdi).Change("demo123", "newpass1", "newpass1", false));
+
+            UnlockTerminal lockScreen = new UnlockTerminal();
+            lockScreen.Show();
+            lockScreen.txtPassword.Text = "demo123";
+            ((Button)lockScreen.Controls.Find("btnUnlock", true)[0]).PerformClick();
+            Assert.Equal("Invalid password.", lockScreen.Controls.Find("lblMessage", true)[0].Text);
+            lockScreen.txtPassword.Text = "newpass1";
+            ((Button)lockScreen.Controls.Find("btnUnlock", true)[0]).PerformClick();
+            Assert.True(lockScreen.IsDisposed);
         }
     }
 }

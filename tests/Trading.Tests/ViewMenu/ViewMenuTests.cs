@@ -1,9 +1,13 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using Trading;
+using Trading.Tests.Forms;
 using Trading.Tests.Orders;
 using Xunit;
 
@@ -141,6 +145,35 @@ namespace Trading.Tests.ViewMenu
             MdiTrading.frmOrderStatus.Visible = false;
         }
 
+        // Issue 24: MBA's values grid shows the row's contract's own values from the market data server (its watch subject,
+        // as MBP takes them): the contract's open (the symbol list's closing rate) and its last trade as "quantity @ price".
+        [Fact]
+        public void MbaShowsTheRowsContractValues()
+        {
+            MarketDataServer.Server server = new MarketDataServer.Server(new MarketDataServer.Market(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"), 7,
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "Exchanges.xml")), new IPEndPoint(IPAddress.Loopback, 0), 50);
+            server.Start();
+            MBAForm mba = null;
+            try
+            {
+                FEAPITests.SessionTests.Open(server.Port).Connect();
+                Assert.Empty(ClickWithRow("mBAToolStripMenuItem_Click", "NSEFO", "35001"));
+                mba = session.Mdi.faoMbafrm;
+                C1.Win.C1FlexGrid.Classic.C1FlexGridClassic values = Find<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(mba, "fgcValues1");
+                DateTime until = DateTime.Now.AddSeconds(5);
+                while (values.get_TextMatrix(1, 3) != "22150.00" && DateTime.Now < until)
+                    Application.DoEvents();
+                Assert.Equal("22150.00", values.get_TextMatrix(1, 3));
+                Assert.Matches(@"^\d+ @ \d+\.\d\d$", values.get_TextMatrix(1, 1));
+            }
+            finally
+            {
+                mba?.Dispose();
+                FEAPI.SessionManager.getInstance().RemoveSession("DRABEVO");
+                server.Stop();
+            }
+        }
+
         // Issue 12: Spread MBP opens for an NCDEX row (NCDEX contracts join a watch as F&O-type venue contracts) on the
         // row's contract and expiry.
         [Fact]
@@ -158,6 +191,60 @@ namespace Trading.Tests.ViewMenu
             finally
             {
                 depth.Close();
+            }
+        }
+
+        // Issue 27: Cross Exchange MBP on a symbol the other venue lacks (TCS is not in the BSE list) shows the NSE
+        // depth and leaves the BSE pane empty.
+        [Fact]
+        public void CrossExchangeMbpLeavesTheOtherVenuesPaneEmptyForASymbolItLacks()
+        {
+            List<string> boxes = ClickWithRow("mnuMultipleMBP_Click", "NSE", "11536");
+            frmMultiMBP depth = (frmMultiMBP)typeof(MdiTrading).GetField("multiMBP", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(session.Mdi);
+            try
+            {
+                Assert.Empty(boxes);
+                Assert.Equal("TCS", TheProgram.Field<FAOMBPForm>(depth, "m_NSEMbp").m_MWrecord.p_strName);
+                Assert.True(string.IsNullOrEmpty(TheProgram.Field<FAOMBPForm>(depth, "m_BSEMbp").m_MWrecord.p_strName));
+            }
+            finally
+            {
+                depth.Close();
+            }
+        }
+
+        // Issue 27: Order > Order Messages opens (without the plug-in's venue box) on the Order messages, and every type
+        // of its list can be chosen, those that keep no message list (Terminal Limit, the margin types) too.
+        [Fact]
+        public void OrderMessagesOpenOnOrderAndEachTypeOfTheListCanBeChosen()
+        {
+            // The message lists as MdiMsgArea.InitialSubscribe starts them (its subscriptions left out).
+            new GeneralMsg(new ArrayList { "All", "Order" }, null);
+            typeof(MdiTrading).GetMethod("mnuordMsgToolStripMnuItm_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(session.Mdi, new object[] { null, EventArgs.Empty });
+            Announcements messages = TheProgram.Field<Announcements>(session.Mdi, "m_OrderAnnouncements");
+            try
+            {
+                ToolStripComboBox types = TheProgram.Field<ToolStripComboBox>(messages, "cmbExchange");
+                Assert.True(messages.Visible);
+                Assert.Equal("Order", types.SelectedItem);
+                foreach (object type in types.Items.Cast<object>().ToArray())
+                    types.SelectedItem = type;
+                Assert.Equal("Terminal Limit", types.SelectedItem);
+            }
+            finally
+            {
+                messages.Close();
+            }
+        }
+
+        // Issue 27: a key pressed in an empty watch (no current row) reads no row.
+        [Fact]
+        public void KeyPressedInAnEmptyWatchReadsNoRow()
+        {
+            using (Watch watch = new Watch(session.Mdi))
+            {
+                watch.SetWorkSpace(MdiTrading.m_ActiveWorkSpc);
+                Assert.Null(Record.Exception(() => watch.Watch_KeyDown(watch, new KeyEventArgs(Keys.Down))));
             }
         }
     }
