@@ -1116,8 +1116,8 @@ namespace Trading
 						ciFld = fldArr[i];
 						colKey = this.fgcIndex.ColumnCollection.IndexOf(ciFld.p_Fid.ToString());
 						// Only cells of fields that can carry an indicator have their image
-						// cleared.
-						if (ciFld.p_ShowIndicator)
+						// cleared, in the columns DoUpdate writes (a field with no column is skipped).
+						if (ciFld.p_ShowIndicator && colKey >= 1)
 						{
 							Image imgBlank = null;
 							CellRange cR = this.fgcIndex.GetCellRange(rowIndex, colKey, rowIndex, colKey);
