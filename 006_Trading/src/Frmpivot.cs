@@ -258,15 +258,14 @@ namespace Trading
         /// </summary>
         public void setpivotdetails(String[] pivot)
         {
-            // Each value is appended after the designer's ": " text, so calling this twice on one
-            // form appends again instead of replacing.
-            lblvalpivotpointNewVal.Text = lblvalpivotpointNewVal.Text + " " + pivot[0];
-            lblvalfirstsupportVal.Text = lblvalfirstsupportVal.Text + " " + pivot[1];
-            lblvalsecondsupportVal.Text = lblvalsecondsupportVal.Text + " " + pivot[2];
-            lblvalfirstResistanceVal.Text = lblvalfirstResistanceVal.Text + " " + pivot[3];
-            lblvalsecondResistanceVal.Text = lblvalsecondResistanceVal.Text + " " + pivot[4];
-            lblvalthirdsupportVal.Text = lblvalthirdsupportVal.Text + " " + pivot[5];
-            lblvalthirdResistanceVal.Text = lblvalthirdResistanceVal.Text + " " + pivot[6];
+            // Each value follows the designer's ": " text; a later call on the same form replaces it.
+            lblvalpivotpointNewVal.Text = ":  " + pivot[0];
+            lblvalfirstsupportVal.Text = ":  " + pivot[1];
+            lblvalsecondsupportVal.Text = ":  " + pivot[2];
+            lblvalfirstResistanceVal.Text = ":  " + pivot[3];
+            lblvalsecondResistanceVal.Text = ":  " + pivot[4];
+            lblvalthirdsupportVal.Text = ":  " + pivot[5];
+            lblvalthirdResistanceVal.Text = ":  " + pivot[6];
             lblSecurityInfo.Text = pivot[7];
 
         }

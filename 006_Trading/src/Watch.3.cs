@@ -393,6 +393,7 @@ namespace Trading
                 // Other workspaces return the splitter to the width that was saved by the last
                 // expand.
                 SplitContainer svSplitter = (SplitContainer)this.Parent.Parent;
+                svSplitter.Panel2Collapsed = false;
                 svSplitter.SplitterDistance = nWatchWidth;
                 btnExpandAll.Visible = true;
                 btnCollapseAll.Visible = false;
@@ -442,6 +443,9 @@ namespace Trading
                 // The current splitter distance is saved so that collapsing can restore it, before
                 // the watch is widened to the full workspace splitter width.
                 nWatchWidth = svSplitter.SplitterDistance;
+                // The other panel is collapsed as well: Mono faults when the forms docked in it
+                // are sized to nothing.
+                svSplitter.Panel2Collapsed = true;
                 svSplitter.SplitterDistance = pWrkSpc.m_Splitter.Width;
                 // Panel2MinSize is zeroed so the SplitterDistance above can push the second panel
                 // fully closed.

@@ -188,7 +188,7 @@ namespace Trading
             }
             // Saved form properties are restored only in the cascade workspace style, and only
             // there is the save-properties menu item shown.
-            if (MdiTrading.m_ActiveWorkSpc != null && MdiTrading.m_ActiveWorkSpc.m_wrkSpcStyle.ToString() == "STYLE_CASCADE")
+            if (pWrkSpc != null && pWrkSpc.m_wrkSpcStyle.ToString() == "STYLE_CASCADE")
             {
                 SaveAndRestore3 saveRestore = new SaveAndRestore3();
                 saveRestore.LoadFormProperties(this);

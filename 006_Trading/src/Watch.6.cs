@@ -314,6 +314,7 @@ namespace Trading
 
         private void contextmnuGraph_Click(object sender, EventArgs e)
         {
+            CallNewChart();
         }
         private void exportToExcelToolStripMenuItem_Click(object sender, EventArgs e)
         {

@@ -458,8 +458,7 @@ namespace Trading
             {
                 objpivot = new Frmpivot();
             }
-            // The grid's current row number is used directly as the index into m_arDispRecords.
-            CiRecord activeRec = m_arDispRecords[fgcMarketAll.Row];
+            CiRecord activeRec = GetActiveRow();
             ExchangeHelper exgHelper = MdiTrading.CurrentExchanges[activeRec.p_Exchange];
             exgHelper.GetSymbolDetails(activeRec.p_strScripcode);
             objpivot.setpivotdetails(exgHelper.GetPivotDetails(activeRec));

@@ -70,7 +70,7 @@ namespace Trading
             if (!string.IsNullOrEmpty(strData))
             {
                 objCommentsstruct.strComments = fgcComments.GetData(1, "comments").ToString().Trim();
-                if (MdiTrading.m_FlipBooster.messages.UpdateclientComments(objCommentsstruct))
+                if (MdiTrading.m_bEnableBooster && MdiTrading.m_FlipBooster.messages.UpdateclientComments(objCommentsstruct))
                 {
                     bool bResult = false;
                     // The shared DtDistinctComment row is added only when ShowComment returns
@@ -125,7 +125,7 @@ namespace Trading
             // The time is built as month/day/year with no zero padding. The time part follows the
             // current culture's long time format.
             string strCurrenttime = currentDate.Month + "/" + currentDate.Day + "/" + currentDate.Year + " " + currentDate.ToLongTimeString();
-            DataTable dtData = MdiTrading.m_FlipBooster.messages.GetUserComments(strUserCode, strExchange, strVenuescripCode, strWorkspaceName);
+            DataTable dtData = MdiTrading.m_bEnableBooster ? MdiTrading.m_FlipBooster.messages.GetUserComments(strUserCode, strExchange, strVenuescripCode, strWorkspaceName) : new DataTable();
             fgcComments.SetData(1, "time", strCurrenttime);
             foreach (DataRow drRow in dtData.Rows)
             { 
@@ -169,7 +169,8 @@ namespace Trading
             string strScripcode = objCommentsstruct.VenueScripCode;
             string strWorkspaceName = objCommentsstruct.WorkspaceName;
             ExchangeHelper.RemoveComment(strVenue, strScripcode);
-            MdiTrading.m_FlipBooster.messages.DeleteAllUserComments(strUsecode, strVenue, strScripcode, strWorkspaceName);
+            if (MdiTrading.m_bEnableBooster)
+                MdiTrading.m_FlipBooster.messages.DeleteAllUserComments(strUsecode, strVenue, strScripcode, strWorkspaceName);
             Close();
         }
 

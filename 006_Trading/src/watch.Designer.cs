@@ -518,7 +518,7 @@ namespace Trading
             // 
             this.saveformpropertytoolStripMenuItem1.Name = "saveformpropertytoolStripMenuItem1";
             resources.ApplyResources(this.saveformpropertytoolStripMenuItem1, "saveformpropertytoolStripMenuItem1");
-            this.saveformpropertytoolStripMenuItem1.Click += new System.EventHandler(this.saveFormSettingsToopStripMenu_Click);
+            this.saveformpropertytoolStripMenuItem1.Click += new System.EventHandler(this.saveformpropertytoolStripMenuItem1_Click);
             // 
             // toolStripSeparator9
             // 

@@ -1,0 +1,190 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using Trading.Tests.Forms;
+using Trading.Tests.Orders;
+using Xunit;
+
+namespace Trading.Tests.WatchMenu
+{
+    /// <summary>The watch's right-click menu and tool strip on a row, over the program session of the order tests (its symbol lists are the download centre's).</summary>
+    [Collection("OMS transporter")]
+    public class WatchMenuTests : IClassFixture<ProgramSession>
+    {
+        private readonly ProgramSession session;
+
+        public WatchMenuTests(ProgramSession session) { this.session = session; }
+
+        /// <summary>A watch of the workspace with the symbol lists' contracts (exchange, scrip code), added as the symbol search adds them.</summary>
+        private Watch NewWatch(Workspace wsp, params string[] contracts)
+        {
+            Watch watch = new Watch(session.Mdi);
+            watch.SetWorkSpace(wsp);
+            for (int i = 0; i < contracts.Length; i += 2)
+                watch.AddSelectedSymbols(MdiTrading.CurrentExchanges[contracts[i]].GetSymbolDetails(contracts[i + 1]));
+            return watch;
+        }
+
+        private static void Click(Watch watch, string handler) => TheProgram.Call(watch, handler, null, EventArgs.Empty);
+
+        // Chart opens the chart window on the row's contract, a future too (its underlying read from the symbol list).
+        [Fact]
+        public void ChartOpensOnTheRowsFuture()
+        {
+            Watch watch = NewWatch(MdiTrading.m_ActiveWorkSpc, "NSEFO", "35001");
+            bool popOut = MdiTrading.m_ConnSettingsReader.b_ShowGraphInPopOutwindow;
+            try
+            {
+                Click(watch, "contextmnuGraph_Click");
+                Assert.True(MdiTrading.frmGrph.Visible);
+                Assert.StartsWith("NSEFO - NIFTY FUTIDX 31DEC26", TheProgram.Field<ToolStripLabel>(MdiTrading.frmGrph, "tslblChartName").Text);
+            }
+            finally
+            {
+                MdiTrading.frmGrph?.Close();
+                MdiTrading.m_ConnSettingsReader.b_ShowGraphInPopOutwindow = popOut;
+                watch.Dispose();
+            }
+        }
+
+        // Pivot shows the selected row's levels (a blank row above it leaves its key apart from its row), and a second row's
+        // replace them in the open window.
+        [Fact]
+        public void PivotShowsTheSelectedRowsLevels()
+        {
+            Watch watch = NewWatch(MdiTrading.m_ActiveWorkSpc, "NSE", "1594", "NSE", "2885");
+            Form pivot = null;
+            try
+            {
+                watch.fgcMarketAll.Select(1, 0);
+                Click(watch, "mnuAddRow_Click");
+                watch.fgcMarketAll.Select(3, 0);
+                Click(watch, "toolStripMenuItemPivot_Click");
+                pivot = TheProgram.Field<Form>(watch, "objpivot");
+                Assert.Equal("RELIANCE", TheProgram.Field<Label>(pivot, "lblSecurityInfo").Text);
+                Assert.Equal(":  2448.20", TheProgram.Field<Label>(pivot, "lblvalpivotpointNewVal").Text);
+                Assert.Equal(":  2504.10", TheProgram.Field<Label>(pivot, "lblvalthirdResistanceVal").Text);
+
+                watch.fgcMarketAll.Select(1, 0);
+                Click(watch, "toolStripMenuItemPivot_Click");
+                Assert.Equal("INFY", TheProgram.Field<Label>(pivot, "lblSecurityInfo").Text);
+                Assert.Equal(":  ", TheProgram.Field<Label>(pivot, "lblvalpivotpointNewVal").Text);
+            }
+            finally
+            {
+                pivot?.Close();
+                watch.Dispose();
+            }
+        }
+
+        // Save Form Settings is offered in a docking workspace's watch only, and saves the watch's place and size.
+        [Fact]
+        public void SaveFormSettingsSavesADockedWatchsPlace()
+        {
+            string file = MdiTrading.AppPath + "\\FormProperty.xml";
+            File.Delete(file);
+            Watch docked = NewWatch(new Workspace(session.Mdi, "DockT", WorkSpaceStyle.STYLE_CASCADE));
+            Watch split = NewWatch(MdiTrading.m_ActiveWorkSpc);
+            try
+            {
+                docked.Show();
+                split.Show();
+                ToolStripMenuItem save = TheProgram.Field<ToolStripMenuItem>(docked, "saveformpropertytoolStripMenuItem1");
+                Assert.True(save.Available);
+                Assert.False(TheProgram.Field<ToolStripMenuItem>(split, "saveformpropertytoolStripMenuItem1").Available);
+                docked.SetBounds(40, 30, 512, 321);
+                save.PerformClick();
+                Assert.Contains("<Width>512</Width>", File.ReadAllText(file));
+            }
+            finally
+            {
+                docked.Dispose();
+                split.Dispose();
+                File.Delete(file);
+            }
+        }
+
+        // User Comments opens on the row with the local cache off (no saved comments are read).
+        [Fact]
+        public void UserCommentsOpenOnTheRowWithoutTheCache()
+        {
+            using (frmComments comments = new frmComments())
+            {
+                comments.SetInitialData(ProgramSession.Row("NSE", "2885"), "Professional");
+                Assert.Equal("NSE RELIANCE EQ", comments.Text);
+                Assert.Equal(2, TheProgram.Field<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(comments, "fgcComments").Rows);
+            }
+        }
+
+        // Company Info lists the download centre's company links (MI_XML_URL), and one opens the Company Profile page with
+        // the row's ISIN.
+        [Fact]
+        public void CompanyInfoOpensTheRowsCompanyPage()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            DownloadCentre.Server centre = new DownloadCentre.Server(url, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"));
+            centre.Start();
+            Type readerType = typeof(MdiTrading).Assembly.GetType("Trading.MIXmlReader");
+            readerType.GetField("m_FileName").SetValue(null, MdiTrading.AppPath + "\\config\\MIXmlReader.xml");
+            Watch watch = NewWatch(MdiTrading.m_ActiveWorkSpc, "NSE", "2885");
+            try
+            {
+                object reader = Activator.CreateInstance(readerType, true);
+                readerType.GetMethod("VersionCheck").Invoke(reader, new object[] { url + "MIXmlReader.xml&ver=2" });
+                MdiTrading.MICompanyInfo = (Dictionary<string, string>)readerType.GetMethod("ReadFromXml").Invoke(reader, null);
+                ToolStripMenuItem info = TheProgram.Field<ToolStripMenuItem>(watch, "contextMnuCompanyInfo");
+                watch.CreateMenu(info);
+                Assert.Equal("Company Profile", info.DropDownItems[0].Text);
+                info.DropDownItems[0].PerformClick();
+                CustomerCareWsp page = (CustomerCareWsp)session.Mdi.m_Workspaces["Company Profile"].m_wrkSpcForms[0];
+                Assert.Equal("http://127.0.0.1:8081/companyprofile.html?isin=INE002A01018", TheProgram.Field<string>(page, "m_URL"));
+            }
+            finally
+            {
+                session.Mdi.RemoveExistingTab("Company Profile");
+                watch.Dispose();
+                centre.Stop();
+                File.Delete(MdiTrading.AppPath + "\\config\\MIXmlReader.xml");
+            }
+        }
+
+        // Expand View widens the watch over the charts beside it (collapsed, not sized to nothing) and Restore View puts the
+        // split back; Restore View is offered only once expanded.
+        [Fact]
+        public void ExpandViewWidensTheWatchAndRestoreViewPutsItBack()
+        {
+            Workspace pro = new Workspace(session.Mdi, "Professional", WorkSpaceStyle.STYLE_SPLITTER);
+            pro.CreateForms(new ArrayList());
+            Watch watch = pro.GetWatch();
+            try
+            {
+                pro.cForm.Show();
+                Application.DoEvents();
+                SplitContainer split = (SplitContainer)watch.Parent.Parent;
+                int width = split.SplitterDistance;
+                Assert.False(watch.btnCollapseAll.Available);
+                watch.btnExpandAll.PerformClick();
+                Application.DoEvents();
+                Assert.True(split.Panel2Collapsed);
+                Assert.True(watch.btnCollapseAll.Available);
+                watch.btnCollapseAll.PerformClick();
+                Application.DoEvents();
+                Assert.False(split.Panel2Collapsed);
+                Assert.Equal(width, split.SplitterDistance);
+            }
+            finally
+            {
+                foreach (Form form in pro.m_wrkSpcForms)
+                    form.Dispose();
+                pro.cForm.Dispose();
+            }
+        }
+    }
+}
