@@ -412,9 +412,9 @@ namespace Trading
                     // The stored info is always replaced, even when the grid row is not updated.
                     m_OrdBookInfo[Key] = Ordinfo;
                     #region OrderUpdation in orderstatus window
-                    // The row is looked up by TransID only. Index 0 is taken as not found, which
-                    // fits a header row at index 0.
-                    int RowIndex = GetRowIndex(TransID);
+                    // The row is looked up by TransID and LegNo, the book's key: the legs of one order
+                    // share its TransID. Index 0 is taken as not found, which fits a header row at index 0.
+                    int RowIndex = GetRowIndex(TransID, LegNo);
                     //TO AVOID UPDATAION WHEN QUERYACTIVE
                     if (RowIndex > 0 && !b_IsQueryActive)
                     {

@@ -222,6 +222,7 @@ namespace MarketDataServer
             Add(line, 8, c.AskQty.Cast<object>()); Add(line, 9, Enumerable.Range(1, 5).Select(i => (object)(c.Last + i * c.Tick)));
             Add(line, 74, c.BidOrders.Cast<object>()); Add(line, 75, c.AskOrders.Cast<object>());
             Add(line, 23, c.BidQty.Sum()); Add(line, 24, c.AskQty.Sum());
+            if (c.InstType == "UNDCUR") Add(line, 90, c.Last); // a currency's spot contract: its price is the spot price
             return End(line);
         }
 

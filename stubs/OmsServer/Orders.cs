@@ -44,8 +44,9 @@ namespace OmsServer
                 res.setOrderStatus(OMS_REJECT);
                 return Binary(res, error);
             }
-            Push(o, PEND, NEW_ORDER, null, null);
-            res.setOrderStatus(PEND);
+            // An offline order is kept saved (the status the offline screens modify and cancel) until the session.
+            Push(o, offline ? SAVED : PEND, NEW_ORDER, null, null);
+            res.setOrderStatus(offline ? SAVED : PEND);
             if (offline) return Binary(res, 0);
             if (o.I("OneTouchOrder") == 1 && !o.Client.Equals(u.ID, StringComparison.OrdinalIgnoreCase))
                 Push(o, SOTR, OTO_NEW_ORDER, null, null);
@@ -112,8 +113,8 @@ namespace OmsServer
             o.Fields = changed.Fields;
             res.setQty(o.Qty);
             res.setPrice(o.D("Price"));
-            res.setOrderStatus(o.Offline ? PEND : CONF);
-            if (o.Offline) Push(o, PEND, MODIFY_ORDER_CONFIRM, null, null);
+            res.setOrderStatus(o.Offline ? SAVED : CONF);
+            if (o.Offline) Push(o, SAVED, MODIFY_ORDER_CONFIRM, null, null);
             else Confirm(o, MODIFY_ORDER_CONFIRM);
             return Binary(res, 0);
         }

@@ -35,8 +35,8 @@ namespace OmsServer
             }
         }
 
-        /// <summary>The day's fields kept (config\FIELDS.DEF): last, open, high, low, previous close, volume, value.</summary>
-        public static readonly int[] DayFields = { 10, 13, 14, 15, 21, 17, 18 };
+        /// <summary>The day's fields kept (config\FIELDS.DEF): last, high, low, open, close, volume, average price, turnover.</summary>
+        public static readonly int[] DayFields = { 10, 13, 14, 15, 21, 17, 18, 19 };
 
         private static bool Read(MDSMsg msg, int fid, out double value)
         {

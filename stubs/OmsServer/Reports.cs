@@ -32,7 +32,7 @@ namespace OmsServer
                 { "SUBPRODUCTTYPE", o.I("SubProductType") }, { "PRICETYPE", o.I("PriceType") }, { "TOTALLEGNO", Math.Max(1, o.I("TotalLegNo")) },
                 { "GoodTillDate", o.Time.ToString("yyyy-MM-dd") }, { "CLIENTTYPE", o.S("ProClient") }, { "CUSTODIANID", o.S("CustodianID") },
                 { "ORDERSOURCE", o.I("OrderSource") }, { "CurrencyCode", o.S("CurrencyCode") }, { "REMARKS", o.S("Remarks") },
-                { "ERRORMESSAGES", message ?? "" },
+                { "ERRORMESSAGES", message ?? "" }, { "ClientCode", o.Client }, { "DEALERCODE", o.User }, { "ORDERTIME", Time(o.Time) },
             };
         }
 

@@ -21,7 +21,7 @@ namespace OmsServer
         public const int INVALID_LOGIN = 1501, SESSION_EXPIRED = 1505, OLD_PASSWORD_WRONG = 1507, PASSWORD_REUSED = 1508,
             BAD_QTY = 2960, BAD_PRICE = 2961, NO_VENUE = 2962, NO_ORDER = 2963, NOT_OPEN = 2964, BAD_CLIENT = 2965;
         // Order status values (011 FieldType.OrderStatusValues).
-        public const int PEND = 1, CONF = 3, EXE = 4, PEXE = 5, CAN = 7, REJ = 8, SOTR = 11, OMS_REJECT = 18;
+        public const int PEND = 1, CONF = 3, EXE = 4, PEXE = 5, CAN = 7, REJ = 8, SOTR = 11, SAVED = 15, OMS_REJECT = 18;
 
         private static readonly OMSFEDictionary dict = OMSFEDictionary.getInstance();
         private readonly Transport transport;
@@ -33,7 +33,7 @@ namespace OmsServer
         /// <param name="daemon">RvDaemon address, e.g. tcp:127.0.0.1:7500</param>
         /// <param name="topics">request subjects to serve (the 011 default topics, or those the program's config names)</param>
         /// <param name="loginTopic">push subject per user, {0} = user ID; sessionTopic: {0} = session key</param>
-        /// <param name="offlineTopic">the subject of offline orders: they are kept pending, not matched</param>
+        /// <param name="offlineTopic">the subject of offline orders: they are kept saved (status 15), not matched</param>
         public Server(string daemon, IEnumerable<string> topics, Store store, Prices prices, string loginTopic, string sessionTopic, string offlineTopic)
         {
             this.offlineTopic = offlineTopic;

@@ -112,9 +112,9 @@ namespace OmsServer
                 return new Dictionary<string, object>
                 {
                     { "SYMBOL", c["SecurityCode"] }, { "SERIES", c["Series"] }, { "INSTRUMENT", c["InstrumentType"] }, { "EXPIRY", c["ExpirationDate"] },
-                    { "STRIKE", c["StrikePrice"] }, { "OPTIONTYPE", c["OptionType"] }, { "OPEN", f(13) }, { "HIGH", f(14) }, { "LOW", f(15) },
+                    { "STRIKE", c["StrikePrice"] }, { "OPTIONTYPE", c["OptionType"] }, { "OPEN", f(15) }, { "HIGH", f(13) }, { "LOW", f(14) },
                     { "CLOSE", f(10) }, { "PREVCLOSE", d.TryGetValue(21, out double p) ? p : Number(c["ClosingRate"]) },
-                    { "TOTTRDQTY", f(17) }, { "TOTTRDVAL", f(18) }, { "TIMESTAMP", DateTime.Today.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture).ToUpperInvariant() },
+                    { "TOTTRDQTY", f(17) }, { "TOTTRDVAL", f(19) }, { "TIMESTAMP", DateTime.Today.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture).ToUpperInvariant() },
                 };
             }), "SYMBOL");
 

@@ -173,6 +173,55 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // An order sent offline (the user's Yes outside the venue's session) is kept saved, the status Order Status and the
+        // Offline Order Report modify and cancel, and can be cancelled.
+        [Fact]
+        public void AnOfflineOrderIsSavedAndCanBeCancelled()
+        {
+            OrderInfo info = Order(true, "4", "95");
+            // As SendNewOrder sends it after the user's Yes: a new order of the offline type.
+            info.SetGetSendOrderType = (int)MdiTrading.OrdType.New;
+            info.SetGetOrder_type = OMSMessagingAPI.Messages.FieldType.OrderTypeValue.OFFLINE_NEW_ORDER;
+            int before = session.Store.Orders.Count;
+            Assert.Equal(0, new OMSWrapper().SendOrders(info));
+            OmsServer.Order order = session.Store.Orders[before];
+            Assert.Equal(OmsServer.Server.SAVED, order.Status);
+            info.SetGetTransID = order.TransID;
+
+            Assert.Equal(0, new OMSWrapper().CancelOrder(info));
+            for (int i = 0; i < 100 && order.Status != OmsServer.Server.CAN; i++)
+                Thread.Sleep(50);
+            Assert.Equal(OmsServer.Server.CAN, order.Status);
+        }
+
+        // The legs of a SmartPlus order share its TransID: each reply updates its own leg's row of the open order book, so
+        // the executed main leg leaves it and the exit legs stay.
+        [Fact]
+        public void EachLegsReplyUpdatesItsOwnRowOfTheOrderBook()
+        {
+            using (OrderStatus book = new OrderStatus(session.Mdi))
+            {
+                Func<int, string, OrderInfo> leg = (no, status) =>
+                {
+                    // As the order listener makes a reply's OrderInfo (UpdateMessageArea): a cash order's F&O fields empty.
+                    OrderInfo info = Order(true, "10", "90");
+                    info.SetGetInstType = info.SetGetCallPut = "";
+                    info.SetGetTransID = 4242;
+                    info.SetGetLegNo = no;
+                    info.SetGetstrOrdStatus = status;
+                    return info;
+                };
+                foreach (int no in new[] { 0, 1, 2 })
+                    book.UpdateOrderBookInfo(leg(no, "PEND"));
+                book.UpdateOrderBookInfo(leg(0, "EXE"));
+                book.UpdateOrderBookInfo(leg(1, "CONF"));
+                Application.DoEvents();
+
+                C1FlexGridClassic grid = Forms.TheProgram.Field<C1FlexGridClassic>(book, "fgcOrderStatus");
+                Assert.Equal(new[] { "2 PEND", "1 CONF" }, Enumerable.Range(1, grid.Rows - 1).Select(r => grid.GetData(r, "legNo") + " " + grid.GetData(r, "status")));
+            }
+        }
+
         // Issue 21: Panic SquareOff's order (PanicSquareoff.btnSubmit_Click) carries no transaction password; it reaches the
         // order server.
         [Fact]
