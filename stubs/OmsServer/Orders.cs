@@ -25,6 +25,7 @@ namespace OmsServer
             if (o.Qty <= 0) return BAD_QTY;
             if (!o.Market && o.D("Price") <= 0) return BAD_PRICE;
             if (!u.VenueList.Contains(o.S("VenueCode"), StringComparer.OrdinalIgnoreCase)) return NO_VENUE;
+            if (!o.Client.Equals(u.ID, StringComparison.OrdinalIgnoreCase) && !u.ClientList.Contains(o.Client, StringComparer.OrdinalIgnoreCase)) return BAD_CLIENT;
             return 0;
         }
 
