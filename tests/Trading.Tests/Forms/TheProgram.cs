@@ -23,9 +23,16 @@ namespace Trading.Tests.Forms
         public static void Call(object o, string name, params object[] args) =>
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
 
-        /// <summary>Application.StartupPath becomes the tests' folder (Trading.exe and config\ beside them).</summary>
-        public static void StartupBesideTests() =>
+        /// <summary>
+        /// Application.StartupPath becomes the tests' folder (Trading.exe and config\ beside them), with the log\ folder the
+        /// program's start makes there (the test domain's BaseDirectory has no closing separator, so the program's own
+        /// BaseDirectory + "log\" lands elsewhere; the RMS log's static setup lists StartupPath\log).
+        /// </summary>
+        public static void StartupBesideTests()
+        {
             mono_runtime_set_main_args(1, new[] { Marshal.StringToHGlobalAnsi(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Trading.exe")) });
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log"));
+        }
 
         public static MdiTrading Mdi
         {

@@ -19,7 +19,6 @@ namespace Trading.Tests.Messaging
         {
             // Its log (RMSLogger) is written to log\ beside the program, which the program's start makes.
             Forms.TheProgram.StartupBesideTests();
-            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Application.StartupPath, "log"));
             Connection conn = MdiTrading.m_ConnSettingsReader;
             ServerType settings = conn.m_ServerSettings[conn.ActiveConnType], rv = settings;
             settings.m_transip = "tcp://127.0.0.1:" + MessageTransporterTests.Broker.Value;
