@@ -430,16 +430,17 @@ namespace Trading
                 m_down = "http://" + m_down.ToString();
             }
             bool downloadServer = false;
-            System.Uri turi = new System.Uri(m_down);
-            System.Net.WebRequest twebrequest = System.Net.WebRequest.Create(turi);
-            System.Uri newUri = new System.Uri(twebrequest.RequestUri.ToString());
-            System.Net.WebRequest tWebReq = System.Net.WebRequest.Create(newUri);
-            tWebReq.Timeout = 10000;
-
+            System.Net.WebRequest twebrequest = null;
             try
             {
-                // The response is closed straight away so the connection is released. Any HTTP
-                // error or a timeout of 10 s counts as a failure.
+                System.Uri turi = new System.Uri(m_down);
+                twebrequest = System.Net.WebRequest.Create(turi);
+                System.Uri newUri = new System.Uri(twebrequest.RequestUri.ToString());
+                System.Net.WebRequest tWebReq = System.Net.WebRequest.Create(newUri);
+                tWebReq.Timeout = 10000;
+
+                // The response is closed straight away so the connection is released. An address
+                // that is no URI, any HTTP error or a timeout of 10 s counts as a failure.
                 System.Net.WebResponse wResp = tWebReq.GetResponse();
                 wResp.Close();
                 twebrequest = null;

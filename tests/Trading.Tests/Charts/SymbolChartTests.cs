@@ -16,6 +16,15 @@ namespace Trading.Tests.Charts
     [Collection("WinForms")]
     public class SymbolChartTests
     {
+        // Started from a thread with no synchronization context, the chart's loader reports on the thread pool (Mono's
+        // WinForms context posts to the first thread that made a control, which need not be the one this test runs on).
+        static void Load(ChartView view, FlipChartSymbol symbol)
+        {
+            Thread th = new Thread(() => view.SetSymbol(symbol));
+            th.Start();
+            th.Join();
+        }
+
         [Fact]
         public void ChartOfAnNseStockShowsTheDailyBarsAtTheCompanySettingsEodAddress()
         {
@@ -32,7 +41,7 @@ namespace Trading.Tests.Charts
                 settings.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download", "CompanySettings.xml"));
                 MdiTrading.EODCHARTURL = settings.SelectSingleNode("//EODCHARTURL").InnerText.Replace("http://127.0.0.1:8082/", url);
                 ChartView view = new ChartView();
-                view.SetSymbol(new FlipChartSymbol(1, 1, 2885, "RELIANCE EQ - NSE", "", null));
+                Load(view, new FlipChartSymbol(1, 1, 2885, "RELIANCE EQ - NSE", "", null));
                 for (DateTime end = DateTime.Now.AddSeconds(10); view.Chart.Data.Datetime.Length == 0 && DateTime.Now < end; Application.DoEvents()) ;
                 Assert.Equal(new[] { ChartTime.Time(2026, 12, 10), ChartTime.Time(2026, 12, 11) }, view.Chart.Data.Datetime);
                 Assert.Equal(new float[] { 2450.50f, 2462.35f }, view.Chart.Data.Close);
@@ -67,7 +76,7 @@ namespace Trading.Tests.Charts
                 MdiTrading.EODCHARTURL = settings.SelectSingleNode("//EODCHARTURL").InnerText.Replace("http://127.0.0.1:8082/", url);
                 MdiTrading.INTRADAYTICKCHARTURL = settings.SelectSingleNode("//INTRADAYTICKCHARTURL").InnerText.Replace("http://127.0.0.1:8082/", url);
                 ChartView view = new ChartView();
-                view.SetSymbol(new FlipChartSymbol(1, 1, 2885, "RELIANCE EQ - NSE", "", null));
+                Load(view, new FlipChartSymbol(1, 1, 2885, "RELIANCE EQ - NSE", "", null));
                 for (DateTime end = DateTime.Now.AddSeconds(10); view.Chart.Data.Datetime.Length == 0 && DateTime.Now < end; Application.DoEvents()) ;
                 Assert.Equal(new[] { ChartTime.Time(2026, 12, 10), ChartTime.Time(2026, 12, 11), ChartTime.Time(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day) },
                     view.Chart.Data.Datetime);

@@ -102,8 +102,12 @@ namespace Trading.Tests.Forms
                 try
                 {
                     ctor.Invoke(form, args);
+                    // The test connection screen's caller (the settings screen) fills its addresses before showing it.
+                    if (form is TestConnectionForm test) test.m_trans = test.m_market = test.m_down = "";
                     form.Show();
                     Application.DoEvents();
+                    // Its threads (one sets the web service address) end before the walk restores the statics.
+                    if (form is TestConnectionForm) Array.ForEach(TheProgram.Field<Thread[]>(form, "TestConnThreads"), th => th.Join());
                     if (loadFault != null) record(loadFault);
                 }
                 catch (Exception e)

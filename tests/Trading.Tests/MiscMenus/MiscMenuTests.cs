@@ -78,6 +78,21 @@ namespace Trading.Tests.MiscMenus
             TheProgram.Call(reopened, "btnSave_Click", null, EventArgs.Empty);
         }
 
+        // Tools / Settings / Test Connection: a download centre address that is no URI (a typo) shows as a failed
+        // connection; it was thrown on the test's own thread, which ended the program.
+        [Fact]
+        public void TestConnectionShowsADownloadCentreAddressThatIsNoUriAsFailed()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            using (TestConnectionForm test = new TestConnectionForm { m_down = "127.0.0.1:80 81" })
+            {
+                System.Threading.Thread th = new System.Threading.Thread(test.testDownloadConnection);
+                th.Start();
+                th.Join();
+                Assert.Equal(false, test.fgcTestConnection.GetData(4, "status"));
+            }
+        }
+
         // Tool bar / Change Themes: the dialog lists the colour schemes of config\FlipTheme.xml (read as LoadAll reads
         // them) with the preview image of config\ThemesImage.
         [Fact]

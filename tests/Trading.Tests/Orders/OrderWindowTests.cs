@@ -82,6 +82,8 @@ namespace Trading.Tests.Orders
                     conn.SymbollistDownloadblock.Add(exg);
             Call("backgroundWorker1_DoWork", null, null);
             Call("CreateShowErrorMessage");
+            // The general settings it builds give a new Settings.xml its order window colours (the SmartPlus window's).
+            new GeneralSettings(Mdi).InstEnable();
             Mdi.CreateOrderScreens();
             Mdi.Show();
             MdiTrading.m_ActiveWorkSpc = new Workspace(Mdi, "Professional", WorkSpaceStyle.STYLE_SPLITTER);
