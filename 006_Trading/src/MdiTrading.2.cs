@@ -676,6 +676,15 @@ namespace Trading
 
             #region " Start Loading GUI"
 
+            // Failures while loading saved alerts are ignored, so startup always reaches its end.
+            // Loaded before the UI: the start workspace's watch takes its alerts back as it subscribes.
+            try
+            {
+                frmSaveRestorealert = new Flip_Alert.SaveandRestoreAlerts(this);
+                frmSaveRestorealert.LoadAlertDictionary();                
+            }
+            catch { }
+            CreatePopUpNotify();
             LoadUI();
 
             setindexevents.WaitOne();
@@ -1200,13 +1209,6 @@ namespace Trading
             SetLicenceMessage();
             LoadMBPFormData();
             LoadMultiMBPFormData();
-            // Failures while loading saved alerts are ignored, so startup always reaches its end.
-            try
-            {
-                frmSaveRestorealert = new Flip_Alert.SaveandRestoreAlerts(this);
-                frmSaveRestorealert.LoadAlertDictionary();                
-            }
-            catch { }
             pLogger.WriteLine(Logging.LogType.Info, "Optimization : stop");
         }
     }
