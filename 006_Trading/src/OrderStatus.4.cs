@@ -87,7 +87,7 @@ namespace Trading
             orderinfo.SetGetOrderSubType = GetVal(rw, "ORDERSUBTYPE", OrdDataTable).ToString();
 
             // A COVER order's leg 2 is stored as leg 1, so the record and its key agree.
-            if ((FieldType.ProductTypeValue) orderinfo.SetGetProduct_type == FieldType.ProductTypeValue.OCO && orderinfo.SetGetLegNo == 2)
+            if ((FieldType.ProductTypeValue) orderinfo.SetGetProduct_type == FieldType.ProductTypeValue.COVER && orderinfo.SetGetLegNo == 2)
             {
                 orderinfo.SetGetLegNo = 1;
             }

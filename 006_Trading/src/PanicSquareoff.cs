@@ -868,7 +868,7 @@ namespace Trading
                     if (!rdbSquareoff.Checked)
                     {
                         // OCO, cover and TSL legs that are partially filled or not the first leg are skipped
-                        if (((productType == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.OCO) || (productType == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.OCO) || (productType == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.TSL)) && ((status == OMSMessagingAPI.Messages.FieldType.OrderStatusValues.PEXE) || (LegNo != 0)))
+                        if (((productType == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.OCO) || (productType == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.COVER) || (productType == OMSMessagingAPI.Messages.FieldType.ProductTypeValue.TSL)) && ((status == OMSMessagingAPI.Messages.FieldType.OrderStatusValues.PEXE) || (LegNo != 0)))
                         {
                             continue;
                         }
