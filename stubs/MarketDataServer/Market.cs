@@ -12,7 +12,7 @@ namespace MarketDataServer
     /// <summary>One contract of a symbol list and its day so far.</summary>
     public class Contract
     {
-        public string Exchange, Code, Symbol, Series, InstType;
+        public string Exchange, Code, Symbol, Series, InstType, Expiry, Underlying;
         public decimal Tick, Close, Last, Open, High, Low, Value;
         public long Lot, Qty, Volume;
         public long[] BidQty = new long[5], AskQty = new long[5], BidOrders = new long[5], AskOrders = new long[5];
@@ -23,7 +23,7 @@ namespace MarketDataServer
 
     /// <summary>
     /// The contracts of each exchange, read from symbol_list_&lt;exg&gt;_1.csv (the columns ExchangeHelper reads:
-    /// VenueScripCode, SecurityCode, Series, InstrumentType, TickSize, ClosingRate, MarketLot), the indices of
+    /// VenueScripCode, SecurityCode, Series, InstrumentType, ExpirationDate, TickSize, ClosingRate, MarketLot, UnderLyingScripcode), the indices of
     /// Index_File.txt with their constituents from SecurityIndex.txt, and the messages of messages.txt. Subjects are
     /// those the program builds, in the program's field ids (config\FIELDS.DEF); &lt;exg&gt; is the exchange's name or
     /// its prefix in the program's Exchanges.xml (Venue children by position, [3] = Prefix, as SettingsReader reads them):
@@ -31,6 +31,7 @@ namespace MarketDataServer
     ///   "1.NCDEX.2.70017003") a calendar spread, the second contract's prices less the first's;
     /// - "1." or "2." + the Index_File subject an index, named in field 40 (also "1.&lt;exg&gt;.3.&lt;the subject's last part&gt;",
     ///   as the charts ask);
+    /// - "1.&lt;exg&gt;.1.&lt;underlying scrip code or symbol&gt;" of no contract: its near-month future (the daily chart of an F&amp;O contract);
     /// - "1.&lt;exg&gt;.5.&lt;code&gt;" the top rankings (ExchangeHelper.GetTopRic: last digit 0 gainers, 1 losers, 2 most active,
     ///   3 value, 4 volume; a first digit 1, 2 or 3 keeps FUTSTK, OPTSTK or OPTIDX), "1.&lt;exg&gt;.6.&lt;code&gt;" the movers and
     ///   shakers (GetMoversShakersRic: 1 52 week high, 2 low, 3 intraday calls, 4 volume), which time and sales also
@@ -90,7 +91,8 @@ namespace MarketDataServer
                 Contract c = new Contract
                 {
                     Exchange = exchange, Code = col(row, "VenueScripCode"), Symbol = col(row, "SecurityCode"), Series = col(row, "Series"),
-                    InstType = col(row, "InstrumentType"),
+                    InstType = col(row, "InstrumentType"), Expiry = col(row, "ExpirationDate"),
+                    Underlying = header.Contains("UnderLyingScripcode") ? col(row, "UnderLyingScripcode") : "",
                     Tick = decimal.Parse(col(row, "TickSize"), CultureInfo.InvariantCulture),
                     Close = decimal.Parse(col(row, "ClosingRate"), CultureInfo.InvariantCulture),
                     Lot = long.Parse(col(row, "MarketLot"))
@@ -166,7 +168,8 @@ namespace MarketDataServer
                     return Googly(subject, parts[2] == "51", n);
                 if (parts[2] == "5" || parts[2] == "6")
                     return Ranking(subject, exchange, parts[2] == "5", parts[3]);
-                return contracts.TryGetValue(exchange + "." + parts[3], out c) || (c = Spread(exchange, parts[3])) != null ? Quote(subject, c) : null;
+                return contracts.TryGetValue(exchange + "." + parts[3], out c) || (c = Spread(exchange, parts[3])) != null
+                    || (c = Future(exchange, parts[3])) != null ? Quote(subject, c) : null;
             }
         }
 
@@ -179,6 +182,13 @@ namespace MarketDataServer
             string name = string.Join(".", parts);
             return messages.Where(m => m[0].Equals(name, StringComparison.OrdinalIgnoreCase))
                 .Select(m => { StringBuilder line = Start(subject); Add(line, 32, m[1]); Add(line, 36, m[2]); return End(line); }).ToList();
+        }
+
+        /// <summary>The exchange's near-month future whose underlying scrip code or symbol is the code (the signature of an F&amp;O contract's daily chart), or null.</summary>
+        private Contract Future(string exchange, string code)
+        {
+            return contracts.Values.Where(c => c.Exchange.Equals(exchange, StringComparison.OrdinalIgnoreCase) && c.InstType.StartsWith("FUT") && (c.Underlying == code || c.Symbol == code))
+                .OrderBy(c => DateTime.TryParseExact(c.Expiry, "ddMMMyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime e) ? e : DateTime.MaxValue).FirstOrDefault();
         }
 
         /// <summary>

@@ -288,7 +288,8 @@ namespace MarketWebService
         /// <summary>
         /// The chart's daily bars, asked by GET "?cmd=D,&lt;venue.category.code&gt;,&lt;bars&gt;" ('F' for other venues' equities):
         /// the last bars of the scripEOD rows of that signature (column @sig), then today's of the market data server's
-        /// "1.&lt;venue.category.code&gt;" (an index's too) when it answers, as "yyyy-MM-dd;open;high;low;close;volume|".
+        /// "1.&lt;venue.category.code&gt;" (an index's too; an F&amp;O contract's signature names its underlying, whose near-month
+        /// future answers) when it answers, as "yyyy-MM-dd;open;high;low;close;volume|".
         /// </summary>
         private string Daily(string[] c)
         {

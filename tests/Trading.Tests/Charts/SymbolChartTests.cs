@@ -81,6 +81,12 @@ namespace Trading.Tests.Charts
                 Assert.Equal(new[] { ChartTime.Time(2026, 12, 10), ChartTime.Time(2026, 12, 11), ChartTime.Time(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day) },
                     view.Chart.Data.Datetime);
                 Assert.InRange(view.Chart.Data.Close[2], 2440f, 2461f);
+                // An NSEFO stock future's chart (signed with its underlying's cash code, as Chart.cs makes it) ends with its near-month future's day.
+                view = new ChartView();
+                Load(view, new FlipChartSymbol(3, 1, 35004, "FUTSTK RELIANCE - NSEFO", 2885, null));
+                for (DateTime end = DateTime.Now.AddSeconds(10); view.Chart.Data.Datetime.Length == 0 && DateTime.Now < end; Application.DoEvents()) ;
+                Assert.Equal(3, view.Chart.Data.Datetime.Length);
+                Assert.InRange(view.Chart.Data.Close[2], 2452f, 2473f);
 
                 ManualResetEvent ready = new ManualResetEvent(false);
                 ticks.DataReady += () => ready.Set();
