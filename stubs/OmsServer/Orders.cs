@@ -25,6 +25,7 @@ namespace OmsServer
             if (o.Qty <= 0) return BAD_QTY;
             if (!o.Market && o.D("Price") <= 0) return BAD_PRICE;
             if (!u.VenueList.Contains(o.S("VenueCode"), StringComparer.OrdinalIgnoreCase)) return NO_VENUE;
+            if (!o.Client.Equals(u.ID, StringComparison.OrdinalIgnoreCase) && !u.ClientList.Contains(o.Client, StringComparer.OrdinalIgnoreCase)) return BAD_CLIENT;
             return 0;
         }
 
@@ -44,8 +45,9 @@ namespace OmsServer
                 res.setOrderStatus(OMS_REJECT);
                 return Binary(res, error);
             }
-            Push(o, PEND, NEW_ORDER, null, null);
-            res.setOrderStatus(PEND);
+            // An offline order is kept saved (the status the offline screens modify and cancel) until the session.
+            Push(o, offline ? SAVED : PEND, NEW_ORDER, null, null);
+            res.setOrderStatus(offline ? SAVED : PEND);
             if (offline) return Binary(res, 0);
             if (o.I("OneTouchOrder") == 1 && !o.Client.Equals(u.ID, StringComparison.OrdinalIgnoreCase))
                 Push(o, SOTR, OTO_NEW_ORDER, null, null);
@@ -112,8 +114,8 @@ namespace OmsServer
             o.Fields = changed.Fields;
             res.setQty(o.Qty);
             res.setPrice(o.D("Price"));
-            res.setOrderStatus(o.Offline ? PEND : CONF);
-            if (o.Offline) Push(o, PEND, MODIFY_ORDER_CONFIRM, null, null);
+            res.setOrderStatus(o.Offline ? SAVED : CONF);
+            if (o.Offline) Push(o, SAVED, MODIFY_ORDER_CONFIRM, null, null);
             else Confirm(o, MODIFY_ORDER_CONFIRM);
             return Binary(res, 0);
         }
