@@ -91,13 +91,20 @@ namespace Trading.Tests.WatchMenu
             Watch split = NewWatch(MdiTrading.m_ActiveWorkSpc);
             try
             {
-                docked.Show();
-                split.Show();
+                // As the watch's Load does on showing it.
+                TheProgram.Call(docked, "Watch_Load", null, EventArgs.Empty);
+                TheProgram.Call(split, "Watch_Load", null, EventArgs.Empty);
                 ToolStripMenuItem save = TheProgram.Field<ToolStripMenuItem>(docked, "saveformpropertytoolStripMenuItem1");
                 Assert.True(save.Available);
                 Assert.False(TheProgram.Field<ToolStripMenuItem>(split, "saveformpropertytoolStripMenuItem1").Available);
                 docked.SetBounds(40, 30, 512, 321);
-                save.PerformClick();
+                // The save confirms in a message box; a timer of this thread closes it from the box's own loop.
+                using (Timer closer = new Timer { Interval = 200 })
+                {
+                    closer.Tick += (s, e) => { foreach (Form form in Application.OpenForms) if (form.Modal) { form.Close(); break; } };
+                    closer.Start();
+                    save.PerformClick();
+                }
                 Assert.Contains("<Width>512</Width>", File.ReadAllText(file));
             }
             finally
@@ -165,17 +172,13 @@ namespace Trading.Tests.WatchMenu
             Watch watch = pro.GetWatch();
             try
             {
-                pro.cForm.Show();
-                Application.DoEvents();
                 SplitContainer split = (SplitContainer)watch.Parent.Parent;
                 int width = split.SplitterDistance;
                 Assert.False(watch.btnCollapseAll.Available);
                 watch.btnExpandAll.PerformClick();
-                Application.DoEvents();
                 Assert.True(split.Panel2Collapsed);
                 Assert.True(watch.btnCollapseAll.Available);
                 watch.btnCollapseAll.PerformClick();
-                Application.DoEvents();
                 Assert.False(split.Panel2Collapsed);
                 Assert.Equal(width, split.SplitterDistance);
             }
