@@ -1,9 +1,6 @@
 extern alias MarketWebService;
 using System;
 using System.Collections.Concurrent;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -68,13 +65,7 @@ namespace Trading.Tests.Charts
         [Fact]
         public void GraphDrawsACashSymbolsDailyBars()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            MarketWebService::MarketWebService.Server server = new MarketWebService::MarketWebService.Server(url, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ws"), null);
-            server.Start();
-            MdiTrading.m_MIWebService = url;
+            MarketWebService::MarketWebService.Server server = FormsTests.StartWebService();
             SynchronizationContext context = SynchronizationContext.Current;
             FlipGraph.Graph graph = new FlipGraph.Graph();
             try

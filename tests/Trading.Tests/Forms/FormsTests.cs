@@ -37,7 +37,7 @@ namespace Trading.Tests.Forms
             e.GetType().Name + " at " + ((e.StackTrace ?? "").Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.StartsWith("at Trading.") || l.StartsWith("at FlipGraph.") || l.StartsWith("at OneTouch.")) ?? "?");
 
         // The web service stand-in on a free port, set as the program's market info web service.
-        private static MarketWebService::MarketWebService.Server StartWebService()
+        internal static MarketWebService::MarketWebService.Server StartWebService()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

@@ -48,7 +48,8 @@ namespace Trading.Tests.Orders
             return order;
         }
 
-        private static DataTable Report<T>(T req, Func<T, OMSDTO> call, string table) where T : ReportRequest
+        // A report request of the session's user, its table of the reply.
+        internal static DataTable Report<T>(T req, Func<T, OMSDTO> call, string table) where T : ReportRequest
         {
             req.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
             req.setRoleID(MdiTrading.UserDetails.GetRoleID().ToString());

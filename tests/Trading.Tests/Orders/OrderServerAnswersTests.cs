@@ -50,15 +50,6 @@ namespace Trading.Tests.Orders
             return order;
         }
 
-        private static DataTable Report<T>(T req, Func<T, OMSDTO> call, string table) where T : ReportRequest
-        {
-            req.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
-            req.setRoleID(MdiTrading.UserDetails.GetRoleID().ToString());
-            ReportResponse res = (ReportResponse)call(req);
-            Assert.Equal(0, res.getErrorCode());
-            return res.getDataset().Tables[table];
-        }
-
         private static string[] Column(DataTable t, string name) => t.Rows.Cast<DataRow>().Select(r => r[name].ToString()).ToArray();
 
         // Order Status's OPEN view, Trade Summary's symbol and the intraday position's symbol and product narrow what
@@ -73,7 +64,7 @@ namespace Trading.Tests.Orders
             book.setEnteringUserCode("TRADER1");
             book.setVenueCode("NSE");
             book.setOrderStatus((int)new OrderInfo { SetGetstrOrdStatus = "OPEN" }.SetGetstrOrdStatus);
-            DataTable orders = Report(book, MdiTrading.ltOMSService.getOrderBook, "Result");
+            DataTable orders = OmsWrapperTests.Report(book, MdiTrading.ltOMSService.getOrderBook, "Result");
             Assert.Contains(open.TransID.ToString(), Column(orders, "TransID"));
             Assert.DoesNotContain(traded.TransID.ToString(), Column(orders, "TransID"));
             Assert.All(Column(orders, "Status"), s => Assert.Equal("3", s));
@@ -81,16 +72,16 @@ namespace Trading.Tests.Orders
             TradeSummaryRequest trades = OMSDTOFactory.getInstance().getTradeSummaryRequest();
             trades.setEnteringUserCode("TRADER1");
             trades.setSecurityCode("INFY");
-            Assert.Empty(Report(trades, MdiTrading.ltOMSService.getTradeSummary, "TrdSum").Rows);
+            Assert.Empty(OmsWrapperTests.Report(trades, MdiTrading.ltOMSService.getTradeSummary, "TrdSum").Rows);
 
             UserPositionRequest positions = OMSDTOFactory.getInstance().getUserPositionRequest();
             positions.setUserCode("TRADER1");
             positions.setVenueCode("NSE");
             positions.setSecurityCode("RELIANCE");
             positions.setProductType((int)ProductTypeValue.INTRADAY);
-            Assert.Empty(Report(positions, MdiTrading.ltOMSService.getUserPosition, "Intraday").Rows);
+            Assert.Empty(OmsWrapperTests.Report(positions, MdiTrading.ltOMSService.getUserPosition, "Intraday").Rows);
             positions.setProductType((int)ProductTypeValue.CASH);
-            Assert.Equal(new[] { "RELIANCE" }, Column(Report(positions, MdiTrading.ltOMSService.getUserPosition, "Intraday"), "SecurityCode"));
+            Assert.Equal(new[] { "RELIANCE" }, Column(OmsWrapperTests.Report(positions, MdiTrading.ltOMSService.getUserPosition, "Intraday"), "SecurityCode"));
         }
 
         // The order log opens with each message of the order, its times read the same under a day-first or month-first
@@ -167,7 +158,7 @@ namespace Trading.Tests.Orders
             positions.setUserCode("TRADER1");
             positions.setVenueCode("NSE");
             positions.setSecurityCode("INFY");
-            DataTable rows = Report(positions, MdiTrading.ltOMSService.getUserPosition, "Intraday");
+            DataTable rows = OmsWrapperTests.Report(positions, MdiTrading.ltOMSService.getUserPosition, "Intraday");
             Assert.Equal(new[] { "1:0:0:4", "2:6:4:0" }, rows.Rows.Cast<DataRow>().Select(r => string.Join(":", r["ProductType"], r["BoughtQty"],
                 r["CONVERTEDBUYQTY"], r["RECEIVEDBUYQTY"])).OrderBy(x => x).ToArray());
         }

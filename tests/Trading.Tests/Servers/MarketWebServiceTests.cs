@@ -1,9 +1,6 @@
 extern alias MarketWebService;
 using System;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Trading.WebRefSummary;
 using Xunit;
 
@@ -14,16 +11,10 @@ namespace Trading.Tests.Servers
         [Fact]
         public void GetBulkDealReturnsTheExchangesRowsOfTheAskedDaysAndSymbol()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            MarketWebService::MarketWebService.Server server = new MarketWebService::MarketWebService.Server(url, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ws"), null);
-            server.Start();
+            MarketWebService::MarketWebService.Server server = Forms.FormsTests.StartWebService();
             try
             {
-                // The program's proxy, at the address it reads from the MIWebService setting.
-                MdiTrading.m_MIWebService = url;
+                // The program's proxy, at the address it reads from the MIWebService setting (set by StartWebService).
                 bulkDeal[] deals = new WsSummary().getBulkDeal("NSE", "2026-12-11", "2026-12-11", "");
                 Assert.Equal(new[] { "SBIN", "INFY" }, deals.Select(d => d.security));
                 Assert.Equal(1250000m, deals[0].quantityTraded);

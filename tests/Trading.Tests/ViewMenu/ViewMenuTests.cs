@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Windows.Forms;
 using Trading;
 using Trading.Tests.Forms;
@@ -48,7 +47,7 @@ namespace Trading.Tests.ViewMenu
             closer.Start();
             try
             {
-                typeof(MdiTrading).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(session.Mdi, new object[] { null, EventArgs.Empty });
+                TheProgram.Call(session.Mdi, handler, null, EventArgs.Empty);
             }
             finally
             {
@@ -66,7 +65,7 @@ namespace Trading.Tests.ViewMenu
         public void FOChainOpensOnTheRowsContractAndExpiry()
         {
             List<string> boxes = ClickWithRow("Mnuitemfochain_Click", "NSEFO", "35001");
-            FOChain chain = (FOChain)typeof(MdiTrading).GetField("m_FOChain", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(session.Mdi);
+            FOChain chain = TheProgram.Field<FOChain>(session.Mdi, "m_FOChain");
             try
             {
                 Assert.Empty(boxes);
@@ -89,7 +88,7 @@ namespace Trading.Tests.ViewMenu
         public void FOChainDoubleClickOrdersTheCellClicked()
         {
             ClickWithRow("Mnuitemfochain_Click", "NSEFO", "35001");
-            FOChain chain = (FOChain)typeof(MdiTrading).GetField("m_FOChain", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(session.Mdi);
+            FOChain chain = TheProgram.Field<FOChain>(session.Mdi, "m_FOChain");
             ExchangeOrderForm order = session.Mdi.OrderfrmNSEFO;
             // The first strike's quotes as the market data updates put them in the cells.
             chain.fgcFOChain.SetData(1, "9", 310.5);
@@ -98,7 +97,7 @@ namespace Trading.Tests.ViewMenu
             Func<string, string> click = column =>
             {
                 chain.fgcFOChain.Select(1, chain.fgcFOChain.ColumnCollection.IndexOf(column));
-                typeof(FOChain).GetMethod("fgcFOChain_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(chain, new object[] { null, EventArgs.Empty });
+                TheProgram.Call(chain, "fgcFOChain_DoubleClick", null, EventArgs.Empty);
                 return string.Join("|", Find<RadioButton>(order, "rdbtnBuy").Checked ? "Buy" : "Sell", Find<ComboBox>(order, "cmbStrike").Text,
                     Find<ComboBox>(order, "cmbOptType").Text, double.Parse(Find<TextBox>(order, "txtPrice").Text));
             };
@@ -180,7 +179,7 @@ namespace Trading.Tests.ViewMenu
         public void SpreadMbpOpensOnAnNcdexRowsContract()
         {
             List<string> boxes = ClickWithRow("mnu_spreadmbp_Click", "NCDEX", "7001");
-            SPREADMBPForm depth = (SPREADMBPForm)typeof(MdiTrading).GetField("faoSpreadMbpfrm", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(session.Mdi);
+            SPREADMBPForm depth = TheProgram.Field<SPREADMBPForm>(session.Mdi, "faoSpreadMbpfrm");
             try
             {
                 Assert.Empty(boxes);
@@ -200,7 +199,7 @@ namespace Trading.Tests.ViewMenu
         public void CrossExchangeMbpLeavesTheOtherVenuesPaneEmptyForASymbolItLacks()
         {
             List<string> boxes = ClickWithRow("mnuMultipleMBP_Click", "NSE", "11536");
-            frmMultiMBP depth = (frmMultiMBP)typeof(MdiTrading).GetField("multiMBP", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(session.Mdi);
+            frmMultiMBP depth = TheProgram.Field<frmMultiMBP>(session.Mdi, "multiMBP");
             try
             {
                 Assert.Empty(boxes);
@@ -220,7 +219,7 @@ namespace Trading.Tests.ViewMenu
         {
             // The message lists as MdiMsgArea.InitialSubscribe starts them (its subscriptions left out).
             new GeneralMsg(new ArrayList { "All", "Order" }, null);
-            typeof(MdiTrading).GetMethod("mnuordMsgToolStripMnuItm_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(session.Mdi, new object[] { null, EventArgs.Empty });
+            TheProgram.Call(session.Mdi, "mnuordMsgToolStripMnuItm_Click", null, EventArgs.Empty);
             Announcements messages = TheProgram.Field<Announcements>(session.Mdi, "m_OrderAnnouncements");
             try
             {
