@@ -229,8 +229,21 @@ namespace Trading.Tests.Orders
 
             form.SubmitOrder();
 
-            Assert.Equal(new[] { MdiTrading.resources.GetString("msgPlease") + " " + MdiTrading.resources.GetString("msgEnterQuantityGreaterThanZero") }, form.Shown);
+            Assert.Equal(new[] { "Please enter a quantity greater than zero." }, form.Shown);
             Assert.Equal(before, session.Store.Orders.Count);
+        }
+
+        // Issue 37: no message key of the coded kinds (message<N>, msg..., Node<N>, conn_..., <Form>.Text, camel-case
+        // words) reads as its own name in the program's resource.
+        [Fact]
+        public void CodedMessageKeysHaveTexts()
+        {
+            System.Text.RegularExpressions.Regex coded = new System.Text.RegularExpressions.Regex(
+                @"^(message\w+|[mM]sg\w+|Node\d+|conn_\w+|MDS_VERSION_MISMATCH|\w+\.Text|\S*[a-z][A-Z]\S*)$");
+            List<string> asKeys = MdiTrading.resources.GetResourceSet(System.Globalization.CultureInfo.InvariantCulture, true, true)
+                .Cast<System.Collections.DictionaryEntry>().Where(e => e.Value is string && coded.IsMatch((string)e.Key) && e.Key.Equals(e.Value))
+                .Select(e => (string)e.Key).ToList();
+            Assert.Empty(asKeys);
         }
 
         [Fact]
