@@ -39,7 +39,9 @@ namespace MarketDataServer
     /// - "1.91.51.&lt;n&gt;" and "1.91.50.&lt;n&gt;" (Googly) the n-th NSEFO contract by percent change, highest or lowest first;
     ///   n = 0 gives the count (field 11);
     /// - "1.&lt;exg&gt;.4.0" (an exchange's messages and market status) and "1.0.0.&lt;n&gt;" (the broadcasts: 0 admin, 1 cash
-    ///   and 2 commodity market pointers, 3 RMS, 4 other) the lines of messages.txt, sent when subscribed (Messages).
+    ///   and 2 commodity market pointers, 3 RMS, 4 other) the lines of messages.txt, sent when subscribed (Messages); an
+    ///   exchange's last message is its market status, from the session times the order server stand-in uses
+    ///   (oms_sessions.txt beside the symbol folder), sent again when it changes (StatusChange).
     /// </summary>
     public class Market
     {
@@ -50,6 +52,11 @@ namespace MarketDataServer
         private readonly Dictionary<string, string> indexNames = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, Contract[]> spreads = new Dictionary<string, Contract[]>(StringComparer.OrdinalIgnoreCase);
         private readonly List<string[]> messages;
+        // Each venue's session times (oms_sessions.txt: venue id, online start and end, pre-open end, continuous start) by
+        // exchange, its status at the last step, and the exchanges whose status changed at that step.
+        private readonly Dictionary<string, string[]> sessions = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, string> statuses = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private readonly HashSet<string> changed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         public Market(string folder, int seed, string exchangesXml = null)
         {
@@ -73,6 +80,8 @@ namespace MarketDataServer
             }
             // subject TAB message type (field 32) TAB text (field 36)
             messages = Lines(Path.Combine(folder, "messages.txt")).Select(l => l.Split('\t')).Where(m => m.Length == 3).ToList();
+            foreach (string[] s in Lines(Path.Combine(folder, "..", "oms_sessions.txt")).Select(l => l.Split('|')))
+                sessions[venues.TryGetValue(s[0], out string name) ? name : s[0]] = s;
         }
 
         /// <summary>Lines that are not empty or metadata ('#', '@', '~').</summary>
@@ -134,6 +143,13 @@ namespace MarketDataServer
                         s[0].AskOrders[i] = Math.Min(s[1].BidOrders[i], s[2].AskOrders[i]);
                     }
                 }
+                changed.Clear();
+                foreach (string venue in sessions.Keys)
+                {
+                    string status = Status(venue), was;
+                    if (statuses.TryGetValue(venue, out was) && was != status) changed.Add(venue);
+                    statuses[venue] = status;
+                }
             }
         }
 
@@ -173,15 +189,48 @@ namespace MarketDataServer
             }
         }
 
-        /// <summary>The update lines of the subject's messages (messages.txt, in its order), or none.</summary>
+        /// <summary>The update lines of the subject's messages (messages.txt, in its order, then an exchange's market status), or none.</summary>
         public IEnumerable<string> Messages(string subject)
+        {
+            string name = Name(subject), venue = SessionVenue(name);
+            List<string[]> lines = messages.Where(m => m[0].Equals(name, StringComparison.OrdinalIgnoreCase)).ToList();
+            if (venue != null) lines.Add(new[] { name, "MS", Status(venue) });
+            return lines.Select(m => { StringBuilder line = Start(subject); Add(line, 32, m[1]); Add(line, 36, m[2]); return End(line); }).ToList();
+        }
+
+        /// <summary>The market status line of an exchange's message subject whose status changed at the last step, else null.</summary>
+        public string StatusChange(string subject)
+        {
+            string venue = SessionVenue(Name(subject));
+            return venue != null && changed.Contains(venue) ? Messages(subject).Last() : null;
+        }
+
+        /// <summary>The subject with the exchange's prefix replaced by its name, as messages.txt names it.</summary>
+        private string Name(string subject)
         {
             string[] parts = subject.Split('.');
             string exchange;
             if (parts.Length == 4 && venues.TryGetValue(parts[1], out exchange)) parts[1] = exchange;
-            string name = string.Join(".", parts);
-            return messages.Where(m => m[0].Equals(name, StringComparison.OrdinalIgnoreCase))
-                .Select(m => { StringBuilder line = Start(subject); Add(line, 32, m[1]); Add(line, 36, m[2]); return End(line); }).ToList();
+            return string.Join(".", parts);
+        }
+
+        /// <summary>The exchange of an exchange's message subject ("1.&lt;exchange&gt;.4.0") that has session times, else null.</summary>
+        private string SessionVenue(string name)
+        {
+            string[] parts = name.Split('.');
+            return parts.Length == 4 && parts[2] == "4" && parts[3] == "0" && sessions.ContainsKey(parts[1]) ? parts[1] : null;
+        }
+
+        /// <summary>
+        /// The venue's market status now from its session times: closed before the pre-open's end or the online start and
+        /// from the online end, pre-open until continuous trading starts, else open.
+        /// </summary>
+        private string Status(string venue)
+        {
+            string[] s = sessions[venue];
+            Func<int, TimeSpan> at = i => TimeSpan.Parse(s[i].Trim(), CultureInfo.InvariantCulture);
+            TimeSpan now = DateTime.Now.TimeOfDay;
+            return now < (at(3) < at(1) ? at(3) : at(1)) || now >= at(2) ? "Market closed" : now < at(4) ? "Pre-open" : "Normal market open";
         }
 
         /// <summary>The exchange's near-month future whose underlying scrip code or symbol is the code (the signature of an F&amp;O contract's daily chart), or null.</summary>
@@ -223,7 +272,7 @@ namespace MarketDataServer
         {
             StringBuilder line = Start(subject);
             Add(line, 4, c.Code); Add(line, 35, c.Symbol);
-            Add(line, 10, c.Last); Add(line, 20, c.Qty); Add(line, 17, c.Volume); Add(line, 19, c.Value);
+            Add(line, 10, c.Last); Add(line, 20, c.Qty); Add(line, 17, c.Volume); Add(line, 19, Lakhs(c.Value));
             Add(line, 15, c.Open); Add(line, 13, c.High); Add(line, 14, c.Low); Add(line, 21, c.Close); Add(line, 16, c.Close);
             Add(line, 11, c.Change); Add(line, 12, c.Percent);
             decimal average = c.Volume == 0 ? c.Last : Math.Round(c.Value / c.Volume, 2);
@@ -265,7 +314,7 @@ namespace MarketDataServer
             StringBuilder line = Start(subject);
             Add(line, 35, list.Select(c => (object)c.Code)); Add(line, 40, list.Select(c => (object)c.Symbol)); Add(line, 4, list.Select(c => (object)c.Code));
             Add(line, 10, list.Select(c => (object)c.Last)); Add(line, 11, list.Select(c => (object)c.Change));
-            Add(line, 12, list.Select(c => (object)c.Percent)); Add(line, 22, list.Select(c => (object)now));
+            Add(line, 12, list.Select(c => (object)c.Percent)); Add(line, 19, list.Select(c => (object)Lakhs(c.Value))); Add(line, 22, list.Select(c => (object)now));
             return line.ToString();
         }
 
@@ -288,6 +337,12 @@ namespace MarketDataServer
             else
                 return null;
             return End(line);
+        }
+
+        /// <summary>A turnover in lakhs of rupees, the unit the program captions it in (MdiTrading.TTV, "Lacs" unless the company settings' TTVALIN names another).</summary>
+        private static decimal Lakhs(decimal value)
+        {
+            return Math.Round(value / 100000, 2);
         }
 
         private static StringBuilder Start(string subject)

@@ -12,7 +12,7 @@ namespace MarketDataServer
     /// <summary>
     /// Accepts FEAPI sessions: answers "LOGIN &lt;session&gt; &lt;user&gt;" with "LOGIN 0 &lt;session id&gt;", keeps each
     /// session's subjects (SUB/UNSUB), answers a SUB with the subject's current values and its messages, and after
-    /// each market step pushes the update of every subscribed subject.
+    /// each market step pushes the update of every subscribed subject and an exchange's market status when it changed.
     /// </summary>
     public class Server
     {
@@ -119,7 +119,11 @@ namespace MarketDataServer
                 foreach (Peer p in all)
                 {
                     lock (p)
-                        foreach (string s in p.Subjects) Send(p, market.Update(s));
+                        foreach (string s in p.Subjects)
+                        {
+                            Send(p, market.Update(s));
+                            Send(p, market.StatusChange(s));
+                        }
                 }
             }
         }

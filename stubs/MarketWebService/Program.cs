@@ -27,8 +27,8 @@ namespace MarketWebService
     /// empty one leaves that end open); a further "@argK=text" applies it only when argument K is text (the date a
     /// corporate action is asked by). An empty cell sends no value, but a string member's sends "" (a date's, a member
     /// named "...Date", none). A type without a file (commonObject) is built of the files of its array members.
-    /// getTopNSecurities without dates (today) ranks the exchange's contracts by the market data server's prices, when
-    /// one answers at the given address. getBoardMeetings keeps the meetings of security arg1 ("" all) from date arg2
+    /// getTopNSecurities without dates or from today ranks the exchange's contracts by the market data server's prices,
+    /// when one answers at the given address. getBoardMeetings keeps the meetings of security arg1 ("" all) from date arg2
     /// ("" today) to arg3 ("" on); a string[] result is the first column's cells of &lt;folder&gt;/&lt;operation without
     /// "get"&gt;.txt. A GET asks the chart's bars (Daily, Intraday) or the tick chart's trades (Ticks).
     /// </summary>
@@ -120,7 +120,7 @@ namespace MarketWebService
                         && string.CompareOrdinal(m.BMDate, args[2] == "" ? DateTime.Today.ToString("yyyy-MM-dd") : args[2]) >= 0 && (args[3] == "" || string.CompareOrdinal(m.BMDate.Substring(0, 10), args[3]) <= 0)))
                         Write(w, m);
                 else if (result != "")
-                    foreach (object item in (call.LocalName == "getTopNSecurities" && args.Length > 1 && args[1] == "" ? Today(args[0]) : null) ?? Results(result.TrimEnd('[', ']'), args))
+                    foreach (object item in (call.LocalName == "getTopNSecurities" && args.Length > 1 && (args[1] == "" || args[1] == DateTime.Today.ToString("yyyy-MM-dd")) ? Today(args[0]) : null) ?? Results(result.TrimEnd('[', ']'), args))
                         Write(w, item);
                 w.WriteEndElement();
             }
@@ -180,7 +180,7 @@ namespace MarketWebService
 
         /// <summary>
         /// Today's top securities: the ranking the market data server sends for "1.&lt;exchange&gt;.6.3" (highest percent
-        /// change first, the symbols in field 40); null when no market data server answers.
+        /// change first, the symbols in field 40, the value in lakhs in field 19); null when no market data server answers.
         /// </summary>
         private IEnumerable<object> Today(string exchange)
         {
@@ -190,7 +190,7 @@ namespace MarketWebService
             Func<int, int, decimal> number = (fid, i) => decimal.Parse(field(fid)[i], CultureInfo.InvariantCulture);
             return field(40).Select((security, i) => (object)new topNSecurities
             {
-                tradeDate = DateTime.Today.ToString("yyyy-MM-dd 00:00:00.0"), security = security,
+                tradeDate = DateTime.Today.ToString("yyyy-MM-dd 00:00:00.0"), security = security, value = number(19, i), valueSpecified = true,
                 closePrice = number(10, i), closePriceSpecified = true, prevClose = number(10, i) - number(11, i), prevCloseSpecified = true,
                 percentageVar = number(12, i), percentageVarSpecified = true
             }).ToList();

@@ -36,14 +36,14 @@ namespace Trading.Tests.Forms
         private static string Where(Exception e) =>
             e.GetType().Name + " at " + ((e.StackTrace ?? "").Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.StartsWith("at Trading.") || l.StartsWith("at FlipGraph.") || l.StartsWith("at OneTouch.")) ?? "?");
 
-        // The web service stand-in on a free port, set as the program's market info web service.
-        internal static MarketWebService::MarketWebService.Server StartWebService()
+        // The web service stand-in on a free port, set as the program's market info web service (its prices from marketData).
+        internal static MarketWebService::MarketWebService.Server StartWebService(string marketData = null)
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
             probe.Stop();
-            MarketWebService::MarketWebService.Server server = new MarketWebService::MarketWebService.Server(url, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ws"), null);
+            MarketWebService::MarketWebService.Server server = new MarketWebService::MarketWebService.Server(url, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ws"), marketData);
             server.Start();
             MdiTrading.m_MIWebService = url;
             return server;

@@ -42,6 +42,8 @@ namespace Trading.Tests.Servers
                         Assert.Equal(0, Math.Round(price / 0.05, 6) % 1);
                         Assert.Equal(2450.50, (double)row[21]);
                         Assert.True((double)row[7] < price && (double)row[9] > price);
+                        // Issue 34: the turnover (19) in lakhs, the unit of the watch's TTVal caption: quantity (17) times average price (18).
+                        Assert.InRange(Convert.ToDouble(row[19]) - Convert.ToDouble(row[17]) * (double)row[18] / 100000, -0.011, 0.011);
                         last = price;
                     }
                 }
@@ -54,7 +56,8 @@ namespace Trading.Tests.Servers
         }
 
         // Issue 24: Market Status (its exchange message subject "1.<prefix>.4.0") shows the exchange's time and status, and
-        // a broadcast research call reaches the program whole, with the '|' between its parts.
+        // a broadcast research call reaches the program whole, with the '|' between its parts. Issue 34: a row for each venue,
+        // its status from the order server's session times (oms_sessions.txt: NSE 09:15-15:30, pre-open from 09:08).
         [Fact]
         public void MarketStatusAndBroadcastsComeFromTheMessagesOfTheServer()
         {
@@ -65,13 +68,14 @@ namespace Trading.Tests.Servers
             try
             {
                 SessionTests.Open(server.Port).Connect();
-                // As doLogin and GetVenue: the exchanges of Exchanges.xml, NSE (prefix "1.") in use.
+                // As doLogin and GetVenue: the exchanges of Exchanges.xml, the shipped ones in use (NSE, prefix "1.", first).
                 MdiTrading.m_ConnSettingsReader.ReadAllExchanges(ref MdiTrading.AllExglist);
                 foreach (string exg in MdiTrading.AllExglist)
                     if (!MdiTrading.AllExchanges.ContainsKey(exg))
                         MdiTrading.AllExchanges.Add(exg, new ExchangeHelper());
                 MdiTrading.m_ConnSettingsReader.ReadExchangesDetails(ref MdiTrading.AllExchanges);
-                MdiTrading.CurrentExchanges["NSE"] = MdiTrading.AllExchanges["NSE"];
+                foreach (string exg in new[] { "NSE", "BSE", "NSEFO", "NSECD", "NCDEX", "NMCE", "NSEMF", "MCXSXFO" })
+                    MdiTrading.CurrentExchanges[exg] = MdiTrading.AllExchanges[exg];
                 using (ExgStatusAll status = new ExgStatusAll())
                 using (SessionTests.WatchForm watch = new SessionTests.WatchForm())
                 {
@@ -84,11 +88,15 @@ namespace Trading.Tests.Servers
                     status.Subscribe();
                     Assert.False(watch.Pushed.TryTake(out var again, 500));
                     C1.Win.C1FlexGrid.Classic.C1FlexGridClassic grid = Forms.TheProgram.Field<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(status, "fgcExgStatus");
+                    TimeSpan now = DateTime.Now.TimeOfDay;
+                    string nse = now < new TimeSpan(9, 8, 0) || now >= new TimeSpan(15, 30, 0) ? "Market closed" : now < new TimeSpan(9, 15, 0) ? "Pre-open" : "Normal market open";
+                    Func<int, string> want = r => r == 1 ? nse : "Normal market open";
                     DateTime until = DateTime.Now.AddSeconds(5);
-                    // The exchange's messages in their order, the status last.
-                    while (Convert.ToString(grid.GetData(1, "status")) != "Normal market open" && DateTime.Now < until)
+                    // The exchange's messages in their order, the status last; the other venues are open all day.
+                    while (Enumerable.Range(1, grid.Rows - 1).Any(r => Convert.ToString(grid.GetData(r, "status")) != want(r)) && DateTime.Now < until)
                         System.Windows.Forms.Application.DoEvents();
-                    Assert.Equal("Normal market open", grid.GetData(1, "status"));
+                    Assert.Equal(9, grid.Rows);
+                    Assert.All(Enumerable.Range(1, grid.Rows - 1), r => Assert.Equal(want(r), grid.GetData(r, "status")));
                     Assert.Matches(@"^\d\d:\d\d:\d\d$", Convert.ToString(grid.GetData(1, "time")));
 
                     // The cash market pointer, "1.0.0.1" (ExchangeHelper.GetRIC of ALERT/CM).

@@ -1,6 +1,9 @@
 extern alias MarketWebService;
 using System;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Threading;
 using Trading.WebRefSummary;
 using Xunit;
 
@@ -28,6 +31,48 @@ namespace Trading.Tests.Servers
             finally
             {
                 server.Stop();
+            }
+        }
+
+        // Issue 34: the BSE screens ask by the symbol of their symbol combo (BulkDealForm.ViewBulkDeal), as the BSE rows are kept.
+        [Fact]
+        public void BseDealsAndAnnouncementsAnswerTheSymbolTheScreensSend()
+        {
+            MarketWebService::MarketWebService.Server server = Forms.FormsTests.StartWebService();
+            try
+            {
+                WsSummary ws = new WsSummary();
+                Assert.Equal("GAMMA TRUST", ws.getBulkDeal("BSE", "", "", "RELIANCE").Single().clientName);
+                Assert.Equal("EPSILON PARTNERS", ws.getBlockDeal("BSE", "", "", "INFY").Single().clientName);
+                Assert.Equal("Outcome of board meeting", ws.getCorperateAnnouncements("BSE", "", "", "SBIN").Single().announcements);
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        // Issue 34: Top-N's View sends today's date (TopNSecurityForm.ViewTopNSecurityForm) and gets the market data server's
+        // ranking of the day, each contract with its traded value.
+        [Fact]
+        public void TopNOfTodayRanksTheMarketDataServersContractsWithTheirValues()
+        {
+            MarketDataServer.Server prices = new MarketDataServer.Server(new MarketDataServer.Market(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"), 7),
+                new IPEndPoint(IPAddress.Loopback, 0), 50);
+            prices.Start();
+            MarketWebService::MarketWebService.Server server = Forms.FormsTests.StartWebService("127.0.0.1:" + prices.Port);
+            try
+            {
+                Thread.Sleep(300);
+                string today = DateTime.Today.ToString("yyyy-MM-dd");
+                topNSecurities[] top = new WsSummary().getTopNSecurities("NSE", today, today, "", "", "CM");
+                Assert.Equal(new[] { "HDFCBANK", "INFY", "RELIANCE", "SBIN", "TCS" }, top.Select(t => t.security).OrderBy(t => t));
+                Assert.All(top, t => Assert.True(t.valueSpecified && t.value > 0));
+            }
+            finally
+            {
+                server.Stop();
+                prices.Stop();
             }
         }
     }

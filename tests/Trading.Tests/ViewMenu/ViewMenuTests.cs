@@ -144,6 +144,43 @@ namespace Trading.Tests.ViewMenu
             MdiTrading.frmOrderStatus.Visible = false;
         }
 
+        // Issue 34: Order Status' symbol filter offers the NSE and BSE cash symbols (InstrumentType CM, as GetSymbolList reads it).
+        [Fact]
+        public void OrderStatusFilterOffersTheCashSymbols()
+        {
+            session.Mdi.mnuOrderStatus_Click(null, EventArgs.Empty);
+            UserCtrlAddInstrument filter = TheProgram.Field<UserCtrlAddInstrument>(MdiTrading.frmOrderStatus, "obj");
+            Assert.Equal(new[] { "ALL", "HDFCBANK", "INFY", "RELIANCE", "SBIN", "TCS" }, filter.cmbNSESymbol.Items.Cast<string>());
+            Assert.Equal(new[] { "ALL", "INFY", "RELIANCE", "SBIN" }, filter.cmbBSESymbol.Items.Cast<string>());
+            MdiTrading.frmOrderStatus.Visible = false;
+        }
+
+        // Issue 34: View > NRI Banned Scrips names every scrip the web service lists (the symbol lists hold them).
+        [Fact]
+        public void NriBannedScripsAreNamedFromTheSymbolLists()
+        {
+            string saved = MdiTrading.m_MIWebService;
+            var server = FormsTests.StartWebService();
+            try
+            {
+                TheProgram.Call(session.Mdi, "mnuNRIBanned_Click", null, EventArgs.Empty);
+                NRIBannedForm form = session.Mdi.m_NRIBannedFrm;
+                C1.Win.C1FlexGrid.Classic.C1FlexGridClassic grid = TheProgram.Field<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(form, "fgcNRIBanned");
+                foreach (string exchange in new[] { "NSE", "BSE" })
+                {
+                    TheProgram.Field<ComboBox>(form, "cmbExchange").SelectedItem = exchange;
+                    Assert.True(form.LoadInitialData() && grid.Rows > 1);
+                    Assert.All(Enumerable.Range(1, grid.Rows - 1), r => Assert.NotEqual("", Convert.ToString(grid.GetData(r, "securityName"))));
+                }
+                form.Close();
+            }
+            finally
+            {
+                MdiTrading.m_MIWebService = saved;
+                server.Stop();
+            }
+        }
+
         // Issue 24: MBA's values grid shows the row's contract's own values from the market data server (its watch subject,
         // as MBP takes them): the contract's open (the symbol list's closing rate) and its last trade as "quantity @ price".
         [Fact]
