@@ -123,8 +123,8 @@ namespace OmsServer
                         && eq(r.Order.User, f[0]) && (eq(r.From, f[1]) || eq(r.To, f[1])) && eq(r.Order.S("VenueCode"), f[2]) && eq(r.Order.S("SecurityCode"), f[3]))
                         .Select(RectificationRow), RectificationRow(new Rectification { Order = new Order() }).Keys.ToArray()));
                     break;
-                case 40: // RMS margin violation: the store keeps no ledger or margin limits, so no client is past one
-                    ds.Tables.Add(Table("Result", new Dictionary<string, object>[0], "USERCODE", "CLIENTTYPE", "RISKMANAGEMENT", "LEDGER", "MARGINUSED",
+                case 40: // RMS margin violation
+                    ds.Tables.Add(Table("Result", MarginViolations(store, u, m, last), "USERCODE", "CLIENTTYPE", "RISKMANAGEMENT", "LEDGER", "MARGINUSED",
                         "MARGINAVAILABLEPER", "MTM", "MTMVIOLATIONPER", "NETPANDL", "LOCATION"));
                     break;
                 case 10: // credit requests
@@ -158,6 +158,45 @@ namespace OmsServer
                 && (status == 0 || (status == OPEN ? o.Open : o.Status == status))
                 && (expiry == null || o.Fields.TryGetValue("ExpirationDate", out object e) && e is DateTime d && d.Date == expiry.Value.Date)
                 && (strike <= 0 || o.D("StrikePrice") == strike);
+        }
+
+        /// <summary>
+        /// Whether an order passes a general report's filters (the offline order book, the rejected order report) as the
+        /// books' Matches does: venue, symbol, client, dealer, side, product and status (12: the open orders). A blank, "ALL"
+        /// or zero filter passes every order.
+        /// </summary>
+        private static bool Filtered(Order o, Func<string, string> P)
+        {
+            Func<string, object, bool> eq = (name, value) => P(name) == "" || P(name) == "ALL" || P(name) == "0"
+                || P(name).Equals(Convert.ToString(value, CultureInfo.InvariantCulture), StringComparison.OrdinalIgnoreCase);
+            return eq("P_VENUECODE", o.S("VenueCode")) && eq("P_SECURITYCODE", o.S("SecurityCode")) && eq("P_ORDERINGUSERCODE", o.Client)
+                && eq("P_ENTERINGUSERCODE", o.User) && eq("P_BUYSELL", o.I("BuySell")) && eq("P_PRODUCTTYPE", o.I("ProductType"))
+                && (P("P_STATUS") == OPEN.ToString() ? o.Open : eq("P_STATUS", o.Status));
+        }
+
+        /// <summary>
+        /// RMS margin violation (40): the user's clients in oms_ledgers.txt (the request's client and client type, when given)
+        /// whose MTM loss is at least MtmPercentage of their ledger. MTM: the day's trades' sale value less their purchase
+        /// value plus the open quantity at the last price (also the net P&amp;L: no charges are kept); margin used: the span and
+        /// exposure of the open quantity (oms_margins.txt). Another list of the RMS log (Message LASTTRADEPRICEZERO) has no rows.
+        /// </summary>
+        private static IEnumerable<Dictionary<string, object>> MarginViolations(Store store, User u, Hashtable m, Func<string, double?> last)
+        {
+            string client = Server.S(m, "OrderingUserCode"), type = Server.S(m, "ClientType");
+            double percent = Server.F(m, "MtmPercentage") == null ? 0 : Convert.ToDouble(Server.F(m, "MtmPercentage"), CultureInfo.InvariantCulture);
+            foreach (string[] l in store.Ledgers.Where(l => Server.S(m, "Message") == "" && u.ClientList.Contains(l[0], StringComparer.OrdinalIgnoreCase)
+                && (client == "" || l[0].Equals(client, StringComparison.OrdinalIgnoreCase)) && (type == "" || type == "ALL" || l[2] == type)))
+            {
+                var held = store.Trades.Where(t => t.Order.Client.Equals(l[0], StringComparison.OrdinalIgnoreCase)).GroupBy(t => new { V = t.Order.S("VenueCode"), S = t.Order.S("VenueScripCode") })
+                    .Select(g => new { g.Key, Net = g.Sum(t => t.Order.Buy ? t.Qty : -t.Qty), Value = g.Sum(t => t.Order.Buy ? -t.Qty * t.Price : t.Qty * t.Price),
+                        Last = last("1." + g.Key.V + ".1." + g.Key.S) ?? g.Last().Price }).ToList();
+                double ledger = double.Parse(l[1], CultureInfo.InvariantCulture), mtm = held.Sum(h => h.Value + h.Net * h.Last);
+                double used = held.Sum(h => Server.LegMargin(store, h.Key.V, h.Key.S, Math.Abs(h.Net), last).Sum());
+                if (mtm >= 0 || -mtm * 100 / ledger < percent) continue;
+                yield return new Dictionary<string, object> { { "USERCODE", l[0] }, { "CLIENTTYPE", l[2] }, { "RISKMANAGEMENT", "" }, { "LEDGER", ledger },
+                    { "MARGINUSED", Math.Round(used, 2) }, { "MARGINAVAILABLEPER", Math.Round((ledger + mtm - used) * 100 / ledger, 2) }, { "MTM", Math.Round(mtm, 2) },
+                    { "MTMVIOLATIONPER", Math.Round(-mtm * 100 / ledger, 2) }, { "NETPANDL", Math.Round(mtm, 2) }, { "LOCATION", l[3] } };
+            }
         }
 
         private static Dictionary<string, object> TradeRow(Trade t)
@@ -271,11 +310,11 @@ namespace OmsServer
                     { "ONLINESTARTTIME", Today(f[1]) }, { "ONLINEENDTIME", Today(f[2]) }, { "PREOPENENDTIME", Today(f[3]) },
                     { "CONTINUOUSSTARTTIME", Today(f[4]) }, { "ALLOWOFFLINE", f[5].Trim() } }), "VENUEID");
             else if (proc.Contains("ORDBOOK"))
-                yield return Table("Result", orders.Where(o => !proc.Contains("OFFLINE") || o.Offline).Select(o => OrderRow(o, null)), orderColumns);
+                yield return Table("Result", orders.Where(o => (!proc.Contains("OFFLINE") || o.Offline) && Filtered(o, P)).Select(o => OrderRow(o, null)), orderColumns);
             else if (proc.Contains("GTCGTD"))
                 yield return Table("Result", orders.Where(o => o.Open && (o.S("TifCD") == "GTC" || o.S("TifCD") == "GTD")).Select(o => OrderRow(o, null)), orderColumns);
             else if (proc.EndsWith("SPGETOMSORDERLOG"))
-                yield return Table("Result", orders.Where(o => o.Status == Server.REJ || o.Status == Server.OMS_REJECT).Select(o => RejectedRow(o)), RejectedRow(new Order()).Keys.ToArray());
+                yield return Table("Result", orders.Where(o => (o.Status == Server.REJ || o.Status == Server.OMS_REJECT) && Filtered(o, P)).Select(o => RejectedRow(o)), RejectedRow(new Order()).Keys.ToArray());
             else if (proc.EndsWith("SPGETCLIENTINFO"))
                 yield return Table("Result", store.Users.Values.Where(x => x == u || u.ClientList.Contains(x.ID, StringComparer.OrdinalIgnoreCase)).Select(UserRow), UserRow(u).Keys.ToArray());
             else if (proc.EndsWith("SPDEALERVOLUME")) // the trades the user sees per dealer (entering user) and exchange; P&L booked per position
@@ -323,7 +362,21 @@ namespace OmsServer
                 yield return BhavCopy(store, P("P_VENUE"), day);
             else if (proc == "FLIP_SURVEILLANCE_SPSEARCH" && P("SearchType") == "VENUE") // the user's venues and member (account) codes
                 yield return Table("Result", u.VenueList.Select((v, i) => new Dictionary<string, object> { { "V.VenueCode", v },
-                    { "V.MEMBERCODE", u.Accounts.Split('|').ElementAtOrDefault(i) ?? "" }, { "V.WEBADDRESS", "" }, { "V.SEBIREGNO", "" } }), "V.VenueCode", "V.MEMBERCODE", "V.WEBADDRESS", "V.SEBIREGNO");
+                    { "V.MEMBERCODE", u.Accounts.Split('|').ElementAtOrDefault(i) ?? "" }, { "V.WEBADDRESS", store.VenueDetails.FirstOrDefault(d => d[0] == v)?[1] ?? "" },
+                    { "V.SEBIREGNO", store.VenueDetails.FirstOrDefault(d => d[0] == v)?[2] ?? "" } }), "V.VenueCode", "V.MEMBERCODE", "V.WEBADDRESS", "V.SEBIREGNO");
+            else if (proc == "MESSENGER_INSERTMESSAGE") // a Research Messenger tip, kept with its time
+            {
+                store.Messages.Add(new KeyValuePair<DateTime, Dictionary<string, string>>(DateTime.Now, p));
+                yield return new DataTable("Result");
+            }
+            else if (proc == "MESSENGER_SPGETMESSAGE") // the tips sent from P_FROMDATE to P_TODATE, by P_USERCODE and on P_VENUECODE when given
+                yield return Table("Result", store.Messages.Where(x => within(x.Key) && (P("P_USERCODE") == "" || x.Value["P_USERCODE"].Equals(P("P_USERCODE"), StringComparison.OrdinalIgnoreCase))
+                    && (P("P_VENUECODE") == "" || x.Value["P_VENUECODE"] == P("P_VENUECODE"))).Select(x => new Dictionary<string, object> {
+                        { "VenueCode", x.Value["P_VENUECODE"] }, { "VenueScripCode", x.Value["P_VENUESCRIPCODE"] }, { "MESSAGE", x.Value["P_MESSAGE"] },
+                        { "USERCODE", x.Value["P_USERCODE"] }, { "SECURITYCODE", x.Value["P_SECURITYCODE"] }, { "INSTRAMENTTYPE", x.Value["P_INSTRAMENTTYPE"] },
+                        { "EXPIRATIONDATE", x.Value["P_EXPIRATIONDATE"] }, { "STRIKEPRICE", x.Value["P_STRIKEPRICE"] }, { "BUYSELL", x.Value["P_BUYSELL"] },
+                        { "VALIDUPTO", x.Value["P_VALIDUPTO"] }, { "TREND", x.Value["P_TREND"] }, { "MESSAGINGTIME", x.Key.ToString("yyyy-MM-dd HH:mm:ss.f") },
+                        { "LASTUPDATEDON", x.Key.ToString("yyyy-MM-dd HH:mm:ss.f") } }), "VenueCode", "VenueScripCode", "MESSAGE", "USERCODE", "LASTUPDATEDON");
             else if (store.ReportTables.ContainsKey(proc))
                 foreach (KeyValuePair<string, string[]> t in store.ReportTables[proc]) yield return Table(t.Key, new Dictionary<string, object>[0], t.Value);
             else
@@ -335,7 +388,7 @@ namespace OmsServer
         private static Dictionary<string, object> RejectedRow(Order o)
         {
             Dictionary<string, object> r = new Dictionary<string, object>(o.Log.LastOrDefault() ?? OrderRow(o, null));
-            r["RequestTime"] = o.Time.ToString("dd/MM/yyyy HH:mm:ss");
+            r["RequestTime"] = Time(o.Time);
             r["OrderType"] = o.I("OrderType");
             return r;
         }

@@ -60,13 +60,9 @@ namespace OmsServer
             double span = 0, exposure = 0;
             foreach (KeyValuePair<string[], double> leg in legs)
             {
-                Dictionary<string, string> c = store.Contracts.FirstOrDefault(x => x["VENUECODE"] == leg.Key[0] && x["VenueScripCode"] == leg.Key[1]);
-                string[] rate = c == null ? null : store.MarginRates.FirstOrDefault(r => r[0] == leg.Key[0] && r[1] == c["InstrumentType"]);
-                if (rate == null) continue;
-                double lot = rate[4] == "Y" ? double.Parse(c["MarketLot"], CultureInfo.InvariantCulture) : 1;
-                double value = leg.Value * lot * (prices.Last("1." + leg.Key[0] + ".1." + leg.Key[1]) ?? double.Parse(c["ClosingRate"], CultureInfo.InvariantCulture));
-                span += value * double.Parse(rate[2], CultureInfo.InvariantCulture) / 100;
-                exposure += value * double.Parse(rate[3], CultureInfo.InvariantCulture) / 100;
+                double[] margin = LegMargin(store, leg.Key[0], leg.Key[1], leg.Value, prices.Last);
+                span += margin[0];
+                exposure += margin[1];
             }
             int type = I(m, "RequestType");
             res.setSpanMgn(type == 2 || type == 4 ? 0 : Math.Round(span, 2));
@@ -75,12 +71,30 @@ namespace OmsServer
         }
 
         /// <summary>
-        /// Credit request (21) for the user or one of the user's clients: kept pending from risk (status 0) under a new
-        /// request ID. Region comes as "role|region", CRRequest as "venue,amount|...".
+        /// A leg's span and exposure margin: its value (its quantity, in lots where oms_margins.txt says so, at the contract's
+        /// last price, else the symbol list's closing rate) times the percents of its venue and instrument type; none without a rate.
+        /// </summary>
+        public static double[] LegMargin(Store store, string venue, string scrip, double qty, Func<string, double?> last)
+        {
+            Dictionary<string, string> c = store.Contracts.FirstOrDefault(x => x["VENUECODE"] == venue && x["VenueScripCode"] == scrip);
+            string[] rate = c == null ? null : store.MarginRates.FirstOrDefault(r => r[0] == venue && r[1] == c["InstrumentType"]);
+            if (rate == null) return new double[2];
+            double lot = rate[4] == "Y" ? double.Parse(c["MarketLot"], CultureInfo.InvariantCulture) : 1;
+            double value = qty * lot * (last("1." + venue + ".1." + scrip) ?? double.Parse(c["ClosingRate"], CultureInfo.InvariantCulture));
+            return new[] { value * double.Parse(rate[2], CultureInfo.InvariantCulture) / 100, value * double.Parse(rate[3], CultureInfo.InvariantCulture) / 100 };
+        }
+
+        /// <summary>
+        /// Credit request (21) for the user or one of the user's clients, kept under a new request ID: pushed (CREDIT_REQUEST
+        /// on OMS.CRD.REQ.&lt;user&gt;) to each risk user (role 15) who has the client, where it waits for approval (status 9),
+        /// else pending from risk (status 0). Region comes as "role|region", CRRequest as "venue,amount|...". With a
+        /// RequestID it is a risk user's answer (frmCreditRqstaprvl): the request takes its CRStatus, and the answer (with
+        /// the amounts approved) is pushed to the requester (D "21" on OMS.SURV.RES.&lt;user&gt;).
         /// </summary>
         private Message Credit(User u, Hashtable m)
         {
             CRResponseDTO res = (CRResponseDTO)Reply(21, m);
+            if (I(m, "RequestID") != 0) return CreditAnswer(u, m, res);
             string client = S(m, "OrderingUserCode");
             if (!client.Equals(u.ID, StringComparison.OrdinalIgnoreCase) && !u.ClientList.Contains(client, StringComparer.OrdinalIgnoreCase)) return Binary(res, BAD_CLIENT);
             if (S(m, "CRRequest") == "") return Binary(res, BAD_QTY);
@@ -90,9 +104,40 @@ namespace OmsServer
                 Location = S(m, "Location"), Amounts = S(m, "CRRequest"), Remarks = S(m, "Remarks")
             };
             store.CreditRequests.Add(r);
+            string[] first = r.Amounts.Split('|')[0].Split(','); // the screen approves one venue (or product) and amount
+            foreach (User approver in store.Users.Values.Where(x => x.RoleID == 15 && x.ClientList.Contains(client, StringComparer.OrdinalIgnoreCase)))
+            {
+                r.Status = 9;
+                Raw("OMS.CRD.REQ." + approver.ID, new Dictionary<string, object> { { "msgType", "CREDIT_REQUEST" }, { "ReqId", r.ID }, { "ReqTime", Reports.Time(r.Time) },
+                    { "OrderingUserCode", client }, { "EnteringUserCode", u.ID }, { "RMSHCODE", approver.ID }, { "ReqRemarks", r.Remarks }, { "Status", r.Status },
+                    { "Region", S(m, "Region") }, { "ReqAmount", first.ElementAtOrDefault(1) ?? "" },
+                    { "PdtType", first[0] }, { "CRRequest", r.Amounts }, { "Location", r.Location } });
+            }
             res.setReqID(r.ID);
             res.setReqTime(r.Time);
             return Binary(res, 0);
+        }
+
+        // A risk user's answer to a credit request of one of their clients.
+        private Message CreditAnswer(User u, Hashtable m, CRResponseDTO res)
+        {
+            CreditRequest r = store.CreditRequests.FirstOrDefault(x => x.ID == Convert.ToInt64(F(m, "RequestID")));
+            if (r == null || u.RoleID != 15 || !u.ClientList.Contains(r.Client, StringComparer.OrdinalIgnoreCase)) return Binary(res, BAD_CLIENT);
+            r.Status = I(m, "CRStatus");
+            Raw("OMS.SURV.RES." + r.User, new Dictionary<string, object> { { "D", "21" }, { "ReqId", r.ID }, { "ReqTime", Reports.Time(r.Time) },
+                { "OrderingUserCode", r.Client }, { "EnteringUserCode", r.User }, { "ApprovedUserCode", u.ID }, { "ApprovedTime", Reports.Time(DateTime.Now) },
+                { "RequesterRemarks", r.Remarks }, { "CRResponse", S(m, "CRRequest") }, { "Status", r.Status }, { "ApproverRemarks", S(m, "Remarks") } });
+            res.setReqID(r.ID);
+            res.setReqTime(r.Time);
+            return Binary(res, 0);
+        }
+
+        // Queues a message of plain text fields (as the risk pushes carry them) for the subject.
+        private void Raw(string subject, Dictionary<string, object> fields)
+        {
+            Message push = new Message { SendSubject = subject };
+            foreach (KeyValuePair<string, object> f in fields) push.AddField(f.Key, Convert.ToString(f.Value, CultureInfo.InvariantCulture));
+            pushes.Add(push);
         }
     }
 }

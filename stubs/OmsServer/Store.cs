@@ -89,7 +89,7 @@ namespace OmsServer
         public DateTime Time = DateTime.Now;
     }
 
-    /// <summary>A credit request: the amount asked per venue ("venue,amount|..."); status 0 is pending from risk.</summary>
+    /// <summary>A credit request: the amount asked per venue ("venue,amount|..."); status 0 is pending from risk, 9 waiting for its approver.</summary>
     public class CreditRequest
     {
         public long ID;
@@ -122,6 +122,12 @@ namespace OmsServer
         // order fields, the quantity taken off the old product negative and the quantity added to the new one.
         public readonly List<Trade> Conversions = new List<Trade>();
         public readonly List<CreditRequest> CreditRequests = new List<CreditRequest>();
+        // Each client's ledger (oms_ledgers.txt): client, ledger balance, client type, location.
+        public readonly List<string[]> Ledgers = new List<string[]>();
+        // Each venue's web address and registration number (oms_venues.txt).
+        public readonly List<string[]> VenueDetails = new List<string[]>();
+        // The Research Messenger's tips (MESSENGER_INSERTMESSAGE): each one's time and parameters.
+        public readonly List<KeyValuePair<DateTime, Dictionary<string, string>>> Messages = new List<KeyValuePair<DateTime, Dictionary<string, string>>>();
         // The underlying prices the in-the-money report was sent (SPFLIP_UPDATESECURITYOPTIONLTP), by subject.
         public readonly Dictionary<string, double> UnderlyingPrices = new Dictionary<string, double>();
         // Margin rates (oms_margins.txt): venue, instrument type, span %, exposure %, Y when quantities come in lots.
@@ -145,6 +151,8 @@ namespace OmsServer
                 ReportTables[proc].Add(new KeyValuePair<string, string[]>(f[1], f[2].Split(',')));
             }
             VenueSessions.AddRange(Lines(Path.Combine(dataFolder, "oms_sessions.txt")).Select(l => l.Split('|')));
+            Ledgers.AddRange(Lines(Path.Combine(dataFolder, "oms_ledgers.txt")).Select(l => l.Split('|').Select(x => x.Trim()).ToArray()));
+            VenueDetails.AddRange(Lines(Path.Combine(dataFolder, "oms_venues.txt")).Select(l => l.Split('|').Select(x => x.Trim()).ToArray()));
             MarginRates.AddRange(Lines(Path.Combine(dataFolder, "oms_margins.txt")).Select(l => l.Split('|').Select(x => x.Trim()).ToArray()));
             symbolFolder = symbolFolder ?? Path.Combine(dataFolder, "download");
             foreach (string file in Directory.Exists(symbolFolder) ? Directory.GetFiles(symbolFolder, "symbol_list_*_1.csv") : new string[0])

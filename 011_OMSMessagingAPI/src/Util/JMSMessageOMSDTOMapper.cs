@@ -107,6 +107,8 @@ namespace OMSMessagingAPI.Util
                 htCRREQResponse.Add("Region", message.GetField("Region").Value);
                 htCRREQResponse.Add("ReqAmount", message.GetField("ReqAmount").Value);
                 htCRREQResponse.Add("Producttype", message.GetField("PdtType").Value);
+                htCRREQResponse.Add("CRRequest", message.GetField("CRRequest").Value);
+                htCRREQResponse.Add("Location", message.GetField("Location").Value);
                 
 
                 return htCRREQResponse;

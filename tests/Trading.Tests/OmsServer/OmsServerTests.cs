@@ -342,7 +342,7 @@ namespace Trading.Tests.OmsServerTests
         {
             Login("TRADER1", "demo123");
 
-            DataTable messages = GeneralReport("defaultDB" + (char)30 + "MESSENGER_SPGETMESSAGE" + (char)29 + "P_USERCODE" + (char)31 + "TRADER1" + (char)30);
+            DataTable messages = GeneralReport("defaultDB" + (char)30 + "FLIP_FE_REPORT_FLIP_SPGETUSERWISEADMINMESSAGE" + (char)29 + "p_Usercode" + (char)31 + "TRADER1" + (char)30);
 
             Assert.Empty(messages.Rows);
             Assert.True(messages.Columns.Contains("MESSAGE"));

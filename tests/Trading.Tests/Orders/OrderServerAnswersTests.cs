@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
@@ -51,6 +52,15 @@ namespace Trading.Tests.Orders
         }
 
         private static string[] Column(DataTable t, string name) => t.Rows.Cast<DataRow>().Select(r => r[name].ToString()).ToArray();
+
+        // Runs the action as another user's program asks the order server: its requests carry a session of that user.
+        private void As(string user, Action action)
+        {
+            string key = MdiTrading.OmsSesssionKey;
+            session.Store.Sessions[MdiTrading.OmsSesssionKey = user + "-test"] = session.Store.Users[user];
+            try { action(); }
+            finally { MdiTrading.OmsSesssionKey = key; }
+        }
 
         // Order Status's OPEN view, Trade Summary's symbol and the intraday position's symbol and product narrow what
         // comes back.
@@ -205,7 +215,8 @@ namespace Trading.Tests.Orders
             }
         }
 
-        // Help > Exchange Details lists the user's venues with the member (account) codes.
+        // Help > Exchange Details lists the user's venues with the member (account) codes, web addresses and registration
+        // numbers (oms_venues.txt).
         [Fact]
         public void ExchangeDetailsListTheUsersVenues()
         {
@@ -214,6 +225,7 @@ namespace Trading.Tests.Orders
                 form.FillVenueDetailsGrid();
                 C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(form, "fgcVenueDetails");
                 Assert.Equal(new[] { "NSE:TRADER1", "BSE:TRADER1", "NSEFO:TRADER1" }, Enumerable.Range(1, grid.Rows - 1).Select(r => grid.GetData(r, "venue") + ":" + grid.GetData(r, "membercode")));
+                Assert.Equal(new object[] { "https://www.bseindia.com", "REG-BSE-001" }, new[] { "location", "SebiRegNo" }.Select(c => grid.GetData(2, c)));
             }
         }
 
@@ -236,18 +248,98 @@ namespace Trading.Tests.Orders
             }
         }
 
-        // Manage Funds > Credit request: sent with the region of the login, kept and listed by the credit report.
+        // Manage Funds > Credit request: sent with the region of the login, kept and listed by the credit report, waiting for
+        // the client's risk user (RISK1); pushed to RISK1, whose approval screen shows it, and its approval there is listed.
         [Fact]
         public void CreditRequestIsKeptAndListed()
         {
             CreditReq credit = new CreditReq(session.Mdi);
+            BlockingCollection<TIBCO.Rendezvous.Message> pushed = new BlockingCollection<TIBCO.Rendezvous.Message>();
+            TIBCO.Rendezvous.Transport rv = new TIBCO.Rendezvous.NetTransport(null, null, "tcp:127.0.0.1:" + session.Daemon.Port);
+            TIBCO.Rendezvous.Queue queue = new TIBCO.Rendezvous.Queue();
+            new TIBCO.Rendezvous.Dispatcher(queue);
+            new TIBCO.Rendezvous.Listener(queue, rv, "OMS.CRD.REQ.RISK1", null).MessageReceived += (s, e) => pushed.Add(e.Message);
+            Thread.Sleep(200);
 
             OMSMessagingAPI.Messages.Risk.Response.CRResponseDTO sent = credit.getCreditRequest(MdiTrading.UserDetails.SetGetRegion, "TR", "TRADER1", "1,5000.00|", "top-up");
 
             Assert.Equal(0, sent.getDTOHeader().getErrorCode());
-            DataRow row = credit.GetCreditReqReport("'WEST'", "", "0,8,9", "TRADER1").getDataset().Tables["Result"].Rows.Cast<DataRow>()
+            Func<DataRow> row = () => credit.GetCreditReqReport("'WEST'", "", "", "TRADER1").getDataset().Tables["Result"].Rows.Cast<DataRow>()
                 .Single(r => r["REQID"].ToString() == sent.getReqID().ToString());
-            Assert.Equal(new object[] { "WEST", "1", "5000", "0" }, new[] { "REGIONID", "VENUEID", "REQAMOUNT", "STATUS" }.Select(c => row[c]));
+            Assert.Equal(new object[] { "WEST", "1", "5000", "9" }, new[] { "REGIONID", "VENUEID", "REQAMOUNT", "STATUS" }.Select(c => row()[c]));
+            Assert.True(pushed.TryTake(out TIBCO.Rendezvous.Message push, 5000));
+            using (frmCreditRqstaprvl approval = new frmCreditRqstaprvl(session.Mdi))
+            {
+                approval.SetCreditReq(JMSMessageOMSDTOMapper.getInstance().getCRREQResponse(push));
+                TheProgram.Field<C1FlexGridClassic>(approval, "cgdCreditRequest").RowSel = 1;
+                As("RISK1", () => TheProgram.Call(approval, "ApproveToolStripMenuItem_Click", null, EventArgs.Empty));
+            }
+            Assert.Equal("8", row()["STATUS"]);
+            rv.Destroy();
+        }
+
+        // Order > RMS > Margin Violation (a risk user) lists a client whose MTM loss is at least the percent asked of its ledger:
+        // 10 HDFCBANK bought at 200 (the fill's price, before the market's 100) lose 1000, 1% of TRADER1's 100000.
+        [Fact]
+        public void MarginViolationListsAClientPastTheMtmPercent()
+        {
+            OmsServer.Order bought = Send("NSE", "1333", "CASH", "10", "110");
+            session.Store.Trades.Last(t => t.Order == bought).Price = 200;
+            using (MarginViolation form = new MarginViolation(session.Mdi))
+            {
+                TheProgram.Field<NumericUpDown>(form, "nudMtm").Value = 2;
+                As("RISK1", form.LoadInitialData);
+                Assert.Equal(1, form.cgdMarginViolation.Rows);
+                TheProgram.Field<NumericUpDown>(form, "nudMtm").Value = 1;
+                As("RISK1", form.LoadInitialData);
+                Assert.Equal(new object[] { "TRADER1", "-1000", "1" }, new[] { "userCode", "mtm", "mtmViolationPer" }.Select(c => Convert.ToString(form.cgdMarginViolation.GetData(1, c))));
+            }
+        }
+
+        // OMS Rejected Order Report lists a refused order of the symbol asked for, none of another, with the time it was sent.
+        [Fact]
+        public void RejectedOrderReportFollowsItsFiltersAndShowsTheRequestTime()
+        {
+            ExchangeOrderForm window = session.Mdi.OrderfrmNSE;
+            window.FillOrder(true, "CASH", ProgramSession.Row("NSE", "3045"), null, "5", "90");
+            ((TextBox)window.Controls.Find("txtPrice", true).Single()).Text = "90";
+            ((TextBox)window.Controls.Find("txtTranPwd", true).Single()).Text = "demo123";
+            OrderInfo info = new OrderInfo();
+            Assert.True(window.ValidateOrder(info));
+            info.SetGetQty = 0;
+            Assert.Equal(OmsServer.Server.BAD_QTY, new OMSWrapper().SendNewOrder(info));
+            OmsServer.Order refused = session.Store.Orders.Last();
+            using (RejectedOrderReport form = new RejectedOrderReport(session.Mdi))
+            {
+                C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(form, "fgcOrderStatus");
+                foreach (string symbol in new[] { "TCS", "SBIN" })
+                {
+                    TheProgram.Field<ComboBox>(form, "cmbSymbol").Text = symbol;
+                    form.sendOrderStatusQuery();
+                    Assert.All(Enumerable.Range(1, grid.Rows - 1), r => Assert.Equal(symbol, grid.GetData(r, "SecurityCode")));
+                }
+                Assert.Equal(refused.Time.ToString("dd/MM/yyyy HH:mm:ss:fff"), grid.GetData(grid.Rows - 1, "RequestTime"));
+            }
+        }
+
+        // View > Research/Admin Messages lists the tip the Research Messenger sent today, none on another day.
+        [Fact]
+        public void ResearchMessagesListTheTipsSent()
+        {
+            using (frmadminMessage messenger = new frmadminMessage(session.Mdi))
+            {
+                TheProgram.Field<TextBox>(messenger, "textResearchMessage").Text = "Buy INFY on dips";
+                TheProgram.Call(messenger, "btnSend_Click", null, EventArgs.Empty);
+            }
+            using (frmUserwiseAdminMessageReport report = new frmUserwiseAdminMessageReport(session.Mdi))
+            {
+                C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(report, "fgcAdminMessage");
+                report.SendQuery();
+                Assert.Equal("Buy INFY on dips", grid.GetData(grid.Rows - 1, "Message"));
+                TheProgram.Field<DateTimePicker>(report, "dtpfrom").Value = TheProgram.Field<DateTimePicker>(report, "dtpTo").Value = DateTime.Today.AddDays(-1);
+                report.SendQuery();
+                Assert.Equal(1, grid.Rows);
+            }
         }
     }
 }

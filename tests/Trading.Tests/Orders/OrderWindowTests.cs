@@ -35,7 +35,7 @@ namespace Trading.Tests.Orders
             mds.Start();
             new Thread(ServeMarket) { IsBackground = true }.Start();
             Store = new OmsServer.Store(data, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"));
-            server = new OmsServer.Server("tcp:127.0.0.1:" + Daemon.Port, new[] { "OMS.AS.REQ", "OMS.ORD.NEW", "OMS.ORD.CNCL", "OMS.RPT.REQ", "OMS.RECT.REQ", "OMS.PRODCONV.REQ", "OMS.RSK.REQ", "OMS.ORD.GENERAL", "OMS.ORD.OFFLINE" },
+            server = new OmsServer.Server("tcp:127.0.0.1:" + Daemon.Port, new[] { "OMS.AS.REQ", "OMS.ORD.NEW", "OMS.ORD.CNCL", "OMS.RPT.REQ", "OMS.RECT.REQ", "OMS.PRODCONV.REQ", "OMS.RSK.REQ", "OMS.ORD.GENERAL", "OMS.ORD.OFFLINE", "RMS.RPT.REQ" },
                 Store, new OmsServer.Prices("127.0.0.1", ((IPEndPoint)mds.LocalEndpoint).Port), "OMS.LOGIN.{0}", "OMS.SESSION.{0}", "OMS.ORD.OFFLINE");
             // It publishes on the broker the program's broker screens subscribe (the RMS log, the order message log).
             server.ConnectBroker("tcp://127.0.0.1:" + Messaging.MessageTransporterTests.Broker.Value);
