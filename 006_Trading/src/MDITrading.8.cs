@@ -678,6 +678,7 @@ namespace Trading
                 {
                     tmpMBPForm.SetGetShowMBPForm = false;
                     tmpMBPForm.Visible = false;
+                    e.Cancel = true;
                 }
             }
 

@@ -576,7 +576,7 @@ namespace Trading
             {
                 // If the help file is absent it is downloaded on a worker thread so the UI does
                 // not block; the thread shows the help when done.
-                string helpFile = AppPath + "\\config\\EVROMEX.CHM";
+                string helpFile = AppPath + "\\config\\FLIP.CHM";
                 if (!File.Exists(helpFile))
                 {
                     Help_Thrd = new Thread(new ThreadStart(DownloadHelpfile));
@@ -614,7 +614,7 @@ namespace Trading
             }
             else
             {
-                Help.ShowHelp(this, AppPath + "\\config\\EVROMEX.CHM");
+                Help.ShowHelp(this, AppPath + "\\config\\FLIP.CHM");
             }
         }
 
@@ -803,6 +803,10 @@ namespace Trading
                 m_arMdiIdxRecord.Add(tempSymbol);
 
             }
+            // With no saved index positions the defaults are the displays' positions, which the
+            // index pop-up's close resubscribes.
+            if (m_IndexPos.Count == 0)
+                m_IndexPos.AddRange(m_arMdiIdxRecord);
         }
 
         private void tsEachIndex_Click(object sender, EventArgs e)

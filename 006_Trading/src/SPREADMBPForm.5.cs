@@ -413,11 +413,8 @@ namespace Trading
                 switch ((int)field.p_Fid)
                 {
                     // These fields are deliberately not displayed in this window.
-                    case (int)Enumerators.Fields.OpenPrice_FID:
                     case (int)Enumerators.Fields.NetChange_FID:
                     case (int)Enumerators.Fields.PercentChange_FID:
-                    case (int)Enumerators.Fields.HighPrice_FID:
-                    case (int)Enumerators.Fields.LowPrice_FID:
                     case (int)Enumerators.Fields.LastTradeQty_FID:
                     case (int)Enumerators.Fields.CBuyQty:
                     case (int)Enumerators.Fields.CBuyVal:
@@ -437,19 +434,31 @@ namespace Trading
                         fgcValues.SetData(4, fgcValues.ColumnCollection.IndexOf("5"), strData);
                         break;
 
-                    case (int)Enumerators.Fields.ClosePrice_FID:
+                    case (int)Enumerators.Fields.OpenPrice_FID:
                         fgcValues.SetData(1, fgcValues.ColumnCollection.IndexOf("3"), strData);
+                        break;
+                    case (int)Enumerators.Fields.HighPrice_FID:
+                        fgcValues.SetData(2, fgcValues.ColumnCollection.IndexOf("3"), strData);
+                        break;
+                    case (int)Enumerators.Fields.LowPrice_FID:
+                        fgcValues.SetData(3, fgcValues.ColumnCollection.IndexOf("3"), strData);
+                        break;
+                    case (int)Enumerators.Fields.ClosePrice_FID:
+                        fgcValues.SetData(4, fgcValues.ColumnCollection.IndexOf("3"), strData);
+                        break;
+                    case 16:
+                        fgcValues.SetData(5, fgcValues.ColumnCollection.IndexOf("3"), strData);
                         break;
 
                     case (int)Enumerators.Fields.Volume:
-                        fgcValues.SetData(2, fgcValues.ColumnCollection.IndexOf("3"), strData);
+                        fgcValues.SetData(4, fgcValues.ColumnCollection.IndexOf("1"), strData);
                         break;
 
                     case (int)Enumerators.Fields.AvgTradePrice:
-                        fgcValues.SetData(3, fgcValues.ColumnCollection.IndexOf("3"), strData);
+                        fgcValues.SetData(3, fgcValues.ColumnCollection.IndexOf("1"), strData);
                         break;
                     case (int)Enumerators.Fields.Value:
-                        fgcValues.SetData(5, fgcValues.ColumnCollection.IndexOf("3"), strData);
+                        fgcValues.SetData(5, fgcValues.ColumnCollection.IndexOf("1"), strData);
                         break;
 
                     case (int)Enumerators.Fields.SwingLow:

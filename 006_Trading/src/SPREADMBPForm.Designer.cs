@@ -439,6 +439,7 @@ namespace Trading
             this.fgcFaoSymbols.Size = new System.Drawing.Size(351, 22);
             this.fgcFaoSymbols.TabIndex = 7;
             this.fgcFaoSymbols.TabStop = false;
+            this.fgcFaoSymbols.Visible = false;
             this.fgcFaoSymbols.TextStyleFixed = C1.Win.C1FlexGrid.Classic.TextStyleSettings.flexTextInsetLight;
             this.fgcFaoSymbols.TreeColor = System.Drawing.Color.DarkGray;
             // 
@@ -450,7 +451,7 @@ namespace Trading
             this.fgcMBPFAO.BackColorFixed = System.Drawing.Color.DarkGray;
             this.fgcMBPFAO.BackColorSel = System.Drawing.SystemColors.Window;
             this.fgcMBPFAO.BorderStyle = C1.Win.C1FlexGrid.Util.BaseControls.BorderStyleEnum.FixedSingle;
-            this.fgcMBPFAO.ColumnInfo = "8,0,0,0,0,85,Columns:0{Name:\"74\";Caption:\"74\";}\t1{Name:\"9\";Caption:\"9\";}\t2{Name:\"6\";Caption:\"6\";}\t3{Name:\"7\";Caption:\"7\";}\t4{Name:\"8\";Caption:\"8\";}\t5{Name:\"75\";Caption:\"75\";}\t6{Name:\"0\";Visible:False;}\t7{Name:\"1\";Visible:False;}\t";
+            this.fgcMBPFAO.ColumnInfo = "8,0,0,0,0,85,Columns:0{Name:\"74\";Caption:\"Buy Orders\";}\t1{Name:\"6\";Caption:\"Buy Qty\";}\t2{Name:\"7\";Caption:\"Buy Price\";}\t3{Name:\"9\";Caption:\"Sell Price\";}\t4{Name:\"8\";Caption:\"Sell Qty\";}\t5{Name:\"75\";Caption:\"Sell Orders\";}\t6{Name:\"0\";Visible:False;}\t7{Name:\"1\";Visible:False;}\t";
             this.fgcMBPFAO.Dock = System.Windows.Forms.DockStyle.Fill;
             this.fgcMBPFAO.ExplorerBar = C1.Win.C1FlexGrid.Classic.ExplorerBarSettings.flexExSortShow;
             this.fgcMBPFAO.ExtendLastCol = true;
@@ -501,7 +502,7 @@ namespace Trading
             this.fgcValues.BackColorSel = System.Drawing.SystemColors.Window;
             this.fgcValues.BorderStyle = C1.Win.C1FlexGrid.Util.BaseControls.BorderStyleEnum.FixedSingle;
             this.fgcValues.Cols = 6;
-            this.fgcValues.ColumnInfo = "6,0,0,0,0,85,Columns:0{Name:\"0\";Caption:\"0\";}\t1{Name:\"1\";Caption:\"1\";}\t2{Name:\"2\";Caption:\"2\";}\t3{Name:\"3\";Caption:\"3\";}\t4{Name:\"4\";Caption:\"4\";}\t5{Name:\"5\";Caption:\"5\";}\t";
+            this.fgcValues.ColumnInfo = "6,0,0,0,0,85,Columns:0{Name:\"0\";Caption:\"\";}\t1{Name:\"1\";Caption:\"\";}\t2{Name:\"2\";Caption:\"\";}\t3{Name:\"3\";Caption:\"\";}\t4{Name:\"4\";Caption:\"\";}\t5{Name:\"5\";Caption:\"\";}\t";
             this.fgcValues.Dock = System.Windows.Forms.DockStyle.Fill;
             this.fgcValues.ExplorerBar = C1.Win.C1FlexGrid.Classic.ExplorerBarSettings.flexExSortShow;
             this.fgcValues.ExtendLastCol = true;

@@ -29,7 +29,7 @@ namespace Trading
             AddRow("MAC Address", info.m_MacAddress);
             AddRow("Processors", Environment.ProcessorCount.ToString());
             AddRow("64-bit OS", Environment.Is64BitOperatingSystem.ToString());
-            AddRow("Process Memory", (Environment.WorkingSet / (1024 * 1024)).ToString() + " MB");
+            AddRow("Process Memory", (System.Diagnostics.Process.GetCurrentProcess().WorkingSet64 / (1024 * 1024)).ToString() + " MB");
             AddRow("CLR Version", Environment.Version.ToString());
         }
 

@@ -79,7 +79,7 @@ namespace Trading
             fgcTickListing.AddItem("", 1);
             fgcTickListing.SetData(1, "time", FieldText(a_rec, 22));
             fgcTickListing.SetData(1, "ltp", Convert.ToString(ltp.p_Data));
-            fgcTickListing.SetData(1, "ltq", FieldText(a_rec, 16));
+            fgcTickListing.SetData(1, "ltq", FieldText(a_rec, 20));
             fgcTickListing.SetData(1, "change", FieldText(a_rec, 11));
             fgcTickListing.SetData(1, "volume", FieldText(a_rec, 17));
             if (dLastPrice != 0 && price != dLastPrice)

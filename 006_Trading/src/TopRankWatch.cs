@@ -28,14 +28,16 @@ namespace Trading
         }
 
         /// <summary>
-        /// A ranking list is fixed by the server: only the caption label stays on the tool strip.
+        /// A ranking list is fixed by the server: only the caption labels stay on the tool strips
+        /// (the category's on tsSector).
         /// </summary>
         public void hideMore()
         {
-            foreach (ToolStripItem item in tstripClassic.Items)
-            {
-                item.Visible = item is ToolStripLabel;
-            }
+            foreach (ToolStrip strip in new[] { tstripClassic, tsSector })
+                foreach (ToolStripItem item in strip.Items)
+                {
+                    item.Visible = item is ToolStripLabel;
+                }
         }
     }
 }

@@ -139,8 +139,8 @@ namespace Trading
             else
                 return;
 
-            // Only these four ranking types get a toolbar label; any other value leaves the label
-            // as it was.
+            // The action watch's and the Top Rankings' types get a toolbar label; any other value
+            // leaves the label as it was.
             switch (TopType)
             {
                 case "52H":
@@ -153,7 +153,16 @@ namespace Trading
                     ToolStripLabelSet("Intra Day Calls", strExchange);
                     break;
                 case "TL":
-                    ToolStripLabelSet("Volume increased 10%", strExchange);
+                    ToolStripLabelSet(this is TopRankWatch ? "Top Losers" : "Volume increased 10%", strExchange);
+                    break;
+                case "TG":
+                    ToolStripLabelSet("Top Gainers", strExchange);
+                    break;
+                case "TA":
+                    ToolStripLabelSet("Most Active", strExchange);
+                    break;
+                case "TVL":
+                    ToolStripLabelSet("Top Value", strExchange);
                     break;
 
             }
@@ -268,6 +277,7 @@ namespace Trading
         {
             
             tslblSector.Text = strlabel + "  " + exchange;
+            tsSector.Visible = true;
         }
 
 

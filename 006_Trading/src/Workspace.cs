@@ -459,6 +459,7 @@ namespace Trading
                     case "TopRankWatch":
                         TopRankWatch topRankWatch = new TopRankWatch();
                         topRankWatch.SetWorkSpace(this);
+                        topRankWatch.hideMore();
                         if (MdiTrading.Arabic)
                         {
                             this.m_frmMdi.changeFormLayout(topRankWatch, true);
@@ -1215,6 +1216,7 @@ namespace Trading
                     case "TopRankWatch":
                         TopRankWatch topRankWatch = new TopRankWatch();
                         topRankWatch.SetWorkSpace(this);
+                        topRankWatch.hideMore();
                         if (MdiTrading.Arabic)
                         {
                             this.m_frmMdi.changeFormLayout(topRankWatch, true);

@@ -94,6 +94,71 @@ namespace Trading.Tests.MiscMenus
             Assert.False(popup.Visible);
         }
 
+        // Issue 36: the alert popup is drawn on an opaque, light image of its size (black text stays readable).
+        [Fact]
+        public void AlertPopupIsDrawnOnALightOpaqueImage()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            TheProgram.Call(mdi, "CreatePopUpNotify");
+            System.Drawing.Bitmap image = TheProgram.Field<System.Drawing.Bitmap>(TheProgram.Field<NotifyWindow>(mdi, "m_Notifier"), "m_PopupBmp");
+            System.Drawing.Color pixel = image.GetPixel(100, 57);
+            Assert.Equal(new System.Drawing.Size(201, 114), image.Size);
+            Assert.Equal(255, pixel.A);
+            Assert.True(pixel.GetBrightness() > 0.8);
+        }
+
+        // Issue 36: Help / System Information shows the process's own memory (Environment.WorkingSet is 0 under Mono).
+        [Fact]
+        public void SystemInformationShowsTheProcessMemory()
+        {
+            using (SystemInformation info = new SystemInformation())
+            {
+                info.SystemMemInfo();
+                C1.Win.C1FlexGrid.Classic.C1FlexGridClassic grid = TheProgram.Field<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(info, "fgcSystemInfo");
+                int row = Enumerable.Range(1, grid.Rows - 1).First(r => (string)grid.GetData(r, "item") == "Process Memory");
+                Assert.NotEqual("0 MB", grid.GetData(row, "value"));
+            }
+        }
+
+        // Issue 36: Help Topics finds the help file under the name it downloads it as,
+        // so once downloaded it is opened, not downloaded again.
+        [Fact]
+        public void HelpTopicsOpensTheHelpFileItDownloaded()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            string web = Path.Combine(Path.GetTempPath(), "help" + Guid.NewGuid().ToString("N"));
+            // The download centre serves a file by its name (the help's Flip/FLIP.CHM).
+            Directory.CreateDirectory(web);
+            File.WriteAllText(Path.Combine(web, "FLIP.CHM"), "help");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download", "CompanySettings.xml"), Path.Combine(web, "CompanySettings.xml"));
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            DownloadCentre.Server server = new DownloadCentre.Server(url + "/", web);
+            server.Start();
+            MdiTrading.AppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+            MdiTrading.m_downloadCenter = url;
+            // Mono has no help viewer: it says so in a message box, closed here.
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) m.Close(); };
+            closer.Start();
+            try
+            {
+                TheProgram.Call(mdi, "DownloadHelpfile");
+                System.Threading.Thread download = TheProgram.Field<System.Threading.Thread>(mdi, "Help_Thrd");
+                TheProgram.Call(mdi, "OnHelpTopic_Click", null, EventArgs.Empty);
+                Assert.Same(download, TheProgram.Field<System.Threading.Thread>(mdi, "Help_Thrd"));
+            }
+            finally
+            {
+                closer.Dispose();
+                server.Stop();
+                File.Delete(Path.Combine(MdiTrading.AppPath, "config", "FLIP.CHM"));
+                Directory.Delete(web, true);
+            }
+        }
+
         // Tools / Shortcut Key Setup: the order window choice saved is the one the dialog (and Buy/Sell) read next time.
         [Fact]
         public void ShortcutKeySetupKeepsTheSavedOrderWindowChoice()

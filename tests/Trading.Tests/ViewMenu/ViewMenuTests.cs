@@ -27,7 +27,7 @@ namespace Trading.Tests.ViewMenu
 
         // The menu's handler run with a watch of the active workspace holding the contract as its selected row; the
         // message boxes it shows are closed and returned.
-        private List<string> ClickWithRow(string handler, string exchange, string scripCode)
+        private List<string> ClickWithRow(string handler, string exchange, string scripCode, EventArgs args = null)
         {
             Watch watch = new Watch(session.Mdi);
             watch.SetWorkSpace(MdiTrading.m_ActiveWorkSpc);
@@ -47,7 +47,7 @@ namespace Trading.Tests.ViewMenu
             closer.Start();
             try
             {
-                TheProgram.Call(session.Mdi, handler, null, EventArgs.Empty);
+                TheProgram.Call(session.Mdi, handler, null, args ?? EventArgs.Empty);
             }
             finally
             {
@@ -191,6 +191,102 @@ namespace Trading.Tests.ViewMenu
             {
                 depth.Close();
             }
+        }
+
+        // A market data record of the fields and values given (fid, value, ...), each field active as an update leaves it.
+        private static CiRecord Quote(params object[] fields)
+        {
+            CiRecord rec = new CiRecord();
+            for (int i = 0; i < fields.Length; i += 2)
+            {
+                CiField field = new CiField((int)fields[i]);
+                rec.Add((int)fields[i], ref field, 0);
+                field.p_Data = fields[i + 1];
+            }
+            return rec;
+        }
+
+        // Issue 36: Market Movement lists a trade's last traded quantity (field 20), not the previous close (16).
+        [Fact]
+        public void MarketMovementListsTheTradesQuantity()
+        {
+            using (TickListings ticks = new TickListings())
+            {
+                ticks.UpdateWatch(Quote(10, 1510.5, 16, 1510.2, 20, 7L));
+                Assert.Equal("7", ticks.fgcTickListing.GetData(1, "ltq"));
+            }
+        }
+
+        // Issue 36: an MBP window closed with its X opens again with F5 on another row (the close hides it in the pool).
+        [Fact]
+        public void MbpOpensAgainOnAnotherRowAfterItsWindowWasClosed()
+        {
+            // The pool of MBP windows LoadAll makes.
+            if (session.Mdi.m_MbpForms.Count == 0)
+                session.Mdi.LoadMBPFormData();
+            ClickWithRow("MdiTrading_KeyDown", "NSE", "1594", new KeyEventArgs(Keys.F5));
+            MBPForm mbp = session.Mdi.m_MbpForms.Cast<MBPForm>().First(f => f.Visible);
+            mbp.Close();
+            ClickWithRow("MdiTrading_KeyDown", "NSE", "2885", new KeyEventArgs(Keys.F5));
+            try
+            {
+                Assert.False(mbp.IsDisposed);
+                Assert.True(mbp.Visible);
+                Assert.Contains("RELIANCE", mbp.Text);
+            }
+            finally
+            {
+                mbp.Close();
+            }
+        }
+
+        // Issue 36: Spread MBP's depth reads buy then sell columns with captions (the symbol grid hidden), and each value
+        // of its panel stands beside the label naming it.
+        [Fact]
+        public void SpreadMbpShowsEachValueBesideItsLabel()
+        {
+            ClickWithRow("mnu_spreadmbp_Click", "NCDEX", "7001");
+            SPREADMBPForm depth = TheProgram.Field<SPREADMBPForm>(session.Mdi, "faoSpreadMbpfrm");
+            try
+            {
+                C1.Win.C1FlexGrid.Classic.C1FlexGridClassic grid = Find<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(depth, "fgcMBPFAO");
+                Assert.Equal("Buy Orders|Buy Qty|Buy Price|Sell Price|Sell Qty|Sell Orders", string.Join("|", Enumerable.Range(0, 6).Select(c => grid.get_TextMatrix(0, c))));
+                Assert.False(Find<Control>(depth, "fgcFaoSymbols").Visible);
+                depth.UpdateWatch(Quote(15, 45.0, 13, 54.0, 14, 44.0, 21, 46.0, 16, 47.0, 18, 51.5));
+                C1.Win.C1FlexGrid.Classic.C1FlexGridClassic values = Find<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(depth, "fgcValues");
+                Assert.Equal(new[] { "Open 45", "High 54", "Low 44", "Close 46", "PrvC Price 47" },
+                    Enumerable.Range(1, 5).Select(r => values.get_TextMatrix(r, 2) + " " + double.Parse(values.get_TextMatrix(r, 3))));
+                Assert.Equal("ATP 51.5", values.get_TextMatrix(3, 0) + " " + double.Parse(values.get_TextMatrix(3, 1)));
+            }
+            finally
+            {
+                depth.Close();
+            }
+        }
+
+        // Issue 36: the menu bar's index, which the index pop-up blanks, shows again when the pop-up closes (the start's
+        // default index is the display's position).
+        [Fact]
+        public void MenuBarIndexShowsAgainWhenTheIndexPopUpCloses()
+        {
+            // The download centre's index files read as the start reads them, and the menu bar's displays LoadUI makes.
+            foreach (string file in new[] { "Index_File.txt", "SecurityIndex.txt" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download", file), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", file), true);
+            MdiTrading.setindexevents = new System.Threading.ManualResetEvent(false);
+            ExchangeHelper.SetIndexNames();
+            MdiTrading mdi = session.Mdi;
+            if (mdi.m_saveRestore == null)
+                mdi.m_saveRestore = new SaveAndRestore2(mdi);
+            ToolStripLabel name = TheProgram.Field<ToolStripLabel>(mdi, "lblNSEidxName"), value = TheProgram.Field<ToolStripLabel>(mdi, "lblNSEIdxValue"),
+                change = TheProgram.Field<ToolStripLabel>(mdi, "lblNSEIdxChange"), bseName = TheProgram.Field<ToolStripLabel>(mdi, "lblBSEIndxName"),
+                bseValue = TheProgram.Field<ToolStripLabel>(mdi, "lblBSEIdxValue"), bseChange = TheProgram.Field<ToolStripLabel>(mdi, "lblBSEIdxChange");
+            mdi.m_MdiIndexFrmNSE = new IndexMdi(ref name, ref value, ref change, TheProgram.Field<TextBox>(mdi, "txtValue"), TheProgram.Field<TextBox>(mdi, "txtPercent"), mdi);
+            mdi.m_MdiIndexFrmBSE = new IndexMdi(ref bseName, ref bseValue, ref bseChange, TheProgram.Field<TextBox>(mdi, "txtValue"), TheProgram.Field<TextBox>(mdi, "txtPercent"), mdi);
+            mdi.setIndexContextMenu();
+            TheProgram.Call(mdi, "On_MdiIndex_Double_Click", null, EventArgs.Empty);
+            Assert.Equal("", name.Text);
+            mdi.idxpopupnew.Close();
+            Assert.Equal("NIFTY", name.Text);
         }
 
         // Issue 27: Cross Exchange MBP on a symbol the other venue lacks (TCS is not in the BSE list) shows the NSE

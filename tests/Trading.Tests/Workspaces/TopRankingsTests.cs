@@ -38,6 +38,37 @@ namespace Trading.Tests.Workspaces
                 .Concat(new[] { ((List<RecordUpdater>)typeof(Watch).GetField("m_arUpdate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(watch))[row - 1].ListenSubject })
                 .ToArray();
 
+        // Issue 36: each Top Rankings window says what it ranks on its category strip, the watch's buttons hidden there.
+        [Fact]
+        public void EachRankingWindowSaysWhatItRanks()
+        {
+            Workspace rankings = new Workspace(session.Mdi, "TopRankings", WorkSpaceStyle.STYLE_SPLITTER);
+            rankings.CreateForms(new ArrayList());
+            rankings.SetTopRankingExchange("NSE", "");
+            rankings.Subscribe();
+            TopRankWatch gainers = (TopRankWatch)rankings.m_wrkSpcForms[0];
+            Form host = new Form();
+            try
+            {
+                Assert.Equal(new[] { "Top Gainers  NSE", "Most Active  NSE", "Top Value  NSE", "Top Losers  NSE" },
+                    rankings.m_wrkSpcForms.Cast<TopRankWatch>().Select(w => w.tslblSector.Text));
+                // Shown in a window, as the workspace's panel shows it.
+                host.Controls.Add(gainers);
+                host.Show();
+                gainers.Show();
+                Assert.True(gainers.tsSector.Visible);
+                Assert.DoesNotContain(gainers.tsSector.Items.Cast<ToolStripItem>().Concat(gainers.tstripTopRanking.Items.Cast<ToolStripItem>()),
+                    item => item.Available && !(item is ToolStripLabel));
+            }
+            finally
+            {
+                rankings.UnSubscribe();
+                foreach (Form form in rankings.m_wrkSpcForms)
+                    form.Dispose();
+                host.Dispose();
+            }
+        }
+
         // Issue 24: Top Rankings on NSE: a window's ranking (its top gainers, "1.1.5.0") is laid into its rows in order, each
         // row subscribed to its contract; a shorter ranking moves the rows and empties those past it.
         [Fact]
