@@ -134,6 +134,25 @@ namespace OmsServer
         }
 
         /// <summary>
+        /// Conditional cancellation (87): the open orders the user sees of the request's client on its venue that match its
+        /// order ID, side (0 both), scrip code or underlying, and instruments (InstrumentConditions 1 all, 4 futures, 8
+        /// options), each cancelled as CancelOrder does (an empty condition passes every order); none matching is refused.
+        /// </summary>
+        private Message ConditionalCancel(User u, Hashtable m)
+        {
+            OMSDTO res = Reply(87, m);
+            foreach (KeyValuePair<string, object> f in Body(m)) Set(res, f.Key, f.Value);
+            int side = I(m, "BuySell"), inst = I(m, "InstrumentConditions");
+            Func<string, string, bool> eq = (name, value) => S(m, name).Trim() == "" || S(m, name).Trim().Equals(value, StringComparison.OrdinalIgnoreCase);
+            Func<Order, bool> instrument = o => inst == 0 || (inst & 1) != 0 || (inst & 4) != 0 && o.S("InstrumentType").StartsWith("FUT") || (inst & 8) != 0 && o.S("InstrumentType").StartsWith("OPT");
+            List<Order> orders = store.Orders.Where(o => o.Open && store.Sees(u, o) && eq("OrderingUserCode", o.Client) && eq("VenueCode", o.S("VenueCode"))
+                && eq("OrderID", o.OrderID) && eq("VenueScripCode", o.S("VenueScripCode")) && eq("UnderLyingSecurityCode", o.S("SecurityCode"))
+                && (side == 0 || o.Buy == (side != 2 && side != 4)) && instrument(o)).ToList();
+            foreach (Order o in orders) Push(o, CAN, CANCEL_ORDER_CONFIRM, null, null);
+            return Binary(res, orders.Count == 0 ? NO_ORDER : 0);
+        }
+
+        /// <summary>
         /// Client rectification: a traded order the user sees is booked to the user or one of the user's clients; its
         /// trades and positions go with it, and its dealer and both clients get its status (type 90, Misc1 from, Misc2 to).
         /// </summary>
@@ -164,6 +183,10 @@ namespace OmsServer
             res.setStatus(true);
             return Binary(res, 0);
         }
+
+        // The one-touch orders awaiting a one-touch dealer of their client (the user, when one).
+        private IEnumerable<Order> PendingOneTouch(User u) =>
+            store.Orders.Where(o => o.Status == SOTR && u.DealerType != 0 && u.ClientList.Contains(o.Client, StringComparer.OrdinalIgnoreCase));
 
         // A client's answer to a one-touch order (named RV fields TransID and OtReplyType: 1 accept, 2 reject); no reply.
         private Message OneTouch(Message m)
@@ -228,6 +251,16 @@ namespace OmsServer
         private void Push(Order o, int status, int orderType, Trade t, string message)
         {
             o.Status = status;
+            OrderStatusDTO s = Status(o, orderType, t, message);
+            o.Log.Add(Reports.LogRow(o, orderType, t, message));
+            Send(s, o.User, o.Client);
+            PublishStatus(o, status, t, message);
+        }
+
+        // The order's status message of the given order type.
+        private static OrderStatusDTO Status(Order o, int orderType, Trade t, string message)
+        {
+            int status = o.Status;
             OrderStatusDTO s = new OrderStatusDTO();
             foreach (KeyValuePair<string, object> f in o.Fields) Set(s, f.Key, f.Value);
             s.getDTOHeader().setLoginID(o.User);
@@ -247,9 +280,8 @@ namespace OmsServer
             }
             if (message != null) s.setErrorMessage(message);
             if (o.Legs != null) s.setOrderLegs(Leg(o));
-            o.Log.Add(Reports.LogRow(o, orderType, t, message));
-            Send(s, o.User, o.Client);
-            PublishStatus(o, status, t, message);
+            if (o.Spread != null) s.setSpreadPrice(o.D("Price")); // a spread's price, its legs' Price, as the order book reads it
+            return s;
         }
 
         /// <summary>Queues the DTO for the login topics of the users, kept with each user's pushed messages.</summary>

@@ -263,9 +263,10 @@ namespace OmsServer
             IEnumerable<Order> orders = store.Orders.Where(o => store.Sees(u, o));
             if (proc.EndsWith("SPGETSETTINGS"))
                 yield return Table("Result", store.Settings.Select(s => new Dictionary<string, object> { { "ULTIMATEKEY", s.Key }, { "ULTIMATEPATH", s.Value } }), "ULTIMATEKEY", "ULTIMATEPATH");
-            else if (proc == "SPGETACTIVEPRODUCTS")
-                yield return Table("Result", Enum.GetValues(typeof(ProductTypeValue)).Cast<ProductTypeValue>()
-                    .Select(p => new Dictionary<string, object> { { "PRODUCTID", (int)p }, { "PRODUCTNAME", p.ToString() } }), "PRODUCTID", "PRODUCTNAME");
+            else if (proc == "SPGETACTIVEPRODUCTS") // 011's products, and the F&O intraday product by instrument as the program names it
+                yield return Table("Result", Enum.GetValues(typeof(ProductTypeValue)).Cast<ProductTypeValue>().Select(p => new KeyValuePair<string, int>(p.ToString(), (int)p))
+                    .Concat(new[] { "FOFUTURES", "FOOPTIONS", "CDFUTURES", "CDOPTIONS" }.Select(n => new KeyValuePair<string, int>(n, (int)ProductTypeValue.FAOINTRADAY)))
+                    .Select(p => new Dictionary<string, object> { { "PRODUCTID", p.Value }, { "PRODUCTNAME", p.Key } }), "PRODUCTID", "PRODUCTNAME");
             else if (proc == "SPGETEXCHANGETIMINGS") // the venues' session times (HH:mm[:ss]) on today's date
                 yield return Table("Result", store.VenueSessions.Select(f => new Dictionary<string, object> { { "VENUEID", f[0] },
                     { "ONLINESTARTTIME", Today(f[1]) }, { "ONLINEENDTIME", Today(f[2]) }, { "PREOPENENDTIME", Today(f[3]) },

@@ -90,6 +90,7 @@ namespace OmsServer
                 case 10: return NewOrder(u, m, type, subject == offlineTopic);
                 case 11: return ModifyOrder(u, m);
                 case 12: return CancelOrder(u, m);
+                case 87: return ConditionalCancel(u, m);
                 case 25: return Rectify(u, m);
                 case 21: return Credit(u, m);
                 case 57: return ConvertProduct(u, m);
@@ -163,6 +164,8 @@ namespace OmsServer
             u.LastLogin = DateTime.Now;
             res.setOrderAllowed(true);
             res.setStatus(true);
+            res.setOmsVersion(store.Settings.TryGetValue("OmsVersion", out string version) ? version : null);
+            foreach (Order o in PendingOneTouch(u)) Send(Status(o, OTO_NEW_ORDER, null, null), u.ID);
             return Binary(res, 0);
         }
 
@@ -176,10 +179,16 @@ namespace OmsServer
         private Message ChangePassword(User u, Hashtable m)
         {
             ChangePasswordResponseDTO res = (ChangePasswordResponseDTO)Reply(6, m);
-            if (S(m, "OldPassword") != u.Password) return Binary(res, OLD_PASSWORD_WRONG);
-            if (S(m, "NewPassword") == u.Password) return Binary(res, PASSWORD_REUSED);
-            u.Password = S(m, "NewPassword");
-            u.Expiry = DateTime.Today.AddDays(90);
+            bool trans = I(m, "RequestType") == 2; // 2: the transaction password, else the login password
+            string current = trans ? u.TransPassword : u.Password;
+            if (S(m, "OldPassword") != current) return Binary(res, OLD_PASSWORD_WRONG);
+            if (S(m, "NewPassword") == current) return Binary(res, PASSWORD_REUSED);
+            if (trans) u.TransPassword = S(m, "NewPassword");
+            else
+            {
+                u.Password = S(m, "NewPassword");
+                u.Expiry = DateTime.Today.AddDays(90);
+            }
             store.SaveUsers();
             res.setChangePasswordStatus("SUCCESS");
             res.setPasswordExpiryDate(u.Expiry);
@@ -202,7 +211,8 @@ namespace OmsServer
             return Binary(res, 0);
         }
 
-        // Reports in the format the request names; RptResponseMsgType 3 (missed messages) gives the user's pushes after FromSerialNo.
+        // Reports in the format the request names; RptResponseMsgType 3 (missed messages) gives the user's pushes after FromSerialNo,
+        // or with OneTouchOrder 1 (the IOB's request) the pending one-touch orders of the user's clients.
         private Message Report(User u, Hashtable m)
         {
             int format = I(m, "RptResponseMsgType") == 0 ? 1 : I(m, "RptResponseMsgType");
@@ -212,6 +222,8 @@ namespace OmsServer
                 List<byte[]> sent;
                 store.Pushed.TryGetValue(u.ID, out sent);
                 long from = F(m, "FromSerialNo") == null ? 0 : Convert.ToInt64(F(m, "FromSerialNo"));
+                if (I(m, "OneTouchOrder") == 1)
+                    return Reports.Encode(3, new DataSet(), 0, PendingOneTouch(u).Select(o => MessageTransformerHelper.encode(Status(o, OTO_NEW_ORDER, null, null))).ToList());
                 return Reports.Encode(3, new DataSet(), 0, (sent ?? new List<byte[]>()).Skip((int)Math.Max(0, from)).ToList());
             }
             return Reports.Encode(format, Reports.Build(store, u, m, prices.Last, prices.Day), 0, null);

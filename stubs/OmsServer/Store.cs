@@ -1,4 +1,4 @@
-// Stand-in for the order server's database: the users file, the symbol lists' contracts, and the orders, trades, logins, rectifications and pushed messages of this run.
+// Stand-in for the order server's database: the users file, the symbol lists' contracts, the clients' pending one-touch orders, and the orders, trades, logins, rectifications and pushed messages of this run.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -11,7 +11,7 @@ namespace OmsServer
 {
     public class User
     {
-        public string ID, Password, RoleName, Venues, Accounts, Clients, UserName, Region;
+        public string ID, Password, RoleName, Venues, Accounts, Clients, UserName, Region, TransPassword;
         public int RoleID, DealerType;
         public DateTime Expiry, DateOfBirth;
         public DateTime? LastLogin;
@@ -27,14 +27,15 @@ namespace OmsServer
             {
                 ID = f[0].Trim(), Password = f[1].Trim(), RoleName = f[2], RoleID = int.Parse(f[3]), DealerType = int.Parse(f[4]),
                 Venues = f[5], Accounts = f[6], Clients = f[7], Expiry = Date(f[8]), UserName = f[9],
-                DateOfBirth = f.Length > 10 ? Date(f[10]) : DateTime.MinValue, Region = f.Length > 11 ? f[11].Trim() : ""
+                DateOfBirth = f.Length > 10 ? Date(f[10]) : DateTime.MinValue, Region = f.Length > 11 ? f[11].Trim() : "",
+                TransPassword = f.Length > 12 && f[12].Trim() != "" ? f[12].Trim() : f[1].Trim()
             };
         }
 
         private static DateTime Date(string s) => DateTime.ParseExact(s.Trim(), "yyyy-MM-dd", CultureInfo.InvariantCulture);
 
         public override string ToString() => string.Join(",", ID, Password, RoleName, RoleID, DealerType, Venues, Accounts, Clients,
-            Expiry.ToString("yyyy-MM-dd"), UserName, DateOfBirth.ToString("yyyy-MM-dd"), Region);
+            Expiry.ToString("yyyy-MM-dd"), UserName, DateOfBirth.ToString("yyyy-MM-dd"), Region, TransPassword == Password ? "" : TransPassword);
     }
 
     /// <summary>An order: the fields of its last new/modify request, keyed by field name, and its state.</summary>
@@ -146,6 +147,15 @@ namespace OmsServer
             }
             VenueSessions.AddRange(Lines(Path.Combine(dataFolder, "oms_sessions.txt")).Select(l => l.Split('|')));
             MarginRates.AddRange(Lines(Path.Combine(dataFolder, "oms_margins.txt")).Select(l => l.Split('|').Select(x => x.Trim()).ToArray()));
+            // Pending one-touch orders of clients (oms_onetouch.txt): a head line of 011 field names, then one order a line.
+            List<string[]> oneTouch = Lines(Path.Combine(dataFolder, "oms_onetouch.txt")).Select(l => l.Split('|').Select(x => x.Trim()).ToArray()).ToList();
+            foreach (string[] f in oneTouch.Skip(1))
+            {
+                Dictionary<string, object> fields = oneTouch[0].Zip(f, (h, v) => new KeyValuePair<string, object>(h, v)).ToDictionary(x => x.Key, x => x.Value);
+                Order o = NewOrder(Convert.ToString(fields["OrderingUserCode"]), 10, 0);
+                o.Fields = fields;
+                o.Status = Server.SOTR;
+            }
             symbolFolder = symbolFolder ?? Path.Combine(dataFolder, "download");
             foreach (string file in Directory.Exists(symbolFolder) ? Directory.GetFiles(symbolFolder, "symbol_list_*_1.csv") : new string[0])
             {

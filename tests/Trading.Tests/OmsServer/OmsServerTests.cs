@@ -47,7 +47,7 @@ namespace Trading.Tests.OmsServerTests
             mds.Start();
             new Thread(ServeMarket) { IsBackground = true }.Start();
             int port = ((IPEndPoint)mds.LocalEndpoint).Port;
-            server = new OmsServer.Server("tcp:127.0.0.1:" + daemon.Port, new[] { "OMS.AS.REQ", "OMS.ORD.NEW", "OMS.ORD.CNCL", "OMS.RPT.REQ", "OMS.RECT.REQ" },
+            server = new OmsServer.Server("tcp:127.0.0.1:" + daemon.Port, new[] { "OMS.AS.REQ", "OMS.ORD.NEW", "OMS.ORD.CNCL", "OMS.RPT.REQ", "OMS.RECT.REQ", "OMS.OTO.ORD.REQ" },
                 new OmsServer.Store(data), new OmsServer.Prices("127.0.0.1", port), "OMS.LOGIN.{0}", "OMS.SESSION.{0}", "OMS.ORD.OFFLINE");
         }
 
@@ -393,6 +393,60 @@ namespace Trading.Tests.OmsServerTests
             TradeSummaryRequest summary = OMSDTOFactory.getInstance().getTradeSummaryRequest();
             summary.setEnteringUserCode("DEALER1");
             Assert.Equal("CLIENT2", Report(summary, services.getTradeSummary, "TrdSum").Rows[0]["OrderingUserCode"]);
+        }
+
+        // Issue 33: as ConditionalOrderCancellation sends it, the client's open orders on the venue are cancelled; the
+        // other venue's order stays open.
+        [Fact]
+        public void ConditionalCancellationCancelsTheOpenOrdersOfTheVenue()
+        {
+            Login("TRADER1", "demo123");
+            long nse = Buy("NSE", (int)PriceConditionValue.LMT, 10, 90).getTransID(), bse = Buy("BSE", (int)PriceConditionValue.LMT, 10, 90).getTransID();
+            ConditionalCancelOrderRequestDTO req = OMSDTOFactory.getInstance().getConditionalCancelOrderDTO();
+            req.getDTOHeader().setSessionKey(sessionKey);
+            req.getDTOHeader().setLoginID("TRADER1");
+            req.setEnteringUserCode("TRADER1");
+            req.setOrderingUserCode("TRADER1");
+            req.setVenueCode("NSE");
+            req.setInstrumentConditions(1);
+            req.setOrderConditions(1);
+
+            Assert.Equal(0, services.placeConditionalCancelOrders(req).getDTOHeader().getErrorCode());
+
+            OrderBookRequest book = OMSDTOFactory.getInstance().getOrderBookRequest();
+            book.setEnteringUserCode("TRADER1");
+            DataTable rows = Report(book, services.getOrderBook, "Result");
+            Assert.Equal(new object[] { "7", "3" }, new[] { nse, bse }.Select(t => rows.Rows.Cast<DataRow>().Single(r => (string)r["TransID"] == t.ToString())["Status"]));
+        }
+
+        // Issue 33: the IOB's request (OneTouchOrders.ReceiveOTOrder) lists the clients' pending one-touch orders of
+        // oms_onetouch.txt, and its Accept (SendAcceptOTOrder) confirms one, which executes at the last price.
+        [Fact]
+        public void IobListsTheClientsOneTouchOrdersAndAcceptExecutesOne()
+        {
+            Login("OTDEALER1", "demo123");
+            OmsMessagesReguest req = new OmsMessagesReguest();
+            req.setUserCode("OTDEALER1");
+            req.setOneTouchOrder(1);
+            req.getDTOHeader().setSessionKey(sessionKey);
+            OrderStatusDTO[] pending = ((ReportResponse)services.getOMSMessages(req)).getDtoArray().Cast<OrderStatusDTO>().ToArray();
+            Assert.Equal(new[] { "CLIENT2:RELIANCE", "CLIENT2:INFY" }, pending.Select(s => s.getOrderingUserCode() + ":" + s.getSecurityCode()));
+            OneTouchRequestDTO accept = OMSDTOFactory.getInstance().getOneTouchRequestDTO();
+            accept.getDTOHeader().setSessionKey(sessionKey);
+            accept.getDTOHeader().setLoginID("OTDEALER1");
+            accept.setTransID(pending[0].getTransID());
+            accept.setVenueCode("NSE");
+            accept.setOtReplyType((int)OtReplyTypeValue.ACCEPT);
+            accept.setUserCode("OTDEALER1");
+
+            services.placeOneTouchOrder(accept);
+
+            TradeSummaryRequest summary = OMSDTOFactory.getInstance().getTradeSummaryRequest();
+            summary.setEnteringUserCode("OTDEALER1");
+            DataTable trades = Report(summary, services.getTradeSummary, "TrdSum");
+            for (int i = 0; i < 50 && trades.Rows.Count == 0; i++, Thread.Sleep(100))
+                trades = Report(summary, services.getTradeSummary, "TrdSum");
+            Assert.Equal(new object[] { pending[0].getTransID().ToString(), "100" }, new[] { "TransID", "Price" }.Select(c => trades.Rows[0][c]));
         }
     }
 }

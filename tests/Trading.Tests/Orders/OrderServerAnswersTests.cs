@@ -162,6 +162,20 @@ namespace Trading.Tests.Orders
             Assert.Equal(new[] { "1:0:0:4", "2:6:4:0" }, rows.Rows.Cast<DataRow>().Select(r => string.Join(":", r["ProductType"], r["BoughtQty"],
                 r["CONVERTEDBUYQTY"], r["RECEIVEDBUYQTY"])).OrderBy(x => x).ToArray());
         }
+
+        // Issue 33: Convert To on a position held as FAO offers FAOINTRADAY, which the active products name by instrument.
+        [Fact]
+        public void ConvertToOffersFaoIntradayForAnFaoPosition()
+        {
+            TheProgram.Call(session.Mdi, "GetActiveProducts");
+            using (ProductConversion form = new ProductConversion(session.Mdi, (PositionForm)null))
+            {
+                form.filldata(new OrderInfo { SetGetExchange = "NSEFO", SetGetProduct_type = "FAO" }, 50, "BUY", 1);
+
+                Assert.Equal(new object[] { "FAOINTRADAY" }, TheProgram.Field<ComboBox>(form, "cmbConvertionTypes").Items.Cast<object>());
+            }
+        }
+
         // Symbolwise Holding Report (View, Todays) lists the client's net quantity of the day in the symbol.
         [Fact]
         public void SymbolwiseHoldingListsTheDaysNetQuantity()

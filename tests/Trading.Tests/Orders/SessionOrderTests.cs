@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using OMSMessagingAPI.Messages.Order.Response;
+using OMSMessagingAPI.Util;
 using Trading;
 using Xunit;
 
@@ -73,6 +75,23 @@ namespace Trading.Tests.Orders
 
             Assert.Equal(new[] { "35008:1:4", "35009:2:4" },
                 session.Store.Orders.Skip(before).Select(o => o.S("VenueScripCode") + ":" + o.I("BuySell") + ":" + o.Status));
+        }
+
+        // Issue 33: the open Order Status takes a spread leg's row from its pushed status (UpdateMessageArea, which reads a
+        // spread's price from its SpreadPrice), so the row shows the price before the book is reloaded.
+        [Fact]
+        public void SpreadRowOfTheOpenOrderStatusShowsItsPrice()
+        {
+            session.Mdi.setSpreadOrderWindow(true, ProgramSession.Row("NSEFO", "35101"));
+            Find<TextBox>(session.Mdi.OrderfrmNCDEXSpread, "txtPriceLeg1").Text = "10";
+            int before = session.Store.Orders.Count;
+            session.Mdi.OrderfrmNCDEXSpread.SubmitOrder();
+            long transID = session.Store.Orders[before].TransID;
+            OrderStatusDTO pushed = session.Store.Pushed["TRADER1"].Select(b => (OrderStatusDTO)MessageTransformerHelper.decode(b)).First(s => s.getTransID() == transID);
+
+            new UpdateMessageArea().UpdateMessageToMessageArea(pushed, session.Mdi);
+
+            Assert.Equal(10.0, (double)MdiTrading.frmOrderStatus.GetOrderBookInfo()[transID + "1"].SetGetPrice);
         }
     }
 }

@@ -135,5 +135,31 @@ namespace Trading.Tests.Start
             ((Button)lockScreen.Controls.Find("btnUnlock", true)[0]).PerformClick();
             Assert.True(lockScreen.IsDisposed);
         }
+
+        // Issue 33: a transaction password change (RequestType 2) checks and changes that password alone; the users file
+        // keeps the login password.
+        [Fact]
+        public void TransactionPasswordChangeLeavesTheLoginPassword()
+        {
+            Enter("TRADER1", "demo123");
+            ChangePassword change = new ChangePassword(true, mdi);
+
+            Assert.Null(change.Change("demo123", "trade456", "trade456", true));
+
+            Assert.Equal("Old password does not match", change.Change("demo123", "other789", "other789", true));
+            Assert.Equal(OmsServer.Store.Hash("demo123"), new OmsServer.Store(data).Users["TRADER1"].Password);
+        }
+
+        // Issue 33: the login reply names the order server's version (oms_settings.txt), so a company setting
+        // CHECKFORUPDATES of 2 asks for the update at login.
+        [Fact]
+        public void LoginAsksForTheUpdateTheServersVersionOffers()
+        {
+            form.SetInitalCheckForUpdateStatus("2");
+
+            Enter("TRADER1", "demo123");
+
+            Assert.Equal(2, mdi.m_CheckUpdate);
+        }
     }
 }
