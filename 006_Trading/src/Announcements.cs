@@ -446,7 +446,11 @@ namespace Trading
                 // Exchange-level message types come from GetExchangeMessages. Type "0" with venue
                 // ALL and no user comes from GetAllMessage, and everything else from
                 // GetMessagelog.
-                if (filterClass.SetGetMessageType == "Admin-Message" || filterClass.SetGetMessageType == "Other Messages" || filterClass.SetGetMessageType == "ExchangeMessage" || filterClass.SetGetMessageType == "MktPointer-Comm" || filterClass.SetGetMessageType == "MktPointer-Cash" || filterClass.SetGetMessageType == "Square-Off-Margin" || filterClass.SetGetMessageType == "Square-Off-Margin" || filterClass.SetGetMessageType == "Call-Margin")
+                if (!MdiTrading.m_bEnableBooster)
+                {
+                    // The booster is off: there is no store to read, and the list stays empty.
+                }
+                else if (filterClass.SetGetMessageType == "Admin-Message" || filterClass.SetGetMessageType == "Other Messages" || filterClass.SetGetMessageType == "ExchangeMessage" || filterClass.SetGetMessageType == "MktPointer-Comm" || filterClass.SetGetMessageType == "MktPointer-Cash" || filterClass.SetGetMessageType == "Square-Off-Margin" || filterClass.SetGetMessageType == "Square-Off-Margin" || filterClass.SetGetMessageType == "Call-Margin")
                 {
                     dtAnnoucement = MdiTrading.m_FlipBooster.messages.GetExchangeMessages(filterClass);
                 }

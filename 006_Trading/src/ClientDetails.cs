@@ -311,6 +311,9 @@ namespace Trading
         /// Checking MDB database for Clients.
         public void GetClientFrmDB()
         {
+            // With the local cache off there is none to read: the order server's list stays.
+            if (!MdiTrading.m_bEnableBooster)
+                return;
             try
             {
                 lobjDTOFactory = OMSMessagingAPI.Messages.OMSDTOFactory.getInstance();

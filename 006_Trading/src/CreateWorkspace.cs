@@ -1613,9 +1613,9 @@ namespace Trading
         public void SetWatches()
         {
             m_WorkspaceDetails = new ArrayList();
-            // In docking (STYLE_CASCADE) mode the components panel is skipped, so Watch is always
-            // added and a cascade workspace never ends up empty.
-            if (chkMarket.Checked || (m_wrkSpcStyle == WorkSpaceStyle.STYLE_CASCADE))
+            // In docking (STYLE_CASCADE) mode and for a Mutual Fund workspace the components panel
+            // is skipped, so Watch is always added and such a workspace never ends up empty.
+            if (chkMarket.Checked || (m_wrkSpcStyle == WorkSpaceStyle.STYLE_CASCADE) || rdbtnMFWsp.Checked)
             {
                 m_WorkspaceDetails.Add("Watch");
             }

@@ -82,7 +82,8 @@ namespace Trading
             if (strExchange == "MCX" || strExchange == "NCDEX" || strExchange == "NMCE" || strExchange == "DGCX")
                 m_Products = new string[] { "COMMODITY", "COMMINTRADAY" };
             else if (b_Derivative)
-                m_Products = new string[] { "FAO", "FAOINTRADAY" };
+                // Order > Multileg Order opens the MCXSXFO window for a spread (SPREAD, sent with its legs).
+                m_Products = strExchange == "MCXSXFO" ? new string[] { "FAO", "FAOINTRADAY", "SPREAD" } : new string[] { "FAO", "FAOINTRADAY" };
             else if (strExchange == "NSEMF")
                 m_Products = new string[] { "CASH" };
             else
@@ -443,6 +444,10 @@ namespace Trading
                     if (retValue == 0 || retValue == 2935)
                         btnClose_Click(null, null);
                 }
+                else if (cmbProduct.SelectedValue.ToString() == "SPREAD")
+                {
+                    retValue = m_Order.SendMultilegOrder(SpreadLegs(m_OrdInfo), cmbTimeCond.Text, m_OrdInfo.SetGetLookup_symbol);
+                }
                 else
                 {
                     retValue = m_Order.SendNewOrder(m_OrdInfo);
@@ -576,6 +581,27 @@ namespace Trading
                 newOrdInfo.SetGetSeries = sym.strSeries;
             }
             return true;
+        }
+
+        // The legs of a spread contract, from its Remarks (Y|scrip1|expiry1|scrip2|expiry2): the first on the order's
+        // side, the second on the other, both at the spread price, as the spread windows send them (SpreadOrderNCDEX).
+        private List<OrderInfo> SpreadLegs(OrderInfo a_OrdInfo)
+        {
+            string[] legs = a_ExgHelper.GetIocData(a_OrdInfo.SetGetLookup_symbol);
+            OrderInfo second = new OrderInfo();
+            ValidateOrder(second);
+            second.SetGetBuy_sell = rdbtnBuy.Checked ? "SELL" : "BUY";
+            List<OrderInfo> lst = new List<OrderInfo> { a_OrdInfo, second };
+            for (int i = 0; i < lst.Count; i++)
+            {
+                lst[i].SetGetLegNo = i + 1;
+                lst[i].SetGetLookup_symbol = lst[i].SetGetScripCode = legs[2 * i + 1];
+                lst[i].SetGetExpDate = DateTime.ParseExact(legs[2 * i + 2], "ddMMMyy", CultureInfo.InvariantCulture);
+                lst[i].SetGetOrderSubType = (int)FieldType.OrderSubTypeValue.SPREAD;
+                lst[i].SetGetLogin_id = MdiTrading.UserDetails.m_UserCode;
+                lst[i].SetGetChannel = MdiTrading.ChannelID;
+            }
+            return lst;
         }
 
         protected virtual DialogResult ShowMessage(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)

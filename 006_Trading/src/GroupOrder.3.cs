@@ -275,7 +275,8 @@ namespace Trading
             {
                 fgcGroupClients.Rows = 1;
                 chkCheckAll.Checked = false;
-                dtClientOrderDetails = MdiTrading.m_FlipBooster.grouporder.GetClientDetails(GroupId);
+                if (MdiTrading.m_bEnableBooster)
+                    dtClientOrderDetails = MdiTrading.m_FlipBooster.grouporder.GetClientDetails(GroupId);
                 if (dtClientOrderDetails.Rows.Count > 0)
                 {
                     SetGroupClients(dtClientOrderDetails, GroupId);

@@ -449,7 +449,8 @@ namespace Trading
             DataTable m_GroupNames = new DataTable();
             try
             {                
-                m_GroupNames = MdiTrading.m_FlipBooster.grouporder.GetGroupDetails(MdiTrading.UserDetails.m_UserCode.ToString());
+                if (MdiTrading.m_bEnableBooster)
+                    m_GroupNames = MdiTrading.m_FlipBooster.grouporder.GetGroupDetails(MdiTrading.UserDetails.m_UserCode.ToString());
 
                 if (m_GroupNames != null)
                 {

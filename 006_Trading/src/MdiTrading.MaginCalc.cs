@@ -24,13 +24,14 @@ namespace Trading
         {
             if (!m_bEnableBooster || b_IsEodChange || b_NewUser)
             {
-                if (b_IsEodChange)
+                if (m_bEnableBooster && b_IsEodChange)
                 {
                     // On an end-of-day change the stored unique id is removed before a new one is
                     // read, so the next line picks up a fresh id.
                     m_FlipBooster.DeleteUnqueId();
                 }
-                CommonModule.UniqueId = m_FlipBooster.GetUnqueId();
+                if (m_bEnableBooster)
+                    CommonModule.UniqueId = m_FlipBooster.GetUnqueId();
                 // The inner test repeats the outer conditions, so the only case reaching the else
                 // branch is an enabled store with existing user details and no day change or new
                 // user: the cached rows are reused and no request is sent.
@@ -40,7 +41,8 @@ namespace Trading
                     ClientDetailsUpdated = false;
                     // Stored user details are cleared before the request, so if the request fails
                     // the store stays empty rather than holding the previous day's rows.
-                    m_FlipBooster.DeleteUSERDELAILS();
+                    if (m_bEnableBooster)
+                        m_FlipBooster.DeleteUSERDELAILS();
                     OMSGeneralReportRequestDTO oMSGeneralReportRequestDTO = OMSDTOFactory.getInstance().oMSGeneralReportRequestDTO();
                     oMSGeneralReportRequestDTO.getDTOHeader().setSessionKey(OmsSesssionKey);
                     oMSGeneralReportRequestDTO.setMethodName(45);
@@ -63,7 +65,8 @@ namespace Trading
                             if (m_Dataset.Tables.Count >= 2)
                             {
                                 dt = m_Dataset.Tables[1];
-                                m_FlipBooster.UpdateUserDetailsFromMsgLog(WriteToFile(dt));
+                                if (m_bEnableBooster)
+                                    m_FlipBooster.UpdateUserDetailsFromMsgLog(WriteToFile(dt));
                             }
                         }
                         else

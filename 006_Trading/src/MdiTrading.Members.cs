@@ -61,7 +61,8 @@ namespace Trading
         }
 
         // Settings read at login and start.
-        public static string strThemes = "";
+        // The colour scheme ApplyThemes offers first, whose tool strip image the windows' designers set.
+        public static string strThemes = "Default";
         public static string strImage = "";
         public static string strBackColorAlternate = "";
         public static string DefaultExchange = "";

@@ -336,9 +336,9 @@ namespace Trading
 
                     }
                 }
-                // strTheme is written back to the global even when no ThemeName was found, so the
-                // caller's starting value becomes the active theme.
-                MdiTrading.strThemes = strTheme;
+                // A layout that names no theme keeps the one in force.
+                if (!string.IsNullOrEmpty(strTheme))
+                    MdiTrading.strThemes = strTheme;
 
                 argNodes = m_xmlDoc.SelectNodes("/FormInformation/Form");
                 if (argNodes != null && !(argNodes.Count == 0))

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace Trading
 {
     /// <summary>
-    /// Tools / Shortcut keys: which order window Buy (F1) and Sell (F2) open (SaveAndRestore3's
+    /// Tools / Shortcut keys: which order window Buy (Num +) and Sell (Num -) open (SaveAndRestore3's
     /// isOrdFrmShrtCut entry, read by OnMnu_Buy/OnMnu_Sell), and the user's saved menu shortcut keys
     /// (config\ShortcutKeys&lt;user&gt;.txt, one "menu item name=keys" a line).
     /// </summary>

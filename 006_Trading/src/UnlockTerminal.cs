@@ -35,11 +35,30 @@ namespace Trading
             }
         }
 
+        // As File > Exit once this dialog is down (a window under a dialog does not close): the main window asks
+        // before the program ends; cancelled there, the lock comes back.
         private void btnExit_Click(object sender, EventArgs e)
         {
-            bUnlocked = true;
-            Close();
-            Application.Exit();
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form is MdiTrading)
+                {
+                    EventHandler exit = null;
+                    exit = delegate
+                    {
+                        if (Modal)
+                            return;
+                        Application.Idle -= exit;
+                        form.Close();
+                        if (!form.IsDisposed)
+                            ShowDialog();
+                    };
+                    Application.Idle += exit;
+                    bUnlocked = true;
+                    Close();
+                    return;
+                }
+            }
         }
 
         /// <summary>The dialog closes only through Unlock or Exit; it is reused for the next lock.</summary>

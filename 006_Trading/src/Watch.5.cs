@@ -652,11 +652,13 @@ namespace Trading
                         // =FLIP|ABC!'7'.
                         strcopied += "=FLIP|" + r.p_RIC + "!'" + c.Name + "'" + "\t";
                     }
-                    else if (c.Name.Equals("symbolMarketAll"))
+                    else if (c.Visible && c.Name.Equals("symbolMarketAll"))
                     {
-                        // The symbol column is written as two cells, name then exchange, whether
-                        // or not it is visible.
-                        strcopied += r.p_strName + "\t" + r.p_Exchange + "\t";
+                        strcopied += r.p_strName + "\t";
+                    }
+                    else if (c.Visible && c.Name.Equals("Exchange"))
+                    {
+                        strcopied += r.p_Exchange + "\t";
                     }
                     else if (c.Visible && c.Name.Equals("instType"))
                     {
