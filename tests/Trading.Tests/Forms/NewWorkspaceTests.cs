@@ -72,5 +72,42 @@ namespace Trading.Tests.Forms
                 Assert.Equal(new[] { "RELIANCE", "TCS" }, dialog.m_CWspCiRecordList.Select(r => r.p_strName));
             }
         }
+
+        // Issue 35: a Mutual Fund workspace of the Splitter style (the wizard skips its windows page) gets its watch.
+        [Fact]
+        public void MutualFundSplitterWorkspaceHasItsWatch()
+        {
+            System.Windows.Forms.Timer steps = new System.Windows.Forms.Timer { Interval = 200 };
+            steps.Tick += (s, e) =>
+            {
+                foreach (CreateWorkspace wizard in Application.OpenForms.OfType<CreateWorkspace>().ToArray())
+                {
+                    Find<RadioButton>(wizard, "rdbtnMFWsp").Checked = true;
+                    Find<RadioButton>(wizard, "rdbSplitter").Checked = true;
+                    Find<TextBox>(wizard, "txtWorkspaceName").Text = "MFSplit";
+                    wizard.ButtonNextClick();
+                }
+            };
+            steps.Start();
+            session.Mdi.CreateCustomWorkspace();
+            steps.Dispose();
+
+            Workspace mf = session.Mdi.m_Workspaces["MFSplit"];
+            Assert.True(mf.m_bCustomMF);
+            Assert.NotNull(mf.GetWatch());
+        }
+
+        // Issue 35: the windows a new user's workspace opens (Order Status, its saved layouts naming no theme) leave the theme
+        // in force one of the schemes that ApplyThemes looks up.
+        [Fact]
+        public void NewUsersWindowsLeaveAThemeApplyThemesFinds()
+        {
+            if (MdiTrading.DicTeamsettings.Count == 0)
+                new ThemesSettings().LoadThemessettings();
+            using (OrderStatus book = new OrderStatus(session.Mdi))
+                book.OrderStatus_Load(null, EventArgs.Empty);
+
+            Assert.Contains(MdiTrading.strThemes, MdiTrading.DicTeamsettings.Keys);
+        }
     }
 }

@@ -41,6 +41,14 @@ namespace Trading.Tests.MiscMenus
             Assert.Empty(boxes);
         }
 
+        // Issue 35: Tools / Shortcut Key Setup names the keys the main window binds to Buy and Sell, the numeric pad's + and -.
+        [Fact]
+        public void ShortcutKeySetupNamesTheBuyAndSellKeys()
+        {
+            using (ShortcutKeySetUp setup = new ShortcutKeySetUp(TheProgram.Mdi))
+                Assert.StartsWith("Buy (Num +) / Sell (Num -)", setup.Controls.Find("chkShortcut", true)[0].Text);
+        }
+
         // Tools / Chat: the chat window opens for the user; the chat's close request closes it again.
         [Fact]
         public void ChatOpensTheUsersChatWindow()

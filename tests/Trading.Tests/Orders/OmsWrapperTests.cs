@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -246,6 +247,40 @@ namespace Trading.Tests.Orders
             OmsServer.Order order = Send(info, OmsServer.Server.EXE);
 
             Assert.Equal(new[] { "RELIANCE", "2", "2" }, new[] { "SecurityCode", "Qty", "BuySell" }.Select(order.S));
+        }
+
+        // Issue 35: a click on a Panic SquareOff row's tick box ticks it, as the square-off reads the ticks.
+        [Fact]
+        public void PanicSquareOffRowIsTickedByAClickOnItsBox()
+        {
+            using (PanicSquareoff panic = new PanicSquareoff(session.Mdi))
+            {
+                C1FlexGridClassic grid = panic.fgcOrderStatus;
+                grid.AddItem("BSE\t500209\tINFY");
+                int check = grid.ColumnCollection.IndexOf("check");
+                Assert.Equal(C1.Win.C1FlexGrid.CheckEnum.Unchecked, grid.GetCellCheck(1, check));
+                System.Drawing.Rectangle box = grid.GetCellRect(1, check);
+
+                Forms.TheProgram.Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, box.X + 4, box.Y + 4, 0));
+
+                Assert.Equal(C1.Win.C1FlexGrid.CheckEnum.Checked, grid.GetCellCheck(1, check));
+            }
+        }
+
+        // Issue 35: the client list of a login (LoadClientDetails) with the local cache off reads no cache.
+        [Fact]
+        public void ClientListWithTheCacheOffLogsNoCacheError()
+        {
+            string file = Forms.TheProgram.Field<string>(MdiTrading.pLogger, "logfile");
+            long start = File.Exists(file) ? new FileInfo(file).Length : 0;
+
+            session.Mdi.LoadClientDetails();
+
+            using (StreamReader log = new StreamReader(new FileStream(file, FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                log.BaseStream.Seek(start, SeekOrigin.Begin);
+                Assert.DoesNotContain("Local DB", log.ReadToEnd());
+            }
         }
     }
 }

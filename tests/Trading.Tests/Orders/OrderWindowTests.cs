@@ -281,5 +281,28 @@ namespace Trading.Tests.Orders
             Assert.Equal(new DateTime(2026, 12, 31), Convert.ToDateTime(order.Fields["ExpirationDate"]).Date);
             Assert.Equal((int)OMSMessagingAPI.Messages.FieldType.SegmentValue.FO, order.I("Segment"));
         }
+
+        // Issue 35: Portfolio's Sqr Off on an intraday position (its net quantity written as the portfolio writes it) opens
+        // the square-off order: the exchange's window selling the quantity held.
+        [Fact]
+        public void PortfolioSqrOffOpensTheSquareOffOrderOfTheRow()
+        {
+            using (PositionFormOld portfolio = new PositionFormOld(session.Mdi))
+            {
+                C1.Win.C1FlexGrid.Classic.C1FlexGridClassic grid = portfolio.fgcIntradayPosition;
+                grid.Rows = 2;
+                foreach (string[] cell in new[] { new[] { "VenueCode", "NSE" }, new[] { "VenueScripCode", "2885" }, new[] { "ProductType", "INTRADAY" }, new[] { "10", "2450.50" } })
+                    grid.SetData(1, cell[0], cell[1]);
+                grid.SetData(1, grid.ColumnCollection.IndexOf("NetPos"), 10m.ToString("0"));
+                grid.Select(1, 0);
+
+                portfolio.setSqrOff(grid);
+
+                ExchangeOrderForm form = session.Mdi.OrderfrmNSE;
+                Assert.True(form.Visible);
+                Assert.True(Find<RadioButton>(form, "rdbtnSell").Checked);
+                Assert.Equal(new[] { "RELIANCE", "10" }, new[] { Find<ComboBox>(form, "cmbSymbol").Text, Find<TextBox>(form, "txtQty").Text });
+            }
+        }
     }
 }

@@ -74,5 +74,31 @@ namespace Trading.Tests.Orders
             Assert.Equal(new[] { "35008:1:4", "35009:2:4" },
                 session.Store.Orders.Skip(before).Select(o => o.S("VenueScripCode") + ":" + o.I("BuySell") + ":" + o.Status));
         }
+
+        // Issue 35: Order > Multileg Order opens the MCXSXFO window with the product SPREAD; on the spread contract its legs go
+        // out together as a spread of that product (1001), bought and sold together at the spread price.
+        [Fact]
+        public void MultilegOrderSendsTheLegsOfTheMcxsxfoSpreadContract()
+        {
+            OmsServer.User user = session.Store.Users["TRADER1"];
+            string venues = user.Venues;
+            user.Venues += "|MCXSXFO";
+            try
+            {
+                ExchangeOrderForm form = new OrderMCXSXFO(session.Mdi);
+                form.FillOrder(true, "SPREAD", ProgramSession.Row("MCXSXFO", "13101"), null, "50", "80");
+                Find<TextBox>(form, "txtTranPwd").Text = "demo123";
+                int before = session.Store.Orders.Count;
+
+                form.SubmitOrder();
+
+                Assert.Equal(new[] { "13001:1:1001:21:4", "13005:2:1001:21:4" }, session.Store.Orders.Skip(before)
+                    .Select(o => o.S("VenueScripCode") + ":" + o.I("BuySell") + ":" + o.I("ProductType") + ":" + o.I("OrderSubType") + ":" + o.Status));
+            }
+            finally
+            {
+                user.Venues = venues;
+            }
+        }
     }
 }

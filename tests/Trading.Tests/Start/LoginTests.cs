@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -134,6 +135,48 @@ namespace Trading.Tests.Start
             lockScreen.txtPassword.Text = "newpass1";
             ((Button)lockScreen.Controls.Find("btnUnlock", true)[0]).PerformClick();
             Assert.True(lockScreen.IsDisposed);
+        }
+
+        // Issue 35: Exit on the lock screen leaves the program to the main window's exit question (answered No here, where it
+        // is asked); while the program goes on, the lock comes back and stays until the password is given.
+        [Fact]
+        public void LockScreenStaysWhenTheExitIsCancelled()
+        {
+            Enter("TRADER1", "demo123");
+            Assert.NotEqual(IntPtr.Zero, mdi.Handle);
+            UnlockTerminal lockScreen = new UnlockTerminal();
+            List<string> steps = new List<string>();
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                // The last button of the question is No (or Cancel), never Yes, which would end the test host.
+                Form question = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && !(f is UnlockTerminal));
+                if (question != null)
+                {
+                    steps.Add("asked");
+                    question.Controls.OfType<Button>().Last().PerformClick();
+                }
+                else if (lockScreen.Visible && steps.Count == 0)
+                {
+                    steps.Add("exit");
+                    ((Button)lockScreen.Controls.Find("btnExit", true)[0]).PerformClick();
+                }
+                else if (lockScreen.Visible && !steps.Contains("locked"))
+                {
+                    steps.Add("locked");
+                    lockScreen.txtPassword.Text = "demo123";
+                    ((Button)lockScreen.Controls.Find("btnUnlock", true)[0]).PerformClick();
+                }
+            };
+            timer.Start();
+            lockScreen.ShowDialog();
+            // The main loop goes idle once the lock's dialog is down.
+            Application.RaiseIdle(EventArgs.Empty);
+            timer.Dispose();
+
+            Assert.Equal("exit", steps.First());
+            Assert.Equal("locked", steps.Last());
+            Assert.False(lockScreen.Visible);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -30,6 +31,20 @@ namespace Trading.Tests.WatchMenu
         }
 
         private static void Click(Watch watch, string handler) => TheProgram.Call(watch, handler, null, EventArgs.Empty);
+
+        // Issue 35: Edit > Copy (FlexToClip) writes each row's values under the header's captions: exchange, then symbol.
+        [Fact]
+        public void CopyWritesEachValueUnderItsCaption()
+        {
+            using (Watch watch = NewWatch(MdiTrading.m_ActiveWorkSpc, "NSE", "2885"))
+            {
+                watch.FlexToClip();
+
+                string[] lines = Clipboard.GetText().Split('\n');
+                Assert.Equal(new[] { "Exchange", "Symbol", "Series" }, lines[0].Split('\t').Take(3));
+                Assert.Equal(new[] { "NSE", "RELIANCE" }, lines[1].Split('\t').Take(2));
+            }
+        }
 
         // Chart opens the chart window on the row's contract, a future too (its underlying read from the symbol list).
         [Fact]
