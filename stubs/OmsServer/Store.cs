@@ -35,7 +35,7 @@ namespace OmsServer
         private static DateTime Date(string s) => DateTime.ParseExact(s.Trim(), "yyyy-MM-dd", CultureInfo.InvariantCulture);
 
         public override string ToString() => string.Join(",", ID, Password, RoleName, RoleID, DealerType, Venues, Accounts, Clients,
-            Expiry.ToString("yyyy-MM-dd"), UserName, DateOfBirth.ToString("yyyy-MM-dd"), Region, TransPassword == Password ? "" : TransPassword);
+            Expiry.ToString("yyyy-MM-dd"), UserName, DateOfBirth.ToString("yyyy-MM-dd"), Region) + (TransPassword == Password ? "" : "," + TransPassword);
     }
 
     /// <summary>An order: the fields of its last new/modify request, keyed by field name, and its state.</summary>

@@ -148,6 +148,9 @@ namespace Trading.Tests.Start
 
             Assert.Equal("Old password does not match", change.Change("demo123", "other789", "other789", true));
             Assert.Equal(OmsServer.Store.Hash("demo123"), new OmsServer.Store(data).Users["TRADER1"].Password);
+            // The other users' lines are written back as read: no transaction password where it is the login password.
+            Func<string, string[]> others = file => File.ReadAllLines(file).Where(l => l.Trim() != "" && !l.StartsWith("TRADER1,")).ToArray();
+            Assert.Equal(others(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "oms_users.txt")), others(Path.Combine(data, "oms_users.txt")));
         }
 
         // Issue 33: the login reply names the order server's version (oms_settings.txt), so a company setting
