@@ -102,7 +102,7 @@ namespace OmsServer
         /// <summary>
         /// SPFLIP_GET_BHAVCOPYDATA: the day's prices of the venue's symbol-list contracts from the market data server (blank
         /// where it has none; CLOSE is the last price so far), the previous close from the symbol list when the server does
-        /// not give it.
+        /// not give it. TOTTRDVAL is in rupees, as a bhav copy gives it (the server's field 19 is in lakhs).
         /// </summary>
         private static DataTable BhavCopy(Store store, string venue, Func<string, Dictionary<int, double>> day) =>
             Table("Result", store.Contracts.Where(c => c["VENUECODE"].Equals(venue, StringComparison.OrdinalIgnoreCase)).Select(c =>
@@ -114,7 +114,8 @@ namespace OmsServer
                     { "SYMBOL", c["SecurityCode"] }, { "SERIES", c["Series"] }, { "INSTRUMENT", c["InstrumentType"] }, { "EXPIRY", c["ExpirationDate"] },
                     { "STRIKE", c["StrikePrice"] }, { "OPTIONTYPE", c["OptionType"] }, { "OPEN", f(15) }, { "HIGH", f(13) }, { "LOW", f(14) },
                     { "CLOSE", f(10) }, { "PREVCLOSE", d.TryGetValue(21, out double p) ? p : Number(c["ClosingRate"]) },
-                    { "TOTTRDQTY", f(17) }, { "TOTTRDVAL", f(19) }, { "TIMESTAMP", DateTime.Today.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture).ToUpperInvariant() },
+                    { "TOTTRDQTY", f(17) }, { "TOTTRDVAL", d.TryGetValue(19, out double v) ? (object)Math.Round(v * 100000, 2) : "" },
+                    { "TIMESTAMP", DateTime.Today.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture).ToUpperInvariant() },
                 };
             }), "SYMBOL");
 

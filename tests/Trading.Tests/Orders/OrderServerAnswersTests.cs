@@ -216,7 +216,7 @@ namespace Trading.Tests.Orders
             }
         }
 
-        // Bhav Copy lists the venue's contracts with their day's prices.
+        // Bhav Copy lists the venue's contracts with their day's prices and turnover (TOTTRDVAL, in rupees as a bhav copy gives it).
         [Fact]
         public void BhavCopyListsTheVenuesContractsWithTheirPrices()
         {
@@ -226,6 +226,7 @@ namespace Trading.Tests.Orders
                 DataTable prices = (DataTable)form.fgcBhavcopy.DataSource;
                 Assert.Equal(session.Store.Contracts.Where(c => c["VENUECODE"] == "NSE").Select(c => c["SecurityCode"]), Column(prices, "SYMBOL"));
                 Assert.All(Column(prices, "CLOSE"), p => Assert.Equal("100", p));
+                Assert.All(Column(prices, "TOTTRDVAL"), v => Assert.Equal("150000", v)); // in rupees, from field 19 in lakhs
             }
         }
 

@@ -127,7 +127,7 @@ namespace Trading.Tests.Orders
                             while ((line = r.ReadLine()) != null)
                             {
                                 if (line.StartsWith("LOGIN")) w.WriteLine("LOGIN 0 M1");
-                                else if (line.StartsWith("SUB ")) w.WriteLine("UPD " + line.Substring(4) + " 76=" + line.Substring(4) + "|10=100");
+                                else if (line.StartsWith("SUB ")) w.WriteLine("UPD " + line.Substring(4) + " 76=" + line.Substring(4) + "|10=100|19=1.5");
                             }
                         }
                         catch (Exception) { }
