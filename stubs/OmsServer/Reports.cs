@@ -391,6 +391,7 @@ namespace OmsServer
             Dictionary<string, object> r = new Dictionary<string, object>(o.Log.LastOrDefault() ?? OrderRow(o, null));
             r["RequestTime"] = Time(o.Time);
             r["OrderType"] = o.I("OrderType");
+            if (!(o.Fields.TryGetValue("ExpirationDate", out object e) && e is DateTime d && d != DateTime.MinValue)) r["ExpirationDate"] = ""; // shown as sent: blank without expiry
             return r;
         }
 

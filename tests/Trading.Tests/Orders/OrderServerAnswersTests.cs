@@ -311,7 +311,8 @@ namespace Trading.Tests.Orders
             }
         }
 
-        // OMS Rejected Order Report lists a refused order of the symbol asked for, none of another, with the time it was sent.
+        // OMS Rejected Order Report lists a refused order of the symbol asked for, none of another, with the time it was sent
+        // (and, a cash order, no expiry).
         [Fact]
         public void RejectedOrderReportFollowsItsFiltersAndShowsTheRequestTime()
         {
@@ -334,6 +335,7 @@ namespace Trading.Tests.Orders
                     Assert.All(Enumerable.Range(1, grid.Rows - 1), r => Assert.Equal(symbol, grid.GetData(r, "SecurityCode")));
                 }
                 Assert.Equal(refused.Time.ToString("dd/MM/yyyy HH:mm:ss:fff"), grid.GetData(grid.Rows - 1, "RequestTime"));
+                Assert.Equal("", grid.GetData(grid.Rows - 1, "expDate")); // a cash order has no expiry
             }
         }
 
