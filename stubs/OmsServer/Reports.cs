@@ -302,6 +302,8 @@ namespace OmsServer
             IEnumerable<Order> orders = store.Orders.Where(o => store.Sees(u, o));
             if (proc.EndsWith("SPGETSETTINGS"))
                 yield return Table("Result", store.Settings.Select(s => new Dictionary<string, object> { { "ULTIMATEKEY", s.Key }, { "ULTIMATEPATH", s.Value } }), "ULTIMATEKEY", "ULTIMATEPATH");
+            else if (proc == "SPGETCREDITREQDETAILSFORFE")
+                yield return CreditApprovals(store, u, P);
             else if (proc == "SPGETACTIVEPRODUCTS") // 011's products, and the F&O intraday product by instrument as the program names it
                 yield return Table("Result", Enum.GetValues(typeof(ProductTypeValue)).Cast<ProductTypeValue>().Select(p => new KeyValuePair<string, int>(p.ToString(), (int)p))
                     .Concat(new[] { "FOFUTURES", "FOOPTIONS", "CDFUTURES", "CDOPTIONS" }.Select(n => new KeyValuePair<string, int>(n, (int)ProductTypeValue.FAOINTRADAY)))

@@ -1,4 +1,4 @@
-// Stand-in for the order server's surveillance and risk reports: holdings, in-the-money options, consolidated trades, bhav copy and credit requests, from its own store and the market data server.
+// Stand-in for the order server's surveillance and risk reports: holdings, in-the-money options, consolidated trades, bhav copy, credit requests and their approvals, from its own store and the market data server.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -152,6 +152,37 @@ namespace OmsServer
                 rows.Add(r);
             }
             return Table("Result", rows);
+        }
+
+        /// <summary>
+        /// SPGETCREDITREQDETAILSFORFE (frmCreditRqstaprvl's Refresh): the credit requests of a risk user's clients, entered
+        /// from p_FromDate to p_ToDate (MM/dd/yyyy), by p_EnteringUsercode and for p_OrderingUsercode ("A" any), of the
+        /// statuses of p_ReqStatus; each as its CREDIT_REQUEST push carries it (the first venue and amount, the requester's
+        /// "role|region"), with the client's ledger and type (oms_ledgers.txt).
+        /// </summary>
+        private static DataTable CreditApprovals(Store store, User u, Func<string, string> P)
+        {
+            Func<string, string, bool> eq = (name, value) => P(name) == "A" || P(name).Equals(value, StringComparison.OrdinalIgnoreCase);
+            Func<string, DateTime> day = name => DateTime.TryParseExact(P(name), "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime d) ? d : DateTime.Today;
+            return Table("Resultset1", store.CreditRequests.Where(r => u.RoleID == 15 && u.ClientList.Contains(r.Client, StringComparer.OrdinalIgnoreCase)
+                    && eq("p_EnteringUsercode", r.User) && eq("p_OrderingUsercode", r.Client) && r.Time.Date >= day("p_FromDate") && r.Time.Date <= day("p_ToDate")
+                    && P("p_ReqStatus").Split(',').Contains(r.Status.ToString())).Select(r => Approval(store, u, r)),
+                Approval(store, u, new CreditRequest { Amounts = "" }).Keys.ToArray());
+        }
+
+        // A credit request's row of the approval screen (frmCreditRqstaprvl.fillgrid); what the store does not keep is blank.
+        private static Dictionary<string, object> Approval(Store store, User u, CreditRequest r)
+        {
+            string[] first = r.Amounts.Split('|')[0].Split(','), ledger = store.Ledgers.FirstOrDefault(l => l[0].Equals(r.Client, StringComparison.OrdinalIgnoreCase)) ?? new string[4];
+            return new Dictionary<string, object>
+            {
+                { "status", r.Status }, { "region", (store.Users.TryGetValue(r.User ?? "", out User x) ? x.RoleID : 0) + "|" + r.Region }, { "orderingusercode", r.Client },
+                { "enteringusercode", r.User }, { "reqamount", Number(first.ElementAtOrDefault(1)) }, { "REQTIME", Time(r.Time) }, { "requesterremarks", r.Remarks },
+                { "approvedusercode", "" }, { "INTERMIDIATEPPPROVALTIME", "" }, { "intermediateapproverremarks", "" }, { "approvalauthority", "" }, { "approver", u.ID },
+                { "productname", first[0] }, { "clienttype", ledger[2] }, { "uncoveredloss", "" }, { "coveredloss", "" }, { "approvedamount", "" },
+                { "requestserialno", r.ID }, { "ReqId", r.ID }, { "ledger", ledger[1] }, { "marginviolationpct", "" }, { "pendingcheque", "" }, { "checkbounce", "" },
+                { "holdingvalue", "" }, { "locationid", r.Location }, { "productwiseflag", first[0] },
+            };
         }
     }
 }

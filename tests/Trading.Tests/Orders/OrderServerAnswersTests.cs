@@ -264,7 +264,8 @@ namespace Trading.Tests.Orders
         }
 
         // Manage Funds > Credit request: sent with the region of the login, kept and listed by the credit report, waiting for
-        // the client's risk user (RISK1); pushed to RISK1, whose approval screen shows it, and its approval there is listed.
+        // the client's risk user (RISK1); pushed to RISK1, whose approval screen shows it, and its approval there is listed
+        // there (Refresh) and in the requester's list.
         [Fact]
         public void CreditRequestIsKeptAndListed()
         {
@@ -288,6 +289,10 @@ namespace Trading.Tests.Orders
                 approval.SetCreditReq(JMSMessageOMSDTOMapper.getInstance().getCRREQResponse(push));
                 TheProgram.Field<C1FlexGridClassic>(approval, "cgdCreditRequest").RowSel = 1;
                 As("RISK1", () => TheProgram.Call(approval, "ApproveToolStripMenuItem_Click", null, EventArgs.Empty));
+                As("RISK1", () => TheProgram.Call(approval, "cmdRefresh_Click", null, EventArgs.Empty));
+                C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(approval, "cgdCreditRequest");
+                int listed = Enumerable.Range(1, grid.Rows - 1).Single(r => grid.GetData(r, "ReqId").ToString() == sent.getReqID().ToString());
+                Assert.Equal(new[] { "8", "5000", "1", "WEST", "top-up" }, new[] { "Statusid", "ReqAmount", "Producttype", "Region", "ReqRemarks" }.Select(c => Convert.ToString(grid.GetData(listed, c))));
             }
             Assert.Equal("8", row()["STATUS"]);
             rv.Destroy();
