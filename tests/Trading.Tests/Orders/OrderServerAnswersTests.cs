@@ -216,7 +216,7 @@ namespace Trading.Tests.Orders
             }
         }
 
-        // Bhav Copy lists the venue's contracts with their day's prices.
+        // Bhav Copy lists the venue's contracts with their day's prices and turnover (TOTTRDVAL, in rupees as a bhav copy gives it).
         [Fact]
         public void BhavCopyListsTheVenuesContractsWithTheirPrices()
         {
@@ -226,6 +226,7 @@ namespace Trading.Tests.Orders
                 DataTable prices = (DataTable)form.fgcBhavcopy.DataSource;
                 Assert.Equal(session.Store.Contracts.Where(c => c["VENUECODE"] == "NSE").Select(c => c["SecurityCode"]), Column(prices, "SYMBOL"));
                 Assert.All(Column(prices, "CLOSE"), p => Assert.Equal("100", p));
+                Assert.All(Column(prices, "TOTTRDVAL"), v => Assert.Equal("150000", v)); // in rupees, from field 19 in lakhs
             }
         }
 
@@ -263,7 +264,8 @@ namespace Trading.Tests.Orders
         }
 
         // Manage Funds > Credit request: sent with the region of the login, kept and listed by the credit report, waiting for
-        // the client's risk user (RISK1); pushed to RISK1, whose approval screen shows it, and its approval there is listed.
+        // the client's risk user (RISK1); pushed to RISK1, whose approval screen shows it, and its approval there is listed
+        // there (Refresh) and in the requester's list.
         [Fact]
         public void CreditRequestIsKeptAndListed()
         {
@@ -287,6 +289,10 @@ namespace Trading.Tests.Orders
                 approval.SetCreditReq(JMSMessageOMSDTOMapper.getInstance().getCRREQResponse(push));
                 TheProgram.Field<C1FlexGridClassic>(approval, "cgdCreditRequest").RowSel = 1;
                 As("RISK1", () => TheProgram.Call(approval, "ApproveToolStripMenuItem_Click", null, EventArgs.Empty));
+                As("RISK1", () => TheProgram.Call(approval, "cmdRefresh_Click", null, EventArgs.Empty));
+                C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(approval, "cgdCreditRequest");
+                int listed = Enumerable.Range(1, grid.Rows - 1).Single(r => grid.GetData(r, "ReqId").ToString() == sent.getReqID().ToString());
+                Assert.Equal(new[] { "8", "5000", "1", "WEST", "top-up" }, new[] { "Statusid", "ReqAmount", "Producttype", "Region", "ReqRemarks" }.Select(c => Convert.ToString(grid.GetData(listed, c))));
             }
             Assert.Equal("8", row()["STATUS"]);
             rv.Destroy();
@@ -310,7 +316,8 @@ namespace Trading.Tests.Orders
             }
         }
 
-        // OMS Rejected Order Report lists a refused order of the symbol asked for, none of another, with the time it was sent.
+        // OMS Rejected Order Report lists a refused order of the symbol asked for, none of another, with the time it was sent
+        // (and, a cash order, no expiry).
         [Fact]
         public void RejectedOrderReportFollowsItsFiltersAndShowsTheRequestTime()
         {
@@ -333,6 +340,7 @@ namespace Trading.Tests.Orders
                     Assert.All(Enumerable.Range(1, grid.Rows - 1), r => Assert.Equal(symbol, grid.GetData(r, "SecurityCode")));
                 }
                 Assert.Equal(refused.Time.ToString("dd/MM/yyyy HH:mm:ss:fff"), grid.GetData(grid.Rows - 1, "RequestTime"));
+                Assert.Equal("", grid.GetData(grid.Rows - 1, "expDate")); // a cash order has no expiry
             }
         }
 
