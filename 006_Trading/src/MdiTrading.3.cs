@@ -342,6 +342,8 @@ namespace Trading
             OrderfrmOneTouch.MdiParent = this;
             OrderfrmOneTouch.MinimizeBox = false;
             OrderfrmOneTouch.MaximizeBox = false;
+            if (m_OmsListener != null)
+                m_OmsListener.RegisterOneTchOrd(OrderfrmOneTouch);
             // The one-touch window is made 30px narrower than the main window when it is created.
             // Later resizes do not change this width.
             OrderfrmOneTouch.Width = this.Width -30;

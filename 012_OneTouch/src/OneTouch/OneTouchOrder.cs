@@ -699,7 +699,9 @@ namespace OneTouch
                 string notifyfile = domain.BaseDirectory + OTsettings.NotifyFileName;
                 splayer.SoundLocation = notifyfile;
                 // SoundPlayer.Play does not block, and any failure is ignored so an alert problem
-                // never stops order processing.
+                // never stops order processing. The file is loaded first: Mono's Play loads it on
+                // a pool thread, where a missing file (no sound chosen) ends the program.
+                splayer.Load();
                 splayer.Play();
             }
             catch

@@ -93,5 +93,23 @@ namespace Trading.Tests.Orders
 
             Assert.Equal(10.0, (double)MdiTrading.frmOrderStatus.GetOrderBookInfo()[transID + "1"].SetGetPrice);
         }
+
+        // Issue 33 item 4: a one-touch order pushed to the dealer (OTO_NEW_ORDER) reaches the IOB window the order windows
+        // made (registered with the order listener), which lists it.
+        [Fact]
+        public void PushedOneTouchOrderIsListedInTheIob()
+        {
+            OrderStatusDTO pushed = new OrderStatusDTO();
+            pushed.setOrderType(21);
+            pushed.setTransID(1001);
+            pushed.setMsgSerialNo(1);
+            pushed.setSecurityCode("RELIANCE");
+            pushed.setOrderingUserCode("CLIENT2");
+
+            session.Mdi.m_OmsListener.OnMessageReceived(pushed);
+
+            Assert.Equal("RELIANCE", Find<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(session.Mdi.OrderfrmOneTouch, "fgcOneTchDealer").GetData(1, "symbol"));
+            session.Mdi.OnOneTouchOrd_Click(null, EventArgs.Empty);
+        }
     }
 }
