@@ -1582,8 +1582,9 @@ namespace Trading
             txtScripCode.Enabled = true;
             cmbSeries.Enabled = true;
             objSelectedSymbol.strSymbol = cmbBSESymbol.SelectedItem.ToString();
-            // cmbSeries must hold a selection here, because SelectedItem.ToString throws on null.
-            objSelectedSymbol.strSeries = cmbSeries.SelectedItem.ToString();
+            // The series list's text: empty with no selection, as Mono leaves it when the order book's
+            // filter writes a series the list lacks (its empty "all series").
+            objSelectedSymbol.strSeries = cmbSeries.Text;
             // The box is emptied first, so if GetScripCode throws it stays empty rather than
             // showing the previous code.
             txtScripCode.Text = "";

@@ -155,6 +155,24 @@ namespace Trading.Tests.ViewMenu
             MdiTrading.frmOrderStatus.Visible = false;
         }
 
+        // Order Status' filter takes a BSE symbol after the book wrote its filter's empty (all) series into it, which Mono's
+        // series list keeps as no selection: cmbBSESymbol_SelectedIndexChanged read that selection and threw.
+        [Fact]
+        public void OrderStatusFilterTakesABseSymbolAfterAnAllSeriesFilter()
+        {
+            session.Mdi.mnuOrderStatus_Click(null, EventArgs.Empty);
+            UserCtrlAddInstrument filter = TheProgram.Field<UserCtrlAddInstrument>(MdiTrading.frmOrderStatus, "obj");
+            OrderFilterClass book = TheProgram.Field<OrderFilterClass>(MdiTrading.frmOrderStatus, "m_OrderFilterClass");
+            book.SetGetExchange = "BSE";
+            book.SetGetSymbol = "ALL";
+            book.SetGetSeries = "";
+            TheProgram.Call(MdiTrading.frmOrderStatus, "GetFilterDetails", book);
+            filter.cmbBSESymbol.SelectedItem = "INFY";
+            filter.cmbSeries.SelectedItem = "A";
+            Assert.Equal("500209", filter.txtScripCode.Text);
+            MdiTrading.frmOrderStatus.Visible = false;
+        }
+
         // Issue 34: View > NRI Banned Scrips names every scrip the web service lists (the symbol lists hold them).
         [Fact]
         public void NriBannedScripsAreNamedFromTheSymbolLists()
