@@ -295,6 +295,10 @@ namespace Trading.Tests.Forms
         [Fact]
         public void CommentsGridEditsOnlyTheNewNote()
         {
+            // The colour schemes as the program's start loads them: the screen's Load colours its grid by the one in force.
+            MdiTrading.AppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+            if (MdiTrading.DicTeamsettings.Count == 0)
+                new ThemesSettings().LoadThemessettings();
             frmComments comments = new frmComments();
             comments.Show();
             C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(comments, "fgcComments");

@@ -340,11 +340,15 @@ namespace Trading.Tests.Orders
         [Fact]
         public void ResearchMessagesListTheTipsSent()
         {
+            // The tip is broadcast through the program's one transporter, made on the broker as the shipped settings have it.
+            string transactionIP = MdiTrading.TransactionIP;
+            MdiTrading.TransactionIP = "tcp://127.0.0.1:" + Messaging.MessageTransporterTests.Broker.Value;
             using (frmadminMessage messenger = new frmadminMessage(session.Mdi))
             {
                 TheProgram.Field<TextBox>(messenger, "textResearchMessage").Text = "Buy INFY on dips";
                 TheProgram.Call(messenger, "btnSend_Click", null, EventArgs.Empty);
             }
+            MdiTrading.TransactionIP = transactionIP;
             using (frmUserwiseAdminMessageReport report = new frmUserwiseAdminMessageReport(session.Mdi))
             {
                 C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(report, "fgcAdminMessage");

@@ -68,12 +68,13 @@ namespace Trading.Tests.Servers
             try
             {
                 SessionTests.Open(server.Port).Connect();
-                // As doLogin and GetVenue: the exchanges of Exchanges.xml, the shipped ones in use (NSE, prefix "1.", first).
+                // As doLogin and GetVenue: the exchanges of Exchanges.xml, the shipped ones in use listed anew (NSE, prefix "1.", first).
                 MdiTrading.m_ConnSettingsReader.ReadAllExchanges(ref MdiTrading.AllExglist);
                 foreach (string exg in MdiTrading.AllExglist)
                     if (!MdiTrading.AllExchanges.ContainsKey(exg))
                         MdiTrading.AllExchanges.Add(exg, new ExchangeHelper());
                 MdiTrading.m_ConnSettingsReader.ReadExchangesDetails(ref MdiTrading.AllExchanges);
+                MdiTrading.CurrentExchanges.Clear();
                 foreach (string exg in new[] { "NSE", "BSE", "NSEFO", "NSECD", "NCDEX", "NMCE", "NSEMF", "MCXSXFO" })
                     MdiTrading.CurrentExchanges[exg] = MdiTrading.AllExchanges[exg];
                 using (ExgStatusAll status = new ExgStatusAll())

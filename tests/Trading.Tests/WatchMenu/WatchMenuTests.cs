@@ -39,6 +39,8 @@ namespace Trading.Tests.WatchMenu
             using (Watch watch = NewWatch(MdiTrading.m_ActiveWorkSpc, "NSE", "2885"))
             {
                 watch.FlexToClip();
+                // Copy also turns on the DDE feed, whose server only a login registers: off again, as the DDE test leaves it.
+                MdiTrading.FlipDDEEnable = false;
 
                 string[] lines = Clipboard.GetText().Split('\n');
                 Assert.Equal(new[] { "Exchange", "Symbol", "Series" }, lines[0].Split('\t').Take(3));
