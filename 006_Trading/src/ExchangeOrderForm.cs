@@ -446,7 +446,7 @@ namespace Trading
                 }
                 else if (cmbProduct.SelectedValue.ToString() == "SPREAD")
                 {
-                    retValue = m_Order.SendMultilegOrder(SpreadLegs(m_OrdInfo), cmbTimeCond.Text, m_OrdInfo.SetGetLookup_symbol);
+                    retValue = m_Order.SendMultilegOrder(SpreadLegs(m_OrdInfo), cmbTimeCond.Text, cmbSymbol.Text);
                 }
                 else
                 {

@@ -19,7 +19,7 @@ namespace OmsServer
     {
         // Error codes of the program's config\ErrorCodes.txt.
         public const int INVALID_LOGIN = 1501, SESSION_EXPIRED = 1505, OLD_PASSWORD_WRONG = 1507, PASSWORD_REUSED = 1508,
-            BAD_QTY = 2960, BAD_PRICE = 2961, NO_VENUE = 2962, NO_ORDER = 2963, NOT_OPEN = 2964, BAD_CLIENT = 2965;
+            BAD_QTY = 2960, BAD_PRICE = 2961, NO_VENUE = 2962, NO_ORDER = 2963, NOT_OPEN = 2964, BAD_CLIENT = 2965, NO_RECORDS = 6004;
         // Order status values (011 FieldType.OrderStatusValues).
         public const int PEND = 1, CONF = 3, EXE = 4, PEXE = 5, CAN = 7, REJ = 8, SOTR = 11, SAVED = 15, OMS_REJECT = 18;
 
@@ -226,7 +226,15 @@ namespace OmsServer
                     return Reports.Encode(3, new DataSet(), 0, PendingOneTouch(u).Select(o => MessageTransformerHelper.encode(Status(o, OTO_NEW_ORDER, null, null))).ToList());
                 return Reports.Encode(3, new DataSet(), 0, (sent ?? new List<byte[]>()).Skip((int)Math.Max(0, from)).ToList());
             }
-            return Reports.Encode(format, Reports.Build(store, u, m, prices.Last, prices.Day), 0, null);
+            DataSet ds = Reports.Build(store, u, m, prices.Last, prices.Day);
+            // An order book with no order is "No records found" in the reply's header, which the program's books show in the
+            // status bar and its square-offs (PanicSquareoff.CancelOrder, frmRiskMgntSub: "NO Data") take as nothing to cancel.
+            if (I(m, "MethodName") != 1 || S(m, "GeneralReportStr") != "" || ds.Tables[0].Rows.Count > 0)
+                return Reports.Encode(format, ds, 0, null);
+            Message none = new Message();
+            none.AddField("D", new Opaque { Value = new OMSSerializer().encodeToByte(new Hashtable {
+                { dict.getFieldID("MessageType"), MessageTypes.getMessageType(MessageType.REPORT_RESPONSE) }, { dict.getFieldID("ErrorCode"), NO_RECORDS } }) }, 0);
+            return none;
         }
 
         public static object F(Hashtable m, string name) => m[dict.getFieldID(name)];

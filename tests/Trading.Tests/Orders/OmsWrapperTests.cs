@@ -249,7 +249,7 @@ namespace Trading.Tests.Orders
             Assert.Equal(new[] { "RELIANCE", "2", "2" }, new[] { "SecurityCode", "Qty", "BuySell" }.Select(order.S));
         }
 
-        // Issue 35: a click on a Panic SquareOff row's tick box ticks it, as the square-off reads the ticks.
+        // Issue 35: a click on a Panic SquareOff row's tick box ticks it, and Submit squares off the ticked position.
         [Fact]
         public void PanicSquareOffRowIsTickedByAClickOnItsBox()
         {
@@ -264,6 +264,19 @@ namespace Trading.Tests.Orders
                 Forms.TheProgram.Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, box.X + 4, box.Y + 4, 0));
 
                 Assert.Equal(C1.Win.C1FlexGrid.CheckEnum.Checked, grid.GetCellCheck(1, check));
+
+                // Submit, Yes: the ticked position is sold off, its book holding no open order of it to cancel first.
+                foreach (string[] cell in new[] { new[] { "clientID", "TRADER1" }, new[] { "product", "CASH" }, new[] { "netqty", "3" } })
+                    grid.SetData(1, cell[0], cell[1]);
+                int before = session.Store.Orders.Count;
+                System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 200 };
+                yes.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) m.DialogResult = DialogResult.Yes; };
+                yes.Start();
+                panic.panicSquareOff();
+                yes.Dispose();
+                for (int i = 0; i < 100 && session.Store.Orders.Count == before; i++)
+                    Thread.Sleep(50);
+                Assert.Equal(new[] { "500209:2:3" }, session.Store.Orders.Skip(before).Select(o => o.S("VenueScripCode") + ":" + o.I("BuySell") + ":" + o.I("Qty")));
             }
         }
 

@@ -77,6 +77,26 @@ namespace Trading.Tests.Orders
                 session.Store.Orders.Skip(before).Select(o => o.S("VenueScripCode") + ":" + o.I("BuySell") + ":" + o.Status));
         }
 
+        // Issue 37: the spread window refuses an empty client code in a sentence (a dealer's window, whose client box is open).
+        [Fact]
+        public void SpreadOrderWithoutAClientIsRefusedInASentence()
+        {
+            session.Mdi.setSpreadOrderWindow(true, ProgramSession.Row("NSEFO", "35101"));
+            SpreadOrderNCDEX form = session.Mdi.OrderfrmNCDEXSpread;
+            TextBox client = Find<TextBox>(form, "txtClientIdLeg1");
+            client.Enabled = true;
+            client.Text = "";
+            Find<TextBox>(form, "txtPriceLeg1").Text = "10";
+            List<string> shown = new List<string>();
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+            closer.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { shown.Add(Forms.TheProgram.Field<string>(m, "msgbox_text")); m.Close(); } };
+            closer.Start();
+            try { form.SubmitOrder(); }
+            finally { closer.Dispose(); client.Enabled = false; }
+
+            Assert.Equal(new[] { "Please enter a client code." }, shown);
+        }
+
         // Issue 33: the open Order Status takes a spread leg's row from its pushed status (UpdateMessageArea, which reads a
         // spread's price from its SpreadPrice), so the row shows the price before the book is reloaded.
         [Fact]
@@ -95,7 +115,7 @@ namespace Trading.Tests.Orders
         }
 
         // Issue 35: Order > Multileg Order opens the MCXSXFO window with the product SPREAD; on the spread contract its legs go
-        // out together as a spread of that product (1001), bought and sold together at the spread price.
+        // out together as a spread of that product (1001) under the contract's symbol, bought and sold together at the spread price.
         [Fact]
         public void MultilegOrderSendsTheLegsOfTheMcxsxfoSpreadContract()
         {
@@ -111,8 +131,8 @@ namespace Trading.Tests.Orders
 
                 form.SubmitOrder();
 
-                Assert.Equal(new[] { "13001:1:1001:21:4", "13005:2:1001:21:4" }, session.Store.Orders.Skip(before)
-                    .Select(o => o.S("VenueScripCode") + ":" + o.I("BuySell") + ":" + o.I("ProductType") + ":" + o.I("OrderSubType") + ":" + o.Status));
+                Assert.Equal(new[] { "SX40-SPD:13001:1:1001:21:4", "SX40-SPD:13005:2:1001:21:4" }, session.Store.Orders.Skip(before).Select(o =>
+                    o.S("SecurityCode") + ":" + o.S("VenueScripCode") + ":" + o.I("BuySell") + ":" + o.I("ProductType") + ":" + o.I("OrderSubType") + ":" + o.Status));
             }
             finally
             {
