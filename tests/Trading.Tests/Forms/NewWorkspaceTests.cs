@@ -21,6 +21,23 @@ namespace Trading.Tests.Forms
 
         private static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).First();
 
+        // File > New Workspace: the wizard's choices made and Next pressed on each page, one page a tick.
+        private void NewWorkspace(Action<CreateWorkspace> choose)
+        {
+            System.Windows.Forms.Timer steps = new System.Windows.Forms.Timer { Interval = 200 };
+            steps.Tick += (s, e) =>
+            {
+                foreach (CreateWorkspace wizard in Application.OpenForms.OfType<CreateWorkspace>().ToArray())
+                {
+                    choose(wizard);
+                    wizard.ButtonNextClick();
+                }
+            };
+            steps.Start();
+            session.Mdi.CreateCustomWorkspace();
+            steps.Dispose();
+        }
+
         // The wizard of the Index type (NSE, NIFTY, a market watch) makes the index workspace: "NSE-NIFTY" in a tab and
         // under the Index Workspace menu, its watch holding the index's members.
         [Fact]
@@ -31,20 +48,11 @@ namespace Trading.Tests.Forms
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download", file), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", file), true);
             MdiTrading.setindexevents = new ManualResetEvent(false);
             ExchangeHelper.SetIndexNames();
-            System.Windows.Forms.Timer steps = new System.Windows.Forms.Timer { Interval = 200 };
-            // One wizard step a tick, as Next is pressed.
-            steps.Tick += (s, e) =>
+            NewWorkspace(wizard =>
             {
-                foreach (CreateWorkspace wizard in Application.OpenForms.OfType<CreateWorkspace>().ToArray())
-                {
-                    Find<RadioButton>(wizard, "rdbtnIndexWsp").Checked = true;
-                    Find<CheckBox>(wizard, "chkMarket").Checked = true;
-                    wizard.ButtonNextClick();
-                }
-            };
-            steps.Start();
-            session.Mdi.CreateCustomWorkspace();
-            steps.Dispose();
+                Find<RadioButton>(wizard, "rdbtnIndexWsp").Checked = true;
+                Find<CheckBox>(wizard, "chkMarket").Checked = true;
+            });
 
             Workspace index = session.Mdi.m_Workspaces["NSE-NIFTY"];
             Assert.True(index.m_bCustomIndex);
@@ -77,20 +85,12 @@ namespace Trading.Tests.Forms
         [Fact]
         public void MutualFundSplitterWorkspaceHasItsWatch()
         {
-            System.Windows.Forms.Timer steps = new System.Windows.Forms.Timer { Interval = 200 };
-            steps.Tick += (s, e) =>
+            NewWorkspace(wizard =>
             {
-                foreach (CreateWorkspace wizard in Application.OpenForms.OfType<CreateWorkspace>().ToArray())
-                {
-                    Find<RadioButton>(wizard, "rdbtnMFWsp").Checked = true;
-                    Find<RadioButton>(wizard, "rdbSplitter").Checked = true;
-                    Find<TextBox>(wizard, "txtWorkspaceName").Text = "MFSplit";
-                    wizard.ButtonNextClick();
-                }
-            };
-            steps.Start();
-            session.Mdi.CreateCustomWorkspace();
-            steps.Dispose();
+                Find<RadioButton>(wizard, "rdbtnMFWsp").Checked = true;
+                Find<RadioButton>(wizard, "rdbSplitter").Checked = true;
+                Find<TextBox>(wizard, "txtWorkspaceName").Text = "MFSplit";
+            });
 
             Workspace mf = session.Mdi.m_Workspaces["MFSplit"];
             Assert.True(mf.m_bCustomMF);

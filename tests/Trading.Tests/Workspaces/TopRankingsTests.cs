@@ -32,6 +32,16 @@ namespace Trading.Tests.Workspaces
             rank.OnUpdate(msg);
         }
 
+        // Work Space > Top Rankings on NSE, its windows made and subscribed.
+        private Workspace Rankings()
+        {
+            Workspace rankings = new Workspace(session.Mdi, "TopRankings", WorkSpaceStyle.STYLE_SPLITTER);
+            rankings.CreateForms(new ArrayList());
+            rankings.SetTopRankingExchange("NSE", "");
+            rankings.Subscribe();
+            return rankings;
+        }
+
         // A row's symbol and RIC, and the subject its updater listens to.
         private static string[] Row(Watch watch, int row) =>
             new[] { "symbolMarketAll", "RIC" }.Select(c => Convert.ToString(watch.fgcMarketAll.GetData(row, c)))
@@ -42,10 +52,7 @@ namespace Trading.Tests.Workspaces
         [Fact]
         public void EachRankingWindowSaysWhatItRanks()
         {
-            Workspace rankings = new Workspace(session.Mdi, "TopRankings", WorkSpaceStyle.STYLE_SPLITTER);
-            rankings.CreateForms(new ArrayList());
-            rankings.SetTopRankingExchange("NSE", "");
-            rankings.Subscribe();
+            Workspace rankings = Rankings();
             TopRankWatch gainers = (TopRankWatch)rankings.m_wrkSpcForms[0];
             Form host = new Form();
             try
@@ -74,10 +81,7 @@ namespace Trading.Tests.Workspaces
         [Fact]
         public void RankingsFillTheRowsWithTheRankedContracts()
         {
-            Workspace rankings = new Workspace(session.Mdi, "TopRankings", WorkSpaceStyle.STYLE_SPLITTER);
-            rankings.CreateForms(new ArrayList());
-            rankings.SetTopRankingExchange("NSE", "");
-            rankings.Subscribe();
+            Workspace rankings = Rankings();
             TopRankWatch gainers = (TopRankWatch)rankings.m_wrkSpcForms[0];
             try
             {
