@@ -617,10 +617,8 @@ namespace Trading
             this.Controls.Add(lbl_Title);
 
             lbl_Text.Location = new Point(20, 30);
-            lbl_Text.Size = new Size(190, 40);
-            lbl_Text.AutoSize = true;
-            // Wraps at 190 px; a maximum height of 0 lets the label grow downwards without limit.
-            lbl_Text.MaximumSize = new Size(190, 0);
+            // Wraps at 190 px in a fixed box down to the message count (Mono sizes an AutoSize label to one line).
+            lbl_Text.Size = new Size(190, 85);
             lbl_Text.TextAlign = ContentAlignment.MiddleLeft;  
          
             lbl_Text.Font = new System.Drawing.Font("Tahoma", 7.0F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

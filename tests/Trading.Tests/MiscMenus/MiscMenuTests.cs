@@ -85,19 +85,20 @@ namespace Trading.Tests.MiscMenus
                 page.Close();
         }
 
-        // Issue 27: an alert popup (the notifier the start builds) shows its message and hides again.
+        // Issue 27: an alert popup (the notifier the start builds) shows its message and hides again; issue 36: all its lines.
         [Fact]
         public void AlertPopupShowsItsMessageAndHidesAgain()
         {
             MdiTrading mdi = TheProgram.Mdi;
             TheProgram.Call(mdi, "CreatePopUpNotify");
             MsgStruct alert = new MsgStruct();
-            alert.Msg = " LT Price of INFY is Greater Than 1.00";
+            alert.Msg = " LT Price of INFY is Greater Than 1.00 - 01:15:26";
             alert.MsgTitle = "Alert";
             mdi.ShowPopUpNotify(alert);
             NotifyWindow popup = TheProgram.Field<NotifyWindow>(mdi, "m_Notifier");
             Assert.True(popup.Visible);
             Assert.Equal(alert.Msg, popup.lbl_Text.Text);
+            Assert.True(popup.lbl_Text.Height >= 3 * popup.lbl_Text.Font.Height); // the wrapped lines show, not the first alone
             popup.HideForm();
             Assert.False(popup.Visible);
         }
