@@ -1206,7 +1206,7 @@ namespace Trading
                         if (fgcOrderStatus.GetData(iSelectedRow, "instType") != null)
                             newOrder.SetGetInstType = fgcOrderStatus.GetData(iSelectedRow, "instType").ToString();
                         if (fgcOrderStatus.GetData(iSelectedRow, "ExpDate") != null)
-                            newOrder.SetGetInstType = fgcOrderStatus.GetData(iSelectedRow, "ExpDate").ToString();
+                            newOrder.SetGetExpDate = fgcOrderStatus.GetData(iSelectedRow, "ExpDate").ToString();
                         if (fgcOrderStatus.GetData(iSelectedRow, "StrikePrice") != null)
                             newOrder.SetGetStrikePrice = fgcOrderStatus.GetData(iSelectedRow, "StrikePrice").ToString();
                         if (fgcOrderStatus.GetData(iSelectedRow, "OptType") != null)
@@ -1341,7 +1341,7 @@ namespace Trading
                     if (fgcOrderStatus.GetData(iSelectedRow, "instType") != null)
                         newOrder.SetGetInstType = fgcOrderStatus.GetData(iSelectedRow, "instType").ToString();
                     if (fgcOrderStatus.GetData(iSelectedRow, "ExpDate") != null)
-                        newOrder.SetGetInstType = fgcOrderStatus.GetData(iSelectedRow, "ExpDate").ToString();
+                        newOrder.SetGetExpDate = fgcOrderStatus.GetData(iSelectedRow, "ExpDate").ToString();
                     if (fgcOrderStatus.GetData(iSelectedRow, "StrikePrice") != null)
                         newOrder.SetGetStrikePrice = fgcOrderStatus.GetData(iSelectedRow, "StrikePrice").ToString();
                     if (fgcOrderStatus.GetData(iSelectedRow, "OptType") != null)

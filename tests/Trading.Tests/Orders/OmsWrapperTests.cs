@@ -256,7 +256,7 @@ namespace Trading.Tests.Orders
             using (PanicSquareoff panic = new PanicSquareoff(session.Mdi))
             {
                 C1FlexGridClassic grid = panic.fgcOrderStatus;
-                grid.AddItem("BSE\t500209\tINFY");
+                grid.AddItem("NSEFO\t35001\tNIFTY");
                 int check = grid.ColumnCollection.IndexOf("check");
                 Assert.Equal(C1.Win.C1FlexGrid.CheckEnum.Unchecked, grid.GetCellCheck(1, check));
                 System.Drawing.Rectangle box = grid.GetCellRect(1, check);
@@ -265,8 +265,9 @@ namespace Trading.Tests.Orders
 
                 Assert.Equal(C1.Win.C1FlexGrid.CheckEnum.Checked, grid.GetCellCheck(1, check));
 
-                // Submit, Yes: the ticked position is sold off, its book holding no open order of it to cancel first.
-                foreach (string[] cell in new[] { new[] { "clientID", "TRADER1" }, new[] { "product", "CASH" }, new[] { "netqty", "3" } })
+                // Submit, Yes: the ticked position is sold off in its contract (its expiry), its book holding no open order of it
+                // to cancel first.
+                foreach (string[] cell in new[] { new[] { "clientID", "TRADER1" }, new[] { "product", "FAO" }, new[] { "netqty", "50" }, new[] { "ExpDate", "31DEC26" } })
                     grid.SetData(1, cell[0], cell[1]);
                 int before = session.Store.Orders.Count;
                 System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 200 };
@@ -276,7 +277,8 @@ namespace Trading.Tests.Orders
                 yes.Dispose();
                 for (int i = 0; i < 100 && session.Store.Orders.Count == before; i++)
                     Thread.Sleep(50);
-                Assert.Equal(new[] { "500209:2:3" }, session.Store.Orders.Skip(before).Select(o => o.S("VenueScripCode") + ":" + o.I("BuySell") + ":" + o.I("Qty")));
+                Assert.Equal(new[] { "35001:2:50:31DEC26" }, session.Store.Orders.Skip(before).Select(o => o.S("VenueScripCode") + ":" + o.I("BuySell") + ":" + o.I("Qty")
+                    + ":" + ((DateTime)o.Fields["ExpirationDate"]).ToString("ddMMMyy", System.Globalization.CultureInfo.InvariantCulture).ToUpperInvariant()));
             }
         }
 
