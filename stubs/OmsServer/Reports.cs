@@ -364,9 +364,9 @@ namespace OmsServer
             else if (proc == "SPFLIP_GET_BHAVCOPYDATA")
                 yield return BhavCopy(store, P("P_VENUE"), day);
             else if (proc == "FLIP_SURVEILLANCE_SPSEARCH" && P("SearchType") == "VENUE") // the user's venues and member (account) codes
-                yield return Table("Result", u.VenueList.Select((v, i) => new Dictionary<string, object> { { "V.VenueCode", v },
-                    { "V.MEMBERCODE", u.Accounts.Split('|').ElementAtOrDefault(i) ?? "" }, { "V.WEBADDRESS", store.VenueDetails.FirstOrDefault(d => d[0] == v)?[1] ?? "" },
-                    { "V.SEBIREGNO", store.VenueDetails.FirstOrDefault(d => d[0] == v)?[2] ?? "" } }), "V.VenueCode", "V.MEMBERCODE", "V.WEBADDRESS", "V.SEBIREGNO");
+                yield return Table("Result", u.VenueList.Select((v, i) => new { v, i, d = store.VenueDetails.FirstOrDefault(d => d[0] == v) ?? new[] { v, "", "" } })
+                    .Select(x => new Dictionary<string, object> { { "V.VenueCode", x.v }, { "V.MEMBERCODE", u.Accounts.Split('|').ElementAtOrDefault(x.i) ?? "" },
+                    { "V.WEBADDRESS", x.d[1] }, { "V.SEBIREGNO", x.d[2] } }), "V.VenueCode", "V.MEMBERCODE", "V.WEBADDRESS", "V.SEBIREGNO");
             else if (proc == "MESSENGER_INSERTMESSAGE") // a Research Messenger tip, kept with its time
             {
                 store.Messages.Add(new KeyValuePair<DateTime, Dictionary<string, string>>(DateTime.Now, p));

@@ -152,11 +152,11 @@ namespace OmsServer
                 ReportTables[proc].Add(new KeyValuePair<string, string[]>(f[1], f[2].Split(',')));
             }
             VenueSessions.AddRange(Lines(Path.Combine(dataFolder, "oms_sessions.txt")).Select(l => l.Split('|')));
-            Ledgers.AddRange(Lines(Path.Combine(dataFolder, "oms_ledgers.txt")).Select(l => l.Split('|').Select(x => x.Trim()).ToArray()));
-            VenueDetails.AddRange(Lines(Path.Combine(dataFolder, "oms_venues.txt")).Select(l => l.Split('|').Select(x => x.Trim()).ToArray()));
-            MarginRates.AddRange(Lines(Path.Combine(dataFolder, "oms_margins.txt")).Select(l => l.Split('|').Select(x => x.Trim()).ToArray()));
+            Ledgers.AddRange(Fields(Path.Combine(dataFolder, "oms_ledgers.txt")));
+            VenueDetails.AddRange(Fields(Path.Combine(dataFolder, "oms_venues.txt")));
+            MarginRates.AddRange(Fields(Path.Combine(dataFolder, "oms_margins.txt")));
             // Pending one-touch orders of clients (oms_onetouch.txt): a head line of 011 field names, then one order a line.
-            List<string[]> oneTouch = Lines(Path.Combine(dataFolder, "oms_onetouch.txt")).Select(l => l.Split('|').Select(x => x.Trim()).ToArray()).ToList();
+            List<string[]> oneTouch = Fields(Path.Combine(dataFolder, "oms_onetouch.txt")).ToList();
             foreach (string[] f in oneTouch.Skip(1))
             {
                 Dictionary<string, object> fields = oneTouch[0].Zip(f, (h, v) => new KeyValuePair<string, object>(h, v)).ToDictionary(x => x.Key, x => x.Value);
@@ -176,6 +176,9 @@ namespace OmsServer
 
         private static IEnumerable<string> Lines(string file) =>
             File.Exists(file) ? File.ReadAllLines(file).Where(l => l.Trim() != "" && !l.StartsWith("#")) : new string[0];
+
+        // The '|'-separated fields of each line, trimmed.
+        private static IEnumerable<string[]> Fields(string file) => Lines(file).Select(l => l.Split('|').Select(x => x.Trim()).ToArray());
 
         // Rewrites the users' lines of the file, keeping its comments.
         public void SaveUsers()
