@@ -513,11 +513,11 @@ namespace Trading
             else if (remainder != 0)
             { focus = txtPrice; strKey = "msgEnterValidThickSize"; }
             else if (txtTriggerPrice.Enabled && d_Trigger <= 0)
-            { focus = txtTriggerPrice; strValidation = MdiTrading.resources.GetString("message170"); }
+            { focus = txtTriggerPrice; strKey = "message170"; }
             else if (txtTriggerPrice.Enabled && rdbtnBuy.Checked && d_Trigger > d_orderPrice)
-            { focus = txtTriggerPrice; strValidation = MdiTrading.resources.GetString("message171"); }
+            { focus = txtTriggerPrice; strKey = "message171"; }
             else if (txtTriggerPrice.Enabled && rdbtnSell.Checked && d_Trigger < d_orderPrice)
-            { focus = txtTriggerPrice; strValidation = MdiTrading.resources.GetString("message172"); }
+            { focus = txtTriggerPrice; strKey = "message172"; }
             else if (txtClientId.Text.Trim().Equals(""))
             { focus = txtClientId; strKey = "msgEnterClientCode"; }
             else if (!txtDiscQty.Text.Equals("") && l_DiscQty < 1)

@@ -260,6 +260,7 @@ namespace Trading
                 this.cgdCreditRequest.SetData(num, "ActReqAmount", (object)ReqAmount);
                 this.cgdCreditRequest.SetData(num, "ReqTime", (object)ReqTime);
                 this.cgdCreditRequest.SetData(num, "ReqRemarks", (object)ReqRemarks);
+                this.cgdCreditRequest.SetData(num, "AppRemarks", (object)"");
                 this.cgdCreditRequest.SetData(num, "ReqId", (object)Reqid);
                 this.cgdCreditRequest.SetData(num, "RoleRegion", (object)Region);
                 this.cgdCreditRequest.SetData(num, "Region", (object)role[1]);

@@ -270,20 +270,13 @@ namespace Trading.Tests.Orders
         public void CreditRequestIsKeptAndListed()
         {
             CreditReq credit = new CreditReq(session.Mdi);
-            BlockingCollection<TIBCO.Rendezvous.Message> pushed = new BlockingCollection<TIBCO.Rendezvous.Message>();
-            TIBCO.Rendezvous.Transport rv = new TIBCO.Rendezvous.NetTransport(null, null, "tcp:127.0.0.1:" + session.Daemon.Port);
-            TIBCO.Rendezvous.Queue queue = new TIBCO.Rendezvous.Queue();
-            new TIBCO.Rendezvous.Dispatcher(queue);
-            new TIBCO.Rendezvous.Listener(queue, rv, "OMS.CRD.REQ.RISK1", null).MessageReceived += (s, e) => pushed.Add(e.Message);
-            Thread.Sleep(200);
-
-            OMSMessagingAPI.Messages.Risk.Response.CRResponseDTO sent = credit.getCreditRequest(MdiTrading.UserDetails.SetGetRegion, "TR", "TRADER1", "1,5000.00|", "top-up");
+            OMSMessagingAPI.Messages.Risk.Response.CRResponseDTO sent = null;
+            TIBCO.Rendezvous.Message push = PushedCreditRequest(() => sent = credit.getCreditRequest(MdiTrading.UserDetails.SetGetRegion, "TR", "TRADER1", "1,5000.00|", "top-up"));
 
             Assert.Equal(0, sent.getDTOHeader().getErrorCode());
             Func<DataRow> row = () => credit.GetCreditReqReport("'WEST'", "", "", "TRADER1").getDataset().Tables["Result"].Rows.Cast<DataRow>()
                 .Single(r => r["REQID"].ToString() == sent.getReqID().ToString());
             Assert.Equal(new object[] { "WEST", "1", "5000", "9" }, new[] { "REGIONID", "VENUEID", "REQAMOUNT", "STATUS" }.Select(c => row()[c]));
-            Assert.True(pushed.TryTake(out TIBCO.Rendezvous.Message push, 5000));
             using (frmCreditRqstaprvl approval = new frmCreditRqstaprvl(session.Mdi))
             {
                 approval.SetCreditReq(JMSMessageOMSDTOMapper.getInstance().getCRREQResponse(push));
@@ -295,7 +288,41 @@ namespace Trading.Tests.Orders
                 Assert.Equal(new[] { "8", "5000", "1", "WEST", "top-up" }, new[] { "Statusid", "ReqAmount", "Producttype", "Region", "ReqRemarks" }.Select(c => Convert.ToString(grid.GetData(listed, c))));
             }
             Assert.Equal("8", row()["STATUS"]);
+        }
+
+        // The credit request the action sends (Manage Funds > Credit request), as it is pushed to RISK1's program.
+        private TIBCO.Rendezvous.Message PushedCreditRequest(Action send)
+        {
+            BlockingCollection<TIBCO.Rendezvous.Message> pushed = new BlockingCollection<TIBCO.Rendezvous.Message>();
+            TIBCO.Rendezvous.Transport rv = new TIBCO.Rendezvous.NetTransport(null, null, "tcp:127.0.0.1:" + session.Daemon.Port);
+            TIBCO.Rendezvous.Queue queue = new TIBCO.Rendezvous.Queue();
+            new TIBCO.Rendezvous.Dispatcher(queue);
+            new TIBCO.Rendezvous.Listener(queue, rv, "OMS.CRD.REQ.RISK1", null).MessageReceived += (s, e) => pushed.Add(e.Message);
+            Thread.Sleep(200);
+            send();
+            Assert.True(pushed.TryTake(out TIBCO.Rendezvous.Message push, 5000));
             rv.Destroy();
+            return push;
+        }
+
+        // Issue 42: Reject on a pushed request with no approver remarks asks for them (the pushed row's remarks start
+        // empty).
+        [Fact]
+        public void RejectWithoutRemarksOnAPushedRequestAsksForThem()
+        {
+            CreditReq credit = new CreditReq(session.Mdi);
+            TIBCO.Rendezvous.Message push = PushedCreditRequest(() => credit.getCreditRequest(MdiTrading.UserDetails.SetGetRegion, "TR", "TRADER1", "1,700.00|", "reject me"));
+            List<string> boxes = new List<string>();
+            using (frmCreditRqstaprvl approval = new frmCreditRqstaprvl(session.Mdi))
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                approval.SetCreditReq(JMSMessageOMSDTOMapper.getInstance().getCRREQResponse(push));
+                TheProgram.Field<C1FlexGridClassic>(approval, "cgdCreditRequest").RowSel = 1;
+                closer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { boxes.Add(TheProgram.Field<string>(box, "msgbox_text")); box.Close(); } };
+                closer.Start();
+                As("RISK1", () => TheProgram.Call(approval, "RejectToolStripMenuItem_Click", null, EventArgs.Empty));
+            }
+            Assert.Equal(new[] { "Please Enter Approver Remarks" }, boxes);
         }
 
         // Order > RMS > Margin Violation (a risk user) lists a client whose MTM loss is at least the percent asked of its ledger:

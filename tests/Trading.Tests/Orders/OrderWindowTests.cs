@@ -233,6 +233,19 @@ namespace Trading.Tests.Orders
             Assert.Equal(before, session.Store.Orders.Count);
         }
 
+        // Issue 42: a stop-loss order with no trigger price is refused with a sentence that starts "Please ".
+        [Fact]
+        public void AStopLossWithoutATriggerIsRefusedWithASentence()
+        {
+            CaughtNSE form = new CaughtNSE(session.Mdi);
+            form.FillOrder(true, "CASH", ProgramSession.Row("NSE", "2885"), null, "10", "2450.50");
+            Find<ComboBox>(form, "cmbPriceCond").SelectedValue = "STL";
+
+            form.SubmitOrder();
+
+            Assert.Equal(new[] { "Please enter a trigger price greater than zero" }, form.Shown);
+        }
+
         // Issue 37: no message key of the coded kinds (message<N>, msg..., Node<N>, conn_..., <Form>.Text, camel-case
         // words) reads as its own name in the program's resource.
         [Fact]
