@@ -26,6 +26,9 @@ namespace OmsServer
             if (!o.Market && o.D("Price") <= 0) return BAD_PRICE;
             if (!u.VenueList.Contains(o.S("VenueCode"), StringComparer.OrdinalIgnoreCase)) return NO_VENUE;
             if (!o.Client.Equals(u.ID, StringComparison.OrdinalIgnoreCase) && !u.ClientList.Contains(o.Client, StringComparer.OrdinalIgnoreCase)) return BAD_CLIENT;
+            // The transaction password as the users file keeps it, Base64(SHA1); none given (the hash of "") passes.
+            string password = o.S("TradingPassword");
+            if (password != "" && password != Store.Hash("") && password != u.TransPassword) return BAD_TRANS_PASSWORD;
             return 0;
         }
 
@@ -61,6 +64,8 @@ namespace OmsServer
         {
             OMSDTO res = Reply(type, m);
             Dictionary<string, object> body = Body(m);
+            // A multi-leg request carries the transaction password plain (011 MultiLegOrderRequestDTO), a new or modify hashed.
+            if (S(m, "TradingPassword") != "") body["TradingPassword"] = Store.Hash(S(m, "TradingPassword"));
             List<object> legs = F(m, "OrderLegs") as List<object> ?? new List<object>();
             List<Order> orders = new List<Order>();
             long transID = 0;

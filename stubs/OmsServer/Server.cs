@@ -19,7 +19,7 @@ namespace OmsServer
     {
         // Error codes of the program's config\ErrorCodes.txt.
         public const int INVALID_LOGIN = 1501, SESSION_EXPIRED = 1505, OLD_PASSWORD_WRONG = 1507, PASSWORD_REUSED = 1508,
-            BAD_QTY = 2960, BAD_PRICE = 2961, NO_VENUE = 2962, NO_ORDER = 2963, NOT_OPEN = 2964, BAD_CLIENT = 2965, NO_RECORDS = 6004;
+            BAD_TRANS_PASSWORD = 2928, BAD_QTY = 2960, BAD_PRICE = 2961, NO_VENUE = 2962, NO_ORDER = 2963, NOT_OPEN = 2964, BAD_CLIENT = 2965, NO_RECORDS = 6004;
         // Order status values (011 FieldType.OrderStatusValues).
         public const int PEND = 1, CONF = 3, EXE = 4, PEXE = 5, CAN = 7, REJ = 8, SOTR = 11, SAVED = 15, OMS_REJECT = 18;
 

@@ -25,14 +25,14 @@ namespace Trading.Tests.Orders
         public OmsWrapperTests(ProgramSession session) { this.session = session; }
 
         // An NSE order of RELIANCE as the NSE window makes it (ValidateOrder) from a watch row.
-        private OrderInfo Order(bool buy, string qty, string price, string priceCond = "LMT")
+        private OrderInfo Order(bool buy, string qty, string price, string priceCond = "LMT", string password = "demo123")
         {
             ExchangeOrderForm form = session.Mdi.OrderfrmNSE;
             form.FillOrder(buy, "CASH", ProgramSession.Row("NSE", "2885"), null, qty, price);
             ((ComboBox)form.Controls.Find("cmbPriceCond", true).Single()).SelectedValue = priceCond;
             if (price != "")
                 ((TextBox)form.Controls.Find("txtPrice", true).Single()).Text = price;
-            ((TextBox)form.Controls.Find("txtTranPwd", true).Single()).Text = "demo123";
+            ((TextBox)form.Controls.Find("txtTranPwd", true).Single()).Text = password;
             OrderInfo info = new OrderInfo();
             Assert.True(form.ValidateOrder(info));
             return info;
@@ -111,6 +111,17 @@ namespace Trading.Tests.Orders
             double bought = session.Store.Trades.Where(t => t.Order.S("SecurityCode") == "RELIANCE" && t.Order.Buy).Sum(t => t.Qty);
             Assert.True(session.Store.Trades.Count > trades);
             Assert.Equal(bought.ToString(), pos["BoughtQty"]);
+        }
+
+        // Issue 41: an order whose transaction password is not the user's is refused with 2928 and its sentence.
+        [Fact]
+        public void AWrongTransactionPasswordIsRefused()
+        {
+            int code = new OMSWrapper().SendNewOrder(Order(true, "3", "90", password: "wrong1"));
+
+            Assert.Equal(2928, code);
+            Assert.Equal("Invalid transaction password", MdiTrading.ErrCodes.m_Errorcode[code]);
+            Assert.Equal(OmsServer.Server.CONF, Send(Order(true, "3", "90"), OmsServer.Server.CONF).Status);
         }
 
         [Fact]
