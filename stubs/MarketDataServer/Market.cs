@@ -35,7 +35,7 @@ namespace MarketDataServer
     /// - "1.&lt;exg&gt;.5.&lt;code&gt;" the top rankings (ExchangeHelper.GetTopRic: last digit 0 gainers, 1 losers, 2 most active,
     ///   3 value, 4 volume; a first digit 1, 2 or 3 keeps FUTSTK, OPTSTK or OPTIDX), "1.&lt;exg&gt;.6.&lt;code&gt;" the movers and
     ///   shakers (GetMoversShakersRic: 1 52 week high, 2 low, 3 intraday calls, 4 volume), which time and sales also
-    ///   reads as the exchange's trades: field 35 lists the scrip codes, 40 the symbols;
+    ///   reads as the exchange's trades: field 35 lists the scrip codes, 40 the symbols, 17 the volumes;
     /// - "1.91.51.&lt;n&gt;" and "1.91.50.&lt;n&gt;" (Googly) the n-th NSEFO contract by percent change, highest or lowest first;
     ///   n = 0 gives the count (field 11);
     /// - "1.&lt;exg&gt;.4.0" (an exchange's messages and market status) and "1.0.0.&lt;n&gt;" (the broadcasts: 0 admin, 1 cash
@@ -314,7 +314,7 @@ namespace MarketDataServer
             StringBuilder line = Start(subject);
             Add(line, 35, list.Select(c => (object)c.Code)); Add(line, 40, list.Select(c => (object)c.Symbol)); Add(line, 4, list.Select(c => (object)c.Code));
             Add(line, 10, list.Select(c => (object)c.Last)); Add(line, 11, list.Select(c => (object)c.Change));
-            Add(line, 12, list.Select(c => (object)c.Percent)); Add(line, 19, list.Select(c => (object)Lakhs(c.Value))); Add(line, 22, list.Select(c => (object)now));
+            Add(line, 12, list.Select(c => (object)c.Percent)); Add(line, 19, list.Select(c => (object)Lakhs(c.Value))); Add(line, 17, list.Select(c => (object)c.Volume)); Add(line, 22, list.Select(c => (object)now));
             return line.ToString();
         }
 

@@ -120,7 +120,7 @@ namespace MarketWebService
                         && string.CompareOrdinal(m.BMDate, args[2] == "" ? DateTime.Today.ToString("yyyy-MM-dd") : args[2]) >= 0 && (args[3] == "" || string.CompareOrdinal(m.BMDate.Substring(0, 10), args[3]) <= 0)))
                         Write(w, m);
                 else if (result != "")
-                    foreach (object item in (call.LocalName == "getTopNSecurities" && args.Length > 1 && (args[1] == "" || args[1] == DateTime.Today.ToString("yyyy-MM-dd")) ? Today(args[0]) : null) ?? Results(result.TrimEnd('[', ']'), args))
+                    foreach (object item in (call.LocalName == "getTopNSecurities" && args.Length > 1 && (args[1] == "" || args[1] == DateTime.Today.ToString("yyyy-MM-dd")) ? Today(args[0], args.ElementAtOrDefault(5) ?? "") : null) ?? Results(result.TrimEnd('[', ']'), args))
                         Write(w, item);
                 w.WriteEndElement();
             }
@@ -179,21 +179,38 @@ namespace MarketWebService
         }
 
         /// <summary>
-        /// Today's top securities: the ranking the market data server sends for "1.&lt;exchange&gt;.6.3" (highest percent
-        /// change first, the symbols in field 40, the value in lakhs in field 19); null when no market data server answers.
+        /// Today's top securities of the kind asked (FUTURES, OPTIONS; CM or none all): the ranking the market data server
+        /// sends for "1.&lt;exchange&gt;.6.3" (highest percent change first, the scrip codes in field 35, the symbols in 40, the
+        /// value in lakhs in 19, the volume in 17), each contract's expiry, option type, strike and lot from the exchange's
+        /// symbol list (its contracts the volume in lots); null when no market data server answers.
         /// </summary>
-        private IEnumerable<object> Today(string exchange)
+        private IEnumerable<object> Today(string exchange, string kind)
         {
             MDSMsg ranking = Snap("1." + exchange.ToUpper() + ".6.3");
             if (ranking == null) return null;
             Func<int, string[]> field = fid => ranking.getField(fid).Cast<object>().Select(v => v.ToString()).ToArray();
             Func<int, int, decimal> number = (fid, i) => decimal.Parse(field(fid)[i], CultureInfo.InvariantCulture);
-            return field(40).Select((security, i) => (object)new topNSecurities
+            Dictionary<string, Dictionary<string, string>> contracts = SymbolList(exchange);
+            string type = kind == "FUTURES" ? "FUT" : kind == "OPTIONS" ? "OPT" : "";
+            return field(35).Select((code, i) => new { i, c = contracts.TryGetValue(code, out Dictionary<string, string> c) ? c : null })
+                .Where(r => type == "" || (r.c != null && r.c["InstrumentType"].StartsWith(type))).Select(r => (object)new topNSecurities
             {
-                tradeDate = DateTime.Today.ToString("yyyy-MM-dd 00:00:00.0"), security = security, value = number(19, i), valueSpecified = true,
-                closePrice = number(10, i), closePriceSpecified = true, prevClose = number(10, i) - number(11, i), prevCloseSpecified = true,
-                percentageVar = number(12, i), percentageVarSpecified = true
+                tradeDate = DateTime.Today.ToString("yyyy-MM-dd 00:00:00.0"), security = field(40)[r.i], value = number(19, r.i), valueSpecified = true,
+                closePrice = number(10, r.i), closePriceSpecified = true, prevClose = number(10, r.i) - number(11, r.i), prevCloseSpecified = true,
+                percentageVar = number(12, r.i), percentageVarSpecified = true,
+                expirationDate = r.c != null && DateTime.TryParseExact(r.c["ExpirationDate"], "ddMMMyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime e) ? e.ToString("yyyy-MM-dd") : null,
+                optionType = r.c?["OptionType"], strikePrice = r.c != null ? decimal.Parse(r.c["StrikePrice"], CultureInfo.InvariantCulture) : 0, strikePriceSpecified = r.c != null,
+                noOfContracts = r.c != null ? number(17, r.i) / long.Parse(r.c["MarketLot"]) : 0, noOfContractsSpecified = r.c != null
             }).ToList();
+        }
+
+        /// <summary>The contracts of the download centre's symbol list of the exchange (download/symbol_list_&lt;exchange&gt;_1.csv beside the data folder) by scrip code, each by column name.</summary>
+        private Dictionary<string, Dictionary<string, string>> SymbolList(string exchange)
+        {
+            string file = Path.Combine(folder, "..", "download", "symbol_list_" + exchange.ToLower() + "_1.csv");
+            string[] lines = File.Exists(file) ? File.ReadAllLines(file).Where(l => l.Length > 0 && l[0] != '#').ToArray() : new string[0];
+            string[] header = lines.Select(l => l.Split(',')).FirstOrDefault();
+            return lines.Skip(1).Select(l => l.Split(',')).ToDictionary(r => r[0], r => header.Zip(r, (h, v) => new { h, v }).ToDictionary(c => c.h, c => c.v));
         }
 
         /// <summary>

@@ -57,9 +57,7 @@ namespace Trading.Tests.Servers
         [Fact]
         public void TopNOfTodayRanksTheMarketDataServersContractsWithTheirValues()
         {
-            MarketDataServer.Server prices = new MarketDataServer.Server(new MarketDataServer.Market(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"), 7),
-                new IPEndPoint(IPAddress.Loopback, 0), 50);
-            prices.Start();
+            MarketDataServer.Server prices = Prices();
             MarketWebService::MarketWebService.Server server = Forms.FormsTests.StartWebService("127.0.0.1:" + prices.Port);
             try
             {
@@ -68,6 +66,40 @@ namespace Trading.Tests.Servers
                 topNSecurities[] top = new WsSummary().getTopNSecurities("NSE", today, today, "", "", "CM");
                 Assert.Equal(new[] { "HDFCBANK", "INFY", "RELIANCE", "SBIN", "TCS" }, top.Select(t => t.security).OrderBy(t => t));
                 Assert.All(top, t => Assert.True(t.valueSpecified && t.value > 0));
+            }
+            finally
+            {
+                server.Stop();
+                prices.Stop();
+            }
+        }
+
+        // The market data server over the download centre's symbol lists and the program's exchanges, a step every 50 ms.
+        internal static MarketDataServer.Server Prices()
+        {
+            MarketDataServer.Server prices = new MarketDataServer.Server(new MarketDataServer.Market(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"), 7,
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "Exchanges.xml")), new IPEndPoint(IPAddress.Loopback, 0), 50);
+            prices.Start();
+            return prices;
+        }
+
+        // Issue 41: Top-N of today for F&O ranks only the kind asked (TopNSecurityForm sends FUTURES or OPTIONS), each
+        // contract with its expiry, option type, strike and contracts traded.
+        [Fact]
+        public void TopNOfTodayRanksTheAskedKindWithItsContracts()
+        {
+            MarketDataServer.Server prices = Prices();
+            MarketWebService::MarketWebService.Server server = Forms.FormsTests.StartWebService("127.0.0.1:" + prices.Port);
+            try
+            {
+                Thread.Sleep(300);
+                string today = DateTime.Today.ToString("yyyy-MM-dd");
+                topNSecurities[] futures = new WsSummary().getTopNSecurities("NSEFO", today, today, "", "", "FUTURES");
+                Assert.Equal(new[] { "BANKNIFTY 2026-12-31", "BANKNIFTY 2027-01-28", "BANKNIFTY-SPD 2026-12-31", "NIFTY 2026-12-31", "RELIANCE 2026-12-31" },
+                    futures.Select(t => t.security + " " + t.expirationDate).OrderBy(t => t));
+                topNSecurities[] options = new WsSummary().getTopNSecurities("NSEFO", today, today, "", "", "OPTIONS");
+                Assert.Equal(new[] { "NIFTY 22000 CE", "NIFTY 22000 PE", "NIFTY 22100 CE", "NIFTY 22100 PE" }, options.Select(t => t.security + " " + t.strikePrice + " " + t.optionType).OrderBy(t => t));
+                Assert.All(futures.Concat(options), t => Assert.True(t.noOfContracts > 0));
             }
             finally
             {
