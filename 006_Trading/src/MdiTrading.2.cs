@@ -584,6 +584,11 @@ namespace Trading
                 INTRADAYHISTORYCHARTURL = URL_Dict["INTRADAYHISTORYCHARTURL"];
             }
 
+            if (URL_Dict.ContainsKey("GRAPHFEEDURL") && URL_Dict["GRAPHFEEDURL"] != null && URL_Dict["GRAPHFEEDURL"].Trim() != "")
+            {
+                GRAPHFEEDURL = URL_Dict["GRAPHFEEDURL"].Trim();
+            }
+
             if (URL_Dict.ContainsKey("EODCACHARTURL") && URL_Dict["EODCACHARTURL"] != null && URL_Dict["EODCACHARTURL"].Trim() != "")
             {
                 EODCACHARTURL = URL_Dict["EODCACHARTURL"].Trim();

@@ -304,6 +304,8 @@ namespace Trading
         public static int ENABLEALERTFACILITY = 0;
         public static bool startautosquareoff = false;
         public static string INTRADAYHISTORYCHARTURL = "";
+        // The 010 graph's intraday feed server (company setting GRAPHFEEDURL; empty keeps the graph's own address).
+        public static string GRAPHFEEDURL = "";
 
         public static string EODCACHARTURL = "";
 

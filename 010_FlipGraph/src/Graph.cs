@@ -64,7 +64,7 @@ namespace FlipGraph
             try
             {
                 this.InitializeComponent();
-                url = "http://chartserver.example";
+                url = MdiTrading.GRAPHFEEDURL != "" ? MdiTrading.GRAPHFEEDURL : "http://chartserver.example";
 
                 try
                 {
@@ -538,18 +538,8 @@ namespace FlipGraph
                     webRequestScrip.Timeout = 60000;
                     HttpWebResponse webResponseScrip = (HttpWebResponse)webRequestScrip.GetResponse();
                     Stream webResponseStreamScrip = webResponseScrip.GetResponseStream();
-                    string webResponseStringScrip = null;
-                    int lengthScrip = 0;
-                    byte[] readDataScrip = new byte[8192];
-                    // Only one Read of up to 8192 bytes is made, so a longer reply is cut off. A
-                    // reply of zero bytes leaves the string null, and the Split below then throws
-                    // into the catch.
-                    lengthScrip = webResponseStreamScrip.Read(readDataScrip, 0, readDataScrip.Length);
-                    if (lengthScrip != 0)
-                    {
-                        webResponseStringScrip = Encoding.ASCII.GetString(readDataScrip, 0, lengthScrip);
-                       
-                    }
+                    // The whole reply: the day's trades run past one read of the stream.
+                    string webResponseStringScrip = new StreamReader(webResponseStreamScrip, Encoding.ASCII).ReadToEnd();
                     string[] getStringScrip = webResponseStringScrip.Split('|');
                         
                     // The last piece after the final '|' is skipped, which means the reply is
@@ -561,18 +551,17 @@ namespace FlipGraph
                         a_fldTrdTime.Add(StrAccessScrip[0]);
                             
                     }
-                    // price and pricetime refer to the same two lists that the index branch below
-                    // clears and refills. They are not copies.
+                    // price and pricetime refer to these two lists (not copies); the index branch
+                    // below reads into lists of its own.
                     price = a_fldValist;
                     pricetime = a_fldTrdTime;
 
                 }
                 if (a_RecIndx.m_recordType == "Index" && this.chbBenchMark.Checked )
                 {
-                    // Clearing the shared lists here also empties price and pricetime, which were
-                    // set just above.
-                    a_fldValist.Clear();
-                    a_fldTrdTime.Clear();
+                    // New lists, so price and pricetime set just above keep the scrip's values.
+                    a_fldValist = new ArrayList();
+                    a_fldTrdTime = new ArrayList();
                     StrIndxRic = a_RecIndx.p_RIC;
                     StrricIndx = StrIndxRic.Split('.');
                     // For an index, parts 1 to 3 of the RIC are joined with dots to form the
@@ -588,15 +577,7 @@ namespace FlipGraph
                     webRequestIndex.Timeout = 60000;
                     HttpWebResponse webResponseIndex = (HttpWebResponse)webRequestIndex.GetResponse();
                     Stream webResponseStreamIndex = webResponseIndex.GetResponseStream();
-                    string webResponseStringIndex = null;
-                    int lengthIndex = 0;
-                    byte[] readDataIndex = new byte[8192];
-                    lengthIndex = webResponseStreamIndex.Read(readDataIndex, 0, readDataIndex.Length);
-                    if (lengthIndex != 0)
-                    {
-                        webResponseStringIndex = Encoding.ASCII.GetString(readDataIndex, 0, lengthIndex);
-                        
-                    }
+                    string webResponseStringIndex = new StreamReader(webResponseStreamIndex, Encoding.ASCII).ReadToEnd();
                     string[] getStringIndex = webResponseStringIndex.Split('|');
                        
                     for (int i = 0; i < getStringIndex.Length-1; i++)

@@ -30,7 +30,8 @@ namespace MarketWebService
     /// getTopNSecurities without dates or from today ranks the exchange's contracts by the market data server's prices,
     /// when one answers at the given address. getBoardMeetings keeps the meetings of security arg1 ("" all) from date arg2
     /// ("" today) to arg3 ("" on); a string[] result is the first column's cells of &lt;folder&gt;/&lt;operation without
-    /// "get"&gt;.txt. A GET asks the chart's bars (Daily, Intraday) or the tick chart's trades (Ticks).
+    /// "get"&gt;.txt. A GET asks the chart's bars (Daily, Intraday), the tick chart's trades (Ticks) or the graph's intraday
+    /// feed (Feed, path GetFeed).
     /// </summary>
     public class Server
     {
@@ -54,6 +55,7 @@ namespace MarketWebService
         private readonly string folder;
         private readonly Dictionary<Type, XmlSerializer> serializers = new Dictionary<Type, XmlSerializer>();
         private readonly string marketData;
+        private readonly Dictionary<string, Snapshot> feeds = new Dictionary<string, Snapshot>();
 
         /// <summary>Answers at prefix from the files of folder; marketData ("host:port") is the market data server, or null.</summary>
         public Server(string prefix, string folder, string marketData)
@@ -72,6 +74,7 @@ namespace MarketWebService
         public void Stop()
         {
             listener.Close();
+            SessionManager.getInstance().RemoveSession("MarketWebService feeds");
         }
 
         private void Answer(IAsyncResult ar)
@@ -90,7 +93,8 @@ namespace MarketWebService
             {
                 string[] cmd = (context.Request.QueryString["cmd"] ?? "").Split(',');
                 byte[] bars = cmd[0] == "G" && cmd.Length > 2 ? Intraday(cmd)
-                    : Encoding.ASCII.GetBytes(cmd[0] == "T" && cmd.Length > 3 ? Ticks(cmd) : Daily(cmd));
+                    : Encoding.ASCII.GetBytes(context.Request.Url.AbsolutePath.EndsWith("/GetFeed") ? Feed(context.Request.QueryString["venueID"], context.Request.QueryString["symbID"])
+                    : cmd[0] == "T" && cmd.Length > 3 ? Ticks(cmd) : Daily(cmd));
                 context.Response.OutputStream.Write(bars, 0, bars.Length);
                 context.Response.Close();
                 return;
@@ -257,20 +261,53 @@ namespace MarketWebService
             return seq + ";" + time + ";" + (int)Math.Round(Day(quote)[3] * 100) + ";" + qty + "|";
         }
 
+        /// <summary>
+        /// The graph's intraday feed, asked by GET "GetFeed?cmd=fulintrd&amp;venueID=&lt;venue&gt;&amp;symbID=&lt;code&gt;" (venueID "Index"
+        /// and symbID "&lt;index subject&gt;" for the benchmark): the trades of the market data server's "1.&lt;venue&gt;.1.&lt;code&gt;"
+        /// (or "1.&lt;index subject&gt;") as "HH:mm:ss;price|", each of its updates since it was first asked (a subscription of
+        /// this service's own keeps them); empty when no market data server answers.
+        /// </summary>
+        private string Feed(string venue, string code)
+        {
+            string subject = "1." + (venue == "Index" ? code : venue + ".1." + code);
+            Snapshot feed;
+            lock (feeds)
+                if (!feeds.TryGetValue(subject, out feed))
+                {
+                    Session session = SessionManager.getInstance().getSession("MarketWebService feeds") ?? Connect("MarketWebService feeds");
+                    if (session == null) return "";
+                    SubscriptionRequest request = new SubscriptionRequest(SubscriptionReqType.SUBSCRIBE);
+                    request.Add(feeds[subject] = feed = new Snapshot { ListenSubject = subject, Trades = new List<string>() });
+                    session.subscribe(request);
+                }
+            feed.Received.WaitOne(2000);
+            lock (feed.Trades) return string.Concat(feed.Trades.Select(t => t + "|"));
+        }
+
+        /// <summary>A session of the program's FEAPI client with the market data server, logged in; null when none answers.</summary>
+        private Session Connect(string name)
+        {
+            if (marketData == null) return null;
+            Session session = SessionManager.getInstance().CreateSession(new FEAPI.Config
+            {
+                HostNameOrAddress = marketData.Split(':')[0], RemoteEndPort = int.Parse(marketData.Split(':')[1]),
+                ConnectionTimeOut = 2, SessionName = name, UserCode = "MarketWebService"
+            });
+            if ((int)session.Connect().getField("ERROR_CD").GetFirstElement() == ErrorCodes.MDS_LOGIN_SUCCESS) return session;
+            SessionManager.getInstance().RemoveSession(name);
+            return null;
+        }
+
         /// <summary>The market data server's snapshot of the subject, read through the program's FEAPI client; null when none answers.</summary>
         private MDSMsg Snap(string subject)
         {
             if (marketData == null) return null;
             lock (marketData)
             {
-                Session session = SessionManager.getInstance().CreateSession(new FEAPI.Config
-                {
-                    HostNameOrAddress = marketData.Split(':')[0], RemoteEndPort = int.Parse(marketData.Split(':')[1]),
-                    ConnectionTimeOut = 2, SessionName = "MarketWebService", UserCode = "MarketWebService"
-                });
+                Session session = Connect("MarketWebService");
+                if (session == null) return null;
                 try
                 {
-                    if ((int)session.Connect().getField("ERROR_CD").GetFirstElement() != ErrorCodes.MDS_LOGIN_SUCCESS) return null;
                     Snapshot snapshot = new Snapshot { ListenSubject = subject };
                     SubscriptionRequest request = new SubscriptionRequest(SubscriptionReqType.SNAPSHOT);
                     request.Add(snapshot);
@@ -284,16 +321,20 @@ namespace MarketWebService
             }
         }
 
+        /// <summary>A subject's last update; with Trades, each update's last trade time and price ("HH:mm:ss;price").</summary>
         private class Snapshot : IRecordUpdateClient
         {
             public readonly ManualResetEvent Received = new ManualResetEvent(false);
             public MDSMsg Message;
+            public List<string> Trades;
             public string ListenSubject { get; set; }
             public string RemoveSubject { get; set; }
 
             public void OnUpdate(MDSMsg msg)
             {
                 Message = msg;
+                if (Trades != null)
+                    lock (Trades) Trades.Add(msg.getField(22).GetFirstElement() + ";" + Convert.ToString(msg.getField((int)Fields.LastTradePrice).GetFirstElement(), CultureInfo.InvariantCulture));
                 Received.Set();
             }
 

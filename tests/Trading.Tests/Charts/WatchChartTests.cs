@@ -91,5 +91,45 @@ namespace Trading.Tests.Charts
                 server.Stop();
             }
         }
+
+        // Issue 41: the graph's Intra Day reads the web service's GetFeed at the company setting GRAPHFEEDURL and draws the
+        // symbol's trades of the day and its benchmark's.
+        [Fact]
+        public void GraphDrawsTheIntradayFeedOfTheSymbolAndItsBenchmark()
+        {
+            MarketDataServer.Server prices = Servers.MarketWebServiceTests.Prices();
+            MarketWebService::MarketWebService.Server server = FormsTests.StartWebService("127.0.0.1:" + prices.Port);
+            MdiTrading.GRAPHFEEDURL = MdiTrading.m_MIWebService.TrimEnd('/');
+            // The benchmark as the download centre's Index_File.txt gives it.
+            ExchangeHelper.IndexHelpDictionary["NSE"] = new IndexHelper { m_Exchange = "NSE", IndexAndSubject = { { "NIFTY", "NSE.0.1" } } };
+            FlipGraph.Graph graph = new FlipGraph.Graph();
+            try
+            {
+                TheProgram.Field<ComboBox>(graph, "cmbSymbol").SelectedItem = "RELIANCE";
+                TheProgram.Field<ComboBox>(graph, "cmbIndexExg").SelectedItem = "NSE";
+                TheProgram.Field<ComboBox>(graph, "cmbIndex").SelectedItem = "NIFTY";
+                TheProgram.Field<CheckBox>(graph, "chbBenchMark").Checked = true;
+                TheProgram.Field<RadioButton>(graph, "m_intraDay").Checked = true;
+                Assert.NotEqual(IntPtr.Zero, graph.Handle);
+                // The first ask starts the feed; the second has its trades since.
+                TheProgram.Call(graph, "btnRefresh_Click", null, EventArgs.Empty);
+                Application.DoEvents();
+                Thread.Sleep(500);
+                TheProgram.Call(graph, "btnRefresh_Click", null, EventArgs.Empty);
+                Application.DoEvents();
+                AxStockChartX chart = TheProgram.Field<AxStockChartX>(graph, "m_stockchart");
+                Assert.NotEqual(0, chart.GetValue("Last Traded Price---RELIANCE", 2));
+                Assert.InRange(chart.GetMaxValue("Last Traded Price---RELIANCE"), 2400, 2500);
+                Assert.InRange(chart.GetMinValue("NIFTY-Bench mark"), 9000, 11000);
+            }
+            finally
+            {
+                MdiTrading.GRAPHFEEDURL = "";
+                ExchangeHelper.IndexHelpDictionary.Remove("NSE");
+                graph.Dispose();
+                server.Stop();
+                prices.Stop();
+            }
+        }
     }
 }
