@@ -30,7 +30,8 @@ namespace MarketWebService
     /// getTopNSecurities without dates or from today ranks the exchange's contracts by the market data server's prices,
     /// when one answers at the given address. getBoardMeetings keeps the meetings of security arg1 ("" all) from date arg2
     /// ("" today) to arg3 ("" on); a string[] result is the first column's cells of &lt;folder&gt;/&lt;operation without
-    /// "get"&gt;.txt. A GET asks the chart's bars (Daily, Intraday) or the tick chart's trades (Ticks).
+    /// "get"&gt;.txt. A GET asks the chart's bars (Daily, Intraday), the tick chart's trades (Ticks) or the graph's intraday
+    /// feed (Feed, path GetFeed).
     /// </summary>
     public class Server
     {
@@ -54,6 +55,7 @@ namespace MarketWebService
         private readonly string folder;
         private readonly Dictionary<Type, XmlSerializer> serializers = new Dictionary<Type, XmlSerializer>();
         private readonly string marketData;
+        private readonly Dictionary<string, Snapshot> feeds = new Dictionary<string, Snapshot>();
 
         /// <summary>Answers at prefix from the files of folder; marketData ("host:port") is the market data server, or null.</summary>
         public Server(string prefix, string folder, string marketData)
@@ -72,6 +74,7 @@ namespace MarketWebService
         public void Stop()
         {
             listener.Close();
+            SessionManager.getInstance().RemoveSession("MarketWebService feeds");
         }
 
         private void Answer(IAsyncResult ar)
@@ -90,7 +93,8 @@ namespace MarketWebService
             {
                 string[] cmd = (context.Request.QueryString["cmd"] ?? "").Split(',');
                 byte[] bars = cmd[0] == "G" && cmd.Length > 2 ? Intraday(cmd)
-                    : Encoding.ASCII.GetBytes(cmd[0] == "T" && cmd.Length > 3 ? Ticks(cmd) : Daily(cmd));
+                    : Encoding.ASCII.GetBytes(context.Request.Url.AbsolutePath.EndsWith("/GetFeed") ? Feed(context.Request.QueryString["venueID"], context.Request.QueryString["symbID"])
+                    : cmd[0] == "T" && cmd.Length > 3 ? Ticks(cmd) : Daily(cmd));
                 context.Response.OutputStream.Write(bars, 0, bars.Length);
                 context.Response.Close();
                 return;
@@ -120,7 +124,7 @@ namespace MarketWebService
                         && string.CompareOrdinal(m.BMDate, args[2] == "" ? DateTime.Today.ToString("yyyy-MM-dd") : args[2]) >= 0 && (args[3] == "" || string.CompareOrdinal(m.BMDate.Substring(0, 10), args[3]) <= 0)))
                         Write(w, m);
                 else if (result != "")
-                    foreach (object item in (call.LocalName == "getTopNSecurities" && args.Length > 1 && (args[1] == "" || args[1] == DateTime.Today.ToString("yyyy-MM-dd")) ? Today(args[0]) : null) ?? Results(result.TrimEnd('[', ']'), args))
+                    foreach (object item in (call.LocalName == "getTopNSecurities" && args.Length > 1 && (args[1] == "" || args[1] == DateTime.Today.ToString("yyyy-MM-dd")) ? Today(args[0], args.ElementAtOrDefault(5) ?? "") : null) ?? Results(result.TrimEnd('[', ']'), args))
                         Write(w, item);
                 w.WriteEndElement();
             }
@@ -179,21 +183,38 @@ namespace MarketWebService
         }
 
         /// <summary>
-        /// Today's top securities: the ranking the market data server sends for "1.&lt;exchange&gt;.6.3" (highest percent
-        /// change first, the symbols in field 40, the value in lakhs in field 19); null when no market data server answers.
+        /// Today's top securities of the kind asked (FUTURES, OPTIONS; CM or none all): the ranking the market data server
+        /// sends for "1.&lt;exchange&gt;.6.3" (highest percent change first, the scrip codes in field 35, the symbols in 40, the
+        /// value in lakhs in 19, the volume in 17), each contract's expiry, option type, strike and lot from the exchange's
+        /// symbol list (its contracts the volume in lots); null when no market data server answers.
         /// </summary>
-        private IEnumerable<object> Today(string exchange)
+        private IEnumerable<object> Today(string exchange, string kind)
         {
             MDSMsg ranking = Snap("1." + exchange.ToUpper() + ".6.3");
             if (ranking == null) return null;
             Func<int, string[]> field = fid => ranking.getField(fid).Cast<object>().Select(v => v.ToString()).ToArray();
             Func<int, int, decimal> number = (fid, i) => decimal.Parse(field(fid)[i], CultureInfo.InvariantCulture);
-            return field(40).Select((security, i) => (object)new topNSecurities
+            Dictionary<string, Dictionary<string, string>> contracts = SymbolList(exchange);
+            string type = kind == "FUTURES" ? "FUT" : kind == "OPTIONS" ? "OPT" : "";
+            return field(35).Select((code, i) => new { i, c = contracts.TryGetValue(code, out Dictionary<string, string> c) ? c : null })
+                .Where(r => type == "" || (r.c != null && r.c["InstrumentType"].StartsWith(type))).Select(r => (object)new topNSecurities
             {
-                tradeDate = DateTime.Today.ToString("yyyy-MM-dd 00:00:00.0"), security = security, value = number(19, i), valueSpecified = true,
-                closePrice = number(10, i), closePriceSpecified = true, prevClose = number(10, i) - number(11, i), prevCloseSpecified = true,
-                percentageVar = number(12, i), percentageVarSpecified = true
+                tradeDate = DateTime.Today.ToString("yyyy-MM-dd 00:00:00.0"), security = field(40)[r.i], value = number(19, r.i), valueSpecified = true,
+                closePrice = number(10, r.i), closePriceSpecified = true, prevClose = number(10, r.i) - number(11, r.i), prevCloseSpecified = true,
+                percentageVar = number(12, r.i), percentageVarSpecified = true,
+                expirationDate = r.c != null && DateTime.TryParseExact(r.c["ExpirationDate"], "ddMMMyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime e) ? e.ToString("yyyy-MM-dd") : null,
+                optionType = r.c?["OptionType"], strikePrice = r.c != null ? decimal.Parse(r.c["StrikePrice"], CultureInfo.InvariantCulture) : 0, strikePriceSpecified = r.c != null,
+                noOfContracts = r.c != null ? number(17, r.i) / long.Parse(r.c["MarketLot"]) : 0, noOfContractsSpecified = r.c != null
             }).ToList();
+        }
+
+        /// <summary>The contracts of the download centre's symbol list of the exchange (download/symbol_list_&lt;exchange&gt;_1.csv beside the data folder) by scrip code, each by column name.</summary>
+        private Dictionary<string, Dictionary<string, string>> SymbolList(string exchange)
+        {
+            string file = Path.Combine(folder, "..", "download", "symbol_list_" + exchange.ToLower() + "_1.csv");
+            string[] lines = File.Exists(file) ? File.ReadAllLines(file).Where(l => l.Length > 0 && l[0] != '#').ToArray() : new string[0];
+            string[] header = lines.Select(l => l.Split(',')).FirstOrDefault();
+            return lines.Skip(1).Select(l => l.Split(',')).ToDictionary(r => r[0], r => header.Zip(r, (h, v) => new { h, v }).ToDictionary(c => c.h, c => c.v));
         }
 
         /// <summary>
@@ -240,20 +261,53 @@ namespace MarketWebService
             return seq + ";" + time + ";" + (int)Math.Round(Day(quote)[3] * 100) + ";" + qty + "|";
         }
 
+        /// <summary>
+        /// The graph's intraday feed, asked by GET "GetFeed?cmd=fulintrd&amp;venueID=&lt;venue&gt;&amp;symbID=&lt;code&gt;" (venueID "Index"
+        /// and symbID "&lt;index subject&gt;" for the benchmark): the trades of the market data server's "1.&lt;venue&gt;.1.&lt;code&gt;"
+        /// (or "1.&lt;index subject&gt;") as "HH:mm:ss;price|", each of its updates since it was first asked (a subscription of
+        /// this service's own keeps them); empty when no market data server answers.
+        /// </summary>
+        private string Feed(string venue, string code)
+        {
+            string subject = "1." + (venue == "Index" ? code : venue + ".1." + code);
+            Snapshot feed;
+            lock (feeds)
+                if (!feeds.TryGetValue(subject, out feed))
+                {
+                    Session session = SessionManager.getInstance().getSession("MarketWebService feeds") ?? Connect("MarketWebService feeds");
+                    if (session == null) return "";
+                    SubscriptionRequest request = new SubscriptionRequest(SubscriptionReqType.SUBSCRIBE);
+                    request.Add(feeds[subject] = feed = new Snapshot { ListenSubject = subject, Trades = new List<string>() });
+                    session.subscribe(request);
+                }
+            feed.Received.WaitOne(2000);
+            lock (feed.Trades) return string.Concat(feed.Trades.Select(t => t + "|"));
+        }
+
+        /// <summary>A session of the program's FEAPI client with the market data server, logged in; null when none answers.</summary>
+        private Session Connect(string name)
+        {
+            if (marketData == null) return null;
+            Session session = SessionManager.getInstance().CreateSession(new FEAPI.Config
+            {
+                HostNameOrAddress = marketData.Split(':')[0], RemoteEndPort = int.Parse(marketData.Split(':')[1]),
+                ConnectionTimeOut = 2, SessionName = name, UserCode = "MarketWebService"
+            });
+            if ((int)session.Connect().getField("ERROR_CD").GetFirstElement() == ErrorCodes.MDS_LOGIN_SUCCESS) return session;
+            SessionManager.getInstance().RemoveSession(name);
+            return null;
+        }
+
         /// <summary>The market data server's snapshot of the subject, read through the program's FEAPI client; null when none answers.</summary>
         private MDSMsg Snap(string subject)
         {
             if (marketData == null) return null;
             lock (marketData)
             {
-                Session session = SessionManager.getInstance().CreateSession(new FEAPI.Config
-                {
-                    HostNameOrAddress = marketData.Split(':')[0], RemoteEndPort = int.Parse(marketData.Split(':')[1]),
-                    ConnectionTimeOut = 2, SessionName = "MarketWebService", UserCode = "MarketWebService"
-                });
+                Session session = Connect("MarketWebService");
+                if (session == null) return null;
                 try
                 {
-                    if ((int)session.Connect().getField("ERROR_CD").GetFirstElement() != ErrorCodes.MDS_LOGIN_SUCCESS) return null;
                     Snapshot snapshot = new Snapshot { ListenSubject = subject };
                     SubscriptionRequest request = new SubscriptionRequest(SubscriptionReqType.SNAPSHOT);
                     request.Add(snapshot);
@@ -267,16 +321,20 @@ namespace MarketWebService
             }
         }
 
+        /// <summary>A subject's last update; with Trades, each update's last trade time and price ("HH:mm:ss;price").</summary>
         private class Snapshot : IRecordUpdateClient
         {
             public readonly ManualResetEvent Received = new ManualResetEvent(false);
             public MDSMsg Message;
+            public List<string> Trades;
             public string ListenSubject { get; set; }
             public string RemoveSubject { get; set; }
 
             public void OnUpdate(MDSMsg msg)
             {
                 Message = msg;
+                if (Trades != null)
+                    lock (Trades) Trades.Add(msg.getField(22).GetFirstElement() + ";" + Convert.ToString(msg.getField((int)Fields.LastTradePrice).GetFirstElement(), CultureInfo.InvariantCulture));
                 Received.Set();
             }
 
