@@ -367,7 +367,10 @@ namespace Trading
                         m_Mbpfrm.Visible = true;
                         m_Mbpfrm.SetGetShowMBPForm = true;
                         m_Mbpfrm.LoadData(objSelMbp);
-                        faoMbpfrm.BringToFront();
+                        // Mono maps a hidden MDI child shown again at its old stacking place, and BringToFront does
+                        // nothing for the child already first among its siblings: sent back first, it is raised.
+                        m_Mbpfrm.SendToBack();
+                        m_Mbpfrm.BringToFront();
                         m_Mbpfrm.updateMbpFields();
                         break;
                     }

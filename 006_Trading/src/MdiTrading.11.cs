@@ -496,8 +496,17 @@ namespace Trading
             uLock.Focus();
             // The password is cleared each time so a previous entry is never left in the box.
             uLock.txtPassword.Text = "";
-            uLock.txtPassword.Focus();
-            uLock.ShowDialog();
+            // The box a hidden dialog shows focused is its active control (Focus() does nothing on a hidden window).
+            uLock.ActiveControl = uLock.txtPassword;
+            // The lock's Exit answers Abort: File > Exit, once the lock is down; cancelled there, the lock comes back.
+            if (uLock.ShowDialog() == DialogResult.Abort)
+            {
+                // Mono's next ShowDialog would answer the kept result again.
+                uLock.DialogResult = DialogResult.None;
+                mnuExit_Click(this, EventArgs.Empty);
+                m_locked = true;
+                setLock();
+            }
         }
 
         private void mnuBasketOrder_Click(object sender, EventArgs e)
@@ -628,8 +637,18 @@ namespace Trading
                 uLock.BringToFront();
                 uLock.txtPassword.Text = "";
                 uLock.Focus();
-                uLock.txtPassword.Focus();
-                uLock.ShowDialog();
+                // The box a hidden dialog shows focused is its active control (Focus() does nothing on a hidden window).
+                uLock.ActiveControl = uLock.txtPassword;
+                if (uLock.ShowDialog() == DialogResult.Abort)
+                {
+                    // As File > Lock Terminal's Exit; setLock again (or, while the window is inactive, its activation)
+                    // shows the lock afresh.
+                    uLock.DialogResult = DialogResult.None;
+                    mnuExit_Click(this, EventArgs.Empty);
+                    m_locked = true;
+                    setLock();
+                    return;
+                }
                 // After unlocking, both timers are restarted so the idle countdown starts from the
                 // unlock rather than from before the lock.
                 if (m_logoutTimer != null)

@@ -736,8 +736,11 @@ namespace Trading
                 y = this.ClientSize.Height - OrderForm.Height - ClientAreaHeight() - 20;
                 OrderForm.Location = new System.Drawing.Point(x, y);                
             }
-            OrderForm.BringToFront();                 
             OrderForm.Visible = true;
+            // Mono maps a hidden MDI child shown again at its old stacking place, and BringToFront does nothing for
+            // the child already first among its siblings: sent back first, it is raised.
+            OrderForm.SendToBack();
+            OrderForm.BringToFront();
             
         }
         /// <summary>

@@ -158,6 +158,9 @@ namespace Trading
 			{
 				this.Show();
 			}
+			// Mono maps a hidden MDI child shown again at its old stacking place, and BringToFront does nothing
+			// for the child already first among its siblings: sent back first, it is raised.
+			SendToBack();
 			BringToFront();
 			this.data.SetSymbol(sym);
 		}

@@ -35,30 +35,13 @@ namespace Trading
             }
         }
 
-        // As File > Exit once this dialog is down (a window under a dialog does not close): the main window asks
-        // before the program ends; cancelled there, the lock comes back.
+        // Exit is the main window's File > Exit, asked once this dialog is down (a window under a dialog does not
+        // close): the lock's caller takes Abort to it and, cancelled there, locks again.
         private void btnExit_Click(object sender, EventArgs e)
         {
-            foreach (Form form in Application.OpenForms)
-            {
-                if (form is MdiTrading)
-                {
-                    EventHandler exit = null;
-                    exit = delegate
-                    {
-                        if (Modal)
-                            return;
-                        Application.Idle -= exit;
-                        form.Close();
-                        if (!form.IsDisposed)
-                            ShowDialog();
-                    };
-                    Application.Idle += exit;
-                    bUnlocked = true;
-                    Close();
-                    return;
-                }
-            }
+            bUnlocked = true;
+            lblMessage.Text = "";
+            DialogResult = DialogResult.Abort;
         }
 
         /// <summary>The dialog closes only through Unlock or Exit; it is reused for the next lock.</summary>

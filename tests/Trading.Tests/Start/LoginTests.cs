@@ -166,14 +166,16 @@ namespace Trading.Tests.Start
             Assert.Equal(2, mdi.m_CheckUpdate);
         }
 
-        // Issue 35: Exit on the lock screen leaves the program to the main window's exit question (answered No here, where it
-        // is asked); while the program goes on, the lock comes back and stays until the password is given.
+        // Issues 35, 42: Exit on File > Lock Terminal's lock is the main window's File > Exit once the lock is down (its question
+        // answered No here); while the program goes on, the lock asks afresh (no message, the password box focused) and stays
+        // until the password is given.
         [Fact]
         public void LockScreenStaysWhenTheExitIsCancelled()
         {
             Enter("TRADER1", "demo123");
+            MdiTrading.resources = new System.Resources.ResourceManager(typeof(MdiTrading));
             Assert.NotEqual(IntPtr.Zero, mdi.Handle);
-            UnlockTerminal lockScreen = new UnlockTerminal();
+            UnlockTerminal lockScreen = mdi.uLock = new UnlockTerminal();
             List<string> steps = new List<string>();
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -188,23 +190,26 @@ namespace Trading.Tests.Start
                 else if (lockScreen.Visible && steps.Count == 0)
                 {
                     steps.Add("exit");
-                    ((Button)lockScreen.Controls.Find("btnExit", true)[0]).PerformClick();
+                    lockScreen.txtPassword.Text = "wrong";
+                    ((Button)lockScreen.Controls.Find("btnUnlock", true)[0]).PerformClick();
+                    // A click on Exit focuses it.
+                    Button exit = (Button)lockScreen.Controls.Find("btnExit", true)[0];
+                    exit.Focus();
+                    exit.PerformClick();
                 }
                 else if (lockScreen.Visible && !steps.Contains("locked"))
                 {
                     steps.Add("locked");
+                    steps.Add(lockScreen.Controls.Find("lblMessage", true)[0].Text + "|" + lockScreen.ActiveControl.Name);
                     lockScreen.txtPassword.Text = "demo123";
                     ((Button)lockScreen.Controls.Find("btnUnlock", true)[0]).PerformClick();
                 }
             };
             timer.Start();
-            lockScreen.ShowDialog();
-            // The main loop goes idle once the lock's dialog is down.
-            Application.RaiseIdle(EventArgs.Empty);
+            Forms.TheProgram.Call(mdi, "mnuLockTerminal_Click", null, EventArgs.Empty);
             timer.Dispose();
 
-            Assert.Equal("exit", steps.First());
-            Assert.Equal("locked", steps.Last());
+            Assert.Equal(new[] { "exit", "asked", "locked", "|txtPassword" }, steps);
             Assert.False(lockScreen.Visible);
         }
     }
