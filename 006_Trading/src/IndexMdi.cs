@@ -130,21 +130,17 @@ namespace Trading
 
         /// <summary>
         /// Feed updates can arrive off the UI thread. The method then re-posts itself to the
-        /// control's thread and does no work on the current call.
+        /// main window's thread and does no work on the current call. The main window is asked: the
+        /// hidden text boxes never get a handle, and under Mono a control without one answers false.
         /// </summary>
         public void DoUpdate(CiRecord a_rec)
         {
             try
             {
-                if (txtValue.InvokeRequired)
+                if (FrmMdi.InvokeRequired)
                 {
                     DoUpdateDelegate mydelegate = new DoUpdateDelegate(DoUpdate);
-                    txtValue.BeginInvoke(mydelegate, new object[] { a_rec });
-                }
-                else if (txtPercent.InvokeRequired)
-                {
-                    DoUpdateDelegate mydelegate = new DoUpdateDelegate(DoUpdate);
-                    txtPercent.BeginInvoke(mydelegate, new object[] { a_rec });
+                    FrmMdi.BeginInvoke(mydelegate, new object[] { a_rec });
                 }
                 else
                 {

@@ -1756,7 +1756,9 @@ namespace Trading
                 lobjrequest.setDirection(0);
                 lobjrequest.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
 
-                ReportResponse objResponse = MdiTrading.m_FlipBooster.GetIntraDayPosition(lobjrequest);
+                // With the local cache off the order service answers.
+                ReportResponse objResponse = MdiTrading.m_bEnableBooster ? MdiTrading.m_FlipBooster.GetIntraDayPosition(lobjrequest)
+                    : (ReportResponse)MdiTrading.ltOMSService.getUserPosition(lobjrequest);
 
                 if (objResponse.getDTOHeader().getErrorCode() == 0)
                 {

@@ -781,8 +781,10 @@ namespace Trading
 
                 l_UserPosition.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
 
-                // This call blocks the UI thread until the order system answers.
-                lobjUserPositionResponse = MdiTrading.m_FlipBooster.GetIntraDayPosition(l_UserPosition);
+                // This call blocks the UI thread until the order system answers (the order service
+                // while the local cache is off).
+                lobjUserPositionResponse = MdiTrading.m_bEnableBooster ? MdiTrading.m_FlipBooster.GetIntraDayPosition(l_UserPosition)
+                    : (OMSMessagingAPI.Messages.Report.Response.ReportResponse)MdiTrading.ltOMSService.getUserPosition(l_UserPosition);
 
                 // An error code of 0 means success. A response without an "Intraday" table leaves
                 // d_Table null and runs no calculation.

@@ -248,6 +248,24 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // Issue 42: with the local cache off, Spread MBP's Gain/Loss and MTM Position are worked out from the order server's
+        // positions (no "Exception in MTMcalculation" left them blank).
+        [Fact]
+        public void SpreadMbpShowsItsMtmWithTheCacheOff()
+        {
+            ClickWithRow("mnu_spreadmbp_Click", "NCDEX", "7001");
+            SPREADMBPForm depth = TheProgram.Field<SPREADMBPForm>(session.Mdi, "faoSpreadMbpfrm");
+            try
+            {
+                C1.Win.C1FlexGrid.Classic.C1FlexGridClassic values = Find<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(depth, "fgcValues");
+                Assert.Equal(new[] { 0.0, 0.0 }, new[] { 1, 4 }.Select(c => double.Parse(values.get_TextMatrix(8, c))));
+            }
+            finally
+            {
+                depth.Close();
+            }
+        }
+
         // A market data record of the fields and values given (fid, value, ...), each field active as an update leaves it.
         private static CiRecord Quote(params object[] fields)
         {
@@ -342,6 +360,20 @@ namespace Trading.Tests.ViewMenu
             Assert.Equal("", name.Text);
             mdi.idxpopupnew.Close();
             Assert.Equal("NIFTY", name.Text);
+        }
+
+        // Issue 42: the menu bar's index fed off the window's thread is left to the main window's thread (its hidden text
+        // boxes have no handle to ask), not written where the feed calls.
+        [Fact]
+        public void MenuBarIndexFedOffTheWindowsThreadIsNotWrittenThere()
+        {
+            ToolStripLabel name = new ToolStripLabel(), value = new ToolStripLabel(), change = new ToolStripLabel();
+            IndexMdi index = new IndexMdi(ref name, ref value, ref change, TheProgram.Field<TextBox>(session.Mdi, "txtValue"),
+                TheProgram.Field<TextBox>(session.Mdi, "txtPercent"), session.Mdi);
+            // The session's windows are made on a thread of their own: this one is off the window's thread.
+            Assert.True(session.Mdi.InvokeRequired);
+            index.DoUpdate(Quote(40, "NIFTY", 10, 22150.5, 11, 0.25));
+            Assert.True(string.IsNullOrEmpty(value.Text));
         }
 
         // Issue 27: Cross Exchange MBP on a symbol the other venue lacks (TCS is not in the BSE list) shows the NSE
