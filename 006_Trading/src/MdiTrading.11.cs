@@ -498,15 +498,19 @@ namespace Trading
             uLock.txtPassword.Text = "";
             // The box a hidden dialog shows focused is its active control (Focus() does nothing on a hidden window).
             uLock.ActiveControl = uLock.txtPassword;
-            // The lock's Exit answers Abort: File > Exit, once the lock is down; cancelled there, the lock comes back.
             if (uLock.ShowDialog() == DialogResult.Abort)
-            {
-                // Mono's next ShowDialog would answer the kept result again.
-                uLock.DialogResult = DialogResult.None;
-                mnuExit_Click(this, EventArgs.Empty);
-                m_locked = true;
-                setLock();
-            }
+                ExitFromLock();
+        }
+
+        // The lock's Exit answers Abort: File > Exit, once the lock is down; cancelled there, setLock (or, while the
+        // window is inactive, its activation) shows the lock afresh.
+        private void ExitFromLock()
+        {
+            // Mono's next ShowDialog would answer the kept result again.
+            uLock.DialogResult = DialogResult.None;
+            mnuExit_Click(this, EventArgs.Empty);
+            m_locked = true;
+            setLock();
         }
 
         private void mnuBasketOrder_Click(object sender, EventArgs e)
@@ -641,12 +645,7 @@ namespace Trading
                 uLock.ActiveControl = uLock.txtPassword;
                 if (uLock.ShowDialog() == DialogResult.Abort)
                 {
-                    // As File > Lock Terminal's Exit; setLock again (or, while the window is inactive, its activation)
-                    // shows the lock afresh.
-                    uLock.DialogResult = DialogResult.None;
-                    mnuExit_Click(this, EventArgs.Empty);
-                    m_locked = true;
-                    setLock();
+                    ExitFromLock();
                     return;
                 }
                 // After unlocking, both timers are restarted so the idle countdown starts from the
