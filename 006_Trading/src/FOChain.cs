@@ -1408,8 +1408,8 @@ namespace Trading
             calldictionary.Clear();
             putdictionary.Clear();
             futuredictionary.Clear();
-            // The option chain loads first: its SubscribeOption drops the old futures
-            // subscriptions, and the next line subscribes the new ones.
+            // The option chain loads first; the next line drops the old futures subscriptions
+            // and subscribes the new ones.
             GetFOChain(cmbExchange.SelectedItem.ToString(), cmbSymbol.SelectedItem.ToString(), cmbDate.SelectedItem.ToString());
             SetFUtureSymbolAllView(cmbSymbol.SelectedItem.ToString(), cmbExchange.SelectedItem.ToString(), "FUT" + cmbInstType.SelectedItem.ToString().Substring(3, 3));
 
@@ -1544,11 +1544,6 @@ namespace Trading
             m_arDispRecs = new CiRecord[dtable.Rows.Count * 2];
 
             m_arDispRecsRow = new CiRecord[dtable.Rows.Count];
-
-            // This tears down the futures subscriptions before the option subscription is built.
-            // btnGo_Click and LoadInitialData rebuild the futures through SetFUtureSymbolAllView
-            // after this method returns.
-            StopSubscribe();
 
             try
             {
@@ -2321,8 +2316,10 @@ namespace Trading
         public void FutureSymbolView(List<SelectedSymbol> List_arSymbols)
         {
             MdiTrading.changed = true;
-            // Data rows are dropped and the header kept; m_arDispRecordsFuture is rebuilt with
-            // keys starting from 1.
+            // The old futures are unsubscribed first, whether or not the chain had options. Data
+            // rows are dropped and the header kept; m_arDispRecordsFuture is rebuilt with keys
+            // starting from 1.
+            StopSubscribe();
             fgcFuture.Rows = 1;
             System.Drawing.Image lsound = Trading.Properties.Resources.sound;
 

@@ -114,6 +114,43 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // Issue 45: after a chain with no options (BANKNIFTY) its futures are dropped too, so back on NIFTY the futures
+        // row takes NIFTY's prices only, not BANKNIFTY's.
+        [Fact]
+        public void FOChainFuturesRowTakesItsOwnPricesAfterAChainWithNoOptions()
+        {
+            MarketDataServer.Server server = new MarketDataServer.Server(new MarketDataServer.Market(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"), 7,
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "Exchanges.xml")), new IPEndPoint(IPAddress.Loopback, 0), 600000);
+            server.Start();
+            FOChain chain = null;
+            try
+            {
+                FEAPITests.SessionTests.Open(server.Port).Connect();
+                ClickWithRow("Mnuitemfochain_Click", "NSEFO", "35001");
+                chain = TheProgram.Field<FOChain>(session.Mdi, "m_FOChain");
+                foreach (string symbol in new[] { "BANKNIFTY", "NIFTY" })
+                {
+                    Find<ComboBox>(chain, "cmbSymbol").SelectedItem = symbol;
+                    TheProgram.Call(chain, "btnGo_Click", null, EventArgs.Empty);
+                }
+                // A BANKNIFTY DEC future's trade, then a NIFTY call's: once the latter shows in the chain, the former came too.
+                server.Publish("1.3.1.35008", "UPD 1.3.1.35008 76=1.3.1.35008|10=48999");
+                server.Publish("1.3.1.35002", "UPD 1.3.1.35002 76=1.3.1.35002|10=311");
+                DateTime until = DateTime.Now.AddSeconds(5);
+                while (!Equals(chain.fgcFOChain.GetData(1, "10"), 311.0) && DateTime.Now < until)
+                    Application.DoEvents();
+                Assert.Equal(311.0, chain.fgcFOChain.GetData(1, "10"));
+                Assert.Equal("1.3.1.35001", chain.fgcFuture.GetData(1, "RIC"));
+                Assert.NotEqual(48999.0, chain.fgcFuture.GetData(1, "10"));
+            }
+            finally
+            {
+                chain?.Close();
+                FEAPI.SessionManager.getInstance().RemoveSession("DRABEVO");
+                server.Stop();
+            }
+        }
+
         // Issue 12: Security Information opens again after its window was closed (the menu makes a new one).
         [Fact]
         public void SecurityInformationOpensAgainAfterItsWindowWasClosed()
