@@ -456,9 +456,15 @@ namespace FlipGraph
         #endregion
 
         #region Pickers
-        /// <summary>Shows or hides the benchmark by drawing the chart again (both displays read the box).</summary>
+        /// <summary>
+        /// Shows or hides the benchmark by drawing the chart again (both displays read the box); the tick enables the
+        /// index pickers, with the first exchange (and so its first index) chosen when none is.
+        /// </summary>
         private void chbBenchMark_CheckedChanged(object sender, EventArgs e)
         {
+            cmbIndexExg.Enabled = cmbIndex.Enabled = chbBenchMark.Checked;
+            if (chbBenchMark.Checked && cmbIndexExg.SelectedIndex < 0 && cmbIndexExg.Items.Count > 0)
+                cmbIndexExg.SelectedIndex = 0;
             if (!string.IsNullOrEmpty(m_Symbol))
                 showChart();
         }

@@ -92,6 +92,30 @@ namespace Trading.Tests.Charts
             }
         }
 
+        // Issue 45: ticking Include Bench Mark enables the index pickers with the first exchange and its first index chosen;
+        // unticking disables them.
+        [Fact]
+        public void GraphsBenchMarkTickEnablesTheIndexPickers()
+        {
+            ExchangeHelper.IndexHelpDictionary["NSE"] = new IndexHelper { m_Exchange = "NSE", IndexAndSubject = { { "NIFTY", "NSE.0.1" } } };
+            FlipGraph.Graph graph = new FlipGraph.Graph();
+            try
+            {
+                ComboBox exchange = TheProgram.Field<ComboBox>(graph, "cmbIndexExg"), index = TheProgram.Field<ComboBox>(graph, "cmbIndex");
+                TheProgram.Field<CheckBox>(graph, "chbBenchMark").Checked = true;
+                Assert.True(exchange.Enabled && index.Enabled);
+                Assert.Equal(0, exchange.SelectedIndex);
+                Assert.NotEqual("", index.Text);
+                TheProgram.Field<CheckBox>(graph, "chbBenchMark").Checked = false;
+                Assert.False(exchange.Enabled || index.Enabled);
+            }
+            finally
+            {
+                ExchangeHelper.IndexHelpDictionary.Remove("NSE");
+                graph.Dispose();
+            }
+        }
+
         // Issue 41: the graph's Intra Day reads the web service's GetFeed at the company setting GRAPHFEEDURL and draws the
         // symbol's trades of the day and its benchmark's.
         [Fact]
