@@ -88,8 +88,9 @@ namespace OmsServer
         /// Credit request (21) for the user or one of the user's clients, kept under a new request ID: pushed (CREDIT_REQUEST
         /// on OMS.CRD.REQ.&lt;user&gt;) to each risk user (role 15) who has the client, where it waits for approval (status 9),
         /// else pending from risk (status 0). Region comes as "role|region", CRRequest as "venue,amount|...". With a
-        /// RequestID it is a risk user's answer (frmCreditRqstaprvl): the request takes its CRStatus, and the answer (with
-        /// the amounts approved) is pushed to the requester (D "21" on OMS.SURV.RES.&lt;user&gt;).
+        /// RequestID it is a risk user's answer (frmCreditRqstaprvl): the request takes its CRStatus and Remarks (the approver's
+        /// remarks of both reports), and the answer (with the amounts approved) is pushed to the requester (D "21" on
+        /// OMS.SURV.RES.&lt;user&gt;).
         /// </summary>
         private Message Credit(User u, Hashtable m)
         {
@@ -124,6 +125,7 @@ namespace OmsServer
             CreditRequest r = store.CreditRequests.FirstOrDefault(x => x.ID == Convert.ToInt64(F(m, "RequestID")));
             if (r == null || u.RoleID != 15 || !u.ClientList.Contains(r.Client, StringComparer.OrdinalIgnoreCase)) return Binary(res, BAD_CLIENT);
             r.Status = I(m, "CRStatus");
+            r.ApproverRemarks = S(m, "Remarks");
             Raw("OMS.SURV.RES." + r.User, new Dictionary<string, object> { { "D", "21" }, { "ReqId", r.ID }, { "ReqTime", Reports.Time(r.Time) },
                 { "OrderingUserCode", r.Client }, { "EnteringUserCode", r.User }, { "ApprovedUserCode", u.ID }, { "ApprovedTime", Reports.Time(DateTime.Now) },
                 { "RequesterRemarks", r.Remarks }, { "CRResponse", S(m, "CRRequest") }, { "Status", r.Status }, { "ApproverRemarks", S(m, "Remarks") } });

@@ -94,7 +94,7 @@ namespace OmsServer
     public class CreditRequest
     {
         public long ID;
-        public string User, Client, Region, Location, Amounts, Remarks;
+        public string User, Client, Region, Location, Amounts, Remarks, ApproverRemarks;
         public int Status;
         public DateTime Time = DateTime.Now;
     }

@@ -143,7 +143,7 @@ namespace OmsServer
                 + amounts.Where(a => a.r.Status == 0 || a.r.Status == 8 || a.r.Status == 9).Sum(a => a.Amount).ToString(CultureInfo.InvariantCulture), 0) };
             foreach (var a in amounts)
             {
-                Dictionary<string, object> r = row(a.r.ID, a.r.User, a.Venue, a.Amount, "", a.r.Status);
+                Dictionary<string, object> r = row(a.r.ID, a.r.User, a.Venue, a.Amount, a.r.ApproverRemarks, a.r.Status);
                 r["ORDERINGUSERCODE"] = a.r.Client;
                 r["REQUESTERREMARKS"] = a.r.Remarks;
                 r["REGIONID"] = a.r.Region;
@@ -178,7 +178,7 @@ namespace OmsServer
             {
                 { "status", r.Status }, { "region", (store.Users.TryGetValue(r.User ?? "", out User x) ? x.RoleID : 0) + "|" + r.Region }, { "orderingusercode", r.Client },
                 { "enteringusercode", r.User }, { "reqamount", Number(first.ElementAtOrDefault(1)) }, { "REQTIME", Time(r.Time) }, { "requesterremarks", r.Remarks },
-                { "approvedusercode", "" }, { "INTERMIDIATEPPPROVALTIME", "" }, { "intermediateapproverremarks", "" }, { "approvalauthority", "" }, { "approver", u.ID },
+                { "approvedusercode", "" }, { "INTERMIDIATEPPPROVALTIME", "" }, { "intermediateapproverremarks", r.ApproverRemarks }, { "approvalauthority", "" }, { "approver", u.ID },
                 { "productname", first[0] }, { "clienttype", ledger[2] }, { "uncoveredloss", "" }, { "coveredloss", "" }, { "approvedamount", "" },
                 { "requestserialno", r.ID }, { "ReqId", r.ID }, { "ledger", ledger[1] }, { "marginviolationpct", "" }, { "pendingcheque", "" }, { "checkbounce", "" },
                 { "holdingvalue", "" }, { "locationid", r.Location }, { "productwiseflag", first[0] },

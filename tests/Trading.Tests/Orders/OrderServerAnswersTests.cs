@@ -325,6 +325,30 @@ namespace Trading.Tests.Orders
             Assert.Equal(new[] { "Please Enter Approver Remarks" }, boxes);
         }
 
+        // Issue 45: the approver's remarks of a Reject are kept: after Refresh they show on the approval screen and as the
+        // requester's HO Narration (APPROVERREMARKS).
+        [Fact]
+        public void RejectRemarksAreListedOnBothSides()
+        {
+            CreditReq credit = new CreditReq(session.Mdi);
+            OMSMessagingAPI.Messages.Risk.Response.CRResponseDTO sent = null;
+            TIBCO.Rendezvous.Message push = PushedCreditRequest(() => sent = credit.getCreditRequest(MdiTrading.UserDetails.SetGetRegion, "TR", "TRADER1", "1,800.00|", "more"));
+            using (frmCreditRqstaprvl approval = new frmCreditRqstaprvl(session.Mdi))
+            {
+                C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(approval, "cgdCreditRequest");
+                approval.SetCreditReq(JMSMessageOMSDTOMapper.getInstance().getCRREQResponse(push));
+                grid.RowSel = 1;
+                grid.SetData(1, "AppRemarks", "over limit");
+                As("RISK1", () => TheProgram.Call(approval, "RejectToolStripMenuItem_Click", null, EventArgs.Empty));
+                TheProgram.Field<CheckBox>(approval, "chkRejected").Checked = true;
+                As("RISK1", () => TheProgram.Call(approval, "cmdRefresh_Click", null, EventArgs.Empty));
+                int listed = Enumerable.Range(1, grid.Rows - 1).Single(r => grid.GetData(r, "ReqId").ToString() == sent.getReqID().ToString());
+                Assert.Equal("over limit", grid.GetData(listed, "AppRemarks"));
+            }
+            Assert.Equal("over limit", credit.GetCreditReqReport("'WEST'", "", "", "TRADER1").getDataset().Tables["Result"].Rows.Cast<DataRow>()
+                .Single(r => r["REQID"].ToString() == sent.getReqID().ToString())["APPROVERREMARKS"]);
+        }
+
         // Order > RMS > Margin Violation (a risk user) lists a client whose MTM loss is at least the percent asked of its ledger:
         // 10 HDFCBANK bought at 200 (the fill's price, before the market's 100) lose 1000, 1% of TRADER1's 100000.
         [Fact]
