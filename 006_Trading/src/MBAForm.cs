@@ -1491,6 +1491,10 @@ namespace Trading
                 // The reset happens before m_record is changed, while the record still holds the
                 // old RIC it clears.
                 ResetFAOMBAContent();
+                if (!MdiTrading.m_ConnSettingsReader.popups.Contains("HODB"))
+                {
+                    MTMCalculation(Exchange, symbolName, InstType, expDate, strikePrice, optionType);
+                }
                 m_record.p_Exchange = Exchange;
                 m_record.p_instType = InstType;
                 m_record.p_strName = symbolName ;

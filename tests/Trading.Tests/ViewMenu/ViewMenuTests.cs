@@ -266,6 +266,29 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // Issue 45: MBA opened on a contract held shows the position's quantity (nothing asked for it before).
+        [Fact]
+        public void MbaShowsThePositionHeldInItsContract()
+        {
+            session.Mdi.SetOrderWindow(true, "CASH", "10", "110", ProgramSession.Row("NSE", "2885"));
+            Find<TextBox>(session.Mdi.OrderfrmNSE, "txtTranPwd").Text = "demo123";
+            int trades = session.Store.Trades.Count;
+            session.Mdi.OrderfrmNSE.SubmitOrder();
+            for (int i = 0; i < 100 && session.Store.Trades.Count == trades; i++)
+                System.Threading.Thread.Sleep(50);
+            ClickWithRow("mBAToolStripMenuItem_Click", "NSE", "2885");
+            MBAForm mba = session.Mdi.faoMbafrm;
+            try
+            {
+                Assert.Equal("10.00", Find<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(mba, "fgcMBAFAO").get_TextMatrix(8, 5));
+            }
+            finally
+            {
+                session.Mdi.OrderfrmNSE.Hide();
+                mba.Dispose();
+            }
+        }
+
         // A market data record of the fields and values given (fid, value, ...), each field active as an update leaves it.
         private static CiRecord Quote(params object[] fields)
         {
