@@ -1453,7 +1453,7 @@ namespace Trading
             b_IsMbpInitialData = false;
             if (FAOMBPForm.b_rowCount)
             {
-                fgcMBPFAO.Clear(C1.Win.C1FlexGrid.ClearFlags.Content, 1, 0, fgcMBPFAO.Rows - 3, fgcMBPFAO.Cols - 1);
+                fgcMBPFAO.Clear(C1.Win.C1FlexGrid.ClearFlags.Content, 1, 0, fgcMBPFAO.Rows - 2, fgcMBPFAO.Cols - 1);
                 fgcMBPFAO.set_TextMatrix(fgcMBPFAO.Rows - 1, fgcMBPFAO.ColumnCollection.IndexOf("6"), "");
                 fgcMBPFAO.set_TextMatrix(fgcMBPFAO.Rows - 1, fgcMBPFAO.ColumnCollection.IndexOf("8"), "");
                 fgcMBPFAO.set_TextMatrix(fgcMBPFAO.Rows - 2, fgcMBPFAO.ColumnCollection.IndexOf("6"), "");

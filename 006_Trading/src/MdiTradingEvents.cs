@@ -207,6 +207,9 @@ namespace Trading
                             // it, the instance stays valid.
                             multiMBP.LoadData(cirec);
                             multiMBP.Show();
+                            // Mono maps a hidden MDI child shown again at its old stacking place, and BringToFront does
+                            // nothing for the child already first among its siblings: sent back first, it is raised.
+                            multiMBP.SendToBack();
                             multiMBP.BringToFront();
                             multiMBP.SetScripcode();
                         }

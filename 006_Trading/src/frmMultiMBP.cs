@@ -65,6 +65,12 @@ namespace Trading
                 m_NSEMbp.LoadInitialData(other.Equals("BSE") ? cirec : otherRec);
             if (other.Equals("NSE") || sym != null)
                 m_BSEMbp.LoadInitialData(other.Equals("BSE") ? otherRec : cirec);
+            if (sym == null)
+            {
+                FAOMBPForm empty = other.Equals("BSE") ? m_BSEMbp : m_NSEMbp;
+                empty.cmbSymbol.SelectedIndex = -1;
+                empty.cmbSeries.Items.Clear();
+            }
             SetScripcode();
         }
 

@@ -395,6 +395,29 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // Issue 45: the window reused for a symbol the other venue lacks (TCS after RELIANCE) empties that venue's pane:
+        // no symbol, series or depth row of the last one is left.
+        [Fact]
+        public void CrossExchangeMbpReusedEmptiesThePaneOfAVenueThatLacksTheSymbol()
+        {
+            ClickWithRow("mnuMultipleMBP_Click", "NSE", "2885");
+            frmMultiMBP depth = TheProgram.Field<frmMultiMBP>(session.Mdi, "multiMBP");
+            FAOMBPForm bse = TheProgram.Field<FAOMBPForm>(depth, "m_BSEMbp");
+            try
+            {
+                Assert.Equal("RELIANCE A", bse.cmbSymbol.Text + " " + bse.cmbSeries.Text);
+                // The fifth depth row as the feed fills it.
+                bse.fgcMBPFAO.set_TextMatrix(5, bse.fgcMBPFAO.ColumnCollection.IndexOf("7"), "2450.70");
+                depth.LoadData(ProgramSession.Row("NSE", "11536"));
+                Assert.Equal(" ", bse.cmbSymbol.Text + " " + bse.cmbSeries.Text);
+                Assert.All(Enumerable.Range(0, bse.fgcMBPFAO.Cols), c => Assert.True(string.IsNullOrEmpty(bse.fgcMBPFAO.get_TextMatrix(5, c))));
+            }
+            finally
+            {
+                depth.Close();
+            }
+        }
+
         // Issue 27: Order > Order Messages opens (without the plug-in's venue box) on the Order messages, and every type
         // of its list can be chosen, those that keep no message list (Terminal Limit, the margin types) too.
         [Fact]
