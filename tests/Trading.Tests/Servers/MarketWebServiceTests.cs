@@ -74,11 +74,12 @@ namespace Trading.Tests.Servers
             }
         }
 
-        // The market data server over the download centre's symbol lists and the program's exchanges, a step every 50 ms.
-        internal static MarketDataServer.Server Prices()
+        // The market data server over the download centre's symbol lists and the program's exchanges, a step every 50 ms
+        // unless another is given.
+        internal static MarketDataServer.Server Prices(int step = 50)
         {
             MarketDataServer.Server prices = new MarketDataServer.Server(new MarketDataServer.Market(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"), 7,
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "Exchanges.xml")), new IPEndPoint(IPAddress.Loopback, 0), 50);
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "Exchanges.xml")), new IPEndPoint(IPAddress.Loopback, 0), step);
             prices.Start();
             return prices;
         }

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Windows.Forms;
 using Trading;
 using Trading.Tests.Forms;
@@ -119,9 +118,7 @@ namespace Trading.Tests.ViewMenu
         [Fact]
         public void FOChainFuturesRowTakesItsOwnPricesAfterAChainWithNoOptions()
         {
-            MarketDataServer.Server server = new MarketDataServer.Server(new MarketDataServer.Market(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"), 7,
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "Exchanges.xml")), new IPEndPoint(IPAddress.Loopback, 0), 600000);
-            server.Start();
+            MarketDataServer.Server server = Servers.MarketWebServiceTests.Prices(600000);
             FOChain chain = null;
             try
             {
@@ -241,9 +238,7 @@ namespace Trading.Tests.ViewMenu
         [Fact]
         public void MbaShowsTheRowsContractValues()
         {
-            MarketDataServer.Server server = new MarketDataServer.Server(new MarketDataServer.Market(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download"), 7,
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "Exchanges.xml")), new IPEndPoint(IPAddress.Loopback, 0), 50);
-            server.Start();
+            MarketDataServer.Server server = Servers.MarketWebServiceTests.Prices();
             MBAForm mba = null;
             try
             {
