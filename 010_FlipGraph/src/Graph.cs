@@ -206,13 +206,7 @@ namespace FlipGraph
                 double julian;
               
 
-                // The first completion only arrives after a request elsewhere, so this call
-                // re-requests the security's history; a completion with ncount already above zero
-                // does not request it again.
-                if (ncount == 0)
-                    websum.getScripEODAsync(m_Exchange, from, to, m_Symbol);
-
-                // ncount counts the completions seen since IntraDayDisplay last reset it to zero:
+                // ncount counts the completions seen since EndOfDayDisplay last reset it to zero:
                 // 1 means the security's reply and 2 the benchmark's.
                 ncount++;
 

@@ -185,7 +185,7 @@ namespace AxSTOCKCHARTXLib
             Rectangle r = PlotArea;
             Func<int, int> top = p => panelY1.ContainsKey(p) ? panelY1[p] : r.Top + r.Height * p / Math.Max(1, panels);
             int y1 = top(panel), y2 = panel + 1 < panels ? top(panel + 1) : r.Bottom;
-            return new Rectangle(r.Left, y1, r.Width, Math.Max(1, y2 - y1));
+            return new Rectangle(r.Left, y1, r.Width, Math.Max(0, y2 - y1));
         }
 
         private double[] PanelScale(int panel)
@@ -224,6 +224,8 @@ namespace AxSTOCKCHARTXLib
                 for (int p = 0; p < panels; p++)
                 {
                     Rectangle b = PanelBounds(p);
+                    if (b.Height == 0)
+                        continue;
                     double[] scale = PanelScale(p);
                     float labelX = ScaleAlignment == OrientationType.csLeft ? 0 : plot.Right + 2;
                     for (int k = 0; k <= 2; k++)
@@ -253,7 +255,7 @@ namespace AxSTOCKCHARTXLib
                 }
             }
             g.SetClip(plot);
-            foreach (Series s in series.Where(x => x.Visible && x.Panel < panels))
+            foreach (Series s in series.Where(x => x.Visible && x.Panel < panels && PanelBounds(x.Panel).Height > 0))
                 DrawSeries(g, s);
             DrawObjects(g);
         }

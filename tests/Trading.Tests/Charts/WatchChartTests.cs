@@ -80,13 +80,42 @@ namespace Trading.Tests.Charts
                 SynchronizationContext.SetSynchronizationContext(posts);
                 TheProgram.Call(graph, "btnRefresh_Click", null, EventArgs.Empty);
                 AxStockChartX chart = TheProgram.Field<AxStockChartX>(graph, "m_stockchart");
-                for (DateTime end = DateTime.Now.AddSeconds(10); graph.ncount < 2 && DateTime.Now < end; posts.Run()) ;
+                for (DateTime end = DateTime.Now.AddSeconds(10); graph.ncount < 1 && DateTime.Now < end; posts.Run()) ;
                 Assert.Equal(2462.35, chart.GetMaxValue("RELIANCE.close"));
                 Assert.Equal(2415.20, chart.GetMinValue("RELIANCE.low"));
             }
             finally
             {
                 SynchronizationContext.SetSynchronizationContext(context);
+                graph.Dispose();
+                server.Stop();
+            }
+        }
+
+        // Issue 48: in end-of-day mode with Include Bench Mark ticked, the second reply is the index's daily bars, drawn as the
+        // benchmark.
+        [Fact]
+        public void GraphDrawsTheIndexsDailyBarsAsTheBenchmark()
+        {
+            MarketWebService::MarketWebService.Server server = FormsTests.StartWebService();
+            SynchronizationContext context = SynchronizationContext.Current;
+            ExchangeHelper.IndexHelpDictionary["NSE"] = new IndexHelper { m_Exchange = "NSE", IndexAndSubject = { { "NIFTY", "NSE.0.1" } } };
+            FlipGraph.Graph graph = new FlipGraph.Graph();
+            try
+            {
+                TheProgram.Field<ComboBox>(graph, "cmbSymbol").SelectedItem = "RELIANCE";
+                TheProgram.Field<CheckBox>(graph, "chbBenchMark").Checked = true;
+                TheProgram.Field<RadioButton>(graph, "m_endofDay").Checked = true;
+                Posts posts = new Posts();
+                SynchronizationContext.SetSynchronizationContext(posts);
+                TheProgram.Call(graph, "btnRefresh_Click", null, EventArgs.Empty);
+                for (DateTime end = DateTime.Now.AddSeconds(10); graph.ncount < 2 && DateTime.Now < end; posts.Run()) ;
+                Assert.Equal(9790.25, TheProgram.Field<AxStockChartX>(graph, "m_stockchart").GetMaxValue("NIFTY-Bench mark.close"));
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                ExchangeHelper.IndexHelpDictionary.Remove("NSE");
                 graph.Dispose();
                 server.Stop();
             }
