@@ -2437,13 +2437,13 @@ namespace CreditRequest
             this.groupBox1.Controls.Add(this.label10);
             this.groupBox1.Controls.Add(this.label7);
             this.groupBox1.Controls.Add(this.cmbProductType);
-            this.groupBox1.Controls.Add(this.lblOnlineClient);
             this.groupBox1.Controls.Add(this.fgcReqEnter);
             this.groupBox1.Controls.Add(this.btnSave);
             this.groupBox1.Controls.Add(this.label4);
             this.groupBox1.Controls.Add(this.rtxtNarration);
             this.groupBox1.Controls.Add(this.txtRegion);
             this.groupBox1.Controls.Add(this.label1);
+            this.groupBox1.Controls.Add(this.lblOnlineClient);
             this.groupBox1.Location = new System.Drawing.Point(126, 3);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(725, 73);

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using C1.Win.C1Command;
 using C1.Win.C1FlexGrid.Classic;
@@ -172,6 +173,30 @@ namespace Trading.Tests.CreditRequest
             Assert.Equal("2000", requests.GetData(2, "AAmtBSE").ToString());
             Assert.Equal("Approved", requests.GetData(2, "Status"));
             Assert.Equal("55000", Field<Label>(screen, "lblBalance").Text);
+            screen.Close();
+        }
+
+        [DllImport("libX11")]
+        private static extern bool XTranslateCoordinates(IntPtr display, IntPtr src, IntPtr dest, int x, int y, out int destX, out int destY, out IntPtr child);
+
+        [DllImport("libX11")]
+        private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+
+        // Under Mono the window under the centre of the Trade Code box, within the request group, is the box's own: the
+        // box and the Cheque Bounce box lie over the venue amount grid and are in front of it.
+        [Fact]
+        public void TradeCodeBoxIsInFrontOfTheAmountGrid()
+        {
+            global::CreditRequest.CreditRequest screen = Screen(Start(), new global::CreditRequest.SendCreditReq());
+            screen.Show();
+            ComboBox box = Field<ComboBox>(screen, "cmbTradecode");
+            IntPtr display = (IntPtr)Type.GetType("System.Windows.Forms.XplatUIX11, System.Windows.Forms")
+                .GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+
+            XTranslateCoordinates(display, box.Handle, Field<GroupBox>(screen, "groupBox1").Handle, box.Width / 2, box.Height / 2, out _, out _, out IntPtr hit);
+            XQueryTree(display, box.Handle, out _, out IntPtr boxWindow, out _, out _);
+
+            Assert.Equal(boxWindow, hit);
             screen.Close();
         }
 
