@@ -1617,10 +1617,10 @@ namespace Trading
         /// <param name="strSymbol"></param>
         public void GetSeriesCombo(ref ComboBox cmbSeries, string strSymbol)
         {
-            cmbSeries.Items.Clear();
             // The current text is captured before it is cleared, so the same series can be
             // selected again once the list is refilled.
             var selectedItem = cmbSeries.Text;
+            cmbSeries.Items.Clear();
             cmbSeries.Text = "";
             foreach (DataRow row in DtSymbol.Select("SecurityCode like'" + strSymbol + "'", "SECURITYNAME"))
             {

@@ -473,6 +473,25 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // Issue 48: Snap Quote refreshed on another symbol of the same series (INFY after HDFCBANK) keeps the series and
+        // shows the new symbol.
+        [Fact]
+        public void SnapQuoteRefreshesToAnotherSymbolOfTheSameSeries()
+        {
+            ClickWithRow("OnSnapQuote_Click", "NSE", "1333");
+            SnapQuote snap = session.Mdi.m_SnapQuoteFrm;
+            try
+            {
+                snap.cmbSymbol.SelectedItem = "INFY";
+                Find<Button>(snap, "btnRefresh").PerformClick();
+                Assert.Equal("INFY EQ", snap.m_MWrecord.p_strName + " " + snap.m_MWrecord.p_strSeries);
+            }
+            finally
+            {
+                snap.Close();
+            }
+        }
+
         // Issue 27: Order > Order Messages opens (without the plug-in's venue box) on the Order messages, and every type
         // of its list can be chosen, those that keep no message list (Terminal Limit, the margin types) too.
         [Fact]
