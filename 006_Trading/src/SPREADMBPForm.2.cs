@@ -176,7 +176,7 @@ namespace Trading
         {
             isMbpRestre = false;
             columnWidth.Clear();
-            // A failed load is ignored. The form then falls back to the default size, unless
+            // A failed load is ignored. The form then keeps its size, unless
             // isColWidSet is still non-null from an earlier call.
             try
             {
@@ -211,10 +211,6 @@ namespace Trading
                     // frmSize holds width at index 0 and height at index 1.
                     this.Size = new Size(frmSize[0], frmSize[1]);
                 }
-            }
-            else
-            {
-                this.Size = new Size(700, 229);
             }
             isMbpRestre = false;
             this.SetFlexText();

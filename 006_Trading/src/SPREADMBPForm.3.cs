@@ -24,7 +24,7 @@ namespace Trading
             SetFlexText();
 
             // Restored size and column widths are used only when isMbpRestre is set and frmSize
-            // has entries; otherwise the form falls back to a fixed 700 by 229 and the widths from
+            // has entries; otherwise the form keeps its designed size and the widths from
             // setFAOMBPColWidth and setfgcValClWidth stand.
             if (isMbpRestre && frmSize.Count != 0)
             {
@@ -46,11 +46,7 @@ namespace Trading
                     }
                 }
             }
-            else
-            {
-                this.Size = new Size(700, 229);
-            }
-            // Cleared here so a later call takes the default size unless the flag is set again
+            // Cleared here so a later call keeps the form's size unless the flag is set again
             // before it.
             isMbpRestre = false;
 

@@ -320,11 +320,6 @@ namespace Trading
                 }
             }
 
-            // Fixed size set last. It overrides any form size applied earlier through
-            // setCustomColors.
-            Height = 272;
-            Width = 585;
-
         }
 
         public void setCustomColors()

@@ -298,6 +298,24 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // Issue 48: Spread MBP's Refresh lies inside the window (its Load no longer fixed it 585 wide, nor its defaults
+        // 700 by 229, under its autoscaled layout).
+        [Fact]
+        public void SpreadMbpsRefreshLiesInsideItsWindow()
+        {
+            ClickWithRow("mnu_spreadmbp_Click", "NCDEX", "7001");
+            SPREADMBPForm depth = TheProgram.Field<SPREADMBPForm>(session.Mdi, "faoSpreadMbpfrm");
+            try
+            {
+                Button refresh = Find<Button>(depth, "btnRefresh");
+                Assert.True(depth.ClientRectangle.Contains(depth.RectangleToClient(refresh.RectangleToScreen(refresh.ClientRectangle))));
+            }
+            finally
+            {
+                depth.Close();
+            }
+        }
+
         // Issue 45: MBA opened on a contract held shows the position's quantity (nothing asked for it before).
         [Fact]
         public void MbaShowsThePositionHeldInItsContract()
