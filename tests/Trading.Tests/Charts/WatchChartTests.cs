@@ -61,41 +61,10 @@ namespace Trading.Tests.Charts
         }
 
         // The graph (the watch's Advanced Graph when EXCLUDENEWGRPH is set) takes a cash symbol with its series and, on
-        // Refresh in end-of-day mode, draws the web service's daily bars of it.
+        // Refresh in end-of-day mode, draws the web service's daily bars of it; with Include Bench Mark ticked the second
+        // reply is the index's daily bars, drawn as the benchmark (issue 48).
         [Fact]
         public void GraphDrawsACashSymbolsDailyBars()
-        {
-            MarketWebService::MarketWebService.Server server = FormsTests.StartWebService();
-            SynchronizationContext context = SynchronizationContext.Current;
-            FlipGraph.Graph graph = new FlipGraph.Graph();
-            try
-            {
-                TheProgram.Field<ComboBox>(graph, "cmbSymbol").SelectedItem = "RELIANCE";
-                Assert.Equal("EQ", TheProgram.Field<ComboBox>(graph, "cmbSeries").SelectedItem);
-                Assert.Equal("2885", TheProgram.Field<ComboBox>(graph, "cmbScripcode").Text);
-                TheProgram.Field<RadioButton>(graph, "m_endofDay").Checked = true;
-                // Its replies are run here from a queue: making it set the WinForms context, whose posts this thread does not
-                // run (the session's windows were made on a thread that has ended).
-                Posts posts = new Posts();
-                SynchronizationContext.SetSynchronizationContext(posts);
-                TheProgram.Call(graph, "btnRefresh_Click", null, EventArgs.Empty);
-                AxStockChartX chart = TheProgram.Field<AxStockChartX>(graph, "m_stockchart");
-                for (DateTime end = DateTime.Now.AddSeconds(10); graph.ncount < 1 && DateTime.Now < end; posts.Run()) ;
-                Assert.Equal(2462.35, chart.GetMaxValue("RELIANCE.close"));
-                Assert.Equal(2415.20, chart.GetMinValue("RELIANCE.low"));
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(context);
-                graph.Dispose();
-                server.Stop();
-            }
-        }
-
-        // Issue 48: in end-of-day mode with Include Bench Mark ticked, the second reply is the index's daily bars, drawn as the
-        // benchmark.
-        [Fact]
-        public void GraphDrawsTheIndexsDailyBarsAsTheBenchmark()
         {
             MarketWebService::MarketWebService.Server server = FormsTests.StartWebService();
             SynchronizationContext context = SynchronizationContext.Current;
@@ -104,13 +73,20 @@ namespace Trading.Tests.Charts
             try
             {
                 TheProgram.Field<ComboBox>(graph, "cmbSymbol").SelectedItem = "RELIANCE";
+                Assert.Equal("EQ", TheProgram.Field<ComboBox>(graph, "cmbSeries").SelectedItem);
+                Assert.Equal("2885", TheProgram.Field<ComboBox>(graph, "cmbScripcode").Text);
                 TheProgram.Field<CheckBox>(graph, "chbBenchMark").Checked = true;
                 TheProgram.Field<RadioButton>(graph, "m_endofDay").Checked = true;
+                // Its replies are run here from a queue: making it set the WinForms context, whose posts this thread does not
+                // run (the session's windows were made on a thread that has ended).
                 Posts posts = new Posts();
                 SynchronizationContext.SetSynchronizationContext(posts);
                 TheProgram.Call(graph, "btnRefresh_Click", null, EventArgs.Empty);
+                AxStockChartX chart = TheProgram.Field<AxStockChartX>(graph, "m_stockchart");
                 for (DateTime end = DateTime.Now.AddSeconds(10); graph.ncount < 2 && DateTime.Now < end; posts.Run()) ;
-                Assert.Equal(9790.25, TheProgram.Field<AxStockChartX>(graph, "m_stockchart").GetMaxValue("NIFTY-Bench mark.close"));
+                Assert.Equal(2462.35, chart.GetMaxValue("RELIANCE.close"));
+                Assert.Equal(2415.20, chart.GetMinValue("RELIANCE.low"));
+                Assert.Equal(9790.25, chart.GetMaxValue("NIFTY-Bench mark.close"));
             }
             finally
             {
