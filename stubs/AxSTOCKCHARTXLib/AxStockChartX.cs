@@ -33,6 +33,10 @@ namespace AxSTOCKCHARTXLib
         }
 
         private static readonly string[] CandleParts = { "open", "high", "low", "close" };
+        // The chart's marker for a record with no value: left out of the scale and not drawn.
+        private const double NoValue = -987654321;
+        // Height a panel's scale labels take; a shorter panel draws nothing.
+        private const int ScaleSpace = 16;
         private readonly List<Series> series = new List<Series>();
         private readonly Dictionary<int, int> panelY1 = new Dictionary<int, int>();
         private readonly Dictionary<int, double[]> yScales = new Dictionary<int, double[]>();
@@ -193,7 +197,7 @@ namespace AxSTOCKCHARTXLib
             if (yScales.ContainsKey(panel))
                 return yScales[panel];
             List<double> values = series.Where(s => s.Panel == panel && s.Visible).SelectMany(s => s.Parts.Values)
-                .SelectMany(p => p.Skip(firstRecord).Take(Shown)).Select(v => v.Value).ToList();
+                .SelectMany(p => p.Skip(firstRecord).Take(Shown)).Select(v => v.Value).Where(v => v != NoValue).ToList();
             double min = values.DefaultIfEmpty(0).Min(), max = values.DefaultIfEmpty(1).Max();
             return max > min ? new[] { min, max } : new[] { min - 1, max + 1 };
         }
@@ -203,8 +207,8 @@ namespace AxSTOCKCHARTXLib
             Rectangle b = PanelBounds(panel);
             double[] scale = PanelScale(panel);
             if (ScaleType == 1 && scale[0] > 0 && value > 0)
-                return b.Bottom - 2 - (float)(Math.Log(value / scale[0]) / Math.Log(scale[1] / scale[0]) * (b.Height - 16));
-            return b.Bottom - 2 - (float)((value - scale[0]) / (scale[1] - scale[0]) * (b.Height - 16));
+                return b.Bottom - 2 - (float)(Math.Log(value / scale[0]) / Math.Log(scale[1] / scale[0]) * (b.Height - ScaleSpace));
+            return b.Bottom - 2 - (float)((value - scale[0]) / (scale[1] - scale[0]) * (b.Height - ScaleSpace));
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -224,7 +228,7 @@ namespace AxSTOCKCHARTXLib
                 for (int p = 0; p < panels; p++)
                 {
                     Rectangle b = PanelBounds(p);
-                    if (b.Height == 0)
+                    if (b.Height < ScaleSpace)
                         continue;
                     double[] scale = PanelScale(p);
                     float labelX = ScaleAlignment == OrientationType.csLeft ? 0 : plot.Right + 2;
@@ -255,7 +259,7 @@ namespace AxSTOCKCHARTXLib
                 }
             }
             g.SetClip(plot);
-            foreach (Series s in series.Where(x => x.Visible && x.Panel < panels && PanelBounds(x.Panel).Height > 0))
+            foreach (Series s in series.Where(x => x.Visible && x.Panel < panels && PanelBounds(x.Panel).Height >= ScaleSpace))
                 DrawSeries(g, s);
             DrawObjects(g);
         }
@@ -270,6 +274,8 @@ namespace AxSTOCKCHARTXLib
                 for (int i = firstRecord; i < end && i < ohlc.Min(p => p.Count); i++)
                 {
                     double open = ohlc[0][i].Value, high = ohlc[1][i].Value, low = ohlc[2][i].Value, close = ohlc[3][i].Value;
+                    if (new[] { open, high, low, close }.Contains(NoValue))
+                        continue;
                     float x = RecordX(i), top = ValueY(s.Panel, Math.Max(open, close)), bottom = ValueY(s.Panel, Math.Min(open, close));
                     using (Pen wick = new Pen(BarStyle == 0 ? (close >= open ? UpColor : DownColor) : s.Color, Math.Max(s.Weight, WickWidth)))
                     using (Brush body = new SolidBrush(close >= open ? UpColor : DownColor))
@@ -289,15 +295,22 @@ namespace AxSTOCKCHARTXLib
                 return;
             }
             List<KeyValuePair<double, double>> values = s.Part("");
-            PointF[] points = Enumerable.Range(firstRecord, Math.Max(0, Math.Min(end, values.Count) - firstRecord))
-                .Select(i => new PointF(RecordX(i), ValueY(s.Panel, values[i].Value))).ToArray();
+            PointF?[] points = Enumerable.Range(firstRecord, Math.Max(0, Math.Min(end, values.Count) - firstRecord))
+                .Select(i => values[i].Value == NoValue ? (PointF?)null : new PointF(RecordX(i), ValueY(s.Panel, values[i].Value))).ToArray();
             using (Pen pen = new Pen(s.Color, s.Weight))
             {
                 if (s.Type == SeriesType.csPoint)
-                    foreach (PointF p in points)
+                    foreach (PointF p in points.Where(p => p.HasValue).Select(p => p.Value))
                         g.DrawLine(pen, p.X, PanelBounds(s.Panel).Bottom, p.X, p.Y);
-                else if (points.Length > 1)
-                    g.DrawLines(pen, points);
+                else
+                    // A record with no value breaks the line.
+                    for (int i = 0; i < points.Length; )
+                    {
+                        PointF[] run = points.Skip(i).TakeWhile(p => p.HasValue).Select(p => p.Value).ToArray();
+                        if (run.Length > 1)
+                            g.DrawLines(pen, run);
+                        i += run.Length + 1;
+                    }
             }
         }
 
