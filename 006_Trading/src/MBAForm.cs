@@ -654,7 +654,7 @@ namespace Trading
             columnWidth.Clear();
 
             // A failed load of column details is ignored. isColWidSet then keeps its earlier
-            // value, or leaves the form at the default size.
+            // value, or leaves the form at its size.
             try
             {
                 frmSize.Clear();
@@ -687,12 +687,6 @@ namespace Trading
                 {
                     this.Size = new Size(frmSize[0], frmSize[1]);
                 }
-            }
-            else
-            {
-                // 706 by 182 is the size used whenever no saved size applies. setDefaultFlexGrid
-                // uses the same value.
-                this.Size = new Size(706, 182);
             }
 
             isMbpRestre = false;
@@ -755,10 +749,6 @@ namespace Trading
                         fgcValues1.set_ColWidth(i, columnWidth[fgcMBAFAO.ColumnCollection.Count + i]);
                     }
                 }
-            }
-            else
-            {
-                this.Size = new Size(706, 182);
             }
             isMbpRestre = false;
             float fontSizeVal = 8;

@@ -316,6 +316,24 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // Issue 51: MBA's Refresh lies inside the window (its Load and defaults no longer fixed it 706 by 182 under its
+        // autoscaled layout).
+        [Fact]
+        public void MbasRefreshLiesInsideItsWindow()
+        {
+            ClickWithRow("mBAToolStripMenuItem_Click", "NSE", "2885");
+            MBAForm mba = session.Mdi.faoMbafrm;
+            try
+            {
+                Button refresh = Find<Button>(mba, "btnRefresh");
+                Assert.True(mba.ClientRectangle.Contains(mba.RectangleToClient(refresh.RectangleToScreen(refresh.ClientRectangle))));
+            }
+            finally
+            {
+                mba.Dispose();
+            }
+        }
+
         // Issue 45: MBA opened on a contract held shows the position's quantity (nothing asked for it before).
         [Fact]
         public void MbaShowsThePositionHeldInItsContract()
