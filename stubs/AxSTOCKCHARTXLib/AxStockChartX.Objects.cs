@@ -132,7 +132,7 @@ namespace AxSTOCKCHARTXLib
         {
             Rectangle b = PanelBounds(panel);
             double[] scale = PanelScale(panel);
-            return scale[0] + (b.Bottom - 2 - y) * (scale[1] - scale[0]) / Math.Max(1, b.Height - 16);
+            return scale[0] + (b.Bottom - 2 - y) * (scale[1] - scale[0]) / Math.Max(1, b.Height - ScaleSpace);
         }
 
         /// <summary>Starts the pending drawing, or raises ItemRightClick for an object under a right click.</summary>
