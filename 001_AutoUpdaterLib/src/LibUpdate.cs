@@ -407,11 +407,14 @@ namespace AutoUpdaterLib
 
                     if (objAutoUpdateDll.UpdateRequired() == true)
                     {
+                        this.ErrorStatus = "";
                         if (lbNetworkCopy == false)
                             Download(ZipPath + "AutoUpdaterLib.Zip", "AutoUpdaterLib.Zip");
                         else
                             NetworkDownload(ZipPath + "AutoUpdaterLib.Zip", "AutoUpdaterLib.Zip");
                         ExtaractDownloads(true, "AutoUpdaterLib.Zip");
+                        if (Operators.CompareString(this.ErrorStatus, "True", false) == 0)
+                            return "Error";
                         objAutoUpdateDll.UpdateXml(UpdateXMLLocalPath);
                         return "Success";
                     }
@@ -538,7 +541,7 @@ namespace AutoUpdaterLib
 
                     if (SqlScript)
                     {
-                        if (Conversions.ToInteger(ServerVersion[3].Replace(".", "").Trim()) > Conversions.ToInteger(LocalVersion[3].Replace(".", "").Trim()))
+                        if (IsNewerVersion(ServerVersion[3], LocalVersion[3]))
                         {
                             if (Operators.CompareString(UpdateCheckStatus, "UpdateNow", false) == 0)
                             {
@@ -681,7 +684,7 @@ namespace AutoUpdaterLib
 
 
 
-                if (((((Operators.CompareString(lsExerisult, "Success", false) == 0) || (Operators.CompareString(lsDllResult, "Success", false) == 0)) || (Operators.CompareString(lsReportResult, "Success", false) == 0) || (Operators.CompareString(lsPlugin, "Success", false) == 0)) & Operators.CompareString(this.ErrorStatus, "False", false) == 0))
+                if (((((Operators.CompareString(lsExerisult, "Success", false) == 0) || (Operators.CompareString(lsDllResult, "Success", false) == 0)) || (Operators.CompareString(lsReportResult, "Success", false) == 0) || (Operators.CompareString(lsPlugin, "Success", false) == 0) || (Operators.CompareString(lsResult, "Success", false) == 0)) & Operators.CompareString(this.ErrorStatus, "False", false) == 0))
                 {
                     DataSet xmlDs = new DataSet();
                     File.SetAttributes(UpdateXMLLocalPath, FileAttributes.Normal);
@@ -791,6 +794,19 @@ namespace AutoUpdaterLib
                 return true;
             else
                 return false;
+        }
+        private static bool IsNewerVersion(string ServerVer, string LocalVer)
+        {
+            string[] lsServer = ServerVer.Trim().Split('.');
+            string[] lsLocal = LocalVer.Trim().Split('.');
+            for (int i = 0; i < Math.Max(lsServer.Length, lsLocal.Length); i++)
+            {
+                double ldServer = i < lsServer.Length ? Conversion.Val(lsServer[i]) : 0;
+                double ldLocal = i < lsLocal.Length ? Conversion.Val(lsLocal[i]) : 0;
+                if (ldServer != ldLocal)
+                    return ldServer > ldLocal;
+            }
+            return false;
         }
         /// <summary>
         /// This Function is Used to Call Slash Screen While Downloading the New Setup
@@ -923,13 +939,14 @@ namespace AutoUpdaterLib
                             DataRow dr = drs[incrs];
                             sResult = Conversions.ToString(Operators.AddObject(Operators.AddObject(Operators.AddObject(Operators.AddObject(dr["ExeVersion"], "|"), dr["DllVersion"]), "|"), dr["ReportVersion"]));
 
+                            string sPlugin = "";
                             if (SurPermision == true)
                             {
                                 //Surveillance
                                 if (xmlDs.Tables["Updater"].Columns.Contains("PluginVersion"))
                                 {
                                     if (Conversions.ToBoolean(Operators.AndObject(Operators.AndObject(!(dr["PluginVersion"] == null), Operators.CompareObjectNotEqual(dr["PluginVersion"], "", false)), SurPermision)))
-                                        sResult = Conversions.ToString(Operators.AddObject(sResult, Operators.AddObject("|", dr["PluginVersion"])));
+                                        sPlugin = Conversions.ToString(Operators.AddObject("|", dr["PluginVersion"]));
                                     else
                                         SurPermision = false;
                                 }
@@ -964,6 +981,7 @@ namespace AutoUpdaterLib
                                 SqlScriptZipURL = Conversions.ToString(Operators.ConcatenateObject(ZipPath, dr["ScriptZipName"]));
                                 SqlScriptLocalZipFile = Conversions.ToString(dr["ScriptZipName"]);
                             }
+                            sResult = sResult + sPlugin;
                         }
                         if (xmlDs.Tables.Contains("AutoUpdater"))
                         {
@@ -1069,7 +1087,7 @@ namespace AutoUpdaterLib
             if (downloaded)
             {
                 //Unzip the downloaded file 
-                ZipFile zipfile = new ZipFile(LocalZipFile);
+                ZipFile zipfile = new ZipFile(Path.Combine(LocalExeDir, LocalZipFile));
                 IEnumerator zipEnum = zipfile.GetEnumerator();
                 try
                 {
@@ -1104,7 +1122,8 @@ namespace AutoUpdaterLib
                         }
                     }
 
-                    this.ErrorStatus = "False";
+                    if (Operators.CompareString(this.ErrorStatus, "True", false) != 0)
+                        this.ErrorStatus = "False";
 
                 }
                 catch (Exception e)
@@ -1134,7 +1153,7 @@ namespace AutoUpdaterLib
                 State state = new State();
                 if (File.Exists(LocalExeDir + "\\" + FileName))
                     File.SetAttributes(LocalExeDir + "\\" + FileName, FileAttributes.Normal);
-                state.OutputStream = new System.IO.FileStream(FileName, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
+                state.OutputStream = new System.IO.FileStream(Path.Combine(LocalExeDir, FileName), System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
 
                 HttpWebRequest request = (HttpWebRequest)System.Net.WebRequest.Create(Url);
                 request.Headers.Add("Cache-Control", "no-cache");
@@ -1188,24 +1207,40 @@ namespace AutoUpdaterLib
         private void GotData(IAsyncResult ar)
         {
             State state = (State)ar.AsyncState;
-            int read = state.InputStream.EndRead(ar);
-            if (read > 0)
+            try
             {
-                state.OutputStream.Write(state.Data, 0, read);
-                state.InputStream.BeginRead(state.Data, 0, state.Data.Length, new AsyncCallback(this.GotData), state);
-            }
-            else
-            {
-                state.OutputStream.Close();
-
-                if (!state.DontCloseInputStream)
+                int read = state.InputStream.EndRead(ar);
+                if (read > 0)
                 {
-                    if (state.InputStream != null)
-                        state.InputStream.Close();
+                    state.OutputStream.Write(state.Data, 0, read);
+                    state.InputStream.BeginRead(state.Data, 0, state.Data.Length, new AsyncCallback(this.GotData), state);
                 }
+                else
+                {
+                    state.OutputStream.Close();
 
-                if (state.Response != null)
-                    state.Response.Close();
+                    if (!state.DontCloseInputStream)
+                    {
+                        if (state.InputStream != null)
+                            state.InputStream.Close();
+                    }
+
+                    if (state.Response != null)
+                        state.Response.Close();
+                    ev.Set();
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorStatus = "True";
+                try
+                {
+                    state.OutputStream.Close();
+                    Errorlog(ex);
+                }
+                catch (Exception)
+                {
+                }
                 ev.Set();
             }
         }
