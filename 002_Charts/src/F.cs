@@ -159,6 +159,8 @@ namespace Charts
 			float[] closes = Close;
 			int m = closes.Length;
 			float[] adx = Make(m);
+			if (m < period + period)
+				return adx;
 			float[] dx  = new float[m];
 			float[] pdm = computeSmoothed(computePDM1(highs, lows), period, 0);
 			float[] mdm = computeSmoothed(computeMDM1(highs, lows), period, 0);
@@ -620,7 +622,7 @@ namespace Charts
 					fr = volumes[i] * 2f * ( dm / csum - 1f ) * t;  
 				if (fr < 0f)
 					fr = -fr;
-				vf[i] = fr;
+				vf[i] = fr * t;
 				trend = t;
 				hlcao = hlca;
 				oval = dm;
@@ -1075,7 +1077,7 @@ namespace Charts
 		}
 
 		/// <summary>
-		/// q starts as NaN from Make and stays NaN, so r and the result are NaN; tr is not used.
+		/// q is the true range, divided by the close-to-close rise on up bars.
 		/// </summary>
 		public float[] rangeindicator(int p1, int p2)
 		{
@@ -1087,8 +1089,8 @@ namespace Charts
 			for (int i = 1; i < l; ++i)
 			{  
 				float d = closes[i]-closes[i-1];
-				// q[i] is NaN here, so the division keeps it NaN.
-				q[i] = d > 0 ? q[i] / d : q[i];
+				// On up bars the true range is divided by the rise.
+				q[i] = d > 0 ? tr[i] / d : tr[i];
 			}
 			for (int i = p1; i < l; ++i)
 			{
@@ -1162,8 +1164,8 @@ namespace Charts
 		}
 
 		/// <summary>
-		/// Gains and losses are plain averages over period, not Wilder-smoothed. With no losses rs
-		/// stays 0, so the result is 0, not 100.
+		/// Gains and losses are plain averages over period, not Wilder-smoothed. With gains and no
+		/// losses rs is infinite, so the result is 100.
 		/// </summary>
 		public float[] rsi(float[] s, int period)
 		{
@@ -1193,6 +1195,8 @@ namespace Charts
 				float rs = 0f;
 				if (dn != 0f)
 					rs = up / dn;
+				else if (up != 0f)
+					rs = float.PositiveInfinity;
 				rsi[i] = 100 - 100 / ( 1 + rs );
 			}
 			return rsi;
@@ -1283,8 +1287,8 @@ namespace Charts
 		}
 
 		/// <summary>
-		/// Random walk index over lookbacks 2..p, keeping the largest value. Uses lows[k], an
-		/// absolute index, not lows[i-k].
+		/// Random walk index over lookbacks 2..p, keeping the largest value. Uses lows[i-k], the
+		/// low k bars back.
 		/// </summary>
 		public float[] rwih(int p)
 		{
@@ -1304,7 +1308,7 @@ namespace Charts
 					for (int j = 1; j <= k; ++j)
 						atr += tr[i-j];
 					atr /= k;
-					float ri = (float)( ( highs[i] - lows[k] ) / ( atr * Math.Sqrt(k) ) );
+					float ri = (float)( ( highs[i] - lows[i-k] ) / ( atr * Math.Sqrt(k) ) );
 					if (k == 2) rimax = ri;
 					else if (rimax < ri) rimax = ri;
 				}
@@ -1331,7 +1335,7 @@ namespace Charts
 					for (int j = 1; j <= k; ++j)
 						atr += tr[i-j];
 					atr /= k;
-					float ri = (float)( ( highs[k] - lows[i] ) / ( atr * Math.Sqrt(k) ) );
+					float ri = (float)( ( highs[i-k] - lows[i] ) / ( atr * Math.Sqrt(k) ) );
 					if (k == 2) rimax = ri;
 					else if (rimax < ri) rimax = ri;
 				}
@@ -1478,7 +1482,7 @@ namespace Charts
 				float a = period * sxx - sy * sy;
 				float b = period * sxy - sx * sy;
 				float c = period * syy - sx * sx;
-				float f = a - b / c;
+				float f = a - b * b / c;
 				ls[i] = (float)Math.Sqrt( f / ( period * ( period - 2 ) ) );
 			}
 			return ls;
@@ -1788,9 +1792,9 @@ namespace Charts
 			}
 			for (int i = p3; i < l; ++i)
 			{
-				float v1 = 4f * ( bp[i] - bp[i-p1+1] ) / ( tr[i] - tr[i-p1+1] );
-				float v2 = 2f * ( bp[i] - bp[i-p2+1] ) / ( tr[i] - tr[i-p2+1] );
-				float v3 = 1f * ( bp[i] - bp[i-p3+1] ) / ( tr[i] - tr[i-p3+1] );
+				float v1 = 4f * ( bp[i] - bp[i-p1] ) / ( tr[i] - tr[i-p1] );
+				float v2 = 2f * ( bp[i] - bp[i-p2] ) / ( tr[i] - tr[i-p2] );
+				float v3 = 1f * ( bp[i] - bp[i-p3] ) / ( tr[i] - tr[i-p3] );
 				ult[i] = 100f * ( v1 + v2 + v3 ) / 7;
 			}
 			return ult;
@@ -2006,7 +2010,7 @@ namespace Charts
 				ema[i] = ema[i-1] + (s[i] - ema[i-1]) * k;
 			// Runs after the recursion on purpose: the recursion needs the real seed value, and
 			// only the output is blanked.
-			for (int i = 0; i < period - 1; ++i)
+			for (int i = 0; i < period - 1 && sn + i < l; ++i)
 				ema[sn+i] = float.NaN;
 			return ema;
 		}
@@ -2293,6 +2297,7 @@ namespace Charts
 			while (i < l && float.IsNaN(cmo[i])) ++i;
 			// Holds the start at 21 or later, whatever the NaN skips above found.
 			if (i < 21) i = 21;
+			if (i >= l) return vma;
 			vma[i] = s[i];
 			++i;
 			for (; i < l; ++i)
