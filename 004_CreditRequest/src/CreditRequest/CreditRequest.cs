@@ -221,6 +221,7 @@ namespace CreditRequest
             if (Type == "DIRECT" || Type == "" || ProductRM.Count==0)
             {
                 cmbProductType.Items.Clear();
+                if (m_Product != null)
                 foreach (object product in m_Product.Keys)
                 {
                     cmbProductType.Items.Add(product.ToString());
@@ -703,6 +704,7 @@ namespace CreditRequest
                 // it.
                 int iItemAdd = fgcCreditReq.Rows;
                 string strRAmount="0";
+                string strMailAmount = "";
                 fgcCreditReq.AddItem("");
                 fgcCreditReq.SetData(iItemAdd, "ReqID", ReqID);
                 if (!m_ProductT)
@@ -722,6 +724,7 @@ namespace CreditRequest
                         // same "RAmt" + key name as the column.
                         ColName = strReqName + fgcReqEnter.ColumnCollection[m_Venues[VenueName]].Caption.ToString();
                         fgcCreditReq.SetData(iItemAdd, ColName, strRAmount);
+                        strMailAmount = strMailAmount + VenueName + "," + strRAmount + "|";
 
                     }
                 }
@@ -737,6 +740,7 @@ namespace CreditRequest
                     }                
                     fgcCreditReq.SetData(iItemAdd, "ProductType", cmbProductType.Text);
                     fgcCreditReq.SetData(iItemAdd, "Requested Amount", strRAmount);
+                    strMailAmount = cmbProductType.Text + "," + strRAmount + "|";
                     strregion = txtRegion.Text;
                     strtrdcode = cmbTradecode.Text;
                     strnarration = rtxtNarration.Text;
@@ -795,7 +799,7 @@ namespace CreditRequest
                                                          "P_MAILDATE" + Convert.ToChar(31) + date + Convert.ToChar(30) +
                                                          "P_MAILSENDER" + Convert.ToChar(31) + mailsender + Convert.ToChar(30) +
                                                          "P_MAILSUBJECT" + Convert.ToChar(31) + mailsubject + Convert.ToChar(30) +
-                                                         "P_APPROVEAMOUNT" + Convert.ToChar(31) + cmbProductType.Text + "," + strRAmount + "|New Credit Request" + Convert.ToChar(30) +
+                                                         "P_APPROVEAMOUNT" + Convert.ToChar(31) + strMailAmount + "New Credit Request" + Convert.ToChar(30) +
                                                          "P_MAILBODY" + Convert.ToChar(31) + mailbody1 + Convert.ToChar(30);
                             OMSGeneralReportRequestDTO.setGeneralReportStr(setGeneralReportStr);
                             OMSMessagingAPI.Messages.Report.Response.ReportResponse response = (OMSMessagingAPI.Messages.Report.Response.ReportResponse)this.ltOMSService.oMSGeneralReportRequestDTO(OMSGeneralReportRequestDTO);
@@ -1812,7 +1816,7 @@ namespace CreditRequest
                             {
                                 Outlook.PostItem m = inn as Outlook.PostItem;
                                 DateTime a = (DateTime)m.SentOn;
-                                if (m.SentOn <= DateTime.Now)
+                                if (m.SentOn <= DateTime.Now.AddDays(-2))
                                 {
                                     break;
                                 }
@@ -1835,7 +1839,7 @@ namespace CreditRequest
                             {
                                 Outlook.MeetingItem m = inn as Outlook.MeetingItem;
                                 DateTime a = (DateTime)m.SentOn;
-                                if (m.SentOn <= DateTime.Now)
+                                if (m.SentOn <= DateTime.Now.AddDays(-2))
                                 {
                                     break;
                                 }
@@ -1856,7 +1860,7 @@ namespace CreditRequest
 
                             }
                             viewCount--;
-                            j++;
+                            j = cgdmail.Rows;
                         }
                         bt_attatch.Focus();
                     }
@@ -2282,7 +2286,7 @@ namespace CreditRequest
                      {
                          Outlook.PostItem m = inn as Outlook.PostItem;
                          DateTime a = (DateTime)m.SentOn;
-                         if (m.SentOn <= DateTime.Now)
+                         if (m.SentOn <= DateTime.Now.AddDays(-2))
                          {
                              break;
                          }
@@ -2305,7 +2309,7 @@ namespace CreditRequest
                      {
                          Outlook.MeetingItem m = inn as Outlook.MeetingItem;
                          DateTime a = (DateTime)m.SentOn;
-                         if (m.SentOn <= DateTime.Now)
+                         if (m.SentOn <= DateTime.Now.AddDays(-2))
                          {
                              break;
                          }
@@ -2326,7 +2330,7 @@ namespace CreditRequest
 
                      }
                      viewCount--;
-                     j++;
+                     j = cgdmail.Rows;
                  }
                  bt_attatch.Focus();
              }
