@@ -133,6 +133,7 @@ namespace Logging
 					else
 					{
 						LogMsgQThread = new Thread(WriteLogLine);
+						LogMsgQThread.IsBackground = true;
 						LogMsgQThread.Start();
 					}
 				}
