@@ -39,14 +39,13 @@ namespace DBConnection.BL
         }  
         
         /// <summary>
-        /// Makes one grid row per product, but the first entry in dictionary order is skipped,
-        /// leaving row 0 for the header. With three products the grid gets three rows and only two
-        /// of them are filled.
+        /// Makes one grid row per product below row 0, which is left for the header. With three
+        /// products the grid gets four rows and rows 1 to 3 are filled.
         /// </summary>
         public static void FillProductsGrid(ref C1FlexGridClassic CgdProduct)
         {
-            CgdProduct.Rows = gsProduts.Count;
-            int index = 0;
+            CgdProduct.Rows = gsProduts.Count + 1;
+            int index = 1;
             foreach (KeyValuePair<string, int> item in gsProduts)
             {
                 if (index != 0)
