@@ -160,9 +160,13 @@ namespace Trading
                 + "' Topic='" + conversation.Topic
                 + "' Handle=" + conversation.Handle
                 + " Item='" + item + "' Format=" + format);
-            // A direct request in text format always answers "0", not the current value.
+            // A direct request in text format answers the current value for the last updated pair, else "0".
             if (1 == (format))
             {
+                if (topicKey == conversation.Topic && fieldID == item && Value != null)
+                {
+                    return new RequestResult(Encoding.ASCII.GetBytes(Value));
+                }
                 return new RequestResult(Encoding.ASCII.GetBytes("0"));
             }
             return RequestResult.NotProcessed;
