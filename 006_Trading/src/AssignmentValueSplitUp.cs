@@ -63,6 +63,7 @@ namespace Trading
         }
         public void AssignmentValueReport(AssignmentValueRequestDTO AssignmentValue)
         {
+            lobjLastAssignmentValue = AssignmentValue;
             try
             {
                 try
@@ -104,6 +105,7 @@ namespace Trading
                     {
                         strErrorMessage = "No data corresponding to the query";
                     }
+                    MessageBox.Show(strErrorMessage);
 
                 }
 
@@ -113,11 +115,17 @@ namespace Trading
 
             }
             
+            if (QueryTimer != null)
+            {
+                QueryTimer.Stop();
+            }
             QueryTimer = new System.Timers.Timer();
             QueryTimer.Interval = 680000; //680 sec = 11 mins 20 sec
             QueryTimer.Elapsed += new System.Timers.ElapsedEventHandler(OnTimer);
             QueryTimer.Start();
         }
+
+        private AssignmentValueRequestDTO lobjLastAssignmentValue;
 
         //delegate for timer
         private delegate void TimerDelegate(AssignmentValueRequestDTO AssignmentValue);
@@ -134,7 +142,7 @@ namespace Trading
                 {
                     TimerDelegate bodBindOrdersToGrid = new TimerDelegate(AssignmentValueReport);
 
-                    this.BeginInvoke(bodBindOrdersToGrid, new object[] { });
+                    this.BeginInvoke(bodBindOrdersToGrid, new object[] { lobjLastAssignmentValue });
                 }
             }
             catch (Exception ex)
