@@ -213,7 +213,7 @@ namespace Trading
 			{
 				// Rounds to two decimals, so "100.456" is stored as "100.46". The parse uses the
 				// current culture, and a null value gives "0".
-				decimal roundedVal = Math.Round(Convert.ToDecimal(v), 2);
+				decimal roundedVal = Math.Round(string.IsNullOrEmpty(v) ? 0m : Convert.ToDecimal(v), 2);
 				sym.strikeprice = roundedVal.ToString();
 			}
 		}
