@@ -254,6 +254,8 @@ namespace Trading
         void expiry_SelectionChangeCommitted(object sender, EventArgs e)
         {
             string sym = symbol.Text;
+            if (!symbol.AutoCompleteCustomSource.Contains(sym))
+                return;
             VenueList lst = AutoSearchSymbols.VenueList(venues.SelectedIndex);
             if (lst[sym].IsOption())
             {
