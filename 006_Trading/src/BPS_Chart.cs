@@ -68,24 +68,29 @@ namespace Trading
 			try
 			{
                
+				this.Invoke((MethodInvoker)delegate
+				{
 				this.axStockChartX1.RemoveAllSeries();
 				this.pv = axStockChartX1.AddChartPanel();
                 axStockChartX1.AddSeries(".volume", (STOCKCHARTXLib.SeriesType)SeriesTypeConstants.ciPointSeries, pv);
                 axStockChartX1.set_SeriesColor(".volume", ColorTranslator.ToOle(Color.Green));
                 axStockChartX1.set_SeriesWeight(".volume", 6);
                 axStockChartX1.Update();
+				});
 				int i = 0;
 				double ddt,bytes;
 				DateTime dt = System.DateTime.Now ;
 				double [] arr = new double[10];
                 int j = 0;
-                axStockChartX1.SetYScale(pv, max, min);
+                this.Invoke((MethodInvoker)delegate { axStockChartX1.SetYScale(pv, max, min); });
 
 				while(bRunning)
 				{
 
                     bytes =bm.getByteCount();
  
+					this.Invoke((MethodInvoker)delegate
+					{
 					// The top of the Y scale is the larger of the last ten stored samples and the
 					// current one. min is never assigned, so the bottom stays at 0.
 					double maxval =arr[0];
@@ -143,6 +148,7 @@ namespace Trading
 					}
 
 					this.axStockChartX1.Update();
+					});
 			    
 					// The average covers every sample since the thread started, not only the ten
 					// shown. For example, samples 100, 200 and 300 give 200.
