@@ -132,10 +132,9 @@ namespace Trading
                 }
                 else
                 {
-                    // The first unknown exchange ends the method. Later symbols are skipped and
-                    // Subscribe is not sent, although the earlier subscription has already been
-                    // removed.
-                    return;
+                    // A symbol with an unknown exchange is skipped; later symbols are still
+                    // processed and Subscribe is still sent.
+                    continue;
                 }
                 var record = new CiRecord(sym.strSymbol)
                                  {
