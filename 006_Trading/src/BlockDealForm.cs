@@ -53,6 +53,7 @@ namespace Trading
             {
                 MessageBox.Show(MdiTrading.resources.GetString("message27"), MdiTrading.resources.GetString(MdiTrading.AppName), MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                 this.Close();
+                return;
             }
             
             wss.getBlockDealCompleted += new Trading.WebRefSummary.getBlockDealCompletedEventHandler(wss_getBlockDealCompleted);
@@ -80,18 +81,19 @@ namespace Trading
                      if(this.IsDisposed)
                          return;
                    fgcBlockDeal.AddItem("");
+                    int row = fgcBlockDeal.Rows - 1;
                     // tradeDate may carry a time after a space. Only the part before the first
                     // space is parsed, using the current culture.
                     string[] dateformat = blockDealObj[i].tradeDate.Split(' ');
                     d = DateTime.Parse(dateformat[0]);
-                    // Data rows start at 1 because row 0 is the fixed header.
-                    fgcBlockDeal.SetData(i + 1, "tradedDate", d.ToString("dd-MM-yyyy"));
-                    fgcBlockDeal.SetData(i + 1, "clientName", blockDealObj[i].clientName.ToString());
-                    fgcBlockDeal.SetData(i + 1, "qtyTraded", blockDealObj[i].qtyTraded);
-                    fgcBlockDeal.SetData(i + 1, "tradedPrice", blockDealObj[i].tradedPriceOrWght);
-                    fgcBlockDeal.SetData(i + 1, "buySell", blockDealObj[i].buySell.ToString());
-                    fgcBlockDeal.SetData(i + 1, "security", blockDealObj[i].security.ToString());
-                    fgcBlockDeal.SetData(i + 1, "securityDesc", blockDealObj[i].securityDesc.ToString());
+                    // Data is written to the row just added, after the fixed header row 0.
+                    fgcBlockDeal.SetData(row, "tradedDate", d.ToString("dd-MM-yyyy"));
+                    fgcBlockDeal.SetData(row, "clientName", blockDealObj[i].clientName.ToString());
+                    fgcBlockDeal.SetData(row, "qtyTraded", blockDealObj[i].qtyTraded);
+                    fgcBlockDeal.SetData(row, "tradedPrice", blockDealObj[i].tradedPriceOrWght);
+                    fgcBlockDeal.SetData(row, "buySell", blockDealObj[i].buySell.ToString());
+                    fgcBlockDeal.SetData(row, "security", blockDealObj[i].security.ToString());
+                    fgcBlockDeal.SetData(row, "securityDesc", blockDealObj[i].securityDesc.ToString());
                    
                 }
                 fgcBlockDeal.AutoSizeRows();
@@ -121,6 +123,8 @@ namespace Trading
         }
         public bool LoadInitialData()
         {
+            if (cmbExchange.SelectedItem == null)
+                return false;
             // Setting Rows to 1 drops all data rows and keeps only the header.
             fgcBlockDeal.Rows = 1;
             btnView.Enabled = false;
@@ -145,6 +149,8 @@ namespace Trading
         }
         public void ViewBlockDeal()
         {
+            if (cmbExchange.SelectedItem == null)
+                return;
             btnView.Enabled = false;
             fgcBlockDeal.Rows = 1;
             string exch,symbol, fromDate, toDate;
