@@ -484,6 +484,7 @@ namespace Trading
 
             if (e.KeyCode == Keys.Return)
             {
+                if (this.btnView.Enabled == false) { return; }
                 if (cmbAddSymbol.Text == "")
                 {
                     cmbAddSymbol.SelectedIndex = -1;
