@@ -165,15 +165,17 @@ namespace Trading
                             creditTotal = deposit + cashSales + marginSales + premiumRelesed;
 
                             fgcCashPosition1.SetData(1, fgcCashPosition1.ColumnCollection.IndexOf("1"), ibp.ToString(MdiTrading.strDecPre));
+                            fgcCashPosition1.SetData(1, fgcCashPosition1.ColumnCollection.IndexOf("3"), "");
                         }
                         else
                         {
                             // A zero or positive IBP is shown and summed on the credit side
-                            // instead. So at most one IBP cell is written per refresh.
+                            // instead. So at most one IBP cell shows a value per refresh.
                             debitTotal = withdraw + cashPurchase + marginPurchase + premiumBooked + spanMargin;
                             creditTotal = deposit + cashSales + marginSales + premiumRelesed + ibp;
 
                             fgcCashPosition1.SetData(1, fgcCashPosition1.ColumnCollection.IndexOf("3"), ibp.ToString(MdiTrading.strDecPre));
+                            fgcCashPosition1.SetData(1, fgcCashPosition1.ColumnCollection.IndexOf("1"), "");
                         }
 
 
