@@ -65,6 +65,7 @@ namespace Trading
             {
                 MessageBox.Show(MdiTrading.resources.GetString("message27"), MdiTrading.resources.GetString(MdiTrading.AppName), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                 base.Close();
+                return;
             }
             this.wss.getCategoryTurnOverCompleted += new WebRefSummary.getCategoryTurnOverCompletedEventHandler(this.wss_getCategoryTurnOverCompleted);
         }
