@@ -16,7 +16,7 @@ namespace Trading
             {
                 bool CertStatus = false;
                 X509Store TempuriSignCert = new X509Store(StoreName.Root, StoreLocation.LocalMachine);
-                TempuriSignCert.Open(OpenFlags.ReadWrite);
+                TempuriSignCert.Open(OpenFlags.ReadOnly);
 
                 // The match is a substring test on the subject, so any root certificate whose
                 // subject contains this text counts as already installed.
