@@ -212,6 +212,7 @@ namespace Trading
                         code = code.Substring(i + 1);
 
                     }
+                    i = -1;
                     if (code.IndexOf('.') > 0)
                     {
                         i = code.IndexOf('.');
@@ -337,6 +338,7 @@ namespace Trading
                     if (i >= 0)
                     {
                         code = code.Substring(i + 1);
+                        i = -1;
                         if (code.IndexOf('.') > 0)
                         {
                             i = code.IndexOf('.');
