@@ -304,6 +304,10 @@ namespace Trading
                 {
                     m_recUpdate.OnSubscribeUnSubscribe(ref OldRic);
                 }
+                else if (!IsSubscribed)
+                {
+                    m_recUpdate.Subscribe();
+                }
             }
             else
             {
@@ -375,6 +379,7 @@ namespace Trading
             if (m_record.p_RIC != null && !(m_record.p_RIC.Equals("")))
             {
                 m_recUpdate.UnSubscribe();
+                IsSubscribed = false;
                 m_record.ResetContent();
                 m_Initialrecord.ResetContent();
                 Initialize();
@@ -816,7 +821,7 @@ namespace Trading
                     cmbExchange.SelectedItem = cmbExchange.Text;
                     cmbExchange_SelectionChangeCommitted(null, null);
                 }
-            if ((b_AfterLoad) && (m_record.p_Exchange != cmbExchange.SelectedItem.ToString()))
+            if ((b_AfterLoad) && (cmbExchange.SelectedItem != null) && (m_record.p_Exchange != cmbExchange.SelectedItem.ToString()))
                 UnSubscribe();
         }
         #endregion
@@ -1640,7 +1645,8 @@ namespace Trading
                 {
                     tempSymbols.strSymbol = cmbBseSymbol.SelectedItem.ToString();
                     LoadBseSeries();
-                    tempSymbols.strSeries = cmbSeries.SelectedItem.ToString();
+                    if (cmbSeries.SelectedItem == null && cmbSeries.Items.Count > 0) cmbSeries.SelectedIndex = 0;
+                    tempSymbols.strSeries = cmbSeries.SelectedItem != null ? cmbSeries.SelectedItem.ToString() : "";
                     scripCode = curExchange.GetScripCode(tempSymbols);
                     cmbBseScripCode.Text = scripCode;
                 }
