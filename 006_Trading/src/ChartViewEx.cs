@@ -86,9 +86,9 @@ namespace Trading
 			ts.Items.Add(new ToolStripSeparator());
             ts.Items.Add(cv.IndicatorsButton);
             ts.Items.Add(new ToolStripSeparator());
-            // This reuses the overlay menu item that is also placed in the context menu, so a
-            // WinForms item can end up owned by only one of the two strips.
-            ts.Items.Add(cv.OverlayMenuItem);
+            // The toolbar gets its own overlay drop-down whose items pass clicks to the overlay
+            // menu's items, because a WinForms item can be owned by only one of the two strips.
+            ts.Items.Add(mkOverlayButton());
             ts.Items.Add(new ToolStripSeparator());
             ts.Items.Add(cv.ToolsButton);
             ts.Items.Add(cv.CrossHairButton);
@@ -107,6 +107,22 @@ namespace Trading
             // call builds its own copy, so both stay usable.
             ToolStripDropDownButton button = cv.SaveButton;
             button.DropDown = mkSaveMenu();
+            return button;
+        }
+
+        private ToolStripItem mkOverlayButton()
+        {
+            ToolStripMenuItem source = cv.OverlayMenuItem;
+            var button = new ToolStripDropDownButton(source.Text, source.Image);
+            button.ToolTipText = source.ToolTipText;
+            foreach (ToolStripItem item in source.DropDownItems)
+            {
+                ToolStripItem menuItem = item;
+                if (item is ToolStripSeparator)
+                    button.DropDownItems.Add(new ToolStripSeparator());
+                else
+                    button.DropDownItems.Add(item.Text, item.Image, (s, e) => menuItem.PerformClick());
+            }
             return button;
         }
 
