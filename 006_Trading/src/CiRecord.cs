@@ -698,6 +698,7 @@ namespace Trading
 		{
 				try
 				{
+					m_Field = m_arField[nIdx];
 					m_Field.p_Data = strData;
 					m_arField[nIdx] = m_Field;
 					return true;
