@@ -91,7 +91,7 @@ namespace Trading
                             // Missing or zero role IDs become 60 so every server-loaded client
                             // passes the ROLEID=60 filter in GetClientCode. A non-numeric ROLEID
                             // throws and drops into the catch below.
-                            ClientDtl.Rows[i]["ROLEID"] = ((ClientDtl.Rows[i]["ROLEID"] == null || Convert.ToInt32(ClientDtl.Rows[i]["ROLEID"]) == 0) ? 60 : ClientDtl.Rows[i]["ROLEID"]);
+                            ClientDtl.Rows[i]["ROLEID"] = ((ClientDtl.Rows[i]["ROLEID"] == null || ClientDtl.Rows[i]["ROLEID"] == DBNull.Value || Convert.ToInt32(ClientDtl.Rows[i]["ROLEID"]) == 0) ? 60 : ClientDtl.Rows[i]["ROLEID"]);
                         }
                         else
                         {
@@ -125,10 +125,17 @@ namespace Trading
                 }
                 else
                 {
-                    reportResponse = MdiTrading.m_FlipBooster.getDealerClient(dealerClientsRequest);
-                    if (reportResponse.getDataset().Tables["Result"] != null)
+                    try
                     {
-                        ClientDtl = reportResponse.getDataset().Tables["Result"];
+                        reportResponse = MdiTrading.m_FlipBooster.getDealerClient(dealerClientsRequest);
+                        if (reportResponse.getDataset().Tables["Result"] != null)
+                        {
+                            ClientDtl = reportResponse.getDataset().Tables["Result"];
+                        }
+                    }
+                    catch (Exception exDb)
+                    {
+                        MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Error in Client List loading from Local DB: " + exDb.ToString());
                     }
                 }
                 MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Error in Client List loading from OMS: " + ex.ToString());
@@ -797,7 +804,9 @@ namespace Trading
                                 string strtruncateorround = strTruncateOrRoundVal.ToString();
                                 // Only reached when the flag is not "R". Counter is the decimal
                                 // count parsed for the matching exchange prefix.
-                                strtruncateorround.Remove(Counter - 1);
+                                int nDecPos = strtruncateorround.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+                                if (nDecPos >= 0 && strtruncateorround.Length > nDecPos + 1 + Counter)
+                                    strtruncateorround = strtruncateorround.Remove(Counter > 0 ? nDecPos + 1 + Counter : nDecPos);
                                 dbTruncateOrRound = Double.Parse(strtruncateorround);
                             }
                         }
