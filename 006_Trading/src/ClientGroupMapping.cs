@@ -387,11 +387,10 @@ namespace Trading
                 dt_groupid = MdiTrading.m_FlipBooster.grouporder.GetGroupId(this.cmbgroupcode.SelectedItem.ToString());
                 if (dt_groupid.Rows.Count > 0)
                 {
-                    // Convert.ToInt16 throws OverflowException for IDs outside -32768..32767. That
-                    // is caught below and logged, and groupId keeps its previous value. It also
-                    // keeps that value when no row comes back, and the group name likewise keeps
-                    // its previous text.
-                    groupId = Convert.ToInt16(dt_groupid.Rows[0]["GROUPID"]);
+                    // Convert.ToInt32 covers the full range of the int groupId field. groupId
+                    // keeps its previous value when no row comes back, and the group name likewise
+                    // keeps its previous text.
+                    groupId = Convert.ToInt32(dt_groupid.Rows[0]["GROUPID"]);
                 }
             }
             catch (Exception e)
@@ -692,9 +691,9 @@ namespace Trading
                                 "P_MISC3" + '\u001F' + " " + '\u001E' + "P_MISC4" + '\u001F' + " " + '\u001E' + "P_MISC5" + '\u001F' + " " + '\u001E';
                                 clsGeneralTradeReport.setGeneralReportStr(OMSstr1);
                                 ChartReportResponse = (ReportResponse)MdiTrading.ltOMSService.oMSGeneralReportRequestDTO(clsGeneralTradeReport);
-                                // A row the server rejects is only logged and the loop goes on to
-                                // the next row. Only local insert failures set message to "Failed
-                                // ".
+                                // A row the server rejects is logged and the loop goes on to the
+                                // next row. Server rejections and local insert failures both set
+                                // message to "Failed ".
                                 if (ChartReportResponse.getDTOHeader().getErrorCode() == 0)
                                 {
                                     // lst_main_clientcodes holds the codes as they were when the
@@ -713,6 +712,7 @@ namespace Trading
                                 else
                                 {
                                     pLogger.WriteLine(Logging.LogType.Error, "Error on saving mapped clients in client group mapping:" + MdiTrading.ErrCodes.m_Errorcode[ChartReportResponse.getDTOHeader().getErrorCode()]);
+                                    message = "Failed ";
                                 }
                             }
                         }
@@ -852,7 +852,7 @@ namespace Trading
                 }
                 else if (MdiTrading.UserDetails.GetRoleID() < 20)
                 {
-                    DataRow[] dr = dt_clients.Select("U.USERCODE= '" + cmblist.SelectedItem.ToString() + "'");
+                    DataRow[] dr = dt_clients.Select("[U.USERCODE]= '" + cmblist.SelectedItem.ToString() + "'");
                     foreach (System.Data.DataRow row in dr)
                     {
                         this.cgdClientsGroups[this.cgdClientsGroups.Row, "ClientName"] = row["U.USERNAME"];
