@@ -535,6 +535,11 @@ namespace Trading
             tbName.Text = "";
             tbemail.Text = "";
             rtbAddress.Text = "";
+            tbManager.Text = "";
+            tbMemail.Text = "";
+            rtbBAddress.Text = "";
+            txtBPhone.Text = "";
+            txtClientType.Text = "";
             c1FlexGridBanks.DataSource = null;
             c1FlexGridVenue.DataSource = null;
 
@@ -626,7 +631,7 @@ namespace Trading
                     string l_strClientType = dataRow["Clienttype"].ToString();
 
                     // Only these two exact codes count as online. Any other value, including
-                    // empty, shows offline. If the column is absent, the previous text is kept.
+                    // empty, shows offline. If the column is absent, the box stays empty.
                     if (l_strClientType == "CLI-ONLINE" || l_strClientType == "CLI-ONLINE-NRI")
                         txtClientType.Text = "ONLINE CLIENT";
                     else
@@ -871,7 +876,7 @@ namespace Trading
         /// <param name="e"></param>
         private void btnView_Click(object sender, EventArgs e)
         {
-            ShowDetails();
+            cmbTradeCode_KeyDown(cmbTradeCode, new KeyEventArgs(Keys.Return));
         }
 
 
