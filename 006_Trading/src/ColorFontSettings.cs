@@ -252,6 +252,7 @@ namespace Trading
                 btn_RowFont.Text = m_RowFont.Name;
                 btn_RowFont.ForeColor = m_RowFontColor;
                 b_ColorChanged = !(b_ColorChanged);
+                IsHeadingOnly = false;
             }
         }
 
@@ -624,6 +625,7 @@ namespace Trading
             {
                 btn_RowFont.Text = m_Grid1.Font.Name;
                 btn_RowFont.ForeColor = m_Grid1.ForeColor;
+                m_RowFontColor = m_Grid1.ForeColor;
             }
             else
             {
