@@ -880,9 +880,10 @@ namespace Trading
 
                 else if (rdbULProduct.Checked)
                 {
-                    // In U/L mode only the symbol is taken, and it is used for the confirmation
-                    // text. No scrip code is set on the order here.
+                    // In U/L mode the symbol is used for the confirmation text and is sent as
+                    // the underlying security code.
                     Symbol = cmbULSymbol.SelectedItem.ToString().ToUpper().Trim();
+                    m_OrdInfo.SetGetScripCode = Symbol;
 
                 }
 
