@@ -29,7 +29,7 @@ namespace Trading
 
                 if (c.Protocol == ConnectionProtocol.UDP_RV)
                 {
-                    c.RemoteEndPort = remPort;
+                    c.RemoteEndPort = port;
                     c.NetworkCacheScavengePercentage = 10;
                     // With TCP enabled for the active connection type, the helper protocol is
                     // UDP_TCP and no RV names are set.
