@@ -352,6 +352,7 @@ namespace Trading
             {
                 MessageBox.Show(MdiTrading.resources.GetString("message27"), MdiTrading.resources.GetString(MdiTrading.AppName), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                 this.Close();
+                return;
             }
             // Subscribed once here, so every async call from this form, including LoadInitialData
             // and AddWatchSymbol, fills the grid through the same handler.
@@ -640,7 +641,8 @@ namespace Trading
                     cmbAddSymbol.SelectedIndex = cmbAddSymbol.FindString(cmbAddSymbol.Text);
                 }
                 btnView.Focus();
-                ViewCorporateAction();
+                if (btnView.Enabled)
+                    ViewCorporateAction();
                 cmbAddSymbol.Focus();
             }
         }
