@@ -460,6 +460,8 @@ namespace Trading
             // Rows = 1 keeps only the header row. The handler appends rows, so without this the
             // old results would remain.
             fgcCorporateAnnouncements.Rows = 1;
+            if (cmbExchange.SelectedItem == null)
+                return false;
             // View stays disabled until the completion handler turns it back on, and the form's
             // Enter handling also checks this flag.
             btnView.Enabled = false;
@@ -524,6 +526,8 @@ namespace Trading
 
         public void ViewCorporateAnnouncement()
         {
+            if (cmbExchange.SelectedItem == null)
+                return;
             btnView.Enabled = false;
             fgcCorporateAnnouncements.Rows = 1;
             String 
