@@ -828,8 +828,8 @@ namespace Trading
                     // MKT rates then keep their earlier values.
                     try
                     {
-                        MktBuyrate = ((double)a_rec.GetFieldByFid(9).p_Data).ToString(a_rec.GetFieldByFid(9).SetGetPrecision);
-                        MktSellrate = ((double)a_rec.GetFieldByFid(7).p_Data).ToString(a_rec.GetFieldByFid(7).SetGetPrecision);
+                        MktBuyrate = ((double)a_rec.GetFieldByFid(7).p_Data).ToString(a_rec.GetFieldByFid(7).SetGetPrecision);
+                        MktSellrate = ((double)a_rec.GetFieldByFid(9).p_Data).ToString(a_rec.GetFieldByFid(9).SetGetPrecision);
 
                     }
                     catch (Exception)
@@ -1513,6 +1513,7 @@ namespace Trading
                 catch
                 {
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Error in validating SmartPlusOrder");
+                    bretValue = false;
                 }
             }
             else
@@ -2153,6 +2154,8 @@ namespace Trading
         {
             AutoSearchSymbol sym = autoSym.GetSymbol();
 
+            if (m_smartplsmain == null)
+                m_smartplsmain = frmMdi.m_newSmartmain;
             m_smartplsmain.Subscribe(sym.Venue, sym.Instrumenttype, sym.Securitycode, sym.Expirydate, sym.Strikeprice, sym.Optiontype, sym.Series);
 
 
