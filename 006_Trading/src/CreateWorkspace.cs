@@ -1884,10 +1884,13 @@ namespace Trading
         private void CreateWorkspace_KeyDown(object sender, KeyEventArgs e)
         {
             // With KeyPreview on, Enter goes through ButtonNextClick directly. On the last panel
-            // it reaches FinishClick without the client-code test in btnFinish_Click.
+            // it goes through btnFinish_Click so the client-code test still applies.
             if (e.KeyCode == Keys.Enter)
             {
-                ButtonNextClick();
+                if (panelLast.Visible)
+                    btnFinish_Click(null, null);
+                else
+                    ButtonNextClick();
             }
             if (e.KeyCode == Keys.Escape)
             {
