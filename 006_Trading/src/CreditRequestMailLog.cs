@@ -90,7 +90,7 @@ namespace Trading
                 }
                 else
                 {
-                   UserCd= txtUserCode.Text;
+                   UserCd= txtUserCode.Text.Replace("\x1D", "").Replace("\x1E", "").Replace("\x1F", "");
                 }
                 string UserApp;
                 if (txtApprovedUserCode.Text == "")
@@ -99,7 +99,7 @@ namespace Trading
                 }
                 else
                 {
-                    UserApp = txtApprovedUserCode.Text;
+                    UserApp = txtApprovedUserCode.Text.Replace("\x1D", "").Replace("\x1E", "").Replace("\x1F", "");
                 }
 
                 // An empty selection or ALL becomes "A". Otherwise the list text is sent
@@ -136,8 +136,8 @@ namespace Trading
                 // The query string packs the database name and procedure name, then parameters as
                 // name/value pairs. Each name is split from its value by the unit separator 0x1F,
                 // each pair ends with the record separator 0x1E, and the procedure name is closed
-                // by the group separator 0x1D. A value holding any of these characters would shift
-                // every later field.
+                // by the group separator 0x1D. The user codes are stripped of these characters
+                // above, so a pasted code cannot shift a later field.
                 string strqry = "defaultDB\x1E" + "SPGETCREDITREQUESTMAILLOG\x1D" + "P_ENTERINGUSERCODE" + '\x1F' + UserCd.ToString() + '\x1E' + "P_APPROVEDUSERCODE" + '\x1F' + UserApp.ToString() + '\x1E' + "P_FROMDATE" + '\x1F' + fromDate + '\x1E' + "P_TODATE" + '\x1F' + toDate + '\x1E' + "P_STATUS" + '\x1F' + Status.ToString() + '\x1E' + "P_PRODUCT" + '\x1F' + Product.ToString() + '\x1E' + "P_LOGINID" + '\x1F' + MdiTrading.loginID.ToString() + '\x1E';
 
                 creditquery.setGeneralReportStr(strqry);
