@@ -124,8 +124,8 @@ namespace Trading
             {
                 if (this.InvokeRequired)
                 {
-                    NavigatePageDelegate objDel = new NavigatePageDelegate(NavigateToPage);
-                    this.BeginInvoke(objDel);
+                    NavigateFundTransfer objDel = new NavigateFundTransfer(NavigateToFundTransfer);
+                    this.BeginInvoke(objDel, Usercode, Time);
                 }
                 else
                 {
@@ -166,8 +166,8 @@ namespace Trading
             {
                 if (this.InvokeRequired)
                 {
-                    NavigatePageDelegate objDel = new NavigatePageDelegate(NavigateToPage);
-                    this.BeginInvoke(objDel);
+                    NavigateGcc objDel = new NavigateGcc(NavigateToFundTransfer);
+                    this.BeginInvoke(objDel, Usercode, Time, SessionKey);
                 }
                 else
                 {
@@ -205,8 +205,8 @@ namespace Trading
             {
                 if (this.InvokeRequired)
                 {
-                    NavigatePageDelegate objDel = new NavigatePageDelegate(NavigateToPage);
-                    this.BeginInvoke(objDel);
+                    NavigateGcc objDel = new NavigateGcc(NavigateToGcc);
+                    this.BeginInvoke(objDel, Usercode, Time, Url);
                 }
                 else
                 {
