@@ -254,7 +254,7 @@ namespace Trading
                 System.Data.DataSet adDetails = new System.Data.DataSet();
                 int rows = this.cgd_confirmation.Rows;
                 this.cgd_confirmation.DataSource = newOrdInfo;
-                this.cgd_confirmation.SetDataBinding(adDetails, "");
+                this.cgd_confirmation.SetDataBinding(newOrdInfo, "");
             }
             catch (Exception e) { MdiTrading.pLogger.WriteLine(Logging.LogType.Error, e.ToString()); }
 
