@@ -713,7 +713,7 @@ namespace Trading
             string m_Scripcode = "";
             if (strExgType.Equals("CM"))
             {
-                foreach (DataRow row in DtSymbol.Select("SecurityName = '" + companyName + "'"))
+                foreach (DataRow row in DtSymbol.Select("SecurityName = '" + companyName.Replace("'", "''") + "'"))
                 {
                     m_Scripcode = row["VenueScripCode"].ToString();
                 }
@@ -1721,7 +1721,7 @@ namespace Trading
                 if (cmbCompany.SelectedIndex != -1)
                 {
                     // Single quotes are doubled here so a company name such as O'Neil does not end
-                    // the filter literal. The overload without a spread flag does not do this.
+                    // the filter literal. The overload without a spread flag does the same.
                     string securityName = cmbCompany.SelectedItem.ToString().Replace("'", "''");
                     foreach (DataRow row in DtSymbol.Select("SecurityCode like'" + strSymbol + "' AND SecurityName = '" + securityName + "' " + (isSpread ? "AND Remarks LIKE 'Y%'" : "")))
                     {
@@ -1756,7 +1756,7 @@ namespace Trading
                 bool flag = true;
                 if (cmbCompany.SelectedIndex != -1)
                 {
-                    foreach (DataRow row in DtSymbol.Select("SecurityCode like'" + strSymbol + "' AND SecurityName = '" + cmbCompany.SelectedItem.ToString() + "'"))
+                    foreach (DataRow row in DtSymbol.Select("SecurityCode like'" + strSymbol + "' AND SecurityName = '" + cmbCompany.SelectedItem.ToString().Replace("'", "''") + "'"))
                     {
                         if (flag)
                         {
@@ -2172,9 +2172,9 @@ namespace Trading
                 }
                 else
                 {
-                    // This filter uses "NOT =", which the DataTable expression parser may reject.
+                    // This filter uses "<>" to leave out the IL series.
                     // Any exception returns null.
-                    foreach (DataRow row in DtSymbol.Select("ISIN='" + ISIN + "'" + " AND SERIES NOT ='IL'"))
+                    foreach (DataRow row in DtSymbol.Select("ISIN='" + ISIN + "'" + " AND SERIES <> 'IL'"))
                     {
                         m_objSelectedSymbol = new SelectedSymbol();
                         m_objSelectedSymbol.strVenuScripCode = row["VenueScripCode"].ToString();
