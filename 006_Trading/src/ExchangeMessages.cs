@@ -323,9 +323,8 @@ namespace Trading
                 if (DTMessage.Rows.Count > 0)
                 {
                     // Row 0 is the fixed header, so data starts at row 1. The rows are numbered
-                    // from 1, not from the current count, so the grid must hold only the header
-                    // when this runs. Every caller sets Rows to 1 first.
-                    int SrNo = 1;
+                    // from the current count, so rows already in the grid are kept.
+                    int SrNo = fgcExchageMessages.Rows;
                     foreach (DataRow dr in DTMessage.Rows)
                     {
                         fgcExchageMessages.AddItem("");
@@ -426,11 +425,11 @@ namespace Trading
         public void UpdateExchangeMessage(string Time, string strExchange, string strSymbol, string strType, string strShortDescrp, string strDetDescription, string BMDate)
         {
             string strVenue, strSymbol1;
-            // Both combos must have a selection, because these reads happen outside the try block.
-            strVenue = cmbVenue.SelectedItem.ToString();
-            strSymbol1 = cmbSymbol.SelectedItem.ToString();
             try
             {
+                // These reads happen inside the try block, so a combo without a selection is logged.
+                strVenue = cmbVenue.SelectedItem.ToString();
+                strSymbol1 = cmbSymbol.SelectedItem.ToString();
                 // A live message is shown when the venue and the symbol each either equal the
                 // current filter or the filter is "ALL". With venue "ALL" and symbol "X", only
                 // messages for X from any exchange are added.
@@ -447,6 +446,7 @@ namespace Trading
                     fgcExchageMessages.SetData(rowno, "Exchage", strExchange);
                     fgcExchageMessages.SetData(rowno, "Symbol", strSymbol);
                     fgcExchageMessages.SetData(rowno, "MessageType", strType);
+                    fgcExchageMessages.SetData(rowno, "BMDate", BMDate);
                     fgcExchageMessages.SetData(rowno, "Details", strDetDescription);
                 }
 
