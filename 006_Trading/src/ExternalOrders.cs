@@ -576,7 +576,7 @@ namespace Trading
            
             // The symbol filter takes the combo's key (ValueMember), while the code filter takes
             // the typed text.
-            m_OrderFilterClass.SetGetSymbol = cmbSymbol.SelectedValue.ToString();
+            m_OrderFilterClass.SetGetSymbol = Convert.ToString(cmbSymbol.SelectedValue);
             m_OrderFilterClass.SetGetOrderReplayType = cmbReplyType.Text;
             m_OrderFilterClass.SetGetScripCode = cmbCode.Text;
             GetExternalOrders();
@@ -799,8 +799,8 @@ namespace Trading
 						{
 							try
 							{
-								DateTime dt = DateTime.Parse(GetVal(vdsOrdRow1, "LastupdatedOn", DTable).ToString());
-                                exectime = datetime.ToString("dd/MM/yyyy HH:mm:ss");
+								DateTime dt = DateTime.Parse(GetVal(vdsOrdRow1, "ExecTime", DTable).ToString());
+                                exectime = dt.ToString("dd/MM/yyyy HH:mm:ss");
 							}
 							catch
 							{
