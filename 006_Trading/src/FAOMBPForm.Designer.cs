@@ -1371,8 +1371,11 @@ namespace Trading
                     }
                     string month;
                     string year;
-                    month = expDate.Substring(2, 3).ToString().ToUpper();
-                    year = expDate.Substring(5, 2).ToString();
+                    if (expDate.Length >= 7)
+                    {
+                        month = expDate.Substring(2, 3).ToString().ToUpper();
+                        year = expDate.Substring(5, 2).ToString();
+                    }
                     strindustry = symbolName + expDate + " ";
                     if (InstType.StartsWith("FUT"))
                     {
@@ -2125,7 +2128,7 @@ namespace Trading
             if (fgcMBPFAO.Col == 3)
             {
                 iRowCount = fgcMBPFAO.RowSel;
-                if (fgcMBPFAO.GetData(iRowCount, 1) == null || fgcMBPFAO.GetData(iRowCount, 1).ToString() == "" || iRowCount > 5 || iRowCount < 1)
+                if (fgcMBPFAO.GetData(iRowCount, 4) == null || fgcMBPFAO.GetData(iRowCount, 4).ToString() == "" || iRowCount > 5 || iRowCount < 1)
                     return;
                 for (int iRow = 1; iRow <= iRowCount; iRow++)
                 {
