@@ -39,9 +39,8 @@ namespace Trading
                     tszLine = tsFile.ReadLine();
                     while (tszLine != null)
                     {
-                        // An empty line throws IndexOutOfRange here, which ends loading at that
-                        // line. Entries read before it stay in FidList.
-                        if (tszLine[0] == '#')
+                        // Empty lines and lines starting with '#' are skipped.
+                        if (tszLine.Length == 0 || tszLine[0] == '#')
                         {
                             //do nothing
                         }
