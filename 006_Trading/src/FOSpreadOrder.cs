@@ -695,7 +695,7 @@ namespace Trading
             long.TryParse(GetMarketLot(), out actQty);
             // This is whole-lot integer division. A quantity of 150 with a lot size of 50 gives
             // "3", and 175 also gives "3". The arrow-key lot stepping starts from this count.
-            LotZize = (invalidQty/ actQty).ToString();
+            LotZize = (actQty > 0 ? invalidQty / actQty : 0).ToString();
            
             txtPriceLeg1.Text = (a_OrdInfo.SetGetPrice).ToString();
             txtPriceLeg2.Text = (a_OrdInfo.SetGetPrice).ToString();
