@@ -224,10 +224,10 @@ public class FOSymbolCMPrice : MagicForm
                         if (!fgcFOPriceInCM.get_ColHidden(FidIndex))
                         {
                             int currentWidth = fgcFOPriceInCM.ColumnCollection[FidIndex].Width;
-                            // Clear with ClearFlags.Content is given only the row and column, so
+                            // Clear with ClearFlags.Style is given only the row and column, so
                             // this is the step that removes the blink colour from the cell; the
                             // rest reapplies format, alignment and width.
-                            fgcFOPriceInCM.Clear(ClearFlags.Content, nRowIndex, FidIndex);
+                            fgcFOPriceInCM.Clear(ClearFlags.Style, nRowIndex, FidIndex);
 
                             int columnIndex = fgcFOPriceInCM.ColumnCollection.IndexOf("6");
                             // Columns 6 and 8 are left without a numeric format, while every other
