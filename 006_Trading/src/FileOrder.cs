@@ -498,9 +498,9 @@ namespace Trading
                 {
                     info2.SetGetbIOC = 1;
                 }
-                // The price is read only when field 2 is "1". For any other value it stays at its
-                // default.
-                if (this.GetVal(strArray[2]).ToString() == "1")
+                // The price is read unless field 1 is "1" (market). For a market order it stays at
+                // its default.
+                if (this.GetVal(strArray[1]).ToString() != "1")
                 {
                     info2.SetGetPrice = this.GetVal(strArray[9]);
                 }
