@@ -46,8 +46,8 @@ namespace Trading
         //------------------------------------------------------------------
         public FlipChartSymbol Symbol
         {
-            // Only venue, category, token, name and eodSig are copied. Unname, underling,
-            // eodToken, Exchange and ScripCode start at their defaults in the copy.
+            // venue, category, token, name, eodSig, eodToken, underling and Unname are copied.
+            // Exchange and ScripCode start at their defaults in the copy.
             get 
             { 
                 return new FlipChartSymbol(frmMain) 
@@ -56,7 +56,10 @@ namespace Trading
                     category = this.category, 
                     token = this.token, 
                     name = this.name, 
-                    eodSig = this.eodSig 
+                    eodSig = this.eodSig, 
+                    eodToken = this.eodToken, 
+                    underling = this.underling, 
+                    Unname = this.Unname 
                 }; 
             }
         }
@@ -455,6 +458,8 @@ namespace Trading
                             ScripCode = ScripCode.Substring(nDotCount + 1);
                         if ((ScripCode.IndexOf('.')) > 0)
                             nDotCount = ScripCode.IndexOf('.');
+                        else
+                            nDotCount = -1;
                         if (nDotCount >= 0)
                             ScripCode = ScripCode.Substring(nDotCount + 1);
                     }
@@ -521,6 +526,8 @@ namespace Trading
                             ut = "0";
                         }
                         object1 = new FlipChartSymbol(System.Convert.ToInt32(expType), System.Convert.ToInt32(catCode), System.Convert.ToInt32(ScripCode), strHelp,System.Convert.ToInt32(ut), frmMain);
+                        object1.Unname = rec.strSymbol;
+                        object1.mkEODSig();
                         object1.Venue = System.Convert.ToInt32(expType);
                         object1.Category = System.Convert.ToInt32(catCode);
                         object1.Token = System.Convert.ToInt32(ScripCode);
