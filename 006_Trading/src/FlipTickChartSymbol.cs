@@ -315,8 +315,8 @@ namespace Trading
         }
 
         /// <summary>
-        /// Venue 1 names use the EOD token, which stays 0 unless it was set by the NSE stock path
-        /// or SetEODToken. The other venues follow the same keys as the signature.
+        /// Venue 1 names use the EOD token once it was set by the NSE stock path or SetEODToken,
+        /// and the token otherwise. The other venues follow the same keys as the signature.
         /// </summary>
         public string GetEODFileName()
         {
@@ -325,7 +325,7 @@ namespace Trading
             {
                 case 1:
                     {
-                        return string.Format(returnName, venue, category, eodToken);
+                        return string.Format(returnName, venue, category, (eodToken != 0) ? eodToken : token);
                     }
                 case 2:
                     {
@@ -602,7 +602,7 @@ namespace Trading
             {
                 case 1:
                     {
-                        return string.Format(fileName, venue, category, eodToken);
+                        return string.Format(fileName, venue, category, (eodToken != 0) ? eodToken : token);
                     }
                 case 2:
                     {
