@@ -209,6 +209,7 @@ namespace Trading
         {
             bool bSelected =false;
             bool bfound = false;
+            double dAmount;
             for (int j = 1; j < fgcCreditWithdrawal.Rows; j++)
             {
                 // The tick box value is compared through its string form, "True".
@@ -223,7 +224,7 @@ namespace Trading
                         fgcCreditWithdrawal.SetData(j, "remarks", "No amount found"); 
                         MessageBox.Show("Please Enter an amount,for the ID :"+fgcCreditWithdrawal.GetData(j, "reqid").ToString(), "Info", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                     }
-                    else if (double.Parse(fgcCreditWithdrawal.GetData(j, "amounttobewithdrawn").ToString()) <= 0)
+                    else if (!double.TryParse(fgcCreditWithdrawal.GetData(j, "amounttobewithdrawn").ToString(), out dAmount) || dAmount <= 0)
                     {
                         bfound = true;
                         fgcCreditWithdrawal.SetData(j, "remarks", "Amount should be a positive amount"); 
@@ -308,7 +309,7 @@ namespace Trading
                                         fgcCreditWithdrawal.SetData(j, "UsedAmount", dusedamt.ToString());   
                                         fgcCreditWithdrawal.SetData(j, "remarks", "Success");  
                                     }
-                                    catch (Exception ex) { MdiTrading.pLogger.WriteLine(LogType.Error, "Error in Buying power RV message: " + ex.Message + " Stacktrace : " + ex.StackTrace); }
+                                    catch (Exception ex) { MdiTrading.pLogger.WriteLine(LogType.Error, "Error in Buying power RV message: " + ex.Message + " Stacktrace : " + ex.StackTrace); fgcCreditWithdrawal.SetData(j, "remarks", "Error in Buying power RV message: " + ex.Message); bfound = true; }
 
                                 }
                                 else
@@ -362,8 +363,9 @@ namespace Trading
                 if (fgcCreditWithdrawal.GetData(e.Row, e.Col).ToString() != "")
                 {
                     // Zero is not flagged here but is rejected later by btn_update_Click. Text
-                    // that is not a number makes double.Parse throw.
-                    if (double.Parse(fgcCreditWithdrawal.GetData(e.Row, e.Col).ToString()) < 0)
+                    // that is not a number is flagged like a negative amount.
+                    double dEntered;
+                    if (!double.TryParse(fgcCreditWithdrawal.GetData(e.Row, e.Col).ToString(), out dEntered) || dEntered < 0)
                     {
                         MessageBox.Show("Please enter an amount for the ID: " + fgcCreditWithdrawal.GetData(e.Row, 1).ToString(), "Info", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                         this.fgcCreditWithdrawal.Select(e.Row, e.Col, true);
