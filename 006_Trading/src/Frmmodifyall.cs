@@ -75,11 +75,17 @@ namespace Trading
 		}
         internal void btnmodify_Click(object sender, System.EventArgs e)
         {
-            // This check is the only guard against a Parse exception here, since nothing is
-            // caught.
+            // This check rejects an empty box or a lone "."; other text that is not a number is
+            // rejected by TryParse below.
             if (!txtprice.Text.Equals("") && !txtprice.Text.Equals("."))
             {
-                double val = double.Parse(txtprice.Text.ToString());
+                double val;
+                if (!double.TryParse(txtprice.Text.ToString(), out val))
+                {
+                    MessageBox.Show(MdiTrading.resources.GetString("message178"), MdiTrading.resources.GetString("message177"), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
+                    txtprice.Focus();
+                    return;
+                }
                 if (val > 0)
                 {
                     objordsts.ModifyAllOrders(val);
