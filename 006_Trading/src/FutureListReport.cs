@@ -377,7 +377,7 @@ namespace Trading
                     order.SetGetOrdering_User_id = cmbTradeCode.Text.Trim();
                     order.SetGetExchange = fgcTradePosition.GetData(i, "VenueCode").ToString();
                     order.SetGetScripCode = fgcTradePosition.GetData(i, "Scripcode").ToString();
-                    order.SetGetInstType = fgcTradePosition.GetData(i, "InstrumentType").ToString();
+                    order.SetGetInstType = Convert.ToString(fgcTradePosition.GetData(i, "InstrumentType"));
                     order.SetGetBuy_sell = fgcTradePosition.GetData(i, "BuySell").ToString();
                     // For these exchanges the Lot column is sent, and AddPosition always sets it
                     // to 1, so the server prices one lot. Other exchanges send Quantity, which
@@ -587,8 +587,19 @@ namespace Trading
             }
             // IncludeFixedCells writes the header row with the data. The sheet name carries the
             // same date suffix as the default file name.
-            fgcTradePosition.SaveExcel(filename, "MarginReport" + DateTime.Now.ToString("dd-MM-yyyy"), C1.Win.C1FlexGrid.FileFlags.IncludeFixedCells);
-            System.Environment.CurrentDirectory = MdiTrading.AppPath;
+            try
+            {
+                fgcTradePosition.SaveExcel(filename, "MarginReport" + DateTime.Now.ToString("dd-MM-yyyy"), C1.Win.C1FlexGrid.FileFlags.IncludeFixedCells);
+            }
+            catch (Exception ex)
+            {
+                MdiTrading.pLogger.WriteLine(LogType.Error, "Exception in btExport_Click() Exception : " + ex.Message);
+                MessageBox.Show(ex.Message, "Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            finally
+            {
+                System.Environment.CurrentDirectory = MdiTrading.AppPath;
+            }
         }
         #endregion
         #endregion
