@@ -74,8 +74,10 @@ namespace Trading
                     else
                     {
                         if (MdiTrading.CurrentExchanges.ContainsKey(str))
+                        {
                             exchng = MdiTrading.CurrentExchanges[str];
-                        exchng.GetRIC(ref recordMsg, "GM");
+                            exchng.GetRIC(ref recordMsg, "GM");
+                        }
                     }
 
                     // Every record carries the same seven field ids. UpdateWatch reads the time
@@ -148,20 +150,24 @@ namespace Trading
             CiField Time = a_rec.GetFieldByFid(22);
             CiField Msg = a_rec.GetFieldByFid(36);
             CiField OrderStatus = a_rec.GetFieldByFid(32);
-            // Fids 37 to 39 are appended to the body before the change test, with no separator
+            // Fids 37 to 39 are appended to a newly received body, with no separator
             // between them.
+            if (Msg.p_State == 1)
+            {
             if (a_rec.GetFieldByFid(37) != null && a_rec.GetFieldByFid(37).p_Data.ToString() != "")
                 Msg.p_Data += a_rec.GetFieldByFid(37).p_Data.ToString();
             if (a_rec.GetFieldByFid(38) != null && a_rec.GetFieldByFid(38).p_Data.ToString() != "")
                 Msg.p_Data += a_rec.GetFieldByFid(38).p_Data.ToString();
             if (a_rec.GetFieldByFid(39) != null && a_rec.GetFieldByFid(39).p_Data.ToString() != "")
                 Msg.p_Data += a_rec.GetFieldByFid(39).p_Data.ToString();
-            // The body and time are reset to state 0 so the same values are not shown again on the
-            // next update.
+            }
+            // The body, time and status are reset to state 0 so the same values are not shown
+            // again on the next update.
             if (Msg.p_State == 1 || Time.p_State == 1 || OrderStatus.p_State == 1)
             {
                 Msg.p_State = 0;
                 Time.p_State = 0;
+                OrderStatus.p_State = 0;
                 string MessageType = "";
                 if (a_rec.p_strName.Equals("CM"))
                 {
