@@ -21,8 +21,8 @@ namespace Trading
     {
         private void btnSave_Click(object sender, System.EventArgs e)
         {
-            // This blank instance is used only by the proxy check below and for the comparisons
-            // when no saved entry exists for the active type.
+            // This blank instance is used only for the comparisons when no saved entry exists
+            // for the active type.
             ServerType serverSetting = new ServerType();
             #region Validations
             if (!VenueSelectCheck())
@@ -112,7 +112,7 @@ namespace Trading
                     }
                 }
             }
-            if ((serverSetting.m_proxyip == null) && (chkEnableProxy.Checked == true))
+            if ((txtProxyIP.Text.Trim() == "") && (chkEnableProxy.Checked == true))
             {
                 MessageBox.Show(MdiTrading.resources.GetString("message260"), MdiTrading.resources.GetString("Settings"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                 return;
