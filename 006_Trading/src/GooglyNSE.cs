@@ -560,6 +560,7 @@ namespace Trading
                 {
                     m_selectedSymbol = m_ExchangeHelper.GetSymbolDetails(strVenueScripcode);
                 }
+                if (m_selectedSymbol == null) return null;
 
                 cusTempRecord.p_strName = m_selectedSymbol.strSymbol;
                 cusTempRecord.p_strSeries = m_selectedSymbol.strSeries;
