@@ -638,7 +638,7 @@ namespace Trading
                             // of the third result table. If none is found, groupId stays 0 for the
                             // local store and the audit entry.
                             DataSet dsGroup = pSpiorResDtoC.getDataset();
-                            if (dsGroup.Tables.Count > 0 && dsGroup.Tables[2].Rows.Count > 0) {
+                            if (dsGroup.Tables.Count > 2 && dsGroup.Tables[2].Rows.Count > 0) {
                                 groupId = Convert.ToInt32(dsGroup.Tables[2].Rows[0]["GROUPID"]);
                             }
                         }
