@@ -396,7 +396,7 @@ namespace Trading
                                 + dtExpDate.Year.ToString().Substring(2, 2));
                         }
 
-                        if ((DateTime)Ordinfo.SetGetTifdate != DateTime.MinValue && Ordinfo.SetGetTifdate != null && !Ordinfo.SetGetTifdate.Equals(""))
+                        if (Ordinfo.SetGetTifdate != null && !Ordinfo.SetGetTifdate.Equals("") && (DateTime)Ordinfo.SetGetTifdate != DateTime.MinValue)
                         {
                             DateTime dtTifDte = (DateTime)Ordinfo.SetGetTifdate;
                             fgcGroupClients.SetData(Row_Idx, "TifDate", dtTifDte.Day.ToString()
