@@ -218,10 +218,10 @@ namespace Trading
                     isDataValid = false;
                 }
             }
-            if (dateTimePickerFrom.Enabled)
+            if (dateTimePickerFrom.Enabled && cmbDate.SelectedItem != null)
             {
                 // This reads cmbDate whenever the good-till-date picker is enabled, whether or not
-                // cmbDate is enabled. It relies on an expiry being selected.
+                // cmbDate is enabled. It is skipped when no expiry is selected.
                 m_dtExpiryDate = Convert.ToDateTime(cmbDate.SelectedItem.ToString().Trim());
                 m_strDate = m_dtExpiryDate.Month + " " + m_dtExpiryDate.Day + " " + m_dtExpiryDate.Year;
                 m_dtExpiryDate = DateTime.ParseExact(m_strDate, "M d yyyy", System.Globalization.CultureInfo.InvariantCulture);
