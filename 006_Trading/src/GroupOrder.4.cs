@@ -52,6 +52,7 @@ namespace Trading
                         if (ModifyOrdinfo.SetGetExchange == "NSECD" || ModifyOrdinfo.SetGetExchange == "NMCE" || ModifyOrdinfo.SetGetExchange == "MCX" || ModifyOrdinfo.SetGetExchange.Equals("MCXSX"))
                         {
                             fgcGroupClients.SetData(i, fgcGroupClients.ColumnCollection.IndexOf("orderQty"), ModifyOrdinfo.SetGetLot);
+                            fgcGroupClients.SetData(i, "Lot", ModifyOrdinfo.SetGetLot);
                         }
                         else
                         {
