@@ -484,8 +484,9 @@ namespace Trading
                 {
                     a_objScrip.strSymbol = cmbBseSymbol.SelectedItem.ToString();
                     LoadSeries();
-                    // For BSE the series is read unconditionally after LoadSeries.
-                    a_objScrip.strSeries = cmbSeries.SelectedItem.ToString();
+                    // For BSE the series is read after LoadSeries when one is selected.
+                    if (cmbSeries.SelectedItem != null)
+                        a_objScrip.strSeries = cmbSeries.SelectedItem.ToString();
                     scripcode = a_ExgHelper.GetScripCode(a_objScrip);
                     cmbBseScripCode.Text = scripcode;
                 }
