@@ -652,7 +652,7 @@ namespace Trading
                         if (price < 9999999.99)
                         {
                             price += TICK_SIZE;
-                            txtEdit.Text = price.ToString("0.00");
+                            txtEdit.Text = price.ToString(this.a_ExgHelper != null ? this.a_ExgHelper.GetPrecision() : "0.00");
                             txtEdit.SelectionStart = txtEdit.TextLength;
                             e.Handled = true;
                         }
@@ -660,12 +660,12 @@ namespace Trading
                     else if (e.KeyCode == Keys.Down)
                     {
                         // Stepping down stops once the price reaches zero or below, but the text
-                        // is still rewritten to two decimals even when no step was taken.
+                        // is still rewritten in the exchange precision even when no step was taken.
                         if (price > 0)
                         {
                             price -= TICK_SIZE;
                         }
-                        txtEdit.Text = price.ToString("0.00");
+                        txtEdit.Text = price.ToString(this.a_ExgHelper != null ? this.a_ExgHelper.GetPrecision() : "0.00");
                         txtEdit.SelectionStart = txtEdit.TextLength;
                     }
                 }
