@@ -241,6 +241,9 @@ namespace Trading
 					riRecord.p_RowIndex = ir;
 					this.fgcIndex.AddItem("", ir);
 					this.fgcIndex.set_TextMatrix(ir, this.fgcIndex.ColumnCollection.IndexOf("Key"), riRecord.p_Key.ToString());
+					RecordUpdater blankUpdater = new RecordUpdater();
+					blankUpdater.SetDisplayRecord(ref riRecord);
+					this.m_arUpdate.Add(blankUpdater);
 				}
 				return;
 			}
@@ -335,6 +338,7 @@ namespace Trading
 				updater.SetDisplayRecord(ref c);
 				this.m_arUpdate.Add(updater);
 				subscriptionRequest.Add((IRecordUpdateClient)updater);
+				rowMapInitial[i] = i;
 			}
 			// Every new symbol goes into one request that is sent once; the request is sent even
 			// when nothing new was added.
@@ -366,6 +370,7 @@ namespace Trading
                     }
                 } 
                 StopSubscribe();
+				UnSubscribeRows();
 				m_arDispRecs.Clear();
 				m_arUpdate.Clear();
 				this.fgcIndex.Rows = 1;
@@ -391,6 +396,9 @@ namespace Trading
 				foreach (int rowKey in a_deletedSymbol)
 				{
 					RecordUpdater recordUpdaterToRemove = m_arUpdate[rowKey - 1];
+					// Row indexes are read back from the Key column first, since a sort may have
+					// moved rows.
+					SetRowIdx();
 					if (fgcIndex.Rows > 0)
 					{
 						fgcIndex.RemoveItem(m_arDispRecs[rowKey].p_RowIndex);
@@ -443,6 +451,9 @@ namespace Trading
 						riRecord.p_RowIndex = ir;
 						this.fgcIndex.AddItem("", ir);
 						this.fgcIndex.set_TextMatrix(ir, this.fgcIndex.ColumnCollection.IndexOf("Key"), riRecord.p_Key.ToString());
+						RecordUpdater blankUpdater = new RecordUpdater();
+						blankUpdater.SetDisplayRecord(ref riRecord);
+						this.m_arUpdate.Add(blankUpdater);
 					}
 
 					continue;
@@ -533,6 +544,7 @@ namespace Trading
 					updater.SetDisplayRecord(ref c);
 					this.m_arUpdate.Add(updater);
 					subscriptionRequest.Add((IRecordUpdateClient)updater);
+					rowMapInitial[i] = i;
 				}
 			}
 			// All new symbols are subscribed in one request after the loop.
@@ -621,7 +633,7 @@ namespace Trading
 				}
 				// The Security cell decides last: a value reading "True" hides the item, anything
 				// else, including an empty cell, shows it.
-				if (this.fgcIndex.GetData(selectedIndx, this.fgcIndex.ColumnCollection.IndexOf("Security")) != null)
+				if (tsCreateIndexWorkspace != null && this.fgcIndex.GetData(selectedIndx, this.fgcIndex.ColumnCollection.IndexOf("Security")) != null)
 				{
 					if (this.fgcIndex.GetData(selectedIndx, this.fgcIndex.ColumnCollection.IndexOf("Security")).ToString() == "True")
 					{
@@ -634,7 +646,7 @@ namespace Trading
 						tsCreateIndexWorkspace.Visible = true;
 					}
 				}
-				else
+				else if (tsCreateIndexWorkspace != null)
 				{
 					tsCreateIndexWorkspace.Enabled = true;
 					tsCreateIndexWorkspace.Visible = true;
@@ -713,7 +725,10 @@ namespace Trading
 			this.SetExchange(CurrentExc);
 			this.LoadExchanges();
 			this.tscmbExcIndex.SelectedItem = CurrentExc;
-			this.SetIndexNamesInCombo(CurrentExc);
+			if (ExchangeHelper.IndexHelpDictionary.ContainsKey(CurrentExc))
+			{
+				this.SetIndexNamesInCombo(CurrentExc);
+			}
 		}
 
 		/// <summary>
@@ -763,10 +778,9 @@ namespace Trading
 		public Dictionary<int, int> rowMapNew = new Dictionary<int, int>();
 
 		/// <summary>
-		/// After a sort the grid rows no longer match each record's p_RowIndex. Rows added by
-		/// Subscribe(string) store their original row number in the Exchange column, so this
-		/// rebuilds rowMapInitial from that value to the current row, with allowFeed off so
-		/// DoUpdate skips updates meanwhile.
+		/// After a sort the grid rows no longer match each record's p_RowIndex. Each row's Key
+		/// cell leads to its record, so this rebuilds rowMapInitial from the record's p_RowIndex
+		/// to the current row, with allowFeed off so DoUpdate skips updates meanwhile.
 		/// </summary>
 		private void fgcIndex_AfterSort(object sender, C1.Win.C1FlexGrid.SortColEventArgs e)
 		{
@@ -775,9 +789,9 @@ namespace Trading
 				allowFeed = false;
 				for (int i = 1; i < fgcIndex.Rows; i++)
 				{
-					string name = fgcIndex.GetData(i, fgcIndex.ColumnCollection.IndexOf("40")).ToString();
-					string strExchangeKey = fgcIndex.GetData(i, fgcIndex.ColumnCollection.IndexOf("Exchange")).ToString();
-					rowMapInitial[Convert.ToInt32(strExchangeKey)] = Convert.ToInt32(i);
+					string name = Convert.ToString(fgcIndex.GetData(i, fgcIndex.ColumnCollection.IndexOf("40")));
+					string strExchangeKey = fgcIndex.get_TextMatrix(i, fgcIndex.ColumnCollection.IndexOf("Key"));
+					rowMapInitial[m_arDispRecs[Convert.ToInt32(strExchangeKey)].p_RowIndex] = Convert.ToInt32(i);
 				}
 				//variable to control the update row mapping;
 				allowFeed = true;
@@ -839,10 +853,9 @@ namespace Trading
 					fgcIndex.AddItem("");
 					fgcIndex.set_TextMatrix(m_CiDispRecs.p_RowIndex, fgcIndex.ColumnCollection.IndexOf("40"), m_CiDispRecs.p_strName.ToUpper());
 					fgcIndex.set_TextMatrix(m_CiDispRecs.p_RowIndex, fgcIndex.ColumnCollection.IndexOf("Key"), m_CiDispRecs.p_Key.ToString());
-					// The Exchange column of an index row holds its original row number, which
-					// fgcIndex_AfterSort reads to rebuild rowMapInitial.
+					// The Exchange column of an index row holds its original row number.
 					fgcIndex.set_TextMatrix(m_CiDispRecs.p_RowIndex, fgcIndex.ColumnCollection.IndexOf("Exchange"), iIdx.ToString());
-					rowMapInitial.Add(iIdx, iIdx);
+					rowMapInitial[iIdx] = iIdx;
 				}
 			}
 			MdsRequests.Subscribe(subscriptionRequest);
@@ -892,7 +905,7 @@ namespace Trading
 				// Unlike Subscribe(string), this record subscribes on its own through its updater
 				// instead of through a batched request.
 				m_RecUpdater.Subscribe();
-				rowMapInitial.Add(iIdx, iIdx);
+				rowMapInitial[iIdx] = iIdx;
 			}
 		}
 
@@ -989,14 +1002,14 @@ namespace Trading
 		/// <param name="a_rec">CiRecord instance</param>
 		public void DoUpdate(CiRecord a_rec)
 		{
-            // Updates that arrive while rows are being remapped after a sort, or for a row index
+            // Updates that arrive while rows are being remapped after a sort, or for a grid row
             // that was never mapped, are dropped.
-            if (!allowFeed || !rowMapInitial.ContainsKey(a_rec.p_RowIndex))
+            if (!allowFeed || (a_rec.p_RowIndex > 0 && !rowMapInitial.ContainsKey(a_rec.p_RowIndex)))
 				return;
 
             // rowMapInitial turns the row a record was given when it was added into the grid row
-            // it sits in now, which differs after a sort.
-            int rowIdx = rowMapInitial[a_rec.p_RowIndex];
+            // it sits in now, which differs after a sort. Row 0 records have no grid row.
+            int rowIdx = a_rec.p_RowIndex > 0 ? rowMapInitial[a_rec.p_RowIndex] : 0;
 
 			int colKey = 0;
 			CiField ciFld;
@@ -1193,6 +1206,15 @@ namespace Trading
 		private void Index_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			StopSubscribe();
+			UnSubscribeRows();
+		}
+
+		private void UnSubscribeRows()
+		{
+			foreach (RecordUpdater r in this.m_arUpdate)
+			{
+				r.UnSubscribe();
+			}
 		}
 
 		private void Index_Resize(object sender, EventArgs e)
@@ -1679,6 +1701,7 @@ namespace Trading
 				string key = fgcIndex.get_TextMatrix(i, fgcIndex.ColumnCollection.IndexOf("Key"));
 				int keyInt = int.Parse(key);
 				this.m_arDispRecs[keyInt].p_RowIndex = i;
+				rowMapInitial[i] = i;
 			}
 			fgcIndex.Refresh();
 		}
