@@ -32,9 +32,8 @@ namespace Trading
                 {
                     token = 0;
                     String entry = streamR.ReadLine();
-                    // A blank line makes entry[0] throw IndexOutOfRangeException, which the
-                    // general catch logs, so the rest of the file is not read.
-                    if (entry[0] != '#')
+                    // Blank lines and lines starting with '#' are skipped.
+                    if (entry.Length > 0 && entry[0] != '#')
                     {
 
                         // Each entry needs at least three '|'-separated fields: exchange, index
@@ -135,7 +134,7 @@ namespace Trading
                         var line = _SIndex.ReadLine();
                         // Lines starting with '#', '@' or '~' are skipped. A data row with more
                         // fields than there are columns makes Rows.Add throw and ends loading.
-                        if (line[0] != '#' && line[0] != '@' && line[0] != '~')
+                        if (line.Length > 0 && line[0] != '#' && line[0] != '@' && line[0] != '~')
                         {
                             var data = line.Split('|');
                             DtSecurityIndex.Rows.Add(data);
