@@ -150,12 +150,12 @@ namespace Trading
                     }
                     else
                     {
-                        if (buySell.Equals("BUY") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("B"))
+                        if (buySell.Equals("SELL") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("B"))
                         {
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No sell order permission"));
                             return;
                         }
-                        else if (buySell.Equals("SELL") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("S"))
+                        else if (buySell.Equals("BUY") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("S"))
                         {
                             frmMdi.SetStausMessage(MdiTrading.resources.GetString("No buy order permission"));
                             return;
