@@ -296,6 +296,11 @@ namespace Trading
             }
             else
             {
+                filterDetails.SetGetSymbol = "";
+                filterDetails.SetGetSeries = "";
+                filterDetails.SetGetExpdate = "";
+                filterDetails.SetGetStrikePrice = "";
+                filterDetails.SetGetOptType = "";
                 return;
             }
             filterDetails.SetGetSeries = objUserCntrl.cmbSeries.Text;
@@ -571,7 +576,7 @@ namespace Trading
             }
 
             //For filteration of Integrated search data
-            if (!m_OrderFilterClass.SetGetSymbol.Equals("ALL"))
+            if (a_Symbol != null && !m_OrderFilterClass.SetGetSymbol.Equals("ALL"))
             {
                 m_OrderFilterClass.SetGetSeries = a_Symbol.strSeries;
                 m_OrderFilterClass.SetGetScripCode = a_Symbol.strVenuScripCode;
