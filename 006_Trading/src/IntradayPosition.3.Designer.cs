@@ -37,7 +37,7 @@ namespace Trading
             try
             {
                 a_fields = a_rec.GetFieldByFid(10);
-                if (!string.IsNullOrEmpty(a_fields.p_Data.ToString()))
+                if (a_fields != null && !string.IsNullOrEmpty(a_fields.p_Data.ToString()))
                 {
                     decimal.TryParse(a_fields.p_Data.ToString(), out LTP);
                 }
