@@ -44,6 +44,8 @@ namespace Trading
 
                 foreach (DataRow pRow in dTable.Rows)
                 {
+                    int iStartRows = fgcIntradayPosition.Rows;
+                    string strPosKey = null;
                     try
                     {
                         string strVenue = GetVal(pRow, "VenueCode", dTable).ToString();
@@ -95,6 +97,7 @@ namespace Trading
                         // separator. Dictionary.Add throws on a duplicate key, which drops that
                         // row through the catch below.
                         this.positionRowMap.Add(a_user + a_venue + a_scrip + a_productType, iRow);
+                        strPosKey = a_user + a_venue + a_scrip + a_productType;
                         SelectedSymbol a_Symbol = this.a_ExgHelper.GetSymbolDetails(strScripcode);
                         CiRecord a_Rec = GetMarketRatefrmMDS(a_Symbol, strVenue, strScripcode);
                         a_Rec.p_Key = iRow;
@@ -247,10 +250,13 @@ namespace Trading
                         }
                         // The delivery-only filter runs after positionRowMap, m_arDispRecords and
                         // the subscription for this row are already registered under iRow. A
-                        // skipped row therefore leaves entries keyed to a grid row that is never
-                        // added.
+                        // skipped row removes its map entries; its subscription stays queued.
                         if (rb_deliveryOnly.Checked && dQty == 0)
+                        {
+                            this.positionRowMap.Remove(strPosKey);
+                            this.m_arDispRecords.Remove(a_Rec.p_Key);
                             continue;
+                        }
 
                         // A zero or unparsed F&O lot size falls back to 1 before it is used as a
                         // divisor.
@@ -427,6 +433,12 @@ namespace Trading
                     catch (Exception ex)
                     {
                         MdiTrading.pLogger.WriteLine(LogType.Error, "Error in set Intraday data:" + ex.Message);
+                        if (fgcIntradayPosition.Rows == iStartRows)
+                        {
+                            if (strPosKey != null)
+                                this.positionRowMap.Remove(strPosKey);
+                            this.m_arDispRecords.Remove(iStartRows);
+                        }
                     }
                 }
                 fgcIntradayPosition.Redraw = redrawFlag;
