@@ -53,7 +53,7 @@ namespace Trading
                         {
 
                             dt = reportResponse.getDataset().Tables["Result"];
-                            if (dt != null)
+                            if (dt != null && dt.Rows.Count > 0)
                             {
                                 // Each row overwrites strMailId, so the last row's EMAILID is the
                                 // one used. A single row holding "\0" stops the whole send, even
@@ -74,8 +74,8 @@ namespace Trading
                             }
                             else
                             {
-                                // A response with no "Result" table is treated the same as a
-                                // client with no address.
+                                // A response with no "Result" table, or an empty one, is treated
+                                // the same as a client with no address.
                                 MessageBox.Show("NO Mail id for client", MdiTrading.AppName, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                                 return;
                             }
@@ -594,7 +594,7 @@ namespace Trading
                 // reloaded only for the stock and index option types.
                 if (lobjExchangeHelper.SetGetExgType.Equals("FO"))
                 {
-                    if (this.tscmbInstType.SelectedItem != null)
+                    if (this.tscmbInstType.SelectedItem != null && this.tscmbSymbol.SelectedItem != null)
                     {
                         this.tscmbExpDate.Items.Clear();
                         this.tscmbExpDate.Text = "";
