@@ -347,7 +347,7 @@ namespace Trading
                 int.TryParse((CheckOrdInfoUpdation(nMonthComb, statusDto.getMonthCombination())).ToString(), out nMonthComb);
                 orderInfo.SetGetDaysorDates = nDaysOrDates;
                 orderInfo.SetGetPeriodicity = nPeriodicity;
-                orderInfo.SetGetFrequency = CheckOrdInfoUpdation(orderInfo.SetGetFrequency, statusDto.getFrequency()).ToString();
+                orderInfo.SetGetFrequency = CheckOrdInfoUpdation(orderInfo.SetGetFrequency, statusDto.getFrequency());
                 // The month combination is stored in a different property depending on the
                 // frequency name, and only when the frequency compares above zero.
                 if ((int)orderInfo.SetGetFrequency > 0)
