@@ -38,6 +38,7 @@ namespace Trading {
             bool buy_or_sell = orderInfo.SetGetBuy_sell.ToString() == "BUY";
             decimal totbuyVal = 0, totsellval = 0, totalMTM = 0, totbookedP_L = 0, netpandL = 0;
             decimal totalIntraVol = 0, totalDelVol = 0;
+            bool totalsDone = false;
 
             nPrecision = null;
             try {
@@ -103,12 +104,13 @@ namespace Trading {
                 decimal newmtm = 0;
                 decimal iVol = 0;
                 decimal dVol = 0;
+                decimal oldMTM = 0, oldBookedPandL = 0, oldNetPandL = 0, oldIntraVol = 0, oldDelVol = 0;
                 try {
                     // The running totals are read back from the label text, so they carry forward
                     // between calls. TryParse leaves 0 when the text does not parse, which
                     // restarts that total from zero.
-                    decimal.TryParse(lblTotBuyVal.Text.Trim(), out toatlBVal);
-                    decimal.TryParse(lblTotSellVal.Text.Trim(), out totalSVal);
+                    decimal.TryParse(lblTotBuyVal.Text.Trim(), out totbuyVal);
+                    decimal.TryParse(lblTotSellVal.Text.Trim(), out totsellval);
                     decimal.TryParse(lblTotBookedP_L.Text.Trim(), out bookedpandL);
                     decimal.TryParse(lblTotMTM.Text.Trim(), out mtm);
                     decimal.TryParse(lblNetPandL.Text.Trim(), out newmtm);
@@ -118,10 +120,9 @@ namespace Trading {
                 if (hasRow) {
                     nIndex = positionRowMap[key];
                     try {
-                        // The cumulative buy quantity is read from "BoughtQty", which is written
-                        // further down with the pre-conversion executed quantity. The other three
-                        // values come from the total columns.
-                        decimal.TryParse(fgcIntradayPosition.GetData(nIndex, "BoughtQty").ToString(), out toatlBVal);
+                        // The cumulative quantities and values all come from the total columns,
+                        // which hold the figures after conversion.
+                        decimal.TryParse(fgcIntradayPosition.GetData(nIndex, "totalbqty").ToString(), out toatlBVal);
                         decimal.TryParse(fgcIntradayPosition.GetData(nIndex, "totalsqty").ToString(), out totalSVal);
                         decimal.TryParse(fgcIntradayPosition.GetData(nIndex, "totalbval").ToString(), out totalBuyVal);
                         decimal.TryParse(fgcIntradayPosition.GetData(nIndex, "totalsval").ToString(), out totalSellVal);
@@ -130,6 +131,11 @@ namespace Trading {
                         decimal.TryParse(fgcIntradayPosition.GetData(nIndex, "receivedbqty").ToString(), out receivedbqty);
                         decimal.TryParse(fgcIntradayPosition.GetData(nIndex, "convertedsqty").ToString(), out convertedsqty);
                         decimal.TryParse(fgcIntradayPosition.GetData(nIndex, "receivedsqty").ToString(), out receivedsqty);
+                        decimal.TryParse(fgcIntradayPosition.GetData(nIndex, "MTM").ToString(), out oldMTM);
+                        decimal.TryParse(fgcIntradayPosition.GetData(nIndex, "BookedPandL").ToString(), out oldBookedPandL);
+                        decimal.TryParse(fgcIntradayPosition.GetData(nIndex, "NetPandL").ToString(), out oldNetPandL);
+                        decimal.TryParse(fgcIntradayPosition.GetData(nIndex, "IntraVol").ToString(), out oldIntraVol);
+                        decimal.TryParse(fgcIntradayPosition.GetData(nIndex, "DelVol").ToString(), out oldDelVol);
                     } catch { }
                     ExecqtyBuy = ExecqtyBuy + toatlBVal;
                     ExecqtySell = ExecqtySell + totalSVal;
@@ -144,9 +150,9 @@ namespace Trading {
                         AvgSell = sellval / ExecqtySell;
 
                     // Booked P&L covers only the matched part, the smaller of the two quantities.
-                    // For example, buy 100 at 10 and sell 60 at 12 with Units 1 gives (12 - 10) *
-                    // 60 * 1 = 120.
-                    BookedPandL = (AvgSell - AvgBuy) * ((ExecqtyBuy >= ExecqtySell) ? ExecqtySell : ExecqtyBuy) * Units;
+                    // The averages already include Units. For example, buy 100 at 10 and sell 60
+                    // at 12 with Units 1 gives (12 - 10) * 60 = 120.
+                    BookedPandL = (AvgSell - AvgBuy) * ((ExecqtyBuy >= ExecqtySell) ? ExecqtySell : ExecqtyBuy);
                 }
                 else
                     positionRowMap.Add(key, nIndex);
@@ -198,9 +204,9 @@ namespace Trading {
                 // forced to 1 when zero. This keeps the divisions below defined.
                 decimal.TryParse(orderInfo.SetGetLotSize.ToString(), out Lotsize);
                 if (Lotsize == 0)
-                    Lotsize = 1;
-                if (Lotsize == 0)
                     pMultiplier = Units;
+                if (Lotsize == 0)
+                    Lotsize = 1;
                 if (PriceNumerator == 0)
                     PriceNumerator = 1;
                 if (PriceDenominator == 0)
@@ -274,13 +280,14 @@ namespace Trading {
                     MTM = ((NetPosition) * ((lastExecRate - AvgWPorifit)) * (Lotsize * PriceNumerator * GeneralNumerator * pMultiplier) / (PriceDenominator * GeneralDenominator)) - BookedPandL;
                     dBookedPandL = MTM + BookedPandL;
                 }
-                totalMTM = mtm + MTM;
-                totsellval = totalSellVal + sellval;
-                totbuyVal = totbuyVal + buyval;
-                totbookedP_L = bookedpandL + BookedPandL;
-                netpandL = newmtm + dBookedPandL;
-                totalIntraVol = iVol + IntraVol;
-                totalDelVol = dVol + DelVol;
+                totalMTM = mtm - oldMTM + MTM;
+                totsellval = totsellval - totalSellVal + sellval;
+                totbuyVal = totbuyVal - totalBuyVal + buyval;
+                totbookedP_L = bookedpandL - oldBookedPandL + BookedPandL;
+                netpandL = newmtm - oldNetPandL + dBookedPandL;
+                totalIntraVol = iVol - oldIntraVol + IntraVol;
+                totalDelVol = dVol - oldDelVol + DelVol;
+                totalsDone = true;
 
                 // The grid row has to exist before any SetData call on nIndex.
                 if (!hasRow)
@@ -417,19 +424,21 @@ namespace Trading {
                         SubscribeDupRec(m_arRecDupUpdate);
                 }
 
-                // The labels are rewritten here even when processing failed, and the next call
-                // reads these same texts back as its starting totals.
-                lblTotBuyVal.Text = totbuyVal.ToString(MdiTrading.strDecPre);
-                lblTotSellVal.Text = totsellval.ToString(MdiTrading.strDecPre);
-                lblNetVal.Text = (totsellval - totbuyVal).ToString(MdiTrading.strDecPre);
-                lblTotTrdVal.Text = (totbuyVal + totsellval).ToString(MdiTrading.strDecPre);
-                // The net P&L figure is shown in both the net P&L label and the new MTM label.
-                SetValue_Color(totbookedP_L, ref lblTotBookedP_L);
-                SetValue_Color(totalMTM, ref lblTotMTM);
-                SetValue_Color(netpandL, ref lblNetPandL);
-                SetValue_Color(netpandL, ref lblNewMtmVal);
-                lblTotalIntraVol.Text = totalIntraVol.ToString(MdiTrading.strDecPre);
-                lblTotalDelVol.Text = totalDelVol.ToString(MdiTrading.strDecPre);
+                // The labels are rewritten here only once the totals were worked out, and the
+                // next call reads these same texts back as its starting totals.
+                if (totalsDone) {
+                    lblTotBuyVal.Text = totbuyVal.ToString(MdiTrading.strDecPre);
+                    lblTotSellVal.Text = totsellval.ToString(MdiTrading.strDecPre);
+                    lblNetVal.Text = (totsellval - totbuyVal).ToString(MdiTrading.strDecPre);
+                    lblTotTrdVal.Text = (totbuyVal + totsellval).ToString(MdiTrading.strDecPre);
+                    // The net P&L figure is shown in both the net P&L label and the new MTM label.
+                    SetValue_Color(totbookedP_L, ref lblTotBookedP_L);
+                    SetValue_Color(totalMTM, ref lblTotMTM);
+                    SetValue_Color(netpandL, ref lblNetPandL);
+                    SetValue_Color(netpandL, ref lblNewMtmVal);
+                    lblTotalIntraVol.Text = totalIntraVol.ToString(MdiTrading.strDecPre);
+                    lblTotalDelVol.Text = totalDelVol.ToString(MdiTrading.strDecPre);
+                }
             }
         }
     }
