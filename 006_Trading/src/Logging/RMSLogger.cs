@@ -145,6 +145,7 @@ namespace Logging
                 {
                     // Starts a writer when none is running yet.
                     LogMsgQThread = new Thread(new ThreadStart(WriteLogLine));
+                    LogMsgQThread.IsBackground = true;
                     LogMsgQThread.Start();
                 }
             }
