@@ -107,6 +107,7 @@ namespace Logging
 				else
 				{
 					this.LogMsgQThread = new Thread(new ThreadStart(WriteLogLine));
+					LogMsgQThread.IsBackground = true;
 					LogMsgQThread.Start();
 				}
 			}
