@@ -396,6 +396,10 @@ namespace Trading
                     }
                     string strsymbol = a_rec.p_strName;
                     Symbol symbol = objHelper.GetSymbol(strsymbol);
+                    if (symbol == null)
+                    {
+                        return;
+                    }
                     int a_iTempVenueFormat = 0;
                     string strdecimal = symbol.DecimalLocator.ToString(); ;
                     // Only the second character is tested, so the result is either 0 or Length -
@@ -487,7 +491,7 @@ namespace Trading
                         }
                     }
                    
-                    if (!m_record.p_strName.Equals(a_Symbol.strSymbol) || !m_record.p_Exchange.Equals(strExchange) || m_record.p_strName.Equals(""))
+                    if (!m_record.p_strName.Equals(a_Symbol.strSymbol) || !m_record.p_Exchange.Equals(a_Symbol.strExchange) || m_record.p_strName.Equals(""))
                     {
                         if (!a_Symbol.strSymbol.Equals(""))
                         {
@@ -663,7 +667,7 @@ namespace Trading
             if (fgcMBPAll.Col == 3)
             {
                 j = fgcMBPAll.RowSel;
-                if (fgcMBPAll.GetData(j, 1) == null || fgcMBPAll.GetData(j, 1).ToString() == "" || j > 5 || j < 1)
+                if (fgcMBPAll.GetData(j, 4) == null || fgcMBPAll.GetData(j, 4).ToString() == "" || j > 5 || j < 1)
                     return;
 
                 // The sell side sums column 4 from the top down to the clicked level, the same way
