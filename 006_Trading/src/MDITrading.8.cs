@@ -204,9 +204,9 @@ namespace Trading
             if (m_Marginviolation != null && m_Marginviolation.Visible == true)
             {
                 SelectedSymbol objSelNetPos2 = new SelectedSymbol();
-                // Unlike the trade summary check, a grid holding only its header row (Rows == 1)
-                // still passes, so RowSel may point at the header.
-                if (m_Marginviolation.cgdMarginViolation.Rows >= 1)
+                // As in the trade summary check, a grid holding only its header row (Rows == 1)
+                // is skipped.
+                if (m_Marginviolation.cgdMarginViolation.Rows > 1)
                 {
                     objSelNetPos2.strUserCode = m_Marginviolation.cgdMarginViolation.GetData(m_Marginviolation.cgdMarginViolation.RowSel, "userCode").ToString();
                 }
@@ -860,6 +860,13 @@ namespace Trading
         {
             if (mnudwnload.Checked == false)
             {
+                if (m_DloadBandWidthFrm != null)
+                {
+                    m_DloadBandWidthFrm.Visible = true;
+                    m_DloadBandWidthFrm.BringToFront();
+                    mnudwnload.Checked = true;
+                    return;
+                }
                 m_DloadBandWidthFrm = new Download_Bandwidth();
                 if (Arabic == true)
                 {
