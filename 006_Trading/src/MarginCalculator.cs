@@ -1494,8 +1494,11 @@ namespace Trading
                     this.cmbExchange.Enabled = true;
                     this.cmbProductType.Enabled = true;
                 }
-                // Strike and option type are not set here. cmbInstType_SelectedIndexChanged
-                // controls them according to the instrument type.
+                // Strike and option type follow the instrument type, as in
+                // cmbInstType_SelectedIndexChanged.
+                bool isOption = this.cmbInstType.SelectedItem != null && this.cmbInstType.SelectedItem.ToString().StartsWith("OPT");
+                this.cmbStrike.Enabled = isOption;
+                this.cmbOptType.Enabled = isOption;
                 this.cmbBuySell.Enabled = true;
                 this.txtLot.Enabled = true;
                 this.txtQty.Enabled = true;
