@@ -52,6 +52,7 @@ namespace Trading
             {
                 MessageBox.Show(MdiTrading.resources.GetString("message27"), MdiTrading.resources.GetString(MdiTrading.AppName), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                 this.Close();
+                return;
             }
             wss.getMarketCapitalizationCompleted += new getMarketCapitalizationCompletedEventHandler(wss_getMarketCapitalizationCompleted);
         
@@ -117,6 +118,8 @@ namespace Trading
         {
             // View stays disabled until the reply handler runs, and Enter in the exchange list
             // checks this, so only one request is pending at a time.
+            if (cmbExchange.SelectedItem == null)
+                return;
             this.btnView.Enabled = false;
             // Resetting to one row drops the previous results but keeps the header.
             this.fgcMarketCapitalization.Rows = 1;
