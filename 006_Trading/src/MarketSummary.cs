@@ -83,6 +83,7 @@ namespace Trading
 
         private Workspace pWrkSpc;
         private bool ErrorMessageShown;
+        private object fetchToken;
 
         protected override void Dispose(bool disposing)
 		{
@@ -971,9 +972,12 @@ namespace Trading
             // place for the chain to reach block and bulk deals. Event-based proxy completions are
             // raised through the synchronization context of the starting thread, which lets the
             // handlers touch controls directly.
-            wss.getBulkDealCompleted += new getBulkDealCompletedEventHandler(wss_getBulkDealCompleted);
-            wss.getBlockDealCompleted += new getBlockDealCompletedEventHandler(wss_getBlockDealCompleted);
-            wss.getWsAnalysisCompleted += new getWsAnalysisCompletedEventHandler(wss_getWsAnalysisCompleted);
+            if (wss != null)
+            {
+                wss.getBulkDealCompleted += new getBulkDealCompletedEventHandler(wss_getBulkDealCompleted);
+                wss.getBlockDealCompleted += new getBlockDealCompletedEventHandler(wss_getBlockDealCompleted);
+                wss.getWsAnalysisCompleted += new getWsAnalysisCompletedEventHandler(wss_getWsAnalysisCompleted);
+            }
 
             FillGraph();
             // Merging row 0 must be enabled before setGrid writes the group captions, so equal
@@ -997,9 +1001,13 @@ namespace Trading
         {
             try
             {
+                if (e.UserState != this.fetchToken)
+                {
+                    return;
+                }
                 // The exchange is read again here rather than captured when the request began, so
                 // the chained request follows whatever is selected at this moment.
-                wss.getBlockDealAsync(this.cmbExchange.SelectedItem.ToString(), "", "", "");
+                wss.getBlockDealAsync(this.cmbExchange.SelectedItem.ToString(), "", "", "", e.UserState);
 
                 // ErrorMessageShown is set and never cleared here, so among all three calls only
                 // the first failure of this form's lifetime shows a dialog. Later failures return
@@ -1036,7 +1044,11 @@ namespace Trading
         {
             try
             {
-                wss.getBulkDealAsync(this.cmbExchange.SelectedItem.ToString(), "", "", "");
+                if (e.UserState != this.fetchToken)
+                {
+                    return;
+                }
+                wss.getBulkDealAsync(this.cmbExchange.SelectedItem.ToString(), "", "", "", e.UserState);
                 if (e.Error != null)
                 {
                     if (!ErrorMessageShown)
@@ -1063,6 +1075,10 @@ namespace Trading
         {
             try
             {
+                if (e.UserState != this.fetchToken)
+                {
+                    return;
+                }
                 if (e.Error != null)
                 {
                     if (!this.ErrorMessageShown)
@@ -1149,7 +1165,8 @@ namespace Trading
            
             // Only the first request of the chain is started here. The completion handlers start
             // the rest.
-            wss.getWsAnalysisAsync(this.cmbExchange.SelectedItem.ToString(), "", "", "");
+            this.fetchToken = new object();
+            wss.getWsAnalysisAsync(this.cmbExchange.SelectedItem.ToString(), "", "", "", this.fetchToken);
             ClearGraph();
             return true;
         }
@@ -1422,7 +1439,8 @@ namespace Trading
             {
                 this.tslMarketSummary.Text = MdiTrading.resources.GetString("Market Summary -")+ cmbExchange.SelectedItem.ToString();
             }
-            wss.getWsAnalysisAsync(this.cmbExchange.SelectedItem.ToString(),"", "", "");
+            this.fetchToken = new object();
+            wss.getWsAnalysisAsync(this.cmbExchange.SelectedItem.ToString(),"", "", "", this.fetchToken);
             ClearGraph();
         }
     }
@@ -1567,11 +1585,11 @@ namespace Trading
     }
 
     /// <summary>
-    /// Setting the index raises SelectedIndexChanged only when the index actually changes.
+    /// Runs the selection handler for the exchange chosen in the constructor.
     /// </summary>
     private void MarketSummary_Load(object sender, EventArgs e)
     {
-        this.cmbExchange.SelectedIndex = 0;
+        this.cmbExchange_SelectedIndexChanged(this.cmbExchange, EventArgs.Empty);
     }
 
     private void tsbFIITradeGraphMore_Click(object sender, EventArgs e)

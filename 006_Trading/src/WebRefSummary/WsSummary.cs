@@ -28,10 +28,10 @@ namespace Trading.WebRefSummary {
             return (bulkDeal[])this.Invoke("getBulkDeal", new object[] {arg0, arg1, arg2, arg3})[0];
         }
 
-        public void getBulkDealAsync(string arg0, string arg1, string arg2, string arg3) {
+        public void getBulkDealAsync(string arg0, string arg1, string arg2, string arg3, object userState = null) {
             if (this.getBulkDealOperationCompleted == null)
                 this.getBulkDealOperationCompleted = new SendOrPostCallback(this.OngetBulkDealOperationCompleted);
-            this.InvokeAsync("getBulkDeal", new object[] {arg0, arg1, arg2, arg3}, this.getBulkDealOperationCompleted, null);
+            this.InvokeAsync("getBulkDeal", new object[] {arg0, arg1, arg2, arg3}, this.getBulkDealOperationCompleted, userState);
         }
 
         private void OngetBulkDealOperationCompleted(object arg) {
@@ -51,10 +51,10 @@ namespace Trading.WebRefSummary {
             return (blockDeal[])this.Invoke("getBlockDeal", new object[] {arg0, arg1, arg2, arg3})[0];
         }
 
-        public void getBlockDealAsync(string arg0, string arg1, string arg2, string arg3) {
+        public void getBlockDealAsync(string arg0, string arg1, string arg2, string arg3, object userState = null) {
             if (this.getBlockDealOperationCompleted == null)
                 this.getBlockDealOperationCompleted = new SendOrPostCallback(this.OngetBlockDealOperationCompleted);
-            this.InvokeAsync("getBlockDeal", new object[] {arg0, arg1, arg2, arg3}, this.getBlockDealOperationCompleted, null);
+            this.InvokeAsync("getBlockDeal", new object[] {arg0, arg1, arg2, arg3}, this.getBlockDealOperationCompleted, userState);
         }
 
         private void OngetBlockDealOperationCompleted(object arg) {
@@ -166,10 +166,10 @@ namespace Trading.WebRefSummary {
             return (commonObject)this.Invoke("getWsAnalysis", new object[] {arg0, arg1, arg2, arg3})[0];
         }
 
-        public void getWsAnalysisAsync(string arg0, string arg1, string arg2, string arg3) {
+        public void getWsAnalysisAsync(string arg0, string arg1, string arg2, string arg3, object userState = null) {
             if (this.getWsAnalysisOperationCompleted == null)
                 this.getWsAnalysisOperationCompleted = new SendOrPostCallback(this.OngetWsAnalysisOperationCompleted);
-            this.InvokeAsync("getWsAnalysis", new object[] {arg0, arg1, arg2, arg3}, this.getWsAnalysisOperationCompleted, null);
+            this.InvokeAsync("getWsAnalysis", new object[] {arg0, arg1, arg2, arg3}, this.getWsAnalysisOperationCompleted, userState);
         }
 
         private void OngetWsAnalysisOperationCompleted(object arg) {
