@@ -603,7 +603,7 @@ namespace Trading
                 // Security Code
                 newRectInfo.SetGetLookup_symbol = CheckOrdInfoUpdation(newRectInfo.SetGetLookup_symbol, StatusDTO.getSecurityCode()).ToString();
                 // Expriy Date
-                newRectInfo.SetGetExpDate = CheckOrdInfoUpdation(newRectInfo.SetGetExpDate, StatusDTO.getExpirationDate()).ToString();
+                newRectInfo.SetGetExpDate = CheckOrdInfoUpdation(newRectInfo.SetGetExpDate, StatusDTO.getExpirationDate());
                 // Qty
                 newRectInfo.SetGetQty = CheckOrdInfoUpdation(newRectInfo.SetGetQty, StatusDTO.getQty());
                 // Rate
@@ -631,8 +631,12 @@ namespace Trading
                 else if ((FieldType.OrderStatusValues)newRectInfo.SetGetstrOrdStatus == FieldType.OrderStatusValues.REJ)
                     strStatus = "REJECTED";
 
-                DateTime expirydate = (DateTime)(newRectInfo.SetGetExpDate);
-                string strExpDate = expirydate.Day.ToString() + ((MonthType)(expirydate.Month)).ToString() + expirydate.Year.ToString().Substring(2, 2);
+                string strExpDate = "";
+                if (newRectInfo.SetGetExpDate is DateTime)
+                {
+                    DateTime expirydate = (DateTime)(newRectInfo.SetGetExpDate);
+                    strExpDate = expirydate.Day.ToString() + ((MonthType)(expirydate.Month)).ToString() + expirydate.Year.ToString().Substring(2, 2);
+                }
 
                 MsgRow2 += newRectInfo.SetGetExchange + " " + newRectInfo.SetGetBuy_sell.ToString() + " " +
                         newRectInfo.SetGetQty + " " + newRectInfo.SetGetLookup_symbol + "  @ " + Convert.ToDouble(newRectInfo.SetGetPrice).ToString(Precision) + "  " +
