@@ -422,9 +422,15 @@ namespace Trading
                         tscmbOptType.Visible = false;
                         tStripSeparator2.Visible = false;
                         tStripSeparator3.Visible = false;
+                        tscmbCompany.Visible = true;
+                        tscmbSeries.Visible = true;
                         if (tscmbExchange.SelectedItem.ToString().Equals("NSE"))
                         {
                             tscmbScripCode.Visible = false;
+                        }
+                        else
+                        {
+                            tscmbScripCode.Visible = true;
                         }
                     }
                     else if (objExchangeHelp.SetGetExgType.Equals("MF"))
@@ -835,7 +841,7 @@ namespace Trading
             // the subscribed index name; the parent item's name is the exchange.
             tempSymbol.strSymbol = snd.Name.Replace("&&", "&").ToUpper();
             tempSymbol.strExchange = snd.OwnerItem.Name;
-            m_MdiIndex.Subscribe(snd.Name, snd.OwnerItem.Name);
+            m_MdiIndex.Subscribe(tempSymbol.strSymbol, snd.OwnerItem.Name);
             m_ActiveWorkSpc.OnMdiIndexChange(tempSymbol);
             // The saved positions are rebuilt from whatever both index displays currently show,
             // and changed is set so the new choice is saved.
