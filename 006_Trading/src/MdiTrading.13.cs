@@ -579,9 +579,8 @@ namespace Trading
                     if (resultSet.Tables.Contains("Result"))
                     {
                         DataTable dtResult = gnrlRptResp.getDataset().Tables["Result"];
-                        // The loop stops one row short of Count, so the last row of the result
-                        // table is never inserted.
-                        for (int i = 0; i < dtResult.Rows.Count - 1; i++)
+                        // Every row of the result table is inserted.
+                        for (int i = 0; i < dtResult.Rows.Count; i++)
                         {
                             ResearchWorkspaceStruct research = new ResearchWorkspaceStruct();
                             research.Message = dtResult.Rows[i]["MESSAGE"].ToString();
