@@ -573,7 +573,7 @@ namespace Trading
 
         public void m_newSmartmain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            m_Smartmain.Visible = false;
+            ((sender as Form) ?? m_newSmartmain).Visible = false;
             // Closing is cancelled and the window is only hidden, so the single instance survives
             // and is reused.
             e.Cancel = true;
