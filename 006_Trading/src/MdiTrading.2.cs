@@ -336,8 +336,9 @@ namespace Trading
             if (String.IsNullOrEmpty(m_MIWebService))
                 m_MIWebService = m_ConnSettingsReader.GetWebServiceURL();
 
-            if (URL_Dict.ContainsKey("ResearchMsgCount"))
-                m_ResearchMsgCount = Convert.ToInt32(URL_Dict["ResearchMsgCount"]);
+            int researchMsgCount;
+            if (URL_Dict.ContainsKey("ResearchMsgCount") && int.TryParse(URL_Dict["ResearchMsgCount"], out researchMsgCount))
+                m_ResearchMsgCount = researchMsgCount;
                         
             // The booster's entering user is set before research messages are synced, so those
             // messages carry this user's code.
