@@ -219,6 +219,10 @@ namespace Trading {
                 return;
             }
 
+            // A non-empty venue argument replaces the derived exchange before the permission checks.
+            if (venue != "")
+                strExg = venue;
+
             // Permission codes per exchange: "V" is view only, "B" is buy only, "S" is sell only,
             // and "SO" is square-off only. An exchange with no entry in the map passes all of
             // these checks.
@@ -268,9 +272,9 @@ namespace Trading {
                     return;
                 }
 
-                // A non-empty venue argument overrides the exchange worked out above. It does so
-                // after the permission checks, which were run against the derived exchange and not
-                // against this venue. A null venue is not equal to "" and would also replace
+                // A non-empty venue argument overrides the exchange worked out above. The same
+                // override was applied before the permission checks, so they ran against this
+                // venue. A null venue is not equal to "" and would also replace
                 // strExg, which leaves no case to match.
                 if (venue != "")
                     strExg = venue;
