@@ -106,14 +106,14 @@ namespace Trading
                     else if ((IsOldPositionForm && ((m_PositonfrmOld != null && m_PositonfrmOld.ContainsFocus && m_PositonfrmOld.IsActivePosition) || (m_DockPositionFormOld != null && m_DockPositionFormOld.ContainsFocus && m_DockPositionFormOld.IsActivePosition))) ||
                              ((m_Positonfrm != null && m_Positonfrm.ContainsFocus && m_Positonfrm.IsActivePosition) || (m_DockPositionForm != null && m_DockPositionForm.ContainsFocus && m_DockPositionForm.IsActivePosition)))
                     {
-                        if (m_ActiveWorkSpc.m_wrkSpcStyle.ToString() != "STYLE_CASCADE")
+                        if (m_ActiveWorkSpc.m_wrkSpcStyle.ToString() != "STYLE_CASCADE" && (IsOldPositionForm ? m_PositonfrmOld != null : m_Positonfrm != null))
                         {
                             // In this branch only the user code and the record are taken, not the
                             // quantity, and the square-off flag stays false.
                             rec = IsOldPositionForm ? m_PositonfrmOld.GetActiveRow() : m_Positonfrm.GetActiveRow();
                             strUsercode = IsOldPositionForm ? m_PositonfrmOld.GetClientName() : m_Positonfrm.GetClientName();
                         }
-                        else if (m_ActiveWorkSpc.m_wrkSpcStyle.ToString() == "STYLE_CASCADE")
+                        else if (m_ActiveWorkSpc.m_wrkSpcStyle.ToString() == "STYLE_CASCADE" && (IsOldPositionForm ? m_DockPositionFormOld != null : m_DockPositionForm != null))
                         {
                             rec = IsOldPositionForm ? m_DockPositionFormOld.GetActiveRow() : m_DockPositionForm.GetActiveRow();
                             strUsercode = IsOldPositionForm ? m_DockPositionFormOld.GetClientName() : m_DockPositionForm.GetClientName();
