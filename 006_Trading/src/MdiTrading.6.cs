@@ -191,11 +191,6 @@ using Trading.Plugin;
                 }
                 // This creates the notifier lazily if CreatePopUpNotify has not run. A notifier
                 // made here has none of the dimensions, image or wait time set there.
-                if (m_Notifier == null)
-                {
-                    m_Notifier = new NotifyWindow();
-                }
-                m_Notifier.ChangePosition();
                 // Calls from a non-UI thread are re-posted to the UI thread through BeginInvoke
                 // and return at once. The posted call enters this method again and passes the
                 // checks above a second time.
@@ -205,6 +200,11 @@ using Trading.Plugin;
                     this.BeginInvoke(p1, new object[] { msgNotifyPopup });
                     return;
                 }
+                if (m_Notifier == null)
+                {
+                    m_Notifier = new NotifyWindow();
+                }
+                m_Notifier.ChangePosition();
 
                 FormWindowState nwsState = this.WindowState;
 
@@ -506,7 +506,8 @@ using Trading.Plugin;
             /// <summary>
             /// Each market-information page is created on first use and kept until closed. If
             /// LoadInitialData reports failure, the reference is dropped and the method returns
-            /// before the menu check changes, so the next click tries a fresh form.
+            /// before the menu check changes, so the next click tries a fresh form. A bulk-deal
+            /// form being hidden is hidden even when its load fails.
             /// </summary>
             private void OnWebServiceForm_Click(string webFrmName, ToolStripMenuItem mnuItem)
             {
@@ -525,7 +526,7 @@ using Trading.Plugin;
                     case "BulkDealForm":
                         if (m_BulkFrm == null)
                             m_BulkFrm = new BulkDealForm();
-                        if (!m_BulkFrm.LoadInitialData())
+                        if (!m_BulkFrm.LoadInitialData() && !mnuItem.Checked)
                         {
                             m_BulkFrm = null;
                             return;
