@@ -820,7 +820,7 @@ namespace Trading
 			if (m_Marginviolation != null && m_Marginviolation.Visible && m_Marginviolation.cgdMarginViolation.Rows > 1)
 			{
 				var activeClientSymbol = new SelectedSymbol();
-				activeClientSymbol = GetActiveFrmSelectedSymbol(frmOrderStatus);
+				activeClientSymbol = GetActiveFrmSelectedSymbol(frmOrderStatus ?? (Form)this);
 				if (string.IsNullOrEmpty(activeClientSymbol.strUserCode))
 				{
 					// RowSel is used here, while mnuPosition_Click reads the margin grid's Row.
