@@ -39,7 +39,8 @@ namespace Trading
             mnuEnglish.Enabled = true;
             // The workspace is hidden while every form is mirrored and then shown again at the
             // end, so half-converted layouts are not redrawn.
-            m_ActiveWorkSpc.Hide(m_ActiveWorkSpc);
+            if (m_ActiveWorkSpc != null)
+                m_ActiveWorkSpc.Hide(m_ActiveWorkSpc);
             tabWorkspace.AlignTabs = StringAlignment.Far;
             tabWorkspace.TabLayout = ButtonLayoutEnum.TextOnRight;
             changeFormLayout(this, true);
@@ -49,7 +50,8 @@ namespace Trading
             mnuAboutTerminal.Text = MdiTrading.resources.GetString("About") + MdiTrading.AppName;
             m_ConnSettingsReader.SetLanguage();
             mnuTicker_Click(null, null);
-            m_ActiveWorkSpc.Show(m_ActiveWorkSpc);
+            if (m_ActiveWorkSpc != null)
+                m_ActiveWorkSpc.Show(m_ActiveWorkSpc);
             if (m_ActiveWorkSpc != null)
                 if (m_ActiveWorkSpc.m_frmWatch != null)
                     m_ActiveWorkSpc.m_frmWatch.fgcMarketAll.Focus();
@@ -707,11 +709,17 @@ namespace Trading
                         exgstatus.resetText(a_strExgVer);
                     }
                 }
-                // Any exception leaves the rest of this form untranslated, and ResumeLayout is
-                // skipped for the form where it happened.
+                // Any exception leaves the rest of this form untranslated; the layout is resumed
+                // in any case.
+            }
+            catch (Exception ex)
+            {
+                pLogger.WriteLine(Logging.LogType.Error, "Error in changeFormLayout():" + ex.Message);
+            }
+            finally
+            {
                 form.ResumeLayout();
             }
-            catch { }
 
         }
 
@@ -872,15 +880,8 @@ namespace Trading
 
         private void OnMdiFrmClosing(object sender, FormClosingEventArgs e)
         {
-            //saving multiple alerts in xml form
-            SaveMultipleAlertsinXML();
-
-            // The plugin is told to close before any logout, so it shuts down while the
-            // connections are still open.
-            if (Trading.Plugin.Global.newPlugin != null && Trading.Plugin.Global.newPlugin.Instance != null)
-            {
-                Trading.Plugin.Global.newPlugin.Instance.ApplicationClose();
-            }
+            if (isLogout)
+                SaveAlertsAndClosePlugin();
             // This flag is set before the prompts so that other handlers can see the application
             // is exiting. It is reset on each path that cancels.
             AppClose = true;
@@ -896,6 +897,7 @@ namespace Trading
 
                         // The order is OMS logout, then the LTP snapshot, then the market-data
                         // logout, so prices are saved before the data feed session ends.
+                        SaveAlertsAndClosePlugin();
                         omsLogout();
                         //To save LTPToFile
                         this.SaveLTPFile();
@@ -913,6 +915,7 @@ namespace Trading
                 }
                 if (MessageBox.Show(resources.GetString("message211") + resources.GetString(AppName) + resources.GetString("message191"), AppName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, msgOptions) == DialogResult.Yes)
                 {
+                    SaveAlertsAndClosePlugin();
                     omsLogout();
                     //To save LTPToFile
                     this.SaveLTPFile();
@@ -928,6 +931,19 @@ namespace Trading
                     AppClose = false;
                     return;
                 }
+            }
+        }
+
+        private void SaveAlertsAndClosePlugin()
+        {
+            //saving multiple alerts in xml form
+            SaveMultipleAlertsinXML();
+
+            // The plugin is told to close before any logout, so it shuts down while the
+            // connections are still open.
+            if (Trading.Plugin.Global.newPlugin != null && Trading.Plugin.Global.newPlugin.Instance != null)
+            {
+                Trading.Plugin.Global.newPlugin.Instance.ApplicationClose();
             }
         }
 
