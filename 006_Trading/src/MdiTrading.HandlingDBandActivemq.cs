@@ -26,7 +26,7 @@ namespace Trading
             Dictionary<string, DbType> paramCollection = new Dictionary<string, DbType>();
             // Each key is "name|value", so the value travels inside the key and the DbType is the
             // map value. Keys must stay unique, so each parameter name may appear only once.
-            paramCollection.Add("P_MaxSlNo" + '|' + p_MaxSlNo.ToString(), DbType.Int16);
+            paramCollection.Add("P_MaxSlNo" + '|' + p_MaxSlNo.ToString(), DbType.Int64);
             paramCollection.Add("P_MinSlNo" + '|' + P_MinSlNo.ToString(), DbType.Int16);
             paramCollection.Add("P_UserCode" + '|' + p_UserCode.ToString(), DbType.String);
             paramCollection.Add("P_Type" + '|' + p_Type.ToString(), DbType.String);
@@ -225,9 +225,8 @@ namespace Trading
                         if (m_symbol.strExchange.Equals("NSEMF"))
                             return;
                         faoMbafrm.LoadInitialData(m_symbol);
-                        // b_AfterLoad is left false here, unlike the other two paths, which set it
-                        // to true after loading.
-                        faoMbafrm.b_AfterLoad = false;
+                        // b_AfterLoad is set to true after loading, as on the other two paths.
+                        faoMbafrm.b_AfterLoad = true;
                         faoMbafrm.Visible = true;
                         if (m_symbol.strExchange.Equals(""))
                             faoMbafrm.cmbExchange.Focus();
