@@ -169,7 +169,7 @@ namespace Trading
 			{
 				bool IsVersionFound = false;
 				System.Xml.XmlDocument xDoc = new System.Xml.XmlDocument();
-				System.IO.FileStream FS = new System.IO.FileStream(Application.StartupPath + "//AppVer.txt", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				System.IO.FileStream FS = new System.IO.FileStream(Application.StartupPath + "//AppVer.txt", FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				xDoc.Load(FS);
 				FS.Close();
 				System.Xml.XmlNode root = xDoc.SelectSingleNode("Version");
