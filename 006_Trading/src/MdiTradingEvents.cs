@@ -227,7 +227,7 @@ namespace Trading
         /// </summary>
         void multiMBP_FormClosing(object sender, FormClosingEventArgs e)
         {
-            multiMBP.Visible = false;
+            ((Form)sender).Visible = false;
             e.Cancel = true;
         }        
 
