@@ -247,7 +247,7 @@ namespace Trading
                 }
 
                 else
-                    return;
+                    continue;
 
                 CiRecord RecCiRecord = new CiRecord(symbol.strSymbol);                
                 RecCiRecord.p_Exchange = strExch;
@@ -493,6 +493,7 @@ namespace Trading
             StopSubscribe();
             flp.Controls.Clear();
             DicStructMarketMap.Clear();
+            m_subscriptionRequest = new FEAPI.SubscriptionRequest(FEAPI.SubscriptionReqType.SUBRTDATA);
             ExchangeHelper exHelper;
 
             // Walks backwards to undo the reversal in GetSymbolsMultiWatch, so tiles come back in
@@ -505,7 +506,7 @@ namespace Trading
                 if (MdiTrading.CurrentExchanges.ContainsKey(strExch))
                     exHelper = MdiTrading.CurrentExchanges[strExch];
                 else
-                    return;
+                    continue;
 
                 CiRecord RecCiRecord = new CiRecord(symbol.strSymbol);
                 RecCiRecord.p_Exchange = strExch;
@@ -1154,6 +1155,10 @@ namespace Trading
             C1.Win.C1FlexGrid.Classic.C1FlexGridClassic c1fgMktMap = (C1.Win.C1FlexGrid.Classic.C1FlexGridClassic)sender;
             string c1name = c1fgMktMap.Name;
 
+            if (windowpopup != null)
+            {
+                windowpopup.Dispose();
+            }
             windowpopup = new PopUp();
             // A top-level form cannot be given a parent, so this must come before setting Parent.
             windowpopup.TopLevel = false;
