@@ -493,10 +493,12 @@ namespace Trading
                 }
                 else if (rGlobText.Contains(Cursor.Position))
                 {
+                    textPressed = true;
                     Invalidate();
                 }
                 else if ((Title != null) && rGlobTitle.Contains(Cursor.Position))
                 {
+                    titlePressed = true;
                     Invalidate();
                 }
             }
