@@ -138,15 +138,15 @@ namespace Trading
             OMSMessagingAPI.Messages.OMSDTO Rtn_OMSDTO = null;
             try
             {
-                // A disconnected service is reported with a modal box and code 0. Because 0 also
-                // means success, the finally block shows no rejection message for this case.
+                // A disconnected service is reported with a modal box and code -1, so the finally
+                // block records it as a failure and shows a rejection message for this case.
                 if (!MdiTrading.ltOMSService.GetConnectionStatus())
                 {
                     MessageBox.Show("Your network is disconnected." + "Kindly wait till it get connected", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    ErrorCode = 0;
+                    ErrorCode = -1;
                     // Returning from inside the try still runs the finally block, so the
                     // batch-upload count and the dispose log line are still written.
-                    return 0;
+                    return -1;
                 }
 
                 lobjDTOFactory = OMSMessagingAPI.Messages.OMSDTOFactory.getInstance();
@@ -2122,11 +2122,9 @@ namespace Trading
 
                 if (HandleThread != null && HandleThread.IsAlive)
                 {
-                    // The handler is interrupted only while it is sleeping. If it is busy
-                    // dispatching, the item it has just enqueued is seen on the handler's next
-                    // loop.
-                    if (HandleThread.ThreadState == ThreadState.WaitSleepJoin)
-                        HandleThread.Interrupt();
+                    // The handler is always interrupted. If it is not sleeping yet, the interrupt
+                    // stays pending and wakes its next sleep, so the item just enqueued is seen.
+                    HandleThread.Interrupt();
                 }
                 else
                 {
