@@ -19,6 +19,7 @@ namespace Trading
            }
            catch
            {
+               Errorcode = -1;
            }
            return Errorcode;
        }
@@ -30,6 +31,7 @@ namespace Trading
            }
            catch
            {
+               Errorcode = -1;
            }
            return Errorcode;
        }
@@ -41,6 +43,7 @@ namespace Trading
            }
            catch
            {
+               Errorcode = -1;
            }
            return Errorcode;
        }
