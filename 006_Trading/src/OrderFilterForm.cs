@@ -170,7 +170,7 @@ namespace Trading
             ExchangeHelper v_ObjExgHelper = null;
 
             String v_exg = cmbVenue.SelectedItem.ToString();
-            String v_symbol = cmbSymbol.SelectedItem.ToString();
+            String v_symbol = cmbSymbol.SelectedItem != null ? cmbSymbol.SelectedItem.ToString() : "";
 
             if (MdiTrading.CurrentExchanges.ContainsKey(v_exg))
                 v_ObjExgHelper = MdiTrading.CurrentExchanges[v_exg];
@@ -203,7 +203,7 @@ namespace Trading
             ExchangeHelper v_ObjExgHelper = null;
 
             String v_exg = cmbVenue.SelectedItem.ToString();
-            String v_symbol = cmbSymbol.SelectedItem.ToString();
+            String v_symbol = cmbSymbol.SelectedItem != null ? cmbSymbol.SelectedItem.ToString() : "";
 
             if (MdiTrading.CurrentExchanges.ContainsKey(v_exg))
                 v_ObjExgHelper = MdiTrading.CurrentExchanges[v_exg];
@@ -626,7 +626,7 @@ namespace Trading
             }
             if (e.KeyCode == Keys.Return)
             {
-                cmbScripCode.SelectedIndex = cmbScripCode.FindString(cmbSymbol.Text);
+                cmbScripCode.SelectedIndex = cmbScripCode.FindString(cmbScripCode.Text);
             }
         }
 
