@@ -168,7 +168,7 @@ namespace Trading
             nPrecision = null;
             foreach (DataRow dr in OrdLogTable.Rows)
             {
-                int orderType = Convert.ToInt32(GetVal(dr, "OrderType", OrdLogTable));
+                int orderType = (GetVal(dr, "OrderType", OrdLogTable).ToString() != "") ? Convert.ToInt32(GetVal(dr, "OrderType", OrdLogTable)) : -1;
 
                 // Basket orders on MCX and MCXSX get no grid row.
                 if ((strExchange.Equals("MCX") || strExchange.Equals("MCXSX")) && ((int)orderType == (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.BASKET))
