@@ -402,7 +402,8 @@ namespace Trading
                     long.TryParse(txtQty.Text.ToString().Trim(), out qty);
                     // This is integer division, so any remainder is dropped. With a lot of 50, 150
                     // gives 3 and 170 also gives 3.
-                    txtLot.Text = (qty / actQty).ToString();
+                    if (actQty > 0)
+                        txtLot.Text = (qty / actQty).ToString();
                 }
                 else
                 {
