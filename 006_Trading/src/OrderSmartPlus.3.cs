@@ -124,7 +124,7 @@ namespace Trading
                     // A zero or negative price is rejected only for limit orders. For MKT and stop
                     // types the price may stay at zero.
                     if (dbPrice <= 0)
-                        if ((bValid == true) && cmbOrderType.SelectedValue.ToString().Equals("LMT"))
+                        if ((bValid == true) && Convert.ToString(cmbOrderType.SelectedValue).Equals("LMT"))
                         {
                             txtPrice.Focus();
                             strmessage += "enter rate greater than zero";
@@ -198,7 +198,7 @@ namespace Trading
                         {
                             // The checks are chained with else-if, so only the first out-of-band
                             // field (price, then profit rate, then loss rate) is reported.
-                            if ((dbPrice < dPRFloor || dbPrice > DPRCeil))
+                            if (dbPrice > 0 && (dbPrice < dPRFloor || dbPrice > DPRCeil))
                             {
                                 if (bValid)
                                 {
@@ -365,7 +365,7 @@ namespace Trading
 
                             // Convert.ToDateTime uses the current culture, so the expiry text must
                             // parse in that culture or the catch below ends validation. In that
-                            // case the return value is whatever bValid held.
+                            // case the method returns false.
                             newOrdInfo.SetGetExpDate = Convert.ToDateTime(strFDExpDate.ToString().Trim()).Date.ToString();
                             newOrdInfo2.SetGetExpDate = Convert.ToDateTime(strFDExpDate.ToString().Trim()).Date.ToString();
                             newOrdInfo3.SetGetExpDate = Convert.ToDateTime(strFDExpDate.ToString().Trim()).Date.ToString();
@@ -519,6 +519,7 @@ namespace Trading
                 catch
                 {
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Error in validating SmartPlusOrder");
+                    bValid = false;
                 }
             }
             else
