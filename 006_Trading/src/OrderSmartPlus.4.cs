@@ -193,7 +193,7 @@ namespace Trading
         private void maxprofitfill()
         {
             // Any parse failure, such as an empty value box or no selection, ends the fill
-            // silently and leaves the leg text as last set.
+            // silently and clears the leg text.
             try
             {
 
@@ -257,6 +257,7 @@ namespace Trading
             }
             catch
             {
+                txtrateleg1.Text = "";
             }
         }
 
