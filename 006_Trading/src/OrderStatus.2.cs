@@ -108,7 +108,7 @@ namespace Trading
 
             // The contract fields are set after the query is sent or scheduled; a delayed query
             // sees them, an immediate one sees the earlier values.
-            if (!m_OrderFilterClass.SetGetSymbol.Equals("ALL"))
+            if (!string.IsNullOrEmpty(m_OrderFilterClass.SetGetSymbol) && !m_OrderFilterClass.SetGetSymbol.Equals("ALL"))
             {
                 m_OrderFilterClass.SetGetSeries = a_SelSymbol.strSeries;
                 m_OrderFilterClass.SetGetScripCode = a_SelSymbol.strVenuScripCode;
