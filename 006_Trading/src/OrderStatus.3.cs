@@ -342,7 +342,7 @@ namespace Trading
                     { data = dtpFromDate.Value.ToString("yyyy-MM-dd") + "|" + dtpToDate.Value.ToString("yyyy-MM-dd"); }
                     else { data = ""; }
 
-                    if (frmMdi.URL_Dict["COUNTRY"].Trim() != string.Empty)
+                    if (frmMdi.URL_Dict.ContainsKey("COUNTRY") && frmMdi.URL_Dict["COUNTRY"].Trim() != string.Empty)
                     {
                         if (frmMdi.URL_Dict["COUNTRY"].Trim() == "SA")
                         {
