@@ -22,7 +22,7 @@ namespace Trading
                 // once, so the caller never waits for the row to be written.
                 if (InvokeRequired)
                 {
-                    DoStatusUpdateDelegate DelEd = new DoStatusUpdateDelegate(FillSmartPlusOrderStatus);
+                    DoStatusUpdateDelegate DelEd = new DoStatusUpdateDelegate(FillSmartPlusExecOrderStatus);
                     BeginInvoke(DelEd, new object[] { Ordinfo, SRowno, b_Createnew });
                 }
                 else
