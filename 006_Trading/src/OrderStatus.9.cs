@@ -274,8 +274,8 @@ namespace Trading
                        (ErrorCode == 2961))
                        && m_OMSDTO != null)
                     {
-                        // In this branch sMessage stays empty, so the message list and status bar
-                        // show only the product details, while the log gets AlertMsg.
+                        // In this branch sMessage takes AlertMsg, so the message list, status bar
+                        // and log all show the quantity limit text.
                         dMaxQty = m_OMSDTO.getExecutionContext().getMaxLimit();
                         sbQtyLimits = new StringBuilder();
                         if (ErrorCode == 2960)
@@ -291,6 +291,7 @@ namespace Trading
                             sbQtyLimits.AppendFormat(MdiTrading.ErrCodes.m_Errorcode[ErrorCode].ToString(), (dMaxQty / 100000));
                             AlertMsg = MdiTrading.resources.GetString("OMSRejection") + sbQtyLimits;
                         }
+                        sMessage = AlertMsg;
                     }
                     else if (MdiTrading.ErrCodes.m_Errorcode.ContainsKey(ErrorCode))
                     {
