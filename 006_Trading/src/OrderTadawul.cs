@@ -1944,7 +1944,7 @@ namespace Trading
            
             if (a_OrdInfo.SetGetChannel != null)
             {
-                cmbChannel.SelectedValue = (int)a_OrdInfo.SetGetChannel;
+                cmbChannel.SelectedValue = ((int)a_OrdInfo.SetGetChannel).ToString();
             }
             
             // The order is shown as AON when its MF quantity equals its full quantity, and as MF
@@ -2395,9 +2395,10 @@ namespace Trading
             // rule.
             double.TryParse(txtPrice.Text,out d_orderPrice);
             decimal m_orderPrice;
-            // TICK_SIZE changes only in LoadTickSize, which runs on an Up/Down key press in the
-            // price box. The check below uses the tick from the last such key press, or 0.01 if
-            // none has happened on this form.
+            // The tick size of the selected symbol is loaded before the check below. With no
+            // symbol chosen, the last loaded tick (0.01 by default) is kept.
+            if (!cmbSymbol.Text.Equals(""))
+                LoadTickSize();
             decimal r_tickSize = (decimal)TICK_SIZE;
             m_orderPrice = (decimal)d_orderPrice;
             // Price and tick are compared as decimals, so a price that lies on the tick grid gives
@@ -2488,7 +2489,7 @@ namespace Trading
                 bValid = false;
             }
            
-            else if (CurrDateOfFrom.CompareTo(CurrDateOfType) > 0)
+            else if (CurrDateOfFrom.CompareTo(CurrDateOfType) < 0)
             {
                 dateTimePickerFrom.Focus();
                 strValidation += " " + MdiTrading.resources.GetString("MsgValiedDate");
@@ -3247,7 +3248,7 @@ namespace Trading
                 }
                 else if (orderdate.DayOfWeek == DayOfWeek.Friday)
                 {
-                    orderdate = orderdate.AddDays(-4);
+                    orderdate = orderdate.AddDays(-2);
                 }
             }
             else
@@ -3264,7 +3265,7 @@ namespace Trading
                    }
                    else if (orderdate.DayOfWeek == DayOfWeek.Friday)
                    {
-                       orderdate = orderdate.AddDays(-4);
+                       orderdate = orderdate.AddDays(-2);
                    }
                 }
                 else
@@ -3281,7 +3282,7 @@ namespace Trading
                        }
                        else if (orderdate.DayOfWeek == DayOfWeek.Friday)
                        {
-                           orderdate = orderdate.AddDays(-4);
+                           orderdate = orderdate.AddDays(-2);
                        }
                     }
                     else
@@ -3297,7 +3298,7 @@ namespace Trading
                            }
                            else if (orderdate.DayOfWeek == DayOfWeek.Friday)
                            {
-                               orderdate = orderdate.AddDays(-4);
+                               orderdate = orderdate.AddDays(-2);
                            }
                         }
                     }
@@ -3694,29 +3695,29 @@ namespace Trading
                 if (ltpField.p_State != 0)
                 {
                     lblLastTprice.Text = ltpField.p_Data.ToString();
-                    if (ltpField.p_Data != null)
-                    {
-                        double.TryParse(ltpField.p_Data.ToString(), out refPrice);
-                    }
                     ltpField.p_State = 0;
+                }
+                if (ltpField.p_Data != null)
+                {
+                    double.TryParse(ltpField.p_Data.ToString(), out refPrice);
                 }
                 if (bidPriceField.p_State != 0)
                 {
                     lblvBidPrice.Text = bidPriceField.p_Data.ToString();
-                    if (refPrice == 0 && bidPriceField.p_Data != null)
-                    {
-                        double.TryParse(bidPriceField.p_Data.ToString(), out refPrice);
-                    }
                     bidPriceField.p_State = 0;
+                }
+                if (refPrice == 0 && bidPriceField.p_Data != null)
+                {
+                    double.TryParse(bidPriceField.p_Data.ToString(), out refPrice);
                 }
                 if (askPriceField.p_State != 0)
                 {
                     lblvAskPrice.Text = askPriceField.p_Data.ToString();
-                    if (refPrice == 0 && askPriceField.p_Data != null)
-                    {
-                        double.TryParse(askPriceField.p_Data.ToString(), out refPrice);
-                    }
                     askPriceField.p_State = 0;
+                }
+                if (refPrice == 0 && askPriceField.p_Data != null)
+                {
+                    double.TryParse(askPriceField.p_Data.ToString(), out refPrice);
                 }
                 if (bidQtyField.p_State != 0)
                 {
@@ -3991,7 +3992,7 @@ namespace Trading
                    if(table.Columns.Contains("UserName")){ 
                        txtName.Text = row["UserName"].ToString();
                    }
-                      if (table.Columns.Contains("DOB") &&( row["DOB"].ToString() != null)){
+                      if (table.Columns.Contains("DOB") &&( !string.IsNullOrEmpty(row["DOB"].ToString()))){
                     DateTime dt=DateTime.Parse(row["DOB"].ToString());
                      strTemp = dt.ToString("MM-dd-yyyy");
 
