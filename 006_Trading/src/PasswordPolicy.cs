@@ -53,11 +53,11 @@ namespace Trading
             theSB.Append(Environment.NewLine);
             theSB.Append("    option in the login page from where you have the options to Enable Password/ Generate Password Online & Email me Password. ");
             theSB.Append(Environment.NewLine);
-            theSB.Append("    Any of these options can be used for password recovery, for more details click here. In case you require any further clarifications, ");
+            theSB.Append("    Any of these options can be used for password recovery, for more details click here. In case you require any ");
             theSB.Append(Environment.NewLine);
-            theSB.Append("    feel free to call us at our toll free number 1800-000-0000 / 1800-000-0001 (MTNL &amp; BSNL) or 0000-0000000 (standard rates apply) ");
+            theSB.Append("    further clarifications, feel free to call us at our toll free number 1800-000-0000 / 1800-000-0001 (MTNL &amp; BSNL) ");
             theSB.Append(Environment.NewLine);
-            theSB.Append("    or write to us in customercare@broker.example");
+            theSB.Append("    or 0000-0000000 (standard rates apply) or write to us in customercare@broker.example");
             lblPasswordPolicy.Text = theSB.ToString();
         }
 
