@@ -345,23 +345,21 @@ namespace Trading.Plugin
         {
             try
             {
-                Monitor.Enter(objOrder);
+                Monitor.Enter(OrderInfoqueue);
                 OrderInfoqueue.Enqueue(objOrder);
-                Monitor.Exit(objOrder);
+                Monitor.Exit(OrderInfoqueue);
                 if (OrderInfoqueue.Count > 0)
                 {
                     if (IsRefresh == true)
                     {
-                        // If the worker is alive and blocked in its infinite sleep, Interrupt ends
-                        // that sleep with a ThreadInterruptedException, which the worker catches
-                        // before looping round to dequeue. If the worker is alive but busy,
-                        // nothing is needed because it checks the queue again before sleeping.
+                        // If the worker is alive and waiting on the queue, the pulse wakes it to
+                        // dequeue. If the worker is alive but busy, the pulse has no effect and it
+                        // checks the queue again under the same lock before waiting.
                         if (OrderinfoProcessorThread != null && OrderinfoProcessorThread.IsAlive)
                         {
-                            if (OrderinfoProcessorThread.ThreadState == System.Threading.ThreadState.WaitSleepJoin)
-                            {
-                                OrderinfoProcessorThread.Interrupt();
-                            }
+                            Monitor.Enter(OrderInfoqueue);
+                            Monitor.PulseAll(OrderInfoqueue);
+                            Monitor.Exit(OrderInfoqueue);
                         }
                         else
                         {
@@ -379,7 +377,7 @@ namespace Trading.Plugin
             {
                 try
                 {
-                    System.Threading.Monitor.Exit(objOrder);
+                    System.Threading.Monitor.Exit(OrderInfoqueue);
                 }
                 catch
                 {
@@ -393,7 +391,7 @@ namespace Trading.Plugin
         /// Worker loop that moves queued orders into local storage. Each pass takes one order,
         /// writes its net position and message log entry, drops one pending serial number if any,
         /// then handles at most one bank-deposit item. It sleeps indefinitely when both queues are
-        /// empty or the terminal is not ready, and only an Interrupt from updateQueue wakes it.
+        /// empty or the terminal is not ready, and only a pulse from updateQueue wakes it.
         /// </summary>
         public static void UpdateDB()
         {
@@ -404,17 +402,19 @@ namespace Trading.Plugin
                 {
                     OrderInfo ordinfo;
                     // Storage writes wait until MdiTrading.IsFilled and IsRefresh are both set;
-                    // until then the thread parks and relies on a later Interrupt.
+                    // until then the thread parks and relies on a later pulse from updateQueue.
                     if (MdiTrading.IsFilled && IsRefresh)
                     {
+                        Monitor.Enter(OrderInfoqueue);
                         if ((OrderInfoqueue.Count == 0) && (QueueBankDeposit.Count == 0))
                         {
-                            // The only way out of this sleep is Interrupt, which jumps to the
-                            // ThreadInterruptedException handler, so the Dequeue below is not
-                            // reached on an empty queue through this path.
-                            System.Threading.Thread.Sleep(Timeout.Infinite);
+                            // The queue is checked and the wait begun under the same lock, so a
+                            // pulse from updateQueue after an enqueue cannot be missed. After
+                            // waking, the loop starts again and checks the queue afresh.
+                            Monitor.Wait(OrderInfoqueue);
+                            Monitor.Exit(OrderInfoqueue);
+                            continue;
                         }
-                        Monitor.Enter(OrderInfoqueue);
                         ordinfo = OrderInfoqueue.Dequeue();
                         Monitor.Exit(OrderInfoqueue);
                         MdiTrading.m_FlipBooster.InsertNetPosition((Trading.OrderInfo)ordinfo);
@@ -456,7 +456,9 @@ namespace Trading.Plugin
                     }
                     else
                     {
-                        System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+                        Monitor.Enter(OrderInfoqueue);
+                        Monitor.Wait(OrderInfoqueue);
+                        Monitor.Exit(OrderInfoqueue);
                     }
                 }
                 catch (System.Threading.ThreadInterruptedException)
@@ -1655,7 +1657,7 @@ namespace Trading.Plugin
                                     Convert(isnull(STRIKEPRICE,0),'System.Decimal')*
                                     ((Convert(isnull(LOTSIZE,0),'System.Decimal')*Convert(isnull(PRICENUM,0),'System.Decimal')*
                                     Convert(isnull(GENNUM,0),'System.Decimal'))/(Convert(isnull(PRICEDEN,0),'System.Decimal')*
-                                    Convert(isnull(GENDEN,0),'System.Decimal')))),0)+Convert(ReceivedBuyVal,'System.Decimal')-Convert(ConvertedBuyVal,'System.Decimal')");
+                                    Convert(isnull(GENDEN,0),'System.Decimal')))),0)+Convert(ReceivedSellVal,'System.Decimal')-Convert(ConvertedSellVal,'System.Decimal')");
                     }
 
                     foreach (DataRow dr in dt1.Rows)
