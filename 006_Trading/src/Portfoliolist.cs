@@ -80,8 +80,8 @@ namespace Trading
         {
             while (true)
             {
-                // Once listening is disabled this thread ends. Turning listening back on later
-                // does not restart it.
+                // Once listening is disabled this thread ends. Turning listening back on through
+                // getInstance starts a new one.
                 if (DisableListening == true) return;
                 try
                 {
@@ -115,13 +115,19 @@ namespace Trading
         {
             if (objPortfoliolist == null)
             {
-                // There is only one instance. Later calls just turn listening back on for the
-                // existing one.
+                // There is only one instance. Later calls turn listening back on for the
+                // existing one and restart its worker and heartbeat if they have ended.
                 objPortfoliolist = new Portfoliolist(false);
             }
             else
             {
                 objPortfoliolist.EnableListener(true);
+                if (!objPortfoliolist.bw.IsBusy) objPortfoliolist.bw.RunWorkerAsync();
+                if (objPortfoliolist.resetreadyThread == null || !objPortfoliolist.resetreadyThread.IsAlive)
+                {
+                    objPortfoliolist.resetreadyThread = new Thread(new ThreadStart(objPortfoliolist.resetready));
+                    objPortfoliolist.resetreadyThread.Start();
+                }
             }
             // The form is replaced on every call, so status text always goes to the most recent
             // MarginViolation form.
@@ -177,7 +183,7 @@ namespace Trading
             while (true)
             {
                 // This runs on the BackgroundWorker thread for as long as listening is on.
-                // Disabling it ends the worker for good.
+                // Disabling it ends the worker until getInstance starts it again.
                 if (DisableListening == true) return;
                 try
                 {
@@ -208,23 +214,24 @@ namespace Trading
 
                             #region Merging Part to Portfolio 1
 
+                            DataTable portfolio = dtPortfolio;
                             try
                             {
                                 // Messages that arrive before a main table exists are parsed and
                                 // then thrown away.
-                                if (dtPortfolio != null)
+                                if (portfolio != null)
                                 {
 
-                                    Monitor.Enter(dtPortfolio);
-                                    dtPortfolio.Merge(dt);
-                                    Monitor.Exit(dtPortfolio);
+                                    Monitor.Enter(portfolio);
+                                    portfolio.Merge(dt);
+                                    Monitor.Exit(portfolio);
                                 }
 
                                 SetHeartBeatText("Ready...");
                             }
                             catch (Exception ep)
                             {
-                                Monitor.Exit(dtPortfolio);
+                                Monitor.Exit(portfolio);
 
                                 MdiTrading.logTest("RMS - Error in merging data point 1\n" + ep.StackTrace.ToString());
                             }
@@ -333,6 +340,7 @@ namespace Trading
             }
             catch (Exception ep)
             {
+                Monitor.Exit(dictnryMainTable);
                 pLogger.WriteLine(Logging.LogType.Error, "UpdatedictnryMainTable:" + ep.StackTrace.ToString());
             }
 
@@ -516,6 +524,7 @@ namespace Trading
                 {
                     Monitor.Enter(dtPortfolio);
                     dtPortfolio.Clear();
+                    Monitor.Exit(dtPortfolio);
                 }
                 // The table is replaced by reference, so later merges go into the server's table.
                 dtPortfolio = OrdData;
