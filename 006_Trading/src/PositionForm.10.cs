@@ -27,8 +27,7 @@ namespace Trading
         private void mnuSendMail_Click(object sender, EventArgs e)
         {
             
-            // Every exception in this handler is swallowed, so a failed request or mail shows
-            // nothing to the user.
+            // Every exception in this handler is logged and reported to the user.
             try
             {
                 // A client must be chosen, because "ALL" has no single mail address and its code
@@ -54,6 +53,7 @@ namespace Trading
                         System.Data.DataTable ldtResult = ltAGMRResponse.getDataset().Tables["Result"];
                         if (ldtResult != null)
                         {
+                            strMailId = "";
                             foreach (System.Data.DataRow rowResult in ldtResult.Rows)
                             {
                                 // A value equal to a single NUL character marks a client with no
@@ -71,6 +71,11 @@ namespace Trading
                                 }
 
 
+                            }
+                            if (string.IsNullOrEmpty(strMailId))
+                            {
+                                MessageBox.Show("NO Mail id for client", MdiTrading.AppName, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
+                                return;
                             }
                         }
                         else
@@ -191,9 +196,10 @@ namespace Trading
                     MessageBox.Show("Select the client id");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Send mail" + ex.StackTrace);
+                MessageBox.Show(ex.Message, MdiTrading.AppName, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
             }
         }
 
