@@ -281,6 +281,8 @@ namespace Trading
 
             OrderInfo tmpO = new OrderInfo();
             int row = fgcTradePosition.RowSel;
+            if (fgcTradePosition.Rows <= 1 || row < 1 || row >= fgcTradePosition.Rows || this.fgcTradePosition.GetData(row, "VenueCode") == null || this.fgcTradePosition.GetData(row, "SecurityName") == null)
+                return;
             tmpO.SetGetOrdering_User_id = cmbTradeCode.Text;
             tmpO.SetGetExchange = this.fgcTradePosition.GetData(row, "VenueCode").ToString();
             tmpO.SetGetLookup_symbol = this.fgcTradePosition.GetData(row, "SecurityName").ToString();
