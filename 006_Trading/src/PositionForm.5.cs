@@ -174,7 +174,7 @@ namespace Trading
                 }
 
                 // Permission codes are checked per exchange. "V" is view-only and never lets an
-                // order through, "B" stops a BUY and "S" stops a SELL. An exchange with no entry
+                // order through, "B" stops a SELL and "S" stops a BUY. An exchange with no entry
                 // skips all of these checks.
                 if (MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange))
                 {
@@ -189,13 +189,13 @@ namespace Trading
                         frmMdi.SetStausMessage(MdiTrading.resources.GetString("View only terminal"));
                         return;
                     }
-                    if (buySell.Equals("BUY") && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("B"))
+                    if (buySell.Equals("SELL") && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("B"))
                     {
                         frmMdi.SetStausMessage(MdiTrading.resources.GetString("No sell order permission"));
                         return;
                     }
 
-                    if (buySell.Equals("SELL") && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("S"))
+                    if (buySell.Equals("BUY") && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("S"))
                     {
                         frmMdi.SetStausMessage(MdiTrading.resources.GetString("No buy order permission"));
                         return;
