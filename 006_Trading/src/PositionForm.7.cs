@@ -132,6 +132,7 @@ namespace Trading
                         {
                             denlotSize = 1;
                             units = foLotSize;
+                            if (units == 0) units = 1;
                         }
                         // Zero price and general ratio parts become 1 so the scale factor below
                         // never divides by zero and defaults to a neutral 1.
