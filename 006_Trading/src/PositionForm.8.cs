@@ -335,8 +335,7 @@ namespace Trading
                     decimal OpenAvg = a_MTMFalues.m_OpenAvg;
 
                     // Signed market value. For example, netpos -10 × LTP 250 × units 1 gives
-                    // -2500; the grid and totals use its absolute value, except the cash total
-                    // below, which adds the signed value.
+                    // -2500; the grid and totals use its absolute value.
                     NewMKtVal = netpos * LTP * units;
                     decimal NewMTMval = 0;
                     decimal NetPandL = 0;
@@ -494,11 +493,9 @@ namespace Trading
                             decimal cashMarketVal;
 
                             Decimal.TryParse(lblTotMktValCash.Text, out cashMarketVal);
-                            // The cash total adds the signed change in market value, while the
-                            // grid cell below stores the absolute value. Because the old value is
-                            // read back from that absolute cell, the two stay consistent only for
-                            // long positions.
-                            cashMarketVal = cashMarketVal + (NewMKtVal - oldMKtVal);
+                            // The cash total adds the change in absolute market value, matching
+                            // the grid cell below, which stores the absolute value.
+                            cashMarketVal = cashMarketVal + (Math.Abs(NewMKtVal) - Math.Abs(oldMKtVal));
                             
                             lblTotMktValCash.Text = cashMarketVal.ToString(MdiTrading.strDecPre);
 
@@ -746,9 +743,9 @@ namespace Trading
 
         public void ShowSplusSquareOff(string buySell, C1FlexGridClassic flxGrid, decimal qty)
         {
-            // The record is looked up by the selected row number. This matches only if the
-            // intraday dictionary keys line up with row positions, which a sort does not keep.
-            CiRecord record = m_arIntradayRecords[flxGrid.RowSel];
+            // The record is looked up by the selected row's hidden "Key" column, so it stays
+            // correct after a sort.
+            CiRecord record = m_arIntradayRecords[int.Parse(flxGrid.get_TextMatrix(flxGrid.RowSel, flxGrid.ColumnCollection.IndexOf("Key")))];
 
             // Only one square-off window is kept. An open one is closed and replaced, so it always
             // shows the row selected now.
