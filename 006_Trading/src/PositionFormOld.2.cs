@@ -189,8 +189,7 @@ namespace Trading
 				{
 					if (MdiTrading.m_bAfterload)
 					{
-						// This branch and the ErrorMessage check below read the userPosResponse
-						// field, not UserPositionResponse.
+						// This branch reads the userPosResponse field, not UserPositionResponse.
 						if (MdiTrading.ErrCodes.m_Errorcode.ContainsKey(userPosResponse.getDTOHeader().getErrorCode()))
 						{
 							MessageBox.Show(MdiTrading.ErrCodes.m_Errorcode[userPosResponse.getDTOHeader().getErrorCode()], MdiTrading.resources.GetString("message119"), MessageBoxButtons.OK, MessageBoxIcon.Error,
@@ -205,9 +204,9 @@ namespace Trading
 					}
 				}
 
-				if (userPosResponse.getDataset().Tables.Contains("ErrorMessage"))
+				if (UserPositionResponse != null && UserPositionResponse.getDataset().Tables.Contains("ErrorMessage"))
 				{
-					System.Data.DataTable ErrData = userPosResponse.getDataset().Tables["ErrorMessage"];
+					System.Data.DataTable ErrData = UserPositionResponse.getDataset().Tables["ErrorMessage"];
 					int iErrCode;
 					// Only the first row of the ErrorMessage table is read. If the code does not
 					// parse, iErrCode becomes 0 and no dialog is shown.
