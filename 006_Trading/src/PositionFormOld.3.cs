@@ -331,14 +331,14 @@ namespace Trading
                     frmMdi.SetStausMessage(MdiTrading.resources.GetString("View only terminal"));
                     return;
                 }
-                // A BUY blocked by "B" and a SELL blocked by "S" show these resource messages,
+                // A SELL blocked by "B" and a BUY blocked by "S" show these resource messages,
                 // which are used as they stand.
-                if (buySell.Equals("BUY") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("B"))
+                if (buySell.Equals("SELL") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("B"))
                 {
                     frmMdi.SetStausMessage(MdiTrading.resources.GetString("No sell order permission"));
                     return;
                 }
-                if (buySell.Equals("SELL") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("S"))
+                if (buySell.Equals("BUY") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("S"))
                 {
                     frmMdi.SetStausMessage(MdiTrading.resources.GetString("No buy order permission"));
                     return;
