@@ -94,10 +94,9 @@ namespace Trading
                         if (dLotSize == 0)
                         {
                             dLotSize = 1;
-                            // If Units is also 0 or unparseable, dMultiplier becomes 0, and the
-                            // average formulas below then divide by zero whenever their quantity
-                            // term is non-zero.
+                            // If Units is also 0 or unparseable, dMultiplier falls back to 1.
                             dMultiplier = dLots;
+                            if (dMultiplier == 0) dMultiplier = 1;
                         }
                         // Zero numerators and denominators are forced to 1 so they can be used as
                         // divisors and factors without wiping out the result.
@@ -391,10 +390,6 @@ namespace Trading
                         m_objCI.p_strSeries = tSymbol.strSeries;
                         m_objCI.p_optType = tSymbol.strOptType;
                         m_arIntradayRecords.Add(m_objCI.p_Key, m_objCI);
-                        // nRowIdx is advanced before AddItem and the SetData calls below. The
-                        // row's data is therefore written at the incremented index, one past the
-                        // key stored in m_arIntradayRecords.
-                        nRowIdx = nRowIdx + 1;
 
                         int isConvertedPos = 0;
                         int.TryParse(GetVal(dr, "IsConverted", DTable).ToString(), out isConvertedPos);
@@ -431,7 +426,7 @@ namespace Trading
                         decimal.TryParse(GetVal(dr, "PRICEDEN", DTable).ToString(), out dPriceDen);
                         decimal.TryParse(GetVal(dr, "GENDEN", DTable).ToString(), out dGenDen);
 
-                        // Highlighting is applied before AddItem, to the incremented index.
+                        // Highlighting is applied before AddItem, to the row's index.
                         SetConverted(isConvertedPos, nRowIdx);
 
                         // A zero LOTSIZE makes the scaling use the bought quantity in place of
@@ -458,11 +453,10 @@ namespace Trading
                         // converted buy minus received buy, plus received sell minus converted
                         // sell.
                         netpos = dBoughtQty2 - dBoughtQty1 + dSoldQty1 - dSoldQty2;
-                        dBoughtVal2 = dBoughtVal + dslfbal;
-                        dSoldVal2 = dSoldVal + dslfbal1;
+                        dBoughtVal2 = dbuyval + dslfbal;
+                        dSoldVal2 = dsellval + dslfbal1;
 
-                        // dBoughtVal and dSoldVal start at 0 and are never read from the row, so
-                        // these totals come only from the received values.
+                        // These totals combine the traded and received values.
                         dBoughtVal = (dBoughtVal1 + dBoughtVal2 - dSoldVal2);
                         dSoldVal = (dSoldVal1 + dSoldVal2 - dBoughtVal2);
                         dBoughtQty = dBoughtQty1 + dBoughtQty2 - dSoldQty2;
@@ -515,6 +509,8 @@ namespace Trading
                         objMTMFields.m_strike = 0;
                         objMTMFields.m_OpenAvg = dBoughtVal;
                         m_arIntradayMTMvalues.Add(m_objCI.p_Key, objMTMFields);
+                        // Advanced only after the row is written, so keys match grid rows.
+                        nRowIdx = nRowIdx + 1;
                     }
                 }
             }
