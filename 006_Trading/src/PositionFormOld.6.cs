@@ -159,7 +159,7 @@ namespace Trading
 
                 // Permission codes "B" and "S" each block one side. The status text is taken from
                 // resources by key.
-                if (buySell.Equals("BUY"))
+                if (buySell.Equals("SELL"))
                 {
                     if (MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange] == "B")
                     {
@@ -167,7 +167,7 @@ namespace Trading
                         return;
                     }
                 }
-                else if (buySell.Equals("SELL"))
+                else if (buySell.Equals("BUY"))
                 {
                     if (MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange] == "S")
                     {
