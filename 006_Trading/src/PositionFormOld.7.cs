@@ -48,6 +48,7 @@ namespace Trading
                         lobjDTResult = lobjReportResponseMail.getDataset().Tables["Result"];
                         if (lobjDTResult != null)
                         {
+                            strMailId = "";
                             foreach (DataRow dr in lobjDTResult.Rows)
                             {
                                 // Each result row overwrites strMailId, so the last row with a
@@ -64,6 +65,13 @@ namespace Trading
                                                     MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                                     return;
                                 }
+                            }
+                            if (string.IsNullOrEmpty(strMailId))
+                            {
+                                MessageBox.Show("NO Mail id for client", MdiTrading.AppName,
+                                                MessageBoxButtons.OK, MessageBoxIcon.Question,
+                                                MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
+                                return;
                             }
                         }
                         else
@@ -165,8 +173,12 @@ namespace Trading
                     MessageBox.Show("Select the client id");
                 }
             }
-            catch (Exception)
+            catch (Exception objException)
             {
+                MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Send mail" + objException.StackTrace);
+                MessageBox.Show("Mail could not be sent", MdiTrading.AppName,
+                                MessageBoxButtons.OK, MessageBoxIcon.Error,
+                                MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
             }
 
 
