@@ -308,6 +308,10 @@ public partial class PositionFormOld : MagicForm
         {
             OrderInfo OrdObj = new OrderInfo();
             int pnW_Row = fgcTradePosition.RowSel;
+            if (fgcTradePosition.Rows <= 1 || pnW_Row < 1 || pnW_Row >= fgcTradePosition.Rows)
+            {
+                return;
+            }
             OrdObj.SetGetOrdering_User_id = cmbTradeCode.Text;
             OrdObj.SetGetExchange = fgcTradePosition.GetData(pnW_Row, "VenueCode").ToString();
             OrdObj.SetGetLookup_symbol = fgcTradePosition.GetData(pnW_Row, "SecurityName").ToString();
