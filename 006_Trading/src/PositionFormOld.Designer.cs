@@ -539,6 +539,7 @@ namespace Trading
 
                     CellRange cellrange = fgrd.GetCellRange(nRow, nCol, nRow, nCol);
                     cellrange.Image = imgBlink;
+                    cellrange.StyleNew.Display = DisplayEnum.TextOnly;
                 }
 
             }
@@ -612,7 +613,7 @@ namespace Trading
 
         public void ShowSplusSquareOff(string buySell, C1.Win.C1FlexGrid.Classic.C1FlexGridClassic flxGrid, decimal qty)
         {
-            CiRecord pTrecord = m_arIntradayRecords[flxGrid.RowSel];
+            CiRecord pTrecord = m_arIntradayRecords[int.Parse(flxGrid.get_TextMatrix(flxGrid.RowSel, flxGrid.ColumnCollection.IndexOf("Key")))];
             
             if (objSquareOff == null)
             {
