@@ -559,7 +559,7 @@ namespace Trading
 
                     // The first letter of the option type goes to call/put and the second to
                     // style, so "CE" gives "C" and "E".
-                    if (!strOpt.Equals(""))
+                    if (strOpt.Length >= 2 && !strOpt.Equals("ALL"))
                     {
                         m_ordStatusInfo.SetGetCallPut = strOpt.Substring(0, 1);
                         m_ordStatusInfo.SetGetStyle = strOpt.Substring(1, 1);
@@ -1008,7 +1008,7 @@ namespace Trading
         /// </summary>
         private void fgcPositionMaintanance_MouseDown(object sender, MouseEventArgs e)
         {
-            if (fgcPositionMaintanance.GetData(fgcPositionMaintanance.Row, "status") !=null)
+            if (fgcPositionMaintanance.Row > 0 && fgcPositionMaintanance.GetData(fgcPositionMaintanance.Row, "status") !=null)
             {
                 if (fgcPositionMaintanance.GetData(fgcPositionMaintanance.Row, "status").ToString().Trim() == "CONF")
                 {
