@@ -397,6 +397,7 @@ namespace Trading
             this.fgcProdConversion.TabIndex = 1;
             this.fgcProdConversion.TreeColor = System.Drawing.Color.DarkGray;
             this.fgcProdConversion.BeforeMouseDown += new BeforeMouseDownEventHandler(this.fgcProdConversion_BeforeMouseDown);
+            this.fgcProdConversion.ContextMenuStrip = this.contextMenuStrip1;
             // 
             // chkDetails
             // 
@@ -755,6 +756,9 @@ namespace Trading
 
                 double result1;
                 double.TryParse(this.txtConvertQty.Text, out result1);
+
+                if (Prdinfo.SetGetExchange != "NSE" && Prdinfo.SetGetExchange != "BSE" && Prdinfo.SetGetExchange != "MCXSXCM")
+                    result1 *= singlelotqty;
 
                 if (result1 > result)
                 {
