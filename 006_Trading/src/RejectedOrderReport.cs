@@ -761,7 +761,10 @@ namespace Trading
                 }
             }
             catch (Exception ex)
-            { }
+            {
+                MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Error in OMS rejected order query:-" + ex.Message);
+                MessageBox.Show("Unable to load the OMS rejected order report.", MdiTrading.AppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
