@@ -526,9 +526,12 @@ namespace Trading
                 {
                     objExchange = MdiTrading.CurrentExchanges[exchange];
                 }
-                // When the exchange is not in CurrentExchanges, objExchange stays null and this
-                // call throws; unlike the symbol loaders there is no early return here. The same
-                // holds in LoadDates.
+                else
+                {
+                    return;
+                }
+                // When the exchange is not in CurrentExchanges, the method returns early, as the
+                // symbol loaders do. The same holds in LoadDates.
                 objExchange.GetDates(cmbSymbol.SelectedItem.ToString(), cmbInstType.SelectedItem.ToString(), ref a_DateList);
 
                 foreach (string datevl in a_DateList)
@@ -555,6 +558,10 @@ namespace Trading
                 if (MdiTrading.CurrentExchanges.ContainsKey(exchange))
                 {
                     objExchange = MdiTrading.CurrentExchanges[exchange];
+                }
+                else
+                {
+                    return;
                 }
                 objExchange.GetDates(cmbSymbol.SelectedItem.ToString(), cmbInstType.SelectedItem.ToString(), ref a_DateList);
 
