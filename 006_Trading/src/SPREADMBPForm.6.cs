@@ -192,7 +192,7 @@ namespace Trading
 
                         cmbMCXSXCMSymbol.Focus();
                     }
-                    else if (strExchange == "TADAWUL" && cmbMCXSXCMSymbol.Items.Count == 0)
+                    else if (strExchange == "TADAWUL" && cmbTadawulsymbol.Items.Count == 0)
                     {
                         ExchangeObj.SetScripCodeCombo(ref cmbScripcode);
                         LoadTADAWULSybol();
@@ -222,8 +222,8 @@ namespace Trading
                     if (strExchange == "TADAWUL")
                     {
                         
-                        LoadMCXSXCMSybol();
-                        LoadMCXSXCMSeries();
+                        LoadTADAWULSybol();
+                        LoadTADAWULSeries();
                     }
                     
 
