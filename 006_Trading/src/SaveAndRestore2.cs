@@ -195,6 +195,7 @@ namespace Trading
         public void Decrypt(string strFilename)
         {
             StreamWriter strmWtr = new StreamWriter(m_FileName);
+            FileStream fsIn = null;
             try
             {
                 DESCryptoServiceProvider myDES = (DESCryptoServiceProvider)DES.Create();
@@ -205,7 +206,7 @@ namespace Trading
 
                 if (File.Exists(strFilename))
                 {
-                    FileStream stream = new FileStream(strFilename, FileMode.Open, FileAccess.Read);
+                    FileStream stream = fsIn = new FileStream(strFilename, FileMode.Open, FileAccess.Read);
                     CryptoStream oCStream = new CryptoStream(stream, oEncryptor, CryptoStreamMode.Read);
                     strmWtr.Write(new StreamReader(oCStream).ReadToEnd());
                     strmWtr.Close();
@@ -214,7 +215,7 @@ namespace Trading
                 else if (File.Exists(MdiTrading.AppPath + @"\WorkspaceDetails"))
                 {
 
-                    FileStream streamold = new FileStream(MdiTrading.AppPath + @"\WorkspaceDetails", FileMode.Open, FileAccess.Read);
+                    FileStream streamold = fsIn = new FileStream(MdiTrading.AppPath + @"\WorkspaceDetails", FileMode.Open, FileAccess.Read);
                     CryptoStream oCStream = new CryptoStream(streamold, oEncryptor, CryptoStreamMode.Read);
                     strmWtr.Write(new StreamReader(oCStream).ReadToEnd());
                     strmWtr.Close();
@@ -227,7 +228,13 @@ namespace Trading
                     CreateStream();
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                strmWtr.Close();
+                if (fsIn != null)
+                    fsIn.Close();
+                MdiTrading.pLogger.WriteLine(Logging.LogType.Error, " Error in Decrypt : " + ex.Message);
+            }
         }
 
         public void GetTabindex(ref Dictionary<string, string> a_Tabindex)
@@ -507,7 +514,7 @@ namespace Trading
 				pRec.p_Key = int.Parse(pNode.Attributes.GetNamedItem("IndexKey").Value);
 
 				XmlNode xNod = pNode.Attributes.GetNamedItem("IsSecurity");
-				if ((xNod != null) && (pNode.Attributes.GetNamedItem("IsSecurity").Value != "True"))//Inorder to not load the value in INdex from Atcion Watch in Workspace
+				if ((xNod == null) || (xNod.Value != "True"))//Inorder to not load the value in INdex from Atcion Watch in Workspace
 					m_arDispRecs.Add(pRec.p_Key, pRec);
 			}
 		}
@@ -1466,7 +1473,7 @@ namespace Trading
 							pNodeFormPos = m_xmlDoc.SelectSingleNode("/WorkspaceInformation/DockPositionDetails[@FormName='" + strFrmName + "'][@TabName='" + strTabName + "']/DockPosition");
 							if (pNodeFormPos != null)
 							{
-								nodePos.RemoveAll();
+								while (nodePos.HasChildNodes) nodePos.RemoveChild(nodePos.FirstChild);
 							}
 
 							XmlElement dockPosNode = m_xmlDoc.CreateElement("DockPosition");
@@ -1483,7 +1490,7 @@ namespace Trading
 							else
 							{
 								XmlAttribute strFormName = m_xmlDoc.CreateAttribute("FormName");
-								strFormName.Value = form.Name;
+								strFormName.Value = form.Name + formcount.ToString();
 								nodePos.Attributes.Append(strFormName);
 
 								XmlAttribute strTabNam = m_xmlDoc.CreateAttribute("TabName");
