@@ -1087,8 +1087,8 @@ namespace Trading
 
         /// <summary>
         /// The FrmDet argument is ignored and a new FormColumnDetails named form name plus first
-        /// grid name is built. status, set by an earlier setColumnDetails call, decides whether the
-        /// second grid's ColumnDetails Name carries the form-name prefix.
+        /// grid name is built. The second grid's ColumnDetails is named after the grid alone,
+        /// whatever status holds, so a later update finds and replaces it.
         /// </summary>
         public void SetColumn(XmlElement FrmDet, XmlDocument doc, XmlNode Xnod, C1FlexGridClassic c1Flex, Form frmName, bool isMBP, C1FlexGridClassic c1Flex1)
         {
@@ -1119,11 +1119,11 @@ namespace Trading
             {
                 //For Column in table for second Grid
                 XmlElement Node1 = doc.CreateElement("ColumnDetails");
-                // With the prefix, InitColumn on a later save looks for the bare grid name, does
-                // not find it, and adds a second entry for the second grid.
+                // The bare grid name is used in both cases, since a later save removes the entry
+                // by that name before InitColumn adds it again.
                 if (status == true)
                 {
-                    Node1.SetAttribute("Name", frmName.Name + c1Flex1.Name);
+                    Node1.SetAttribute("Name", c1Flex1.Name);
                 }
                 else
                 {
