@@ -25,6 +25,7 @@ namespace Trading
             DtIndexDetails.Columns.Add("StrRIC");
             DtIndexDetails.Columns.Add("LTP");
             DtIndexDetails.Columns.Add("LTQ");
+            DtIndexDetails.Columns.Add("ATP");
             DtIndexDetails.Columns.Add("CHANGE");
             DtIndexDetails.Columns.Add("BESTBUYQUANTITY");
             DtIndexDetails.Columns.Add("BESTBUYPRICE");
@@ -108,18 +109,20 @@ namespace Trading
         /// </summary>
         private void m_Timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            // System.Timers.Timer raises Elapsed on a thread-pool thread, so this handler can run
-            // at the same time as DoUpdate writing into the same tables.
+            // System.Timers.Timer raises Elapsed on a thread-pool thread, so each table is locked
+            // while it is written, as DoUpdate and FillData lock it while changing it.
             m_Timer.Stop();
             try
             {
                 if (DtSymbolDetails.Rows.Count > 0)
                 {
-                    SaveFile(DtSymbolDetails, SymbolFilePath, "\\SymbolTicker.txt");
+                    lock (DtSymbolDetails)
+                        SaveFile(DtSymbolDetails, SymbolFilePath, "\\SymbolTicker.txt");
                 }
                 if (DtIndexDetails.Rows.Count > 0)
                 {
-                    SaveFile(DtIndexDetails, IndexFilePath, "\\IndexTicker.txt");
+                    lock (DtIndexDetails)
+                        SaveFile(DtIndexDetails, IndexFilePath, "\\IndexTicker.txt");
                 }
             }
             catch
@@ -169,9 +172,9 @@ namespace Trading
             if (DtTable.Rows.Count == 0)
             {
                 if (b_Index)
-                { DtIndexDetails.Rows.Clear(); }
+                { lock (DtIndexDetails) DtIndexDetails.Rows.Clear(); }
                 else
-                { DtSymbolDetails.Rows.Clear(); }
+                { lock (DtSymbolDetails) DtSymbolDetails.Rows.Clear(); }
             }
             try
             {
@@ -179,11 +182,11 @@ namespace Trading
                 {
                     if (b_Index)
                     {
-                        DtIndexDetails.Rows.Clear();
+                        lock (DtIndexDetails) DtIndexDetails.Rows.Clear();
                     }
                     else
                     {
-                        DtSymbolDetails.Rows.Clear();
+                        lock (DtSymbolDetails) DtSymbolDetails.Rows.Clear();
                     }
 
                     string UnderLining = "";
@@ -221,7 +224,7 @@ namespace Trading
                             dr["OptionType"] = OptType;
                             dr["Series"] = Serise;
                             dr["StrRIC"] = Ric;
-                            DtIndexDetails.Rows.Add(dr);
+                            lock (DtIndexDetails) DtIndexDetails.Rows.Add(dr);
                         }
                         else
                         {
@@ -239,7 +242,7 @@ namespace Trading
                             dr["PQU"] = strPQU;
                             dr["UNDERLINING"] = UnderLining;
                             dr["UNDERLININGCONTRACT"] = UnderLiningContract;
-                            DtSymbolDetails.Rows.Add(dr);
+                            lock (DtSymbolDetails) DtSymbolDetails.Rows.Add(dr);
                         }
 
 
@@ -546,10 +549,10 @@ namespace Trading
                                         // 0.
                                         string[] Split = dr["CHANGE"].ToString().Split(' ');
                                         int Sign = 0;
-                                        // The guard needs more than two parts, so a two-part value
-                                        // such as "12.5 +" keeps Sign at 0; Sign is only read when
-                                        // a third part exists.
-                                        if (Split.Length > 2)
+                                        // The guard needs at least two parts, so a value with no
+                                        // sign marker keeps Sign at 0; Sign is read from the
+                                        // second part.
+                                        if (Split.Length > 1)
                                         {
                                             if (Split[1] == "+")
                                                 Sign = 1;
