@@ -699,7 +699,7 @@ namespace Trading
                         m_ServerType.m_serverport = m_ServerType.m_TCPport;
                         break;
                     case "UDP":
-                        m_ServerType.m_serverport = m_ServerType.m_TCPport;
+                        m_ServerType.m_serverport = m_ServerType.m_RemotePort;
                         break;
                     case "HTTP":
                         m_ServerType.m_serverport = m_ServerType.m_HTTPport;
