@@ -49,10 +49,11 @@ namespace Trading
 		public void resetComobo()
 		{
 			
-				// The names are copied into an array before Items.Clear, because the collection
-				// can't change while it is being enumerated. A name with no resource entry keeps
-				// its own text.
+				// The names are copied into an array before they are written back to the bound
+				// dictionary, because the collection can't change while it is being enumerated.
+				// A name with no resource entry keeps its own text.
 				object[] obj = new object[cmbWspNames.Items.Count];
+				string[] keys = new string[cmbWspNames.Items.Count];
 				string mStrWorkspaceName;
 				string resStrValue;
 				int count = 0;
@@ -63,7 +64,7 @@ namespace Trading
 
 				foreach (object current in cmbWspNames.Items)
 				{
-					mStrWorkspaceName = current.ToString();
+					mStrWorkspaceName = ((KeyValuePair<string, string>)current).Key;
 					//extracting the corresponding value from resource
 					resStrValue = MdiTrading.resources.GetString(mStrWorkspaceName);
 
@@ -73,15 +74,17 @@ namespace Trading
 						mStrWorkspaceName = resStrValue;
 					}
 
+					keys[count] = ((KeyValuePair<string, string>)current).Key;
 					obj[count++] = mStrWorkspaceName;
 				}
 
-				cmbWspNames.Items.Clear();
-
 				for (int i = 0; i < count; i++)
 				{
-					cmbWspNames.Items.Add(obj[i]);
+					m_WorkSpaceDic[keys[i]] = (string)obj[i];
 				}
+				cmbWspNames.DataSource = new BindingSource(m_WorkSpaceDic, null);
+				cmbWspNames.DisplayMember = "Value";
+				cmbWspNames.ValueMember = "Key";
 				cmbWspNames.SelectedIndex = mNumWorkspaceNameSelected;
 			
 
@@ -95,7 +98,8 @@ namespace Trading
 		public void SetWspToShowAllAlerts(C1DockingTabPages maintab, ArrayList arrTab, string strWspName)
 		{
 			fgcAllAlerts.Rows = 1;
-			cmbWspNames.Items.Clear();
+			if (cmbWspNames.DataSource == null)
+				cmbWspNames.Items.Clear();
 
 			ar_TabNames = arrTab;
 
