@@ -196,6 +196,10 @@ namespace Trading
         {
             // Puts field 10's data into the LTP cell of the record's row, then recomputes the
             // whole matrix.
+            // A tick queued before the grid was cleared or rebuilt no longer matches its row.
+            if (a_rec.p_RowIndex < 1 || a_rec.p_RowIndex >= fgcSpread.Rows ||
+                !object.Equals(fgcSpread.GetData(a_rec.p_RowIndex, fgcSpread.ColumnCollection.IndexOf("Key")), a_rec.p_RIC))
+                return;
             fgcSpread.SetData(a_rec.p_RowIndex, fgcSpread.ColumnCollection.IndexOf("LTP"), a_rec.GetFieldByFid(10).p_Data);
             Calculation(a_rec); 
         }
