@@ -1419,7 +1419,7 @@ namespace Trading
                             if (o.SetGetPrice_cond.ToString().Equals("MKT"))
                                 strMsgText += MdiTrading.resources.GetString("message107");
                             else
-                                strMsgText += "@" + (Convert.ToDouble(o.SetGetPrice.ToString())).ToString();
+                                strMsgText += "@" + (Convert.ToDouble(o.SetGetSpreadPrice.ToString())).ToString();
                             if (manyOrderInfo.Count - 1 > count)
                             {
                                 strMsgText += " and";
