@@ -226,6 +226,10 @@ namespace Trading
             this.RecCiRecord.p_Exchange = a_Symbol.strExchange;
             this.RecCiRecord.p_strName = a_Symbol.strSymbol;
             this.RecCiRecord.p_strSeries = a_Symbol.strSeries;
+            this.RecCiRecord.p_instType = a_Symbol.strInstType;
+            this.RecCiRecord.p_expDate = a_Symbol.strExpDate;
+            this.RecCiRecord.p_strikePrice = a_Symbol.strStrike;
+            this.RecCiRecord.p_optType = a_Symbol.strOptType;
 
             this.RecCiRecord.setVenueDisplayFormat = ex.SetGetPrecision;
             this.RecCiRecord.SetFieldDisplayFormat();
