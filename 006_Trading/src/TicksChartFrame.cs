@@ -144,8 +144,11 @@ namespace Trading
 			this.data.Stop();
 			// Cancelling the close and hiding keeps the shared instance alive for reuse; the feed
 			// is stopped first so a hidden window gets no updates.
-			e.Cancel = true;
-			this.Hide();
+			if (e.CloseReason == System.Windows.Forms.CloseReason.UserClosing)
+			{
+				e.Cancel = true;
+				this.Hide();
+			}
 		}
 
 		public void SetSymbol(ChartSymbol sym)
