@@ -234,7 +234,7 @@ namespace Trading
             String exchange = cmbExchange.Text;
             String strFtTime = dateTimePickerFrom.Value.ToString("yyyy-MM-dd");
             String strToTime = dateTimePickerTo.Value.ToString("yyyy-MM-dd");
-            if (exchange.EndsWith("FO"))
+            if (exchange.EndsWith("FO") || (MdiTrading.CurrentExchanges.ContainsKey(exchange) && MdiTrading.CurrentExchanges[exchange].SetGetExgType.Equals("FO")))
             {
                 optType = cmbOptType.Text;
                 fgcTopNsecurities.set_ColHidden(fgcTopNsecurities.get_ColIndex("expDate"), false);
@@ -269,8 +269,8 @@ namespace Trading
                 fgcTopNsecurities.set_ColHidden(fgcTopNsecurities.get_ColIndex("strikePrice"), true);
             }
 
-            // Both date arguments are the From date, so the request covers one trading day.
-            wss.getTopNSecuritiesAsync(exchange, strFtTime, strFtTime, "", "", optType);
+            // The date arguments are the From and To dates, so the request covers the chosen range.
+            wss.getTopNSecuritiesAsync(exchange, strFtTime, strToTime, "", "", optType);
         }
         #endregion
 
