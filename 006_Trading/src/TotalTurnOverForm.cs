@@ -55,6 +55,7 @@ namespace Trading
             {
                 MessageBox.Show(MdiTrading.resources.GetString("message27"), MdiTrading.resources.GetString(MdiTrading.AppName), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                 Close();
+                return;
             }
             wss.getTotalTurnOverCompleted += new Trading.WebRefSummary.getTotalTurnOverCompletedEventHandler(wss_getTotalTurnOverCompleted);
         }
