@@ -39,6 +39,7 @@ namespace Trading
                 MessageBox.Show(MdiTrading.resources.GetString("message27"), MdiTrading.resources.GetString(MdiTrading.AppName),
                     MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                 Close();
+                return;
             }
             wss.getTotalTurnOverCompleted += new getTotalTurnOverCompletedEventHandler(wss_getTotalTurnOverCompleted);
             FillGraph();
