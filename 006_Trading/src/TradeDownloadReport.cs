@@ -374,6 +374,7 @@ namespace Trading
                 }
                 NewOrder.SetGetLookup_symbol = tmpSymbol;
             }
+            NewOrder.SetGetSeries = m_OrderFilterClass.SetGetSeries;
             if (m_OrderFilterClass.SetGetInstType != null)
             {
                 string tmpinstType = m_OrderFilterClass.SetGetInstType.ToUpper().Trim();
@@ -530,6 +531,10 @@ namespace Trading
                 obj.DisableSeries = false;
                 PnlUCcontainer.Controls.Add(this.obj);
             } 
+            if (MdiTrading.UserDetails.GetRoleID() >= (int)UserRole.DEALER)
+            {
+                txtDealercode.Enabled = false;
+            }
         }
          /// <summary>
          /// Builds a new filter from the controls on every call. The ref argument is replaced, not
