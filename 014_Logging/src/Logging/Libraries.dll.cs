@@ -112,6 +112,7 @@ namespace Logging
                 else
                 {
                     LogMsgQThread = new System.Threading.Thread(new System.Threading.ThreadStart(WriteLogLine));
+                    LogMsgQThread.IsBackground = true;
                     LogMsgQThread.Start();
                 }
             }
