@@ -129,6 +129,7 @@ namespace OneTouchLogging
                 else
                 {
                     LogMsgQThread = new Thread(new ThreadStart(WriteLogLine));
+                    LogMsgQThread.IsBackground = true;
                     LogMsgQThread.Start();
                 }
             }
