@@ -142,6 +142,21 @@ namespace Trading.Tests.CreditRequest
             Assert.Equal("Pending From Risk", requests.GetData(2, "Status"));
             screen.Close();
         }
+
+        // On the venue screen the request type can be changed to RM; the product list it refills stays empty.
+        [Fact]
+        public void VenueRequestTypeChangesToRM()
+        {
+            global::CreditRequest.CreditRequest screen = Screen(Start(), new global::CreditRequest.SendCreditReq());
+            screen.Show();
+            ComboBox type = Field<ComboBox>(screen, "cmbtype");
+
+            type.SelectedItem = "RM";
+
+            Assert.Equal("RM", type.Text);
+            Assert.Empty(Field<ComboBox>(screen, "cmbProductType").Items);
+            screen.Close();
+        }
         // A request approved on two venues comes back as two report rows: one grid row takes both venues'
         // amounts, and the summary row (negative REQID) gives the balance left of the credit limit.
         [Fact]
