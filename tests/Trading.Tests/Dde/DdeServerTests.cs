@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using System.Text;
 using FEAPI.Common;
 using Trading.Tests.FEAPITests;
@@ -41,6 +43,21 @@ namespace Trading.Tests.Dde
                 MdiTrading.FlipDDEEnable = false;
                 MdiTrading.FlipDDE.Unregister();
             }
+        }
+
+        // A client's direct request in text format for an item gets the value the item's last update stored.
+        [Fact]
+        public void DirectRequestGetsTheItemsCurrentValue()
+        {
+            A_DdeServer dde = new A_DdeServer("FLIP");
+            dde.OnUpdate("1.NSE.1.22", "10", "101.25");
+            object conversation = typeof(NDde.Server.DdeConversation).GetConstructors(BindingFlags.Instance | BindingFlags.NonPublic)[0]
+                .Invoke(new object[] { "FLIP", "1.NSE.1.22", IntPtr.Zero });
+
+            var result = (NDde.Server.DdeServer.RequestResult)typeof(A_DdeServer).GetMethod("OnRequest", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(dde, new object[] { conversation, "10", 1 });
+
+            Assert.Equal("101.25", Encoding.ASCII.GetString(result.Data));
         }
     }
 }
