@@ -108,6 +108,20 @@ namespace Trading.Tests.FEAPITests
             listener.Stop();
         }
 
+        // A blank line in the field file, as between groups of fields, leaves the fields after it loaded.
+        [Fact]
+        public void FieldFileWithABlankLineLoadsTheFieldsAfterIt()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "10\tLastTradePrice\tNUMERIC\n\n22\tBID\tNUMERIC\n");
+            FIDHelper fids = new FIDHelper();
+
+            fids.SetFID(file);
+
+            File.Delete(file);
+            Assert.Equal(1, fids.GetFIDDict()[22]);
+        }
+
         [Fact]
         public void MissingServerGivesConnectionError()
         {
