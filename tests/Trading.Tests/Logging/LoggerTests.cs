@@ -2,6 +2,7 @@ extern alias Libraries;
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Libraries::Logging;
 using Xunit;
@@ -26,6 +27,17 @@ namespace Trading.Tests.Logging
                 line = File.ReadAllLines(file).FirstOrDefault(l => l.EndsWith(message));
             Assert.EndsWith("log\\CreditRqst" + DateTime.Now.ToString("dd-MM-yyyy") + ".log", file);
             Assert.Matches(@"^\d\d:\d\d:\d\d\.\d{3} (AM|PM)  WARN : Requested for NSE", line);
+        }
+
+        // The writer thread a first line starts does not keep the process alive after the program closes.
+        [Fact]
+        public void WriterThreadEndsWithTheProgram()
+        {
+            Logger logger = new Logger();
+            logger.WriteLine(LogType.Info, "Credit request screen opened");
+
+            Thread writer = (Thread)typeof(Logger).GetField("LogMsgQThread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(logger);
+            Assert.True(writer.IsBackground);
         }
     }
 }
