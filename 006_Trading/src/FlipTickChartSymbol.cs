@@ -463,6 +463,8 @@ namespace Trading
 
                         if (strScripCode.IndexOf('.') > 0)
                             pos = strScripCode.IndexOf('.');
+                        else
+                            pos = -1;
 
                         if (pos >= 0)
                             strScripCode = strScripCode.Substring(pos + 1);
