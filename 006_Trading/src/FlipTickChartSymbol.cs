@@ -35,8 +35,8 @@ namespace Trading
             this.frmMain = frm;
         }
         /// <summary>
-        /// Returns a new copy of the venue, category, token, name and signature only. The EOD
-        /// token, underlying, underlying name, exchange and scrip code are not copied.
+        /// Returns a new copy of the venue, category, token, name, signature, EOD token,
+        /// underlying and underlying name. The exchange and scrip code are not copied.
         /// </summary>
         public FlipTickChartSymbol Symbol
         {
@@ -48,6 +48,9 @@ namespace Trading
                 ftc.token = this.token;
                 ftc.name = this.name;
                 ftc.eodSig = this.eodSig;
+                ftc.eodToken = this.eodToken;
+                ftc.underling = this.underling;
+                ftc.Unname = this.Unname;
                 return ftc;
             }
         }
