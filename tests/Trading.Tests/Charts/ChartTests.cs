@@ -49,6 +49,24 @@ namespace Trading.Tests.Charts
         }
 
         [Fact]
+        public void UltimateOscillatorWindowsSpanTheirFullPeriods()
+        {
+            Chart chart = new Chart();
+            chart.SetData(new TestData(Close));
+            float[] ult = chart.F.ult(2, 3, 5);
+            // Buying pressures 2,2,1,3,2 over true ranges 3,3,3,4,3 (bars 1..5): windows of 2, 3 and 5 bars.
+            Assert.Equal(100f * (4f * 5 / 7 + 2f * 6 / 10 + 10f / 16) / 7, ult[5], 3);
+        }
+
+        [Fact]
+        public void AdxOfAChartShorterThanTwoPeriodsIsBlank()
+        {
+            Chart chart = new Chart();
+            chart.SetData(new TestData(Close));
+            Assert.All(chart.F.adx(14), v => Assert.True(float.IsNaN(v)));
+        }
+
+        [Fact]
         public void WeeklyPeriodAggregatesTheDays()
         {
             Chart chart = new Chart();
@@ -146,6 +164,21 @@ namespace Trading.Tests.Charts
             Assert.NotNull(cv.LogScaleButton.Image);
             Assert.True(log.Checked);
             Assert.False(((ToolStripMenuItem)cv.LogScaleMenuItem.DropDownItems[0]).Checked);
+        }
+
+        [Fact]
+        public void ToolbarOverlaysItemAddsAnOverlay()
+        {
+            Trading.ChartViewEx view = new Trading.ChartViewEx();
+            ChartView cv = (ChartView)view.Controls[0];
+            ToolStrip ts = (ToolStrip)view.Controls[1];
+            ToolStripDropDownItem overlays = null;
+            foreach (ToolStripItem item in ts.Items)
+                if (item.Text == "Overlays") overlays = (ToolStripDropDownItem)item;
+            // An item has one owner strip: the toolbar's is not the context menu's.
+            Assert.Same(ts, overlays.Owner);
+            overlays.DropDownItems[0].PerformClick();
+            Assert.Contains(cv.Chart.Panels[0].Plots, p => p is PriceChannel);
         }
 
         class Near : System.Collections.Generic.IEqualityComparer<float>
