@@ -453,6 +453,72 @@ namespace Trading.Tests.ViewMenu
             Assert.Equal("NIFTY", name.Text);
         }
 
+        // Issue 54: a security added to the index window through its Securities dialog shows the prices the feed brings.
+        [Fact]
+        public void IndexWindowsSecurityRowShowsItsPrices()
+        {
+            Index index = new Index(session.Mdi, true);
+            try
+            {
+                index.AddSymbolsToWatch(new List<SelectedSymbol> { MdiTrading.CurrentExchanges["NSE"].GetSymbolDetails("2885") }, new List<int>());
+                CiRecord rec = index.m_arDispRecs[1];
+                rec.GetArrayList()[10].p_Data = "2450.50";
+                index.DoUpdate(rec);
+                Assert.Equal("2450.50", index.fgcIndex.get_TextMatrix(1, index.fgcIndex.ColumnCollection.IndexOf("10")));
+            }
+            finally
+            {
+                index.Dispose();
+            }
+        }
+
+        // Issue 54: a security below a blank row of the index window is deleted through the dialog, and the window closes.
+        [Fact]
+        public void IndexWindowDeletesASecurityBelowABlankRow()
+        {
+            Index index = new Index(session.Mdi, true);
+            try
+            {
+                index.AddSymbolsToWatch(new List<SelectedSymbol> { new SelectedSymbol { IsBlankRow = true }, MdiTrading.CurrentExchanges["NSE"].GetSymbolDetails("2885") },
+                    new List<int>());
+                index.AddSymbolsToWatch(new List<SelectedSymbol>(), new List<int> { 2 });
+                Assert.Equal(2, index.fgcIndex.Rows);
+                Assert.True(index.m_arDispRecs[1].p_AddBlankRow);
+                TheProgram.Call(index, "Index_FormClosing", index, new FormClosingEventArgs(CloseReason.UserClosing, false));
+            }
+            finally
+            {
+                index.Dispose();
+            }
+        }
+
+        // Issue 54: a security of the index window is deleted through the dialog after a sort by name (as a click on the
+        // name heading sorts), and the row left shows its prices.
+        [Fact]
+        public void IndexWindowDeletesASecurityAfterASort()
+        {
+            Index index = new Index(session.Mdi, true);
+            try
+            {
+                index.AddSymbolsToWatch(new List<SelectedSymbol> { MdiTrading.CurrentExchanges["NSE"].GetSymbolDetails("2885"), MdiTrading.CurrentExchanges["NSE"].GetSymbolDetails("1594") },
+                    new List<int>());
+                int name = index.fgcIndex.ColumnCollection.IndexOf("40");
+                index.fgcIndex.Sort(C1.Win.C1FlexGrid.SortFlags.Ascending, name);
+                TheProgram.Call(index, "fgcIndex_AfterSort", index.fgcIndex, new C1.Win.C1FlexGrid.SortColEventArgs(name, C1.Win.C1FlexGrid.SortFlags.Ascending));
+                index.AddSymbolsToWatch(new List<SelectedSymbol>(), new List<int> { 1 });
+                Assert.Equal(2, index.fgcIndex.Rows);
+                Assert.Equal("INFY", index.fgcIndex.get_TextMatrix(1, name));
+                CiRecord rec = index.m_arDispRecs[1];
+                rec.GetArrayList()[10].p_Data = "1510.20";
+                index.DoUpdate(rec);
+                Assert.Equal("1510.20", index.fgcIndex.get_TextMatrix(1, index.fgcIndex.ColumnCollection.IndexOf("10")));
+            }
+            finally
+            {
+                index.Dispose();
+            }
+        }
+
         // Issue 42: the menu bar's index fed off the window's thread is left to the main window's thread (its hidden text
         // boxes have no handle to ask), not written where the feed calls.
         [Fact]
