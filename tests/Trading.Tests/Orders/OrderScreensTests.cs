@@ -65,6 +65,25 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // An executed smart-plus order that reaches the order book off its thread gets its row in the executed grid.
+        [Fact]
+        public void OrderBook_ExecutedSmartPlusOrderFromAnotherThreadFillsItsGrid()
+        {
+            using (OrderStatus book = new OrderStatus(Mdi))
+            {
+                Assert.NotEqual(IntPtr.Zero, book.Handle);
+                int rows = book.fgcExecOrderStatus.Rows;
+                OrderInfo order = new OrderInfo { SetGetTransID = 4321L, SetGetExchange = "NSE" };
+                MethodInfo fill = typeof(OrderStatus).GetMethod("FillSmartPlusExecOrderStatus", BindingFlags.Instance | BindingFlags.NonPublic);
+                System.Threading.Thread reply = new System.Threading.Thread(() => fill.Invoke(book, new object[] { order, 1, true }));
+                reply.Start();
+                reply.Join();
+                Application.DoEvents();
+                Assert.Equal(rows + 1, book.fgcExecOrderStatus.Rows);
+                Assert.Equal("4321", book.fgcExecOrderStatus.GetData(1, "transNO"));
+            }
+        }
+
         // A Settings.xml without order window colours (a new one): the general settings the start builds (LoadAll)
         // give the defaults, so a buy in the smart-plus window takes the intraday buy colour instead of failing.
         [Fact]
