@@ -167,14 +167,14 @@ namespace Trading
                     }
                 }
 
-                // A "B" entry for the venue blocks BUY square-offs and an "S" entry blocks SELL
+                // A "B" entry for the venue blocks SELL square-offs and an "S" entry blocks BUY
                 // square-offs, each with the message text used here.
-                if (buySell.Equals("BUY") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("B"))
+                if (buySell.Equals("SELL") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("B"))
                 {
                     frmMdi.SetStausMessage(MdiTrading.resources.GetString("No sell order permission"));
                     return;
                 }
-                else if (buySell.Equals("SELL") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("S"))
+                else if (buySell.Equals("BUY") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("S"))
                 {
                     frmMdi.SetStausMessage(MdiTrading.resources.GetString("No buy order permission"));
                     return;
