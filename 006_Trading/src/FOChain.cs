@@ -1987,7 +1987,7 @@ namespace Trading
                 }
 
                 // Permission codes per exchange: "V" stops every order, with a licence message
-                // when the exchange is in m_ListVenueLicence. "B" stops BUY, "S" stops SELL, and
+                // when the exchange is in m_ListVenueLicence. "B" stops SELL, "S" stops BUY, and
                 // "SO" allows only square-off orders. An exchange absent from OrdPermissionsExgs
                 // passes all of these checks.
                 if (MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("V"))
@@ -2004,12 +2004,12 @@ namespace Trading
                         return;
                     }
                 }
-                else if (buySell.Equals("BUY") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("B"))
+                else if (buySell.Equals("SELL") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("B"))
                 {
                     frmMdi.SetStausMessage(MdiTrading.resources.GetString("No sell order permission"));
                     return;
                 }
-                else if (buySell.Equals("SELL") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("S"))
+                else if (buySell.Equals("BUY") && MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("S"))
                 {
                     frmMdi.SetStausMessage(MdiTrading.resources.GetString("No buy order permission"));
                     return;
