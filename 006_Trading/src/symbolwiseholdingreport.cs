@@ -876,7 +876,7 @@ namespace Trading
 
                 // The per-exchange permission code gates every order opened from this screen. "V"
                 // blocks all orders, and reports that the licence was exceeded when the exchange
-                // is in the licence list. "B" blocks BUY, "S" blocks SELL, and "SO" blocks the
+                // is in the licence list. "B" blocks SELL, "S" blocks BUY, and "SO" blocks the
                 // rest. An exchange with no entry passes through to the venue switch.
                 if (MdiTrading.OrdPermissionsExgs.ContainsKey(dicOrderParams.SetGetExchange) && (MdiTrading.OrdPermissionsExgs[dicOrderParams.SetGetExchange]).Equals("V"))
                 {
@@ -892,12 +892,12 @@ namespace Trading
                         return;
                     }
                 }
-                else if (buySell.Equals("BUY") && MdiTrading.OrdPermissionsExgs.ContainsKey(dicOrderParams.SetGetExchange) && (MdiTrading.OrdPermissionsExgs[dicOrderParams.SetGetExchange]).Equals("B"))
+                else if (buySell.Equals("SELL") && MdiTrading.OrdPermissionsExgs.ContainsKey(dicOrderParams.SetGetExchange) && (MdiTrading.OrdPermissionsExgs[dicOrderParams.SetGetExchange]).Equals("B"))
                 {
                     frmMdi.SetStausMessage(MdiTrading.resources.GetString("No sell order permission"));
                     return;
                 }
-                else if (buySell.Equals("SELL") && MdiTrading.OrdPermissionsExgs.ContainsKey(dicOrderParams.SetGetExchange) && (MdiTrading.OrdPermissionsExgs[dicOrderParams.SetGetExchange]).Equals("S"))
+                else if (buySell.Equals("BUY") && MdiTrading.OrdPermissionsExgs.ContainsKey(dicOrderParams.SetGetExchange) && (MdiTrading.OrdPermissionsExgs[dicOrderParams.SetGetExchange]).Equals("S"))
                 {
                     frmMdi.SetStausMessage(MdiTrading.resources.GetString("No buy order permission"));
                     return;
