@@ -1084,7 +1084,7 @@ namespace Trading
 
 				else
 				{
-					if (lBuySell.Equals("BUY") && (MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("B")))
+					if (lBuySell.Equals("SELL") && (MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("B")))
 					{
 						MessageBox.Show("No sell order permission for exchange:" + ordInfo.SetGetExchange, MdiTrading.AppName, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
 						return;
@@ -1092,7 +1092,7 @@ namespace Trading
 
 					else
 					{
-						if (lBuySell.Equals("SELL") && (MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("S")))
+						if (lBuySell.Equals("BUY") && (MdiTrading.OrdPermissionsExgs.ContainsKey(ordInfo.SetGetExchange) && MdiTrading.OrdPermissionsExgs[ordInfo.SetGetExchange].Equals("S")))
 						{
 							MessageBox.Show("No buy order permission for exchange:" + ordInfo.SetGetExchange, MdiTrading.AppName, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
 							return;
