@@ -204,6 +204,7 @@ namespace Trading
                     System.Drawing.Image t_Image = null;
                     CellRange t_Range = fgcIntradayPosition.GetCellRange(a_row, a_col, a_row, a_col);
                     t_Range.Image = t_Image;
+                    t_Range.StyleNew.Display = DisplayEnum.TextOnly;
                 }
             }
         }
