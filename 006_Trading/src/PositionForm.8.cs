@@ -663,6 +663,7 @@ namespace Trading
                     Image imBlank = null;
                     CellRange cr = fgcTemp.GetCellRange(RowIdx, cindx, RowIdx, cindx);
                     cr.Image = imBlank;
+                    cr.StyleNew.Display = DisplayEnum.TextOnly;
                 }
             }
         }
