@@ -159,6 +159,7 @@ namespace Trading
                         {
                             d_lotSize = 1;
                             d_Units = units;
+                            if (d_Units == 0) d_Units = 1;
                         }
 
                         // A zero numerator or denominator multiplier falls back to 1, so the
