@@ -155,6 +155,42 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // Issue 54: a fill adds its position's buy value to the total the label already holds, so two positions'
+        // buys of 10 at 100 total 2000.
+        [Fact]
+        public void IntradayPosition_TotalBuyValueKeepsEveryPositionsFill()
+        {
+            bool booster = MdiTrading.m_bEnableBooster;
+            MdiTrading.m_bEnableBooster = false;
+            MdiTrading.CurrentExchanges["MCX"] = new ExchangeHelper { SetGetExgName = "MCX", SetGetExgType = "" };
+            try
+            {
+                using (IntradayPosition form = new IntradayPosition(Mdi))
+                {
+                    MethodInfo updateGrid = typeof(IntradayPosition).GetMethod("UpdateGrid", BindingFlags.Instance | BindingFlags.NonPublic);
+                    foreach (string scrip in new[] { "101", "102" })
+                    {
+                        OrderInfo fill = new OrderInfo();
+                        fill.SetGetExchange = "MCX";
+                        fill.SetGetScripCode = scrip;
+                        fill.SetGetOrdering_client_id = "TRADER1";
+                        fill.SetGetBuy_sell = "BUY";
+                        fill.SetGetExecQty = 10;
+                        fill.SetGetExecAvgRate = 100;
+                        fill.SetGetLastExecRate = 100;
+                        fill.SetGetLotSize = 1;
+                        updateGrid.Invoke(form, new object[] { fill, false });
+                    }
+                    Assert.Equal(2000m, decimal.Parse(Field<Label>(form, "lblTotBuyVal").Text));
+                }
+            }
+            finally
+            {
+                MdiTrading.CurrentExchanges.Remove("MCX");
+                MdiTrading.m_bEnableBooster = booster;
+            }
+        }
+
         // Issue 27: a price timer of Intraday Position or Portfolio that ends when the window has no handle (closed, or
         // never shown) posts nothing and shows no error box.
         [Fact]
