@@ -293,6 +293,19 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // A client whose precision flag is not R gets the value cut to its exchange's decimals: 2.3456 with 2 gives 2.34.
+        [Fact]
+        public void ClientPrecisionTruncatesToTheExchangeDecimals()
+        {
+            DataTable saved = ClientDetails.ClientDtl;
+            ClientDetails.ClientDtl = new DataTable();
+            ClientDetails.ClientDtl.Columns.Add("USERCODE");
+            ClientDetails.ClientDtl.Columns.Add("DECIMALSANDROUNDORTRUNCATE");
+            ClientDetails.ClientDtl.Rows.Add("TRADER1", "NSE;2|T");
+            try { Assert.Equal(2.34, MdiTrading.m_ClientDetails.GetDecimalandPrecision("TRADER1", "NSE.", 2.3456)); }
+            finally { ClientDetails.ClientDtl = saved; }
+        }
+
         // Issue 35: the client list of a login (LoadClientDetails) with the local cache off reads no cache.
         [Fact]
         public void ClientListWithTheCacheOffLogsNoCacheError()
