@@ -349,6 +349,22 @@ namespace Trading.Tests.Orders
                 .Single(r => r["REQID"].ToString() == sent.getReqID().ToString())["APPROVERREMARKS"]);
         }
 
+        // A log row without an order type is listed with the rest, not the end of the list.
+        [Fact]
+        public void OrderLogListsARowWithoutAnOrderType()
+        {
+            DataTable rows = new DataTable();
+            rows.Columns.Add("OrderType");
+            rows.Columns.Add("Quantity");
+            rows.Rows.Add(DBNull.Value, "5");
+            rows.Rows.Add("1", "5");
+            using (OrderLog log = new OrderLog())
+            {
+                TheProgram.Call(log, "SetOrderLogData", rows, "NSE");
+                Assert.Equal(3, TheProgram.Field<C1FlexGridClassic>(log, "fgcOrderlog").Rows);
+            }
+        }
+
         // Order > RMS > Margin Violation (a risk user) lists a client whose MTM loss is at least the percent asked of its ledger:
         // 10 HDFCBANK bought at 200 (the fill's price, before the market's 100) lose 1000, 1% of TRADER1's 100000.
         [Fact]
