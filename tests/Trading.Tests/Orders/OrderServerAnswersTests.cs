@@ -383,6 +383,26 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // Margin Violation closed and opened again shows the RMS status again: the heartbeat the close ended is started anew.
+        [Fact]
+        public void MarginViolationOpenedAgainShowsTheRmsStatus()
+        {
+            using (MarginViolation first = new MarginViolation(session.Mdi))
+            {
+                As("RISK1", first.LoadInitialData);
+                TheProgram.Call(first, "OnFormClosed", new FormClosedEventArgs(CloseReason.UserClosing));
+                Thread heartbeat = TheProgram.Field<Thread>(TheProgram.Field<Portfoliolist>(first, "portfolioList"), "resetreadyThread");
+                Assert.True(heartbeat.Join(6000));
+            }
+            using (MarginViolation second = new MarginViolation(session.Mdi))
+            {
+                As("RISK1", second.LoadInitialData);
+                for (int i = 0; i < 120 && second.lblStatus.Text != "Ready"; i++)
+                    Thread.Sleep(50);
+                Assert.Equal("Ready", second.lblStatus.Text);
+            }
+        }
+
         // OMS Rejected Order Report lists a refused order of the symbol asked for, none of another, with the time it was sent
         // (and, a cash order, no expiry).
         [Fact]
