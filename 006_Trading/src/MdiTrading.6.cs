@@ -506,8 +506,8 @@ using Trading.Plugin;
             /// <summary>
             /// Each market-information page is created on first use and kept until closed. If
             /// LoadInitialData reports failure, the reference is dropped and the method returns
-            /// before the menu check changes, so the next click tries a fresh form. A bulk-deal
-            /// form being hidden is hidden even when its load fails.
+            /// before the menu check changes, so the next click tries a fresh form. A form being
+            /// hidden is hidden even when its load fails.
             /// </summary>
             private void OnWebServiceForm_Click(string webFrmName, ToolStripMenuItem mnuItem)
             {
@@ -536,7 +536,7 @@ using Trading.Plugin;
                     case "BlockDealForm":
                         if (m_BlockFrm == null)
                             m_BlockFrm = new BlockDealForm();
-                        if (!m_BlockFrm.LoadInitialData())
+                        if (!m_BlockFrm.LoadInitialData() && !mnuItem.Checked)
                         {
                             m_BlockFrm = null;
                             return;
@@ -568,7 +568,7 @@ using Trading.Plugin;
                             m_CorpAnnsFrm = new CorporateAnnouncementForm();
                         // ColumnShow is called before loading, on new and reused forms alike.
                         m_CorpAnnsFrm.ColumnShow();
-                        if (!m_CorpAnnsFrm.LoadInitialData())
+                        if (!m_CorpAnnsFrm.LoadInitialData() && !mnuItem.Checked)
                         {
                             m_CorpAnnsFrm = null;
                             return;
@@ -588,7 +588,7 @@ using Trading.Plugin;
                     case "BoardMeetingForm":
                         if (m_BoardMeetFrm == null)
                             m_BoardMeetFrm = new BoardMeetingForm();
-                        if (!m_BoardMeetFrm.LoadInitialData())
+                        if (!m_BoardMeetFrm.LoadInitialData() && !mnuItem.Checked)
                         {
                             m_BoardMeetFrm = null;
                             return;
@@ -608,7 +608,7 @@ using Trading.Plugin;
                     case "WorldIndexForm":
                         if (m_WrldIdxFrm == null)
                             m_WrldIdxFrm = new WorldIndexForm();
-                        if (!m_WrldIdxFrm.LoadInitialData())
+                        if (!m_WrldIdxFrm.LoadInitialData() && !mnuItem.Checked)
                         {
                             m_WrldIdxFrm = null;
                             return;
@@ -628,7 +628,7 @@ using Trading.Plugin;
                     case "NRIBannedForm":
                         if (m_NRIBannedFrm == null)
                             m_NRIBannedFrm = new NRIBannedForm();
-                        if (!m_NRIBannedFrm.LoadInitialData())
+                        if (!m_NRIBannedFrm.LoadInitialData() && !mnuItem.Checked)
                         {
                             m_NRIBannedFrm = null;
                             return;
