@@ -1544,8 +1544,8 @@ namespace Trading.Plugin
 
             Dictionary<string, System.Data.DbType> results = new Dictionary<string, System.Data.DbType>();
             // Each parameter key is "name|value", and the paired DbType describes that value.
-            results.Add("P_MaxSlNo|" + maxSlno.ToString(), System.Data.DbType.Int16);
-            results.Add("P_MinSlNo|" + minSlno.ToString() + "", System.Data.DbType.Int16);
+            results.Add("P_MaxSlNo|" + maxSlno.ToString(), System.Data.DbType.Int64);
+            results.Add("P_MinSlNo|" + minSlno.ToString() + "", System.Data.DbType.Int64);
             results.Add("P_UserCode|" + Usercode.ToString(), System.Data.DbType.String);
             results.Add("P_Type|REFRESH", System.Data.DbType.String);
             results.Add("p_EnteringUserCode|" + MdiTrading.loginID.ToString(), System.Data.DbType.String);
@@ -1873,7 +1873,7 @@ namespace Trading.Plugin
             try
             {
                 Dictionary<string, System.Data.DbType> results = new Dictionary<string, System.Data.DbType>();
-                results.Add("P_MaxSlNo|" + maxSlno.ToString(), System.Data.DbType.Int16);
+                results.Add("P_MaxSlNo|" + maxSlno.ToString(), System.Data.DbType.Int64);
                 results.Add("P_MinSlNo|" + leastslno.ToString() + "", System.Data.DbType.Int16);
                 results.Add("P_UserCode|" + Usercode.ToString(), System.Data.DbType.String);
                 results.Add("P_Type| ", System.Data.DbType.String);
