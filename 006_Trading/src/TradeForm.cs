@@ -191,7 +191,7 @@ namespace Trading
                 ord.SetGetInstType = CheckOrdInfoUpdation(ord.SetGetInstType, statusDto.getInstrumentType()).ToString();
                 ord.SetGetSeries = CheckOrdInfoUpdation(ord.SetGetSeries, statusDto.getSeries()).ToString();
                 ord.SetGetStrikePrice = CheckOrdInfoUpdation(ord.SetGetStrikePrice, statusDto.getStrikePrice()).ToString();
-                ord.SetGetExpDate = CheckOrdInfoUpdation(ord.SetGetExpDate, statusDto.getExpirationDate()).ToString();
+                ord.SetGetExpDate = CheckOrdInfoUpdation(ord.SetGetExpDate, statusDto.getExpirationDate());
                 ord.SetGetCallPut = CheckOrdInfoUpdation(ord.SetGetCallPut, statusDto.getCallPut()).ToString();
                 ord.SetGetStyle = CheckOrdInfoUpdation(ord.SetGetStyle, statusDto.getStyle()).ToString();
                 ord.SetGetQty = CheckOrdInfoUpdation(ord.SetGetQty, statusDto.getQty());
