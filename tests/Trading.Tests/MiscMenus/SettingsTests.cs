@@ -51,5 +51,42 @@ namespace Trading.Tests.MiscMenus
                 MdiTrading.m_ConnSettingsReader = settings;
             }
         }
+
+        // Save with the proxy enabled and its address given saves the settings (the address box is what is checked).
+        [Fact]
+        public void SaveKeepsAnEnabledProxyWithItsAddress()
+        {
+            string appPath = MdiTrading.AppPath;
+            Connection settings = MdiTrading.m_ConnSettingsReader;
+            string app = Path.Combine(Path.GetTempPath(), "settings" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(app, "config"));
+            foreach (string f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"), "*.xml").Where(f => Path.GetFileName(f) != "Settings.xml"))
+                File.Copy(f, Path.Combine(app, "config", Path.GetFileName(f)));
+            MdiTrading.AppPath = app;
+            MdiTrading.m_bAfterload = true;
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) m.DialogResult = DialogResult.No; };
+            closer.Start();
+            try
+            {
+                MdiTrading.m_ConnSettingsReader = new Connection();
+                using (GeneralSettings dialog = new GeneralSettings(session.Mdi))
+                {
+                    dialog.Show();
+                    TheProgram.Field<CheckBox>(dialog, "chkEnableProxy").Checked = true;
+                    TheProgram.Field<TextBox>(dialog, "txtProxyIP").Text = "10.0.0.1";
+                    TheProgram.Call(dialog, "btnSave_Click", null, EventArgs.Empty);
+                }
+
+                Assert.Contains("10.0.0.1", File.ReadAllText(Path.Combine(app, "config", "Settings.xml")));
+            }
+            finally
+            {
+                closer.Dispose();
+                MdiTrading.m_bAfterload = false;
+                MdiTrading.AppPath = appPath;
+                MdiTrading.m_ConnSettingsReader = settings;
+            }
+        }
     }
 }
