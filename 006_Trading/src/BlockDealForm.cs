@@ -201,7 +201,8 @@ namespace Trading
                 else
                     cmbAddSymbol.SelectedIndex = cmbAddSymbol.FindString(cmbAddSymbol.Text);
                 btnView.Focus();
-                ViewBlockDeal();
+                if (btnView.Enabled)
+                    ViewBlockDeal();
                 cmbAddSymbol.Focus();
             }
         }
