@@ -621,7 +621,8 @@ namespace Trading
                     if (cmbAddSymbol.Text == "") cmbAddSymbol.SelectedIndex = -1;
                     else cmbAddSymbol.SelectedIndex = cmbAddSymbol.FindString(cmbAddSymbol.Text);
                     btnView.Focus();
-                    ViewCorporateAnnouncement();
+                    if (btnView.Enabled)
+                        ViewCorporateAnnouncement();
                     cmbAddSymbol.Focus();
               
             }
