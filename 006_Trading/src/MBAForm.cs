@@ -1573,9 +1573,11 @@ namespace Trading
                     if (FAOsymbolStruct.SubSector != null)
                         strSubSector = FAOsymbolStruct.SubSector.ToString();
 
-                    // expDate must have at least seven characters here, or Substring throws.
-                    strDateOnly = expDate.Substring(2, 3).ToString().ToUpper();
-                    strDateOnly = expDate.Substring(5, 2).ToString();
+                    if (expDate.Length >= 7)
+                    {
+                        strDateOnly = expDate.Substring(2, 3).ToString().ToUpper();
+                        strDateOnly = expDate.Substring(5, 2).ToString();
+                    }
                     strindustry = symbolName + expDate + " ";
                     if (InstType.StartsWith("FUT"))
                     {
