@@ -292,6 +292,7 @@ namespace Trading
             {
                 MessageBox.Show(MdiTrading.resources.GetString("message27"), MdiTrading.resources.GetString(MdiTrading.AppName), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                 this.Close();
+                return;
             }
             // Only exchanges of type "CM" are offered. SelectedIndex = 0 below throws if none
             // qualify.
