@@ -294,8 +294,7 @@ namespace Trading
                 this.Close();
                 return;
             }
-            // Only exchanges of type "CM" are offered. SelectedIndex = 0 below throws if none
-            // qualify.
+            // Only exchanges of type "CM" are offered. With none, nothing is selected.
             foreach (ExchangeHelper exchange in MdiTrading.CurrentExchanges.Values)
             {
                 if (exchange.SetGetExgType.Equals("CM"))
@@ -309,7 +308,7 @@ namespace Trading
             {
                 this.cmbExchange.SelectedItem = "NSE";
             }
-            else
+            else if (this.cmbExchange.Items.Count > 0)
             {
                 this.cmbExchange.SelectedIndex = 0;
             }
@@ -322,6 +321,8 @@ namespace Trading
 
         public bool LoadInitialData()
         {
+            if (cmbExchange.SelectedItem == null)
+                return false;
             // Keeps only the header row. The completion handler appends rows with AddItem, so old
             // rows would otherwise remain.
             fgcBulkDeal.Rows = 1;
@@ -409,6 +410,8 @@ namespace Trading
 
         public void ViewBulkDeal()
         {
+            if (cmbExchange.SelectedItem == null)
+                return;
             btnView.Enabled = false;
             fgcBulkDeal.Rows = 1;
 
