@@ -462,6 +462,8 @@ namespace Trading
         /// </summary>
         public bool LoadInitialData()
         {
+            if (cmbExchange.SelectedItem == null)
+                return false;
             // Rows = 1 drops all data rows and keeps only the header.
             fgcCorporateAction.Rows = 1;
             btnView.Enabled = false;
@@ -495,6 +497,8 @@ namespace Trading
         }
         public void ViewCorporateAction()
         {
+            if (cmbExchange.SelectedItem == null)
+                return;
             // View stays disabled until the completion handler runs. The Enter shortcut checks
             // this too, so a second request can't be started while one is pending.
             btnView.Enabled = false;
