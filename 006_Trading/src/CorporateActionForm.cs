@@ -352,6 +352,7 @@ namespace Trading
             {
                 MessageBox.Show(MdiTrading.resources.GetString("message27"), MdiTrading.resources.GetString(MdiTrading.AppName), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                 this.Close();
+                return;
             }
             // Subscribed once here, so every async call from this form, including LoadInitialData
             // and AddWatchSymbol, fills the grid through the same handler.
@@ -461,6 +462,8 @@ namespace Trading
         /// </summary>
         public bool LoadInitialData()
         {
+            if (cmbExchange.SelectedItem == null)
+                return false;
             // Rows = 1 drops all data rows and keeps only the header.
             fgcCorporateAction.Rows = 1;
             btnView.Enabled = false;
@@ -494,6 +497,8 @@ namespace Trading
         }
         public void ViewCorporateAction()
         {
+            if (cmbExchange.SelectedItem == null)
+                return;
             // View stays disabled until the completion handler runs. The Enter shortcut checks
             // this too, so a second request can't be started while one is pending.
             btnView.Enabled = false;
@@ -640,7 +645,8 @@ namespace Trading
                     cmbAddSymbol.SelectedIndex = cmbAddSymbol.FindString(cmbAddSymbol.Text);
                 }
                 btnView.Focus();
-                ViewCorporateAction();
+                if (btnView.Enabled)
+                    ViewCorporateAction();
                 cmbAddSymbol.Focus();
             }
         }

@@ -35,8 +35,8 @@ namespace Trading
             this.frmMain = frm;
         }
         /// <summary>
-        /// Returns a new copy of the venue, category, token, name and signature only. The EOD
-        /// token, underlying, underlying name, exchange and scrip code are not copied.
+        /// Returns a new copy of the venue, category, token, name, signature, EOD token,
+        /// underlying and underlying name. The exchange and scrip code are not copied.
         /// </summary>
         public FlipTickChartSymbol Symbol
         {
@@ -48,6 +48,9 @@ namespace Trading
                 ftc.token = this.token;
                 ftc.name = this.name;
                 ftc.eodSig = this.eodSig;
+                ftc.eodToken = this.eodToken;
+                ftc.underling = this.underling;
+                ftc.Unname = this.Unname;
                 return ftc;
             }
         }
@@ -315,8 +318,8 @@ namespace Trading
         }
 
         /// <summary>
-        /// Venue 1 names use the EOD token, which stays 0 unless it was set by the NSE stock path
-        /// or SetEODToken. The other venues follow the same keys as the signature.
+        /// Venue 1 names use the EOD token once it was set by the NSE stock path or SetEODToken,
+        /// and the token otherwise. The other venues follow the same keys as the signature.
         /// </summary>
         public string GetEODFileName()
         {
@@ -325,7 +328,7 @@ namespace Trading
             {
                 case 1:
                     {
-                        return string.Format(returnName, venue, category, eodToken);
+                        return string.Format(returnName, venue, category, (eodToken != 0) ? eodToken : token);
                     }
                 case 2:
                     {
@@ -463,6 +466,8 @@ namespace Trading
 
                         if (strScripCode.IndexOf('.') > 0)
                             pos = strScripCode.IndexOf('.');
+                        else
+                            pos = -1;
 
                         if (pos >= 0)
                             strScripCode = strScripCode.Substring(pos + 1);
@@ -602,7 +607,7 @@ namespace Trading
             {
                 case 1:
                     {
-                        return string.Format(fileName, venue, category, eodToken);
+                        return string.Format(fileName, venue, category, (eodToken != 0) ? eodToken : token);
                     }
                 case 2:
                     {

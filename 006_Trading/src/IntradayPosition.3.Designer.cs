@@ -37,7 +37,7 @@ namespace Trading
             try
             {
                 a_fields = a_rec.GetFieldByFid(10);
-                if (!string.IsNullOrEmpty(a_fields.p_Data.ToString()))
+                if (a_fields != null && !string.IsNullOrEmpty(a_fields.p_Data.ToString()))
                 {
                     decimal.TryParse(a_fields.p_Data.ToString(), out LTP);
                 }
@@ -204,6 +204,7 @@ namespace Trading
                     System.Drawing.Image t_Image = null;
                     CellRange t_Range = fgcIntradayPosition.GetCellRange(a_row, a_col, a_row, a_col);
                     t_Range.Image = t_Image;
+                    t_Range.StyleNew.Display = DisplayEnum.TextOnly;
                 }
             }
         }

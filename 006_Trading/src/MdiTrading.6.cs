@@ -191,11 +191,6 @@ using Trading.Plugin;
                 }
                 // This creates the notifier lazily if CreatePopUpNotify has not run. A notifier
                 // made here has none of the dimensions, image or wait time set there.
-                if (m_Notifier == null)
-                {
-                    m_Notifier = new NotifyWindow();
-                }
-                m_Notifier.ChangePosition();
                 // Calls from a non-UI thread are re-posted to the UI thread through BeginInvoke
                 // and return at once. The posted call enters this method again and passes the
                 // checks above a second time.
@@ -205,6 +200,11 @@ using Trading.Plugin;
                     this.BeginInvoke(p1, new object[] { msgNotifyPopup });
                     return;
                 }
+                if (m_Notifier == null)
+                {
+                    m_Notifier = new NotifyWindow();
+                }
+                m_Notifier.ChangePosition();
 
                 FormWindowState nwsState = this.WindowState;
 
@@ -506,7 +506,8 @@ using Trading.Plugin;
             /// <summary>
             /// Each market-information page is created on first use and kept until closed. If
             /// LoadInitialData reports failure, the reference is dropped and the method returns
-            /// before the menu check changes, so the next click tries a fresh form.
+            /// before the menu check changes, so the next click tries a fresh form. A form being
+            /// hidden is hidden even when its load fails.
             /// </summary>
             private void OnWebServiceForm_Click(string webFrmName, ToolStripMenuItem mnuItem)
             {
@@ -525,7 +526,7 @@ using Trading.Plugin;
                     case "BulkDealForm":
                         if (m_BulkFrm == null)
                             m_BulkFrm = new BulkDealForm();
-                        if (!m_BulkFrm.LoadInitialData())
+                        if (!m_BulkFrm.LoadInitialData() && !mnuItem.Checked)
                         {
                             m_BulkFrm = null;
                             return;
@@ -535,7 +536,7 @@ using Trading.Plugin;
                     case "BlockDealForm":
                         if (m_BlockFrm == null)
                             m_BlockFrm = new BlockDealForm();
-                        if (!m_BlockFrm.LoadInitialData())
+                        if (!m_BlockFrm.LoadInitialData() && !mnuItem.Checked)
                         {
                             m_BlockFrm = null;
                             return;
@@ -567,7 +568,7 @@ using Trading.Plugin;
                             m_CorpAnnsFrm = new CorporateAnnouncementForm();
                         // ColumnShow is called before loading, on new and reused forms alike.
                         m_CorpAnnsFrm.ColumnShow();
-                        if (!m_CorpAnnsFrm.LoadInitialData())
+                        if (!m_CorpAnnsFrm.LoadInitialData() && !mnuItem.Checked)
                         {
                             m_CorpAnnsFrm = null;
                             return;
@@ -587,7 +588,7 @@ using Trading.Plugin;
                     case "BoardMeetingForm":
                         if (m_BoardMeetFrm == null)
                             m_BoardMeetFrm = new BoardMeetingForm();
-                        if (!m_BoardMeetFrm.LoadInitialData())
+                        if (!m_BoardMeetFrm.LoadInitialData() && !mnuItem.Checked)
                         {
                             m_BoardMeetFrm = null;
                             return;
@@ -607,7 +608,7 @@ using Trading.Plugin;
                     case "WorldIndexForm":
                         if (m_WrldIdxFrm == null)
                             m_WrldIdxFrm = new WorldIndexForm();
-                        if (!m_WrldIdxFrm.LoadInitialData())
+                        if (!m_WrldIdxFrm.LoadInitialData() && !mnuItem.Checked)
                         {
                             m_WrldIdxFrm = null;
                             return;
@@ -627,7 +628,7 @@ using Trading.Plugin;
                     case "NRIBannedForm":
                         if (m_NRIBannedFrm == null)
                             m_NRIBannedFrm = new NRIBannedForm();
-                        if (!m_NRIBannedFrm.LoadInitialData())
+                        if (!m_NRIBannedFrm.LoadInitialData() && !mnuItem.Checked)
                         {
                             m_NRIBannedFrm = null;
                             return;

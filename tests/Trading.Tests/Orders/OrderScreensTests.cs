@@ -65,6 +65,25 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // An executed smart-plus order that reaches the order book off its thread gets its row in the executed grid.
+        [Fact]
+        public void OrderBook_ExecutedSmartPlusOrderFromAnotherThreadFillsItsGrid()
+        {
+            using (OrderStatus book = new OrderStatus(Mdi))
+            {
+                Assert.NotEqual(IntPtr.Zero, book.Handle);
+                int rows = book.fgcExecOrderStatus.Rows;
+                OrderInfo order = new OrderInfo { SetGetTransID = 4321L, SetGetExchange = "NSE" };
+                MethodInfo fill = typeof(OrderStatus).GetMethod("FillSmartPlusExecOrderStatus", BindingFlags.Instance | BindingFlags.NonPublic);
+                System.Threading.Thread reply = new System.Threading.Thread(() => fill.Invoke(book, new object[] { order, 1, true }));
+                reply.Start();
+                reply.Join();
+                Application.DoEvents();
+                Assert.Equal(rows + 1, book.fgcExecOrderStatus.Rows);
+                Assert.Equal("4321", book.fgcExecOrderStatus.GetData(1, "transNO"));
+            }
+        }
+
         // A Settings.xml without order window colours (a new one): the general settings the start builds (LoadAll)
         // give the defaults, so a buy in the smart-plus window takes the intraday buy colour instead of failing.
         [Fact]
@@ -132,6 +151,42 @@ namespace Trading.Tests.Orders
             finally
             {
                 MdiTrading.CurrentExchanges.Remove("NSE");
+                MdiTrading.m_bEnableBooster = booster;
+            }
+        }
+
+        // Issue 54: a fill adds its position's buy value to the total the label already holds, so two positions'
+        // buys of 10 at 100 total 2000.
+        [Fact]
+        public void IntradayPosition_TotalBuyValueKeepsEveryPositionsFill()
+        {
+            bool booster = MdiTrading.m_bEnableBooster;
+            MdiTrading.m_bEnableBooster = false;
+            MdiTrading.CurrentExchanges["MCX"] = new ExchangeHelper { SetGetExgName = "MCX", SetGetExgType = "" };
+            try
+            {
+                using (IntradayPosition form = new IntradayPosition(Mdi))
+                {
+                    MethodInfo updateGrid = typeof(IntradayPosition).GetMethod("UpdateGrid", BindingFlags.Instance | BindingFlags.NonPublic);
+                    foreach (string scrip in new[] { "101", "102" })
+                    {
+                        OrderInfo fill = new OrderInfo();
+                        fill.SetGetExchange = "MCX";
+                        fill.SetGetScripCode = scrip;
+                        fill.SetGetOrdering_client_id = "TRADER1";
+                        fill.SetGetBuy_sell = "BUY";
+                        fill.SetGetExecQty = 10;
+                        fill.SetGetExecAvgRate = 100;
+                        fill.SetGetLastExecRate = 100;
+                        fill.SetGetLotSize = 1;
+                        updateGrid.Invoke(form, new object[] { fill, false });
+                    }
+                    Assert.Equal(2000m, decimal.Parse(Field<Label>(form, "lblTotBuyVal").Text));
+                }
+            }
+            finally
+            {
+                MdiTrading.CurrentExchanges.Remove("MCX");
                 MdiTrading.m_bEnableBooster = booster;
             }
         }

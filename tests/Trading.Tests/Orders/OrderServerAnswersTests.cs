@@ -349,6 +349,22 @@ namespace Trading.Tests.Orders
                 .Single(r => r["REQID"].ToString() == sent.getReqID().ToString())["APPROVERREMARKS"]);
         }
 
+        // A log row without an order type is listed with the rest, not the end of the list.
+        [Fact]
+        public void OrderLogListsARowWithoutAnOrderType()
+        {
+            DataTable rows = new DataTable();
+            rows.Columns.Add("OrderType");
+            rows.Columns.Add("Quantity");
+            rows.Rows.Add(DBNull.Value, "5");
+            rows.Rows.Add("1", "5");
+            using (OrderLog log = new OrderLog())
+            {
+                TheProgram.Call(log, "SetOrderLogData", rows, "NSE");
+                Assert.Equal(3, TheProgram.Field<C1FlexGridClassic>(log, "fgcOrderlog").Rows);
+            }
+        }
+
         // Order > RMS > Margin Violation (a risk user) lists a client whose MTM loss is at least the percent asked of its ledger:
         // 10 HDFCBANK bought at 200 (the fill's price, before the market's 100) lose 1000, 1% of TRADER1's 100000.
         [Fact]
@@ -364,6 +380,26 @@ namespace Trading.Tests.Orders
                 TheProgram.Field<NumericUpDown>(form, "nudMtm").Value = 1;
                 As("RISK1", form.LoadInitialData);
                 Assert.Equal(new object[] { "TRADER1", "-1000", "1" }, new[] { "userCode", "mtm", "mtmViolationPer" }.Select(c => Convert.ToString(form.cgdMarginViolation.GetData(1, c))));
+            }
+        }
+
+        // Margin Violation closed and opened again shows the RMS status again: the heartbeat the close ended is started anew.
+        [Fact]
+        public void MarginViolationOpenedAgainShowsTheRmsStatus()
+        {
+            using (MarginViolation first = new MarginViolation(session.Mdi))
+            {
+                As("RISK1", first.LoadInitialData);
+                TheProgram.Call(first, "OnFormClosed", new FormClosedEventArgs(CloseReason.UserClosing));
+                Thread heartbeat = TheProgram.Field<Thread>(TheProgram.Field<Portfoliolist>(first, "portfolioList"), "resetreadyThread");
+                Assert.True(heartbeat.Join(6000));
+            }
+            using (MarginViolation second = new MarginViolation(session.Mdi))
+            {
+                As("RISK1", second.LoadInitialData);
+                for (int i = 0; i < 120 && second.lblStatus.Text != "Ready"; i++)
+                    Thread.Sleep(50);
+                Assert.Equal("Ready", second.lblStatus.Text);
             }
         }
 
