@@ -189,8 +189,6 @@ using Trading.Plugin;
                 {
                     return;
                 }
-                // This creates the notifier lazily if CreatePopUpNotify has not run. A notifier
-                // made here has none of the dimensions, image or wait time set there.
                 // Calls from a non-UI thread are re-posted to the UI thread through BeginInvoke
                 // and return at once. The posted call enters this method again and passes the
                 // checks above a second time.
@@ -200,6 +198,8 @@ using Trading.Plugin;
                     this.BeginInvoke(p1, new object[] { msgNotifyPopup });
                     return;
                 }
+                // This creates the notifier lazily if CreatePopUpNotify has not run. A notifier
+                // made here has none of the dimensions, image or wait time set there.
                 if (m_Notifier == null)
                 {
                     m_Notifier = new NotifyWindow();
