@@ -1136,9 +1136,9 @@ namespace Trading
                     if (!refreshtimer.Enabled)
                         refreshtimer.Start();
                 }
-                if (cmbSymbol.SelectedItem.ToString() != "ALL")
+                if (Convert.ToString(cmbSymbol.SelectedItem) != "ALL")
                 {
-                    if (cmbSymbol.SelectedItem.ToString() == orderStatusDTO.getSecurityCode())
+                    if (Convert.ToString(cmbSymbol.SelectedItem) == orderStatusDTO.getSecurityCode())
                     {
                         if (!refreshtimer.Enabled)
                             refreshtimer.Start();
@@ -1468,6 +1468,10 @@ namespace Trading
                     }
                     m_OrderFilterClass.SetGetUserCode = cmbTradeCode.Text;
                     GetTradeSummary();
+                    if (!timer1.Enabled)
+                    {
+                        TimerStatus = false;
+                    }
                 
                 }
             }
@@ -1764,9 +1768,9 @@ namespace Trading
                 this.GetTradeSummary();
             }
             // This runs after the load has been started or scheduled, so these FO and series
-            // fields affect the next request, not the one already sent. It reads a_Symbol even
-            // when a_Symbol is null.
-            if (!m_OrderFilterClass.SetGetSymbol.Equals("ALL"))
+            // fields affect the next request, not the one already sent. With no symbol given,
+            // the fields are cleared.
+            if (a_Symbol != null && !m_OrderFilterClass.SetGetSymbol.Equals("ALL"))
             {
                 m_OrderFilterClass.SetGetSeries = a_Symbol.strSeries;
                 m_OrderFilterClass.SetGetScripCode = a_Symbol.strVenuScripCode;

@@ -186,6 +186,21 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // Trade Summary as it opens (all exchanges: "ALL" only the text of its empty symbol box): an order reply starts its
+        // refresh instead of throwing on the symbol box's missing selection.
+        [Fact]
+        public void TradeSummaryRefreshesOnAnOrderReplyUnderAllSymbols()
+        {
+            using (Trade_Summary summary = new Trade_Summary(session.Mdi))
+            {
+                summary.loadExchange();
+                summary.Refreshform(OMSDTOFactory.getInstance().getOrderStatusDTO());
+                System.Windows.Forms.Timer refresh = Forms.TheProgram.Field<System.Windows.Forms.Timer>(summary, "refreshtimer");
+                Assert.True(refresh.Enabled);
+                refresh.Stop();
+            }
+        }
+
         // An order sent offline (the user's Yes outside the venue's session) is kept saved, the status Order Status and the
         // Offline Order Report modify and cancel, and can be cancelled.
         [Fact]
