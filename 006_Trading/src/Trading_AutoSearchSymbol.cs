@@ -104,14 +104,14 @@ namespace Trading
             int n;
             for (n = 0; n < strikecount; n++)
             {
-                // A strike that is not a number in the current culture throws FormatException.
-                strikes[n] = Decimal.Parse(strikelist.Keys[n]);
+                // A strike that is not a number in the invariant culture throws FormatException.
+                strikes[n] = Decimal.Parse(strikelist.Keys[n], System.Globalization.CultureInfo.InvariantCulture);
             }
             Array.Sort(strikes);
             string[] ss = new string[strikecount];
             for (int j = 0; j < strikecount; j++)
             {
-                ss[j] = strikes[j].ToString();
+                ss[j] = strikes[j].ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             return (ss);
         }
