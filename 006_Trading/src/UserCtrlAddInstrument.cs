@@ -1866,11 +1866,11 @@ namespace Trading
                 for (var x = 0; x <= (cmbExchangeList.CheckBoxItems.Count - 1); x++)
                 {
                     if (cmbExchangeList.CheckBoxItems[x].Checked == true)
-                        x++;
+                        y++;
                 }
                 if (y > 1)
                 {
-                    Panel2.Enabled = false;
+                    panel1.Enabled = false;
                     cmbExchangelistSymbol.Visible = false;
                     chkSegment.Checked = false;
                     chkSegment.Enabled = false;
