@@ -327,7 +327,7 @@ namespace Trading
 
                     // Images are removed only from visible indicator columns, matching where
                     // CellColorBlink placed them.
-                    if ((a_Field.p_ShowIndicator == true) && !(fgcMarketAll.get_ColHidden(a_ColIndex)))
+                    if ((a_Field.p_ShowIndicator == true) && a_ColIndex >= 0 && !(fgcMarketAll.get_ColHidden(a_ColIndex)))
                     {
                         Image a_UpDownImage = null;
                         C1.Win.C1FlexGrid.CellRange a_cr = fgcMarketAll.GetCellRange(rowIndex, a_ColIndex, rowIndex, a_ColIndex);
