@@ -321,10 +321,11 @@ namespace Trading
                         {
                             DataRow drrow = a_ExgHelper.GetEachRow(rec.p_strScripcode);
 
-                            // Outside India, drrow is used without a null check.
+                            // Outside India, the Arabic name is filled only when a row was found.
                             if (!MdiTrading.m_ConnSettingsReader.strCountry.Equals("INDIA"))
                             {
-                                fgcMarketAll.SetData(i, fgcMarketAll.ColumnCollection.IndexOf("SymbolNameARB"), CommonModule.GetVal(drrow, "SymbolNameARB", drrow.Table).ToString());
+                                if (drrow != null)
+                                    fgcMarketAll.SetData(i, fgcMarketAll.ColumnCollection.IndexOf("SymbolNameARB"), CommonModule.GetVal(drrow, "SymbolNameARB", drrow.Table).ToString());
                             }
                             else if ((a_ExgHelper.SetGetExgType.Equals("MF"))&&(drrow!=null))
                             {
@@ -722,15 +723,16 @@ namespace Trading
         {
             bool IsFaoEnabled = false;
             string exchange;
-            // a_ExgHelper is a field. A record on an exchange that is not connected reuses the
-            // previous helper, or throws if there is none.
+            // a_ExgHelper is a field. Blank rows and records on an exchange that is not
+            // connected are skipped.
             foreach (CiRecord symbol in m_arDispRecords.Values)
             {
                 exchange = symbol.p_Exchange;
-                if (MdiTrading.CurrentExchanges.ContainsKey(exchange))
+                if (String.IsNullOrEmpty(exchange) || !MdiTrading.CurrentExchanges.ContainsKey(exchange))
                 {
-                    a_ExgHelper = MdiTrading.CurrentExchanges[exchange];
+                    continue;
                 }
+                a_ExgHelper = MdiTrading.CurrentExchanges[exchange];
                 if (a_ExgHelper.SetGetExgType.Equals("FO"))
                 {
                     IsFaoEnabled = true;
