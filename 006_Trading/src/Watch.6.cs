@@ -291,6 +291,8 @@ namespace Trading
             if (tsmi.Tag != null)
             {
                 CiRecord c = GetActiveRow();
+                if (c == null)
+                    return;
                 string exc = c.p_Exchange.ToString();
 
 
