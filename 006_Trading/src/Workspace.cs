@@ -232,7 +232,10 @@ namespace Trading
         /// </summary>
         public void EditCustomWorkSpaceCreateForms(ArrayList FormsList)
         {
-            this.cForm.Visible = false;
+            if (this.cForm != null)
+            {
+                this.cForm.Visible = false;
+            }
             this.oldcForm = this.cForm;
             this.cForm = new ContainerForm();
             if (this.m_wrkSpcStyle.ToString() != "STYLE_CASCADE")
@@ -4125,7 +4128,7 @@ namespace Trading
                     }
                     if (GetVal(dRow, "STRIKEPRICE", dTable).ToString() != "")
                     {
-                        dRow["STRIKEPRICE"].ToString();
+                        aSymbol.strStrike = dRow["STRIKEPRICE"].ToString();
                     }
                     if (GetVal(dRow, "CALLPUT", dTable).ToString() != "")
                     {
@@ -4143,6 +4146,8 @@ namespace Trading
                     }
                     // A symbol is added only if its exchange is loaded with type "CM" or "MF" and
                     // its symbol dictionary contains the venue key.
+                    exg = GetVal(dRow, "VENUECODE", dTable).ToString();
+                    venue = GetVal(dRow, "SECURITYCODE", dTable).ToString();
                     if (MdiTrading.CurrentExchanges.ContainsKey(exg))
                     {
                         eHelper = MdiTrading.CurrentExchanges[exg];
