@@ -129,7 +129,7 @@ namespace Trading
             {
             // ParentWatch stays null until SetWatchInAddSymbol is called, and then nothing is
             // added.
-            if (ParentWatch != null && cmbAddSymbol.SelectedItem != null && cmbMarket.SelectedItem != null)
+            if (ParentWatch != null && cmbAddSymbol.SelectedItem != null && cmbMarket.SelectedItem != null && cmbSeries.FindString(cmbSeries.Text) > -1)
                 {
                 SelectedSymbol sS = new SelectedSymbol();
                 

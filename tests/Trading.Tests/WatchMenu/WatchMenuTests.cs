@@ -144,6 +144,21 @@ namespace Trading.Tests.WatchMenu
             }
         }
 
+        // Add Symbols: Enter on a symbol whose series list is empty adds nothing (and throws nothing).
+        [Fact]
+        public void AddSymbolsWithoutASeriesAddsNothing()
+        {
+            using (Watch watch = NewWatch(MdiTrading.m_ActiveWorkSpc))
+            using (frmAddSymbols add = new frmAddSymbols(watch))
+            {
+                add.SetWatchInAddSymbol(watch, "NSE");
+                int rows = watch.fgcMarketAll.Rows;
+                TheProgram.Field<ComboBox>(add, "cmbSeries").Items.Clear();
+                add.SymbolAdd();
+                Assert.Equal(rows, watch.fgcMarketAll.Rows);
+            }
+        }
+
         // Company Info lists the download centre's company links (MI_XML_URL), and one opens the Company Profile page with
         // the row's ISIN.
         [Fact]
