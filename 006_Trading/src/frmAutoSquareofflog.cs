@@ -69,6 +69,16 @@ namespace Trading
             {
                 this.components.Dispose();
             }
+            if (disposing && (this.connection != null))
+            {
+                try
+                {
+                    this.connection.Close();
+                }
+                catch (Exception)
+                {
+                }
+            }
             base.Dispose(disposing);
         }
 
@@ -362,8 +372,8 @@ namespace Trading
             NMS.IMessage responseMessage = null;
             try
             {
-                // The temporary reply queue and its consumer are created once and reused for every
-                // later request on this form.
+                // The temporary reply queue and its consumer are replaced for every later request
+                // on this form, so a late reply to an earlier request is never read here.
                 if (amqManagerQueue == null)
                 {
                     try
@@ -383,6 +393,12 @@ namespace Trading
                         amqManagerQueue = null;
                         return null;
                     }
+                }
+                else
+                {
+                    amqManagerQueue.AmqConsumer.Close();
+                    amqManagerQueue.AmqReplyDestination = amqManagerQueue.SetGetAmqSession.CreateTemporaryQueue();
+                    amqManagerQueue.AmqConsumer = amqManagerQueue.SetGetAmqSession.CreateConsumer(amqManagerQueue.AmqReplyDestination);
                 }
                 NMS.IDestination amqdest = amqManagerQueue.SetGetAmqSession.GetQueue(topic);
                 amqManagerQueue.SetGetAmqMessageProducer = amqManagerQueue.SetGetAmqSession.CreateProducer(amqdest);

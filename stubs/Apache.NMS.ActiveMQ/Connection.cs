@@ -57,6 +57,8 @@ namespace Apache.NMS.ActiveMQ
 
         public void Start() { started.Set(); }
 
+        public void Close() { client.Close(); }
+
         private void ReadFrames()
         {
             try
@@ -88,6 +90,8 @@ namespace Apache.NMS.ActiveMQ
             MessageConsumer consumer = new MessageConsumer(listenerCalls);
             lock (consumers)
                 consumers[++lastConsumerId] = consumer;
+            int id = lastConsumerId;
+            consumer.Closed = () => { lock (consumers) consumers.Remove(id); };
             Write(w => { w.Write((byte)1); w.Write(lastConsumerId); ActiveMQMessage.WriteDestination(w, destination); });
             return consumer;
         }
@@ -170,6 +174,7 @@ namespace Apache.NMS.ActiveMQ
         private readonly BlockingCollection<IMessage> received = new BlockingCollection<IMessage>();
         private readonly BlockingCollection<Action> listenerCalls;
         private MessageListener listener;
+        internal Action Closed;
 
         internal MessageConsumer(BlockingCollection<Action> listenerCalls) { this.listenerCalls = listenerCalls; }
 
@@ -220,5 +225,8 @@ namespace Apache.NMS.ActiveMQ
             IMessage message;
             return received.TryTake(out message, timeout) ? message : null;
         }
+
+        // Messages for a closed consumer are no longer delivered to it.
+        public void Close() { Closed(); }
     }
 }

@@ -27,6 +27,8 @@ namespace Apache.NMS
         ISession CreateSession();
 
         void Start();
+
+        void Close();
     }
 
     public interface ISession
@@ -63,6 +65,8 @@ namespace Apache.NMS
 
         /// <summary>The next message, or null when none arrives within timeout.</summary>
         IMessage Receive(TimeSpan timeout);
+
+        void Close();
     }
 
     public interface IDestination
