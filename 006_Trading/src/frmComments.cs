@@ -179,7 +179,7 @@ namespace Trading
          
             // The Delete menu acts only when a stored-note row is selected. The header row and the
             // entry row are excluded.
-            if (fgcComments.Rows > 1 && fgcComments.RowSel > 0 && fgcComments.RowSel != 1)
+            if (fgcComments.Rows > 1 && fgcComments.Row > 0 && fgcComments.Row != 1)
             {
                 DialogResult drDeleteValue = MessageBox.Show("Do you want to delete  comment ", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                 if (drDeleteValue == DialogResult.No)

@@ -311,5 +311,23 @@ namespace Trading.Tests.Forms
             Assert.Equal("Results due", grid.get_TextMatrix(1, 0));
             comments.Close();
         }
+
+        // Delete on the comments screen with the selection from the new note's row down to a stored note deletes nothing.
+        [Fact]
+        public void CommentsDeleteFromTheNewNotesRowDeletesNothing()
+        {
+            using (frmComments comments = new frmComments())
+            using (System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(comments, "fgcComments");
+                grid.AddItem("");
+                grid.SetData(2, "serialNo", "7");
+                grid.Select(1, 0, 2, 0);
+                yes.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) m.DialogResult = DialogResult.Yes; };
+                yes.Start();
+                TheProgram.Call(comments, "mnuDelete_Click", null, EventArgs.Empty);
+                Assert.Equal(3, grid.Rows);
+            }
+        }
     }
 }
