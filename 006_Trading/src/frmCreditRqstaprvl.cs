@@ -1237,7 +1237,7 @@ namespace Trading
                                 }
                             }
                             num--;
-                            i++;
+                            i = cgdmail.Rows;
                         }
                         bt_attatch.Focus();
                     }
@@ -1334,7 +1334,7 @@ namespace Trading
                         }
                     }
                     num--;
-                    i++;
+                    i = cgdmail.Rows;
                 }
                 bt_attatch.Focus();
             }
@@ -1362,7 +1362,7 @@ namespace Trading
                         mailsender = cgdmail.GetData(i, "from").ToString();
                         if (cgdmail.GetData(i, "subject") != null)
                             mailsubject = cgdmail.GetData(i, "subject").ToString();
-                        mailbody = cgdmail.GetData(i, "html").ToString();
+                        mailbody = Convert.ToString(cgdmail.GetData(i, "html") ?? cgdmail.GetData(i, "body"));
                         break;
                     }
                     else
