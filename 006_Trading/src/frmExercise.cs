@@ -393,8 +393,15 @@ namespace Trading
             }
             // The quantity entered is checked against the net position loaded in FillData. For
             // example, with a position of 100, an entry of 150 is refused and 100 passes.
-            // Non-integer text makes Convert.ToInt32 throw.
-            if (Convert.ToInt32(ExcersiceOrderInfo.SetGetQty) < Convert.ToInt32(txtQty.Text))
+            // Non-integer text is refused with a message.
+            int iQty;
+            if (!int.TryParse(txtQty.Text, out iQty))
+            {
+                MessageBox.Show("Please enter a valid quantity", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                txtQty.Focus();
+                return;
+            }
+            if (Convert.ToInt32(ExcersiceOrderInfo.SetGetQty) < iQty)
             {
                 MessageBox.Show("Exersise order quantity cannot be greater than net position", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 txtQty.Focus();

@@ -39,6 +39,23 @@ namespace Trading.Tests.Orders
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
+        // Exercise: a quantity that is no whole number is refused with a message.
+        [Fact]
+        public void Exercise_AQuantityThatIsNoWholeNumberIsRefused()
+        {
+            List<string> boxes = new List<string>();
+            using (frmExercise exercise = new frmExercise(Mdi))
+            using (Timer closer = new Timer { Interval = 200 })
+            {
+                exercise.FillData(new OrderInfo { SetGetInstType = "OPTSTK", SetGetQty = "100" });
+                Field<TextBox>(exercise, "txtQty").Text = "1.5";
+                closer.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { boxes.Add(Field<string>(m, "msgbox_text")); m.Close(); } };
+                closer.Start();
+                Forms.TheProgram.Call(exercise, "btnSubmit_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal(new[] { "Please enter a valid quantity" }, boxes);
+        }
+
         [Fact]
         public void OrderBook_ModifyAndCancelOnlyForAnOpenOrder()
         {
