@@ -302,7 +302,7 @@ namespace Trading
             // captures the header caption.
             int row = fgcMessageReports.Row;
             int col = fgcMessageReports.Col;
-            strmsg = fgcMessageReports.GetData(row, col).ToString();
+            strmsg = (row >= 0 && col >= 0) ? Convert.ToString(fgcMessageReports.GetData(row, col)) : "";
         }
     }
    

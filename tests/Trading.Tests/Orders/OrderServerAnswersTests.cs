@@ -454,5 +454,16 @@ namespace Trading.Tests.Orders
                 Assert.Equal(1, grid.Rows);
             }
         }
+
+        // Messenger > Message Report: a click on its grid while it lists nothing reads no cell.
+        [Fact]
+        public void MessageReportClickedWhileEmptyReadsNoCell()
+        {
+            using (frmMessageReports report = new frmMessageReports())
+            {
+                TheProgram.Call(report, "fgcMessageReports_Click", null, EventArgs.Empty);
+                Assert.Equal("", report.strmsg);
+            }
+        }
     }
 }
