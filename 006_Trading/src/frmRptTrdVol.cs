@@ -61,8 +61,7 @@ namespace Trading
 
                 genReportReqDTO.setGeneralReportStr(report);
                 OMSMessagingAPI.Messages.Report.Response.ReportResponse response = (OMSMessagingAPI.Messages.Report.Response.ReportResponse)MdiTrading.ltOMSService.oMSGeneralReportRequestDTO(genReportReqDTO);
-                // A nonzero error code leaves the grid showing its previous rows and shows no
-                // message.
+                // A nonzero error code clears the grid and shows a message.
                 if (response.getErrorCode() == 0)
                 {
                     // Only a missing ResultSet1 table counts as no data; an empty table is still
@@ -75,6 +74,12 @@ namespace Trading
                     {
                         fgcTradeVol.DataSource = response.getDataset().Tables["ResultSet1"];
                     }
+                }
+                else
+                {
+                    fgcTradeVol.DataSource = null;
+                    MdiTrading.pLogger.WriteLine(LogType.Error, "OnlineTradeVolume");
+                    MessageBox.Show("Unable to load report", MdiTrading.resources.GetString(MdiTrading.AppName), MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                 }
             }
             catch
