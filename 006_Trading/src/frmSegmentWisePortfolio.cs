@@ -267,7 +267,7 @@ namespace Trading
 			
 				lobjDTOFactory = OMSMessagingAPI.Messages.OMSDTOFactory.getInstance();
 			
-				OMSMessagingAPI.Messages.RMS.Request.SegmtwisePortfolioRequestDTO SegmtwisePortfolio = lobjDTOFactory.getSegmtwisePortfolioRequestDTO();
+				SegmtwisePortfolio = lobjDTOFactory.getSegmtwisePortfolioRequestDTO();
 				
 				
 				
@@ -358,8 +358,7 @@ namespace Trading
 					TimerDelegate td  = new TimerDelegate(SegmwiseReport);
 					// Grid and controls may only be touched on the UI thread, so the refresh is
 					// queued with BeginInvoke. It resends the request held in the
-					// SegmtwisePortfolio field, which only Submit assigns; loadDataFromRMS builds
-					// its request in a local variable.
+					// SegmtwisePortfolio field, which both Submit and loadDataFromRMS assign.
 					this.BeginInvoke(td,new object[]{SegmtwisePortfolio}); 
 				}
 			}
