@@ -448,7 +448,7 @@ namespace Trading
 			{
 				DOB = true;
 				PAN = false;
-				SMS = true;
+				SMS = false;
 			}
 
 			if (SMS == true && txtPassword.Text.Trim() != "")
