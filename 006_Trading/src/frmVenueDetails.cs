@@ -127,6 +127,7 @@ namespace Trading
                 // set 'hand' mouse cursor over the link columns
 
                 bool cursor = false;
+                link = null;
                 if (hit.Type == HitTestTypeEnum.Cell)
                 {
                     int colnum = fgcVenueDetails.ColumnCollection.IndexOf("location");
