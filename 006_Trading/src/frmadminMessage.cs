@@ -165,7 +165,10 @@ namespace Trading
             chkSendSMS.Enabled = true;
             chkSendSMS.Visible = true;
             ArrangeHeight();
-            rdbCommodity.Checked = true;
+            if (!rdbCash.Checked)
+            {
+                rdbCommodity.Checked = true;
+            }
         }
 
         #region SendSMS
@@ -503,13 +506,21 @@ namespace Trading
                 "P_TREND" + Convert.ToChar(31) + strTrend + Convert.ToChar(30) + "P_MARKETPOINTER" + Convert.ToChar(31) + strMarketPointer + Convert.ToChar(30);
 
             m_omsGeneralReportRequestdto.setGeneralReportStr(str);
-            var omsGeneralReportResponseDto = (ReportResponse)MdiTrading.ltOMSService.oMSGeneralReportRequestDTO(m_omsGeneralReportRequestdto);
-            if (omsGeneralReportResponseDto.getDTOHeader().getErrorCode() != 0)
+            try
             {
-                if (MdiTrading.ErrCodes.m_Errorcode.ContainsKey(omsGeneralReportResponseDto.getDTOHeader().getErrorCode()))
+                var omsGeneralReportResponseDto = (ReportResponse)MdiTrading.ltOMSService.oMSGeneralReportRequestDTO(m_omsGeneralReportRequestdto);
+                if (omsGeneralReportResponseDto.getDTOHeader().getErrorCode() != 0)
                 {
-                    frmMdi.SetStausMessage(MdiTrading.ErrCodes.m_Errorcode[omsGeneralReportResponseDto.getDTOHeader().getErrorCode()], Color.Red);
+                    if (MdiTrading.ErrCodes.m_Errorcode.ContainsKey(omsGeneralReportResponseDto.getDTOHeader().getErrorCode()))
+                    {
+                        frmMdi.SetStausMessage(MdiTrading.ErrCodes.m_Errorcode[omsGeneralReportResponseDto.getDTOHeader().getErrorCode()], Color.Red);
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Error in inserting research message.." + ex.Message);
+                frmMdi.SetStausMessage("Error in inserting research message", Color.Red);
             }
             // SMS sending comes after the broadcast and the insert. A user without SMS rights
             // still has the message sent and stored before the refusal box, and the return then
@@ -520,7 +531,11 @@ namespace Trading
                 {
                     SendSMS(txtUserCode.Text.ToString().Trim(), txtPassword.Text.ToString().Trim(), txtSenderId.Text.ToString().Trim());
                     // Groups are unchecked and the SMS text emptied only after every group has
-                    // been sent to.
+                    // been sent to. A failed group keeps both boxes for another try.
+                    if (response.ErrorCode != 0)
+                    {
+                        return;
+                    }
                     Clear();
                 }
                 else
@@ -1127,7 +1142,10 @@ namespace Trading
         private void cmbStrike_Leave(object sender, EventArgs e)
         {
             // Leaving the strike box selects the first option type.
-            cmbOptType.SelectedIndex = 0;
+            if (cmbOptType.Items.Count > 0)
+            {
+                cmbOptType.SelectedIndex = 0;
+            }
         }
 
         private void cmbStrike_SelectedIndexChanged(object sender, EventArgs e)
@@ -1239,13 +1257,24 @@ namespace Trading
             // they are saved.
             SMSClient = new SMSClient(UserCode, Password, Senderid);
             string group;
+            string failedGroups = "";
+            Response failedResponse = null;
             foreach (var checkedItems in chkGroup.CheckedItems)
             {
                 group = (string)checkedItems;
-                // Each checked group gets its own SendToGroup call, and only the last response is
-                // kept. SendMessage calls this only with at least one group checked, so response
-                // is set before it is read.
+                // Each checked group gets its own SendToGroup call, and a failed response is kept
+                // over later successes. SendMessage calls this only with at least one group
+                // checked, so response is set before it is read.
                 response = SMSClient.SendToGroup(group, txtSendmessage.Text.Trim().ToString());
+                if (response.ErrorCode != 0)
+                {
+                    failedGroups += group + " ";
+                    failedResponse = response;
+                }
+            }
+            if (failedResponse != null)
+            {
+                response = failedResponse;
             }
             if (response.ErrorCode == 0)
             {
@@ -1255,6 +1284,8 @@ namespace Trading
             else
             {
                 string response1 = response.Message;
+                MessageBox.Show("SMS not sent to group(s): " + failedGroups.Trim() + Environment.NewLine + response1, MdiTrading.AppName, MessageBoxButtons.OK,
+                    MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
             }
         }
 

@@ -465,5 +465,14 @@ namespace Trading.Tests.Orders
                 Assert.Equal("", report.strmsg);
             }
         }
+
+        // The Research Messenger's strike box left before a venue is chosen (a watch message, no option type listed yet)
+        // throws nothing.
+        [Fact]
+        public void ResearchMessengerStrikeLeftBeforeAVenueThrowsNothing()
+        {
+            using (frmadminMessage messenger = new frmadminMessage(session.Mdi))
+                TheProgram.Call(messenger, "cmbStrike_Leave", null, EventArgs.Empty);
+        }
     }
 }
