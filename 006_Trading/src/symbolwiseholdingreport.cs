@@ -221,7 +221,7 @@ namespace Trading
                 }
                 else
                 {
-                    return;
+                    continue;
                 }
 
 
@@ -382,7 +382,7 @@ namespace Trading
                     }
                     else
                     {
-                        return;
+                        continue;
                     }
 
 
@@ -691,6 +691,7 @@ namespace Trading
                     USERCODE = fgcOrderStatus.GetData(fgcOrderStatus.Row, fgcOrderStatus.ColumnCollection.IndexOf("USERCODE")).ToString();
 
 
+                    strNetQty = strNetQty.Replace("-", "").Trim();
                     ExchangeHelper ExgHelper = null;
 
                     // Rows whose exchange is not in the loaded exchange set are ignored without
@@ -1312,6 +1313,8 @@ namespace Trading
         {
             try
             {
+                if ("Send".Equals(fgcOrderStatus.GetData(rownum, "Status")))
+                    return;
                 string exchangecode, venuescripcode, strBuySell, strNetQty, USERCODE;
                 exchangecode = fgcOrderStatus.GetData(rownum, fgcOrderStatus.ColumnCollection.IndexOf("VENUECODE")).ToString();
                 venuescripcode = fgcOrderStatus.GetData(rownum, fgcOrderStatus.ColumnCollection.IndexOf("VenueScripCode")).ToString();
@@ -1500,7 +1503,7 @@ namespace Trading
 
         private delegate void DoUpdateDelegate(int i);
         /// <summary>
-        /// This sends market orders for every listed row without confirmation. The button stays
+        /// This sends market orders for every listed row not yet sent, without confirmation. The button stays
         /// disabled while the rows are queued.
         /// </summary>
         private void btsqoffall_Click(object sender, EventArgs e)

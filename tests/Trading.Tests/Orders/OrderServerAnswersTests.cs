@@ -201,6 +201,30 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // Symbolwise Holding's Square-off All pressed again sends no second order for a row already sent.
+        [Fact]
+        public void SymbolwiseSquareOffAllPressedAgainSendsARowOnce()
+        {
+            Send("NSE", "3045", "CASH", "3", "110");
+            using (symbolwiseholdingreport form = new symbolwiseholdingreport(session.Mdi))
+            {
+                TheProgram.Field<CheckBox>(form, "chktodays").Checked = true;
+                TheProgram.Field<TextBox>(form, "txtSymbol").Text = "SBIN";
+                TheProgram.Field<ComboBox>(form, "cmbSegment").SelectedItem = "CM";
+                TheProgram.Call(form, "btnview_Click", null, EventArgs.Empty);
+                IntPtr handle = form.Handle; // the rows' orders are posted to the form's thread
+                int before = session.Store.Orders.Count;
+                for (int click = 0; click < 2; click++)
+                {
+                    TheProgram.Call(form, "btsqoffall_Click", null, EventArgs.Empty);
+                    for (int i = 0; i < 20; i++, Thread.Sleep(50))
+                        Application.DoEvents();
+                }
+                Thread.Sleep(1000);
+                Assert.Equal(new[] { "3045:2:3" }, session.Store.Orders.Skip(before).Select(o => o.S("VenueScripCode") + ":" + o.I("BuySell") + ":" + o.I("Qty")));
+            }
+        }
+
         // In The Money Contract lists the client's option that its underlying (the future, at 100) puts in the money.
         [Fact]
         public void InTheMoneyListsTheClientsOptionInTheMoney()
