@@ -31,9 +31,9 @@ namespace Flip_Alert
                 if (ObjAlertSet.SetGetAlertFid == pField.p_Fid && !ObjAlertSet.SetGetAlertStop && !ObjAlertSet.SetGetAlertShow)
                 {
                     
-                    // This returns from the whole method, not just this alert, so later alerts in
-                    // the dictionary are not checked for this update.
-                    if (ObjAlertSet.SetGetWorkSpaceType.Equals("Watch") && ObjAlertSet.SetGetWatch != Cirec.frm) return;
+                    // This skips only this alert, so later alerts in the dictionary are still
+                    // checked for this update.
+                    if (ObjAlertSet.SetGetWorkSpaceType.Equals("Watch") && ObjAlertSet.SetGetWatch != Cirec.frm) continue;
                     
 
                     // Only "E", "G" and "L" are handled; any other condition never fires. Equality

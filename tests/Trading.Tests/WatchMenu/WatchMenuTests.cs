@@ -221,5 +221,22 @@ namespace Trading.Tests.WatchMenu
                 pro.cForm.Dispose();
             }
         }
+
+        // A watch alert on a field checks the alerts after one of another watch: this watch's alert still fires.
+        [Fact]
+        public void AnotherWatchsAlertLeavesThisWatchsAlertToFire()
+        {
+            using (Watch other = NewWatch(MdiTrading.m_ActiveWorkSpc), watch = NewWatch(MdiTrading.m_ActiveWorkSpc))
+            {
+                Flip_Alert.CreateAlerts alerts = new Flip_Alert.CreateAlerts();
+                Flip_Alert.AlertSet mine = new Flip_Alert.AlertSet { SetGetAlertFid = 10, SetGetAlertcondition = "G", SetGetAlertValue = 100, SetGetWorkSpaceType = "Watch", SetGetWatch = watch };
+                alerts.AddAlerts(1, new Flip_Alert.AlertSet { SetGetAlertFid = 10, SetGetAlertcondition = "G", SetGetAlertValue = 100, SetGetWorkSpaceType = "Watch", SetGetWatch = other });
+                alerts.AddAlerts(2, mine);
+                CiRecord rec = new CiRecord { p_strScripcode = "2885" };
+                rec.SetDisplayForm(watch);
+                alerts.AlertCheck(rec, new CiField(10) { p_Data = "2450" });
+                Assert.True(mine.SetGetAlertShow);
+            }
+        }
     }
 }
