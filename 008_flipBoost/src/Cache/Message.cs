@@ -69,12 +69,11 @@ namespace flipBoost.Cache
                         Thread.Sleep(Timeout.Infinite);
                     }
 
-                    // Peek first and dequeue only after a successful insert. A message whose
-                    // insert fails stays at the head and is retried on the next pass, so later
-                    // messages wait behind it.
+                    // Peek first, then dequeue once the insert has been attempted. A message whose
+                    // insert fails is logged and dropped, so later messages are not blocked.
                     Trading.MsgStruct msg = MessageQ.Peek();
-                    if (insertMessageToDatabase(msg))
-                    { MessageQ.Dequeue(); }
+                    insertMessageToDatabase(msg);
+                    MessageQ.Dequeue();
                     Monitor.Exit(MessageQ);
 
                 }
@@ -266,8 +265,8 @@ namespace flipBoost.Cache
         }
 
         /// <summary>
-        /// Returns false instead of throwing, so the processor loop keeps the message queued for
-        /// retry.
+        /// Returns false instead of throwing, so the processor loop logs the failure and moves on
+        /// to the next message.
         /// </summary>
         private bool insertMessageToDatabase(Trading.MsgStruct msg)
         {
