@@ -177,7 +177,7 @@ namespace flipBoost.Cache
                     OMSDTO orderRequestReply = intelordorderstatusQueue.Peek();
                     if (orderRequestReply != null)
                     {
-                        if (updateIntelOrderStatus((OrderStatusDTO)orderRequestReply))
+                        if (updateIntelOrderStatus(orderRequestReply))
                         {
                             Monitor.Enter(intelordorderstatusQueue);
                             intelordorderstatusQueue.Dequeue();
@@ -460,12 +460,11 @@ namespace flipBoost.Cache
                         cmd.Parameters.AddWithValue("@ORDERTYPE", GetintVal(rw, "ORDERTYPE", oTable));
                         cmd.Parameters.AddWithValue("@BUYORSELL", GetintVal(rw, "BUYORSELL", oTable));
                         cmd.Parameters.AddWithValue("@QUANTITY", GetintVal(rw, "QUANTITY", oTable));
-                        // GetintVal truncates nothing; text such as "12.5" fails int.TryParse and
-                        // becomes 0.
-                        cmd.Parameters.AddWithValue("@PRICE", GetintVal(rw, "PRICE", oTable));
+                        // Prices and rates are read as decimals, so fractional values are kept.
+                        cmd.Parameters.AddWithValue("@PRICE", GetdecimalVal(rw, "PRICE", oTable));
                         cmd.Parameters.AddWithValue("@STATUS", GetintVal(rw, "STATUS", oTable));
                         cmd.Parameters.AddWithValue("@EXECQTY", GetintVal(rw, "EXECQTY", oTable));
-                        cmd.Parameters.AddWithValue("@EXECAVGRATE", GetintVal(rw, "EXECAVGRATE", oTable));
+                        cmd.Parameters.AddWithValue("@EXECAVGRATE", GetdecimalVal(rw, "EXECAVGRATE", oTable));
                         cmd.Parameters.AddWithValue("@ORDERINGUSERCODE", GetVal(rw, "ORDERINGUSERCODE", oTable).ToString());
                         cmd.Parameters.AddWithValue("@ORDERINGACCOUNTID", GetVal(rw, "ORDERINGACCOUNTID", oTable).ToString());
                         cmd.Parameters.AddWithValue("@PRODUCTTYPE", GetintVal(rw, "PRODUCTTYPE", oTable));
@@ -475,13 +474,13 @@ namespace flipBoost.Cache
                         cmd.Parameters.AddWithValue("@SECURITYCODE", GetVal(rw, "SECURITYCODE", oTable).ToString());
                         cmd.Parameters.AddWithValue("@INSTRUMENTTYPE", GetVal(rw, "INSTRUMENTTYPE", oTable).ToString());
                         cmd.Parameters.AddWithValue("@SERIES", GetVal(rw, "SERIES", oTable).ToString());
-                        cmd.Parameters.AddWithValue("@STRIKEPRICE", GetintVal(rw, "STRIKEPRICE", oTable));
+                        cmd.Parameters.AddWithValue("@STRIKEPRICE", GetdecimalVal(rw, "STRIKEPRICE", oTable));
                         cmd.Parameters.AddWithValue("@EXPIRATIONDATE", GetVal(rw, "EXPIRATIONDATE", oTable).ToString());
                         cmd.Parameters.AddWithValue("@CALLPUT", GetVal(rw, "CALLPUT", oTable).ToString());
                         cmd.Parameters.AddWithValue("@STYLE", GetVal(rw, "STYLE", oTable).ToString());
                         cmd.Parameters.AddWithValue("@IOC", GetintVal(rw, "IOC", oTable));
                         cmd.Parameters.AddWithValue("@DISCLOSEDQUANTITY", GetintVal(rw, "DISCLOSEDQUANTITY", oTable));
-                        cmd.Parameters.AddWithValue("@TRIGGERPRICE", GetintVal(rw, "TRIGGERPRICE", oTable));
+                        cmd.Parameters.AddWithValue("@TRIGGERPRICE", GetdecimalVal(rw, "TRIGGERPRICE", oTable));
                         cmd.Parameters.AddWithValue("@PENDINGMODIFY", GetintVal(rw, "PENDINGMODIFY", oTable));
                         cmd.Parameters.AddWithValue("@MARKETPHASE", GetintVal(rw, "MARKETPHASE", oTable));
                         cmd.Parameters.AddWithValue("@ORDERREPLYTIME", GetVal(rw, "ORDERREPLYTIME", oTable).ToString());
@@ -495,14 +494,14 @@ namespace flipBoost.Cache
                         cmd.Parameters.AddWithValue("@ENTERINGUSERCODE", GetVal(rw, "ENTERINGUSERCODE", oTable).ToString());
                         cmd.Parameters.AddWithValue("@ENTERINGACCOUNTID", GetVal(rw, "ENTERINGACCOUNTID", oTable).ToString());
                         cmd.Parameters.AddWithValue("@VENUESCRIPCODE", GetVal(rw, "VENUESCRIPCODE", oTable).ToString());
-                        cmd.Parameters.AddWithValue("@BOOKEDPRICE", GetintVal(rw, "BOOKEDPRICE", oTable));
+                        cmd.Parameters.AddWithValue("@BOOKEDPRICE", GetdecimalVal(rw, "BOOKEDPRICE", oTable));
                         cmd.Parameters.AddWithValue("@EXTERNALTRANSID", GetVal(rw, "EXTERNALTRANSID", oTable).ToString());
                         cmd.Parameters.AddWithValue("@MISC3", GetVal(rw, "MISC3", oTable).ToString());
                         cmd.Parameters.AddWithValue("@MISC4", GetVal(rw, "MISC4", oTable).ToString());
                         cmd.Parameters.AddWithValue("@ORDERSUBTYPE", GetintVal(rw, "ORDERSUBTYPE", oTable));
                         cmd.Parameters.AddWithValue("@ORDERSOURCE", GetintVal(rw, "ORDERSOURCE", oTable));
                         cmd.Parameters.AddWithValue("@UNITS", GetintVal(rw, "UNITS", oTable));
-                        cmd.Parameters.AddWithValue("@CLOSINGRATE", GetintVal(rw, "CLOSINGRATE", oTable));
+                        cmd.Parameters.AddWithValue("@CLOSINGRATE", GetdecimalVal(rw, "CLOSINGRATE", oTable));
                         cmd.Parameters.AddWithValue("@LOTSIZE", GetintVal(rw, "LOTSIZE", oTable));
                         cmd.Parameters.AddWithValue("@PRICENUM", GetintVal(rw, "PRICENUM", oTable));
                         cmd.Parameters.AddWithValue("@PRICEDEN", GetintVal(rw, "PRICEDEN", oTable));
@@ -693,7 +692,7 @@ namespace flipBoost.Cache
                     // they appear in the SQL. For the INSERT they were already added first, at 560
                     // and 561. Reordering any AddWithValue call shifts every later value into the
                     // wrong column.
-                    if (lngRecords == 1)
+                    if (lngRecords > 0)
                     {
                         cmd.Parameters.AddWithValue("@TRANSID", OrderStatus.getTransID());
                         cmd.Parameters.AddWithValue("@LEGNO", OrderStatus.getLegNo());
@@ -953,7 +952,7 @@ namespace flipBoost.Cache
                         // Same positional rule as in the INTELLIORD path. The UPDATE's WHERE
                         // parameters are added last because they appear last in the SQL. The
                         // INSERT added them first, at 810 and 811.
-                        if (lngRecords == 1)
+                        if (lngRecords > 0)
                         {
                             cmd.Parameters.AddWithValue("@TRANSID", OrderStatus.getTransID());
                             cmd.Parameters.AddWithValue("@LEGNO", OrderStatus.getLegNo());
@@ -1397,6 +1396,16 @@ namespace flipBoost.Cache
             if (OrdDataTable.Columns.Contains(fieldName) && rw[fieldName] != DBNull.Value)
             {
                 int.TryParse(rw[fieldName].ToString(), out val);
+            }
+            return val;
+        }
+        private decimal GetdecimalVal(DataRow rw, string fieldName, DataTable OrdDataTable)
+        {
+            decimal val = 0;
+            // A missing column, DBNull or text that does not parse as a decimal all give 0.
+            if (OrdDataTable.Columns.Contains(fieldName) && rw[fieldName] != DBNull.Value)
+            {
+                decimal.TryParse(rw[fieldName].ToString(), out val);
             }
             return val;
         }
