@@ -3,6 +3,7 @@ using System.Net;
 using System.IO;
 using System.ComponentModel;
 using System.Threading;
+using System.Globalization;
 using Charts;
 namespace FlipChart
 {
@@ -202,10 +203,10 @@ public class Data
        if (d.Length < 6) return;
        int dt = mkDate(d[0]);
        // Adds half a cent to each price, so a later truncation to two decimals rounds instead.
-       float o = float.Parse(d[1]) + 0.005f;
-       float h = float.Parse(d[2]) + 0.005f;
-       float l = float.Parse(d[3]) + 0.005f;
-       float c = float.Parse(d[4]) + 0.005f;
+       float o = float.Parse(d[1], CultureInfo.InvariantCulture) + 0.005f;
+       float h = float.Parse(d[2], CultureInfo.InvariantCulture) + 0.005f;
+       float l = float.Parse(d[3], CultureInfo.InvariantCulture) + 0.005f;
+       float c = float.Parse(d[4], CultureInfo.InvariantCulture) + 0.005f;
        string e = d[5];
        // Volume may carry a fraction; everything from the first '.' on is dropped before parsing.
        if (e.IndexOf('.') > 0)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -58,6 +59,24 @@ namespace Trading.Tests.Charts
                 Assert.Equal(new[] { ChartTime.Time(2024, 1, 2), ChartTime.Time(2024, 1, 3) }, d.Datetime);
                 Assert.Equal(new float[] { 11.005f, 12.005f }, d.Close);
                 Assert.Equal(new float[] { 500, 700 }, d.Volume);
+            }
+        }
+
+        // Under a decimal-comma locale the server's dot-separated prices keep their fractions.
+        [Fact]
+        public void EodPricesKeepTheirFractionsUnderACommaLocale()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Data data = new Data("T", false, new EodSymbol(), 60);
+                Trading.Tests.Forms.TheProgram.Call(data, "append", "2024-01-02;10.5;12.25;9.75;11.5;500");
+                Assert.Equal(new float[] { 10.505f, 11.505f }, new[] { data.Open[0], data.Close[0] });
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
     }
