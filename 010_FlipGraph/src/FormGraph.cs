@@ -128,9 +128,9 @@ namespace FlipGraph
             toolStrip2.Items[13].Enabled = true;
             toolStrip2.Items[14].Enabled = true;
             toolStrip2.Items[15].Enabled = true;
-            // Only lineStudyToolStripMenuItem is re-enabled here; addLineStudyToolStripMenuItem
-            // stays disabled after a zoom-in and zoom-out cycle.
+            // Both line study menu items are re-enabled here after a zoom-in and zoom-out cycle.
             lineStudyToolStripMenuItem.Enabled = true;
+            addLineStudyToolStripMenuItem.Enabled = true;
             m_stockchart.ResetZoom();
         }
         #endregion
@@ -144,50 +144,50 @@ namespace FlipGraph
 
         /// <summary>
         /// Releases both the instrument and index subscriptions and clears their records. Any of
-        /// these fields may still be null if the chart was never shown, so the first failing call
-        /// ends the sequence and the exception is swallowed so closing is never blocked.
+        /// these fields may still be null if the chart was never shown, so each call is skipped
+        /// when its field is null, and any exception is swallowed so closing is never blocked.
         /// </summary>
         private void Graph_FormClosing(object sender, FormClosingEventArgs e)
         {
             try 
             {
-                m_InitialRecUpdater.UnSubscribe();
-                m_InitialRecord.ResetContent();
+                if (m_InitialRecUpdater != null) m_InitialRecUpdater.UnSubscribe();
+                if (m_InitialRecord != null) m_InitialRecord.ResetContent();
 
-                m_recUpdater.UnSubscribe();
-                m_record.ResetContent();
+                if (m_recUpdater != null) m_recUpdater.UnSubscribe();
+                if (m_record != null) m_record.ResetContent();
 
-                m_InitialIndexRecUpdater.UnSubscribe();
-                m_InitialIndexRecord.ResetContent();
+                if (m_InitialIndexRecUpdater != null) m_InitialIndexRecUpdater.UnSubscribe();
+                if (m_InitialIndexRecord != null) m_InitialIndexRecord.ResetContent();
 
-                m_recIndexUpdater.UnSubscribe();
-                m_indexRecord.ResetContent();
+                if (m_recIndexUpdater != null) m_recIndexUpdater.UnSubscribe();
+                if (m_indexRecord != null) m_indexRecord.ResetContent();
 
-                m_underUpdater.UnSubscribe();
+                if (m_underUpdater != null) m_underUpdater.UnSubscribe();
             }
             catch 
             {
             }
         }
         /// <summary>
-        /// Same teardown as Graph_FormClosing but without a try block; a null updater or record
-        /// throws here before Close is reached.
+        /// Same teardown as Graph_FormClosing but without a try block; an updater or record that
+        /// is still null is skipped, so Close is always reached.
         /// </summary>
         public void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {            
-            m_InitialRecUpdater.UnSubscribe();
-            m_InitialRecord.ResetContent();
+            if (m_InitialRecUpdater != null) m_InitialRecUpdater.UnSubscribe();
+            if (m_InitialRecord != null) m_InitialRecord.ResetContent();
 
-            m_recUpdater.UnSubscribe();
-            m_record.ResetContent();
+            if (m_recUpdater != null) m_recUpdater.UnSubscribe();
+            if (m_record != null) m_record.ResetContent();
 
-            m_InitialIndexRecUpdater.UnSubscribe();
-            m_InitialIndexRecord.ResetContent();
+            if (m_InitialIndexRecUpdater != null) m_InitialIndexRecUpdater.UnSubscribe();
+            if (m_InitialIndexRecord != null) m_InitialIndexRecord.ResetContent();
 
-            m_recIndexUpdater.UnSubscribe();
-            m_indexRecord.ResetContent();
+            if (m_recIndexUpdater != null) m_recIndexUpdater.UnSubscribe();
+            if (m_indexRecord != null) m_indexRecord.ResetContent();
 
-            m_underUpdater.UnSubscribe();
+            if (m_underUpdater != null) m_underUpdater.UnSubscribe();
             Close();
             
         }
@@ -243,9 +243,8 @@ namespace FlipGraph
         {
             if (e.KeyCode == Keys.Return)
             {
-                // Requires an item to be selected already; with no selection SelectedItem is null
-                // and ToString throws.
-                string val = cmbIndexExg.SelectedItem.ToString();
+                // Uses the selected item when there is one; otherwise the typed text is matched.
+                string val = cmbIndexExg.SelectedItem != null ? cmbIndexExg.SelectedItem.ToString() : cmbIndexExg.Text;
                 cmbIndexExg.SelectedIndex = cmbIndexExg.FindString(val);
                 showChart();
                 m_stockchart.Refresh();
