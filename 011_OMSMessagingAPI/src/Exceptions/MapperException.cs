@@ -24,8 +24,7 @@ namespace OMSMessagingAPI.Exceptions
 
         }
         /// <summary>
-        /// Code and category are stored on this class, separate from anything the base exception
-        /// holds.
+        /// Code and category are stored on this class and also set on the base exception.
         /// </summary>
         public MapperException(String msg, int errorCode, int errorCategory)
             : base(msg)
@@ -42,6 +41,7 @@ namespace OMSMessagingAPI.Exceptions
         public void setErrorCode(int errorCode)
         {
             this.errorCode = errorCode;
+            base.setErrorCode(errorCode);
         }
 
         public int getErrorCategory()
@@ -52,6 +52,7 @@ namespace OMSMessagingAPI.Exceptions
         public void setErrorCategory(int errorCategory)
         {
             this.errorCategory = errorCategory;
+            base.setErrorCategory(errorCategory);
         }
     }
 }
