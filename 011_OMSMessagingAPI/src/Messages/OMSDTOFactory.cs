@@ -503,8 +503,8 @@ namespace OMSMessagingAPI.Messages
             // Only this exact, case-sensitive name is matched.
             if (objName == "NewOrderRequestDTO")
             {
-                // Returns whatever getNewOrderResponseDTO builds for this name.
-                return getNewOrderResponseDTO();
+                // Returns whatever getNewOrderDTO builds for this name.
+                return getNewOrderDTO();
             }
             // Every other name, including null or empty, yields null, so callers must check the
             // result.
