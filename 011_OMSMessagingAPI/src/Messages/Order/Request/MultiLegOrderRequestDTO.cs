@@ -47,9 +47,8 @@ namespace OMSMessagingAPI.Messages.Order.Request
 		public MultiLegOrderRequestDTO()
 		{
 			OMSDTOHeader dtoHeader = new OMSDTOHeader();
-			// new DateTime() is DateTime.MinValue, not the current time, unlike the other request
-			// types that use DateTime.Now.
-			dtoHeader.setCreationTime(new System.DateTime());
+			// Uses the current time, like the other request types that use DateTime.Now.
+			dtoHeader.setCreationTime(System.DateTime.Now);
 			dtoHeader.setMessageType(MessageTypes.getMessageType(MessageType.MULTI_LEG_ORDER_REQUEST));
 			this.setDTOHeader(dtoHeader);
 			// The list is created here so setOrderLeg can add to it straight away without a null
