@@ -147,9 +147,9 @@ namespace OMSMessagingAPI.Messages.Order.Request{
 					ErrorCategory.getErrorCategory(ErrorCategorys.FRONT_END_VALIDATION_EXCEPTION),"Ordering UserCode Should not be Null");
 			}
 			
-			// Only exactly zero is rejected. A negative or fractional quantity such as -5 or 0.5
-			// passes, although the error code is named for values below one.
-			isPresent=getQty() != 0;
+			// Any quantity below one is rejected, including negative or fractional values such as
+			// -5 or 0.5.
+			isPresent=getQty() >= 1;
 			if(!isPresent)
 			{
 				throw new OMSMessagingAPI.Exceptions.FrontEndException(
