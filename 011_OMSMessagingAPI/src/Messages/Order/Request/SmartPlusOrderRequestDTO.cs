@@ -67,9 +67,9 @@ namespace OMSMessagingAPI.Messages.Order.Request
             : base()
         {
             OMSDTOHeader dto = new OMSDTOHeader();
-            // new DateTime() is DateTime.MinValue, not the current time, unlike the other requests
+            // Stamped with the current time, like the other requests
             // which use DateTime.Now.
-            dto.setCreationTime(new DateTime());
+            dto.setCreationTime(DateTime.Now);
             dto.setMessageType(MessageTypes.getMessageType(MessageType.SMARTPLUS_ORDER_REQUEST));
             setDTOHeader(dto);
             // Starts empty so setOrderLeg can append without a null check; noLegs stays 0 to
