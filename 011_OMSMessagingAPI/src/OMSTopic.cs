@@ -50,8 +50,7 @@ public class OMSTopic
         String strTemp1 = temp[0];
        
         // The null check comes after the subscribe string is split, so a bad response fails before
-        // the name is checked. The name is never stored here, so getTopicName returns null until
-        // setTopicName is called.
+        // the name is checked.
         if (topicName == null)
         {
             throw new FrontEndException(OMSMessagingAPI.Exceptions.OMSFrontEndErrorCode.getErrorCode(OMSMessagingAPI.Exceptions.OMSFrontEndErrorCodes.TOPIC_NAME_CAN_NOT_BE_NULL),
@@ -59,6 +58,7 @@ public class OMSTopic
                                                 "Topicname can not be null");
         }
 
+        this.topicName = topicName;
         filterMap = new Hashtable();
         put(strTemp , strTemp1);
         strTemp = "SessionKey";
