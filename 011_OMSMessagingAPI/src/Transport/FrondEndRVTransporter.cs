@@ -46,8 +46,8 @@ namespace OMSMessagingAPI.Transport
         
         public OMSTopic omsTopic = null;
         /// <summary>
-        /// Transport, queue, dispatcher and registry are static, so a second instance replaces the
-        /// ones every other instance is using.
+        /// Transport, queue and dispatcher are static, so a second instance replaces the ones every
+        /// other instance is using; the registry is created once and shared.
         /// </summary>
         private static TIBCO.Rendezvous.Transport transport = null;
         private static TIBCO.Rendezvous.Queue queue = null;
@@ -63,9 +63,9 @@ namespace OMSMessagingAPI.Transport
 
         public FrondEndRVTransporter()
         {
-            // Each constructor call swaps in a fresh static registry, which drops the
-            // registrations of any earlier instance.
-            subscriberTopicRegistry = new Hashtable();
+            // The static registry is created once and shared by every instance.
+            if (subscriberTopicRegistry == null)
+                subscriberTopicRegistry = new Hashtable();
         }
 
         /// <summary>
@@ -652,8 +652,8 @@ namespace OMSMessagingAPI.Transport
         /// </summary>
         private string GetOrderId()
         {
-            System.Threading.Interlocked.Increment(ref OrderId);
-            return OmsSesssionKey + OrderId;
+            long id = System.Threading.Interlocked.Increment(ref OrderId);
+            return OmsSesssionKey + id;
         }
 
     }
