@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using OMSMessagingAPI.Messages;
+using OMSMessagingAPI.Messages.AS.Response;
 using OMSMessagingAPI.Messages.Order;
 using OMSMessagingAPI.Messages.Order.Request;
 using OMSMessagingAPI.Util;
@@ -38,6 +39,21 @@ namespace Trading.Tests.Messaging
             Assert.Equal("CLIENT7", leg0.getOrderingUserCode());
             Assert.Equal(10, leg1.getQty());
             Assert.Equal(new DateTime(2024, 3, 5, 14, 7, 9, 250), leg1.getTriggeredTime());
+        }
+
+        // A limit left over from arithmetic prints in exponent form (0.1 + 0.2 - 0.3 is 5.55E-17): it encodes at the
+        // fixed scale, as 0, instead of failing the whole message.
+        [Fact]
+        public void NumericThatPrintsInExponentFormEncodes()
+        {
+            AuthenticationResponseDTO reply = new AuthenticationResponseDTO();
+            reply.getDTOHeader().setLoginID("DEALER1");
+            reply.setLimit(0.1 + 0.2 - 0.3);
+
+            AuthenticationResponseDTO back = (AuthenticationResponseDTO)MessageTransformerHelper.decode(MessageTransformerHelper.encode(reply));
+
+            Assert.Equal("DEALER1", back.getDTOHeader().getLoginID());
+            Assert.Equal(0, back.getLimit());
         }
     }
 }

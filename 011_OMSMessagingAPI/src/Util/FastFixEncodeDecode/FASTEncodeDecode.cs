@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 
 namespace OMSMessagingAPI.Util.FastFixEncodeDecode {
 	/// <summary>
@@ -290,6 +291,14 @@ namespace OMSMessagingAPI.Util.FastFixEncodeDecode {
                 return ret;
             }
 
+            // skip the rest of the string so the next field starts after its stop bit
+            int temp;
+            do {
+                temp = input.ReadByte();
+                if ( temp == -1 )
+                    throw new Exception( "Endof Stream" );
+            } while ( temp < 0x80 );
+
             return 0;
         }
 
@@ -403,7 +412,7 @@ namespace OMSMessagingAPI.Util.FastFixEncodeDecode {
         {
              // Going through decimal avoids binary rounding in the fixed scale of six decimal
              // places; for example 12.345 is written as 12345000.
-             decimal decValue = decimal.Parse(value.ToString());
+             decimal decValue = decimal.Parse(value.ToString(), NumberStyles.Float);
              decimal eight = new decimal(1000000);
              return encodeSignedInteger(Convert.ToInt64(decValue * eight ));
             
@@ -416,7 +425,7 @@ namespace OMSMessagingAPI.Util.FastFixEncodeDecode {
         /// <returns></returns>
         public int encodeUnsignedNumeric(double value)
         {
-            decimal decValue = decimal.Parse(value.ToString());
+            decimal decValue = decimal.Parse(value.ToString(), NumberStyles.Float);
             decimal eight = new decimal(1000000);
             return encodeUnsignedInteger(Convert.ToInt64(decValue * eight)); 
 
@@ -474,11 +483,11 @@ namespace OMSMessagingAPI.Util.FastFixEncodeDecode {
         /// <param name="ou"></param>
         public void flushBuffer(MemoryStream ou)
         {
-            // Copies everything buffered so far into ou. Flush on a MemoryStream does not empty
-            // it, so the bytes stay in buffData.
+            // Copies everything buffered so far into ou, then empties buffData for the next
+            // message.
             byte[] data = buffData.ToArray();
             ou.Write(data, 0, data.Length);
-            buffData.Flush();
+            buffData.SetLength(0);
            
         }
 	}
