@@ -445,7 +445,7 @@ namespace OMSMessagingAPI.Util
                                         generateDTO(repMap, repeatingDTO);
                                         parameter.SetValue(repeatingDTO, 0);
                                     }
-                                    else if (map[fieldID].GetType() == typeof (List<object>))
+                                    else if (map[fieldID].GetType() == typeof (List<object>) && !dictionary.getFieldType(methodName).Equals("List"))
                                     {
                                         List<RepeatingType> repeatingList = new List<RepeatingType>();
                                         foreach (Hashtable repeMap in (List<object>)map[fieldID])
