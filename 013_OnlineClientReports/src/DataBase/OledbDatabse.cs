@@ -82,8 +82,8 @@ namespace OnlineClientReports.DataBase
         }
 
         /// <summary>
-        /// The connection opened here is never closed in this method. It stays open until the
-        /// caller closes the reader or the command's connection.
+        /// The connection opened here is never closed in this method. The reader closes it when
+        /// the caller closes or disposes the reader.
         /// </summary>
         public OleDbDataReader getDataReader(OleDbCommand command)
         {
@@ -93,7 +93,7 @@ namespace OnlineClientReports.DataBase
                
                 command.CommandType = CommandType.Text;
                 command.CommandTimeout = commandTimeOut;
-                OleDbDataReader reader = command.ExecuteReader();
+                OleDbDataReader reader = command.ExecuteReader(CommandBehavior.CloseConnection);
            
             return reader;
         }
