@@ -20,13 +20,13 @@ namespace OnlineClientReports
         public int OnlineSendNewOrder(OrderInfo m_OrdInfo)
         {
             int roleId = 0;
-            // A role ID that is empty or not a number parses to 0, which passes the roleId < 50
-            // check.
-            int.TryParse(MdiTrading.UserDetails.SetGetRoleID, out roleId);
+            // A role ID that is empty or not a number is not valid and does not pass the
+            // roleId < 50 check.
+            bool roleValid = int.TryParse(MdiTrading.UserDetails.SetGetRoleID, out roleId);
 
-            // The order goes out if the client type is "1" or the role ID is below 50. Any other
+            // The order goes out if the client type is "1" or the role ID is valid and below 50. Any other
             // case returns 902 and the order is not sent.
-            if (ClientDetails.GetClientType(m_OrdInfo.SetGetOrdering_client_id).Equals("1") || roleId < 50)
+            if (ClientDetails.GetClientType(m_OrdInfo.SetGetOrdering_client_id).Equals("1") || (roleValid && roleId < 50))
                 return SendOnlineOrder(m_OrdInfo);
             else
                 return 902;
@@ -42,12 +42,12 @@ namespace OnlineClientReports
         public int OnlineModifyOrder(OrderInfo m_OrdInfo)
         {
             int roleId = 0;
-            int.TryParse(MdiTrading.UserDetails.SetGetRoleID, out roleId);
+            bool roleValid = int.TryParse(MdiTrading.UserDetails.SetGetRoleID, out roleId);
 
 
             // Same rule as for new orders. If it fails, 902 is returned and the order is not
             // changed.
-            if (ClientDetails.GetClientType(m_OrdInfo.SetGetOrdering_client_id).Equals("1") || roleId < 50)
+            if (ClientDetails.GetClientType(m_OrdInfo.SetGetOrdering_client_id).Equals("1") || (roleValid && roleId < 50))
                 return ModifyOnlineOrder(m_OrdInfo);
             else
                 return 902;

@@ -208,6 +208,22 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // Issue 56: a user whose role ID is empty may not send an online order for a client of a restricted type.
+        [Fact]
+        public void OnlineOrder_OfAUserWithoutRoleIsRefused()
+        {
+            MdiTrading.UserDetails.SetGetRoleID = "";
+            SentOnline online = new SentOnline();
+            Assert.Equal(902, online.OnlineSendNewOrder(new OrderInfo { SetGetOrdering_client_id = "TRADER1" }));
+            Assert.False(online.Sent);
+        }
+
+        private class SentOnline : OnlineClientReports.OnlineClientOrd
+        {
+            public bool Sent;
+            public override int SendOnlineOrder(OrderInfo order) { Sent = true; return 0; }
+        }
+
         // Issue 27: a price timer of Intraday Position or Portfolio that ends when the window has no handle (closed, or
         // never shown) posts nothing and shows no error box.
         [Fact]
