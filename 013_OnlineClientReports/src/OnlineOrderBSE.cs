@@ -442,16 +442,15 @@ namespace OnlineClientReports
 
         private void CloseWithoutModify()
         {
-            // When a batch order is being edited, closing saves the last built m_OrdInfo back to
-            // the batch, refreshes the batch list and drops the batch flag. m_OrdInfo is set only
-            // by SubmitOrder and OnSave_Click.
+            // When a batch order is being edited, closing saves the batch order loaded by FillOrder
+            // back to the batch, refreshes the batch list and drops the batch flag.
             if (b_BatchOrder)
             {
-                this.m_ordFactory.SaveOrder(this.m_OrdInfo);
+                this.m_ordFactory.SaveOrder(this.m_ModifyOrdInfo);
                 this.ClearAll();
                 if (BatchOrder.m_BatchOrd != null)
                 {
-                    BatchOrder.m_BatchOrd.SaveOrderLoad(this.m_OrdInfo);
+                    BatchOrder.m_BatchOrd.SaveOrderLoad(this.m_ModifyOrdInfo);
                 }
                 b_BatchOrder = false;
             }
@@ -792,6 +791,7 @@ namespace OnlineClientReports
             catch
             {
                 MdiTrading.pLogger.WriteLine(Logging.LogType.TRACE, "Error in validating OrderBSE");
+                bRetVal = false;
             }
 
             return bRetVal;
