@@ -1244,11 +1244,11 @@ namespace OnlineClientReports
             // then reset, so this happens once.
             if (b_BatchOrder)
             {
-                m_ordFactory.SaveOrder(m_OrdInfo);
+                m_ordFactory.SaveOrder(m_ModifyOrdInfo);
                 ClearAll();
                 if (BatchOrder.m_BatchOrd != null)
                 {
-                    BatchOrder.m_BatchOrd.SaveOrderLoad(m_OrdInfo);
+                    BatchOrder.m_BatchOrd.SaveOrderLoad(m_ModifyOrdInfo);
                 }
                 b_BatchOrder = false;
             }
@@ -1355,6 +1355,7 @@ namespace OnlineClientReports
                     //Message Display
                     if (result == 0)
                     {
+                        b_BatchOrder = false;
                         this.ClearAll();
                     }
                     else if (result == 902)
@@ -1606,6 +1607,7 @@ namespace OnlineClientReports
             catch
             {
                 MdiTrading.pLogger.WriteLine(LogType.Error, "Error in validating OrderNSE");
+                bValid = false;
             }
             return bValid;
         }
