@@ -884,11 +884,11 @@ namespace OnlineClientReports
             // and the batch flag is reset.
             if (b_BatchOrder)
             {
-                m_ordFactory.SaveOrder(m_OrdInfo);
+                m_ordFactory.SaveOrder(m_ModifyOrdInfo);
                 ClearAll();
                 if (BatchOrder.m_BatchOrd != null)
                 {
-                    BatchOrder.m_BatchOrd.SaveOrderLoad(m_OrdInfo);
+                    BatchOrder.m_BatchOrd.SaveOrderLoad(m_ModifyOrdInfo);
                 }
                 b_BatchOrder = false;
             }
@@ -1858,6 +1858,7 @@ namespace OnlineClientReports
 				// live order.
 				m_ordFactory.SaveOrder(m_OrdInfo);
 				ClearAll();
+				b_BatchOrder = false;
 				if (BatchOrder.m_BatchOrd != null)
 				{
 					BatchOrder.m_BatchOrd.SaveOrderLoad(m_OrdInfo);
@@ -2222,7 +2223,7 @@ namespace OnlineClientReports
 				// back, and this stops because CheckedChanged fires only on an actual change.
 				cmbTimeCond.SelectedIndex = 1;
 			}
-			else
+			else if (cmbTimeCond.SelectedIndex == 1)
 			{
 				cmbTimeCond.SelectedIndex = 0;
 			}
