@@ -668,6 +668,7 @@ namespace OnlineClientReports
                     n_Result = m_OnlineOrd.OnlineModifyOrder(this.m_OrdInfo);                    
                     if (n_Result == 0)
                     {
+                        this.b_BatchOrder = false;
                         btnClose_Click(null, null);
                     }
                 }
@@ -678,6 +679,7 @@ namespace OnlineClientReports
                }
                if (n_Result == 0)
                {
+                   this.b_BatchOrder = false;
                    this.ClearAll();
                   
                }
