@@ -714,7 +714,8 @@ namespace ShareRequest
             // Empty input becomes "0", which fails the quantity check on send.
             if (!source.Text.Equals(""))
             {
-                double src = double.Parse(source.Text.ToString().Trim());
+                double src;
+                double.TryParse(source.Text.ToString().Trim(), out src);
                 source.Text = src.ToString("0");
             }
             else
