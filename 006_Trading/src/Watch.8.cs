@@ -469,6 +469,8 @@ namespace Trading
                 objpivot = new Frmpivot();
             }
             CiRecord activeRec = GetActiveRow();
+            if (activeRec == null)
+                return;
             ExchangeHelper exgHelper = MdiTrading.CurrentExchanges[activeRec.p_Exchange];
             exgHelper.GetSymbolDetails(activeRec.p_strScripcode);
             objpivot.setpivotdetails(exgHelper.GetPivotDetails(activeRec));

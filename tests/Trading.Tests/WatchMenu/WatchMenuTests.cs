@@ -98,6 +98,18 @@ namespace Trading.Tests.WatchMenu
             }
         }
 
+        // Pivot with no row selected (an empty watch) opens nothing.
+        [Fact]
+        public void PivotWithoutARowOpensNothing()
+        {
+            using (Watch watch = NewWatch(MdiTrading.m_ActiveWorkSpc))
+            {
+                Click(watch, "toolStripMenuItemPivot_Click");
+                using (Form pivot = TheProgram.Field<Form>(watch, "objpivot"))
+                    Assert.False(pivot.Visible);
+            }
+        }
+
         // Save Form Settings is offered in a docking workspace's watch only, and saves the watch's place and size.
         [Fact]
         public void SaveFormSettingsSavesADockedWatchsPlace()
