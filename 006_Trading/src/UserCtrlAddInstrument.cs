@@ -1814,7 +1814,7 @@ namespace Trading
 
                 foreach (string s in a_strikeList)
                 {
-                    _tempStrikeList.Add(Convert.ToDouble(s));
+                    _tempStrikeList.Add(Convert.ToDouble(s, System.Globalization.CultureInfo.InvariantCulture));
                 }
                 // Strikes are sorted as numbers and then added back as text. For example, "1000",
                 // "950" and "1050" appear as 950, 1000, 1050, where a string sort would give 1000,
@@ -1823,7 +1823,7 @@ namespace Trading
                 _tempStrikeList.Sort();
 
                 foreach (double d in _tempStrikeList)
-                    cmbStrike.Items.Add(d.ToString());
+                    cmbStrike.Items.Add(d.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             if (cmbSymbol.Text == "ALL")
             {
