@@ -2187,7 +2187,7 @@ namespace CreditRequest
                          }
                          // The HTML body, not the plain text, is what FillCreditDetails strips and
                          // logs.
-                         mailbody = cgdmail.GetData(i, "html").ToString();
+                         mailbody = Convert.ToString(cgdmail.GetData(i, "html") ?? cgdmail.GetData(i, "body"));
                          break;
                      }
                      else
