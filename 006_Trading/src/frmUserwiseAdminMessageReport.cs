@@ -472,7 +472,7 @@ namespace Trading
         private void fgcAdminMessage_Click(object sender, EventArgs e)
         {
             int row = this.fgcAdminMessage.Row;
-            strmsg = this.fgcAdminMessage.GetData(row, "Message").ToString()+System.Environment.NewLine+this.fgcAdminMessage.GetData(row, "LaseUpdatedTime").ToString();
+            strmsg = row < 0 ? null : Convert.ToString(this.fgcAdminMessage.GetData(row, "Message"))+System.Environment.NewLine+Convert.ToString(this.fgcAdminMessage.GetData(row, "LaseUpdatedTime"));
            
             
         }
