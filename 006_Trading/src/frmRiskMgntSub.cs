@@ -770,7 +770,12 @@ namespace Trading
 				if (p != 0)
 				{
 					string str = this.Text;
-					this.Text = this.Text + " BP - " + nnBP;
+					int bpIdx = str.IndexOf(" BP - ");
+					if (bpIdx >= 0)
+					{
+						str = str.Substring(0, bpIdx);
+					}
+					this.Text = str + " BP - " + nnBP;
 					cgdRiskMgt.ColumnCollection["BP"].Visible = false;
 				}
 
