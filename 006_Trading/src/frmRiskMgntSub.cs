@@ -1328,10 +1328,10 @@ namespace Trading
 			int status;
 			try
 			{
-				// The status starts at -1, so an empty result table returns -1 even though nothing
-				// failed. With several pending orders, only the return of the last cancel sent
+				// The status starts at 0, so an empty result table returns 0 and the square-off
+				// goes ahead. With several pending orders, only the return of the last cancel sent
 				// reaches the caller.
-				status = -1;
+				status = 0;
 				foreach (DataRow dr in OrdDataTable.Rows)
 				{
 					OrderInfo objOrderInfo = new OrderInfo();
