@@ -1250,9 +1250,9 @@ namespace Trading
                             // Other products first cancel pending orders for the same client,
                             // exchange, scrip and product. The square-off is sent only when
                             // CancelOrder returns 0. That happens when the order-book query
-                            // returns a non-zero error code, or when the last cancel it sent
-                            // returned 0. An empty result with code 0, or any exception, returns
-                            // -1 and the square-off is not sent.
+                            // returns a non-zero error code or an empty result, or when the last
+                            // cancel it sent returned 0. Any exception returns -1 and the
+                            // square-off is not sent.
                             if (CancelOrder(newOrder) == 0)
                             {
                                 m_wrapper.SendBulkOrders(newOrder);
@@ -1531,12 +1531,12 @@ namespace Trading
         }
         /// <summary>
         /// Sends one cancel per row and returns the result of the last row only. With no rows, the
-        /// result stays -1. An exception, such as a blank TransID or LegNo failing to parse, stops
+        /// result stays 0. An exception, such as a blank TransID or LegNo failing to parse, stops
         /// the remaining rows and returns -1.
         /// </summary>
         public int setOrderinfo(DataTable OrdDataTable)
         {
-            int ret = -1;
+            int ret = 0;
             try
             {
                 foreach (DataRow rw in OrdDataTable.Rows)
