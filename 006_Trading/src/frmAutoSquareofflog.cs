@@ -301,6 +301,7 @@ namespace Trading
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1255, 480);
             this.Controls.Add(this.SplitContainer1);
+            this.KeyPreview = true;
             this.MaximizeBox = false;
             this.Name = "frmAutoSquareofflog";
             this.Text = "AutoSquare Off Log";
