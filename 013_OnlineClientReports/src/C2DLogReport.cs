@@ -77,6 +77,7 @@ namespace OnlineClientReports
             this.Controls.Add(this.fgcC2DLogeport);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.KeyPreview = true;
             this.Name = "C2DLogReport";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Convert To Delivery Log";
