@@ -4,6 +4,7 @@ namespace FlipGraph
     using System.Collections;
     using System.Collections.Generic;
     using System.Drawing;
+    using System.Globalization;
     using System.Linq;
     using System.Windows.Forms;
     using STOCKCHARTXLib;
@@ -56,7 +57,7 @@ namespace FlipGraph
             {
                 DateTime t;
                 double v;
-                if (!DateTime.TryParse(times[i].ToString(), out t) || !double.TryParse(values[i].ToString(), out v))
+                if (!DateTime.TryParse(times[i].ToString(), out t) || !double.TryParse(values[i].ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out v))
                     continue;
                 double julian = m_stockchart.ToJulianDate(t.Year, t.Month, t.Day, t.Hour, t.Minute, t.Second);
                 foreach (string part in new[] { ".open", ".high", ".low", ".close" })
