@@ -558,6 +558,7 @@ namespace OnlineClientReports
                     }
                      if (retCode == 0)
                      {
+                         b_BatchOrder = false;
                          this.ClearAll();                        
                     }
                     else if (retCode == 902)
