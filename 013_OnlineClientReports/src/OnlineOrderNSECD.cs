@@ -1036,6 +1036,7 @@ namespace OnlineClientReports
 
                     if (nResult == 0)
                     {
+                        b_BatchOrder = false;
                         ClearAll();
                     }
                     else if (nResult == 902)
