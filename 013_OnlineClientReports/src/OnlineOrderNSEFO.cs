@@ -568,13 +568,12 @@ namespace OnlineClientReports
             // the batch window, so it is not lost.
             if (this.b_BatchOrder)
             {
-                // m_OrdInfo is the order passed to FillOrder unless a submit or save replaced it.
-                this.m_ordFactory.SaveOrder(this.m_OrdInfo);
+                this.m_ordFactory.SaveOrder(this.m_ModifyOrdInfo);
                 this.ClearAll();
                
                 if (BatchOrder.m_BatchOrd != null)
                 {
-                    BatchOrder.m_BatchOrd.SaveOrderLoad(this.m_OrdInfo);
+                    BatchOrder.m_BatchOrd.SaveOrderLoad(this.m_ModifyOrdInfo);
                 }
                 this.b_BatchOrder = false;
             }
@@ -1342,6 +1341,7 @@ namespace OnlineClientReports
             {
                 m_ordFactory.SaveOrder(m_OrdInfo);
                 ClearAll();
+                this.b_BatchOrder = false;
                 if(BatchOrder.m_BatchOrd != null)
                 {
                     BatchOrder.m_BatchOrd.SaveOrderLoad(this.m_OrdInfo);
