@@ -455,6 +455,7 @@ namespace Trading
                 // OMSWrapper reports a rejection itself; 2928 is a wrong transaction password.
                 if (retValue == 0)
                 {
+                    b_BatchOrder = false;
                     ClearAll();
                 }
                 else if (retValue == 2928)

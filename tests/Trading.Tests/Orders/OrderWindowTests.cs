@@ -291,6 +291,26 @@ namespace Trading.Tests.Orders
             Assert.Equal("", Find<TextBox>(form, "txtQty").Text);
         }
 
+        // Issue 56: a batch order opened in its window and sent stays out of the batch when the window closes.
+        [Fact]
+        public void ASentBatchOrderIsNotPutBackInTheBatch()
+        {
+            CaughtNSE form = new CaughtNSE(session.Mdi);
+            form.FillOrder(true, "CASH", ProgramSession.Row("NSE", "2885"), null, "10", "2450.50");
+            Find<TextBox>(form, "txtTranPwd").Text = "demo123";
+            OrderInfo batch = new OrderInfo();
+            Assert.True(form.ValidateOrder(batch));
+            form.FillOrder(false, batch, true);
+            Find<TextBox>(form, "txtTranPwd").Text = "demo123";
+            int before = session.Store.Orders.Count;
+
+            form.SubmitOrder();
+            Received(before);
+            form.btnClose_Click(null, null);
+
+            Assert.DoesNotContain(batch, OrderFactory.m_arrSaveOrders);
+        }
+
         [Fact]
         public void NseFoWindowSendsTheContractOfTheRow()
         {
