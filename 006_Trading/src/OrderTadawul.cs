@@ -2357,6 +2357,7 @@ namespace Trading
                     // Transaction Password Screen INVALID_TRANSACTION_PASSWORD = 2928
                     if (retValue == 0)
                     {
+                        b_BatchOrder = false;
                         this.ClearAll();
                     }
                     else if (retValue == 2928)
