@@ -117,11 +117,9 @@ namespace OneTouchLogging
             logmsg.L_Msg = message;
             try
             {
-                // The queue lock is taken only around Enqueue and Dequeue; the writer thread reads
-                // Count and Peek outside it.
+                // The queue lock is held around every queue access and the writer thread check.
                 System.Threading.Monitor.Enter(WritelogQ);
                 WritelogQ.Enqueue(logmsg);
-                System.Threading.Monitor.Exit(WritelogQ);
                 // A live writer is asleep on an infinite Sleep; Interrupt wakes it to drain the
                 // queue, otherwise a new writer thread is started.
                 if (LogMsgQThread != null && LogMsgQThread.IsAlive)
@@ -132,6 +130,7 @@ namespace OneTouchLogging
                     LogMsgQThread.IsBackground = true;
                     LogMsgQThread.Start();
                 }
+                System.Threading.Monitor.Exit(WritelogQ);
             }
             catch (Exception exe)
             {
@@ -147,11 +146,14 @@ namespace OneTouchLogging
                 {
                     // Sleep(-1) waits forever and only ends through Interrupt, which lands in the
                     // catch and loops back here.
-                    if (WritelogQ.Count < 1)
+                    int count;
+                    lock (WritelogQ) { count = WritelogQ.Count; }
+                    if (count < 1)
                         Thread.Sleep(-1);
                     // Peek and Dequeue only after a good write: a failed line stays at the head
                     // and is tried again on the next pass.
-                    LogMsg logmsg = WritelogQ.Peek();
+                    LogMsg logmsg;
+                    lock (WritelogQ) { logmsg = WritelogQ.Peek(); }
                     string message = DateTime.Now.ToString("HH:mm:ss - ");
                     switch (logmsg.L_Type)
                     {
