@@ -100,7 +100,6 @@ namespace Logging
             {
                 System.Threading.Monitor.Enter(WritelogQ);
                 WritelogQ.Enqueue(logMsg);
-                System.Threading.Monitor.Exit(WritelogQ);
                 if (LogMsgQThread != null && LogMsgQThread.IsAlive)
                 {
                     // The worker sleeps with an infinite timeout when the queue is empty.
@@ -115,6 +114,7 @@ namespace Logging
                     LogMsgQThread.IsBackground = true;
                     LogMsgQThread.Start();
                 }
+                System.Threading.Monitor.Exit(WritelogQ);
             }
             catch (System.Exception ex)
             {
@@ -134,9 +134,12 @@ namespace Logging
                 {
                     // Sleep(-1) waits until Interrupt is called. The ThreadInterruptedException it
                     // throws is caught below and the loop restarts to recheck the count.
-                    if (WritelogQ.Count < 1)
+                    int count;
+                    lock (WritelogQ) { count = WritelogQ.Count; }
+                    if (count < 1)
                         System.Threading.Thread.Sleep(-1);
-                    LogMsg logMsg = WritelogQ.Peek();
+                    LogMsg logMsg;
+                    lock (WritelogQ) { logMsg = WritelogQ.Peek(); }
                     System.DateTime logTime = System.DateTime.Now.Add(dtNow);
                     // "hh" with "tt" gives a 12-hour clock with AM/PM, and each line carries no
                     // date. The date comes only from the file name.
