@@ -98,7 +98,6 @@ namespace Logging
 			{
 				Monitor.Enter(WritelogQ);
 				WritelogQ.Enqueue(lg);
-				Monitor.Exit(WritelogQ);
 	
 				if (LogMsgQThread != null && LogMsgQThread.IsAlive)
 				{
@@ -110,6 +109,7 @@ namespace Logging
 					LogMsgQThread.IsBackground = true;
 					LogMsgQThread.Start();
 				}
+				Monitor.Exit(WritelogQ);
 			}
 			catch(Exception e)
 			{
@@ -123,7 +123,9 @@ namespace Logging
 			{
 				try
 				{
-					if(WritelogQ.Count < 1)
+					int count;
+					lock (WritelogQ) { count = WritelogQ.Count; }
+					if(count < 1)
 					{
 						// With the queue empty the worker blocks here until WriteLine interrupts
 						// it; the interrupt surfaces as ThreadInterruptedException and the loop
@@ -133,7 +135,8 @@ namespace Logging
 
 					// The message is only peeked; it is dequeued after a successful write, so a
 					// failed write is retried on the next pass.
-					LogMsg lg = WritelogQ.Peek();
+					LogMsg lg;
+					lock (WritelogQ) { lg = WritelogQ.Peek(); }
 
 					DateTime dateTimeSent = DateTime.Now.Add(dtNow);
 
