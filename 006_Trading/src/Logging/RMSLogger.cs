@@ -133,7 +133,6 @@ namespace Logging
                 // its lock.
                 Monitor.Enter(WritelogQ);
                 WritelogQ.Enqueue(logMsg);
-                Monitor.Exit(WritelogQ);
 
                 if (LogMsgQThread != null && LogMsgQThread.IsAlive == true)
                 {
@@ -148,6 +147,7 @@ namespace Logging
                     LogMsgQThread.IsBackground = true;
                     LogMsgQThread.Start();
                 }
+                Monitor.Exit(WritelogQ);
             }
             catch (Exception err)
             {
@@ -169,7 +169,9 @@ namespace Logging
                 try
                 {
                     
-                    if (WritelogQ.Count < 1)
+                    int count;
+                    lock (WritelogQ) { count = WritelogQ.Count; }
+                    if (count < 1)
                     {
                         // Infinite sleep, so the only way out is ThreadInterruptedException, which
                         // the catch below swallows before the loop checks again.
@@ -178,7 +180,7 @@ namespace Logging
 
                     // Peek, not Dequeue, so an entry that fails to write is retried on the next
                     // pass.
-                    LogMes = WritelogQ.Peek();
+                    lock (WritelogQ) { LogMes = WritelogQ.Peek(); }
                     Today = DateTime.Now.Add(dtNow);
                     // 12-hour clock with an AM/PM marker, for example "02:05:09.123 PM ".
                     strLog = Today.ToString("hh:mm:ss.fff tt ");
