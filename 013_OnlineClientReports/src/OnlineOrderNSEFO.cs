@@ -568,13 +568,12 @@ namespace OnlineClientReports
             // the batch window, so it is not lost.
             if (this.b_BatchOrder)
             {
-                // m_OrdInfo is the order passed to FillOrder unless a submit or save replaced it.
-                this.m_ordFactory.SaveOrder(this.m_OrdInfo);
+                this.m_ordFactory.SaveOrder(this.m_ModifyOrdInfo);
                 this.ClearAll();
                
                 if (BatchOrder.m_BatchOrd != null)
                 {
-                    BatchOrder.m_BatchOrd.SaveOrderLoad(this.m_OrdInfo);
+                    BatchOrder.m_BatchOrd.SaveOrderLoad(this.m_ModifyOrdInfo);
                 }
                 this.b_BatchOrder = false;
             }
@@ -668,6 +667,7 @@ namespace OnlineClientReports
                     n_Result = m_OnlineOrd.OnlineModifyOrder(this.m_OrdInfo);                    
                     if (n_Result == 0)
                     {
+                        this.b_BatchOrder = false;
                         btnClose_Click(null, null);
                     }
                 }
@@ -678,6 +678,7 @@ namespace OnlineClientReports
                }
                if (n_Result == 0)
                {
+                   this.b_BatchOrder = false;
                    this.ClearAll();
                   
                }
@@ -1340,6 +1341,7 @@ namespace OnlineClientReports
             {
                 m_ordFactory.SaveOrder(m_OrdInfo);
                 ClearAll();
+                this.b_BatchOrder = false;
                 if(BatchOrder.m_BatchOrd != null)
                 {
                     BatchOrder.m_BatchOrd.SaveOrderLoad(this.m_OrdInfo);

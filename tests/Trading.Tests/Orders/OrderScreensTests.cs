@@ -39,6 +39,23 @@ namespace Trading.Tests.Orders
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
+        // Exercise: a quantity that is no whole number is refused with a message.
+        [Fact]
+        public void Exercise_AQuantityThatIsNoWholeNumberIsRefused()
+        {
+            List<string> boxes = new List<string>();
+            using (frmExercise exercise = new frmExercise(Mdi))
+            using (Timer closer = new Timer { Interval = 200 })
+            {
+                exercise.FillData(new OrderInfo { SetGetInstType = "OPTSTK", SetGetQty = "100" });
+                Field<TextBox>(exercise, "txtQty").Text = "1.5";
+                closer.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { boxes.Add(Field<string>(m, "msgbox_text")); m.Close(); } };
+                closer.Start();
+                Forms.TheProgram.Call(exercise, "btnSubmit_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal(new[] { "Please enter a valid quantity" }, boxes);
+        }
+
         [Fact]
         public void OrderBook_ModifyAndCancelOnlyForAnOpenOrder()
         {
@@ -189,6 +206,22 @@ namespace Trading.Tests.Orders
                 MdiTrading.CurrentExchanges.Remove("MCX");
                 MdiTrading.m_bEnableBooster = booster;
             }
+        }
+
+        // Issue 56: a user whose role ID is empty may not send an online order for a client of a restricted type.
+        [Fact]
+        public void OnlineOrder_OfAUserWithoutRoleIsRefused()
+        {
+            MdiTrading.UserDetails.SetGetRoleID = "";
+            SentOnline online = new SentOnline();
+            Assert.Equal(902, online.OnlineSendNewOrder(new OrderInfo { SetGetOrdering_client_id = "TRADER1" }));
+            Assert.False(online.Sent);
+        }
+
+        private class SentOnline : OnlineClientReports.OnlineClientOrd
+        {
+            public bool Sent;
+            public override int SendOnlineOrder(OrderInfo order) { Sent = true; return 0; }
         }
 
         // Issue 27: a price timer of Intraday Position or Portfolio that ends when the window has no handle (closed, or

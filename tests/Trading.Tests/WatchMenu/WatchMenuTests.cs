@@ -98,6 +98,18 @@ namespace Trading.Tests.WatchMenu
             }
         }
 
+        // Pivot with no row selected (an empty watch) opens nothing.
+        [Fact]
+        public void PivotWithoutARowOpensNothing()
+        {
+            using (Watch watch = NewWatch(MdiTrading.m_ActiveWorkSpc))
+            {
+                Click(watch, "toolStripMenuItemPivot_Click");
+                using (Form pivot = TheProgram.Field<Form>(watch, "objpivot"))
+                    Assert.False(pivot.Visible);
+            }
+        }
+
         // Save Form Settings is offered in a docking workspace's watch only, and saves the watch's place and size.
         [Fact]
         public void SaveFormSettingsSavesADockedWatchsPlace()
@@ -141,6 +153,21 @@ namespace Trading.Tests.WatchMenu
                 comments.SetInitialData(ProgramSession.Row("NSE", "2885"), "Professional");
                 Assert.Equal("NSE RELIANCE EQ", comments.Text);
                 Assert.Equal(2, TheProgram.Field<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(comments, "fgcComments").Rows);
+            }
+        }
+
+        // Add Symbols: Enter on a symbol whose series list is empty adds nothing (and throws nothing).
+        [Fact]
+        public void AddSymbolsWithoutASeriesAddsNothing()
+        {
+            using (Watch watch = NewWatch(MdiTrading.m_ActiveWorkSpc))
+            using (frmAddSymbols add = new frmAddSymbols(watch))
+            {
+                add.SetWatchInAddSymbol(watch, "NSE");
+                int rows = watch.fgcMarketAll.Rows;
+                TheProgram.Field<ComboBox>(add, "cmbSeries").Items.Clear();
+                add.SymbolAdd();
+                Assert.Equal(rows, watch.fgcMarketAll.Rows);
             }
         }
 
@@ -204,6 +231,23 @@ namespace Trading.Tests.WatchMenu
                 foreach (Form form in pro.m_wrkSpcForms)
                     form.Dispose();
                 pro.cForm.Dispose();
+            }
+        }
+
+        // A watch alert on a field checks the alerts after one of another watch: this watch's alert still fires.
+        [Fact]
+        public void AnotherWatchsAlertLeavesThisWatchsAlertToFire()
+        {
+            using (Watch other = NewWatch(MdiTrading.m_ActiveWorkSpc), watch = NewWatch(MdiTrading.m_ActiveWorkSpc))
+            {
+                Flip_Alert.CreateAlerts alerts = new Flip_Alert.CreateAlerts();
+                Flip_Alert.AlertSet mine = new Flip_Alert.AlertSet { SetGetAlertFid = 10, SetGetAlertcondition = "G", SetGetAlertValue = 100, SetGetWorkSpaceType = "Watch", SetGetWatch = watch };
+                alerts.AddAlerts(1, new Flip_Alert.AlertSet { SetGetAlertFid = 10, SetGetAlertcondition = "G", SetGetAlertValue = 100, SetGetWorkSpaceType = "Watch", SetGetWatch = other });
+                alerts.AddAlerts(2, mine);
+                CiRecord rec = new CiRecord { p_strScripcode = "2885" };
+                rec.SetDisplayForm(watch);
+                alerts.AlertCheck(rec, new CiField(10) { p_Data = "2450" });
+                Assert.True(mine.SetGetAlertShow);
             }
         }
     }
