@@ -13,7 +13,7 @@ namespace OmsServer
 {
     public static partial class Reports
     {
-        /// <summary>An order's row as the order book and order log grids read it (OrderStatus.4.cs createorderinfo).</summary>
+        /// <summary>An order's row as the order book and order log grids read it (OrderStatus.CreateOrderInfo.cs createorderinfo).</summary>
         public static Dictionary<string, object> OrderRow(Order o, string message)
         {
             return new Dictionary<string, object>
