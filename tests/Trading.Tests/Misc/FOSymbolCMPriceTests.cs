@@ -10,8 +10,8 @@ namespace Trading.Tests.Misc
     [Collection("WinForms")]
     public class FOSymbolCMPriceTests
     {
-        // The cash price row a derivatives watch shows for its symbol (Watch.6 hands it the watch's grid, one column
-        // per field id): a field changed by a tick is written to its column once, then marked painted.
+        // The cash price row a derivatives watch shows for its symbol (Watch.RightClickMenu.cs hands it the watch's grid,
+        // one column per field id): a field changed by a tick is written to its column once, then marked painted.
         [Fact]
         public void ChangedFieldIsWrittenOnceToItsColumn()
         {
