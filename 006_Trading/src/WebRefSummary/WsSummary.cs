@@ -617,19 +617,19 @@ namespace Trading.WebRefSummary {
         }
     }
 
-    /// <remarks>Named by a delegate in Reference.2.cs; no screen calls this operation.</remarks>
+    /// <remarks>Named by a delegate in Reference.CompletedEventHandlers.cs; no screen calls this operation.</remarks>
     public class getClientIpAddressCompletedEventArgs : AsyncCompletedEventArgs {
         internal getClientIpAddressCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
         }
     }
 
-    /// <remarks>Named by a delegate in Reference.2.cs; no screen calls this operation.</remarks>
+    /// <remarks>Named by a delegate in Reference.CompletedEventHandlers.cs; no screen calls this operation.</remarks>
     public class getCorpConsolidateCompletedEventArgs : AsyncCompletedEventArgs {
         internal getCorpConsolidateCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
         }
     }
 
-    /// <remarks>Named by a delegate in Reference.2.cs; no screen calls this operation.</remarks>
+    /// <remarks>Named by a delegate in Reference.CompletedEventHandlers.cs; no screen calls this operation.</remarks>
     public class getWorldMarketCompletedEventArgs : AsyncCompletedEventArgs {
         internal getWorldMarketCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) {
         }
