@@ -2317,7 +2317,7 @@ namespace Charts
 			while (sn < l && float.IsNaN(s[sn])) ++sn;
 			// Weights run period..1 with the newest bar heaviest; the divisor is their sum.
 			// Example: period 4 gives w = 10.
-			int w = (int)( period * ( period + 1 ) / 2 );
+			int w = period * ( period + 1 ) / 2;
 			sn += period - 1;
 			for (int i = sn; i < s.Length; ++i)
 			{
