@@ -1287,7 +1287,7 @@ namespace CreditRequest
                 }
                 if (rdbCreditDetails.Checked)
                 {
-                    OMSMessagingAPI.Messages.Report.Response.ReportResponse retValue = (OMSMessagingAPI.Messages.Report.Response.ReportResponse)m_SendReq.CreditRequestReport(strRegId, strLocation, strStatus, strTrdCode);
+                    OMSMessagingAPI.Messages.Report.Response.ReportResponse retValue = m_SendReq.CreditRequestReport(strRegId, strLocation, strStatus, strTrdCode);
                     if (retValue.getErrorCode() == 0)
                     {
                         CreditReportDetails(retValue.getDataset().Tables["Result"]);
@@ -1303,7 +1303,7 @@ namespace CreditRequest
                 }
                 else if (rdbHNIDetails.Checked)
                 {
-                    OMSMessagingAPI.Messages.Report.Response.ReportResponse retValue = (OMSMessagingAPI.Messages.Report.Response.ReportResponse)m_SendReq.CLTypeReport(strRegId, strLocation, strStatus);
+                    OMSMessagingAPI.Messages.Report.Response.ReportResponse retValue = m_SendReq.CLTypeReport(strRegId, strLocation, strStatus);
                     if (retValue.getErrorCode() == 0)
                     {
                         HNIClientReportDetails(retValue.getDataset().Tables["Result"]);
