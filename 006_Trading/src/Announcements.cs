@@ -367,7 +367,7 @@ namespace Trading
                             // The result table replaces dtAnnoucement outright. The Clear before
                             // it empties the old table, which may still be bound to the grid.
                             dtAnnoucement = ohelpReprtLogRespDTO.getDataset().Tables["Result"];
-                            dtview = (DataView)dtAnnoucement.DefaultView;
+                            dtview = dtAnnoucement.DefaultView;
                             try
                             {
                                 foreach (DataRow dr in dtAnnoucement.Rows)
@@ -505,7 +505,7 @@ namespace Trading
                     {
                     }
                 }
-                this.dtview = (DataView)this.dtAnnoucement.DefaultView;
+                this.dtview = this.dtAnnoucement.DefaultView;
 
                 try
                 {                    
@@ -997,7 +997,7 @@ namespace Trading
                         this.label1.Visible = true;
                         this.txtTotalRecord.Visible = true;
                         this.createdatatable();
-                        dtview = (DataView)this.dtAnnoucement.DefaultView;
+                        dtview = this.dtAnnoucement.DefaultView;
                         ((C1FlexGridBase)fgcAnnouncements).DataSource = dtview;
 
                         #region Column Settings
@@ -1273,8 +1273,8 @@ namespace Trading
                 for (int i = 0; i < msglist.Count; i++)
                 {
                     this.fgcAnnouncements.AddItem("");
-                    this.fgcAnnouncements.set_TextMatrix(this.fgcAnnouncements.Rows - 1, this.fgcAnnouncements.ColumnCollection.IndexOf("time"), ((MsgStruct)msglist[i]).Time);
-                    this.fgcAnnouncements.set_TextMatrix(this.fgcAnnouncements.Rows - 1, this.fgcAnnouncements.ColumnCollection.IndexOf("message"), " [" + ((MsgStruct)msglist[i]).MsgTitle + "] " + ((MsgStruct)msglist[i]).Msg);
+                    this.fgcAnnouncements.set_TextMatrix(this.fgcAnnouncements.Rows - 1, this.fgcAnnouncements.ColumnCollection.IndexOf("time"), msglist[i].Time);
+                    this.fgcAnnouncements.set_TextMatrix(this.fgcAnnouncements.Rows - 1, this.fgcAnnouncements.ColumnCollection.IndexOf("message"), " [" + msglist[i].MsgTitle + "] " + msglist[i].Msg);
                 }
                 ((C1FlexGridBase)this.fgcAnnouncements).AutoSizeRows();
                 ((C1FlexGridBase)this.fgcAnnouncements).TopRow = this.fgcAnnouncements.Rows;

@@ -138,7 +138,7 @@ namespace Trading
             if (cmbExchange.SelectedItem != null)
             {
                 string exch = cmbExchange.SelectedItem.ToString();
-                ExchangeHelper exghelper = (ExchangeHelper)MdiTrading.CurrentExchanges[exch];
+                ExchangeHelper exghelper = MdiTrading.CurrentExchanges[exch];
                 cmbAddSymbol.Items.Clear();
                 exghelper.SetAllSymbols(ref cmbAddSymbol);
             }

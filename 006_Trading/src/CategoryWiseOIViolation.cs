@@ -220,7 +220,7 @@ namespace Trading
                 {
 
                     if (MdiTrading.ErrCodes.m_Errorcode.ContainsKey(ft.getDTOHeader().getErrorCode()))
-                        MdiTrading.pLogger.WriteLine(Logging.LogType.Error, (string)MdiTrading.ErrCodes.m_Errorcode[ft.getDTOHeader().getErrorCode()]);
+                        MdiTrading.pLogger.WriteLine(Logging.LogType.Error, MdiTrading.ErrCodes.m_Errorcode[ft.getDTOHeader().getErrorCode()]);
                 }
                 else
                 {

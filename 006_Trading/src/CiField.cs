@@ -97,7 +97,7 @@ namespace Trading
             {
                 // Sets the value's type. 4 means long, 1 and 2 both mean double and are stored as
                 // 1, and 3 means int with no decimals. The value is reset to a zero of that type.
-                m_bIsDecimal = (int)value;
+                m_bIsDecimal = value;
                 if (m_bIsDecimal == 4)
                 {
                     m_strData = 0L;

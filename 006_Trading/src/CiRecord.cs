@@ -794,7 +794,7 @@ namespace Trading
 		{			
             foreach (CiField _field in this.m_arField.Values)
             {
-                if ((int)_field.setGetCheckNumeric == 1)
+                if (_field.setGetCheckNumeric == 1)
                 {
                     _field.setDisplayFormat = m_venueDisplayFormat;
                 }

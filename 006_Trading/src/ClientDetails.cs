@@ -327,7 +327,7 @@ namespace Trading
                 dealerClientsRequest = lobjDTOFactory.getDealerClientsRequest();
                 dealerClientsRequest.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
                 dealerClientsRequest.setUserCode(MdiTrading.UserDetails.m_UserCode);
-                reportResponse = (ReportResponse)MdiTrading.m_FlipBooster.getDealerClient(dealerClientsRequest);
+                reportResponse = MdiTrading.m_FlipBooster.getDealerClient(dealerClientsRequest);
                 if (reportResponse.getDataset().Tables["Result"] != null)
                 {
                     ClientDtl = reportResponse.getDataset().Tables["Result"];

@@ -281,7 +281,7 @@ namespace Trading
             {
                 if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
                 {
-                    a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                    a_ExgHelper = MdiTrading.CurrentExchanges[strExchange];
                 }
                 SelectedSymbol currentSymbol = new SelectedSymbol();
                 currentSymbol.strExchange = strExchange;
@@ -688,7 +688,7 @@ namespace Trading
 
                         if (MdiTrading.CurrentExchanges.ContainsKey(a_rec.p_Exchange))
                         {
-                            a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[a_rec.p_Exchange];
+                            a_ExgHelper = MdiTrading.CurrentExchanges[a_rec.p_Exchange];
                             nPrecision = a_ExgHelper.GetPrecision();
                             decimalpoint = a_ExgHelper.SetGetPrecision;
 
@@ -736,7 +736,7 @@ namespace Trading
                     strSeries = a_rec.p_strSeries;
                     if (MdiTrading.CurrentExchanges.ContainsKey(sExchange))
                     {
-                        a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[sExchange];
+                        a_ExgHelper = MdiTrading.CurrentExchanges[sExchange];
                         nPrecision = a_ExgHelper.GetPrecision();
                         decimalpoint = a_ExgHelper.SetGetPrecision;
 
@@ -810,7 +810,7 @@ namespace Trading
 
                     if (MdiTrading.CurrentExchanges.ContainsKey(a_rec.p_Exchange))
                     {
-                        a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[a_rec.p_Exchange];
+                        a_ExgHelper = MdiTrading.CurrentExchanges[a_rec.p_Exchange];
                         nPrecision = a_ExgHelper.GetPrecision();
                         decimalpoint = a_ExgHelper.SetGetPrecision;
 
@@ -857,7 +857,7 @@ namespace Trading
                     strSeries = a_rec.p_strSeries;
                     if (MdiTrading.CurrentExchanges.ContainsKey(sExchange))
                     {
-                        a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[sExchange];
+                        a_ExgHelper = MdiTrading.CurrentExchanges[sExchange];
                         nPrecision = a_ExgHelper.GetPrecision();
                         decimalpoint = a_ExgHelper.SetGetPrecision;
 
@@ -1192,7 +1192,7 @@ namespace Trading
                     ExchangeHelper exgHelper;
                     if (MdiTrading.CurrentExchanges.ContainsKey(autoSym1.Venue))
                     {
-                        exgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[autoSym1.Venue];
+                        exgHelper = MdiTrading.CurrentExchanges[autoSym1.Venue];
 
                     }
                     else { return false; }
@@ -1874,7 +1874,7 @@ namespace Trading
                     string exg = autoSym.GetVenueName();
                     if (MdiTrading.CurrentExchanges.ContainsKey(exg))
                     {
-                        a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[exg];
+                        a_ExgHelper = MdiTrading.CurrentExchanges[exg];
 
                     }
                     else
@@ -1949,7 +1949,7 @@ namespace Trading
                     string exg = autoSym.GetVenueName();
                     if (MdiTrading.CurrentExchanges.ContainsKey(exg))
                     {
-                        a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[exg];
+                        a_ExgHelper = MdiTrading.CurrentExchanges[exg];
                         nPrecision = a_ExgHelper.GetPrecision();
                         decimalpoint = a_ExgHelper.SetGetPrecision;
                     }
@@ -2027,7 +2027,7 @@ namespace Trading
 
                 for (int i = 0; i < ilist.Count; i++)
                 {
-                    f_Cicrec = (CiField)ilist[i];
+                    f_Cicrec = ilist[i];
                     f_Cicrec.p_State = 0;
                     string sValue = "";
                     // Doubles are formatted with the exchange precision; other types use their own

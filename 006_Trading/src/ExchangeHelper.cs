@@ -616,7 +616,7 @@ namespace Trading
                         {
                             AutoSearchSymbol.Assign assign = activeAssigns[i];
                             int colnum = assign.Colnum;
-                            assign.set(autosearch, (string)strSplit[colnum]);
+                            assign.set(autosearch, strSplit[colnum]);
                         }
                         // Rows with instrument type COMDTY go into DtSymbol but are left out of
                         // the auto-search list.

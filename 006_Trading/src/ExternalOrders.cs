@@ -536,11 +536,11 @@ namespace Trading
 
             if (MdiTrading.Arabic == true)
             {
-                exgHelper.setSecurityArabic(ref m_SymbolListDic, ref SymbolCodeDic, (bool)true);
+                exgHelper.setSecurityArabic(ref m_SymbolListDic, ref SymbolCodeDic, true);
             }
             else
             {
-                exgHelper.setSecurityEnglish(ref m_SymbolListDic, ref SymbolCodeDic, (bool)true);
+                exgHelper.setSecurityEnglish(ref m_SymbolListDic, ref SymbolCodeDic, true);
             }
 
             // The lists are bound through BindingSource over the dictionaries, whose KeyValuePair

@@ -711,7 +711,7 @@ namespace Trading
             for (int i = 0; i < arrayList.Count; i++)
             {
 
-                field = (CiField)arrayList[i];
+                field = arrayList[i];
                 if (field.p_State == 1 || a_rec.isInitial)
                 {
                     if (a_rec.p_optType.Contains("C"))
@@ -922,7 +922,7 @@ namespace Trading
                             for (int i = 0; i < arrayList.Count; i++)
                             {
 
-                                field = (CiField)arrayList[i];
+                                field = arrayList[i];
 
                                 //change color & image return to null
                                 col = fgcFuture.ColumnCollection.IndexOf((field.p_Fid).ToString());
@@ -973,7 +973,7 @@ namespace Trading
                         for (int i = 0; i < arrayList.Count; i++)
                         {
 
-                            field = (CiField)arrayList[i];
+                            field = arrayList[i];
 
                             //change color & image return to null
                             col = fgcFOChain.ColumnCollection.IndexOf((field.p_Fid).ToString());

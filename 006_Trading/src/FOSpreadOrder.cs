@@ -655,7 +655,7 @@ namespace Trading
             // The day has no leading zero, the month is the MonthType name of the month number,
             // and the year is its last two digits. The text is assigned rather than selected from
             // the list.
-            string expDate =(((Int32)expDate1.Day)   + ((MonthType)expDate1.Month).ToString() + expDate1.Year.ToString().Substring(2, 2));
+            string expDate =(expDate1.Day   + ((MonthType)expDate1.Month).ToString() + expDate1.Year.ToString().Substring(2, 2));
             cmbDateLeg1.Text = expDate;
             DateTime expDate2 = (DateTime)a_OrdInfo.SetGetExpDate2;
             string expDate3 = expDate2.Day.ToString() + ((MonthType)expDate2.Month).ToString() + expDate2.Year.ToString().Substring(2, 2);

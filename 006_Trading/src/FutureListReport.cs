@@ -477,7 +477,7 @@ namespace Trading
 
                 for (int i = 0; i < listMarginCalc.Count; i++)
                 {
-                    OrderInfo omsSetOrder = (OrderInfo)listMarginCalc[i];
+                    OrderInfo omsSetOrder = listMarginCalc[i];
                     OMSMessagingAPI.Messages.AS.Request.MarginPortfolio lMarginPortfilio = new OMSMessagingAPI.Messages.AS.Request.MarginPortfolio();
                     lMarginPortfilio.setVenueScripCode(omsSetOrder.SetGetScripCode);
                     lMarginPortfilio.setUserCode(omsSetOrder.SetGetOrdering_User_id);

@@ -127,7 +127,7 @@ namespace Trading
             // exists, they compare against a default ServerType instead.
             if (m_ConnectionSettings.m_ServerSettings.ContainsKey(m_ConnectionSettings.ActiveConnType))
             {
-                serverSetting = (ServerType)m_ConnectionSettings.m_ServerSettings[m_ConnectionSettings.ActiveConnType];
+                serverSetting = m_ConnectionSettings.m_ServerSettings[m_ConnectionSettings.ActiveConnType];
             }
             string connectiontype = "";
             if (rdbtnLeased.Checked == true)

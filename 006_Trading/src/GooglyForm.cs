@@ -311,19 +311,19 @@ namespace Trading
                     pRec.Add(4, ref pField, 7);//Scrip Code
 
                     pField = new CiField(10);
-                    pRec.Add(10, ref pField, (int)1);//Bid Price
+                    pRec.Add(10, ref pField, 1);//Bid Price
 
                     pField = new CiField(90);
-                    pRec.Add(90, ref pField, (int)1);//Spot
+                    pRec.Add(90, ref pField, 1);//Spot
 
                     pField = new CiField(11);
-                    pRec.Add(11, ref pField, (int)2);//Bid Quantity
+                    pRec.Add(11, ref pField, 2);//Bid Quantity
 
                     pField = new CiField(12);
-                    pRec.Add(12, ref pField, (int)2);//Ask Quantity
+                    pRec.Add(12, ref pField, 2);//Ask Quantity
 
                     pField = new CiField(17);
-                    pRec.Add(17, ref pField, (int)4);//Ltp
+                    pRec.Add(17, ref pField, 4);//Ltp
 
                     pRec.SetFieldDisplayFormat();
 

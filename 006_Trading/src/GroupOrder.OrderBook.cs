@@ -84,7 +84,7 @@ namespace Trading
                 {
                     if (MdiTrading.CurrentExchanges.ContainsKey(m_ModifyordStatusInfo.SetGetExchange))
                     {
-                        a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[m_ModifyordStatusInfo.SetGetExchange];
+                        a_ExgHelper = MdiTrading.CurrentExchanges[m_ModifyordStatusInfo.SetGetExchange];
 
                         // Instrument type, expiry, strike, call/put and style are sent only for an
                         // exchange of type "FO". A missing expiry is left as DateTime.MinValue,
@@ -147,7 +147,7 @@ namespace Trading
                 // user cannot tell a server error from an empty book.
                 if (lobjRespose.getDTOHeader().getErrorCode() == 0)
                 {
-                    dt = (DataTable)(lobjRespose.getDataset().Tables["Result"]);
+                    dt = lobjRespose.getDataset().Tables["Result"];
                     if (dt.Rows.Count > 0)
                     {
 
@@ -311,7 +311,7 @@ namespace Trading
 
                     if (MdiTrading.CurrentExchanges.ContainsKey(Ordinfo.SetGetExchange.ToString()))
                     {
-                        ExchangeDetails = (ExchangeHelper)MdiTrading.CurrentExchanges[Ordinfo.SetGetExchange];
+                        ExchangeDetails = MdiTrading.CurrentExchanges[Ordinfo.SetGetExchange];
 
                         if (ExchangeDetails != null)
                         {

@@ -312,7 +312,7 @@ namespace Trading
             // product and groups set.
             if (MdiTrading.CurrentExchanges.ContainsKey(Exchange))
             {
-                a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[Exchange];
+                a_ExgHelper = MdiTrading.CurrentExchanges[Exchange];
                 nPrecision = a_ExgHelper.GetPrecision();
             }
             else
@@ -681,7 +681,7 @@ namespace Trading
         {
             if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
             {
-                this.a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                this.a_ExgHelper = MdiTrading.CurrentExchanges[strExchange];
             }
             SelectedSymbol SymbolDetails = new SelectedSymbol();
             SymbolDetails.strExchange = strExchange;

@@ -1033,10 +1033,10 @@ namespace Trading
                 // Reads from Row, the cursor row, while the guard above tests RowSel.
                 string strSid = frmSec.get_TextMatrix((frmSec).Row, frmSec.ColumnCollection.IndexOf("Key"));
                 // get row Identifier.
-                nSID = (int)(int.Parse(strSid));
+                nSID = int.Parse(strSid);
 
                 CiRecord r1;
-                r1 = (CiRecord)(mrntRecords[nSID]);// get row.
+                r1 = mrntRecords[nSID];// get row.
                 return r1;
 
             }

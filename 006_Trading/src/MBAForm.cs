@@ -1762,7 +1762,7 @@ namespace Trading
                     {
                         // The table is kept in d_Table so that UpdateWatch can call SetCalculation
                         // again on every field-10 update.
-                        d_Table = (DataTable)objResponse.getDataset().Tables["Intraday"];
+                        d_Table = objResponse.getDataset().Tables["Intraday"];
                         b_LtradePrice = false;
                         SetCalculation(d_Table, "", false);
                     }

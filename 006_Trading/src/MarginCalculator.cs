@@ -247,7 +247,7 @@ namespace Trading
                     safxExchange = this.cmbExchange.SelectedItem.ToString();
                     if (MdiTrading.CurrentExchanges.ContainsKey(safxExchange))
                     {
-                        exhelper = (ExchangeHelper)MdiTrading.CurrentExchanges[safxExchange];
+                        exhelper = MdiTrading.CurrentExchanges[safxExchange];
                     }
                     else
                     {
@@ -345,7 +345,7 @@ namespace Trading
                 }
                 if (MdiTrading.CurrentExchanges.ContainsKey(safxExchange))
                 {
-                    exhelper = (ExchangeHelper)MdiTrading.CurrentExchanges[safxExchange];
+                    exhelper = MdiTrading.CurrentExchanges[safxExchange];
                 }
                 else
                 {
@@ -450,7 +450,7 @@ namespace Trading
                 string safxExchange = this.cmbExchange.SelectedItem.ToString();
                 if (MdiTrading.CurrentExchanges.ContainsKey(safxExchange))
                 {
-                    exhelper = (ExchangeHelper)MdiTrading.CurrentExchanges[safxExchange];
+                    exhelper = MdiTrading.CurrentExchanges[safxExchange];
                 }
                 else
                 {
@@ -498,7 +498,7 @@ namespace Trading
 
                 if (MdiTrading.CurrentExchanges.ContainsKey(safxExchange))
                 {
-                    exhelper = (ExchangeHelper)MdiTrading.CurrentExchanges[safxExchange];
+                    exhelper = MdiTrading.CurrentExchanges[safxExchange];
                 }
 
                 List<double> m_FoStrikeList = new List<double>();

@@ -193,7 +193,7 @@ namespace Trading
                     string strSelectedExchange = (string)cmbVenue.SelectedItem;
                     if (MdiTrading.CurrentExchanges.ContainsKey(strSelectedExchange) == true)
                     {
-                        a_Exchange = (ExchangeHelper)MdiTrading.CurrentExchanges[strSelectedExchange];
+                        a_Exchange = MdiTrading.CurrentExchanges[strSelectedExchange];
                     }
                     else
                     {

@@ -187,7 +187,7 @@ namespace Trading
                 if ((FieldType.OrderTypeValue)a_Trdinfo.SetGetOrderReply_type == FieldType.OrderTypeValue.MIS_STOCK_RESTRICTION)
                     return;
                 if (MdiTrading.CurrentExchanges.ContainsKey(a_Trdinfo.SetGetExchange) == true)
-                    exchange = (ExchangeHelper)MdiTrading.CurrentExchanges[a_Trdinfo.SetGetExchange];
+                    exchange = MdiTrading.CurrentExchanges[a_Trdinfo.SetGetExchange];
 
                 // precision based on exchanges    
                 string Precision = exchange.GetPrecision();
@@ -619,7 +619,7 @@ namespace Trading
 
 
                 if (MdiTrading.CurrentExchanges.ContainsKey(newRectInfo.SetGetExchange) == true)
-                    exchange = (ExchangeHelper)MdiTrading.CurrentExchanges[newRectInfo.SetGetExchange];
+                    exchange = MdiTrading.CurrentExchanges[newRectInfo.SetGetExchange];
 
                 string Precision = exchange.GetPrecision();
 

@@ -35,7 +35,7 @@ namespace Trading
                     // as a date is caught below and logged.
                     StatusLabel.Text = "Last Login : " + Convert.ToDateTime(LastLoginTime.ToString()).ToString("dd-MMM-yyyy hh:mm:ss tt");
                     StatusLabel.Alignment = ToolStripItemAlignment.Right;
-                    StatusLabel.BorderSides = ((ToolStripStatusLabelBorderSides)((ToolStripStatusLabelBorderSides.Right)));
+                    StatusLabel.BorderSides = ToolStripStatusLabelBorderSides.Right;
                     StatusLabel.TextAlign = System.Drawing.ContentAlignment.TopLeft;
                     StatusLabel.BorderStyle = Border3DStyle.Sunken;
                     StatusLabel.Anchor = AnchorStyles.Left;
@@ -93,7 +93,7 @@ namespace Trading
             // comes from the "isCorp" resource string.
             StatusLabel = new ToolStripStatusLabel();
             StatusLabel.Name = "HOlabel";
-            StatusLabel.BorderSides = ((ToolStripStatusLabelBorderSides)(ToolStripStatusLabelBorderSides.Right));
+            StatusLabel.BorderSides = ToolStripStatusLabelBorderSides.Right;
             StatusLabel.AutoSize = true;
             StatusLabel.TextAlign = System.Drawing.ContentAlignment.TopLeft;
             StatusLabel.BorderStyle = Border3DStyle.Sunken;

@@ -121,7 +121,7 @@ namespace Trading
                     }
                     else
                     {
-                        rec = (CiRecord)m_ActiveWorkSpc.GetActiveRow();
+                        rec = m_ActiveWorkSpc.GetActiveRow();
                     }
 
                     if (rec != null)
@@ -422,7 +422,7 @@ namespace Trading
                         strProduct = "COMMODITY";
                     }
 
-                    ExchangeHelper objExchNCDEX = (ExchangeHelper)CurrentExchanges["NCDEX"];
+                    ExchangeHelper objExchNCDEX = CurrentExchanges["NCDEX"];
 
                     if (objExchNCDEX.GetIsSpread(rec) == "Y")
                     {

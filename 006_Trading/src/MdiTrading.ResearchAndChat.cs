@@ -726,10 +726,10 @@ namespace Trading
                 ReportResponse gnrlRptResp = (ReportResponse)ltOMSService.oMSGeneralReportRequestDTO(gnrlRptRqst);
                 if (gnrlRptResp.getDTOHeader().getErrorCode() == 0)
                 {
-                    DataSet resultSet = (DataSet)(gnrlRptResp.getDataset());
+                    DataSet resultSet = gnrlRptResp.getDataset();
                     if (resultSet.Tables.Contains("Result"))
                     {
-                        DataTable dtResult = (DataTable)(gnrlRptResp.getDataset().Tables["Result"]);
+                        DataTable dtResult = gnrlRptResp.getDataset().Tables["Result"];
                         foreach (DataRow dr in dtResult.Rows)
                         {
                             string productname = CommonModule.GetVal(dr, "PRODUCTNAME", dtResult).ToString().ToUpper();

@@ -233,7 +233,7 @@ namespace Trading
             string strAssetName = tscmbSymbol.SelectedItem.ToString();
 
             if (CurrentExchanges.ContainsKey(strExchange))
-                objExchange = (ExchangeHelper)CurrentExchanges[strExchange];
+                objExchange = CurrentExchanges[strExchange];
             else
                 return;
             // The handler is detached while the combo is refilled so that repopulating does not

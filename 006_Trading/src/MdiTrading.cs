@@ -589,7 +589,7 @@ namespace Trading
                     orderstatus.setCurrencyCode(GetVal(rw, "CurrencyCode", OrdData).ToString());
                     orderstatus.setChannel(Convert.ToInt32(GetVal(rw, "Channel", OrdData)));
                     orderstatus.setTifCD((GetVal(rw, "TIFCD", OrdData)).ToString());
-                    orderstatus.setEnteringUserCode((string)GetVal(rw, "EnteringUserCode", OrdData).ToString());
+                    orderstatus.setEnteringUserCode(GetVal(rw, "EnteringUserCode", OrdData).ToString());
                     orderstatus.setEnteringAccountID(GetVal(rw, "ENTERINGACCOUNTID", OrdData).ToString());
                     orderstatus.setVenueScripCode(GetVal(rw, "VenueScripCode", OrdData).ToString());
                     orderstatus.setExternalTransID(GetVal(rw, "EXTERNALTRANSID", OrdData).ToString());

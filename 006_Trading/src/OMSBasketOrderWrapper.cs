@@ -56,13 +56,13 @@ namespace Trading
                                                                "p_AorE" + C_DICTVALSPLCHAR + "I" + C_DICTSPLCHAR
                                                                + "p_TRANSID" + C_DICTVALSPLCHAR + n_BasketOrderInfo.SetGetTransID + C_DICTSPLCHAR
                                                                + "p_ORDERID" + C_DICTVALSPLCHAR + " " + C_DICTSPLCHAR
-                                                               + "p_ORDERTYPE" + C_DICTVALSPLCHAR + (int)0 + C_DICTSPLCHAR
+                                                               + "p_ORDERTYPE" + C_DICTVALSPLCHAR + 0 + C_DICTSPLCHAR
                                                                + "p_ORDERSUBTYPE" + C_DICTVALSPLCHAR + (int)n_BasketOrderInfo.SetGetOrderSubType + C_DICTSPLCHAR
                                                                + "p_PRICECONDITION" + C_DICTVALSPLCHAR + (int)n_BasketOrderInfo.SetGetPrice_cond + C_DICTSPLCHAR
                                                                + "p_BUYORSELL" + C_DICTVALSPLCHAR + (int)n_BasketOrderInfo.SetGetBuy_sell + C_DICTSPLCHAR
                                                                + "p_QUANTITY" + C_DICTVALSPLCHAR + (double)n_BasketOrderInfo.SetGetQty + C_DICTSPLCHAR
                                                                + "p_PRICE" + C_DICTVALSPLCHAR + (double)n_BasketOrderInfo.SetGetPrice + C_DICTSPLCHAR
-                                                               + "p_STATUS" + C_DICTVALSPLCHAR + (int)0 + C_DICTSPLCHAR
+                                                               + "p_STATUS" + C_DICTVALSPLCHAR + 0 + C_DICTSPLCHAR
                                                                + "p_EXPIRATIONDATE" + C_DICTVALSPLCHAR + ((DateTime)n_BasketOrderInfo.SetGetExpDate == DateTime.MinValue ? " " : ((DateTime)n_BasketOrderInfo.SetGetExpDate).ToString("yyyy-M-d")) + C_DICTSPLCHAR
                                                                + "p_DISCLOSEDQUANTITY" + C_DICTVALSPLCHAR + (double)n_BasketOrderInfo.SetGetDiscQty + C_DICTSPLCHAR
                                                                + "p_ORDERINGUSERCODE" + C_DICTVALSPLCHAR + n_BasketOrderInfo.SetGetOrdering_client_id + C_DICTSPLCHAR
@@ -115,25 +115,25 @@ namespace Trading
                                                            "p_AorE" + C_DICTVALSPLCHAR + "D" + C_DICTSPLCHAR
                                                            + "p_TRANSID" + C_DICTVALSPLCHAR + n_DeleteBasketOrderInfo.SetGetTransID + C_DICTSPLCHAR
                                                            + "p_ORDERID" + C_DICTVALSPLCHAR + " " + C_DICTSPLCHAR
-                                                           + "p_ORDERTYPE" + C_DICTVALSPLCHAR + (int)0 + C_DICTSPLCHAR
-                                                           + "p_ORDERSUBTYPE" + C_DICTVALSPLCHAR + (int)0 + C_DICTSPLCHAR
-                                                           + "p_PRICECONDITION" + C_DICTVALSPLCHAR + (int)0 + C_DICTSPLCHAR
-                                                           + "p_BUYORSELL" + C_DICTVALSPLCHAR + (int)0 + C_DICTSPLCHAR
-                                                           + "p_QUANTITY" + C_DICTVALSPLCHAR + (int)0 + C_DICTSPLCHAR
-                                                           + "p_PRICE" + C_DICTVALSPLCHAR + (int)0 + C_DICTSPLCHAR
-                                                           + "p_STATUS" + C_DICTVALSPLCHAR + (int)0 + C_DICTSPLCHAR
+                                                           + "p_ORDERTYPE" + C_DICTVALSPLCHAR + 0 + C_DICTSPLCHAR
+                                                           + "p_ORDERSUBTYPE" + C_DICTVALSPLCHAR + 0 + C_DICTSPLCHAR
+                                                           + "p_PRICECONDITION" + C_DICTVALSPLCHAR + 0 + C_DICTSPLCHAR
+                                                           + "p_BUYORSELL" + C_DICTVALSPLCHAR + 0 + C_DICTSPLCHAR
+                                                           + "p_QUANTITY" + C_DICTVALSPLCHAR + 0 + C_DICTSPLCHAR
+                                                           + "p_PRICE" + C_DICTVALSPLCHAR + 0 + C_DICTSPLCHAR
+                                                           + "p_STATUS" + C_DICTVALSPLCHAR + 0 + C_DICTSPLCHAR
                                                            + "p_EXPIRATIONDATE" + C_DICTVALSPLCHAR + " " + C_DICTSPLCHAR
-                                                           + "p_DISCLOSEDQUANTITY" + C_DICTVALSPLCHAR + (int)0 + C_DICTSPLCHAR
+                                                           + "p_DISCLOSEDQUANTITY" + C_DICTVALSPLCHAR + 0 + C_DICTSPLCHAR
                                                            + "p_ORDERINGUSERCODE" + C_DICTVALSPLCHAR + n_DeleteBasketOrderInfo.SetGetOrdering_client_id + C_DICTSPLCHAR
                                                            + "p_ENTERINGUSERCODE" + C_DICTVALSPLCHAR + n_DeleteBasketOrderInfo.SetGetOrdering_User_id + C_DICTSPLCHAR
                                                            + "p_VENUECODE" + C_DICTVALSPLCHAR + " " + C_DICTSPLCHAR
                                                            + "p_VENUESCRIPCODE" + C_DICTVALSPLCHAR + " " + C_DICTSPLCHAR
                                                            + "p_SECURITYCODE" + C_DICTVALSPLCHAR + " " + C_DICTSPLCHAR
                                                            + "p_INSTRUMENTTYPE" + C_DICTVALSPLCHAR + " " + C_DICTSPLCHAR
-                                                           + "p_STRIKEPRICE" + C_DICTVALSPLCHAR + (int)0 + C_DICTSPLCHAR
+                                                           + "p_STRIKEPRICE" + C_DICTVALSPLCHAR + 0 + C_DICTSPLCHAR
                                                            + "p_TIFCD" + C_DICTVALSPLCHAR + " " + C_DICTSPLCHAR
                                                            + "p_TIFDATE" + C_DICTVALSPLCHAR + " " + C_DICTSPLCHAR
-                                                            + "p_TRIGGERPRICE" + C_DICTVALSPLCHAR + (int)0 + C_DICTSPLCHAR;
+                                                            + "p_TRIGGERPRICE" + C_DICTVALSPLCHAR + 0 + C_DICTSPLCHAR;
                                                  
 
 

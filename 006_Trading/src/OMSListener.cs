@@ -273,7 +273,7 @@ namespace Trading
                             {
                                 if (m_OneTouchOrd != null)
                                 {
-                                    m_OneTouchOrd.UpdateOneTchOrd((OrderStatusDTO)objOrderStDTO);
+                                    m_OneTouchOrd.UpdateOneTchOrd(objOrderStDTO);
                                 }
                             }
                             else

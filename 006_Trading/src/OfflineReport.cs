@@ -791,7 +791,7 @@ namespace Trading
                 // DateTime.Parse uses the current culture. An unparseable time throws and the
                 // catch logs it; that row keeps the cells already set but gets no OrderTime or
                 // BookType.
-                fgcOfflineOrderStatus.SetData(RowNo, "OrderTime", (((DateTime)DateTime.Parse(m_OrderInfo.SetGetOrderReplyTime)).ToString("dd/MM/yyyy HH:mm:ss:fff")));
+                fgcOfflineOrderStatus.SetData(RowNo, "OrderTime", (DateTime.Parse(m_OrderInfo.SetGetOrderReplyTime).ToString("dd/MM/yyyy HH:mm:ss:fff")));
                 fgcOfflineOrderStatus.SetData(RowNo, "BookType", m_OrderInfo.SetGetTradingSession.ToString());
             }
 

@@ -81,7 +81,7 @@ namespace Trading
                 lobjOrderRequest.setTransID(m_Trandid);
                 // For product type 22, leg 1 is requested as leg 2; all other legs pass through
                 // unchanged.
-                lobjOrderRequest.setLegNO((((int)progType == 22) && (m_Leg == 1)) ? 2 : m_Leg);
+                lobjOrderRequest.setLegNO(((progType == 22) && (m_Leg == 1)) ? 2 : m_Leg);
                 lobjOrderRequest.setProductType(progType);
                 lobjOrderRequest.setSubLmUniqueID(Lmuniqueid);
                 lobjOrderRequest.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
@@ -171,14 +171,14 @@ namespace Trading
                 int orderType = (GetVal(dr, "OrderType", OrdLogTable).ToString() != "") ? Convert.ToInt32(GetVal(dr, "OrderType", OrdLogTable)) : -1;
 
                 // Basket orders on MCX and MCXSX get no grid row.
-                if ((strExchange.Equals("MCX") || strExchange.Equals("MCXSX")) && ((int)orderType == (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.BASKET))
+                if ((strExchange.Equals("MCX") || strExchange.Equals("MCXSX")) && (orderType == (int)OMSMessagingAPI.Messages.FieldType.OrderTypeValue.BASKET))
                 {
                 }
                 else
                 {
                     if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
                     {
-                        ExchangeHelper objHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                        ExchangeHelper objHelper = MdiTrading.CurrentExchanges[strExchange];
                         nPrecision = objHelper.GetPrecision();
                     }
 

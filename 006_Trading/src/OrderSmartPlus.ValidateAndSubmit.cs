@@ -134,7 +134,7 @@ namespace Trading
                     // tick 0.05 gives an exact zero remainder. Double arithmetic would leave a
                     // tiny residue and reject it.
                     if (dbPrice > 0)
-                        if ((((decimal)(double)dbPrice % ((decimal)(double)TICK_SIZE) != 0)) && (bValid == true) && cmbOrderType.SelectedValue.ToString().Equals("LMT"))
+                        if ((((decimal)dbPrice % ((decimal)TICK_SIZE) != 0)) && (bValid == true) && cmbOrderType.SelectedValue.ToString().Equals("LMT"))
                         {
                             txtPrice.Focus();
                             strmessage += "enter rate in multiples of tick size(" + TICK_SIZE + ")";
@@ -964,7 +964,7 @@ namespace Trading
             LoadTickSize();
             double rate = 0;
             double.TryParse(tBox.Text.Trim(), out rate);
-            if ((rate > 0) && (decimal)(double)rate % ((decimal)(double)TICK_SIZE) != 0)
+            if ((rate > 0) && (decimal)rate % ((decimal)TICK_SIZE) != 0)
             {
                 string strmessage = "Enter rate in multiples of tick size(" + TICK_SIZE + ")";
                 MessageBox.Show(strmessage,

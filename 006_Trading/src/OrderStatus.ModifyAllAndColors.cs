@@ -114,7 +114,7 @@ namespace Trading
                     int prodType = (int)orderInfo.SetGetProduct_type;
                     // The flag is never cleared, but a match returns at once, so it cannot carry
                     // over to a later order.
-                    switch ((int)prodType)
+                    switch (prodType)
                     {
                         case ((int)ProductType.SMARTPLUS):
                             bCheckIfSmartPlus = true;

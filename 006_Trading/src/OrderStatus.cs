@@ -351,8 +351,8 @@ namespace Trading
             // MCX is the one exchange whose defaults are crossed: its buy colour starts from
             // defColorSell and its sell colour from defColorBuy. Every other exchange keeps buy
             // with defColorBuy and sell with defColorSell.
-            this.btnColorMcxBuy = this.SetDefaultColor("btnColorMcxBuy", (Color)(defColorSell)); //MCX
-            this.btnColorMcxSell = this.SetDefaultColor("btnColorMcxSell", (Color)(defColorBuy)); //MCX
+            this.btnColorMcxBuy = this.SetDefaultColor("btnColorMcxBuy", defColorSell); //MCX
+            this.btnColorMcxSell = this.SetDefaultColor("btnColorMcxSell", defColorBuy); //MCX
             this.btnColorMcxsxBuy = this.SetDefaultColor("btnColorMcxsxBuy", defColorBuy);
             this.btnColorMcxsxSell = this.SetDefaultColor("btnColorMcxsxSell", defColorSell);
         

@@ -24,7 +24,7 @@ namespace Trading
                 // is touched, so nPrecision also keeps its previous value.
                 if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
                 {
-                    ExchangeObj = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                    ExchangeObj = MdiTrading.CurrentExchanges[strExchange];
                     nPrecision = ExchangeObj.GetPrecision();
                 }
                 else
@@ -311,7 +311,7 @@ namespace Trading
             string strsymbol = cmbMCXSXCMSymbol.SelectedItem.ToString();
             if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
             {
-                ExchangeObj = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                ExchangeObj = MdiTrading.CurrentExchanges[strExchange];
             }
             else
             {
@@ -331,7 +331,7 @@ namespace Trading
             string strsymbol = cmbTadawulsymbol.SelectedItem.ToString();
             if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
             {
-                ExchangeObj = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                ExchangeObj = MdiTrading.CurrentExchanges[strExchange];
             }
             else
             {
@@ -352,7 +352,7 @@ namespace Trading
                 string strExchange = cmbExchange.SelectedItem.ToString();
                 if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
                 {
-                    ExchangeObj = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                    ExchangeObj = MdiTrading.CurrentExchanges[strExchange];
                 }
                 else
                 {
@@ -629,7 +629,7 @@ namespace Trading
 
                 if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
                 {
-                    ExchangeObj = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                    ExchangeObj = MdiTrading.CurrentExchanges[strExchange];
 
                     // Only cash exchanges map a scrip code back to series and symbol. Setting Text
                     // fills the boxes without choosing an index in them.
@@ -667,7 +667,7 @@ namespace Trading
 
                 if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
                 {
-                    ExchangeObj = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                    ExchangeObj = MdiTrading.CurrentExchanges[strExchange];
 
 
                     // When more than one symbol combo has a selection, this check order (generic,
@@ -776,7 +776,7 @@ namespace Trading
 
                 if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
                 {
-                    ExchangeObj = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                    ExchangeObj = MdiTrading.CurrentExchanges[strExchange];
 
                     if (ExchangeObj.SetGetExgType.Equals("CM") && cmbBseScripCode.SelectedItem!=null)
                     {
@@ -807,7 +807,7 @@ namespace Trading
 
                 if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
                 {
-                    ExchangeObj = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                    ExchangeObj = MdiTrading.CurrentExchanges[strExchange];
 
                     if (ExchangeObj.SetGetExgType.Equals("CM") && cmbNseScripCode.SelectedItem!=null)
                     {
@@ -868,7 +868,7 @@ namespace Trading
 
             if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
             {
-                ExchangeObj = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                ExchangeObj = MdiTrading.CurrentExchanges[strExchange];
             }
             else
             {
@@ -913,7 +913,7 @@ namespace Trading
 
             if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
             {
-                ExchangeObj = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                ExchangeObj = MdiTrading.CurrentExchanges[strExchange];
             }
             else
             {
@@ -953,7 +953,7 @@ namespace Trading
 
             if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
             {
-                ExchangeObj = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                ExchangeObj = MdiTrading.CurrentExchanges[strExchange];
             }
             else
             {
@@ -1089,7 +1089,7 @@ namespace Trading
 
             if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
             {
-                ExchangeObj = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                ExchangeObj = MdiTrading.CurrentExchanges[strExchange];
             }
             else
             {

@@ -399,7 +399,7 @@ namespace Trading
                 // are ignored.
                 if (a_rec.p_Spot)
                 {
-                    switch ((int)field.p_Fid)
+                    switch (field.p_Fid)
                     {
                         case (int)Enumerators.Fields.LastTradePrice:
                             fgcMBPFAO.SetData(8, fgcMBPFAO.ColumnCollection.IndexOf("7"), strData);
@@ -410,7 +410,7 @@ namespace Trading
                     continue;
                 }
 
-                switch ((int)field.p_Fid)
+                switch (field.p_Fid)
                 {
                     // These fields are deliberately not displayed in this window.
                     case (int)Enumerators.Fields.NetChange_FID:

@@ -539,7 +539,7 @@ namespace Trading
                 // changes.
                 if (MdiTrading.CurrentExchanges.ContainsKey(strExchange))
                 {
-                    a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[strExchange];
+                    a_ExgHelper = MdiTrading.CurrentExchanges[strExchange];
                     nPrecision = a_ExgHelper.GetPrecision();
                 }
                 else

@@ -184,8 +184,8 @@ namespace Trading
             CiRecord recSs = new CiRecord();
             CiField ltpField = new CiField(10);
             CiField percentField = new CiField(12);
-            recSs.Add((int)10, ref ltpField, 1);
-            recSs.Add((int)12, ref percentField, 1);
+            recSs.Add(10, ref ltpField, 1);
+            recSs.Add(12, ref percentField, 1);
             recSs.p_strName = name;
             recSs.p_Exchange = exchange;
             recSs.p_expDate = expDate;

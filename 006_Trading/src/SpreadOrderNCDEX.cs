@@ -1062,13 +1062,13 @@ namespace Trading
 
                     if (rdbtnBuy.Checked)
                     {
-                        newOrdInfo.SetGetBuy_sell = (OMSMessagingAPI.Messages.FieldType.BuySellValues)(BuySellValues.BUY);
-                        newOrdInfo2.SetGetBuy_sell = (OMSMessagingAPI.Messages.FieldType.BuySellValues)(BuySellValues.SELL);
+                        newOrdInfo.SetGetBuy_sell = BuySellValues.BUY;
+                        newOrdInfo2.SetGetBuy_sell = BuySellValues.SELL;
                     }
                     else if(rdbtnSell.Checked)
                     {
-                        newOrdInfo.SetGetBuy_sell = (OMSMessagingAPI.Messages.FieldType.BuySellValues)(BuySellValues.SELL);
-                        newOrdInfo2.SetGetBuy_sell = (OMSMessagingAPI.Messages.FieldType.BuySellValues)(BuySellValues.BUY);
+                        newOrdInfo.SetGetBuy_sell = BuySellValues.SELL;
+                        newOrdInfo2.SetGetBuy_sell = BuySellValues.BUY;
                     }
 
                     newOrdInfo.SetGetLogin_id = MdiTrading.loginID;
@@ -1134,13 +1134,13 @@ namespace Trading
                     // and validation returns false without a message.
                     if (int.Parse(MdiTrading.UserDetails.SetGetRoleID) >= (int)UserRole.DEALER)
                     {
-                        newOrdInfo.SetGetChannel = (OMSMessagingAPI.Messages.FieldType.ChannelValue)(OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_CC);
-                        newOrdInfo2.SetGetChannel = (OMSMessagingAPI.Messages.FieldType.ChannelValue)(OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_CC);
+                        newOrdInfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_CC;
+                        newOrdInfo2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_CC;
                     }
                     else
                     {
-                        newOrdInfo.SetGetChannel = (OMSMessagingAPI.Messages.FieldType.ChannelValue)(OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_THICK_TRD);
-                        newOrdInfo2.SetGetChannel = (OMSMessagingAPI.Messages.FieldType.ChannelValue)(OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_THICK_TRD);
+                        newOrdInfo.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_THICK_TRD;
+                        newOrdInfo2.SetGetChannel = OMSMessagingAPI.Messages.FieldType.ChannelValue.FLIP_THICK_TRD;
                     }
 
                     newOrdInfo.SetGetSegment = (OMSMessagingAPI.Messages.FieldType.SegmentValue)(2);
@@ -1877,7 +1877,7 @@ namespace Trading
             {
                 // Only the last traded price is kept. A record without a LAST field throws and is
                 // logged.
-                double.TryParse(((CiRecord)a_rec).GetFieldByFid((int)EFieldIDS.LAST).p_Data.ToString(), out this.lastTradePrice);
+                double.TryParse(a_rec.GetFieldByFid((int)EFieldIDS.LAST).p_Data.ToString(), out this.lastTradePrice);
             }
             catch (Exception e)
             {

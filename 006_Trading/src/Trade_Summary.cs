@@ -3428,7 +3428,7 @@ namespace Trading
                 {
                     venue = grid.GetData(row, "exchange").ToString();
                     String bs = grid.GetData(row, "buysell").ToString();
-                    grid.set_Cell(CellPropertySettings.flexcpBackColor, row, 0, row, grid.Cols - 1, (Color)GetColor(venue, bs));
+                    grid.set_Cell(CellPropertySettings.flexcpBackColor, row, 0, row, grid.Cols - 1, GetColor(venue, bs));
                 }
             }
             catch (Exception exp)

@@ -46,7 +46,7 @@ namespace Trading
             get
             {
                 // Throws KeyNotFoundException for an unknown name.
-                return (VenueListItem)ht[name];
+                return ht[name];
             }
 
         }

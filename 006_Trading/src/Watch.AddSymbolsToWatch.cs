@@ -653,7 +653,7 @@ namespace Trading
                 //get the row key
                 string sKey = this.fgcMarketAll.get_TextMatrix(nCurrentRow, this.fgcMarketAll.ColumnCollection.IndexOf("Key"));
                 int nKey = int.Parse(sKey);
-                CiRecord a_Record = ((CiRecord)(this.m_arDispRecords[nKey]));
+                CiRecord a_Record = this.m_arDispRecords[nKey];
                 // Conditional, custom-index and portfolio workspaces may delete only blank rows.
                 if (pWrkSpc.m_bConditional || pWrkSpc.m_bCustomIndex || pWrkSpc.m_bMyPortfolioWsp || pWrkSpc.m_bActionWatch)
                 {
@@ -666,7 +666,7 @@ namespace Trading
                     // which guards against a grid and dictionary that have drifted apart.
                     if (sKey.Equals(a_Record.p_Key.ToString()))
                     {
-                        RecordUpdater rcpt = ((RecordUpdater)(this.m_arUpdate[nKey - 1]));
+                        RecordUpdater rcpt = this.m_arUpdate[nKey - 1];
                         if (!String.IsNullOrEmpty(a_Record.p_RIC))
                         {
                             // If the unsubscribe fails (returns -1), the row is kept.
@@ -697,7 +697,7 @@ namespace Trading
                         // as in AddSymbolsToWatch.
                         for (int nLoop = nKey + 1; nLoop <= m_arDispRecords.Count + 1; ++nLoop)
                         {
-                            CiRecord customRecord = (CiRecord)this.m_arDispRecords[nLoop];
+                            CiRecord customRecord = this.m_arDispRecords[nLoop];
                             int temp = customRecord.p_Key - 1;
                             this.m_arDispRecords.Remove(nLoop);
                             this.m_arDispRecords.Add(temp, customRecord);
@@ -708,7 +708,7 @@ namespace Trading
                         {
                             int nSetRow;
                             if (this.fgcMarketAll.Rows > nCurrentRow) nSetRow = nCurrentRow; else nSetRow = nCurrentRow - 1;
-                            CiRecord NewCiRec = (CiRecord)this.m_arDispRecords[nSetRow];
+                            CiRecord NewCiRec = this.m_arDispRecords[nSetRow];
                         }
                     }
                 }

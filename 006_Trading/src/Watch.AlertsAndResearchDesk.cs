@@ -48,7 +48,7 @@ namespace Trading
             {
                 string strKey = fgcMarketAll.get_TextMatrix(i, fgcMarketAll.ColumnCollection.IndexOf("Key"));
                 int recordKey = int.Parse(strKey);
-                ((CiRecord)(m_arDispRecords[recordKey])).p_RowIndex = i;
+                m_arDispRecords[recordKey].p_RowIndex = i;
             }
             fgcMarketAll.Refresh();
         }
@@ -223,7 +223,7 @@ namespace Trading
                 int rowKey = int.Parse(fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("Key")));
 
                 
-                var frmshowAlert = new AddAlert((CiRecord)m_arDispRecords[rowKey], frmMain);
+                var frmshowAlert = new AddAlert(m_arDispRecords[rowKey], frmMain);
                 if(MdiTrading.Arabic)
                 { 
                     pWrkSpc.m_frmMdi.changeFormLayout(frmshowAlert, true);
@@ -231,7 +231,7 @@ namespace Trading
 
                 frmshowAlert.ShowDialog();
 
-                if (((CiRecord)m_arDispRecords[rowKey]).p_SetAlert)
+                if (m_arDispRecords[rowKey].p_SetAlert)
                 {
                     contextmnusetAlert.Visible = true;
                 }
@@ -264,13 +264,13 @@ namespace Trading
             {
                 int recKey = int.Parse(fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("Key")));
                 Image img = Properties.Resources.afteralert;
-                if (((CiRecord)m_arDispRecords[recKey]).p_SetAlert)
+                if (m_arDispRecords[recKey].p_SetAlert)
                 {
-                    ((CiRecord)m_arDispRecords[recKey]).p_SetAlert = false;
-                    ((CiRecord)m_arDispRecords[recKey]).p_AlertValue = 0.00;
-                    ((CiRecord)m_arDispRecords[recKey]).p_Alert = "";
-                    ((CiRecord)m_arDispRecords[recKey]).p_ShowAlert = false;
-                    fgcMarketAll.SetCellImage(((CiRecord)m_arDispRecords[recKey]).p_RowIndex, fgcMarketAll.ColumnCollection.IndexOf("Alert"), null);
+                    m_arDispRecords[recKey].p_SetAlert = false;
+                    m_arDispRecords[recKey].p_AlertValue = 0.00;
+                    m_arDispRecords[recKey].p_Alert = "";
+                    m_arDispRecords[recKey].p_ShowAlert = false;
+                    fgcMarketAll.SetCellImage(m_arDispRecords[recKey].p_RowIndex, fgcMarketAll.ColumnCollection.IndexOf("Alert"), null);
                     contextmnusetAlert.Visible = true;
                 }
             }
@@ -298,7 +298,7 @@ namespace Trading
             {
                 string strKey = fgcMarketAll.get_TextMatrix(fgcMarketAll.Row, fgcMarketAll.ColumnCollection.IndexOf("Key"));
                 int recordKey = int.Parse(strKey);
-                return ((CiRecord)(m_arDispRecords[recordKey]));
+                return m_arDispRecords[recordKey];
             }
             return null;
         }
@@ -527,7 +527,7 @@ namespace Trading
                     {
                         int rowmouse = fgcMarketAll.MouseRow;
                         int recordKeyPopup = int.Parse(fgcMarketAll.GetData(rowmouse, "Key").ToString());
-                        CiRecord r1 = (CiRecord)m_arDispRecords[recordKeyPopup];
+                        CiRecord r1 = m_arDispRecords[recordKeyPopup];
                         windowpopup.SetDataToPopUP(rowmouse, fgcMarketAll, r1);
                     }
                 }

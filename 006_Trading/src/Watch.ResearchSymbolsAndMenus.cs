@@ -36,10 +36,10 @@ namespace Trading
             // nothing is added. MdiTrading.changed is set above this check, so it stays set even
             // when the method returns here.
             if (MdiTrading.CurrentExchanges.ContainsKey(a_Symbol.strExchange))
-                a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[a_Symbol.strExchange];
+                a_ExgHelper = MdiTrading.CurrentExchanges[a_Symbol.strExchange];
             else return;
             if (MdiTrading.AllExchanges.ContainsKey(a_Symbol.strExchange))
-                a_ExgHelperAll = (ExchangeHelper)MdiTrading.AllExchanges[a_Symbol.strExchange];
+                a_ExgHelperAll = MdiTrading.AllExchanges[a_Symbol.strExchange];
             else return;
             CiRecord m_arRecords;
             CiRecord m_arRecord = new CiRecord(a_Symbol.strSymbol);
@@ -495,7 +495,7 @@ namespace Trading
                 CiRecord objCiRecord = null;
                 if (m_arDispRecords.ContainsKey(intKey))
                 {
-                    objCiRecord = (CiRecord)m_arDispRecords[intKey];
+                    objCiRecord = m_arDispRecords[intKey];
                     lstCiRecord.Add(objCiRecord);
                 }
             }
@@ -562,7 +562,7 @@ namespace Trading
             {
                 strExg = m_arRecord.p_Exchange;
                 if (MdiTrading.CurrentExchanges.ContainsKey(strExg))
-                    a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[strExg];
+                    a_ExgHelper = MdiTrading.CurrentExchanges[strExg];
                 else return;
 
                 // The spread form opens only for FO exchanges; other symbols are ignored.

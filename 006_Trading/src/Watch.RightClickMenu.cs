@@ -357,7 +357,7 @@ namespace Trading
                 }
 
                 // IncludeFixedCells writes the header row to the file as well.
-                fgcGrid.SaveExcel(strOutputFileToSave, (string)"Watch", FileFlags.IncludeFixedCells);
+                fgcGrid.SaveExcel(strOutputFileToSave, "Watch", FileFlags.IncludeFixedCells);
                 System.Environment.CurrentDirectory = MdiTrading.AppPath;
             }
             catch

@@ -174,7 +174,7 @@ namespace Trading
                 // below.
                 foreach (string colName in colDetails.Keys)
                 {
-                    bool isVisible = (bool)colDetails[colName];
+                    bool isVisible = colDetails[colName];
                     int indx = fgcCancelGTCGTDOrder.get_ColIndex(colName);
                     fgcCancelGTCGTDOrder.set_ColHidden(indx, !isVisible);
                     if (isVisible)

@@ -890,7 +890,7 @@ namespace Trading
 				{
 					// This also sets a_ExgHelper and nPrecision for the caller as a side effect.
 					// It returns null for row 0 or an unknown venue.
-					a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[lExg];
+					a_ExgHelper = MdiTrading.CurrentExchanges[lExg];
 					nPrecision = a_ExgHelper.GetPrecision();
 				}
 
@@ -990,7 +990,7 @@ namespace Trading
 
 				if (MdiTrading.CurrentExchanges.ContainsKey(lExg))
 				{
-					a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[lExg];
+					a_ExgHelper = MdiTrading.CurrentExchanges[lExg];
 					nPrecision = a_ExgHelper.GetPrecision();
 				}
 
@@ -1225,7 +1225,7 @@ namespace Trading
 
 				if (MdiTrading.CurrentExchanges.ContainsKey(venuecode))
 				{
-					a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[venuecode];
+					a_ExgHelper = MdiTrading.CurrentExchanges[venuecode];
 					nPrecision = a_ExgHelper.GetPrecision();
 				}
 
@@ -1595,7 +1595,7 @@ namespace Trading
 						// order for the same row. It runs on the UI thread, so the window does not
 						// respond and queued timer refreshes wait. Ten selected rows mean ten
 						// seconds.
-						System.Threading.Thread.Sleep((int)1000);
+						System.Threading.Thread.Sleep(1000);
 						if (cancelStatus == 0)
 						{
 							SendSquareOffOrders(row);

@@ -51,7 +51,7 @@ namespace Trading
         {
             try
             {
-                OMSMessagingAPI.Messages.Report.Request.OMSGeneralReportRequestDTO genReportReqDTO = (OMSMessagingAPI.Messages.Report.Request.OMSGeneralReportRequestDTO)OMSMessagingAPI.Messages.OMSDTOFactory.getInstance().oMSGeneralReportRequestDTO();
+                OMSMessagingAPI.Messages.Report.Request.OMSGeneralReportRequestDTO genReportReqDTO = OMSMessagingAPI.Messages.OMSDTOFactory.getInstance().oMSGeneralReportRequestDTO();
                 genReportReqDTO.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
                 genReportReqDTO.setMethodName(53);
                 genReportReqDTO.getDTOHeader().setMessageType(0x53);

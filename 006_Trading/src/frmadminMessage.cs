@@ -330,7 +330,7 @@ namespace Trading
 
                 if (MdiTrading.CurrentExchanges.ContainsKey(strVenueCode))
                 {
-                    a_ExgHelper = (ExchangeHelper) MdiTrading.CurrentExchanges[strVenueCode];
+                    a_ExgHelper = MdiTrading.CurrentExchanges[strVenueCode];
                 }
                 else
                 {
@@ -686,7 +686,7 @@ namespace Trading
 
                     if (MdiTrading.CurrentExchanges.ContainsKey(strSelVenue))
                     {
-                        a_helper = (ExchangeHelper)MdiTrading.CurrentExchanges[strSelVenue];
+                        a_helper = MdiTrading.CurrentExchanges[strSelVenue];
                     }
                     else
                     {
@@ -756,7 +756,7 @@ namespace Trading
                 a_strExg = cmbVenue.SelectedItem.ToString();
                 if (MdiTrading.CurrentExchanges.ContainsKey(a_strExg))
                 {
-                    a_Exg = (ExchangeHelper) MdiTrading.CurrentExchanges[a_strExg];
+                    a_Exg = MdiTrading.CurrentExchanges[a_strExg];
                 }
 
                 cmbInstType.Items.Clear();
@@ -784,7 +784,7 @@ namespace Trading
 
                 if (MdiTrading.CurrentExchanges.ContainsKey(strVenue))
                 {
-                    a_helper = (ExchangeHelper)MdiTrading.CurrentExchanges[strVenue];
+                    a_helper = MdiTrading.CurrentExchanges[strVenue];
                 }
                 else
                 {
@@ -815,7 +815,7 @@ namespace Trading
 
                 if (MdiTrading.CurrentExchanges.ContainsKey(strVenue))
                 {
-                    a_helper = (ExchangeHelper)MdiTrading.CurrentExchanges[strVenue];
+                    a_helper = MdiTrading.CurrentExchanges[strVenue];
                 }
                 else
                 {
@@ -846,7 +846,7 @@ namespace Trading
             ExchangeHelper a_helper = null;
             if (MdiTrading.CurrentExchanges.ContainsKey(strVenue))
             {
-                a_helper = (ExchangeHelper)MdiTrading.CurrentExchanges[strVenue];
+                a_helper = MdiTrading.CurrentExchanges[strVenue];
             }
             if (cmbInstType.SelectedItem != null && cmbSymbol.SelectedItem != null)
             {
@@ -871,7 +871,7 @@ namespace Trading
             ExchangeHelper a_helper = null;
             if (MdiTrading.CurrentExchanges.ContainsKey(strVenue))
             {
-                a_helper = (ExchangeHelper)MdiTrading.CurrentExchanges[strVenue];
+                a_helper = MdiTrading.CurrentExchanges[strVenue];
             }
 
             List<double> a_Values = new List<double>();
@@ -968,7 +968,7 @@ namespace Trading
                 string strSelVenue = cmbVenue.SelectedItem.ToString();
                 if (MdiTrading.CurrentExchanges.ContainsKey(strSelVenue))
                 {
-                    a_helper = (ExchangeHelper)MdiTrading.CurrentExchanges[strSelVenue];
+                    a_helper = MdiTrading.CurrentExchanges[strSelVenue];
                 }
                 else
                 {
@@ -1030,7 +1030,7 @@ namespace Trading
                 strVenue = cmbVenue.SelectedItem.ToString();
                 if (MdiTrading.CurrentExchanges.ContainsKey(strVenue))
                 {
-                    a_helper = (ExchangeHelper)MdiTrading.CurrentExchanges[strVenue];
+                    a_helper = MdiTrading.CurrentExchanges[strVenue];
                 }
                 else
                 {
@@ -1083,7 +1083,7 @@ namespace Trading
             string strVenue = cmbVenue.SelectedItem.ToString();
             if (MdiTrading.CurrentExchanges.ContainsKey(strVenue))
             {
-                a_helper = (ExchangeHelper)MdiTrading.CurrentExchanges[strVenue];
+                a_helper = MdiTrading.CurrentExchanges[strVenue];
             }
             else
             {

@@ -417,14 +417,14 @@ namespace Trading.Plugin
                         }
                         ordinfo = OrderInfoqueue.Dequeue();
                         Monitor.Exit(OrderInfoqueue);
-                        MdiTrading.m_FlipBooster.InsertNetPosition((Trading.OrderInfo)ordinfo);
-                        MdiTrading.m_FlipBooster.messages.InsertMessagelog((Trading.OrderInfo)ordinfo);
+                        MdiTrading.m_FlipBooster.InsertNetPosition(ordinfo);
+                        MdiTrading.m_FlipBooster.messages.InsertMessagelog(ordinfo);
                         // User details are refreshed from the log only for live order-request
                         // items: Misc3 "1" with SetGetUpdateUserdetails set. Rows rebuilt from the
                         // server log in CreateMessage(DataTable) clear that flag.
                         if ((ordinfo.SetGetUpdateUserdetails) && ordinfo.SetGetMisc3 == "1")
                         {
-                            MdiTrading.m_FlipBooster.UpdateUserDetailsFromMsgLog((Trading.OrderInfo)ordinfo);
+                            MdiTrading.m_FlipBooster.UpdateUserDetailsFromMsgLog(ordinfo);
                         }
                         try
                         {
@@ -451,7 +451,7 @@ namespace Trading.Plugin
                             Monitor.Enter(QueueBankDeposit);
                             ordinfo = QueueBankDeposit.Dequeue();
                             Monitor.Exit(QueueBankDeposit);
-                            Trading.MdiTrading.m_FlipBooster.UpdateBankTranseferDetailsFromMsgLog((Trading.OrderInfo)ordinfo);
+                            Trading.MdiTrading.m_FlipBooster.UpdateBankTranseferDetailsFromMsgLog(ordinfo);
                         }
                     }
                     else
