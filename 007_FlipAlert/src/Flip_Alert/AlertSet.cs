@@ -280,7 +280,7 @@ namespace Flip_Alert
                 string exchange = CiRec.p_Exchange;
 
                 if (MdiTrading.CurrentExchanges.ContainsKey(exchange))
-                    a_ExgHelper = (ExchangeHelper)MdiTrading.CurrentExchanges[exchange];
+                    a_ExgHelper = MdiTrading.CurrentExchanges[exchange];
                 else
                     return;
 

@@ -103,7 +103,7 @@ namespace Flip_Alert
                     // at the first one.
                     foreach (int AlertNo in MdiTrading.DicAlert[Cirec.p_strScripcode].DicCreateAlert.Keys)
                     {
-                        i = (int)AlertNo;
+                        i = AlertNo;
                         if (MdiTrading.DicAlert[Cirec.p_strScripcode].DicCreateAlert[i].SetGetAlert)
                         {
                             SetGetAlert = true;
@@ -129,7 +129,7 @@ namespace Flip_Alert
                 // any cell.
                 foreach (int AlertNo in MdiTrading.DicAlert[Cirec.p_RIC].DicCreateAlert.Keys)
                 {
-                    i = (int)AlertNo;
+                    i = AlertNo;
                     if (MdiTrading.DicAlert[Cirec.p_RIC].DicCreateAlert[i].SetGetAlert)
                     {
                         SetGetAlert = true;
