@@ -578,7 +578,7 @@ namespace flipBoost.Cache
                     // any other column type throws, and the method returns false.
                     iStatus = (int)oTable.Rows[0]["STATUS"];
                     decExecqty = (decimal)oTable.Rows[0]["EXECQTY"];
-                    iMsgStatus = (int)OrderStatus.getOrderStatus();
+                    iMsgStatus = OrderStatus.getOrderStatus();
                     decMsgExecQty = (decimal)OrderStatus.getExecQty();
 
                     // These skip rules match updateToLocalDatabase. When a message is skipped
@@ -592,7 +592,7 @@ namespace flipBoost.Cache
                     }
                     else if (iStatus == (int)OrdStatus.OPEN && iMsgStatus == (int)OrdStatus.OPEN && decExecqty > decMsgExecQty)
                         blnSkipUpdate = true;         // Since the exec qty has to be strictly increment, reject the message
-                    else if (iStatus > (int)iMsgStatus && iMsgStatus != (int)OrdStatus.PENDING && iMsgStatus != (int)OrdStatus.OPEN
+                    else if (iStatus > iMsgStatus && iMsgStatus != (int)OrdStatus.PENDING && iMsgStatus != (int)OrdStatus.OPEN
                         && iMsgStatus != (int)OrdStatus.REJECTED && iStatus != (int)OrdStatus.MODIFIEDMSGSENDINGTOEXCHANGE)
                         blnSkipUpdate = true;        // Reject these cases as well they are FLIP * VENUE  &  FLIP*USER| FLIP #VENUE  & FLIP * USER| VENUE * VENUE etc
 
@@ -847,7 +847,7 @@ namespace flipBoost.Cache
                     {
                         iStatus = (int)oTable.Rows[0]["STATUS"];
                         decExecqty = (decimal)oTable.Rows[0]["EXECQTY"];
-                        iMsgStatus = (int)OrderStatus.getOrderStatus();
+                        iMsgStatus = OrderStatus.getOrderStatus();
                         decMsgExecQty = (decimal)OrderStatus.getExecQty();
 
                         // A row already REJECTED is overwritten only when the message quantity
@@ -861,7 +861,7 @@ namespace flipBoost.Cache
                         }
                         else if (iStatus == (int) OrdStatus.OPEN && iMsgStatus == (int) OrdStatus.OPEN && decExecqty > decMsgExecQty)
                             blnSkipOrderUpdate = true; // Since the exec qty has to be strictly increment, reject the message
-                        else if (iStatus > (int) iMsgStatus && iMsgStatus != (int) OrdStatus.PENDING && iMsgStatus != (int) OrdStatus.OPEN
+                        else if (iStatus > iMsgStatus && iMsgStatus != (int) OrdStatus.PENDING && iMsgStatus != (int) OrdStatus.OPEN
                             && iMsgStatus != (int) OrdStatus.REJECTED && iStatus != (int) OrdStatus.MODIFIEDMSGSENDINGTOEXCHANGE)
                             blnSkipOrderUpdate = true; // Reject these cases as well they are FLIP * VENUE  &  FLIP*USER| FLIP #VENUE  & FLIP * USER| VENUE * VENUE etc
 
