@@ -362,7 +362,7 @@ namespace OMSMessagingAPI.Messages.Order.Request
 		/// </summary>
 		public RepeatingType getOrderLeg(int index)
 		{
-			return (RepeatingType)orderLegs[index];
+			return orderLegs[index];
 		}
 		
 		/// <summary>

@@ -1686,7 +1686,7 @@ namespace OMSMessagingAPI.Messages.Order.Response
 
         public RepeatingType getOrderLeg(int index)
         {
-            return (RepeatingType)orderLegs[index];
+            return orderLegs[index];
         }
 
         public void setOrderLeg(RepeatingType orderLeg)
