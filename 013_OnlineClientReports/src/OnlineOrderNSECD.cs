@@ -1276,7 +1276,7 @@ namespace OnlineClientReports
 				newOrdInfo.SetGetbIOC = chkIOC.Checked.ToString();
 				newOrdInfo.SetGetClient_type = cmbClientType.SelectedItem.ToString();
 				newOrdInfo.SetGetParticipant_id = txtPartiID.Text;
-				newOrdInfo.SetGetTime_cond = ((string)cmbTimeCond.SelectedItem.ToString().ToUpper().Trim());
+				newOrdInfo.SetGetTime_cond = cmbTimeCond.SelectedItem.ToString().ToUpper().Trim();
 
 
 				newOrdInfo.SetGetRemarks = txtRemarks.Text;

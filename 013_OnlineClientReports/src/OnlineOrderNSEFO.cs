@@ -942,13 +942,13 @@ namespace OnlineClientReports
             // Only digits, control keys and '.' reach the box.
             if ((char.IsDigit(e.KeyChar) == false) && (char.IsControl(e.KeyChar) == false))
             {
-                if ((char)e.KeyChar != '.')
+                if (e.KeyChar != '.')
                     e.Handled = true;
             }
             // Allows a single decimal point.
             if (txtBox.Text.Contains(".") && !char.IsControl(e.KeyChar))
             {
-                if((char)e.KeyChar == '.')
+                if(e.KeyChar == '.')
                     e.Handled = true;
             }
             else if (txtBox.Text.Length > 6 && !char.IsControl(e.KeyChar))
