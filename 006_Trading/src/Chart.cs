@@ -311,8 +311,7 @@ namespace Trading
 
         public FlipChartSymbol AddSelectedSymbols(SelectedSymbol rec, bool issaved)
         {
-            FlipChartSymbol sym =  this.getSelectedSymbol(rec);
-            return sym;
+            return this.getSelectedSymbol(rec);
         }
 
         private FlipChartSymbol getSelectedSymbol(SelectedSymbol rec)

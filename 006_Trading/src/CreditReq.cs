@@ -107,8 +107,7 @@ namespace Trading
             // The role ID goes in its own field here, while the credit request folds it into the
             // region string.
             lobjCRStatusRequest.setRoleID(MdiTrading.UserDetails.GetRoleID().ToString());
-            OMSMessagingAPI.Messages.Report.Response.ReportResponse lobjOMSCreditStatusResponseDTO = (OMSMessagingAPI.Messages.Report.Response.ReportResponse)MdiTrading.ltOMSService.CreditStatusRequest(lobjCRStatusRequest);
-            return lobjOMSCreditStatusResponseDTO;
+            return (OMSMessagingAPI.Messages.Report.Response.ReportResponse)MdiTrading.ltOMSService.CreditStatusRequest(lobjCRStatusRequest);
 
         }
 
@@ -177,8 +176,7 @@ namespace Trading
             lobjCRStatusRequest.setInitRequest(true);
             lobjCRStatusRequest.setDirection(0);
             
-            OMSMessagingAPI.Messages.Report.Response.ReportResponse lobjCLTypeStatusResponseDTO = (OMSMessagingAPI.Messages.Report.Response.ReportResponse)MdiTrading.ltOMSService.ClientTypeStatusRequest(lobjCRStatusRequest);
-            return lobjCLTypeStatusResponseDTO;
+            return (OMSMessagingAPI.Messages.Report.Response.ReportResponse)MdiTrading.ltOMSService.ClientTypeStatusRequest(lobjCRStatusRequest);
         }
 
 

@@ -1578,8 +1578,7 @@ namespace Trading
         {
             // Example: isSpread true gives "AND Remarks  LIKE 'Y%'". False gives "AND Remarks NOT
             // LIKE 'Y%'". The caller must supply the part of the filter that comes before it.
-            string ret="AND Remarks "+ (isSpread?"":"NOT")+" LIKE 'Y%'";
-            return ret;
+            return "AND Remarks "+ (isSpread?"":"NOT")+" LIKE 'Y%'";
         }
         public void SetScripCodeCombo(ref ComboBox cmbScripCode, bool isSpread)
         {
@@ -1844,8 +1843,7 @@ namespace Trading
         /// <returns></returns>
         public Symbol GetSymbolByScripCodeVenuecode(string m_ScripCode, string Exchange)
         {
-            Symbol m_Symbol = SetAllValuesToSymbol("VenueScripCode = '" + m_ScripCode + "' AND VENUECODE='" + Exchange + "'");
-            return m_Symbol;
+            return SetAllValuesToSymbol("VenueScripCode = '" + m_ScripCode + "' AND VENUECODE='" + Exchange + "'");
         } // end
         #endregion
 
@@ -2203,8 +2201,7 @@ namespace Trading
         /// <returns></returns>
         public Symbol GetSymbolByScripCode(string m_ScripCode)
         {
-            Symbol m_Symbol = SetAllValuesToSymbol("VenueScripCode = '" + m_ScripCode + "'");
-            return m_Symbol;
+            return SetAllValuesToSymbol("VenueScripCode = '" + m_ScripCode + "'");
         } // end
         #endregion // end of GetASymbolByScripcode  
 
@@ -2490,8 +2487,7 @@ namespace Trading
 
         public Symbol GetSymbol(string m_Symbol)
         {
-            Symbol m_objSymbol = SetAllValuesToSymbol("SecurityCode = '" + m_Symbol + "'");
-            return m_objSymbol;
+            return SetAllValuesToSymbol("SecurityCode = '" + m_Symbol + "'");
         }
 
         /// <summary>
@@ -3820,8 +3816,7 @@ namespace Trading
                     string[] arrIoc = strIoc.Split('|');
                     // A scrip counts as a spread only when the first '|' field of Remarks is
                     // exactly "Y".
-                    bool s_strData = (arrIoc != null) && (arrIoc.Length > 0) ? arrIoc[0] == "Y" : false;
-                    return s_strData;
+                    return (arrIoc != null) && (arrIoc.Length > 0) ? arrIoc[0] == "Y" : false;
                 }
                 return false;
             }

@@ -20,8 +20,7 @@ namespace Trading
         {
             decimal qty=new decimal(0);
             decimal.TryParse(fgcIntradayPosition.GetData(fgcIntradayPosition.RowSel, "NetPos").ToString(), out qty);
-            int nqty = (int)qty;
-            return nqty;
+            return (int)qty;
         }
 
         public string GetUsercodeFromActiveRow()

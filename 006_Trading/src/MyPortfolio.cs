@@ -61,8 +61,7 @@ namespace Trading
                 // than an empty list, so callers must handle both null and empty.
                 if (userPosResponse.getDTOHeader().getErrorCode() == 0 && userPosResponse.getDataset().Tables.Contains("InHand"))
                 {
-                    List<SelectedSymbol> retSymbols = SetStockInHandData(userPosResponse.getDataset().Tables["InHand"]);
-                    return retSymbols;
+                    return SetStockInHandData(userPosResponse.getDataset().Tables["InHand"]);
                 }
                 else
                     return null;

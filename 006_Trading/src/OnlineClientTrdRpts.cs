@@ -20,8 +20,7 @@ namespace Trading
             try {
                 // The service comes from the static MdiTrading.ltOMSService, not from the form
                 // passed to the constructor, so every instance shares the same connection.
-                ReportResponse obOrderBookResponse = (ReportResponse)MdiTrading.ltOMSService.getOrderBook(orderBookRequest, true);
-                return obOrderBookResponse;
+                return (ReportResponse)MdiTrading.ltOMSService.getOrderBook(orderBookRequest, true);
             } catch (Exception excp) {
                 // Only the stack trace is logged, not the exception message, so the log shows
                 // where the call failed but not why.
@@ -31,8 +30,7 @@ namespace Trading
         }
         public override ReportResponse getOnlineClientTrdSummary(TradeSummaryRequest TrdSummaryRequest) {
             try {
-                ReportResponse obTradeSummaryResponse = (ReportResponse)MdiTrading.ltOMSService.getTradeSummary(TrdSummaryRequest, true);
-                return obTradeSummaryResponse;
+                return (ReportResponse)MdiTrading.ltOMSService.getTradeSummary(TrdSummaryRequest, true);
             } catch (Exception excp) {
                 MdiTrading.pLogger.WriteLine(LogType.Error, "Error in Onlient Trade Summary " + excp.StackTrace);
                 return null;
@@ -40,8 +38,7 @@ namespace Trading
         }
         public override ReportResponse getOnlineClientOrdDetails(OrderDetailsRequest orderDtlRequest) {
             try {
-                ReportResponse obOrderDetailsResponse = (ReportResponse)MdiTrading.ltOMSService.getOrderDetails(orderDtlRequest,true);
-                return obOrderDetailsResponse;
+                return (ReportResponse)MdiTrading.ltOMSService.getOrderDetails(orderDtlRequest,true);
             } catch (Exception excp) {
                 MdiTrading.pLogger.WriteLine(LogType.Error, "Error in Onlient Order Log " + excp.StackTrace);
                 return null;
@@ -50,8 +47,7 @@ namespace Trading
         public override ReportResponse getUserPosition(UserPositionRequest posRequest) {
             try {
                 // The same null-on-failure rule as the other report calls applies to positions.
-                ReportResponse obUserPositionResponse = (ReportResponse)MdiTrading.ltOMSService.getUserPosition(posRequest, true);
-                return obUserPositionResponse;
+                return (ReportResponse)MdiTrading.ltOMSService.getUserPosition(posRequest, true);
             } catch (Exception excp) {
                 MdiTrading.pLogger.WriteLine(LogType.Error, "Error in Onlient Order Log " + excp.StackTrace);
                 return null;

@@ -1365,8 +1365,7 @@ namespace Trading
 			XmlNode pNode1 = m_xmlDoc.SelectSingleNode("/WorkspaceInformation/ActiveWorkspace");
 			if (pNode1 != null)
 			{
-				string strName = pNode1.Attributes.GetNamedItem("Name").Value;
-				return strName;
+				return pNode1.Attributes.GetNamedItem("Name").Value;
 			}
 			else
 				return "Classic";

@@ -830,8 +830,7 @@ namespace Trading
                 XmlNode xnode = m_xmlConfigDoc.SelectSingleNode("/Configuration/ConnectionType");
                 if (xnode != null)
                 {
-                    string connType = xnode.Attributes.GetNamedItem("Type").Value;
-                    return connType;
+                    return xnode.Attributes.GetNamedItem("Type").Value;
                 }
                 else
                 {
@@ -852,8 +851,7 @@ namespace Trading
                 XmlNode xnode = m_xmlDoc.SelectSingleNode("/Settings/ConnectionType");
                 if (xnode != null)
                 {
-                    string connType = xnode.Attributes.GetNamedItem("Type").Value;
-                    return connType;
+                    return xnode.Attributes.GetNamedItem("Type").Value;
                 }
                 else
                 {

@@ -902,8 +902,7 @@ namespace Trading
 
 				SelectedSymbol dctDetAccToName = a_ExgHelper.GetSymbolDetails(lVenueScripCode);
 
-				CiRecord lRecord = null;
-				return lRecord;
+				return null;
 			}
 			return null;
 		}

@@ -58,8 +58,7 @@ namespace Logging
                     MessageBox.Show("Failed to create 'log' folder in " + logdir);
                     }
                 }
-            String logfilename = logdir + DateTime.Now.ToString("dd-MM-yyyy") + ".log";
-            return logfilename;
+            return logdir + DateTime.Now.ToString("dd-MM-yyyy") + ".log";
             }
 
         ///<summary> To set the time for FliPartner as it can replay oder at different times </summary>

@@ -1055,8 +1055,7 @@ namespace Trading.Plugin
         }
         public static OrderInfo BPUpdation(Apache.NMS.IMessage message)
         {
-            OrderInfo info = null;
-            return info;
+            return null;
 
         }
         /// <summary>
