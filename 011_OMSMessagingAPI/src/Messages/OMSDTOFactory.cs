@@ -51,8 +51,7 @@ namespace OMSMessagingAPI.Messages
         {
             // Each call builds a fresh object, so callers never share header or field state. The
             // same holds for every getter below.
-            NewOrderDTO newOrderDTO = new NewOrderDTO();
-            return newOrderDTO;
+            return new NewOrderDTO();
         }
 
         /**
@@ -63,8 +62,7 @@ namespace OMSMessagingAPI.Messages
         public ModifyOrderDTO getModifyOrderDTO()
         {
             // A new object per call; setting fields on one modify request never affects another.
-            ModifyOrderDTO modifyOrderDTO = new ModifyOrderDTO();
-            return modifyOrderDTO;
+            return new ModifyOrderDTO();
         }
 
         /**
@@ -75,8 +73,7 @@ namespace OMSMessagingAPI.Messages
         public CancelOrderDTO getCancelOrderDTO()
         {
             // A new object per call, so two cancel requests built in sequence stay independent.
-            CancelOrderDTO cancelOrderDTO = new CancelOrderDTO();
-            return cancelOrderDTO;
+            return new CancelOrderDTO();
         }
 
         /// <summary>
@@ -84,8 +81,7 @@ namespace OMSMessagingAPI.Messages
         /// </summary>
         public OneTouchRequestDTO getOneTouchRequestDTO()
         {
-            OneTouchRequestDTO oneTouchRequestDTO = new OneTouchRequestDTO();
-            return oneTouchRequestDTO;
+            return new OneTouchRequestDTO();
         }
 
         /**
@@ -95,8 +91,7 @@ namespace OMSMessagingAPI.Messages
         public NewOrderResponseDTO getNewOrderResponseDTO()
         {
             // Response objects are also new per call, ready to be filled from an incoming message.
-            NewOrderResponseDTO newOrderResponseDTO = new NewOrderResponseDTO();
-            return newOrderResponseDTO;
+            return new NewOrderResponseDTO();
         }
 
         /**
@@ -105,8 +100,7 @@ namespace OMSMessagingAPI.Messages
          */
         public ModifyOrderResponseDTO getModifyOrderResponseDTO()
         {
-            ModifyOrderResponseDTO modifyOrderResponseDTO = new ModifyOrderResponseDTO();
-            return modifyOrderResponseDTO;
+            return new ModifyOrderResponseDTO();
         }
 
         /**
@@ -117,8 +111,7 @@ namespace OMSMessagingAPI.Messages
         {
             // Any defaults, such as the header, come from this type's own constructor and not from
             // the factory.
-            CancelOrderResponseDTO cancelOrderResponseDTO = new CancelOrderResponseDTO();
-            return cancelOrderResponseDTO;
+            return new CancelOrderResponseDTO();
         }
 
         /**
@@ -130,8 +123,7 @@ namespace OMSMessagingAPI.Messages
         {
             // Sign-in requests are never cached, so credentials set on one object do not carry
             // into the next.
-            AuthenticationRequestDTO authenticationRequestDTO = new AuthenticationRequestDTO();
-            return authenticationRequestDTO;
+            return new AuthenticationRequestDTO();
         }
 
         /**
@@ -140,8 +132,7 @@ namespace OMSMessagingAPI.Messages
          */
         public AuthenticationResponseDTO getAuthenticationResponseDTO()
         {
-            AuthenticationResponseDTO authenticationResponseDTO = new AuthenticationResponseDTO();
-            return authenticationResponseDTO;
+            return new AuthenticationResponseDTO();
         }
 
         /**
@@ -152,8 +143,7 @@ namespace OMSMessagingAPI.Messages
         {
             // The factory passes no arguments, so the result depends only on the type's
             // parameterless constructor.
-            OMSGeneralMessageDTO omsGeneralMessageDTO = new OMSGeneralMessageDTO();
-            return omsGeneralMessageDTO;
+            return new OMSGeneralMessageDTO();
         }
 
         /**
@@ -165,8 +155,7 @@ namespace OMSMessagingAPI.Messages
         {
             // Report requests get their bean name, method number and response type in their own
             // constructors; the factory only instantiates them.
-            OrderBookRequest obRequest = new OrderBookRequest();
-            return obRequest;
+            return new OrderBookRequest();
         }
 
         /**
@@ -175,8 +164,7 @@ namespace OMSMessagingAPI.Messages
         */
         public ReportResponse getReportResponse()
         {
-            ReportResponse rptResponse = new ReportResponse();
-            return rptResponse;
+            return new ReportResponse();
         }
 
         /**
@@ -187,8 +175,7 @@ namespace OMSMessagingAPI.Messages
         public OrderDetailsRequest getOrderDetailsRequest()
         {
             // A plain instantiation; any report routing is set inside the constructor.
-            OrderDetailsRequest odRequest = new OrderDetailsRequest();
-            return odRequest;
+            return new OrderDetailsRequest();
         }
 
         /**
@@ -198,8 +185,7 @@ namespace OMSMessagingAPI.Messages
 
         public UserProfileRequest getUserProfileRequest()
         {
-            UserProfileRequest upRequest = new UserProfileRequest();
-            return upRequest;
+            return new UserProfileRequest();
         }
 
         /**
@@ -209,8 +195,7 @@ namespace OMSMessagingAPI.Messages
 
         public TradeSummaryRequest getTradeSummaryRequest()
         {
-            TradeSummaryRequest tsRequest = new TradeSummaryRequest();
-            return tsRequest;
+            return new TradeSummaryRequest();
         }
 
         /**
@@ -221,8 +206,7 @@ namespace OMSMessagingAPI.Messages
         public UserPositionRequest getUserPositionRequest()
         {
             // The parameterless overload leaves the choice between constructors to the caller.
-            UserPositionRequest upRequest = new UserPositionRequest();
-            return upRequest;
+            return new UserPositionRequest();
         }
 
         /**
@@ -234,8 +218,7 @@ namespace OMSMessagingAPI.Messages
         {
             // The flag goes straight to the constructor, so its effect is decided entirely by
             // UserPositionRequest.
-            UserPositionRequest upRequest = new UserPositionRequest(Online_portfolio);
-            return upRequest;
+            return new UserPositionRequest(Online_portfolio);
         }
 
         /**
@@ -247,8 +230,7 @@ namespace OMSMessagingAPI.Messages
         {
             // Like the other report requests, the result is new and already carries its
             // constructor defaults.
-            DealerClientsRequest dcRequest = new DealerClientsRequest();
-            return dcRequest;
+            return new DealerClientsRequest();
         }
 
         /**
@@ -260,8 +242,7 @@ namespace OMSMessagingAPI.Messages
         {
             // DealerVolumeRequest comes back without a user code; call its validate() only after
             // setting one, or it throws.
-            DealerVolumeRequest dvRequest = new DealerVolumeRequest();
-            return dvRequest;
+            return new DealerVolumeRequest();
         }
 
         /**
@@ -272,8 +253,7 @@ namespace OMSMessagingAPI.Messages
         public OmsMessagesReguest getOmsMessagesReguest()
         {
             // The type name is used exactly as declared, so callers must match its spelling.
-            OmsMessagesReguest oRequest = new OmsMessagesReguest();
-            return oRequest;
+            return new OmsMessagesReguest();
         }
 
         /**
@@ -283,8 +263,7 @@ namespace OMSMessagingAPI.Messages
 
         public SecurityInfoRequest getSecurityInfoRequest()
         {
-            SecurityInfoRequest secInfoRequest = new SecurityInfoRequest();
-            return secInfoRequest;
+            return new SecurityInfoRequest();
         }
 
         /**
@@ -294,8 +273,7 @@ namespace OMSMessagingAPI.Messages
         public FindUserRequest getFindUserRequest()
         {
             // FindUserRequest comes back with all search fields null until the caller sets them.
-            FindUserRequest fuRequest = new FindUserRequest();
-            return fuRequest;
+            return new FindUserRequest();
         }
 
         /// <summary>
@@ -303,8 +281,7 @@ namespace OMSMessagingAPI.Messages
         /// </summary>
         public CorpTerminalOrderRequest getCorpTerminalOrderRequest()
         {
-            CorpTerminalOrderRequest cTorRequest = new CorpTerminalOrderRequest();
-            return cTorRequest;
+            return new CorpTerminalOrderRequest();
         }
 
         /**
@@ -313,14 +290,12 @@ namespace OMSMessagingAPI.Messages
         */
         public CRStatusRequest getCRStatusRequest()
         {
-            CRStatusRequest crsRequest = new CRStatusRequest();
-            return crsRequest;
+            return new CRStatusRequest();
         }
 
         public CLTypeStatusRequest getCLTypeStatusRequest()
         {
-            CLTypeStatusRequest cltsRequest = new CLTypeStatusRequest();
-            return cltsRequest;
+            return new CLTypeStatusRequest();
         }
 
         /**
@@ -331,8 +306,7 @@ namespace OMSMessagingAPI.Messages
         {
             // Logout objects are built like the others: new per call, with defaults from their
             // constructors.
-            LogoutRequestDTO logoutRequestDTO = new LogoutRequestDTO();
-            return logoutRequestDTO;
+            return new LogoutRequestDTO();
         }
 
         /**
@@ -341,8 +315,7 @@ namespace OMSMessagingAPI.Messages
          */
         public LogoutResponseDTO getLogoutResponseDTO()
         {
-            LogoutResponseDTO logoutResponseDTO = new LogoutResponseDTO();
-            return logoutResponseDTO;
+            return new LogoutResponseDTO();
         }
 
         /**
@@ -351,8 +324,7 @@ namespace OMSMessagingAPI.Messages
         */
         public OrderStatusDTO getOrderStatusDTO()
         {
-            OrderStatusDTO statusDTO = new OrderStatusDTO();
-            return statusDTO;
+            return new OrderStatusDTO();
         }
 
         /**
@@ -363,8 +335,7 @@ namespace OMSMessagingAPI.Messages
         {
             // Password change requests are new per call, so a password set on one object never
             // leaks into the next.
-            ChangePasswordRequestDTO changePasswordRequestDTO = new ChangePasswordRequestDTO();
-            return changePasswordRequestDTO;
+            return new ChangePasswordRequestDTO();
         }
 
         /**
@@ -373,8 +344,7 @@ namespace OMSMessagingAPI.Messages
          */
         public ChangePasswordResponseDTO getChangePasswordResponseDTO()
         {
-            ChangePasswordResponseDTO changePasswordResponseDTO = new ChangePasswordResponseDTO();
-            return changePasswordResponseDTO;
+            return new ChangePasswordResponseDTO();
         }
 
 
@@ -386,8 +356,7 @@ namespace OMSMessagingAPI.Messages
         {
             // The method name spells "Passwd" while the type spells "Password"; callers must use
             // the method name as written.
-            ResetPasswordRequestDTO resetPasswordRequestDTO = new ResetPasswordRequestDTO();
-            return resetPasswordRequestDTO;
+            return new ResetPasswordRequestDTO();
         }
 
 
@@ -397,8 +366,7 @@ namespace OMSMessagingAPI.Messages
          */
         public ResetPasswordResponseDTO getResetPasswordResponseDTO()
         {
-            ResetPasswordResponseDTO resetPasswordResponseDTO = new ResetPasswordResponseDTO();
-            return resetPasswordResponseDTO;
+            return new ResetPasswordResponseDTO();
         }
 
         /**
@@ -408,8 +376,7 @@ namespace OMSMessagingAPI.Messages
         public CRRequestDTO getCRRequstDTO()
         {
             // The method name spells "Requst" as declared; keep that spelling when calling it.
-            CRRequestDTO crRequestDTO = new CRRequestDTO();
-            return crRequestDTO;
+            return new CRRequestDTO();
         }
 
         /**
@@ -418,8 +385,7 @@ namespace OMSMessagingAPI.Messages
          */
         public CRResponseDTO getCRResponseDTO()
         {
-            CRResponseDTO crResponseDTO = new CRResponseDTO();
-            return crResponseDTO;
+            return new CRResponseDTO();
         }
 
         /**
@@ -429,8 +395,7 @@ namespace OMSMessagingAPI.Messages
         public CLTypeChangeRequestDTO getCLTypChangeRequstDTO()
         {
             // The method name reads "CLTyp"; keep that spelling when calling it.
-            CLTypeChangeRequestDTO clTypeChangeRequestDTO = new CLTypeChangeRequestDTO();
-            return clTypeChangeRequestDTO;
+            return new CLTypeChangeRequestDTO();
         }
 
         /**
@@ -439,8 +404,7 @@ namespace OMSMessagingAPI.Messages
          */
         public CLTypeChangeResponseDTO getCLTypChangeResponseDTO()
         {
-            CLTypeChangeResponseDTO clTypeChangeResponseDTO = new CLTypeChangeResponseDTO();
-            return clTypeChangeResponseDTO;
+            return new CLTypeChangeResponseDTO();
         }
 
         /**
@@ -449,8 +413,7 @@ namespace OMSMessagingAPI.Messages
          */
         public ClientRectificationRequestDTO getClientRectificationRequest()
         {
-            ClientRectificationRequestDTO clientRectificationRequestDTO = new ClientRectificationRequestDTO();
-            return clientRectificationRequestDTO;
+            return new ClientRectificationRequestDTO();
         }
 
         /**
@@ -459,8 +422,7 @@ namespace OMSMessagingAPI.Messages
          */
         public ConvertToDeliveryRequest getConvertToDeliveryRequest()
         {
-            ConvertToDeliveryRequest convertDelReqDTO = new ConvertToDeliveryRequest();
-            return convertDelReqDTO;
+            return new ConvertToDeliveryRequest();
         }
 
         /**
@@ -469,8 +431,7 @@ namespace OMSMessagingAPI.Messages
          */
         public GeneralMessageRequest getGeneralMessageRequest()
         {
-            GeneralMessageRequest genMessage = new GeneralMessageRequest();
-            return genMessage;
+            return new GeneralMessageRequest();
         }
 
         /**
@@ -479,8 +440,7 @@ namespace OMSMessagingAPI.Messages
          */
         public ClientRectificationSummaryRequest getClientRectificationSummaryRequest()
         {
-            ClientRectificationSummaryRequest clientRectificationSummaryRequestDTO = new ClientRectificationSummaryRequest();
-            return clientRectificationSummaryRequestDTO;
+            return new ClientRectificationSummaryRequest();
         }
 
         /**
@@ -489,8 +449,7 @@ namespace OMSMessagingAPI.Messages
          */
         public ClientRectificationResponseDTO getClientRectificationResponse()
         {
-            ClientRectificationResponseDTO clientRectificationResponseDTO = new ClientRectificationResponseDTO();
-            return clientRectificationResponseDTO;
+            return new ClientRectificationResponseDTO();
         }
 
         /**
@@ -519,8 +478,7 @@ namespace OMSMessagingAPI.Messages
         {
             // A nested request starts with whatever its constructor sets. Inner messages are added
             // afterwards.
-            NestedRequestDTO nestedRequestDTO = new NestedRequestDTO();
-            return nestedRequestDTO;
+            return new NestedRequestDTO();
         }
 
         /// <summary>
@@ -531,8 +489,7 @@ namespace OMSMessagingAPI.Messages
         {
             // A nested response starts with an empty list, never null, so setOMSDTO can append at
             // once.
-            NestedResponseDTO nestedResponseDTO = new NestedResponseDTO();
-            return nestedResponseDTO;
+            return new NestedResponseDTO();
         }
 
         /**
@@ -543,8 +500,7 @@ namespace OMSMessagingAPI.Messages
         {
             // Product type conversion request and response are separate new objects and are never
             // linked by the factory.
-            ProductTypeConversionRequestDTO prodConReqDTO = new ProductTypeConversionRequestDTO();
-            return prodConReqDTO;
+            return new ProductTypeConversionRequestDTO();
         }
 
         /**
@@ -553,8 +509,7 @@ namespace OMSMessagingAPI.Messages
          */
         public ProductTypeConversionResponseDTO getProductTypeConversionResponseDTO()
         {
-            ProductTypeConversionResponseDTO prodConResDTO = new ProductTypeConversionResponseDTO();
-            return prodConResDTO;
+            return new ProductTypeConversionResponseDTO();
         }
 
         /**
@@ -563,8 +518,7 @@ namespace OMSMessagingAPI.Messages
         */
         public ProductTypeConversionCancelRequestDTO getProductTypeConversionCancelRequestDTO()
         {
-            ProductTypeConversionCancelRequestDTO prodConCanReqDTO = new ProductTypeConversionCancelRequestDTO();
-            return prodConCanReqDTO;
+            return new ProductTypeConversionCancelRequestDTO();
         }
 
         /**
@@ -573,8 +527,7 @@ namespace OMSMessagingAPI.Messages
          */
         public ProductTypeConversionCancelResponseDTO getProductTypeConversionCancelResponseDTO()
         {
-            ProductTypeConversionCancelResponseDTO prodConCanResDTO = new ProductTypeConversionCancelResponseDTO();
-            return prodConCanResDTO;
+            return new ProductTypeConversionCancelResponseDTO();
         }
 
         /**
@@ -584,8 +537,7 @@ namespace OMSMessagingAPI.Messages
         public MarginLossRequestDTO getMarginLossRequestDTO()
         {
             // Risk and margin requests use the same new-instance rule as the order messages.
-            MarginLossRequestDTO marginLossRequestDTO = new MarginLossRequestDTO();
-            return marginLossRequestDTO;
+            return new MarginLossRequestDTO();
         }
 
         /**
@@ -594,8 +546,7 @@ namespace OMSMessagingAPI.Messages
         */
         public SquareOffRequestDTO getSquareOffRequestDTO()
         {
-            SquareOffRequestDTO squareOffReqDTO = new SquareOffRequestDTO();
-            return squareOffReqDTO;
+            return new SquareOffRequestDTO();
         }
 
         /**
@@ -604,8 +555,7 @@ namespace OMSMessagingAPI.Messages
          */
         public GenerateCancelOrderRequestDTO getGenerateCancelOrderRequestDTO()
         {
-            GenerateCancelOrderRequestDTO generateCancelReqDeo = new GenerateCancelOrderRequestDTO();
-            return generateCancelReqDeo;
+            return new GenerateCancelOrderRequestDTO();
         }
 
         /**
@@ -614,8 +564,7 @@ namespace OMSMessagingAPI.Messages
           */
         public MTMRequestDTO getMTMRequestDTO()
         {
-            MTMRequestDTO mTMRequestDTO = new MTMRequestDTO();
-            return mTMRequestDTO;
+            return new MTMRequestDTO();
         }
 
         /**
@@ -624,8 +573,7 @@ namespace OMSMessagingAPI.Messages
          */
         public PortfolioRequestDTO getPortfolioRequestDTO()
         {
-            PortfolioRequestDTO portfolioRequestDTO = new PortfolioRequestDTO();
-            return portfolioRequestDTO;
+            return new PortfolioRequestDTO();
         }
 
         /**
@@ -634,8 +582,7 @@ namespace OMSMessagingAPI.Messages
          */
         public MarginViolationRequestDTO getMarginViolationRequestDTO()
         {
-            MarginViolationRequestDTO marginVioReqDTO = new MarginViolationRequestDTO();
-            return marginVioReqDTO;
+            return new MarginViolationRequestDTO();
         }
 
         /**
@@ -644,8 +591,7 @@ namespace OMSMessagingAPI.Messages
         */
         public SegmtwisePortfolioRequestDTO getSegmtwisePortfolioRequestDTO()
         {
-            SegmtwisePortfolioRequestDTO segmtwisePortReqDTO = new SegmtwisePortfolioRequestDTO();
-            return segmtwisePortReqDTO;
+            return new SegmtwisePortfolioRequestDTO();
         }
 
         /**
@@ -654,8 +600,7 @@ namespace OMSMessagingAPI.Messages
           */
         public SecurityExposureRequestDTO getSecurityExposureRequestDTO()
         {
-            SecurityExposureRequestDTO securityExpReqDTO = new SecurityExposureRequestDTO();
-            return securityExpReqDTO;
+            return new SecurityExposureRequestDTO();
         }
 
         /**
@@ -664,8 +609,7 @@ namespace OMSMessagingAPI.Messages
          */
         public AssignmentValueRequestDTO getAssignmentValueRequestDTO()
         {
-            AssignmentValueRequestDTO assignVaReqDTO = new AssignmentValueRequestDTO();
-            return assignVaReqDTO;
+            return new AssignmentValueRequestDTO();
         }
 
         /**
@@ -675,8 +619,7 @@ namespace OMSMessagingAPI.Messages
         public SmartPlusOrderRequestDTO getSmartPlusOrderRequestDTO()
         {
             // Each SmartPlus request is independent, so parallel submissions do not share fields.
-            SmartPlusOrderRequestDTO smartPlusOrderRequestDTO = new SmartPlusOrderRequestDTO();
-            return smartPlusOrderRequestDTO;
+            return new SmartPlusOrderRequestDTO();
         }
 
         /**
@@ -685,8 +628,7 @@ namespace OMSMessagingAPI.Messages
          */
         public SmartPlusOrderResponseDTO getSmartPlusOrderResponseDTO()
         {
-            SmartPlusOrderResponseDTO smartPlusOrderResponseDTO = new SmartPlusOrderResponseDTO();
-            return smartPlusOrderResponseDTO;
+            return new SmartPlusOrderResponseDTO();
         }
 
         /**
@@ -695,8 +637,7 @@ namespace OMSMessagingAPI.Messages
         */
         public UserAcceptanceRequestDTO getUserAcceptanceRequestDTO()
         {
-            UserAcceptanceRequestDTO userAcceptanceDTO = new UserAcceptanceRequestDTO();
-            return userAcceptanceDTO;
+            return new UserAcceptanceRequestDTO();
         }
 
         /**
@@ -705,8 +646,7 @@ namespace OMSMessagingAPI.Messages
          */
         public UserAcceptanceResponseDTO getUserAcceptanceResponseDTO()
         {
-            UserAcceptanceResponseDTO userAcceptanceDTO = new UserAcceptanceResponseDTO();
-            return userAcceptanceDTO;
+            return new UserAcceptanceResponseDTO();
         }
 
 
@@ -718,8 +658,7 @@ namespace OMSMessagingAPI.Messages
         {
             // Unlike its neighbours, this method has no "get" prefix; callers must use the name as
             // written.
-            OMSGeneralReportRequestDTO genericReportReqest = new OMSGeneralReportRequestDTO();
-            return genericReportReqest;
+            return new OMSGeneralReportRequestDTO();
         }
 
         public ConditionalCancelOrderRequestDTO getConditionalCancelOrderDTO()
@@ -734,8 +673,7 @@ namespace OMSMessagingAPI.Messages
         public MultiLegOrderRequestDTO getMultiLegOrderRequestDTO()
         {
             // The multi-leg request is created empty; legs are added by the caller.
-            MultiLegOrderRequestDTO multiLegRequestDTO = new MultiLegOrderRequestDTO();
-            return multiLegRequestDTO;
+            return new MultiLegOrderRequestDTO();
         }
 
         /**
@@ -746,8 +684,7 @@ namespace OMSMessagingAPI.Messages
         {
             // Returns SquareOffReqDTO, a different type from the one getSquareOffRequestDTO
             // returns.
-            SquareOffReqDTO oMSSqOffRequestDTO = new SquareOffReqDTO();
-            return oMSSqOffRequestDTO;
+            return new SquareOffReqDTO();
         }
 
         /**
@@ -756,8 +693,7 @@ namespace OMSMessagingAPI.Messages
         */
         public MarginCalculateRequestDTO getMarginCalculateRequestDTO()
         {
-            MarginCalculateRequestDTO marCalRequestDTO = new MarginCalculateRequestDTO();
-            return marCalRequestDTO;
+            return new MarginCalculateRequestDTO();
         }
 
         /**
@@ -767,8 +703,7 @@ namespace OMSMessagingAPI.Messages
         public ShareRequestDTO getSRRequstDTO()
         {
             // "SR" here means ShareRequestDTO and ShareResponseDTO, as the return types show.
-            ShareRequestDTO srRequestDTO = new ShareRequestDTO();
-            return srRequestDTO;
+            return new ShareRequestDTO();
         }
 
         /**
@@ -777,8 +712,7 @@ namespace OMSMessagingAPI.Messages
          */
         public ShareResponseDTO getSRResponseDTO()
         {
-            ShareResponseDTO srResponseDTO = new ShareResponseDTO();
-            return srResponseDTO;
+            return new ShareResponseDTO();
         }
 
         /**
@@ -788,8 +722,7 @@ namespace OMSMessagingAPI.Messages
         public AlertRequestDTO getAlertRequstDTO()
         {
             // Alert request and response follow the same new-per-call rule.
-            AlertRequestDTO alertRequestDTO = new AlertRequestDTO();
-            return alertRequestDTO;
+            return new AlertRequestDTO();
         }
 
         /**
@@ -798,8 +731,7 @@ namespace OMSMessagingAPI.Messages
         */
         public AlertResponseDTO getAlertResponseDTO()
         {
-            AlertResponseDTO alertResponseDTO = new AlertResponseDTO();
-            return alertResponseDTO;
+            return new AlertResponseDTO();
         }
     }
 }

@@ -20,8 +20,7 @@ namespace OMSMessagingAPI.Util {
 
             try {
                 Hashtable hashtable = omsMessageMapper.dTOToMap(omsDTO);
-                byte[] encodedBytes = omsSerializer.encodeToByte(hashtable);
-                return encodedBytes;
+                return omsSerializer.encodeToByte(hashtable);
             } catch (MapperException mapperException) {
                 throw new FrontEndException(OMSFrontEndErrorCode.getErrorCode(OMSFrontEndErrorCodes.DTO_TO_MESSAGE_MAPPING_EXCEPTION), 
                     ErrorCategory.getErrorCategory(ErrorCategorys.FRONT_END_SERIALIZING_EXCEPTION), mapperException.Message);
@@ -53,8 +52,7 @@ namespace OMSMessagingAPI.Util {
                 // general catch below, not as a FrontEndException.
                 byte[] encodedBytes = (byte[])message2.GetField("D").Value;
                 Hashtable hashtable = omsSerializer.decodeToMap(encodedBytes);
-                OMSDTO omsDTO = omsMessageMapper.mapToDTO(hashtable);
-                return omsDTO;
+                return omsMessageMapper.mapToDTO(hashtable);
             } catch (MapperException mapperException) {
                 throw new FrontEndException(OMSFrontEndErrorCode.getErrorCode(OMSFrontEndErrorCodes.MESSAGE_TO_DTO_MAPPING_EXCEPTION), 
                     ErrorCategory.getErrorCategory(ErrorCategorys.FRONT_END_SERIALIZING_EXCEPTION), mapperException.Message);
@@ -76,8 +74,7 @@ namespace OMSMessagingAPI.Util {
         public static OMSDTO decode(byte[] byteMessage) {
             try {
                 Hashtable hashtable = omsSerializer.decodeToMap(byteMessage);
-                OMSDTO omsDTO = omsMessageMapper.mapToDTO(hashtable);
-                return omsDTO;
+                return omsMessageMapper.mapToDTO(hashtable);
             } catch (MapperException mapperException) {
                 throw new FrontEndException(OMSFrontEndErrorCode.getErrorCode(OMSFrontEndErrorCodes.MESSAGE_TO_DTO_MAPPING_EXCEPTION), 
                     ErrorCategory.getErrorCategory(ErrorCategorys.FRONT_END_SERIALIZING_EXCEPTION), mapperException.Message);
