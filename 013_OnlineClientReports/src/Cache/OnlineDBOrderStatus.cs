@@ -62,8 +62,7 @@ namespace OnlineClientReports.Cache
 
         private bool updateOrderStatus(OMSDTO OrderRequestReply)
         {
-            bool bResult = false;
-            return bResult;
+            return false;
         }
 
         /// <summary>
