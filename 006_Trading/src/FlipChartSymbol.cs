@@ -113,7 +113,7 @@ namespace Trading
                 // For NSE stocks, setEODToken writes the mapped token into eodSig, and then
                 // SetEODToken sets eodToken back to the raw token. Only eodSig carries the mapped
                 // value after construction.
-                case 1:
+                case (int)eFileType.VENUE_NSE:
                     if (this.IsNSEStock())
                     {
                         setEODToken();
@@ -124,15 +124,15 @@ namespace Trading
                     }
                     SetEODToken(token);
                     break;
-                case 2:
+                case (int)eFileType.VENUE_NSX:
                     eodSig = venue + "." + category + "." + token;
                     SetEODToken(token);
                     break;
-                case 3:
+                case (int)eFileType.VENUE_BSE:
                     // Venue 3 signatures use the underlying code rather than the token. In
                     // category 1 an underling of 0 means none is known, so the name passed as
                     // uname is used. The other categories always use that name.
-                    if (category == 1)
+                    if (category == (int)eFileType.CATEGORY_EQUITY)
                     {
                         if (underling == 0)
                         {
@@ -342,7 +342,7 @@ namespace Trading
                 default:
                     // For other venues, category 1 uses the display name, which can hold spaces
                     // and a " - " separator, and any other category uses the token.
-                    return String.Format(fn, venue, category, (category == 1) ? name : token.ToString());
+                    return String.Format(fn, venue, category, (category == (int)eFileType.CATEGORY_EQUITY) ? name : token.ToString());
             }
         }
         //------------------------------------------------------------------
@@ -608,7 +608,7 @@ namespace Trading
                 default:
                     // Unlike the EOD file name, the intraday name for category 1 on other venues
                     // uses the underlying name, not the display name. BSE uses the token here.
-                    return String.Format(fn, venue, category, (category == 1) ? Unname : token.ToString());
+                    return String.Format(fn, venue, category, (category == (int)eFileType.CATEGORY_EQUITY) ? Unname : token.ToString());
             }
         }
 

@@ -578,7 +578,7 @@ namespace Trading
                         // Sub-type 21 orders send no extra client IDs and force TIF DAY. They also
                         // keep their own order type in the offline branch below, instead of being
                         // changed to CANCEL.
-                        if ((int)n_OrderInfoAll.SetGetOrderSubType != 21)
+                        if ((int)n_OrderInfoAll.SetGetOrderSubType != (int)FieldType.OrderSubTypeValue.SPREAD)
                         {
                             cancelReq.setClientid2(n_OrderInfoAll.SetGetOrderingUserCode2);
                             cancelReq.setClientid3(n_OrderInfoAll.SetGetOrderingUserCode3);
@@ -602,7 +602,7 @@ namespace Trading
                             }
                             else
                             {
-                                if ((int)n_OrderInfoAll.SetGetOrderSubType != 21)
+                                if ((int)n_OrderInfoAll.SetGetOrderSubType != (int)FieldType.OrderSubTypeValue.SPREAD)
                                 {
                                     n_OrderInfoAll.SetGetOrder_type = FieldType.OrderTypeValue.CANCEL_ORDER;
                                 }
@@ -2640,7 +2640,7 @@ namespace Trading
                 // other order becomes Cancel.
                 if ((int)CancelOrdInfo.SetGetOrder_type != (int)MdiTrading.OrdType.OffCancel)
                 {
-                    if ((int)CancelOrdInfo.SetGetOrderSubType != 21) CancelOrdInfo.SetGetOrder_type = (int)MdiTrading.OrdType.Cancel;
+                    if ((int)CancelOrdInfo.SetGetOrderSubType != (int)FieldType.OrderSubTypeValue.SPREAD) CancelOrdInfo.SetGetOrder_type = (int)MdiTrading.OrdType.Cancel;
                     else
                     {
                         CancelOrdInfo.SetGetOrder_type = (int)FieldType.OrderTypeValue.SPREAD_CANCEL_ORDER;
@@ -2675,7 +2675,7 @@ namespace Trading
                     {
                         n_OrderInfoAll.SetGetLogin_id = MdiTrading.UserDetails.m_UserCode;
                         n_OrderInfoAll.SetGetOrdering_User_id = MdiTrading.UserDetails.m_UserCode;
-                        if ((int)n_OrderInfoAll.SetGetOrderSubType != 21)
+                        if ((int)n_OrderInfoAll.SetGetOrderSubType != (int)FieldType.OrderSubTypeValue.SPREAD)
                         {
                             n_OrderInfoAll.SetGetOrder_type = (int)MdiTrading.OrdType.Cancel;
                             n_OrderInfoAll.SetGetSendOrderType = (int)MdiTrading.OrdType.Cancel;
