@@ -62,7 +62,7 @@ namespace Trading.Tests.Charts
 
         // The graph (the watch's Advanced Graph when EXCLUDENEWGRPH is set) takes a cash symbol with its series and, on
         // Refresh in end-of-day mode, draws the web service's daily bars of it; with Include Bench Mark ticked the second
-        // reply is the index's daily bars, drawn as the benchmark (issue 48).
+        // reply is the index's daily bars, drawn as the benchmark.
         [Fact]
         public void GraphDrawsACashSymbolsDailyBars()
         {
@@ -97,7 +97,7 @@ namespace Trading.Tests.Charts
             }
         }
 
-        // Issue 45: ticking Include Bench Mark enables the index pickers with the first exchange and its first index chosen;
+        // Ticking Include Bench Mark enables the index pickers with the first exchange and its first index chosen;
         // unticking disables them.
         [Fact]
         public void GraphsBenchMarkTickEnablesTheIndexPickers()
@@ -121,7 +121,7 @@ namespace Trading.Tests.Charts
             }
         }
 
-        // Issue 41: the graph's Intra Day reads the web service's GetFeed at the company setting GRAPHFEEDURL and draws the
+        // The graph's Intra Day reads the web service's GetFeed at the company setting GRAPHFEEDURL and draws the
         // symbol's trades of the day and its benchmark's.
         [Fact]
         public void GraphDrawsTheIntradayFeedOfTheSymbolAndItsBenchmark()

@@ -16,7 +16,7 @@ using Xunit.Abstractions;
 
 namespace Trading.Tests.Forms
 {
-    /// <summary>The program's forms made and shown under Xvfb as the main window makes them (issues 13, 12 and 4).</summary>
+    /// <summary>The program's forms made and shown under Xvfb as the main window makes them.</summary>
     [Collection("WinForms")]
     public class FormsTests
     {
@@ -169,7 +169,7 @@ namespace Trading.Tests.Forms
             }
         }
 
-        // Issue 12: Black-Scholes of a one-year at-the-money option (100, 20% volatility, 5% rate): call 10.4506, put 5.5735.
+        // Black-Scholes of a one-year at-the-money option (100, 20% volatility, 5% rate): call 10.4506, put 5.5735.
         [Fact]
         public void OptionCalculatorPricesTheCallAndPut()
         {
@@ -190,7 +190,7 @@ namespace Trading.Tests.Forms
             calc.Close();
         }
 
-        // Issue 12: the About menu's dialog names the program and the libraries' versions (read while it is open).
+        // The About menu's dialog names the program and the libraries' versions (read while it is open).
         [Fact]
         public void AboutBoxNamesTheProgramAndItsLibraries()
         {
@@ -213,7 +213,7 @@ namespace Trading.Tests.Forms
             Assert.Equal("OMSMessagingAPI : " + typeof(OMSMessagingAPI.Services.OMSServices).Assembly.GetName().Version, oms);
         }
 
-        // Issue 4: the asset screen's "Hide column head" menu hides the grid's header row and a second click shows it.
+        // The asset screen's "Hide column head" menu hides the grid's header row and a second click shows it.
         [Fact]
         public void AssetMenuHidesAndShowsTheGridHeader()
         {
@@ -229,7 +229,7 @@ namespace Trading.Tests.Forms
             asset.Dispose();
         }
     
-        // Issue 12 and 4: the Holiday Calendar menu opens the screen, which fills its grid from the web service stand-in
+        // The Holiday Calendar menu opens the screen, which fills its grid from the web service stand-in
         // (the exchange's holidays of the server year, each value in the column of its name); a sort on the filled grid
         // reorders the rows.
         [Fact]
@@ -264,7 +264,7 @@ namespace Trading.Tests.Forms
             }
         }
     
-        // Issue 12: the System Information menu fills the dialog's grid with the machine's facts (read here while the dialog
+        // The System Information menu fills the dialog's grid with the machine's facts (read here while the dialog
         // is open, then closed).
         [Fact]
         public void SystemInformationListsTheMachinesFacts()
@@ -290,7 +290,7 @@ namespace Trading.Tests.Forms
             Assert.Contains(rows, r => r.StartsWith("Disk /="));
         }
     
-        // Issue 4: the comments screen's BeforeEdit handler lets only the new note's comments cell be edited; the typed
+        // The comments screen's BeforeEdit handler lets only the new note's comments cell be edited; the typed
         // note lands in the "comments" column.
         [Fact]
         public void CommentsGridEditsOnlyTheNewNote()

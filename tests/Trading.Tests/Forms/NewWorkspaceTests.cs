@@ -10,7 +10,7 @@ namespace Trading.Tests.Forms
 {
     /// <summary>
     /// File / New Workspace over the program session of the order tests (its symbol lists and indices are the download
-    /// centre's), issue 27.
+    /// centre's).
     /// </summary>
     [Collection("OMS transporter")]
     public class NewWorkspaceTests : IClassFixture<ProgramSession>
@@ -81,7 +81,7 @@ namespace Trading.Tests.Forms
             }
         }
 
-        // Issue 35: a Mutual Fund workspace of the Splitter style (the wizard skips its windows page) gets its watch.
+        // A Mutual Fund workspace of the Splitter style (the wizard skips its windows page) gets its watch.
         [Fact]
         public void MutualFundSplitterWorkspaceHasItsWatch()
         {
@@ -97,7 +97,7 @@ namespace Trading.Tests.Forms
             Assert.NotNull(mf.GetWatch());
         }
 
-        // Issue 35: the windows a new user's workspace opens (Order Status, its saved layouts naming no theme) leave the theme
+        // The windows a new user's workspace opens (Order Status, its saved layouts naming no theme) leave the theme
         // in force one of the schemes that ApplyThemes looks up.
         [Fact]
         public void NewUsersWindowsLeaveAThemeApplyThemesFinds()

@@ -10,7 +10,7 @@ using Xunit;
 namespace Trading.Tests.Forms
 {
     /// <summary>
-    /// Issue 12: the Work Space menu, the workspace tool buttons and the tickers on the main window as LoadUI sets it up
+    /// The Work Space menu, the workspace tool buttons and the tickers on the main window as LoadUI sets it up
     /// at start (no saved workspaces: the default Professional one shown).
     /// </summary>
     [Collection("WinForms")]
@@ -91,7 +91,7 @@ namespace Trading.Tests.Forms
             Assert.Equal(new[] { "Classic", "Professional" }, Tabs(mdi));
         }
 
-        // Issue 24: each watch of the Sector Wise workspace offers the main sectors of config\SecuritySector_Subsector.txt.
+        // Each watch of the Sector Wise workspace offers the main sectors of config\SecuritySector_Subsector.txt.
         [Fact]
         public void SectorWiseWorkspaceWatchesOfferTheSectors()
         {
@@ -134,7 +134,7 @@ namespace Trading.Tests.Forms
             Assert.Empty(custom.DropDownItems);
         }
 
-        // Issue 27: File / Import Workspaces of the profile file itself is refused and leaves the file as it was.
+        // File / Import Workspaces of the profile file itself is refused and leaves the file as it was.
         [Fact]
         public void ImportOfTheProfileFileItselfIsRefused()
         {
@@ -170,7 +170,7 @@ namespace Trading.Tests.Forms
             }
         }
 
-        // Issue 27: the tabs come back at start (LoadUI) in their saved order, not in the order the workspaces are saved.
+        // The tabs come back at start (LoadUI) in their saved order, not in the order the workspaces are saved.
         [Fact]
         public void SavedTabsComeBackInTheirOrder()
         {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Trading.Tests.MiscMenus
 {
-    /// <summary>The main window's Help and Tools items (issue 12) as their handlers run them.</summary>
+    /// <summary>The main window's Help and Tools items as their handlers run them.</summary>
     [Collection("WinForms")]
     public class MiscMenuTests
     {
@@ -41,7 +41,7 @@ namespace Trading.Tests.MiscMenus
             Assert.Empty(boxes);
         }
 
-        // Issue 35: Tools / Shortcut Key Setup names the keys the main window binds to Buy and Sell, the numeric pad's + and -.
+        // Tools / Shortcut Key Setup names the keys the main window binds to Buy and Sell, the numeric pad's + and -.
         [Fact]
         public void ShortcutKeySetupNamesTheBuyAndSellKeys()
         {
@@ -62,7 +62,7 @@ namespace Trading.Tests.MiscMenus
             chat.CloseChat(1);
             Assert.Null(mdi.frmchat);
 
-            // Issue 27: closed by the user, the chat opens again from the menu.
+            // Closed by the user, the chat opens again from the menu.
             TheProgram.Call(mdi, "mnuChat_Click", null, EventArgs.Empty);
             mdi.frmchat.Close();
             TheProgram.Call(mdi, "mnuChat_Click", null, EventArgs.Empty);
@@ -70,7 +70,7 @@ namespace Trading.Tests.MiscMenus
             mdi.frmchat.CloseChat(1);
         }
 
-        // Issue 27: Help / Flip Special opens its page also after What Is New was opened and hidden again.
+        // Help / Flip Special opens its page also after What Is New was opened and hidden again.
         [Fact]
         public void FlipSpecialOpensAfterWhatIsNewWasHidden()
         {
@@ -85,7 +85,7 @@ namespace Trading.Tests.MiscMenus
                 page.Close();
         }
 
-        // Issue 27: an alert popup (the notifier the start builds) shows its message and hides again; issue 36: all its lines.
+        // An alert popup (the notifier the start builds) shows its message, all its lines, and hides again.
         [Fact]
         public void AlertPopupShowsItsMessageAndHidesAgain()
         {
@@ -103,7 +103,7 @@ namespace Trading.Tests.MiscMenus
             Assert.False(popup.Visible);
         }
 
-        // Issue 36: the alert popup is drawn on an opaque, light image of its size (black text stays readable).
+        // The alert popup is drawn on an opaque, light image of its size (black text stays readable).
         [Fact]
         public void AlertPopupIsDrawnOnALightOpaqueImage()
         {
@@ -116,7 +116,7 @@ namespace Trading.Tests.MiscMenus
             Assert.True(pixel.GetBrightness() > 0.8);
         }
 
-        // Issue 36: Help / System Information shows the process's own memory (Environment.WorkingSet is 0 under Mono).
+        // Help / System Information shows the process's own memory (Environment.WorkingSet is 0 under Mono).
         [Fact]
         public void SystemInformationShowsTheProcessMemory()
         {
@@ -129,7 +129,7 @@ namespace Trading.Tests.MiscMenus
             }
         }
 
-        // Issue 36: Help Topics finds the help file under the name it downloads it as,
+        // Help Topics finds the help file under the name it downloads it as,
         // so once downloaded it is opened, not downloaded again.
         [Fact]
         public void HelpTopicsOpensTheHelpFileItDownloaded()

@@ -16,7 +16,7 @@ namespace Trading.Tests.MiscMenus
 
         public SettingsTests(ProgramSession session) { this.session = session; }
 
-        // Issue 27: Save on a Settings.xml without LockTimeInMin (a new one) saves the settings.
+        // Save on a Settings.xml without LockTimeInMin (a new one) saves the settings.
         [Fact]
         public void SaveWritesASettingsFileWithoutALockTime()
         {

@@ -395,7 +395,7 @@ namespace Trading.Tests.OmsServerTests
             Assert.Equal("CLIENT2", Report(summary, services.getTradeSummary, "TrdSum").Rows[0]["OrderingUserCode"]);
         }
 
-        // Issue 33: as ConditionalOrderCancellation sends it, the client's open orders on the venue are cancelled; the
+        // As ConditionalOrderCancellation sends it, the client's open orders on the venue are cancelled; the
         // other venue's order stays open.
         [Fact]
         public void ConditionalCancellationCancelsTheOpenOrdersOfTheVenue()
@@ -419,7 +419,7 @@ namespace Trading.Tests.OmsServerTests
             Assert.Equal(new object[] { "7", "3" }, new[] { nse, bse }.Select(t => rows.Rows.Cast<DataRow>().Single(r => (string)r["TransID"] == t.ToString())["Status"]));
         }
 
-        // Issue 33: the IOB's request (OneTouchOrders.ReceiveOTOrder) lists the clients' pending one-touch orders of
+        // The IOB's request (OneTouchOrders.ReceiveOTOrder) lists the clients' pending one-touch orders of
         // oms_onetouch.txt, and its Accept (SendAcceptOTOrder) confirms one, which executes at the last price.
         [Fact]
         public void IobListsTheClientsOneTouchOrdersAndAcceptExecutesOne()

@@ -113,7 +113,7 @@ namespace Trading.Tests.Orders
             Assert.Equal(bought.ToString(), pos["BoughtQty"]);
         }
 
-        // Issue 41: an order whose transaction password is not the user's is refused with 2928 and its sentence.
+        // An order whose transaction password is not the user's is refused with 2928 and its sentence.
         [Fact]
         public void AWrongTransactionPasswordIsRefused()
         {
@@ -138,9 +138,9 @@ namespace Trading.Tests.Orders
             Assert.Equal(OmsServer.Server.EXE, order.Status);
         }
 
-        // Issue 21: with the local cache off (Settings.xml without LocalDB) the listener feeds the open order book itself:
+        // With the local cache off (Settings.xml without LocalDB) the listener feeds the open order book itself:
         // an order the market does not reach stays open, one that executes moves to the completed grid in its venue colour.
-        // Issue 28: the orders' messages reach Order > Order Messages.
+        // The orders' messages reach Order > Order Messages.
         [Fact]
         public void OrderRepliesReachTheOpenOrderBook()
         {
@@ -250,7 +250,7 @@ namespace Trading.Tests.Orders
             }
         }
 
-        // Issue 21: Panic SquareOff's order (PanicSquareoff.btnSubmit_Click) carries no transaction password; it reaches the
+        // Panic SquareOff's order (PanicSquareoff.btnSubmit_Click) carries no transaction password; it reaches the
         // order server.
         [Fact]
         public void AnOrderWithoutTransactionPasswordIsSent()
@@ -275,7 +275,7 @@ namespace Trading.Tests.Orders
             Assert.Equal(new[] { "RELIANCE", "2", "2" }, new[] { "SecurityCode", "Qty", "BuySell" }.Select(order.S));
         }
 
-        // Issue 35: a click on a Panic SquareOff row's tick box ticks it, and Submit squares off the ticked position.
+        // A click on a Panic SquareOff row's tick box ticks it, and Submit squares off the ticked position.
         [Fact]
         public void PanicSquareOffRowIsTickedByAClickOnItsBox()
         {
@@ -321,7 +321,7 @@ namespace Trading.Tests.Orders
             finally { ClientDetails.ClientDtl = saved; }
         }
 
-        // Issue 35: the client list of a login (LoadClientDetails) with the local cache off reads no cache.
+        // The client list of a login (LoadClientDetails) with the local cache off reads no cache.
         [Fact]
         public void ClientListWithTheCacheOffLogsNoCacheError()
         {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Trading.Tests.Orders
 {
-    /// <summary>Items of the main window's Order menu, through their handlers as the menu calls them (issue 12).</summary>
+    /// <summary>Items of the main window's Order menu, through their handlers as the menu calls them.</summary>
     [Collection("WinForms")]
     public class OrderMenuTests
     {

@@ -172,7 +172,7 @@ namespace Trading.Tests.Orders
             }
         }
 
-        // Issue 54: a fill adds its position's buy value to the total the label already holds, so two positions'
+        // A fill adds its position's buy value to the total the label already holds, so two positions'
         // buys of 10 at 100 total 2000.
         [Fact]
         public void IntradayPosition_TotalBuyValueKeepsEveryPositionsFill()
@@ -208,7 +208,7 @@ namespace Trading.Tests.Orders
             }
         }
 
-        // Issue 56: a user whose role ID is empty may not send an online order for a client of a restricted type.
+        // A user whose role ID is empty may not send an online order for a client of a restricted type.
         [Fact]
         public void OnlineOrder_OfAUserWithoutRoleIsRefused()
         {
@@ -224,7 +224,7 @@ namespace Trading.Tests.Orders
             public override int SendOnlineOrder(OrderInfo order) { Sent = true; return 0; }
         }
 
-        // Issue 27: a price timer of Intraday Position or Portfolio that ends when the window has no handle (closed, or
+        // A price timer of Intraday Position or Portfolio that ends when the window has no handle (closed, or
         // never shown) posts nothing and shows no error box.
         [Fact]
         public void PositionTimers_OfAWindowWithoutHandleShowNoError()

@@ -22,7 +22,7 @@ using Xunit;
 namespace Trading.Tests.Orders
 {
     /// <summary>
-    /// Issue 23: the order server stand-in answers the program's order, report and risk screens from the request and its
+    /// The order server stand-in answers the program's order, report and risk screens from the request and its
     /// own orders and trades, over the program session of the order tests (every last price is 100).
     /// </summary>
     [Collection("OMS transporter")]
@@ -173,7 +173,7 @@ namespace Trading.Tests.Orders
                 r["CONVERTEDBUYQTY"], r["RECEIVEDBUYQTY"])).OrderBy(x => x).ToArray());
         }
 
-        // Issue 33: Convert To on a position held as FAO offers FAOINTRADAY, which the active products name by instrument.
+        // Convert To on a position held as FAO offers FAOINTRADAY, which the active products name by instrument.
         [Fact]
         public void ConvertToOffersFaoIntradayForAnFaoPosition()
         {
@@ -329,7 +329,7 @@ namespace Trading.Tests.Orders
             return push;
         }
 
-        // Issue 42: Reject on a pushed request with no approver remarks asks for them (the pushed row's remarks start
+        // Reject on a pushed request with no approver remarks asks for them (the pushed row's remarks start
         // empty).
         [Fact]
         public void RejectWithoutRemarksOnAPushedRequestAsksForThem()
@@ -349,7 +349,7 @@ namespace Trading.Tests.Orders
             Assert.Equal(new[] { "Please Enter Approver Remarks" }, boxes);
         }
 
-        // Issue 45: the approver's remarks of a Reject are kept: after Refresh they show on the approval screen and as the
+        // The approver's remarks of a Reject are kept: after Refresh they show on the approval screen and as the
         // requester's HO Narration (APPROVERREMARKS).
         [Fact]
         public void RejectRemarksAreListedOnBothSides()

@@ -233,7 +233,7 @@ namespace Trading.Tests.Orders
             Assert.Equal(before, session.Store.Orders.Count);
         }
 
-        // Issue 42: a stop-loss order with no trigger price is refused with a sentence that starts "Please ".
+        // A stop-loss order with no trigger price is refused with a sentence that starts "Please ".
         [Fact]
         public void AStopLossWithoutATriggerIsRefusedWithASentence()
         {
@@ -246,7 +246,7 @@ namespace Trading.Tests.Orders
             Assert.Equal(new[] { "Please enter a trigger price greater than zero" }, form.Shown);
         }
 
-        // Issue 37: no message key of the coded kinds (message<N>, msg..., Node<N>, conn_..., <Form>.Text, camel-case
+        // No message key of the coded kinds (message<N>, msg..., Node<N>, conn_..., <Form>.Text, camel-case
         // words) reads as its own name in the program's resource.
         [Fact]
         public void CodedMessageKeysHaveTexts()
@@ -291,7 +291,7 @@ namespace Trading.Tests.Orders
             Assert.Equal("", Find<TextBox>(form, "txtQty").Text);
         }
 
-        // Issue 56: a batch order opened in its window and sent stays out of the batch when the window closes.
+        // A batch order opened in its window and sent stays out of the batch when the window closes.
         [Fact]
         public void ASentBatchOrderIsNotPutBackInTheBatch()
         {
@@ -328,7 +328,7 @@ namespace Trading.Tests.Orders
             Assert.Equal((int)OMSMessagingAPI.Messages.FieldType.SegmentValue.FO, order.I("Segment"));
         }
 
-        // Issue 35: Portfolio's Sqr Off on an intraday position (its net quantity written as the portfolio writes it) opens
+        // Portfolio's Sqr Off on an intraday position (its net quantity written as the portfolio writes it) opens
         // the square-off order: the exchange's window selling the quantity held.
         [Fact]
         public void PortfolioSqrOffOpensTheSquareOffOrderOfTheRow()

@@ -11,8 +11,8 @@ using Xunit;
 namespace Trading.Tests.Orders
 {
     /// <summary>
-    /// The venues' session times the program reads from the order server at start, and the SmartPlus and spread orders
-    /// (issue 22), against the order server stand-in whose market's last price is 100 for every contract.
+    /// The venues' session times the program reads from the order server at start, and the SmartPlus and spread orders,
+    /// against the order server stand-in whose market's last price is 100 for every contract.
     /// </summary>
     [Collection("OMS transporter")]
     public class SessionOrderTests : IClassFixture<ProgramSession>
@@ -77,7 +77,7 @@ namespace Trading.Tests.Orders
                 session.Store.Orders.Skip(before).Select(o => o.S("VenueScripCode") + ":" + o.I("BuySell") + ":" + o.Status));
         }
 
-        // Issue 37: the spread window refuses an empty client code in a sentence (a dealer's window, whose client box is open).
+        // The spread window refuses an empty client code in a sentence (a dealer's window, whose client box is open).
         [Fact]
         public void SpreadOrderWithoutAClientIsRefusedInASentence()
         {
@@ -97,7 +97,7 @@ namespace Trading.Tests.Orders
             Assert.Equal(new[] { "Please enter a client code." }, shown);
         }
 
-        // Issue 33: the open Order Status takes a spread leg's row from its pushed status (UpdateMessageArea, which reads a
+        // The open Order Status takes a spread leg's row from its pushed status (UpdateMessageArea, which reads a
         // spread's price from its SpreadPrice), so the row shows the price before the book is reloaded.
         [Fact]
         public void SpreadRowOfTheOpenOrderStatusShowsItsPrice()
@@ -114,7 +114,7 @@ namespace Trading.Tests.Orders
             Assert.Equal(10.0, (double)MdiTrading.frmOrderStatus.GetOrderBookInfo()[transID + "1"].SetGetPrice);
         }
 
-        // Issue 35: Order > Multileg Order opens the MCXSXFO window with the product SPREAD; on the spread contract its legs go
+        // Order > Multileg Order opens the MCXSXFO window with the product SPREAD; on the spread contract its legs go
         // out together as a spread of that product (1001) under the contract's symbol, bought and sold together at the spread price.
         [Fact]
         public void MultilegOrderSendsTheLegsOfTheMcxsxfoSpreadContract()
@@ -140,7 +140,7 @@ namespace Trading.Tests.Orders
             }
         }
 
-        // Issue 33 item 4: a one-touch order pushed to the dealer (OTO_NEW_ORDER) reaches the IOB window the order windows
+        // A one-touch order pushed to the dealer (OTO_NEW_ORDER) reaches the IOB window the order windows
         // made (registered with the order listener), which lists it.
         [Fact]
         public void PushedOneTouchOrderIsListedInTheIob()

@@ -42,7 +42,7 @@ namespace Trading.Tests.Servers
                         Assert.Equal(0, Math.Round(price / 0.05, 6) % 1);
                         Assert.Equal(2450.50, (double)row[21]);
                         Assert.True((double)row[7] < price && (double)row[9] > price);
-                        // Issue 34: the turnover (19) in lakhs, the unit of the watch's TTVal caption: quantity (17) times average price (18).
+                        // The turnover (19) in lakhs, the unit of the watch's TTVal caption: quantity (17) times average price (18).
                         Assert.InRange(Convert.ToDouble(row[19]) - Convert.ToDouble(row[17]) * (double)row[18] / 100000, -0.011, 0.011);
                         last = price;
                     }
@@ -55,8 +55,8 @@ namespace Trading.Tests.Servers
             }
         }
 
-        // Issue 24: Market Status (its exchange message subject "1.<prefix>.4.0") shows the exchange's time and status, and
-        // a broadcast research call reaches the program whole, with the '|' between its parts. Issue 34: a row for each venue,
+        // Market Status (its exchange message subject "1.<prefix>.4.0") shows the exchange's time and status, and
+        // a broadcast research call reaches the program whole, with the '|' between its parts. A row for each venue,
         // its status from the order server's session times (oms_sessions.txt: NSE 09:15-15:30, pre-open from 09:08).
         [Fact]
         public void MarketStatusAndBroadcastsComeFromTheMessagesOfTheServer()

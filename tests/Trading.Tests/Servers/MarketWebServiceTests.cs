@@ -34,7 +34,7 @@ namespace Trading.Tests.Servers
             }
         }
 
-        // Issue 34: the BSE screens ask by the symbol of their symbol combo (BulkDealForm.ViewBulkDeal), as the BSE rows are kept.
+        // The BSE screens ask by the symbol of their symbol combo (BulkDealForm.ViewBulkDeal), as the BSE rows are kept.
         [Fact]
         public void BseDealsAndAnnouncementsAnswerTheSymbolTheScreensSend()
         {
@@ -52,7 +52,7 @@ namespace Trading.Tests.Servers
             }
         }
 
-        // Issue 34: Top-N's View sends today's date (TopNSecurityForm.ViewTopNSecurityForm) and gets the market data server's
+        // Top-N's View sends today's date (TopNSecurityForm.ViewTopNSecurityForm) and gets the market data server's
         // ranking of the day, each contract with its traded value.
         [Fact]
         public void TopNOfTodayRanksTheMarketDataServersContractsWithTheirValues()
@@ -84,7 +84,7 @@ namespace Trading.Tests.Servers
             return prices;
         }
 
-        // Issue 41: Top-N of today for F&O ranks only the kind asked (TopNSecurityForm sends FUTURES or OPTIONS), each
+        // Top-N of today for F&O ranks only the kind asked (TopNSecurityForm sends FUTURES or OPTIONS), each
         // contract with its expiry, option type, strike and contracts traded.
         [Fact]
         public void TopNOfTodayRanksTheAskedKindWithItsContracts()

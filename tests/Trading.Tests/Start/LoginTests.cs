@@ -120,7 +120,7 @@ namespace Trading.Tests.Start
             Assert.Equal("", form.Controls.Find("txtPassword", true)[0].Text);
         }
 
-        // Issue 27: after File > Change Password the lock screen unlocks with the new password, not the old one.
+        // After File > Change Password the lock screen unlocks with the new password, not the old one.
         [Fact]
         public void LockScreenTakesThePasswordChangedAfterLogin()
         {
@@ -137,7 +137,7 @@ namespace Trading.Tests.Start
             Assert.True(lockScreen.IsDisposed);
         }
 
-        // Issue 33: a transaction password change (RequestType 2) checks and changes that password alone; the users file
+        // A transaction password change (RequestType 2) checks and changes that password alone; the users file
         // keeps the login password.
         [Fact]
         public void TransactionPasswordChangeLeavesTheLoginPassword()
@@ -154,7 +154,7 @@ namespace Trading.Tests.Start
             Assert.Equal(others(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "oms_users.txt")), others(Path.Combine(data, "oms_users.txt")));
         }
 
-        // Issue 33: the login reply names the order server's version (oms_settings.txt), so a company setting
+        // The login reply names the order server's version (oms_settings.txt), so a company setting
         // CHECKFORUPDATES of 2 asks for the update at login.
         [Fact]
         public void LoginAsksForTheUpdateTheServersVersionOffers()
@@ -166,7 +166,7 @@ namespace Trading.Tests.Start
             Assert.Equal(2, mdi.m_CheckUpdate);
         }
 
-        // Issues 35, 42: Exit on File > Lock Terminal's lock is the main window's File > Exit once the lock is down (its question
+        // Exit on File > Lock Terminal's lock is the main window's File > Exit once the lock is down (its question
         // answered No here); while the program goes on, the lock asks afresh (no message, the password box focused) and stays
         // until the password is given.
         [Fact]

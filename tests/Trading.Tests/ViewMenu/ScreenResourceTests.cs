@@ -13,7 +13,7 @@ using Xunit;
 namespace Trading.Tests.ViewMenu
 {
     /// <summary>
-    /// Screens as their resources lay them out (issue 26): grid captions and column order, designer layouts and texts,
+    /// Screens as their resources lay them out: grid captions and column order, designer layouts and texts,
     /// and the data files the screens read, over the program session of the order tests.
     /// </summary>
     [Collection("OMS transporter")]

@@ -57,7 +57,7 @@ namespace Trading.Tests.ViewMenu
             return boxes;
         }
 
-        // Issue 12: FO Chain opens the chain of the watch row's F&O contract with its expiry chosen in the chain's date
+        // FO Chain opens the chain of the watch row's F&O contract with its expiry chosen in the chain's date
         // list, without the "choose a date" warning (the symbol list's expiry reads as ExchangeHelper.GetDates lists it), and fills
         // the grid with the order server's option chain of that symbol and expiry.
         [Fact]
@@ -81,7 +81,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 26: a double-click in the chain orders the contract of its side at the price clicked: a call's ask buys,
+        // A double-click in the chain orders the contract of its side at the price clicked: a call's ask buys,
         // a put's bid sells, a put's last traded price buys (the handlers read the columns by position).
         [Fact]
         public void FOChainDoubleClickOrdersTheCellClicked()
@@ -113,7 +113,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 45: after a chain with no options (BANKNIFTY) its futures are dropped too, so back on NIFTY the futures
+        // After a chain with no options (BANKNIFTY) its futures are dropped too, so back on NIFTY the futures
         // row takes NIFTY's prices only, not BANKNIFTY's.
         [Fact]
         public void FOChainFuturesRowTakesItsOwnPricesAfterAChainWithNoOptions()
@@ -148,7 +148,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 12: Security Information opens again after its window was closed (the menu makes a new one).
+        // Security Information opens again after its window was closed (the menu makes a new one).
         [Fact]
         public void SecurityInformationOpensAgainAfterItsWindowWasClosed()
         {
@@ -166,7 +166,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 12: the Order Status shortcut shows the order book again after its window was closed (closing hides it).
+        // The Order Status shortcut shows the order book again after its window was closed (closing hides it).
         [Fact]
         public void OrderStatusOpensAgainAfterItsWindowWasClosed()
         {
@@ -178,7 +178,7 @@ namespace Trading.Tests.ViewMenu
             MdiTrading.frmOrderStatus.Visible = false;
         }
 
-        // Issue 34: Order Status' symbol filter offers the NSE and BSE cash symbols (InstrumentType CM, as GetSymbolList reads it).
+        // Order Status' symbol filter offers the NSE and BSE cash symbols (InstrumentType CM, as GetSymbolList reads it).
         [Fact]
         public void OrderStatusFilterOffersTheCashSymbols()
         {
@@ -207,7 +207,7 @@ namespace Trading.Tests.ViewMenu
             MdiTrading.frmOrderStatus.Visible = false;
         }
 
-        // Issue 34: View > NRI Banned Scrips names every scrip the web service lists (the symbol lists hold them).
+        // View > NRI Banned Scrips names every scrip the web service lists (the symbol lists hold them).
         [Fact]
         public void NriBannedScripsAreNamedFromTheSymbolLists()
         {
@@ -233,7 +233,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 24: MBA's values grid shows the row's contract's own values from the market data server (its watch subject,
+        // MBA's values grid shows the row's contract's own values from the market data server (its watch subject,
         // as MBP takes them): the contract's open (the symbol list's closing rate) and its last trade as "quantity @ price".
         [Fact]
         public void MbaShowsTheRowsContractValues()
@@ -260,7 +260,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 12: Spread MBP opens for an NCDEX row (NCDEX contracts join a watch as F&O-type venue contracts) on the
+        // Spread MBP opens for an NCDEX row (NCDEX contracts join a watch as F&O-type venue contracts) on the
         // row's contract and expiry.
         [Fact]
         public void SpreadMbpOpensOnAnNcdexRowsContract()
@@ -280,7 +280,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 42: with the local cache off, Spread MBP's Gain/Loss and MTM Position are worked out from the order server's
+        // With the local cache off, Spread MBP's Gain/Loss and MTM Position are worked out from the order server's
         // positions (no "Exception in MTMcalculation" left them blank).
         [Fact]
         public void SpreadMbpShowsItsMtmWithTheCacheOff()
@@ -298,7 +298,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 48: Spread MBP's Refresh lies inside the window (its Load no longer fixed it 585 wide, nor its defaults
+        // Spread MBP's Refresh lies inside the window (its Load no longer fixed it 585 wide, nor its defaults
         // 700 by 229, under its autoscaled layout).
         [Fact]
         public void SpreadMbpsRefreshLiesInsideItsWindow()
@@ -316,7 +316,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 51: MBA's Refresh lies inside the window (its Load and defaults no longer fixed it 706 by 182 under its
+        // MBA's Refresh lies inside the window (its Load and defaults no longer fixed it 706 by 182 under its
         // autoscaled layout).
         [Fact]
         public void MbasRefreshLiesInsideItsWindow()
@@ -334,7 +334,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 45: MBA opened on a contract held shows the position's quantity (nothing asked for it before).
+        // MBA opened on a contract held shows the position's quantity (nothing asked for it before).
         [Fact]
         public void MbaShowsThePositionHeldInItsContract()
         {
@@ -370,7 +370,7 @@ namespace Trading.Tests.ViewMenu
             return rec;
         }
 
-        // Issue 36: Market Movement lists a trade's last traded quantity (field 20), not the previous close (16).
+        // Market Movement lists a trade's last traded quantity (field 20), not the previous close (16).
         [Fact]
         public void MarketMovementListsTheTradesQuantity()
         {
@@ -381,7 +381,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 36: an MBP window closed with its X opens again with F5 on another row (the close hides it in the pool).
+        // An MBP window closed with its X opens again with F5 on another row (the close hides it in the pool).
         [Fact]
         public void MbpOpensAgainOnAnotherRowAfterItsWindowWasClosed()
         {
@@ -404,7 +404,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 36: Spread MBP's depth reads buy then sell columns with captions (the symbol grid hidden), and each value
+        // Spread MBP's depth reads buy then sell columns with captions (the symbol grid hidden), and each value
         // of its panel stands beside the label naming it.
         [Fact]
         public void SpreadMbpShowsEachValueBesideItsLabel()
@@ -428,7 +428,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 36: the menu bar's index, which the index pop-up blanks, shows again when the pop-up closes (the start's
+        // The menu bar's index, which the index pop-up blanks, shows again when the pop-up closes (the start's
         // default index is the display's position).
         [Fact]
         public void MenuBarIndexShowsAgainWhenTheIndexPopUpCloses()
@@ -453,7 +453,7 @@ namespace Trading.Tests.ViewMenu
             Assert.Equal("NIFTY", name.Text);
         }
 
-        // Issue 54: a security added to the index window through its Securities dialog shows the prices the feed brings.
+        // A security added to the index window through its Securities dialog shows the prices the feed brings.
         [Fact]
         public void IndexWindowsSecurityRowShowsItsPrices()
         {
@@ -472,7 +472,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 54: a security below a blank row of the index window is deleted through the dialog, and the window closes.
+        // A security below a blank row of the index window is deleted through the dialog, and the window closes.
         [Fact]
         public void IndexWindowDeletesASecurityBelowABlankRow()
         {
@@ -492,7 +492,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 54: a security of the index window is deleted through the dialog after a sort by name (as a click on the
+        // A security of the index window is deleted through the dialog after a sort by name (as a click on the
         // name heading sorts), and the row left shows its prices.
         [Fact]
         public void IndexWindowDeletesASecurityAfterASort()
@@ -519,7 +519,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 42: the menu bar's index fed off the window's thread is left to the main window's thread (its hidden text
+        // The menu bar's index fed off the window's thread is left to the main window's thread (its hidden text
         // boxes have no handle to ask), not written where the feed calls.
         [Fact]
         public void MenuBarIndexFedOffTheWindowsThreadIsNotWrittenThere()
@@ -533,7 +533,7 @@ namespace Trading.Tests.ViewMenu
             Assert.True(string.IsNullOrEmpty(value.Text));
         }
 
-        // Issue 27: Cross Exchange MBP on a symbol the other venue lacks (TCS is not in the BSE list) shows the NSE
+        // Cross Exchange MBP on a symbol the other venue lacks (TCS is not in the BSE list) shows the NSE
         // depth and leaves the BSE pane empty.
         [Fact]
         public void CrossExchangeMbpLeavesTheOtherVenuesPaneEmptyForASymbolItLacks()
@@ -552,7 +552,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 45: the window reused for a symbol the other venue lacks (TCS after RELIANCE) empties that venue's pane:
+        // The window reused for a symbol the other venue lacks (TCS after RELIANCE) empties that venue's pane:
         // no symbol, series or depth row of the last one is left.
         [Fact]
         public void CrossExchangeMbpReusedEmptiesThePaneOfAVenueThatLacksTheSymbol()
@@ -575,7 +575,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 48: Snap Quote refreshed on another symbol of the same series (INFY after HDFCBANK) keeps the series and
+        // Snap Quote refreshed on another symbol of the same series (INFY after HDFCBANK) keeps the series and
         // shows the new symbol.
         [Fact]
         public void SnapQuoteRefreshesToAnotherSymbolOfTheSameSeries()
@@ -594,7 +594,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 27: Order > Order Messages opens (without the plug-in's venue box) on the Order messages, and every type
+        // Order > Order Messages opens (without the plug-in's venue box) on the Order messages, and every type
         // of its list can be chosen, those that keep no message list (Terminal Limit, the margin types) too.
         [Fact]
         public void OrderMessagesOpenOnOrderAndEachTypeOfTheListCanBeChosen()
@@ -618,7 +618,7 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Issue 27: a key pressed in an empty watch (no current row) reads no row.
+        // A key pressed in an empty watch (no current row) reads no row.
         [Fact]
         public void KeyPressedInAnEmptyWatchReadsNoRow()
         {

@@ -32,7 +32,7 @@ namespace Trading.Tests.WatchMenu
 
         private static void Click(Watch watch, string handler) => TheProgram.Call(watch, handler, null, EventArgs.Empty);
 
-        // Issue 35: Edit > Copy (FlexToClip) writes each row's values under the header's captions: exchange, then symbol.
+        // Edit > Copy (FlexToClip) writes each row's values under the header's captions: exchange, then symbol.
         [Fact]
         public void CopyWritesEachValueUnderItsCaption()
         {

@@ -48,7 +48,7 @@ namespace Trading.Tests.Workspaces
                 .Concat(new[] { ((List<RecordUpdater>)typeof(Watch).GetField("m_arUpdate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(watch))[row - 1].ListenSubject })
                 .ToArray();
 
-        // Issue 36: each Top Rankings window says what it ranks on its category strip, the watch's buttons hidden there.
+        // Each Top Rankings window says what it ranks on its category strip, the watch's buttons hidden there.
         [Fact]
         public void EachRankingWindowSaysWhatItRanks()
         {
@@ -76,7 +76,7 @@ namespace Trading.Tests.Workspaces
             }
         }
 
-        // Issue 24: Top Rankings on NSE: a window's ranking (its top gainers, "1.1.5.0") is laid into its rows in order, each
+        // Top Rankings on NSE: a window's ranking (its top gainers, "1.1.5.0") is laid into its rows in order, each
         // row subscribed to its contract; a shorter ranking moves the rows and empties those past it.
         [Fact]
         public void RankingsFillTheRowsWithTheRankedContracts()
