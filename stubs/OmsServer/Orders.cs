@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using OMSMessagingAPI.Messages;
+using OMSMessagingAPI.Messages.FieldType;
 using OMSMessagingAPI.Messages.Order.Response;
 using OMSMessagingAPI.Messages.Order.response;
 using OMSMessagingAPI.Util;
@@ -82,7 +83,7 @@ namespace OmsServer
                 orders.Add(o);
             }
             if (orders.Count == 0) error = BAD_QTY;
-            if (I(m, "OrderSubType") == 21) foreach (Order o in orders) o.Spread = orders;
+            if (I(m, "OrderSubType") == (int)OrderSubTypeValue.SPREAD) foreach (Order o in orders) o.Spread = orders;
             Set(res, "TransID", transID);
             Set(res, "OrderID", orders.Count > 0 ? orders[0].OrderID : null);
             foreach (Order o in orders)
