@@ -226,15 +226,15 @@ namespace AxSTOCKCHARTXLib
                     break;
                 case ObjectType.lsRaffRegression:
                 case ObjectType.lsErrorChannel:
-                    int n2 = closes.Count;
-                    if (n2 < 2)
+                    int count = closes.Count;
+                    if (count < 2)
                         break;
-                    double mx = (n2 - 1) / 2.0, my = closes.Average();
-                    double slope = Enumerable.Range(0, n2).Sum(i => (i - mx) * (closes[i] - my)) / Enumerable.Range(0, n2).Sum(i => (i - mx) * (i - mx));
-                    List<double> residuals = Enumerable.Range(0, n2).Select(i => closes[i] - (my + slope * (i - mx))).ToList();
-                    double width = o.Type == ObjectType.lsRaffRegression ? residuals.Max(r => Math.Abs(r)) : Math.Sqrt(residuals.Sum(r => r * r) / Math.Max(1, n2 - 2));
+                    double mx = (count - 1) / 2.0, my = closes.Average();
+                    double slope = Enumerable.Range(0, count).Sum(i => (i - mx) * (closes[i] - my)) / Enumerable.Range(0, count).Sum(i => (i - mx) * (i - mx));
+                    List<double> residuals = Enumerable.Range(0, count).Select(i => closes[i] - (my + slope * (i - mx))).ToList();
+                    double width = o.Type == ObjectType.lsRaffRegression ? residuals.Max(r => Math.Abs(r)) : Math.Sqrt(residuals.Sum(r => r * r) / Math.Max(1, count - 2));
                     foreach (double shift in new[] { -width, 0, width })
-                        lines.Add(new[] { new PointF(RecordX(from), ValueY(o.Panel, my - slope * mx + shift)), new PointF(RecordX(to), ValueY(o.Panel, my + slope * (n2 - 1 - mx) + shift)) });
+                        lines.Add(new[] { new PointF(RecordX(from), ValueY(o.Panel, my - slope * mx + shift)), new PointF(RecordX(to), ValueY(o.Panel, my + slope * (count - 1 - mx) + shift)) });
                     break;
             }
             return lines;
