@@ -407,7 +407,7 @@ namespace OmsServer
         {
             if (format == 2 && ds.Tables.Count > 1) format = 1;
             Message m = new Message();
-            m.AddField("2", 18);
+            m.AddField("2", (int)OMSMessagingAPI.Messages.MessageType.REPORT_RESPONSE);
             m.AddField("212", format);
             m.AddField("6", errorCode);
             DataTable main = ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable("Result");

@@ -63,7 +63,7 @@ namespace OmsServer
         public bool Market => I("PriceCondition") == 1;
         public string Client => S("OrderingUserCode") != "" ? S("OrderingUserCode") : User;
         public string Subject => "1." + S("VenueCode") + ".1." + S("VenueScripCode");
-        public bool Open => Status == 1 || Status == 3 || Status == 15;
+        public bool Open => Status == Server.PEND || Status == Server.CONF || Status == Server.SAVED;
     }
 
     public class Trade
