@@ -119,7 +119,7 @@ namespace Trading.Tests.Orders
         {
             int code = new OMSWrapper().SendNewOrder(Order(true, "3", "90", password: "wrong1"));
 
-            Assert.Equal(2928, code);
+            Assert.Equal(OmsServer.Server.BAD_TRANS_PASSWORD, code);
             Assert.Equal("Invalid transaction password", MdiTrading.ErrCodes.m_Errorcode[code]);
             Assert.Equal(OmsServer.Server.CONF, Send(Order(true, "3", "90"), OmsServer.Server.CONF).Status);
         }
