@@ -1,104 +1,51 @@
+using System;
 using System.Windows.Forms;
+using System.Drawing;
 using Charts;
 using Plots;
 using ChartControls;
 namespace FlipChart
-{public class ChartViewer : Panel, IChartControl, IDataReady
-  {Symbol sym;
-   Symbol dummy;
-   ChartView cv = new ChartView();
-   FlipCompareLine[] cplots = new FlipCompareLine[0];
-   public ChartViewer()
-     {cv.Dock = DockStyle.Fill;
-      Controls.Add(cv);
-      ContextMenuStrip = new ChartMenu(this);
-      // Period is in seconds; 60 gives one-minute bars.
-      cv.Chart.State.Period = 60;
-     }
+{/************************** Symbol ***************************/
+public abstract class Symbol : Charts.ChartData
+  {protected Data data;
 
-   public void EnableLineStudies()
-     {ToolStrip s = cv.Chart.GetToolBar();
-      s.Dock = DockStyle.Top;
-      Controls.Add(s);
-     }
+   public abstract void Load(bool intraday);
+   public abstract void DataReady();
+   public abstract string getEODURL();
+   public abstract string getIntradayURL();
+   public abstract string getIntradayURL2(string cont);
+   public abstract void Dispose();
+   /// <summary>
+   /// With no data yet, aggregates an empty series so the chart still gets a valid state.
+   /// </summary>
+   public override void Aggregate(int period)
+     {if (data == null) base.Aggregate(period, 0, null, null, null, null, null, null);
+      else base.Aggregate(period, data.Count, data.Datetime, data.Open,
+              data.High, data.Low, data.Close, data.Volume);}
+  }
 
-   public void SetDummyData(Symbol sym) {dummy = sym;}
+/************************** ChartViewer **********************/
+public interface IDataReady {void SetData(ChartData data);}
 
-   public void SetSymbol(Symbol sym)
-     {if (this.sym != null) this.sym.Dispose();
-      this.sym = sym;
-      if (sym == null)
-        {cv.SetData(dummy);
-         cv.DrawChart();
-         return;
-        }
-      cv.ShowWait(true);
-      sym.Load(cv.Intraday);
-     }
-      
-   public void SetData(ChartData data)
-     {cv.ShowWait(false);
-      cv.SetData((data == null) ? dummy : data);
-      cv.DrawChart();
-     }
+public class PlotColors
+  {private static Color C(int red, int green, int blue)
+     {return Color.FromArgb(red,green,blue);}
 
-   public void ChangePeriod(int n)
-     {if (cv.Chart.State.IntraDay == (n < 60*60*24))
-        {cv.Chart.State.Period = n;
-         SetDataCompare();
-         SetData(sym);
-        }
-      else
-        {cv.Chart.State.Period = n;
-         SetSymbolCompare();
-         SetData(dummy);
-         // Passing the current symbol disposes it before reloading. This relies on Load creating a
-         // fresh loader.
-         SetSymbol(sym);
-        }
-     }
+   private static Color[] colors =
+     {
+     C(234, 22, 30), C(254, 186, 10), C(255, 255, 0), C(150, 214, 66),
+     C(26, 170, 66), C(2, 178, 238), C(0, 114, 188), C(47, 54, 153),
+     C(111, 49, 152), C(154, 150, 142), C(82, 122, 174), C(202, 114, 110),
+     C(245, 157, 86)
+     };
 
-   public void addOverlay(Plot p) {cv.addOverlay(p);}
-   public Chart Chart {get {return cv.Chart;}}
-   public void addIndicator(Plot p) {cv.addIndicator(p);}
-   public void addIndicator2(Indicator2 p) {cv.addIndicator2(p);}
+   static int n = 0;
 
-
-   public void AddCompare(FlipCompareLine p)
-     {int n = cplots.Length;
-      FlipCompareLine[] v = new FlipCompareLine[n+1];
-      for (int i = 0; i < n; i++) v[i] = cplots[i];
-      v[n] = p; cplots = v;
-      cv.addCompare(p);
-      p.Load(cv.Intraday);
-     }
-
-   public void RemoveCompare(FlipCompareLine p)
-     {int n = cplots.Length;
-      int found = 0;
-      // An unknown line is ignored, so removing it twice does no harm.
-      for(int i = 0; i < n; i++) if (cplots[i] == p) {found = 1; break;}
-      if (found == 0) return;
-      FlipCompareLine[] v = new FlipCompareLine[n-1];
-      int index = 0;
-      for (int i = 0; i < n; i++) if (cplots[i] != p) v[index++] = cplots[i];
-      cplots = v;
-     }
-
-   public void RefreshCompare(FlipCompareLine p) {cv.DrawChart();}
-
-   void SetDataCompare()
-     {int n = cplots.Length;
-      for (int i = 0; i < n; i++) cplots[i].Compute();
-     }
-
-   void SetSymbolCompare()
-     {int n = cplots.Length;
-      for (int i = 0; i < n; i++)
-         {cplots[i].setChartData(dummy);
-          cplots[i].Load(cv.Intraday);
-         }
-     }
-
+   /// <summary>
+   /// Steps by 3 through the 13 colours. Since 3 and 13 share no factor, all 13 come up before any
+   /// repeats.
+   /// </summary>
+   public static Color Next {get {n = (n + 3) % colors.Length;
+                                  return colors[n];}}
   }
 }

@@ -13,7 +13,7 @@ namespace OmsServer
 {
     public static partial class Reports
     {
-        /// <summary>An order's row as the order book and order log grids read it (OrderStatus.4.cs createorderinfo).</summary>
+        /// <summary>An order's row as the order book and order log grids read it (OrderStatus.CreateOrderInfo.cs createorderinfo).</summary>
         public static Dictionary<string, object> OrderRow(Order o, string message)
         {
             return new Dictionary<string, object>
@@ -407,7 +407,7 @@ namespace OmsServer
         {
             if (format == 2 && ds.Tables.Count > 1) format = 1;
             Message m = new Message();
-            m.AddField("2", 18);
+            m.AddField("2", (int)OMSMessagingAPI.Messages.MessageType.REPORT_RESPONSE);
             m.AddField("212", format);
             m.AddField("6", errorCode);
             DataTable main = ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable("Result");
