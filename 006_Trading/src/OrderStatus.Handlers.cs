@@ -102,7 +102,7 @@ namespace Trading
                     {
                         return true;
                     }
-                    else if (Segement.Equals("FO") && m_OrderFilterClass.SetGetExchange.Equals(strExchange) && m_OrderFilterClass.SetGetInstType.Equals(InstrumentType) && m_OrderFilterClass.SetGetSymbol.Equals(strSymbol))
+                    else if (Segement.Equals("FO") && m_OrderFilterClass.SetGetExchange.Equals(strExchange) && m_OrderFilterClass.SetGetInstType.Equals(InstrumentType) && m_OrderFilterClass.SetGetSymbol.Equals(strSymbol) && InstrumentType.StartsWith("FUT"))
                     {
                         if (m_OrderFilterClass.SetGetExpdate.Equals("") || m_OrderFilterClass.SetGetExpdate.Equals("All") || m_OrderFilterClass.SetGetExpdate.Equals(ExpiryDate))
                         {

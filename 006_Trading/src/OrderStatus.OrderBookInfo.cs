@@ -439,7 +439,7 @@ namespace Trading
                     // A new order is added only when no query is running and its scrip passes
                     // ISActiveScrip. Otherwise it is not stored at all, so a later update for it
                     // comes back through this same branch.
-                    if (!b_IsQueryActive && ISActiveScrip(Ordinfo.SetGetOrdering_client_id, Ordinfo.SetGetExchange, Ordinfo.SetGetLookup_symbol, Ordinfo.SetGetSegment.ToString(), Ordinfo.SetGetInstType.ToString(), Expiry, Ordinfo.SetGetCallPut.ToString(), Ordinfo.SetGetStrikePrice.ToString()))
+                    if (!b_IsQueryActive && ISActiveScrip(Ordinfo.SetGetOrdering_client_id, Ordinfo.SetGetExchange, Ordinfo.SetGetLookup_symbol, Ordinfo.SetGetSegment.ToString(), Ordinfo.SetGetInstType.ToString(), Expiry, Ordinfo.SetGetCallPut + Ordinfo.SetGetStyle, Ordinfo.SetGetStrikePrice.ToString()))
                     {
                         m_OrdBookInfo.Add(Key, Ordinfo);
 

@@ -82,6 +82,40 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // With the order filter setting off, a filter on one option contract lets through only that contract's
+        // option type and strike; a filter on a future still matches its rows.
+        [Fact]
+        public void OrderBook_FilterOnAnOptionKeepsItsOptionTypeAndStrike()
+        {
+            MdiTrading.m_ConnSettingsReader.OrderFilter = false;
+            using (OrderStatus book = new OrderStatus(Mdi))
+            {
+                OrderFilterClass filter = Field<OrderFilterClass>(book, "m_OrderFilterClass");
+                filter.SetGetExchange = "NSEFO";
+                filter.SetGetSymbol = "NIFTY";
+                filter.SetGetInstType = "OPTIDX";
+                filter.SetGetExpdate = "31DEC26";
+                filter.SetGetOptType = "CE";
+                filter.SetGetStrikePrice = "22000";
+                MethodInfo active = typeof(OrderStatus).GetMethod("ISActiveScrip", BindingFlags.Instance | BindingFlags.NonPublic);
+                Func<string, string, string, bool> passes = (inst, opt, strike) =>
+                    (bool)active.Invoke(book, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", inst, "31DEC26", opt, strike });
+
+                Assert.True(passes("OPTIDX", "CE", "22000"));
+                Assert.False(passes("OPTIDX", "PE", "22000"));
+                Assert.False(passes("OPTIDX", "CE", "22100"));
+                // A new order's update carries the option type as call/put and style.
+                book.UpdateOrderBookInfo(new OrderInfo { SetGetTransID = 77L, SetGetOrdering_client_id = "TRADER1", SetGetExchange = "NSEFO", SetGetLookup_symbol = "NIFTY",
+                    SetGetSegment = "FO", SetGetInstType = "OPTIDX", SetGetExpDate = new DateTime(2026, 12, 31), SetGetCallPut = "C", SetGetStyle = "E", SetGetStrikePrice = 22000 });
+                Assert.True(book.GetOrderBookInfo().ContainsKey("770"));
+
+                filter.SetGetInstType = "FUTIDX";
+                filter.SetGetOptType = "XX";
+                filter.SetGetStrikePrice = "0";
+                Assert.True(passes("FUTIDX", "", "0"));
+            }
+        }
+
         // An executed smart-plus order that reaches the order book off its thread gets its row in the executed grid.
         [Fact]
         public void OrderBook_ExecutedSmartPlusOrderFromAnotherThreadFillsItsGrid()
