@@ -367,7 +367,9 @@ namespace Trading
                         Control xe = this.Controls.Find(ind, true)[0];
                         
                         Control panel = ctrls[j];
+                        int from = ctrls.IndexOf(xe);
                         ctrls.Insert(j, xe);
+                        ctrls.RemoveAt(from < j ? from : from + 1);
                         flp.Controls.Clear();
                         List<Control> lstFlpControls = new List<Control>();
                         for (int i = 0; i < ctrls.Count; i++)

@@ -234,6 +234,31 @@ namespace Trading.Tests.WatchMenu
             }
         }
 
+        // A heat-map tile dragged onto another tile goes in just before it, once, whether it came from before or after it.
+        [Fact]
+        public void HeatMapTileDroppedOnAnotherGoesInBeforeIt()
+        {
+            using (Watch watch = NewWatch(MdiTrading.m_ActiveWorkSpc))
+            {
+                FlowLayoutPanel flp = TheProgram.Field<FlowLayoutPanel>(watch, "flp");
+                foreach (string name in new[] { "TileA", "TileB", "TileC" })
+                    flp.Controls.Add(new Panel { Name = name, Size = new System.Drawing.Size(110, 60) });
+                flp.PerformLayout();
+                Action<string, string> drop = (dragged, onto) =>
+                {
+                    Control tile = flp.Controls[onto];
+                    System.Drawing.Point at = watch.PointToScreen(new System.Drawing.Point(flp.Left + tile.Left + 1, flp.Top + tile.Top + 1));
+                    TheProgram.Call(watch, "flp_DragDrop", flp, new DragEventArgs(new DataObject(dragged), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+                    flp.PerformLayout();
+                };
+
+                drop("TileA", "TileC");
+                Assert.Equal(new[] { "TileB", "TileA", "TileC" }, flp.Controls.Cast<Control>().Select(c => c.Name));
+                drop("TileC", "TileB");
+                Assert.Equal(new[] { "TileC", "TileB", "TileA" }, flp.Controls.Cast<Control>().Select(c => c.Name));
+            }
+        }
+
         // A watch alert on a field checks the alerts after one of another watch: this watch's alert still fires.
         [Fact]
         public void AnotherWatchsAlertLeavesThisWatchsAlertToFire()
