@@ -167,23 +167,12 @@ namespace Trading
             FileStream fIn = new FileStream(m_ConfigFileName, FileMode.Open, FileAccess.Read);
             FileStream fOut = new FileStream(MdiTrading.AppPath + @"\config\Configuration", FileMode.Create, FileAccess.Write);
 
-            // Create a new DES crypto service provider and create an encryptor.
-            DESCryptoServiceProvider DES = (DESCryptoServiceProvider)System.Security.Cryptography.DES.Create();
-
-            DES.Key = System.Text.ASCIIEncoding.ASCII.GetBytes("CHANGEME");
-            DES.IV = System.Text.ASCIIEncoding.ASCII.GetBytes("CHANGEME");
-            ICryptoTransform transform = DES.CreateEncryptor();
-            
-
-
-            // Link the streams and go through the transform once.
-            CryptoStream cryptostream = new CryptoStream(fOut, transform, CryptoStreamMode.Write);
-
             byte[] bin = new byte[(fIn.Length - 1)];
             fIn.Read(bin, 0, bin.Length);
-            cryptostream.Write(bin, 0, bin.Length);
+            // Protected for the current user of this machine, so no key is kept in the program.
+            byte[] encrypted = ProtectedData.Protect(bin, null, DataProtectionScope.CurrentUser);
+            fOut.Write(encrypted, 0, encrypted.Length);
             
-            cryptostream.Close();
             fIn.Close();
             fOut.Close();
 
@@ -198,22 +187,12 @@ namespace Trading
             {
                 //DECRYPTS THE FILE
 
-                DESCryptoServiceProvider DES = (DESCryptoServiceProvider)System.Security.Cryptography.DES.Create();
-
-                DES.Key = System.Text.ASCIIEncoding.ASCII.GetBytes("CHANGEME");
-                DES.IV = System.Text.ASCIIEncoding.ASCII.GetBytes("CHANGEME");
-
-                // Create a DES decryptor from the DES instance.
-                ICryptoTransform transform = DES.CreateDecryptor();
-
                 if (File.Exists(m_ConfigFileName))
                 {
-                    FileStream fIn = new FileStream(MdiTrading.AppPath + @"\config\Configuration", FileMode.Open, FileAccess.Read);
-                    CryptoStream cryptostreamIn = new CryptoStream(fIn, transform, CryptoStreamMode.Read);
+                    byte[] bin = ProtectedData.Unprotect(File.ReadAllBytes(MdiTrading.AppPath + @"\config\Configuration"), null, DataProtectionScope.CurrentUser);
 
-                    sw.Write(new StreamReader(cryptostreamIn).ReadToEnd());
+                    sw.Write(new StreamReader(new MemoryStream(bin)).ReadToEnd());
                     sw.Close();
-                    fIn.Close();
 
                 }
                 else
