@@ -167,7 +167,7 @@ namespace Trading
             FileStream fIn = new FileStream(m_ConfigFileName, FileMode.Open, FileAccess.Read);
             FileStream fOut = new FileStream(MdiTrading.AppPath + @"\config\Configuration", FileMode.Create, FileAccess.Write);
 
-            byte[] bin = new byte[(fIn.Length - 1)];
+            byte[] bin = new byte[fIn.Length];
             fIn.Read(bin, 0, bin.Length);
             // Protected for the current user of this machine, so no key is kept in the program.
             byte[] encrypted = ProtectedData.Protect(bin, null, DataProtectionScope.CurrentUser);

@@ -88,5 +88,31 @@ namespace Trading.Tests.MiscMenus
                 MdiTrading.m_ConnSettingsReader = settings;
             }
         }
+
+        // The configuration as Save writes it (no line end after its root) comes back whole from Encrypt and Decrypt.
+        [Fact]
+        public void EncryptedConfigurationDecryptsWhole()
+        {
+            string appPath = MdiTrading.AppPath;
+            string app = Path.Combine(Path.GetTempPath(), "settings" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(app, "config"));
+            foreach (string f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config"), "*.xml"))
+                File.Copy(f, Path.Combine(app, "config", Path.GetFileName(f)));
+            MdiTrading.AppPath = app;
+            try
+            {
+                SettingsReader reader = new SettingsReader();
+                reader.Save();
+                string saved = File.ReadAllText(reader.m_ConfigFileName);
+                reader.Encrypt();
+                reader.Decrypt();
+
+                Assert.Equal(saved, File.ReadAllText(reader.m_ConfigFileName));
+            }
+            finally
+            {
+                MdiTrading.AppPath = appPath;
+            }
+        }
     }
 }
