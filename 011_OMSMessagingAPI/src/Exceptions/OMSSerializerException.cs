@@ -13,10 +13,11 @@ namespace OMSMessagingAPI.Exceptions
 
         }
         public OMSSerializerException(int errorCode)
+            : base(errorCode)
         {
         }
         public OMSSerializerException(int errorCode, String msg)
-            : base(msg)
+            : base(errorCode, msg)
         {
         }
         public OMSSerializerException(int errorCode, int errorCategory)
@@ -25,7 +26,7 @@ namespace OMSMessagingAPI.Exceptions
         }
 
         public OMSSerializerException(int errorCode, int errorCategory, String msg)
-            : base(msg)
+            : base(errorCode, errorCategory, msg)
         {
         }
 

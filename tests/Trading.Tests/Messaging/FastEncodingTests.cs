@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using OMSMessagingAPI.Exceptions;
 using OMSMessagingAPI.Messages;
 using OMSMessagingAPI.Messages.AS.Response;
 using OMSMessagingAPI.Messages.Order;
@@ -54,6 +56,20 @@ namespace Trading.Tests.Messaging
 
             Assert.Equal("DEALER1", back.getDTOHeader().getLoginID());
             Assert.Equal(0, back.getLimit());
+        }
+
+        // A reply cut short fails to decode with the code and category the serializer gives it.
+        [Fact]
+        public void MessageCutShortFailsWithTheSerializersErrorCode()
+        {
+            AuthenticationResponseDTO reply = new AuthenticationResponseDTO();
+            reply.getDTOHeader().setLoginID("DEALER1");
+            byte[] bytes = MessageTransformerHelper.encode(reply);
+
+            OMSSerializerException e = Assert.Throws<OMSSerializerException>(() => MessageTransformerHelper.decode(bytes.Take(bytes.Length - 3).ToArray()));
+
+            Assert.Equal(OMSFrontEndErrorCode.getErrorCode(OMSFrontEndErrorCodes.UNKNOWN_EXCEPTION), e.getErrorCode());
+            Assert.Equal(ErrorCategory.getErrorCategory(ErrorCategorys.FRONT_END_SERIALIZING_EXCEPTION), e.getErrorCategory());
         }
     }
 }
