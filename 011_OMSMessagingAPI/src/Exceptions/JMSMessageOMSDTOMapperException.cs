@@ -3,8 +3,7 @@ using System;
 namespace OMSMessagingAPI.Exceptions
 {
     /// <summary>
-    /// Every constructor here uses the parameterless base, so a msg argument is never stored and
-    /// Message holds the default text.
+    /// A msg argument reaches the base as Message; without one, Message holds the default text.
     /// </summary>
     public class JMSMessageOMSDTOMapperException : FrontEndException
     {
@@ -12,19 +11,19 @@ namespace OMSMessagingAPI.Exceptions
 	public JMSMessageOMSDTOMapperException(){
 	}
 
-	public JMSMessageOMSDTOMapperException(String msg) {
+	public JMSMessageOMSDTOMapperException(String msg) : base(msg) {
 	}
 
 	public JMSMessageOMSDTOMapperException(int errorCode){
 		setErrorCode(errorCode);
 	}
 
-	public JMSMessageOMSDTOMapperException(int errorCode, String msg) {
+	public JMSMessageOMSDTOMapperException(int errorCode, String msg) : base(msg) {
 		setErrorCode(errorCode);
 	}
 
 	public JMSMessageOMSDTOMapperException(int errorCode, int errorCategory,
-			String msg) {
+			String msg) : base(msg) {
 		setErrorCategory(errorCategory);
 		setErrorCode(errorCode);
 	}
