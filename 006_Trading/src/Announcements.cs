@@ -2628,7 +2628,7 @@ namespace Trading
         {
             if (((CheckBox)this.cmbCheckVenue.CheckBoxItems["ALL"]).Checked)
             {
-                for (int i = 2; i <= this.cmbCheckVenue.CheckBoxItems.Count - 1; i++)
+                for (int i = 1; i <= this.cmbCheckVenue.CheckBoxItems.Count - 1; i++)
                 {
                     ((CheckBox)this.cmbCheckVenue.CheckBoxItems[i]).Checked = false;
                 }

@@ -618,6 +618,32 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // In the plug-in's venue box of Order Messages (ALL first, then the venues), ticking ALL unticks every venue,
+        // the first listed one too.
+        [Fact]
+        public void OrderMessagesVenueBoxAllUnticksEveryVenue()
+        {
+            new GeneralMsg(new ArrayList { "All", "Order" }, null);
+            TheProgram.Call(session.Mdi, "mnuordMsgToolStripMnuItm_Click", null, EventArgs.Empty);
+            Announcements messages = TheProgram.Field<Announcements>(session.Mdi, "m_OrderAnnouncements");
+            try
+            {
+                PresentationControls.CheckBoxComboBox venues = TheProgram.Field<PresentationControls.CheckBoxComboBox>(messages, "cmbCheckVenue");
+                venues.Items.Clear();
+                venues.Items.AddRange(new object[] { "ALL", "NSE", "BSE" });
+                venues.CheckBoxItems["ALL"].Checked = false;
+                venues.CheckBoxItems["NSE"].Checked = true;
+
+                venues.CheckBoxItems["ALL"].Checked = true;
+
+                Assert.Equal("ALL", venues.Text);
+            }
+            finally
+            {
+                messages.Close();
+            }
+        }
+
         // A key pressed in an empty watch (no current row) reads no row.
         [Fact]
         public void KeyPressedInAnEmptyWatchReadsNoRow()
