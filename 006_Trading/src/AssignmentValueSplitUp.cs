@@ -49,8 +49,10 @@ namespace Trading
         {
             try
             {
+                lobjDTOFactory = OMSMessagingAPI.Messages.OMSDTOFactory.getInstance();
                 AssignmentValueRequestDTO lobjDTOAssignmentValue = lobjDTOFactory.getAssignmentValueRequestDTO();
                 lobjDTOAssignmentValue.getDTOHeader().setSessionKey(MdiTrading.OmsSesssionKey);
+                lobjDTOAssignmentValue.setEnteringUserCode(MdiTrading.loginID);
                 lobjDTOAssignmentValue.setOrderingUserCode(usercode);
                 lobjDTOAssignmentValue.setMisc2(riskmanagement);
                 AssignmentValueReport(lobjDTOAssignmentValue);

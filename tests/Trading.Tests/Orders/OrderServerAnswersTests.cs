@@ -427,6 +427,19 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // Assignment Value Split-up of a client (a risk user's) asks the order server for its report and shows the answer.
+        [Fact]
+        public void AssignmentValueSplitUpShowsTheOrderServersAnswer()
+        {
+            using (AssignmentValueSplitUp form = new AssignmentValueSplitUp())
+            {
+                As("RISK1", () => form.loadDataFromRMS("TRADER1", "1"));
+                form.QueryTimer?.Stop();
+                Assert.True(form.Visible);
+                Assert.IsType<DataTable>(TheProgram.Field<C1FlexGridClassic>(form, "cgdAssignmentValueSplitup").DataSource);
+            }
+        }
+
         // OMS Rejected Order Report lists a refused order of the symbol asked for, none of another, with the time it was sent
         // (and, a cash order, no expiry).
         [Fact]
