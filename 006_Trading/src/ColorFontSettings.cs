@@ -685,8 +685,11 @@ namespace Trading
                 formName.Width = 663;
                 formName.Height = 187;
                 m_Grid.Font = new System.Drawing.Font("Tahoma", 9.00F, System.Drawing.FontStyle.Regular);
-                // m_Grid1 must not be null in MBP mode.
-                m_Grid1.Font = new System.Drawing.Font("Tahoma", 9.00F, System.Drawing.FontStyle.Regular);
+                // m_Grid1 is null for a one-grid dialog.
+                if (m_Grid1 != null)
+                {
+                    m_Grid1.Font = new System.Drawing.Font("Tahoma", 9.00F, System.Drawing.FontStyle.Regular);
+                }
 
                 isRestored = true;
                 saveandrestre = new SaveAndRestore3();

@@ -1171,8 +1171,8 @@ namespace Trading
         }
 
         /// <summary>
-        /// Expects both grids non-null on the update path, since c1FlexGrid1.Name is read there; a
-        /// null second grid throws and the catch skips the save.
+        /// A null second grid (a one-grid screen) stores the first grid's columns alone, as
+        /// SetColumn does.
         /// </summary>
         public void setColumnDetails(C1FlexGridClassic c1FlexGrid, C1FlexGridClassic c1FlexGrid1, Form formName, bool isMBPRestore)
         {
@@ -1202,7 +1202,7 @@ namespace Trading
                             }
 
                             attVar = null;
-                            attVar = m_xmlDoc.SelectSingleNode("/FormInformation/FormColumnDetails[@Name='" + nodeName + "']/ColumnDetails[@Name='" + c1FlexGrid1.Name + "']");
+                            attVar = c1FlexGrid1 == null ? null : m_xmlDoc.SelectSingleNode("/FormInformation/FormColumnDetails[@Name='" + nodeName + "']/ColumnDetails[@Name='" + c1FlexGrid1.Name + "']");
                             if (attVar != null)
                             {
                                 string columnName = attVar.Attributes.GetNamedItem("Name").Value;
@@ -1210,7 +1210,10 @@ namespace Trading
                                     nod.RemoveChild(attVar);
                             }
                             InitColumn(m_xmlDoc, c1FlexGrid, formName, isMBPRestore, nod);
-                            InitColumn(m_xmlDoc, c1FlexGrid1, formName, isMBPRestore, nod);
+                            if (c1FlexGrid1 != null)
+                            {
+                                InitColumn(m_xmlDoc, c1FlexGrid1, formName, isMBPRestore, nod);
+                            }
                         }
                     }
                     if (flag.Equals(bool.Parse("False")))

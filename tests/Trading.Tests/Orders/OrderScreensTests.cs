@@ -258,6 +258,31 @@ namespace Trading.Tests.Orders
             public override int SendOnlineOrder(OrderInfo order) { Sent = true; return 0; }
         }
 
+        // The colour and font dialog of a one-grid screen set to depth (MBP) mode restores the defaults: the grid's font
+        // and the screen's size; restored again, the screen's column layout stays in the user's profile.
+        [Fact]
+        public void ColourFontDialog_OfOneGridInDepthModeRestoresTheDefaults()
+        {
+            Directory.CreateDirectory(Path.Combine(MdiTrading.AppPath, "Profile"));
+            using (Form screen = new Form { Name = "frmOneGrid" })
+            {
+                C1.Win.C1FlexGrid.Classic.C1FlexGridClassic grid = new C1.Win.C1FlexGrid.Classic.C1FlexGridClassic { Name = "fgcOne", Cols = 2 };
+                screen.Controls.Add(grid);
+                for (int i = 0; i < 2; i++)
+                {
+                    ColorFontSettings dialog = new ColorFontSettings(ref grid, false);
+                    dialog.ColorFontSetFormName(screen, true);
+                    dialog.Show();
+                    Field<Button>(dialog, "btnRestoreDefault").PerformClick();
+                    Assert.True(dialog.IsDisposed);
+                }
+                Assert.Equal(new System.Drawing.Font("Tahoma", 9F), grid.Font);
+                Assert.Equal(663, screen.Width);
+                System.Xml.XmlDocument profile = Field<System.Xml.XmlDocument>(new SaveAndRestore3(), "m_xmlDoc");
+                Assert.NotNull(profile.SelectSingleNode("/FormInformation/FormColumnDetails[@Name='frmOneGridfgcOne']/ColumnDetails[@Name='fgcOne']"));
+            }
+        }
+
         // A price timer of Intraday Position or Portfolio that ends when the window has no handle (closed, or
         // never shown) posts nothing and shows no error box.
         [Fact]
