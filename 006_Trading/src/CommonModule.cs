@@ -127,7 +127,7 @@ namespace Trading
             // even ones. For example, position 7 is index 6, which is bit value 512 (2^9).
             if (Product == 2) { position = MdiTrading.UserDetails.GetRoleID() >= 60 ? 7 : 8; }
             else if (Product == 5) { position = MdiTrading.UserDetails.GetRoleID() >= 60 ? 1 : 2; }
-            else if (Product == 5) { position = MdiTrading.UserDetails.GetRoleID() >= 60 ? 3 : 4; }
+            else if (Product == 6) { position = MdiTrading.UserDetails.GetRoleID() >= 60 ? 3 : 4; }
             else { return false; }
 
             string binvalan = ToBinary(ProductDetails);

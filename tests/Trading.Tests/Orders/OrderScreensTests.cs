@@ -283,6 +283,19 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // Product 6 (MTF) is allowed by its own bit: position 3 (8192) for a client (role 60), position 4 (4096) for a
+        // dealer.
+        [Fact]
+        public void CheckProduct_MtfReadsItsOwnBit()
+        {
+            MethodInfo check = typeof(MdiTrading).Assembly.GetType("Trading.CommonModule").GetMethod("CheckProduct");
+            int mtf = (int)OMSMessagingAPI.Messages.FieldType.ProductTypeValue.MTF;
+            MdiTrading.UserDetails.SetGetRoleID = "60";
+            Assert.Equal(new[] { true, false }, new[] { 8192, 4096 }.Select(mask => (bool)check.Invoke(null, new object[] { mask, mtf })));
+            MdiTrading.UserDetails.SetGetRoleID = "40";
+            Assert.Equal(new[] { false, true }, new[] { 8192, 4096 }.Select(mask => (bool)check.Invoke(null, new object[] { mask, mtf })));
+        }
+
         // A price timer of Intraday Position or Portfolio that ends when the window has no handle (closed, or
         // never shown) posts nothing and shows no error box.
         [Fact]
