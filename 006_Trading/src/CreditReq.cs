@@ -161,8 +161,7 @@ namespace Trading
         }
 
         /// <summary>
-        /// The status filter argument is never set on the request, and no role ID is sent, unlike
-        /// the credit report.
+        /// No role ID is sent, unlike the credit report.
         /// </summary>
         public override OMSMessagingAPI.Messages.Report.Response.ReportResponse GetCLTypeReport(string Region, string Location, string statusType,string TradeCode)
         {
@@ -173,6 +172,7 @@ namespace Trading
             lobjCRStatusRequest.setOrderingUserCode(TradeCode);
             lobjCRStatusRequest.setRegion(Region);
             lobjCRStatusRequest.setLocation(Location);
+            lobjCRStatusRequest.setCRStatus(statusType);
             lobjCRStatusRequest.setInitRequest(true);
             lobjCRStatusRequest.setDirection(0);
             

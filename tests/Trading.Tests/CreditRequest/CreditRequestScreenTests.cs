@@ -191,6 +191,23 @@ namespace Trading.Tests.CreditRequest
             screen.Close();
         }
 
+        // The category report asks for the statuses chosen (here the pending ones).
+        [Fact]
+        public void CategoryReportAsksForTheChosenStatuses()
+        {
+            Hashtable asked = null;
+            Responder("OMS.RPT.REQ", (Message request) =>
+            {
+                asked = new OMSSerializer().decodeToMap((byte[])request.GetField("D").Value);
+                return Report("0;Q1;CLTYPE", "REQID;STATUS;REGIONID");
+            });
+            LoggedIn();
+
+            new CreditReq(null).GetCLTypeReport("'WEST'", "", "0,8,9", "");
+
+            Assert.Equal("0,8,9", asked[OMSFEDictionary.getInstance().getFieldID("CRStatus")]);
+        }
+
         [DllImport("libX11")]
         private static extern bool XTranslateCoordinates(IntPtr display, IntPtr src, IntPtr dest, int x, int y, out int destX, out int destY, out IntPtr child);
 
