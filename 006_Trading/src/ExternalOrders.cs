@@ -660,7 +660,7 @@ namespace Trading
                 // known there, otherwise a generic not-available message is shown.
                 if (response.getDTOHeader().getErrorCode() == 0)
                 {
-                    if (response.getDataset().Tables.Count > 0)
+                    if (response.getDataset().Tables.Count > 1)
                     {
                         // Rows are read from the second table of the returned dataset.
                         SetExternalOrders(response.getDataset().Tables[1]);

@@ -324,5 +324,40 @@ namespace Trading.Tests.Orders
                 MdiTrading.m_bEnableBooster = booster;
             }
         }
+
+        // External Orders: an order server reply with its head table alone lists no order and shows no error.
+        [Fact]
+        public void ExternalOrders_AReplyWithNoOrdersTableShowsNoError()
+        {
+            OMSMessagingAPI.Messages.Report.Response.ReportResponse reply = new OMSMessagingAPI.Messages.Report.Response.ReportResponse();
+            reply.setDataset(new System.Data.DataSet());
+            reply.getDataset().Tables.Add("Head");
+            OMSMessagingAPI.Services.OMSServices services = MdiTrading.ltOMSService;
+            MdiTrading.ltOMSService = (OMSMessagingAPI.Services.OMSServices)new Answer(reply).GetTransparentProxy();
+            List<string> boxes = new List<string>();
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { boxes.Add(Field<string>(m, "msgbox_text")); m.Close(); } };
+            closer.Start();
+            try
+            {
+                using (ExternalOrders orders = new ExternalOrders(Mdi))
+                    orders.GetExternalOrders();
+                Assert.Empty(boxes);
+            }
+            finally
+            {
+                closer.Dispose();
+                MdiTrading.ltOMSService = services;
+            }
+        }
+
+        // An order server that answers every request with the reply.
+        private class Answer : System.Runtime.Remoting.Proxies.RealProxy
+        {
+            private readonly object reply;
+            public Answer(object reply) : base(typeof(OMSMessagingAPI.Services.OMSServices)) { this.reply = reply; }
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg) =>
+                new System.Runtime.Remoting.Messaging.ReturnMessage(reply, null, 0, null, (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg);
+        }
     }
 }
