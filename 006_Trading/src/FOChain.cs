@@ -1834,7 +1834,7 @@ namespace Trading
             {
                 indexFH = fg.get_TextMatrix(fg.Row, fg.ColumnCollection.IndexOf("Key"));
                 rowIDFH = int.Parse(indexFH);
-                return m_arDispRecs[rowIDFH];
+                return m_arDispRecordsFuture[rowIDFH];
             }
             else
             {

@@ -113,6 +113,23 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // The selected futures row's record is the future's own, not a chain option's.
+        [Fact]
+        public void FOChainActiveRowIsTheSelectedFuture()
+        {
+            ClickWithRow("Mnuitemfochain_Click", "NSEFO", "35001");
+            FOChain chain = TheProgram.Field<FOChain>(session.Mdi, "m_FOChain");
+            try
+            {
+                chain.fgcFuture.Select(1, 0);
+                Assert.Equal("1.3.1.35001", chain.GetActiveRow().p_RIC);
+            }
+            finally
+            {
+                chain.Close();
+            }
+        }
+
         // After a chain with no options (BANKNIFTY) its futures are dropped too, so back on NIFTY the futures
         // row takes NIFTY's prices only, not BANKNIFTY's.
         [Fact]
