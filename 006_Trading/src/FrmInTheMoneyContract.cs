@@ -57,6 +57,8 @@ namespace Trading
         private CiRecord m_MWrecord;
         Dictionary<string, Decimal> ContractLTP = new Dictionary<string, Decimal>();
         public bool NeedLTP = false;
+        // Set by Generate Contract: CALLSP sends the prices it collects and loads the result.
+        private bool m_bGenerate = false;
         public int riccount = 0;
         private System.Data.DataTable dttable;
 
@@ -328,13 +330,14 @@ namespace Trading
         }
 
         /// <summary>
-        /// Resets the grid to its header row and drops the cached table. Search shows nothing until
-        /// GetDetails fills both again.
+        /// Resets the grid to its header row and drops the cached table and the last round's
+        /// prices. Search shows nothing until GetDetails fills both again.
         /// </summary>
         private void GetLtp(bool enableGenereteButton)
         {
             fgccontractdetails.Rows = 1;
             dttable = null;
+            ContractLTP.Clear();
             btngeneratecontract.Enabled = enableGenereteButton;
             GetLTPRIC();
         }
@@ -466,7 +469,8 @@ namespace Trading
         /// <summary>
         /// Packs prices into strings of at most 25 "RIC:price|" entries each. For example, 60
         /// prices give batches of 25, 25 and 10. An empty dictionary gives no batch. The generate
-        /// button is re-enabled here, because this is the point where price collection ends.
+        /// button is re-enabled here, because this is the point where price collection ends; for
+        /// Generate Contract the batches are then sent and the result loaded.
         /// </summary>
         public void CALLSP(Dictionary<string, Decimal> ContractLTP)
         {
@@ -491,6 +495,15 @@ namespace Trading
                 }
                 if(completecount != 0)
                 Contractdetailslist.Add(contractLTPdetail);
+                if (m_bGenerate)
+                {
+                    m_bGenerate = false;
+                    foreach (string contractDetailsLTP in Contractdetailslist)
+                    {
+                        SendContractLTP(contractDetailsLTP);
+                    }
+                    GetDetails();
+                }
 
             }
             catch
@@ -659,22 +672,21 @@ namespace Trading
             btngeneratecontract.Enabled = true;
         }
         /// <summary>
-        /// Contractdetailslist holds the batches built by the last CALLSP run. GetLtp only starts a
-        /// subscription, and CALLSP refills the list later, on the UI thread, once DoUpdate has a
-        /// price for every RIC. So the loop below sends whatever batches that earlier round left,
-        /// and nothing on the first click.
+        /// GetLtp only starts a subscription, and CALLSP builds the batches later, on the UI
+        /// thread, once DoUpdate has a price for every RIC; it then sends them and loads the
+        /// result. With no contract to price it runs at once on no prices.
         /// </summary>
         private void btngeneratecontract_Click(object sender, EventArgs e)
         {
             try
             {
+                m_bGenerate = true;
                 GetLtp(true);
                 btngeneratecontract.Enabled = false;
-                foreach (string contractDetailsLTP in Contractdetailslist)
+                if (!NeedLTP)
                 {
-                    SendContractLTP(contractDetailsLTP);
+                    CALLSP(ContractLTP);
                 }
-                GetDetails();
             }
             catch { }
         }

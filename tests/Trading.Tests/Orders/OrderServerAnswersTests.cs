@@ -240,6 +240,45 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // Generate Contract sends the underlyings' prices it subscribed to before it lists the options in the money: the
+        // client's call is in the money at the future's market price (not at the order server's 100).
+        [Fact]
+        public void InTheMoneyGenerateListsAtThePricesItCollected()
+        {
+            Send("NSEFO", "35002", "FAO", "50", "400");
+            MarketDataServer.Server server = Servers.MarketWebServiceTests.Prices(600000);
+            string login = MdiTrading.loginID;
+            try
+            {
+                FEAPITests.SessionTests.Open(server.Port).Connect();
+                MdiTrading.loginID = login;
+                using (FrmInTheMoneyContract form = new FrmInTheMoneyContract())
+                using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    // A report that finds nothing says so in a box, closed here.
+                    closer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) box.Close(); };
+                    closer.Start();
+                    form.Show();
+                    TheProgram.Field<DateTimePicker>(form, "dtp_expiry").Value = new DateTime(2026, 12, 31);
+                    TheProgram.Field<ComboBox>(form, "cmbCType").SelectedItem = "CE";
+                    TheProgram.Call(form, "btngeneratecontract_Click", null, EventArgs.Empty);
+                    C1FlexGridClassic grid = TheProgram.Field<C1FlexGridClassic>(form, "fgccontractdetails");
+                    for (DateTime until = DateTime.Now.AddSeconds(5); grid.Rows < 2 && DateTime.Now < until; Thread.Sleep(20))
+                        Application.DoEvents();
+                    Assert.Equal(new[] { "TRADER1", "22000", "CE", session.Store.UnderlyingPrices["1.NSEFO.1.35001"].ToString(CultureInfo.InvariantCulture) },
+                        new[] { "USERCODE", "STP", "CALLPUT", "LTP" }.Select(c => Convert.ToString(grid.GetData(1, c), CultureInfo.InvariantCulture)));
+                }
+            }
+            finally
+            {
+                // The other in-the-money cases price the future at the order server's last price.
+                session.Store.UnderlyingPrices.Clear();
+                MdiTrading.loginID = login;
+                FEAPI.SessionManager.getInstance().RemoveSession("DRABEVO");
+                server.Stop();
+            }
+        }
+
         // Bhav Copy lists the venue's contracts with their day's prices and turnover (TOTTRDVAL, in rupees as a bhav copy gives it).
         [Fact]
         public void BhavCopyListsTheVenuesContractsWithTheirPrices()
