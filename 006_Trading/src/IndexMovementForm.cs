@@ -276,6 +276,7 @@ namespace Trading
             {
                 MessageBox.Show(MdiTrading.resources.GetString("message27"), MdiTrading.resources.GetString(MdiTrading.AppName), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, MdiTrading.msgOptions);
                 this.Close();
+                return;
             }
             wss.getIndexMovementCompleted +=wss_getIndexMovementCompleted;
         }
@@ -347,6 +348,9 @@ namespace Trading
         #endregion
         public bool LoadInitialData()
         {
+            // A form whose service could not be made has nothing to load.
+            if (wss == null)
+                return false;
             // Rows = 1 clears the old results and keeps only the header.
             fgcIndexMovement.Rows = 1;
             // The first load always uses the first exchange, not NSE, and sends empty date

@@ -224,6 +224,23 @@ namespace Trading.Tests.ViewMenu
             MdiTrading.frmOrderStatus.Visible = false;
         }
 
+        // View > Index Movement with a web service address no service can be made for says so and opens no window.
+        [Fact]
+        public void IndexMovementWithoutItsServiceOpensNoWindow()
+        {
+            string saved = MdiTrading.m_MIWebService;
+            MdiTrading.m_MIWebService = "no address";
+            try
+            {
+                Assert.Single(ClickWithRow("mnuIndexGainersNLosers_Click", "NSEFO", "35001"));
+                Assert.Null(session.Mdi.m_IdxMovFrm);
+            }
+            finally
+            {
+                MdiTrading.m_MIWebService = saved;
+            }
+        }
+
         // View > NRI Banned Scrips names every scrip the web service lists (the symbol lists hold them).
         [Fact]
         public void NriBannedScripsAreNamedFromTheSymbolLists()
