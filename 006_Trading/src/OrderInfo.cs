@@ -2673,10 +2673,10 @@ namespace Trading
                 switch (value)
                 {
                     case (int)OMSMessagingAPI.Messages.FieldType.Open_CloseValues.Open:
-                        m_OpenClose = (int)OMSMessagingAPI.Messages.FieldType.Open_CloseValues.Close;
+                        m_OpenClose = (int)OMSMessagingAPI.Messages.FieldType.Open_CloseValues.Open;
                         break;
                      case (int)OMSMessagingAPI.Messages.FieldType.Open_CloseValues.Close:
-                        m_OpenClose = (int)OMSMessagingAPI.Messages.FieldType.Open_CloseValues.Open;
+                        m_OpenClose = (int)OMSMessagingAPI.Messages.FieldType.Open_CloseValues.Close;
                         break;
                     default:
                         break;

@@ -113,6 +113,19 @@ namespace Trading.Tests.Orders
             Assert.Equal(bought.ToString(), pos["BoughtQty"]);
         }
 
+        // An order goes out with the open/close it was given (the online order windows' short sell and buy to cover).
+        [Fact]
+        public void AnOrderCarriesTheOpenCloseItWasGiven()
+        {
+            foreach (OMSMessagingAPI.Messages.FieldType.Open_CloseValues given in new[] { OMSMessagingAPI.Messages.FieldType.Open_CloseValues.Open, OMSMessagingAPI.Messages.FieldType.Open_CloseValues.Close })
+            {
+                OrderInfo info = Order(true, "3", "90");
+                info.SetGetOpenClose = (int)given;
+
+                Assert.Equal((int)given, Send(info, OmsServer.Server.CONF).I("OpenClose"));
+            }
+        }
+
         // An order whose transaction password is not the user's is refused with 2928 and its sentence.
         [Fact]
         public void AWrongTransactionPasswordIsRefused()
