@@ -546,7 +546,8 @@ namespace Trading
         }
         /// <summary>
         /// Each row is converted in its own try block, so a bad row is logged and skipped and the
-        /// remaining rows are still processed. An empty table does nothing.
+        /// remaining rows are still processed. Each converted row goes to the local cache's order
+        /// status queue when the cache is on. An empty table does nothing.
         /// </summary>
         public void UpdateLocalDB(System.Data.DataTable OrdData)
         {
@@ -614,6 +615,8 @@ namespace Trading
                     orderstatus.setOrderingUserCode(string.Empty + GetVal(rw, "OrderingUserCode", OrdData).ToString());
                     orderstatus.setOrderingAccountID(GetVal(rw, "ORDERINGACCOUNTID", OrdData).ToString());
                     orderstatus.setOrderSubType(Convert.ToInt32(GetVal(rw, "ORDERSUBTYPE", OrdData).ToString().Trim() == string.Empty ? 0 : GetVal(rw, "ORDERSUBTYPE", OrdData)));
+                    if (m_bEnableBooster)
+                        m_FlipBooster.orderStatus.Update(orderstatus);
 
                 }
                 catch (Exception ex)
