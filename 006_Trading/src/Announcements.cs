@@ -1806,9 +1806,9 @@ namespace Trading
                     }
 
 
-                    // F&O needs venue, instrument type and symbol to match. The expiry must be
+                    // A future needs venue, instrument type and symbol to match. The expiry must be
                     // empty, "All", or equal to the upper-cased expiry.
-                    if (Segement.Equals("FO") && m_Orderfilterclass.SetGetExchange.Equals(strExchange) && m_Orderfilterclass.SetGetInstType.Equals(InstrumentType) && m_Orderfilterclass.SetGetSymbol.Equals(strSymbol) && (m_Orderfilterclass.SetGetExpdate.Equals("") || m_Orderfilterclass.SetGetExpdate.Equals("All") || m_Orderfilterclass.SetGetExpdate.Equals(ExpiryDate.ToUpper())))
+                    if (Segement.Equals("FO") && InstrumentType.StartsWith("FUT") && m_Orderfilterclass.SetGetExchange.Equals(strExchange) && m_Orderfilterclass.SetGetInstType.Equals(InstrumentType) && m_Orderfilterclass.SetGetSymbol.Equals(strSymbol) && (m_Orderfilterclass.SetGetExpdate.Equals("") || m_Orderfilterclass.SetGetExpdate.Equals("All") || m_Orderfilterclass.SetGetExpdate.Equals(ExpiryDate.ToUpper())))
                     {
                         return true;
                     }

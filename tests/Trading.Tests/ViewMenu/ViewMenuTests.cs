@@ -678,6 +678,37 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // Order Messages' filter on one option contract lets through only that contract's option type and strike.
+        [Fact]
+        public void OrderMessagesFilterOnAnOptionKeepsItsOptionTypeAndStrike()
+        {
+            new GeneralMsg(new ArrayList { "All", "Order" }, null);
+            TheProgram.Call(session.Mdi, "mnuordMsgToolStripMnuItm_Click", null, EventArgs.Empty);
+            Announcements messages = TheProgram.Field<Announcements>(session.Mdi, "m_OrderAnnouncements");
+            try
+            {
+                OrderFilterClass filter = TheProgram.Field<OrderFilterClass>(messages, "m_Orderfilterclass");
+                filter.SetGetUserCode = "";
+                filter.SetGetExchange = "NSEFO";
+                filter.SetGetSymbol = "NIFTY";
+                filter.SetGetInstType = "OPTIDX";
+                filter.SetGetExpdate = "31DEC26";
+                filter.SetGetOptType = "CE";
+                filter.SetGetStrikePrice = "22000";
+                System.Reflection.MethodInfo active = typeof(Announcements).GetMethod("ISActiveScrip", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                Func<string, string, bool> passes = (opt, strike) =>
+                    (bool)active.Invoke(messages, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", "OPTIDX", "31DEC26", opt, strike, "", "TRADER1" });
+
+                Assert.True(passes("CE", "22000"));
+                Assert.False(passes("PE", "22000"));
+                Assert.False(passes("CE", "22100"));
+            }
+            finally
+            {
+                messages.Close();
+            }
+        }
+
         // A key pressed in an empty watch (no current row) reads no row.
         [Fact]
         public void KeyPressedInAnEmptyWatchReadsNoRow()
