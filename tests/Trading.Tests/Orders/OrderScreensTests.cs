@@ -82,6 +82,40 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // With the order filter setting off, a filter on one option contract lets through only that contract's
+        // option type and strike; a filter on a future still matches its rows.
+        [Fact]
+        public void OrderBook_FilterOnAnOptionKeepsItsOptionTypeAndStrike()
+        {
+            MdiTrading.m_ConnSettingsReader.OrderFilter = false;
+            using (OrderStatus book = new OrderStatus(Mdi))
+            {
+                OrderFilterClass filter = Field<OrderFilterClass>(book, "m_OrderFilterClass");
+                filter.SetGetExchange = "NSEFO";
+                filter.SetGetSymbol = "NIFTY";
+                filter.SetGetInstType = "OPTIDX";
+                filter.SetGetExpdate = "31DEC26";
+                filter.SetGetOptType = "CE";
+                filter.SetGetStrikePrice = "22000";
+                MethodInfo active = typeof(OrderStatus).GetMethod("ISActiveScrip", BindingFlags.Instance | BindingFlags.NonPublic);
+                Func<string, string, string, bool> passes = (inst, opt, strike) =>
+                    (bool)active.Invoke(book, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", inst, "31DEC26", opt, strike });
+
+                Assert.True(passes("OPTIDX", "CE", "22000"));
+                Assert.False(passes("OPTIDX", "PE", "22000"));
+                Assert.False(passes("OPTIDX", "CE", "22100"));
+                // A new order's update carries the option type as call/put and style.
+                book.UpdateOrderBookInfo(new OrderInfo { SetGetTransID = 77L, SetGetOrdering_client_id = "TRADER1", SetGetExchange = "NSEFO", SetGetLookup_symbol = "NIFTY",
+                    SetGetSegment = "FO", SetGetInstType = "OPTIDX", SetGetExpDate = new DateTime(2026, 12, 31), SetGetCallPut = "C", SetGetStyle = "E", SetGetStrikePrice = 22000 });
+                Assert.True(book.GetOrderBookInfo().ContainsKey("770"));
+
+                filter.SetGetInstType = "FUTIDX";
+                filter.SetGetOptType = "XX";
+                filter.SetGetStrikePrice = "0";
+                Assert.True(passes("FUTIDX", "", "0"));
+            }
+        }
+
         // An executed smart-plus order that reaches the order book off its thread gets its row in the executed grid.
         [Fact]
         public void OrderBook_ExecutedSmartPlusOrderFromAnotherThreadFillsItsGrid()
@@ -224,6 +258,44 @@ namespace Trading.Tests.Orders
             public override int SendOnlineOrder(OrderInfo order) { Sent = true; return 0; }
         }
 
+        // The colour and font dialog of a one-grid screen set to depth (MBP) mode restores the defaults: the grid's font
+        // and the screen's size; restored again, the screen's column layout stays in the user's profile.
+        [Fact]
+        public void ColourFontDialog_OfOneGridInDepthModeRestoresTheDefaults()
+        {
+            Directory.CreateDirectory(Path.Combine(MdiTrading.AppPath, "Profile"));
+            using (Form screen = new Form { Name = "frmOneGrid" })
+            {
+                C1.Win.C1FlexGrid.Classic.C1FlexGridClassic grid = new C1.Win.C1FlexGrid.Classic.C1FlexGridClassic { Name = "fgcOne", Cols = 2 };
+                screen.Controls.Add(grid);
+                for (int i = 0; i < 2; i++)
+                {
+                    ColorFontSettings dialog = new ColorFontSettings(ref grid, false);
+                    dialog.ColorFontSetFormName(screen, true);
+                    dialog.Show();
+                    Field<Button>(dialog, "btnRestoreDefault").PerformClick();
+                    Assert.True(dialog.IsDisposed);
+                }
+                Assert.Equal(new System.Drawing.Font("Tahoma", 9F), grid.Font);
+                Assert.Equal(663, screen.Width);
+                System.Xml.XmlDocument profile = Field<System.Xml.XmlDocument>(new SaveAndRestore3(), "m_xmlDoc");
+                Assert.NotNull(profile.SelectSingleNode("/FormInformation/FormColumnDetails[@Name='frmOneGridfgcOne']/ColumnDetails[@Name='fgcOne']"));
+            }
+        }
+
+        // Product 6 (MTF) is allowed by its own bit: position 3 (8192) for a client (role 60), position 4 (4096) for a
+        // dealer.
+        [Fact]
+        public void CheckProduct_MtfReadsItsOwnBit()
+        {
+            MethodInfo check = typeof(MdiTrading).Assembly.GetType("Trading.CommonModule").GetMethod("CheckProduct");
+            int mtf = (int)OMSMessagingAPI.Messages.FieldType.ProductTypeValue.MTF;
+            MdiTrading.UserDetails.SetGetRoleID = "60";
+            Assert.Equal(new[] { true, false }, new[] { 8192, 4096 }.Select(mask => (bool)check.Invoke(null, new object[] { mask, mtf })));
+            MdiTrading.UserDetails.SetGetRoleID = "40";
+            Assert.Equal(new[] { false, true }, new[] { 8192, 4096 }.Select(mask => (bool)check.Invoke(null, new object[] { mask, mtf })));
+        }
+
         // A price timer of Intraday Position or Portfolio that ends when the window has no handle (closed, or
         // never shown) posts nothing and shows no error box.
         [Fact]
@@ -251,6 +323,41 @@ namespace Trading.Tests.Orders
                 closer.Dispose();
                 MdiTrading.m_bEnableBooster = booster;
             }
+        }
+
+        // External Orders: an order server reply with its head table alone lists no order and shows no error.
+        [Fact]
+        public void ExternalOrders_AReplyWithNoOrdersTableShowsNoError()
+        {
+            OMSMessagingAPI.Messages.Report.Response.ReportResponse reply = new OMSMessagingAPI.Messages.Report.Response.ReportResponse();
+            reply.setDataset(new System.Data.DataSet());
+            reply.getDataset().Tables.Add("Head");
+            OMSMessagingAPI.Services.OMSServices services = MdiTrading.ltOMSService;
+            MdiTrading.ltOMSService = (OMSMessagingAPI.Services.OMSServices)new Answer(reply).GetTransparentProxy();
+            List<string> boxes = new List<string>();
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { boxes.Add(Field<string>(m, "msgbox_text")); m.Close(); } };
+            closer.Start();
+            try
+            {
+                using (ExternalOrders orders = new ExternalOrders(Mdi))
+                    orders.GetExternalOrders();
+                Assert.Empty(boxes);
+            }
+            finally
+            {
+                closer.Dispose();
+                MdiTrading.ltOMSService = services;
+            }
+        }
+
+        // An order server that answers every request with the reply.
+        private class Answer : System.Runtime.Remoting.Proxies.RealProxy
+        {
+            private readonly object reply;
+            public Answer(object reply) : base(typeof(OMSMessagingAPI.Services.OMSServices)) { this.reply = reply; }
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg) =>
+                new System.Runtime.Remoting.Messaging.ReturnMessage(reply, null, 0, null, (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg);
         }
     }
 }

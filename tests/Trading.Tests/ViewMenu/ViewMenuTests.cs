@@ -113,6 +113,23 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // The selected futures row's record is the future's own, not a chain option's.
+        [Fact]
+        public void FOChainActiveRowIsTheSelectedFuture()
+        {
+            ClickWithRow("Mnuitemfochain_Click", "NSEFO", "35001");
+            FOChain chain = TheProgram.Field<FOChain>(session.Mdi, "m_FOChain");
+            try
+            {
+                chain.fgcFuture.Select(1, 0);
+                Assert.Equal("1.3.1.35001", chain.GetActiveRow().p_RIC);
+            }
+            finally
+            {
+                chain.Close();
+            }
+        }
+
         // After a chain with no options (BANKNIFTY) its futures are dropped too, so back on NIFTY the futures
         // row takes NIFTY's prices only, not BANKNIFTY's.
         [Fact]
@@ -205,6 +222,23 @@ namespace Trading.Tests.ViewMenu
             filter.cmbSeries.SelectedItem = "A";
             Assert.Equal("500209", filter.txtScripCode.Text);
             MdiTrading.frmOrderStatus.Visible = false;
+        }
+
+        // View > Index Movement with a web service address no service can be made for says so and opens no window.
+        [Fact]
+        public void IndexMovementWithoutItsServiceOpensNoWindow()
+        {
+            string saved = MdiTrading.m_MIWebService;
+            MdiTrading.m_MIWebService = "no address";
+            try
+            {
+                Assert.Single(ClickWithRow("mnuIndexGainersNLosers_Click", "NSEFO", "35001"));
+                Assert.Null(session.Mdi.m_IdxMovFrm);
+            }
+            finally
+            {
+                MdiTrading.m_MIWebService = saved;
+            }
         }
 
         // View > NRI Banned Scrips names every scrip the web service lists (the symbol lists hold them).
@@ -611,6 +645,63 @@ namespace Trading.Tests.ViewMenu
                 foreach (object type in types.Items.Cast<object>().ToArray())
                     types.SelectedItem = type;
                 Assert.Equal("Terminal Limit", types.SelectedItem);
+            }
+            finally
+            {
+                messages.Close();
+            }
+        }
+
+        // In the plug-in's venue box of Order Messages (ALL first, then the venues), ticking ALL unticks every venue,
+        // the first listed one too.
+        [Fact]
+        public void OrderMessagesVenueBoxAllUnticksEveryVenue()
+        {
+            new GeneralMsg(new ArrayList { "All", "Order" }, null);
+            TheProgram.Call(session.Mdi, "mnuordMsgToolStripMnuItm_Click", null, EventArgs.Empty);
+            Announcements messages = TheProgram.Field<Announcements>(session.Mdi, "m_OrderAnnouncements");
+            try
+            {
+                PresentationControls.CheckBoxComboBox venues = TheProgram.Field<PresentationControls.CheckBoxComboBox>(messages, "cmbCheckVenue");
+                venues.Items.Clear();
+                venues.Items.AddRange(new object[] { "ALL", "NSE", "BSE" });
+                venues.CheckBoxItems["ALL"].Checked = false;
+                venues.CheckBoxItems["NSE"].Checked = true;
+
+                venues.CheckBoxItems["ALL"].Checked = true;
+
+                Assert.Equal("ALL", venues.Text);
+            }
+            finally
+            {
+                messages.Close();
+            }
+        }
+
+        // Order Messages' filter on one option contract lets through only that contract's option type and strike.
+        [Fact]
+        public void OrderMessagesFilterOnAnOptionKeepsItsOptionTypeAndStrike()
+        {
+            new GeneralMsg(new ArrayList { "All", "Order" }, null);
+            TheProgram.Call(session.Mdi, "mnuordMsgToolStripMnuItm_Click", null, EventArgs.Empty);
+            Announcements messages = TheProgram.Field<Announcements>(session.Mdi, "m_OrderAnnouncements");
+            try
+            {
+                OrderFilterClass filter = TheProgram.Field<OrderFilterClass>(messages, "m_Orderfilterclass");
+                filter.SetGetUserCode = "";
+                filter.SetGetExchange = "NSEFO";
+                filter.SetGetSymbol = "NIFTY";
+                filter.SetGetInstType = "OPTIDX";
+                filter.SetGetExpdate = "31DEC26";
+                filter.SetGetOptType = "CE";
+                filter.SetGetStrikePrice = "22000";
+                System.Reflection.MethodInfo active = typeof(Announcements).GetMethod("ISActiveScrip", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                Func<string, string, bool> passes = (opt, strike) =>
+                    (bool)active.Invoke(messages, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", "OPTIDX", "31DEC26", opt, strike, "", "TRADER1" });
+
+                Assert.True(passes("CE", "22000"));
+                Assert.False(passes("PE", "22000"));
+                Assert.False(passes("CE", "22100"));
             }
             finally
             {
