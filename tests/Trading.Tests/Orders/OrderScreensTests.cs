@@ -91,12 +91,7 @@ namespace Trading.Tests.Orders
             using (OrderStatus book = new OrderStatus(Mdi))
             {
                 OrderFilterClass filter = Field<OrderFilterClass>(book, "m_OrderFilterClass");
-                filter.SetGetExchange = "NSEFO";
-                filter.SetGetSymbol = "NIFTY";
-                filter.SetGetInstType = "OPTIDX";
-                filter.SetGetExpdate = "31DEC26";
-                filter.SetGetOptType = "CE";
-                filter.SetGetStrikePrice = "22000";
+                FilterOnOneOption(filter);
                 MethodInfo active = typeof(OrderStatus).GetMethod("ISActiveScrip", BindingFlags.Instance | BindingFlags.NonPublic);
                 Func<string, string, string, bool> passes = (inst, opt, strike) =>
                     (bool)active.Invoke(book, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", inst, "31DEC26", opt, strike });
@@ -114,6 +109,17 @@ namespace Trading.Tests.Orders
                 filter.SetGetStrikePrice = "0";
                 Assert.True(passes("FUTIDX", "", "0"));
             }
+        }
+
+        // A filter on one option contract: NSEFO NIFTY OPTIDX 31DEC26 CE 22000.
+        internal static void FilterOnOneOption(OrderFilterClass filter)
+        {
+            filter.SetGetExchange = "NSEFO";
+            filter.SetGetSymbol = "NIFTY";
+            filter.SetGetInstType = "OPTIDX";
+            filter.SetGetExpdate = "31DEC26";
+            filter.SetGetOptType = "CE";
+            filter.SetGetStrikePrice = "22000";
         }
 
         // An executed smart-plus order that reaches the order book off its thread gets its row in the executed grid.

@@ -628,15 +628,20 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // Order > Order Messages, on the message lists as MdiMsgArea.InitialSubscribe starts them (its subscriptions left out).
+        private Announcements OpenOrderMessages()
+        {
+            new GeneralMsg(new ArrayList { "All", "Order" }, null);
+            TheProgram.Call(session.Mdi, "mnuordMsgToolStripMnuItm_Click", null, EventArgs.Empty);
+            return TheProgram.Field<Announcements>(session.Mdi, "m_OrderAnnouncements");
+        }
+
         // Order > Order Messages opens (without the plug-in's venue box) on the Order messages, and every type
         // of its list can be chosen, those that keep no message list (Terminal Limit, the margin types) too.
         [Fact]
         public void OrderMessagesOpenOnOrderAndEachTypeOfTheListCanBeChosen()
         {
-            // The message lists as MdiMsgArea.InitialSubscribe starts them (its subscriptions left out).
-            new GeneralMsg(new ArrayList { "All", "Order" }, null);
-            TheProgram.Call(session.Mdi, "mnuordMsgToolStripMnuItm_Click", null, EventArgs.Empty);
-            Announcements messages = TheProgram.Field<Announcements>(session.Mdi, "m_OrderAnnouncements");
+            Announcements messages = OpenOrderMessages();
             try
             {
                 ToolStripComboBox types = TheProgram.Field<ToolStripComboBox>(messages, "cmbExchange");
@@ -657,9 +662,7 @@ namespace Trading.Tests.ViewMenu
         [Fact]
         public void OrderMessagesVenueBoxAllUnticksEveryVenue()
         {
-            new GeneralMsg(new ArrayList { "All", "Order" }, null);
-            TheProgram.Call(session.Mdi, "mnuordMsgToolStripMnuItm_Click", null, EventArgs.Empty);
-            Announcements messages = TheProgram.Field<Announcements>(session.Mdi, "m_OrderAnnouncements");
+            Announcements messages = OpenOrderMessages();
             try
             {
                 PresentationControls.CheckBoxComboBox venues = TheProgram.Field<PresentationControls.CheckBoxComboBox>(messages, "cmbCheckVenue");
@@ -682,19 +685,12 @@ namespace Trading.Tests.ViewMenu
         [Fact]
         public void OrderMessagesFilterOnAnOptionKeepsItsOptionTypeAndStrike()
         {
-            new GeneralMsg(new ArrayList { "All", "Order" }, null);
-            TheProgram.Call(session.Mdi, "mnuordMsgToolStripMnuItm_Click", null, EventArgs.Empty);
-            Announcements messages = TheProgram.Field<Announcements>(session.Mdi, "m_OrderAnnouncements");
+            Announcements messages = OpenOrderMessages();
             try
             {
                 OrderFilterClass filter = TheProgram.Field<OrderFilterClass>(messages, "m_Orderfilterclass");
                 filter.SetGetUserCode = "";
-                filter.SetGetExchange = "NSEFO";
-                filter.SetGetSymbol = "NIFTY";
-                filter.SetGetInstType = "OPTIDX";
-                filter.SetGetExpdate = "31DEC26";
-                filter.SetGetOptType = "CE";
-                filter.SetGetStrikePrice = "22000";
+                OrderScreensTests.FilterOnOneOption(filter);
                 System.Reflection.MethodInfo active = typeof(Announcements).GetMethod("ISActiveScrip", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 Func<string, string, bool> passes = (opt, strike) =>
                     (bool)active.Invoke(messages, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", "OPTIDX", "31DEC26", opt, strike, "", "TRADER1" });
