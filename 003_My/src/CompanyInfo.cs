@@ -119,5 +119,5 @@ public abstract class CompanyInfo
 
 
 
-	private string _companyName;
+	private string _companyName = "";
 }
