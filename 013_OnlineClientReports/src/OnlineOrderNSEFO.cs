@@ -525,6 +525,13 @@ namespace OnlineClientReports
                     cmbOptType.Text = a_OrdInfo.SetGetCallPut.Trim() + a_OrdInfo.SetGetStyle.Trim();
                 }
                 txtPrice.Text = a_OrdInfo.SetGetPrice.ToString();
+                // Choosing a different contract above reloads its lot size and resets the quantity
+                // to one lot, so the order's quantity and its lots are set again.
+                this.txtQty.Text = a_OrdInfo.SetGetPendingQty.ToString();
+                if (actQty > 0)
+                {
+                    txtLot.Text = (Qty / actQty).ToString();
+                }
             }
         }
 

@@ -273,6 +273,30 @@ namespace Trading.Tests.Orders
             Assert.Equal(before, session.Store.Orders.Count);
         }
 
+        // An order opened in the online F&O window for a contract other than the one it shows keeps its quantity,
+        // counted in lots of its own contract (RELIANCE futures: 250 a lot; the window opens on BANKNIFTY's 15).
+        [Fact]
+        public void OnlineNseFoWindowKeepsTheQuantityAndLotsOfTheOrdersContract()
+        {
+            OnlineClientReports.OnlineOrderNSEFO form = new OnlineClientReports.OnlineOrderNSEFO(session.Mdi, null);
+            form.Show();
+            OrderInfo order = new OrderInfo();
+            order.SetGetBuy_sell = "BUY";
+            order.SetGetPrice_cond = "LMT";
+            order.SetGetPrice = 2462.3;
+            order.SetGetPendingQty = 500;
+            order.SetGetbIOC = "No";
+            order.SetGetOrdering_client_id = "TRADER1";
+            order.SetGetInstType = "FUTSTK";
+            order.SetGetLookup_symbol = "RELIANCE";
+            order.SetGetExpDate = new DateTime(2026, 12, 31).ToString();
+
+            form.FillOrder(true, order, false);
+
+            Assert.Equal(new[] { "FUTSTK", "RELIANCE", "31DEC26" }, new[] { "cmbInstType", "cmbSymbol", "cmbDate" }.Select(c => Find<ComboBox>(form, c).Text));
+            Assert.Equal(new[] { "500", "2" }, new[] { Find<TextBox>(form, "txtQty").Text, Find<TextBox>(form, "txtLot").Text });
+        }
+
         [Fact]
         public void NseWindowSendsTheNewOrderWithItsFields()
         {
