@@ -348,10 +348,10 @@ namespace OnlineClientReports
                     cmbOptType.SelectedItem = pRec.p_optType;
                 }
                 // Buy and sell prefill the price from different fields of pRec, each formatted
-                // with that field's own precision.
-                if (m_bBuy)
+                // with that field's own precision; a row without that field yet leaves it blank.
+                if (m_bBuy && pRec.GetFieldByFid(9) != null)
                     this.txtPrice.Text = ((Double)pRec.GetFieldByFid(9).p_Data).ToString(pRec.GetFieldByFid(9).SetGetPrecision);
-                else
+                else if (!m_bBuy && pRec.GetFieldByFid(7) != null)
                     this.txtPrice.Text = ((Double)pRec.GetFieldByFid(7).p_Data).ToString(pRec.GetFieldByFid(7).SetGetPrecision);
 
                 strScripCode = pRec.p_strScripcode;

@@ -297,6 +297,19 @@ namespace Trading.Tests.Orders
             Assert.Equal(new[] { "500", "2" }, new[] { Find<TextBox>(form, "txtQty").Text, Find<TextBox>(form, "txtLot").Text });
         }
 
+        // A watch row whose prices have not come yet opens in the online F&O window with its contract and one lot.
+        [Fact]
+        public void OnlineNseFoWindowTakesARowWithoutItsPricesYet()
+        {
+            OnlineClientReports.OnlineOrderNSEFO form = new OnlineClientReports.OnlineOrderNSEFO(session.Mdi, null);
+            form.Show();
+
+            form.FillOrder(true, ProgramSession.Row("NSEFO", "35004"), null);
+
+            Assert.Equal(new[] { "FUTSTK", "RELIANCE", "31DEC26" }, new[] { "cmbInstType", "cmbSymbol", "cmbDate" }.Select(c => Find<ComboBox>(form, c).Text));
+            Assert.Equal(new[] { "250", "1" }, new[] { Find<TextBox>(form, "txtQty").Text, Find<TextBox>(form, "txtLot").Text });
+        }
+
         [Fact]
         public void NseWindowSendsTheNewOrderWithItsFields()
         {
