@@ -534,7 +534,9 @@ namespace OneTouch
                 // Peek, not Dequeue. The head message is removed only when UpdateOnetouchOrders
                 // returns true, so a failing message stays first and is tried again on the next
                 // pass of the loop.
+                Monitor.Enter(OnetouchOrderQ);
                 OMSMessagingAPI.Messages.Order.Response.OrderStatusDTO StatusDTO = OnetouchOrderQ.Peek();
+                Monitor.Exit(OnetouchOrderQ);
                 if (UpdateOnetouchOrders(StatusDTO))
                 {
                     Monitor.Enter(OnetouchOrderQ);
