@@ -531,18 +531,16 @@ namespace OneTouch
                         continue;
                     }
                 }
-                // Peek, not Dequeue. The head message is removed only when UpdateOnetouchOrders
-                // returns true, so a failing message stays first and is tried again on the next
-                // pass of the loop.
+                // Peek, not Dequeue. The head message is removed once UpdateOnetouchOrders has
+                // run, whether it applied the message or showed its error, so a failing message
+                // does not hold back the ones queued after it.
                 Monitor.Enter(OnetouchOrderQ);
                 OMSMessagingAPI.Messages.Order.Response.OrderStatusDTO StatusDTO = OnetouchOrderQ.Peek();
                 Monitor.Exit(OnetouchOrderQ);
-                if (UpdateOnetouchOrders(StatusDTO))
-                {
-                    Monitor.Enter(OnetouchOrderQ);
-                    OnetouchOrderQ.Dequeue();
-                    Monitor.Exit(OnetouchOrderQ);
-                }
+                UpdateOnetouchOrders(StatusDTO);
+                Monitor.Enter(OnetouchOrderQ);
+                OnetouchOrderQ.Dequeue();
+                Monitor.Exit(OnetouchOrderQ);
 
             }
         }

@@ -157,5 +157,65 @@ namespace Trading.Tests.Orders
             Assert.Equal("RELIANCE", Find<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(session.Mdi.OrderfrmOneTouch, "fgcOneTchDealer").GetData(1, "symbol"));
             session.Mdi.OnOneTouchOrd_Click(null, EventArgs.Empty);
         }
+
+        // An IOB's link to the program whose notice of an order from CLIENT9 cannot be shown.
+        private class NoticeFailsForClient9 : OneTouch.OTReceiver
+        {
+            public override void CloseOTOrder() { }
+            public override void ShowOTOrderMessage(string MsgTitle, string Msg, System.Drawing.Color MsgColor)
+            {
+                if (Msg.EndsWith("CLIENT9")) throw new InvalidOperationException("The notice cannot be shown.");
+            }
+            public override OMSMessagingAPI.Messages.OMSDTO[] getOMSOneTouchMessage(long FromSlNo, long ToSlNo) => new OMSMessagingAPI.Messages.OMSDTO[0];
+        }
+
+        private static void Push(OneTouch.OneTouchOrder iob, long transID, long serialNo, string client)
+        {
+            OrderStatusDTO pushed = new OrderStatusDTO();
+            pushed.setOrderType(21);
+            pushed.setTransID(transID);
+            pushed.setMsgSerialNo(serialNo);
+            pushed.setSecurityCode("RELIANCE");
+            pushed.setEnteringUserCode(client);
+            pushed.setOrderingUserCode(client);
+            iob.UpdateOneTchOrd(pushed);
+        }
+
+        // One-touch orders pushed while the IOB's Refresh is out are queued for its worker; one whose update fails (its
+        // error shown once) does not hold back the next, which is listed.
+        [Fact]
+        public void QueuedOneTouchOrderAfterAFailedOneIsListed()
+        {
+            OneTouch.OneTouchOrder iob = new OneTouch.OneTouchOrder(2, "OTDEALER1", "", false, "300", new NoticeFailsForClient9());
+            typeof(OneTouch.OneTouchOrder).GetField("b_IsShowPopup", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(iob, true);
+            typeof(OneTouch.OneTouchOrder).GetField("b_IsQueryActive", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(iob, true);
+            List<string> shown = new List<string>();
+            Action closeBoxes = () =>
+            {
+                foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    lock (shown) shown.Add(Forms.TheProgram.Field<string>(m, "msgbox_text"));
+                    m.BeginInvoke(new MethodInvoker(m.Close));
+                }
+            };
+            try
+            {
+                Push(iob, 1001, 1, "CLIENT9");
+                Push(iob, 1002, 2, "CLIENT2");
+                for (int i = 0; i < 100 && !iob.m_arOrdOneTchDeler.ContainsKey("10020"); i++)
+                {
+                    closeBoxes();
+                    System.Threading.Thread.Sleep(50);
+                }
+
+                Assert.True(iob.m_arOrdOneTchDeler.ContainsKey("10020"));
+                Assert.Equal(new[] { "One touch order window updation exception" }, shown.Distinct());
+            }
+            finally
+            {
+                Forms.TheProgram.Field<System.Threading.Thread>(iob, "OnetouchOrderThread").Abort();
+                closeBoxes();
+            }
+        }
     }
 }
