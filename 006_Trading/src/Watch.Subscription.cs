@@ -33,6 +33,9 @@ namespace Trading
                 // m_arDispRecords directly, while m_arUpdate is indexed by key minus one because
                 // keys start at 1.
                 string sKey = fgcMarketAll.get_TextMatrix(nRow, fgcMarketAll.ColumnCollection.IndexOf("Key")).ToString();
+                // An empty key cell means the row is not bound to a record and is skipped.
+                if (sKey.Equals(""))
+                    return;
                 int nKey = int.Parse(sKey);
                 CiRecord rec = m_arDispRecords[nKey];
 

@@ -76,6 +76,25 @@ namespace Trading.Tests.Workspaces
             }
         }
 
+        // Resubscribe (the watch's right-click menu) on a Top Rankings row, whose Key cell is empty, leaves it as it is.
+        [Fact]
+        public void ResubscribeOnARankingRowLeavesIt()
+        {
+            Workspace rankings = Rankings();
+            TopRankWatch gainers = (TopRankWatch)rankings.m_wrkSpcForms[0];
+            try
+            {
+                gainers.fgcMarketAll.Select(1, 0);
+                Assert.Null(Record.Exception(() => gainers.ResuscribeSymbol(null, EventArgs.Empty)));
+            }
+            finally
+            {
+                rankings.UnSubscribe();
+                foreach (Form form in rankings.m_wrkSpcForms)
+                    form.Dispose();
+            }
+        }
+
         // Top Rankings on NSE: a window's ranking (its top gainers, "1.1.5.0") is laid into its rows in order, each
         // row subscribed to its contract; a shorter ranking moves the rows and empties those past it.
         [Fact]
