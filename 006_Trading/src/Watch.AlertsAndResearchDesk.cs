@@ -639,6 +639,10 @@ namespace Trading
 
             if (pEHelper.SetGetExgName == "NSE" || pEHelper.SetGetExgName == "BSE")
             {
+                if (pEHelper.GetSymbol(symbol) == null)
+                {
+                    return "";
+                }
                 string resUrl = pEHelper.GetSymbol(symbol).ResearchDeskUrl;
                 if (!resUrl.Equals(""))
                 {

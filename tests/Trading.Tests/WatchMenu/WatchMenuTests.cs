@@ -259,6 +259,14 @@ namespace Trading.Tests.WatchMenu
             }
         }
 
+        // The research desk's address of a symbol the exchange's list does not have is none (no page to open).
+        [Fact]
+        public void ResearchUrlOfASymbolNotInTheListIsNone()
+        {
+            using (Watch watch = NewWatch(MdiTrading.m_ActiveWorkSpc))
+                Assert.Equal("", watch.CheckResearchUrl("NOSUCH", "NSE"));
+        }
+
         // A watch alert on a field checks the alerts after one of another watch: this watch's alert still fires.
         [Fact]
         public void AnotherWatchsAlertLeavesThisWatchsAlertToFire()
