@@ -694,6 +694,7 @@ namespace Trading
                         else
                         {
                             ResearchDeskView.SetUrl(resUrl);
+                            ResearchDeskView.NavigateToPage();
                         }
                         return true;
                     }
