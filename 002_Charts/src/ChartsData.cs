@@ -18,9 +18,10 @@ namespace ChartsData {
 		void ChangeSymbol(IChangeSymbol control);
 	}
 
-	/// <summary>A window whose symbol can be changed; Frame owns the symbol dialog.</summary>
+	/// <summary>A window whose symbol can be changed; Frame owns the symbol dialog, SetSymbol takes the symbol picked.</summary>
 	public interface IChangeSymbol {
 		Form Frame { get; }
+		void SetSymbol(ChartSymbol sym);
 	}
 
 	/// <summary>Venue and category numbers of the chart server's symbol signatures.</summary>

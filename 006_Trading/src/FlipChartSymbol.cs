@@ -396,6 +396,8 @@ namespace Trading
                 try
                 {
                     FlipChartSymbol row = getSelectedSymbol(lstSymbs[0]);
+                    if (row != null)
+                        control.SetSymbol(row);
                 }
                 catch (Exception)
                 {

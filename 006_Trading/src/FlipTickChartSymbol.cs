@@ -387,7 +387,7 @@ namespace Trading
         }
 
         /// <summary>
-        /// The built symbol is neither stored nor passed back to the control.
+        /// The symbol built from the first pick is handed to the control.
         /// </summary>
         public void ChangeSymbol(IChangeSymbol control)
         {
@@ -400,6 +400,8 @@ namespace Trading
                 try
                 {
                     FlipTickChartSymbol ftcs = getSelectedSymbol(SearchedSym[0]);
+                    if (ftcs != null)
+                        control.SetSymbol(ftcs);
                 }
                 catch (Exception ex) { }
             }
@@ -552,6 +554,8 @@ namespace Trading
                     symbol.Token = System.Convert.ToInt32(strScripCode);
                     symbol.Name = symbolName;
                 }
+                // The ticks address takes the scrip code from ScripCode.
+                symbol.ScripCode = strScripCode;
                 return symbol;
             }
             else

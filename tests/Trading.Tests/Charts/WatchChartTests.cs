@@ -1,6 +1,7 @@
 extern alias MarketWebService;
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -30,6 +31,66 @@ namespace Trading.Tests.Charts
             {
                 Thread.Sleep(10);
                 while (posted.TryDequeue(out Action a)) a();
+            }
+        }
+
+        /// <summary>A window whose symbol a chart symbol changes: it keeps the symbol handed to it.</summary>
+        private class SymbolWindow : Form, ChartsData.IChangeSymbol
+        {
+            public ChartsData.ChartSymbol Symbol;
+            public Form Frame => this;
+            public void SetSymbol(ChartsData.ChartSymbol sym) { Symbol = sym; }
+        }
+
+        /// <summary>Runs the action, picking the NSE symbol in the charts' symbol search it opens and pressing OK.</summary>
+        private static void PickInSymbolSearch(string symbol, Action action)
+        {
+            using (System.Windows.Forms.Timer picker = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                picker.Tick += (s, e) =>
+                {
+                    foreach (CommonSymbolSearchChart search in Application.OpenForms.OfType<CommonSymbolSearchChart>().Where(f => f.Modal).ToArray())
+                    {
+                        TheProgram.Field<ComboBox>(search, "cmbSymbol").SelectedItem = symbol;
+                        TheProgram.Field<Button>(search, "btnOK").PerformClick();
+                    }
+                };
+                picker.Start();
+                action();
+            }
+        }
+
+        // A chart symbol's Change Symbol hands the symbol picked in the symbol search to its window.
+        [Fact]
+        public void ChartSymbolsChangeSymbolHandsThePickToItsWindow()
+        {
+            using (SymbolWindow window = new SymbolWindow())
+            {
+                PickInSymbolSearch("INFY", () => new FlipChartSymbol(1, 1, 2885, "RELIANCE EQ - NSE", "", session.Mdi).ChangeSymbol(window));
+                Assert.EndsWith("INFY EQ - NSE", window.Symbol.DisplayName());
+            }
+        }
+
+        // The tick chart of a watch row (its Tick Chart) changes, by its symbol button, to the symbol picked, whose ticks it
+        // then asks for.
+        [Fact]
+        public void TickChartsSymbolButtonChangesItToThePick()
+        {
+            string ticks = MdiTrading.INTRADAYTICKCHARTURL;
+            MdiTrading.INTRADAYTICKCHARTURL = "http://127.0.0.1:1/ticks?cmd=T,{0},{1}.{2},{3}";
+            TicksChartFrame frame = TicksChartFrame.frame;
+            try
+            {
+                session.Mdi.SetTickGraphDetails(ProgramSession.Row("NSE", "2885"));
+                PickInSymbolSearch("INFY", () => TheProgram.Call(frame, "symbol_Click", null, EventArgs.Empty));
+                ChartsData.ChartSymbol sym = TheProgram.Field<ChartsData.ChartSymbol>(frame, "sym");
+                Assert.EndsWith("INFY EQ - NSE", sym.DisplayName());
+                Assert.Equal("http://127.0.0.1:1/ticks?cmd=T,1,1.1594,0", sym.TicksURL(0));
+            }
+            finally
+            {
+                frame.Close();
+                MdiTrading.INTRADAYTICKCHARTURL = ticks;
             }
         }
 
