@@ -1637,6 +1637,7 @@ namespace Trading
                         case "GTD":
                             m_Sub_Product_type = 19;
                             break;
+                        case "EBO":
                             case "ETO":
                             m_Sub_Product_type = 20;
                             break;

@@ -126,6 +126,23 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // A SmartPlus leg given the event-based product (EBO) by name as its sub-product goes out with that product's code.
+        [Fact]
+        public void ASmartPlusLegCarriesTheEventBasedSubProductGivenByName()
+        {
+            // As the SmartPlus window makes its main leg.
+            OrderInfo info = Order(true, "3", "90");
+            info.SetGetLogin_id = info.SetGetOrdering_User_id = MdiTrading.UserDetails.m_UserCode;
+            info.SetGetProduct_type = "OCO";
+            info.SetGetLegNo = 0;
+            info.SetGetSubProduct_type = "EBO";
+            int before = session.Store.Orders.Count;
+
+            Assert.Equal(0, new OMSWrapper().SendSmartOrder(new System.Collections.Generic.List<OrderInfo> { info }));
+
+            Assert.Equal((int)OMSMessagingAPI.Messages.FieldType.ProductTypeValue.EBO, session.Store.Orders[before].I("SubProductType"));
+        }
+
         // An order whose transaction password is not the user's is refused with 2928 and its sentence.
         [Fact]
         public void AWrongTransactionPasswordIsRefused()
