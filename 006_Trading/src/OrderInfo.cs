@@ -1622,7 +1622,7 @@ namespace Trading
                             m_Sub_Product_type = 8;
                             break;
                         case "MTF":
-                            m_Sub_Product_type = 5;
+                            m_Sub_Product_type = 6;
                             break;
                         case "SMARTPLUS":
                             m_Sub_Product_type = 15;
@@ -2041,9 +2041,9 @@ namespace Trading
             }
         }
         /// <summary>
-        /// Several codes share one number. INTRADAY and MARGIN both store 2, BTST and MTF both
-        /// store 5, and SPLUS and SMARTPLUS both store 15. Reading back through the enum getter
-        /// therefore cannot tell which code was given.
+        /// Several codes share one number. INTRADAY and MARGIN both store 2, and SPLUS and
+        /// SMARTPLUS both store 15. Reading back through the enum getter therefore cannot tell
+        /// which code was given.
         /// </summary>
         public object SetGetProduct_type
         {
@@ -2066,7 +2066,7 @@ namespace Trading
                             m_Product_type = 2;
                             break;
                         case "MTF":
-                            m_Product_type = 5;
+                            m_Product_type = 6;
                             break;
                         case "FAO":
                             m_Product_type = 7;

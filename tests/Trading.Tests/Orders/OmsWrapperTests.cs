@@ -25,10 +25,10 @@ namespace Trading.Tests.Orders
         public OmsWrapperTests(ProgramSession session) { this.session = session; }
 
         // An NSE order of RELIANCE as the NSE window makes it (ValidateOrder) from a watch row.
-        private OrderInfo Order(bool buy, string qty, string price, string priceCond = "LMT", string password = "demo123")
+        private OrderInfo Order(bool buy, string qty, string price, string priceCond = "LMT", string password = "demo123", string product = "CASH")
         {
             ExchangeOrderForm form = session.Mdi.OrderfrmNSE;
-            form.FillOrder(buy, "CASH", ProgramSession.Row("NSE", "2885"), null, qty, price);
+            form.FillOrder(buy, product, ProgramSession.Row("NSE", "2885"), null, qty, price);
             ((ComboBox)form.Controls.Find("cmbPriceCond", true).Single()).SelectedValue = priceCond;
             if (price != "")
                 ((TextBox)form.Controls.Find("txtPrice", true).Single()).Text = price;
@@ -124,6 +124,16 @@ namespace Trading.Tests.Orders
 
                 Assert.Equal((int)given, Send(info, OmsServer.Server.CONF).I("OpenClose"));
             }
+        }
+
+        // An order of the NSE window's MTF product goes out as 011's MTF (6), not as BTST (5), so the books show and find it
+        // as MTF.
+        [Fact]
+        public void AnMtfOrderGoesOutAsMtf()
+        {
+            OmsServer.Order order = Send(Order(true, "3", "90", product: "MTF"), OmsServer.Server.CONF);
+
+            Assert.Equal((int)OMSMessagingAPI.Messages.FieldType.ProductTypeValue.MTF, order.I("ProductType"));
         }
 
         // A SmartPlus leg given the event-based product (EBO) by name as its sub-product goes out with that product's code.
