@@ -1814,7 +1814,7 @@ namespace Trading
                     }
                     if (Segement.Equals("FO") && m_Orderfilterclass.SetGetExchange.Equals(strExchange) && m_Orderfilterclass.SetGetInstType.Equals(InstrumentType) && m_Orderfilterclass.SetGetSymbol.Equals(strSymbol))
                     {
-                        if ((m_Orderfilterclass.SetGetExpdate.Equals("") || m_Orderfilterclass.SetGetExpdate.Equals("All") || m_Orderfilterclass.SetGetExpdate.Equals(ExpiryDate)) && (m_Orderfilterclass.SetGetOptType.Equals("") || m_Orderfilterclass.SetGetOptType.Equals("All") || m_Orderfilterclass.SetGetOptType.Equals(OptionType)) && (m_Orderfilterclass.SetGetStrikePrice.Equals("") || m_Orderfilterclass.SetGetStrikePrice.Equals("All") || m_Orderfilterclass.SetGetStrikePrice.Equals(StrikePrice)))
+                        if ((m_Orderfilterclass.SetGetExpdate.Equals("") || m_Orderfilterclass.SetGetExpdate.Equals("All") || m_Orderfilterclass.SetGetExpdate.Equals(ExpiryDate)) && (m_Orderfilterclass.SetGetOptType.Equals("") || m_Orderfilterclass.SetGetOptType.Equals("All") || m_Orderfilterclass.SetGetOptType.Equals(OptionType)) && (m_Orderfilterclass.SetGetStrikePrice.Equals("") || m_Orderfilterclass.SetGetStrikePrice.Equals("All") || Convert.ToDouble(m_Orderfilterclass.SetGetStrikePrice) == Convert.ToDouble(StrikePrice)))
                         {
                             return true;
                         }
@@ -1855,7 +1855,7 @@ namespace Trading
                     }
                     if (Segement.Equals("FO") && m_Orderfilterclass.SetGetExchange.Equals(strExchange) && m_Orderfilterclass.SetGetInstType.Equals(InstrumentType) && m_Orderfilterclass.SetGetSymbol.Equals(strSymbol))
                     {
-                        if ((m_Orderfilterclass.SetGetExpdate.Equals("") || m_Orderfilterclass.SetGetExpdate.Equals("All") || m_Orderfilterclass.SetGetExpdate.Equals(ExpiryDate)) && (m_Orderfilterclass.SetGetOptType.Equals("") || m_Orderfilterclass.SetGetOptType.Equals("All") || m_Orderfilterclass.SetGetOptType.Equals(OptionType)) && (m_Orderfilterclass.SetGetStrikePrice.Equals("") || m_Orderfilterclass.SetGetStrikePrice.Equals("All") || m_Orderfilterclass.SetGetStrikePrice.Equals(StrikePrice)))
+                        if ((m_Orderfilterclass.SetGetExpdate.Equals("") || m_Orderfilterclass.SetGetExpdate.Equals("All") || m_Orderfilterclass.SetGetExpdate.Equals(ExpiryDate)) && (m_Orderfilterclass.SetGetOptType.Equals("") || m_Orderfilterclass.SetGetOptType.Equals("All") || m_Orderfilterclass.SetGetOptType.Equals(OptionType)) && (m_Orderfilterclass.SetGetStrikePrice.Equals("") || m_Orderfilterclass.SetGetStrikePrice.Equals("All") || Convert.ToDouble(m_Orderfilterclass.SetGetStrikePrice) == Convert.ToDouble(StrikePrice)))
                         {
                             return true;
                         }

@@ -115,7 +115,7 @@ namespace Trading
                         {
                             if (m_OrderFilterClass.SetGetOptType.Equals("") || m_OrderFilterClass.SetGetOptType.Equals("All") || m_OrderFilterClass.SetGetOptType.Equals(OptionType))
                             {
-                                if (m_OrderFilterClass.SetGetStrikePrice.Equals("") || m_OrderFilterClass.SetGetStrikePrice.Equals("All") || m_OrderFilterClass.SetGetStrikePrice.Equals(StrikePrice))
+                                if (m_OrderFilterClass.SetGetStrikePrice.Equals("") || m_OrderFilterClass.SetGetStrikePrice.Equals("All") || Convert.ToDouble(m_OrderFilterClass.SetGetStrikePrice) == Convert.ToDouble(StrikePrice))
                                 {
                                     return true;
                                 }
@@ -162,7 +162,7 @@ namespace Trading
                         {
                             if (m_OrderFilterClass.SetGetOptType.Equals("") || m_OrderFilterClass.SetGetOptType.Equals("All") || m_OrderFilterClass.SetGetOptType.Equals(OptionType))
                             {
-                                if (m_OrderFilterClass.SetGetStrikePrice.Equals("") || m_OrderFilterClass.SetGetStrikePrice.Equals("All") || m_OrderFilterClass.SetGetStrikePrice.Equals(StrikePrice))
+                                if (m_OrderFilterClass.SetGetStrikePrice.Equals("") || m_OrderFilterClass.SetGetStrikePrice.Equals("All") || Convert.ToDouble(m_OrderFilterClass.SetGetStrikePrice) == Convert.ToDouble(StrikePrice))
                                 {
                                     return true;
                                 }

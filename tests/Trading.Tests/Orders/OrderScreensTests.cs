@@ -111,6 +111,27 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // The filter bar's strike is its list's text (22000.00): it still matches an order of that strike (22000), with
+        // or without a client code.
+        [Fact]
+        public void OrderBook_FilterBarsStrikeMatchesTheOrdersStrike()
+        {
+            MdiTrading.m_ConnSettingsReader.OrderFilter = false;
+            using (OrderStatus book = new OrderStatus(Mdi))
+            {
+                OrderFilterClass filter = Field<OrderFilterClass>(book, "m_OrderFilterClass");
+                FilterOnOneOption(filter);
+                filter.SetGetStrikePrice = "22000.00";
+                MethodInfo active = typeof(OrderStatus).GetMethod("ISActiveScrip", BindingFlags.Instance | BindingFlags.NonPublic);
+                foreach (string client in new[] { "", "TRADER1" })
+                {
+                    filter.SetGetUserCode = client;
+                    Assert.True((bool)active.Invoke(book, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", "OPTIDX", "31DEC26", "CE", "22000" }));
+                    Assert.False((bool)active.Invoke(book, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", "OPTIDX", "31DEC26", "CE", "22100" }));
+                }
+            }
+        }
+
         // A filter on one option contract: NSEFO NIFTY OPTIDX 31DEC26 CE 22000.
         internal static void FilterOnOneOption(OrderFilterClass filter)
         {
