@@ -1838,8 +1838,8 @@ namespace Trading
                         return true;
                     }
                     // Under a client filter, a venue plus symbol match is enough whatever the
-                    // segment.
-                    if (m_Orderfilterclass.SetGetExchange.Equals(strExchange) && m_Orderfilterclass.SetGetSymbol.Equals(strSymbol))
+                    // segment when the filter names no expiry, option type or strike.
+                    if (m_Orderfilterclass.SetGetExchange.Equals(strExchange) && m_Orderfilterclass.SetGetSymbol.Equals(strSymbol) && m_Orderfilterclass.SetGetExpdate.Equals("") && m_Orderfilterclass.SetGetOptType.Equals("") && m_Orderfilterclass.SetGetStrikePrice.Equals(""))
                     {
                         return true;
                     }
@@ -1849,7 +1849,7 @@ namespace Trading
                         return true;
                     }
 
-                    if (Segement.Equals("FO") && m_Orderfilterclass.SetGetExchange.Equals(strExchange) && m_Orderfilterclass.SetGetInstType.Equals(InstrumentType) && m_Orderfilterclass.SetGetSymbol.Equals(strSymbol) && (m_Orderfilterclass.SetGetExpdate.Equals("") || m_Orderfilterclass.SetGetExpdate.Equals("All") || m_Orderfilterclass.SetGetExpdate.Equals(ExpiryDate)))
+                    if (Segement.Equals("FO") && InstrumentType.StartsWith("FUT") && m_Orderfilterclass.SetGetExchange.Equals(strExchange) && m_Orderfilterclass.SetGetInstType.Equals(InstrumentType) && m_Orderfilterclass.SetGetSymbol.Equals(strSymbol) && (m_Orderfilterclass.SetGetExpdate.Equals("") || m_Orderfilterclass.SetGetExpdate.Equals("All") || m_Orderfilterclass.SetGetExpdate.Equals(ExpiryDate)))
                     {
                         return true;
                     }

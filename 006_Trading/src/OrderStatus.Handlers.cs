@@ -140,7 +140,9 @@ namespace Trading
                     {
                         return true;
                     }
-                    else if (m_OrderFilterClass.SetGetExchange.Equals(strExchange) && m_OrderFilterClass.SetGetSymbol.Equals(strSymbol))
+                    // A venue and symbol match decides alone only when the filter names no expiry,
+                    // option type or strike; otherwise the segment checks below decide.
+                    else if (m_OrderFilterClass.SetGetExchange.Equals(strExchange) && m_OrderFilterClass.SetGetSymbol.Equals(strSymbol) && m_OrderFilterClass.SetGetExpdate.Equals("") && m_OrderFilterClass.SetGetOptType.Equals("") && m_OrderFilterClass.SetGetStrikePrice.Equals(""))
                     {
                         return true;
                     }
@@ -148,7 +150,7 @@ namespace Trading
                     {
                         return true;
                     }
-                    else if (Segement.Equals("FO") && m_OrderFilterClass.SetGetExchange.Equals(strExchange) && m_OrderFilterClass.SetGetInstType.Equals(InstrumentType) && m_OrderFilterClass.SetGetSymbol.Equals(strSymbol))
+                    else if (Segement.Equals("FO") && m_OrderFilterClass.SetGetExchange.Equals(strExchange) && m_OrderFilterClass.SetGetInstType.Equals(InstrumentType) && m_OrderFilterClass.SetGetSymbol.Equals(strSymbol) && InstrumentType.StartsWith("FUT"))
                     {
                         if (m_OrderFilterClass.SetGetExpdate.Equals("") || m_OrderFilterClass.SetGetExpdate.Equals("All") || m_OrderFilterClass.SetGetExpdate.Equals(ExpiryDate))
                         {

@@ -111,6 +111,36 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // A client's book (its client code in the filter): a filter on one option contract lets through only that
+        // contract's option type and strike; a filter on a future still matches its rows, and one on the venue and
+        // symbol alone all of the symbol's contracts.
+        [Fact]
+        public void OrderBook_ClientFilterOnAnOptionKeepsItsOptionTypeAndStrike()
+        {
+            MdiTrading.m_ConnSettingsReader.OrderFilter = false;
+            using (OrderStatus book = new OrderStatus(Mdi))
+            {
+                OrderFilterClass filter = Field<OrderFilterClass>(book, "m_OrderFilterClass");
+                filter.SetGetUserCode = "TRADER1";
+                FilterOnOneOption(filter);
+                MethodInfo active = typeof(OrderStatus).GetMethod("ISActiveScrip", BindingFlags.Instance | BindingFlags.NonPublic);
+                Func<string, string, string, bool> passes = (inst, opt, strike) =>
+                    (bool)active.Invoke(book, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", inst, "31DEC26", opt, strike });
+
+                Assert.True(passes("OPTIDX", "CE", "22000"));
+                Assert.False(passes("OPTIDX", "PE", "22000"));
+                Assert.False(passes("OPTIDX", "CE", "22100"));
+
+                filter.SetGetInstType = "FUTIDX";
+                filter.SetGetOptType = filter.SetGetStrikePrice = "";
+                Assert.True(passes("FUTIDX", "", "0"));
+
+                filter.SetGetInstType = "ALL";
+                filter.SetGetExpdate = "";
+                Assert.True(passes("OPTIDX", "PE", "22100"));
+            }
+        }
+
         // The filter bar's strike is its list's text (22000.00): it still matches an order of that strike (22000), with
         // or without a client code.
         [Fact]

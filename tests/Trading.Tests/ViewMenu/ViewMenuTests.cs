@@ -705,6 +705,33 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // With a client code in Order Messages' filter, a filter on one option contract lets through only that contract's
+        // option type and strike, the filter's strike as its list gives it (22000.00) too.
+        [Fact]
+        public void OrderMessagesClientFilterOnAnOptionKeepsItsOptionTypeAndStrike()
+        {
+            Announcements messages = OpenOrderMessages();
+            try
+            {
+                OrderFilterClass filter = TheProgram.Field<OrderFilterClass>(messages, "m_Orderfilterclass");
+                filter.SetGetUserCode = "TRADER1";
+                OrderScreensTests.FilterOnOneOption(filter);
+                System.Reflection.MethodInfo active = typeof(Announcements).GetMethod("ISActiveScrip", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                Func<string, string, bool> passes = (opt, strike) =>
+                    (bool)active.Invoke(messages, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", "OPTIDX", "31DEC26", opt, strike, "", "TRADER1" });
+
+                Assert.True(passes("CE", "22000"));
+                Assert.False(passes("PE", "22000"));
+                Assert.False(passes("CE", "22100"));
+                filter.SetGetStrikePrice = "22000.00";
+                Assert.True(passes("CE", "22000"));
+            }
+            finally
+            {
+                messages.Close();
+            }
+        }
+
         // A key pressed in an empty watch (no current row) reads no row.
         [Fact]
         public void KeyPressedInAnEmptyWatchReadsNoRow()
