@@ -431,9 +431,10 @@ namespace Trading
                         // update is only logged.
                         DateTime tmpExpiry = (DateTime)Ordinfo.SetGetExpDate;
 
-                        // The expiry is built as day, month name and two-digit year, for example 5
-                        // + month 3 name + "24". This is the format ISActiveScrip is given.
-                        Expiry = tmpExpiry.Day.ToString() + ((MonthType)tmpExpiry.Month).ToString() + tmpExpiry.Year.ToString().Substring(2, 2);
+                        // The expiry is built as two-digit day, month name and two-digit year, for
+                        // example "05" + month 3 name + "24", the form of the filter's expiry list.
+                        // This is the format ISActiveScrip is given.
+                        Expiry = tmpExpiry.Day.ToString("00") + ((MonthType)tmpExpiry.Month).ToString() + tmpExpiry.Year.ToString().Substring(2, 2);
                     }
 
                     // A new order is added only when no query is running and its scrip passes

@@ -162,6 +162,27 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // A new order of a contract expiring early in the month reaches a book filtered on that contract, whose expiry the
+        // filter bar's list gives as 05JAN27.
+        [Fact]
+        public void OrderBook_NewOrderOfAnEarlyMonthExpiryPassesItsExpiryFilter()
+        {
+            MdiTrading.m_ConnSettingsReader.OrderFilter = false;
+            using (OrderStatus book = new OrderStatus(Mdi))
+            {
+                OrderFilterClass filter = Field<OrderFilterClass>(book, "m_OrderFilterClass");
+                filter.SetGetExchange = "NSEFO";
+                filter.SetGetSymbol = "NIFTY";
+                filter.SetGetInstType = "FUTIDX";
+                filter.SetGetExpdate = "05JAN27";
+
+                book.UpdateOrderBookInfo(new OrderInfo { SetGetTransID = 78L, SetGetOrdering_client_id = "TRADER1", SetGetExchange = "NSEFO", SetGetLookup_symbol = "NIFTY",
+                    SetGetSegment = "FO", SetGetInstType = "FUTIDX", SetGetExpDate = new DateTime(2027, 1, 5), SetGetCallPut = "", SetGetStyle = "", SetGetStrikePrice = 0 });
+
+                Assert.True(book.GetOrderBookInfo().ContainsKey("780"));
+            }
+        }
+
         // A filter on one option contract: NSEFO NIFTY OPTIDX 31DEC26 CE 22000.
         internal static void FilterOnOneOption(OrderFilterClass filter)
         {
