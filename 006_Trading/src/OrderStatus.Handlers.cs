@@ -330,23 +330,28 @@ namespace Trading
         public void OrderRejectionMessage()
         {
             bool blStatus = false;
+            bool blFailed = false;
             for (int i = 1; i <= fgcOrderStatus.Rows - 1; i++)
             {
                 if (Convert.ToBoolean(fgcOrderStatus.GetData(i, "chkSelect")) == true && fgcOrderStatus.GetData(i, "Status").ToString() == "PEND")
                 {
                     blStatus = true;
-                    MessageCreation(i);
+                    if (!MessageCreation(i)) { blFailed = true; }
                 }
             }
-            // The success box shows whenever at least one row matched, even if sending for that
-            // row failed and was only logged.
-            if (blStatus == true)
+            // The success box shows when at least one row matched and every matched row's
+            // rejection was sent; a row whose sending failed (logged) shows an error instead.
+            if (blFailed)
+            {
+                MessageBox.Show("Rejection could not be sent for some of the selected orders", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else if (blStatus == true)
             {
                 MessageBox.Show("Updated Successfully...", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
-        public void MessageCreation(int i)
+        public bool MessageCreation(int i)
         {
             try
             {
@@ -419,11 +424,12 @@ namespace Trading
                     // server date, so every forced rejection can be traced to who sent it.
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Info, sbTemp.ToString() + " RequestedToOMS  -" + mUserName + " " + MdiTrading.m_ServerTime.ToLongDateString());
                 }
-
+                return true;
             }
             catch (System.Exception ex)
             {
                 MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Error in pending order rejection:-" + ex.Message);
+                return false;
             }
         }
 

@@ -183,6 +183,36 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // Reject on a ticked pending order whose rejection cannot be sent (the broker session is missing, as after a
+        // failed connection) says so instead of "Updated Successfully...".
+        [Fact]
+        public void OrderBook_RejectionThatCannotBeSentIsNotShownAsDone()
+        {
+            FieldInfo instance = typeof(MessageTransporter).GetField("Instance", BindingFlags.Static | BindingFlags.NonPublic);
+            object saved = instance.GetValue(null);
+            instance.SetValue(null, FormatterServices.GetUninitializedObject(typeof(MessageTransporter)));
+            List<string> boxes = new List<string>();
+            try
+            {
+                using (OrderStatus book = new OrderStatus(Mdi))
+                using (Timer closer = new Timer { Interval = 200 })
+                {
+                    book.fgcOrderStatus.Rows = 2;
+                    foreach (string[] cell in new[] { new[] { "transNO", "5555" }, new[] { "legNo", "0" }, new[] { "ordID", "OMS5555" }, new[] { "exchange", "NSE" }, new[] { "status", "PEND" } })
+                        book.fgcOrderStatus.SetData(1, cell[0], cell[1]);
+                    book.fgcOrderStatus.SetData(1, "chkSelect", true);
+                    closer.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { boxes.Add(Field<string>(m, "msgbox_text")); m.Close(); } };
+                    closer.Start();
+                    book.OrderRejectionMessage();
+                }
+            }
+            finally
+            {
+                instance.SetValue(null, saved);
+            }
+            Assert.Equal(new[] { "Rejection could not be sent for some of the selected orders" }, boxes);
+        }
+
         // A filter on one option contract: NSEFO NIFTY OPTIDX 31DEC26 CE 22000.
         internal static void FilterOnOneOption(OrderFilterClass filter)
         {
