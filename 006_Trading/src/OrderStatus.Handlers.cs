@@ -753,11 +753,12 @@ namespace Trading
                     frmMdi.m_newSmartmain.Show();
                     frmMdi.m_newSmartmain.BringToFront();
                 }
-                // For smart-one orders only leg 0 is read, and it is not checked first, so a
-                // missing leg 0 throws here.
+                // For smart-one orders only leg 0 is read; a missing leg 0 abandons the
+                // modification.
                 if (type == (int)ProductType.SMARTONE)
                 {
                     string key0 = GetExecTransId(index) + "0";
+                    if (!m_OrdBookInfo.ContainsKey(key0)) { return; }
                     OrderInfo leg1info;
                     leg1info = m_OrdBookInfo[key0];
                     frmMdi.m_newSmartmain.b_modifyorder = true;

@@ -290,6 +290,31 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // Modify on a completed-orders row of a smart-one order (product 22) whose main leg 0 is not in the book is left,
+        // instead of throwing from the menu's click.
+        [Fact]
+        public void ModifyOfASmartOneLegWithoutItsMainLegIsLeft()
+        {
+            using (OrderStatus book = new OrderStatus(session.Mdi))
+            {
+                OrderInfo leg = Order(true, "10", "90");
+                leg.SetGetTransID = 4343L;
+                leg.SetGetLegNo = 1;
+                leg.SetGetProduct_type = (int)ProductType.SMARTONE;
+                leg.SetGetstrOrdStatus = "CONF";
+                book.m_OrdBookInfo.Add("43431", leg);
+                C1FlexGridClassic grid = book.fgcExecOrderStatus;
+                grid.Rows = 2;
+                grid.SetData(1, "transNO", "4343");
+                grid.SetData(1, "legNo", "1");
+                grid.Select(1, 1);
+
+                Forms.TheProgram.Call(book, "contextExecMnuModifyToolStripMenuItem_Click", null, EventArgs.Empty);
+
+                Assert.False(session.Mdi.m_newSmartmain != null && session.Mdi.m_newSmartmain.Visible);
+            }
+        }
+
         // Panic SquareOff's order (PanicSquareoff.btnSubmit_Click) carries no transaction password; it reaches the
         // order server.
         [Fact]
