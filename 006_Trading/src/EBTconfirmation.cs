@@ -226,9 +226,9 @@ namespace Trading
                     cgd_confirmation.SetData(i, "Clientid", flex.GetData(i, "Clientid"));
 
                     // Only the exact, case-sensitive text "BUY" gets the BUY style; every other
-                    // value gets SELL. The style spans the whole row, columns 0 to Cols - 1. An
-                    // exception from any row stops the copy there without a message.
-                    if (flex.GetData(i, "BuySell").ToString().Equals("BUY"))
+                    // value, an empty cell too, gets SELL. The style spans the whole row, columns 0
+                    // to Cols - 1. An exception from any row stops the copy there without a message.
+                    if (Convert.ToString(flex.GetData(i, "BuySell")).Equals("BUY"))
                     {
                         cgd_confirmation.SetCellStyle(i, 0, i, cgd_confirmation.Cols - 1, cgd_confirmation.Styles["BUY"]);
                     }

@@ -213,6 +213,28 @@ namespace Trading.Tests.Orders
             Assert.Equal(new[] { "Rejection could not be sent for some of the selected orders" }, boxes);
         }
 
+        // The event-triggered orders' confirmation copies every order of the basket, one whose side cell is empty too.
+        [Fact]
+        public void EbtConfirmation_CopiesEveryOrderOfTheBasket()
+        {
+            using (EBTconfirmation basket = new EBTconfirmation(null))
+            using (EBTconfirmation confirmation = new EBTconfirmation(null))
+            {
+                C1.Win.C1FlexGrid.Classic.C1FlexGridClassic flex = Field<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(basket, "cgd_confirmation");
+                flex.Rows = 3;
+                flex.SetData(1, "Exchange", "NSE");
+                flex.SetData(1, "Symbol", "INFY");
+                flex.SetData(2, "Exchange", "NSE");
+                flex.SetData(2, "Symbol", "RELIANCE");
+                flex.SetData(2, "BuySell", "BUY");
+
+                confirmation.FillEBODAta(ref flex, new OrderInfo { SetGetLookup_symbol = "NIFTY", SetGetExchange = "NSE", SetGetTrigerCondition = "LTP Greater Than", SetGetTrigerRate = 100 });
+
+                C1.Win.C1FlexGrid.Classic.C1FlexGridClassic grid = Field<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(confirmation, "cgd_confirmation");
+                Assert.Equal(new object[] { "INFY", "RELIANCE" }, new[] { grid.GetData(1, "Symbol"), grid.GetData(2, "Symbol") });
+            }
+        }
+
         // A filter on one option contract: NSEFO NIFTY OPTIDX 31DEC26 CE 22000.
         internal static void FilterOnOneOption(OrderFilterClass filter)
         {
