@@ -203,7 +203,8 @@ namespace Trading
                 }
 
                 MdiTrading.strvenue = cmbCheckVenue.Text;
-                // A new load starts only when none exists or the last one is not Running.
+                // A new load starts only when none exists or the last one is not Running. Either
+                // way Filtering ends false, so a later Refresh loads again.
                 if (ThreadFill == null)
                 {
                     ThreadFill = new Thread(new ParameterizedThreadStart(fillAnnouncementgrid));
@@ -216,6 +217,8 @@ namespace Trading
                         ThreadFill.Start(m_Orderfilterclass);
                         Filtering = false;
                     }
+                else
+                    Filtering = false;
             }
             
         // After the dialog closes, its controls are put back to the order-filter layout.

@@ -732,6 +732,74 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // Order Messages with the plug-in's venue box (ALL, ticked, then a venue); its load thread's field.
+        private Announcements OpenOrderMessagesWithVenues(out System.Reflection.FieldInfo load)
+        {
+            Announcements messages = OpenOrderMessages();
+            PresentationControls.CheckBoxComboBox venues = TheProgram.Field<PresentationControls.CheckBoxComboBox>(messages, "cmbCheckVenue");
+            venues.Items.Clear();
+            venues.Items.AddRange(new object[] { "ALL", "NSE" });
+            venues.CheckBoxItems["ALL"].Checked = true;
+            load = typeof(Announcements).GetField("ThreadFill", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            return messages;
+        }
+
+        // Runs a Refresh of Order Messages until its load ends, closing the boxes it shows ("No Data Found").
+        private static void Refresh(Announcements messages, System.Reflection.FieldInfo load)
+        {
+            using (Timer closer = new Timer { Interval = 100 })
+            {
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                        box.Invoke((Action)box.Close);
+                };
+                closer.Start();
+                TheProgram.Call(messages, "RefreshClick");
+                for (DateTime until = DateTime.Now.AddSeconds(10); (((System.Threading.Thread)load.GetValue(messages))?.IsAlive ?? false) && DateTime.Now < until; System.Threading.Thread.Sleep(20))
+                    Application.DoEvents();
+                Application.DoEvents();
+            }
+        }
+
+        // The message filter applied while a load is running (a thread kept busy) starts none of its own, and a later
+        // Refresh loads again (every later Refresh did nothing).
+        [Fact]
+        public void OrderMessagesRefreshLoadsAfterAFilterAppliedDuringALoad()
+        {
+            System.Reflection.FieldInfo load;
+            Announcements messages = OpenOrderMessagesWithVenues(out load);
+            System.Threading.ManualResetEventSlim done = new System.Threading.ManualResetEventSlim();
+            System.Threading.Thread loading = new System.Threading.Thread(() => { while (!done.IsSet) { } });
+            Timer apply = new Timer { Interval = 100 };
+            apply.Tick += (s, e) =>
+            {
+                foreach (OrderFilterForm filter in Application.OpenForms.OfType<OrderFilterForm>().Where(f => f.Modal).ToArray())
+                    TheProgram.Call(filter, "ApplySettings");
+            };
+            try
+            {
+                loading.Start();
+                load.SetValue(messages, loading);
+                apply.Start();
+                TheProgram.Call(messages, "objitemMessagefilter_Click", null, EventArgs.Empty);
+                apply.Stop();
+                Assert.Same(loading, load.GetValue(messages));
+                done.Set();
+                loading.Join();
+
+                Refresh(messages, load);
+
+                Assert.NotSame(loading, load.GetValue(messages));
+            }
+            finally
+            {
+                done.Set();
+                apply.Dispose();
+                messages.Close();
+            }
+        }
+
         // A key pressed in an empty watch (no current row) reads no row.
         [Fact]
         public void KeyPressedInAnEmptyWatchReadsNoRow()
