@@ -366,9 +366,13 @@ namespace Trading
 
                         if (dsAccountingInfo.Tables.Contains("Result"))
                         {
-                            dtAnnoucement.Clear();
+                            if (this.InvokeRequired)
+                                this.Invoke(new MethodInvoker(dtAnnoucement.Clear));
+                            else
+                                dtAnnoucement.Clear();
                             // The result table replaces dtAnnoucement outright. The Clear before
-                            // it empties the old table, which may still be bound to the grid.
+                            // it empties the old table, which may still be bound to the grid, so
+                            // it runs on the window's thread.
                             dtAnnoucement = ohelpReprtLogRespDTO.getDataset().Tables["Result"];
                             dtview = dtAnnoucement.DefaultView;
                             try
@@ -439,7 +443,11 @@ namespace Trading
                 // The today path needs the date as dd/MM/yyyy, unlike the yyyy-MM-dd the caller
                 // set.
                 filterClass.SetGetDate = System.DateTime.Now.Date.ToString("dd/MM/yyyy");
-                this.dtAnnoucement.Clear();
+                // The table may be bound to the grid, so it is emptied on the window's thread.
+                if (this.InvokeRequired)
+                    this.Invoke(new MethodInvoker(this.dtAnnoucement.Clear));
+                else
+                    this.dtAnnoucement.Clear();
                 int totalrecs = 0;
                 // The Max Record text feeds the record cap. Text that is empty or too large for an
                 // int leaves 0; for example, the box allows the 10-digit 9999999999, which exceeds

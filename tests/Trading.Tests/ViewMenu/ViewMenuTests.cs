@@ -800,6 +800,30 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // A Refresh's load empties the list the grid shows (the plug-in's, holding a message) on the window's thread, not
+        // on its own.
+        [Fact]
+        public void OrderMessagesRefreshEmptiesTheGridsListOnTheWindowsThread()
+        {
+            System.Reflection.FieldInfo load;
+            Announcements messages = OpenOrderMessagesWithVenues(out load);
+            TheProgram.Call(messages, "createdatatable");
+            System.Data.DataTable shown = TheProgram.Field<System.Data.DataTable>(messages, "dtAnnoucement");
+            shown.Rows.Add("10:15:30", "Order confirmed");
+            bool? onWindowsThread = null;
+            shown.TableCleared += (s, e) => onWindowsThread = !messages.InvokeRequired;
+            try
+            {
+                Refresh(messages, load);
+
+                Assert.True(onWindowsThread);
+            }
+            finally
+            {
+                messages.Close();
+            }
+        }
+
         // A key pressed in an empty watch (no current row) reads no row.
         [Fact]
         public void KeyPressedInAnEmptyWatchReadsNoRow()
