@@ -112,8 +112,8 @@ namespace Trading
         }
         
         /// <summary>
-        /// Shows the comments dialog for a record, then refreshes the corporate icon in every Watch
-        /// of every workspace, not just the active one.
+        /// Shows the comments dialog for a record, then refreshes the corporate icon on the record's
+        /// row in every Watch of every workspace, not just the active one.
         /// </summary>
         public void setUserComments(CiRecord m_Rec)
         {
@@ -147,11 +147,11 @@ namespace Trading
                         if (frm is Watch)
                         {
                             Watch wch = (Watch)frm;
-                            // A selected row of 0 is moved to 1 before the icon is set. Row 0 is
-                            // treated as the grid header here.
-                            if (wch.fgcMarketAll.RowSel == 0)
-                                wch.fgcMarketAll.RowSel = 1;
-                            wch.fgcMarketAll.SetCellImage(wch.fgcMarketAll.RowSel, wch.fgcMarketAll.ColumnCollection.IndexOf("corporate"), wch.setCorpIcon(m_Rec));
+                            // The icon goes on the row showing this record's contract (its RIC), if
+                            // the watch has one; row 0 is the grid header.
+                            int nRow = wch.fgcMarketAll.FindRow(m_Rec.p_RIC, 1, wch.fgcMarketAll.ColumnCollection.IndexOf("RIC"));
+                            if (nRow > 0)
+                                wch.fgcMarketAll.SetCellImage(nRow, wch.fgcMarketAll.ColumnCollection.IndexOf("corporate"), wch.setCorpIcon(m_Rec));
                         }
                     }
                 }

@@ -156,6 +156,49 @@ namespace Trading.Tests.WatchMenu
             }
         }
 
+        // Comments saved on a row mark the row of that symbol in each workspace's watch, not the row selected there.
+        [Fact]
+        public void UserCommentsMarkTheSymbolsRowInEachWatch()
+        {
+            Workspace mine = new Workspace(session.Mdi, "CommentsA", WorkSpaceStyle.STYLE_SPLITTER);
+            Workspace other = new Workspace(session.Mdi, "CommentsB", WorkSpaceStyle.STYLE_SPLITTER);
+            Watch commented = NewWatch(mine, "NSE", "2885", "NSE", "1594");
+            Watch elsewhere = NewWatch(other, "NSE", "1594", "NSE", "2885");
+            mine.m_wrkSpcForms.Add(commented);
+            other.m_wrkSpcForms.Add(elsewhere);
+            session.Mdi.m_Workspaces.Add(mine.m_wrkSpcName, mine);
+            session.Mdi.m_Workspaces.Add(other.m_wrkSpcName, other);
+            // The dialog takes its colours from the theme settings, as the program's start loads them.
+            if (MdiTrading.DicTeamsettings.Count == 0)
+                new ThemesSettings().LoadThemessettings();
+            Timer closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) => { foreach (frmComments box in Application.OpenForms.OfType<frmComments>().ToArray()) box.Close(); };
+            try
+            {
+                commented.fgcMarketAll.Select(1, 0);
+                elsewhere.fgcMarketAll.Select(1, 0);
+                int corporate = elsewhere.fgcMarketAll.ColumnCollection.IndexOf("corporate");
+                System.Drawing.Image infy = elsewhere.fgcMarketAll.GetCellImage(1, corporate);
+                CiRecord reliance = commented.GetActiveRow();
+                // As the dialog's Save leaves the row's record.
+                reliance.p_SetComments = true;
+                closer.Start();
+                session.Mdi.setUserComments(reliance);
+
+                Assert.NotNull(commented.fgcMarketAll.GetCellImage(1, corporate));
+                Assert.NotNull(elsewhere.fgcMarketAll.GetCellImage(2, corporate));
+                Assert.Same(infy, elsewhere.fgcMarketAll.GetCellImage(1, corporate));
+            }
+            finally
+            {
+                closer.Dispose();
+                session.Mdi.m_Workspaces.Remove(mine.m_wrkSpcName);
+                session.Mdi.m_Workspaces.Remove(other.m_wrkSpcName);
+                commented.Dispose();
+                elsewhere.Dispose();
+            }
+        }
+
         // Add Symbols: Enter on a symbol whose series list is empty adds nothing (and throws nothing).
         [Fact]
         public void AddSymbolsWithoutASeriesAddsNothing()
