@@ -404,11 +404,14 @@ namespace Trading
             try
             {
                 // The web service URL is m_market with "?wsdl" appended. Status is true once the
-                // proxy is built without an exception. The timeout is 10000 ms, which is 10 s.
+                // service answers that URL's request. The timeout is 10000 ms, which is 10 s.
                 string parms = "?wsdl";
                 MdiTrading.Flip_WebRefSummary_WsSummary = m_market + parms;
                 Trading.WebRefSummary.WsSummary webSumService = new Trading.WebRefSummary.WsSummary();
                 webSumService.Timeout = 10000;
+                System.Net.WebRequest wsdlRequest = System.Net.WebRequest.Create(webSumService.Url);
+                wsdlRequest.Timeout = webSumService.Timeout;
+                wsdlRequest.GetResponse().Close();
                 marketIntelligence = true;
             }
             catch

@@ -206,6 +206,49 @@ namespace Trading.Tests.MiscMenus
             }
         }
 
+        // Test Connection's market intelligence row for the web service address given (row 3's status).
+        private static bool TestMarketIntelligence(string address)
+        {
+            string screens = MdiTrading.Flip_WebRefSummary_WsSummary;
+            try
+            {
+                using (TestConnectionForm test = new TestConnectionForm { m_market = address })
+                {
+                    System.Threading.Thread th = new System.Threading.Thread(test.testMarketIntelligence);
+                    th.Start();
+                    th.Join();
+                    return (bool)test.fgcTestConnection.GetData(3, "status");
+                }
+            }
+            finally
+            {
+                MdiTrading.Flip_WebRefSummary_WsSummary = screens;
+            }
+        }
+
+        // Tools / Settings / Test Connection: the market intelligence server shows as connected while its web service
+        // answers and as failed once it is down (it showed connected whatever the address).
+        [Fact]
+        public void TestConnectionShowsTheMarketIntelligenceServerDownAsFailed()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            var server = FormsTests.StartWebService();
+            string address = MdiTrading.m_MIWebService;
+            bool up = true;
+            try
+            {
+                Assert.True(TestMarketIntelligence(address));
+                server.Stop();
+                up = false;
+                Assert.False(TestMarketIntelligence(address));
+            }
+            finally
+            {
+                if (up)
+                    server.Stop();
+            }
+        }
+
         // Tool bar / Change Themes: the dialog lists the colour schemes of config\FlipTheme.xml (read as LoadAll reads
         // them) with the preview image of config\ThemesImage.
         [Fact]
