@@ -401,6 +401,9 @@ namespace Trading
         public void testMarketIntelligence()
         {
             bool marketIntelligence = false;
+            // The proxy takes the tested address from Flip_WebRefSummary_WsSummary; the finally
+            // block puts back the one the screens use.
+            string inUse = MdiTrading.Flip_WebRefSummary_WsSummary;
             try
             {
                 // The web service URL is m_market with "?wsdl" appended. Status is true once the
@@ -420,6 +423,7 @@ namespace Trading
             }
             finally
             {
+                MdiTrading.Flip_WebRefSummary_WsSummary = inUse;
                 SetResponsMessage(3, marketIntelligence);
                 Thread.CurrentThread.Abort();
             }

@@ -249,6 +249,33 @@ namespace Trading.Tests.MiscMenus
             }
         }
 
+        // Test Connection of another web service address (a typo, then the settings cancelled) leaves the address the market
+        // intelligence screens ask (they asked the tested one for the rest of the session).
+        [Fact]
+        public void TestConnectionLeavesTheWebServiceTheScreensAsk()
+        {
+            MdiTrading mdi = TheProgram.Mdi;
+            string login = MdiTrading.m_MIWebService, kept = MdiTrading.Flip_WebRefSummary_WsSummary;
+            try
+            {
+                // The address the login chose.
+                MdiTrading.m_MIWebService = "http://127.0.0.1:8082/";
+                string screens = new Trading.WebRefSummary.WsSummary().Url;
+                using (TestConnectionForm test = new TestConnectionForm { m_market = "http://127.0.0.1:1/" })
+                {
+                    System.Threading.Thread th = new System.Threading.Thread(test.testMarketIntelligence);
+                    th.Start();
+                    th.Join();
+                }
+                Assert.Equal(screens, new Trading.WebRefSummary.WsSummary().Url);
+            }
+            finally
+            {
+                MdiTrading.m_MIWebService = login;
+                MdiTrading.Flip_WebRefSummary_WsSummary = kept;
+            }
+        }
+
         // Tool bar / Change Themes: the dialog lists the colour schemes of config\FlipTheme.xml (read as LoadAll reads
         // them) with the preview image of config\ThemesImage.
         [Fact]
