@@ -482,13 +482,16 @@ namespace Trading
             if (m_ActiveWorkSpc.GetName().StartsWith("Start Page") || m_ActiveWorkSpc.GetName().StartsWith("Customer Care") || m_ActiveWorkSpc.GetName().StartsWith("Technical Analysis") || m_ActiveWorkSpc.GetName().StartsWith("World Indices"))
                 return;
             TagVisible = new List<string>();
-            // CreditRequiredUser is overwritten here with the position form's trade code, or with
-            // an empty string when that form does not exist. This happens whether the call came
-            // from the menu or from CreditRequest.
-            if(IsOldPositionForm)
-                 CreditRequiredUser = m_PositonfrmOld != null ? m_PositonfrmOld.cmbTradeCode.Text : "";
-            else
-                 CreditRequiredUser = m_Positonfrm != null ? m_Positonfrm.cmbTradeCode.Text : "";
+            // From the menu (a sender), CreditRequiredUser is set here to the position form's trade
+            // code, or to an empty string when that form does not exist. CreditRequest (no sender)
+            // has set it to the code asked for.
+            if (sender != null)
+            {
+                if(IsOldPositionForm)
+                     CreditRequiredUser = m_PositonfrmOld != null ? m_PositonfrmOld.cmbTradeCode.Text : "";
+                else
+                     CreditRequiredUser = m_Positonfrm != null ? m_Positonfrm.cmbTradeCode.Text : "";
+            }
             
             string strCreditRequestType = "";
             mnuCreditRequest.Checked = !mnuCreditRequest.Checked;

@@ -353,6 +353,31 @@ namespace Trading.Tests.Orders
             Assert.Equal("8", row()["STATUS"]);
         }
 
+        // Ctrl+C in a portfolio other than the main window's own (a workspace's) opens the credit request on that
+        // portfolio's client (it took the main window's portfolio's, or none).
+        [Fact]
+        public void CreditRequestFromAWorkspacesPortfolioOpensOnItsClient()
+        {
+            DataTable clients = ClientDetails.ClientDtl;
+            using (PositionForm portfolio = new PositionForm(session.Mdi))
+            {
+                // The user's clients, as the program's start loads them.
+                MdiTrading.m_ClientDetails.SetClientdetails(false);
+                portfolio.cmbTradeCode.Text = "TRADER1";
+                TheProgram.Call(portfolio, "PositionForm_KeyDown", portfolio, new KeyEventArgs(Keys.Control | Keys.C));
+                global::CreditRequest.CreditRequest screen = session.Mdi.m_CreditReq;
+                try
+                {
+                    Assert.Equal("TRADER1", TheProgram.Field<TextBox>(screen, "txtTradeCode").Text);
+                }
+                finally
+                {
+                    screen.Close();
+                    ClientDetails.ClientDtl = clients;
+                }
+            }
+        }
+
         // The credit request the action sends (Manage Funds > Credit request), as it is pushed to RISK1's program.
         private TIBCO.Rendezvous.Message PushedCreditRequest(Action send)
         {
