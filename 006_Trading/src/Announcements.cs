@@ -203,7 +203,8 @@ namespace Trading
                 }
 
                 MdiTrading.strvenue = cmbCheckVenue.Text;
-                // A new load starts only when none exists or the last one is not Running.
+                // A new load starts only when none exists or the last one is not Running. Either
+                // way Filtering ends false, so a later Refresh loads again.
                 if (ThreadFill == null)
                 {
                     ThreadFill = new Thread(new ParameterizedThreadStart(fillAnnouncementgrid));
@@ -216,6 +217,8 @@ namespace Trading
                         ThreadFill.Start(m_Orderfilterclass);
                         Filtering = false;
                     }
+                else
+                    Filtering = false;
             }
             
         // After the dialog closes, its controls are put back to the order-filter layout.
@@ -363,9 +366,13 @@ namespace Trading
 
                         if (dsAccountingInfo.Tables.Contains("Result"))
                         {
-                            dtAnnoucement.Clear();
+                            if (this.InvokeRequired)
+                                this.Invoke(new MethodInvoker(dtAnnoucement.Clear));
+                            else
+                                dtAnnoucement.Clear();
                             // The result table replaces dtAnnoucement outright. The Clear before
-                            // it empties the old table, which may still be bound to the grid.
+                            // it empties the old table, which may still be bound to the grid, so
+                            // it runs on the window's thread.
                             dtAnnoucement = ohelpReprtLogRespDTO.getDataset().Tables["Result"];
                             dtview = dtAnnoucement.DefaultView;
                             try
@@ -436,7 +443,11 @@ namespace Trading
                 // The today path needs the date as dd/MM/yyyy, unlike the yyyy-MM-dd the caller
                 // set.
                 filterClass.SetGetDate = System.DateTime.Now.Date.ToString("dd/MM/yyyy");
-                this.dtAnnoucement.Clear();
+                // The table may be bound to the grid, so it is emptied on the window's thread.
+                if (this.InvokeRequired)
+                    this.Invoke(new MethodInvoker(this.dtAnnoucement.Clear));
+                else
+                    this.dtAnnoucement.Clear();
                 int totalrecs = 0;
                 // The Max Record text feeds the record cap. Text that is empty or too large for an
                 // int leaves 0; for example, the box allows the 10-digit 9999999999, which exceeds
@@ -1814,7 +1825,7 @@ namespace Trading
                     }
                     if (Segement.Equals("FO") && m_Orderfilterclass.SetGetExchange.Equals(strExchange) && m_Orderfilterclass.SetGetInstType.Equals(InstrumentType) && m_Orderfilterclass.SetGetSymbol.Equals(strSymbol))
                     {
-                        if ((m_Orderfilterclass.SetGetExpdate.Equals("") || m_Orderfilterclass.SetGetExpdate.Equals("All") || m_Orderfilterclass.SetGetExpdate.Equals(ExpiryDate)) && (m_Orderfilterclass.SetGetOptType.Equals("") || m_Orderfilterclass.SetGetOptType.Equals("All") || m_Orderfilterclass.SetGetOptType.Equals(OptionType)) && (m_Orderfilterclass.SetGetStrikePrice.Equals("") || m_Orderfilterclass.SetGetStrikePrice.Equals("All") || m_Orderfilterclass.SetGetStrikePrice.Equals(StrikePrice)))
+                        if ((m_Orderfilterclass.SetGetExpdate.Equals("") || m_Orderfilterclass.SetGetExpdate.Equals("All") || m_Orderfilterclass.SetGetExpdate.Equals(ExpiryDate)) && (m_Orderfilterclass.SetGetOptType.Equals("") || m_Orderfilterclass.SetGetOptType.Equals("All") || m_Orderfilterclass.SetGetOptType.Equals(OptionType)) && (m_Orderfilterclass.SetGetStrikePrice.Equals("") || m_Orderfilterclass.SetGetStrikePrice.Equals("All") || Convert.ToDouble(m_Orderfilterclass.SetGetStrikePrice) == Convert.ToDouble(StrikePrice)))
                         {
                             return true;
                         }
@@ -1838,8 +1849,8 @@ namespace Trading
                         return true;
                     }
                     // Under a client filter, a venue plus symbol match is enough whatever the
-                    // segment.
-                    if (m_Orderfilterclass.SetGetExchange.Equals(strExchange) && m_Orderfilterclass.SetGetSymbol.Equals(strSymbol))
+                    // segment when the filter names no expiry, option type or strike.
+                    if (m_Orderfilterclass.SetGetExchange.Equals(strExchange) && m_Orderfilterclass.SetGetSymbol.Equals(strSymbol) && m_Orderfilterclass.SetGetExpdate.Equals("") && m_Orderfilterclass.SetGetOptType.Equals("") && m_Orderfilterclass.SetGetStrikePrice.Equals(""))
                     {
                         return true;
                     }
@@ -1849,13 +1860,13 @@ namespace Trading
                         return true;
                     }
 
-                    if (Segement.Equals("FO") && m_Orderfilterclass.SetGetExchange.Equals(strExchange) && m_Orderfilterclass.SetGetInstType.Equals(InstrumentType) && m_Orderfilterclass.SetGetSymbol.Equals(strSymbol) && (m_Orderfilterclass.SetGetExpdate.Equals("") || m_Orderfilterclass.SetGetExpdate.Equals("All") || m_Orderfilterclass.SetGetExpdate.Equals(ExpiryDate)))
+                    if (Segement.Equals("FO") && InstrumentType.StartsWith("FUT") && m_Orderfilterclass.SetGetExchange.Equals(strExchange) && m_Orderfilterclass.SetGetInstType.Equals(InstrumentType) && m_Orderfilterclass.SetGetSymbol.Equals(strSymbol) && (m_Orderfilterclass.SetGetExpdate.Equals("") || m_Orderfilterclass.SetGetExpdate.Equals("All") || m_Orderfilterclass.SetGetExpdate.Equals(ExpiryDate)))
                     {
                         return true;
                     }
                     if (Segement.Equals("FO") && m_Orderfilterclass.SetGetExchange.Equals(strExchange) && m_Orderfilterclass.SetGetInstType.Equals(InstrumentType) && m_Orderfilterclass.SetGetSymbol.Equals(strSymbol))
                     {
-                        if ((m_Orderfilterclass.SetGetExpdate.Equals("") || m_Orderfilterclass.SetGetExpdate.Equals("All") || m_Orderfilterclass.SetGetExpdate.Equals(ExpiryDate)) && (m_Orderfilterclass.SetGetOptType.Equals("") || m_Orderfilterclass.SetGetOptType.Equals("All") || m_Orderfilterclass.SetGetOptType.Equals(OptionType)) && (m_Orderfilterclass.SetGetStrikePrice.Equals("") || m_Orderfilterclass.SetGetStrikePrice.Equals("All") || m_Orderfilterclass.SetGetStrikePrice.Equals(StrikePrice)))
+                        if ((m_Orderfilterclass.SetGetExpdate.Equals("") || m_Orderfilterclass.SetGetExpdate.Equals("All") || m_Orderfilterclass.SetGetExpdate.Equals(ExpiryDate)) && (m_Orderfilterclass.SetGetOptType.Equals("") || m_Orderfilterclass.SetGetOptType.Equals("All") || m_Orderfilterclass.SetGetOptType.Equals(OptionType)) && (m_Orderfilterclass.SetGetStrikePrice.Equals("") || m_Orderfilterclass.SetGetStrikePrice.Equals("All") || Convert.ToDouble(m_Orderfilterclass.SetGetStrikePrice) == Convert.ToDouble(StrikePrice)))
                         {
                             return true;
                         }

@@ -115,7 +115,7 @@ namespace Trading
                         {
                             if (m_OrderFilterClass.SetGetOptType.Equals("") || m_OrderFilterClass.SetGetOptType.Equals("All") || m_OrderFilterClass.SetGetOptType.Equals(OptionType))
                             {
-                                if (m_OrderFilterClass.SetGetStrikePrice.Equals("") || m_OrderFilterClass.SetGetStrikePrice.Equals("All") || m_OrderFilterClass.SetGetStrikePrice.Equals(StrikePrice))
+                                if (m_OrderFilterClass.SetGetStrikePrice.Equals("") || m_OrderFilterClass.SetGetStrikePrice.Equals("All") || Convert.ToDouble(m_OrderFilterClass.SetGetStrikePrice) == Convert.ToDouble(StrikePrice))
                                 {
                                     return true;
                                 }
@@ -140,7 +140,9 @@ namespace Trading
                     {
                         return true;
                     }
-                    else if (m_OrderFilterClass.SetGetExchange.Equals(strExchange) && m_OrderFilterClass.SetGetSymbol.Equals(strSymbol))
+                    // A venue and symbol match decides alone only when the filter names no expiry,
+                    // option type or strike; otherwise the segment checks below decide.
+                    else if (m_OrderFilterClass.SetGetExchange.Equals(strExchange) && m_OrderFilterClass.SetGetSymbol.Equals(strSymbol) && m_OrderFilterClass.SetGetExpdate.Equals("") && m_OrderFilterClass.SetGetOptType.Equals("") && m_OrderFilterClass.SetGetStrikePrice.Equals(""))
                     {
                         return true;
                     }
@@ -148,7 +150,7 @@ namespace Trading
                     {
                         return true;
                     }
-                    else if (Segement.Equals("FO") && m_OrderFilterClass.SetGetExchange.Equals(strExchange) && m_OrderFilterClass.SetGetInstType.Equals(InstrumentType) && m_OrderFilterClass.SetGetSymbol.Equals(strSymbol))
+                    else if (Segement.Equals("FO") && m_OrderFilterClass.SetGetExchange.Equals(strExchange) && m_OrderFilterClass.SetGetInstType.Equals(InstrumentType) && m_OrderFilterClass.SetGetSymbol.Equals(strSymbol) && InstrumentType.StartsWith("FUT"))
                     {
                         if (m_OrderFilterClass.SetGetExpdate.Equals("") || m_OrderFilterClass.SetGetExpdate.Equals("All") || m_OrderFilterClass.SetGetExpdate.Equals(ExpiryDate))
                         {
@@ -162,7 +164,7 @@ namespace Trading
                         {
                             if (m_OrderFilterClass.SetGetOptType.Equals("") || m_OrderFilterClass.SetGetOptType.Equals("All") || m_OrderFilterClass.SetGetOptType.Equals(OptionType))
                             {
-                                if (m_OrderFilterClass.SetGetStrikePrice.Equals("") || m_OrderFilterClass.SetGetStrikePrice.Equals("All") || m_OrderFilterClass.SetGetStrikePrice.Equals(StrikePrice))
+                                if (m_OrderFilterClass.SetGetStrikePrice.Equals("") || m_OrderFilterClass.SetGetStrikePrice.Equals("All") || Convert.ToDouble(m_OrderFilterClass.SetGetStrikePrice) == Convert.ToDouble(StrikePrice))
                                 {
                                     return true;
                                 }
@@ -328,23 +330,28 @@ namespace Trading
         public void OrderRejectionMessage()
         {
             bool blStatus = false;
+            bool blFailed = false;
             for (int i = 1; i <= fgcOrderStatus.Rows - 1; i++)
             {
                 if (Convert.ToBoolean(fgcOrderStatus.GetData(i, "chkSelect")) == true && fgcOrderStatus.GetData(i, "Status").ToString() == "PEND")
                 {
                     blStatus = true;
-                    MessageCreation(i);
+                    if (!MessageCreation(i)) { blFailed = true; }
                 }
             }
-            // The success box shows whenever at least one row matched, even if sending for that
-            // row failed and was only logged.
-            if (blStatus == true)
+            // The success box shows when at least one row matched and every matched row's
+            // rejection was sent; a row whose sending failed (logged) shows an error instead.
+            if (blFailed)
+            {
+                MessageBox.Show("Rejection could not be sent for some of the selected orders", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else if (blStatus == true)
             {
                 MessageBox.Show("Updated Successfully...", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
-        public void MessageCreation(int i)
+        public bool MessageCreation(int i)
         {
             try
             {
@@ -417,11 +424,12 @@ namespace Trading
                     // server date, so every forced rejection can be traced to who sent it.
                     MdiTrading.pLogger.WriteLine(Logging.LogType.Info, sbTemp.ToString() + " RequestedToOMS  -" + mUserName + " " + MdiTrading.m_ServerTime.ToLongDateString());
                 }
-
+                return true;
             }
             catch (System.Exception ex)
             {
                 MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Error in pending order rejection:-" + ex.Message);
+                return false;
             }
         }
 
@@ -745,11 +753,12 @@ namespace Trading
                     frmMdi.m_newSmartmain.Show();
                     frmMdi.m_newSmartmain.BringToFront();
                 }
-                // For smart-one orders only leg 0 is read, and it is not checked first, so a
-                // missing leg 0 throws here.
+                // For smart-one orders only leg 0 is read; a missing leg 0 abandons the
+                // modification.
                 if (type == (int)ProductType.SMARTONE)
                 {
                     string key0 = GetExecTransId(index) + "0";
+                    if (!m_OrdBookInfo.ContainsKey(key0)) { return; }
                     OrderInfo leg1info;
                     leg1info = m_OrdBookInfo[key0];
                     frmMdi.m_newSmartmain.b_modifyorder = true;

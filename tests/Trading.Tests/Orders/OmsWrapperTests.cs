@@ -25,10 +25,10 @@ namespace Trading.Tests.Orders
         public OmsWrapperTests(ProgramSession session) { this.session = session; }
 
         // An NSE order of RELIANCE as the NSE window makes it (ValidateOrder) from a watch row.
-        private OrderInfo Order(bool buy, string qty, string price, string priceCond = "LMT", string password = "demo123")
+        private OrderInfo Order(bool buy, string qty, string price, string priceCond = "LMT", string password = "demo123", string product = "CASH")
         {
             ExchangeOrderForm form = session.Mdi.OrderfrmNSE;
-            form.FillOrder(buy, "CASH", ProgramSession.Row("NSE", "2885"), null, qty, price);
+            form.FillOrder(buy, product, ProgramSession.Row("NSE", "2885"), null, qty, price);
             ((ComboBox)form.Controls.Find("cmbPriceCond", true).Single()).SelectedValue = priceCond;
             if (price != "")
                 ((TextBox)form.Controls.Find("txtPrice", true).Single()).Text = price;
@@ -124,6 +124,33 @@ namespace Trading.Tests.Orders
 
                 Assert.Equal((int)given, Send(info, OmsServer.Server.CONF).I("OpenClose"));
             }
+        }
+
+        // An order of the NSE window's MTF product goes out as 011's MTF (6), not as BTST (5), so the books show and find it
+        // as MTF.
+        [Fact]
+        public void AnMtfOrderGoesOutAsMtf()
+        {
+            OmsServer.Order order = Send(Order(true, "3", "90", product: "MTF"), OmsServer.Server.CONF);
+
+            Assert.Equal((int)OMSMessagingAPI.Messages.FieldType.ProductTypeValue.MTF, order.I("ProductType"));
+        }
+
+        // A SmartPlus leg given the event-based product (EBO) by name as its sub-product goes out with that product's code.
+        [Fact]
+        public void ASmartPlusLegCarriesTheEventBasedSubProductGivenByName()
+        {
+            // As the SmartPlus window makes its main leg.
+            OrderInfo info = Order(true, "3", "90");
+            info.SetGetLogin_id = info.SetGetOrdering_User_id = MdiTrading.UserDetails.m_UserCode;
+            info.SetGetProduct_type = "OCO";
+            info.SetGetLegNo = 0;
+            info.SetGetSubProduct_type = "EBO";
+            int before = session.Store.Orders.Count;
+
+            Assert.Equal(0, new OMSWrapper().SendSmartOrder(new System.Collections.Generic.List<OrderInfo> { info }));
+
+            Assert.Equal((int)OMSMessagingAPI.Messages.FieldType.ProductTypeValue.EBO, session.Store.Orders[before].I("SubProductType"));
         }
 
         // An order whose transaction password is not the user's is refused with 2928 and its sentence.
@@ -260,6 +287,31 @@ namespace Trading.Tests.Orders
 
                 C1FlexGridClassic grid = Forms.TheProgram.Field<C1FlexGridClassic>(book, "fgcOrderStatus");
                 Assert.Equal(new[] { "2 PEND", "1 CONF" }, Enumerable.Range(1, grid.Rows - 1).Select(r => grid.GetData(r, "legNo") + " " + grid.GetData(r, "status")));
+            }
+        }
+
+        // Modify on a completed-orders row of a smart-one order (product 22) whose main leg 0 is not in the book is left,
+        // instead of throwing from the menu's click.
+        [Fact]
+        public void ModifyOfASmartOneLegWithoutItsMainLegIsLeft()
+        {
+            using (OrderStatus book = new OrderStatus(session.Mdi))
+            {
+                OrderInfo leg = Order(true, "10", "90");
+                leg.SetGetTransID = 4343L;
+                leg.SetGetLegNo = 1;
+                leg.SetGetProduct_type = (int)ProductType.SMARTONE;
+                leg.SetGetstrOrdStatus = "CONF";
+                book.m_OrdBookInfo.Add("43431", leg);
+                C1FlexGridClassic grid = book.fgcExecOrderStatus;
+                grid.Rows = 2;
+                grid.SetData(1, "transNO", "4343");
+                grid.SetData(1, "legNo", "1");
+                grid.Select(1, 1);
+
+                Forms.TheProgram.Call(book, "contextExecMnuModifyToolStripMenuItem_Click", null, EventArgs.Empty);
+
+                Assert.False(session.Mdi.m_newSmartmain != null && session.Mdi.m_newSmartmain.Visible);
             }
         }
 

@@ -111,6 +111,130 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // A client's book (its client code in the filter): a filter on one option contract lets through only that
+        // contract's option type and strike; a filter on a future still matches its rows, and one on the venue and
+        // symbol alone all of the symbol's contracts.
+        [Fact]
+        public void OrderBook_ClientFilterOnAnOptionKeepsItsOptionTypeAndStrike()
+        {
+            MdiTrading.m_ConnSettingsReader.OrderFilter = false;
+            using (OrderStatus book = new OrderStatus(Mdi))
+            {
+                OrderFilterClass filter = Field<OrderFilterClass>(book, "m_OrderFilterClass");
+                filter.SetGetUserCode = "TRADER1";
+                FilterOnOneOption(filter);
+                MethodInfo active = typeof(OrderStatus).GetMethod("ISActiveScrip", BindingFlags.Instance | BindingFlags.NonPublic);
+                Func<string, string, string, bool> passes = (inst, opt, strike) =>
+                    (bool)active.Invoke(book, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", inst, "31DEC26", opt, strike });
+
+                Assert.True(passes("OPTIDX", "CE", "22000"));
+                Assert.False(passes("OPTIDX", "PE", "22000"));
+                Assert.False(passes("OPTIDX", "CE", "22100"));
+
+                filter.SetGetInstType = "FUTIDX";
+                filter.SetGetOptType = filter.SetGetStrikePrice = "";
+                Assert.True(passes("FUTIDX", "", "0"));
+
+                filter.SetGetInstType = "ALL";
+                filter.SetGetExpdate = "";
+                Assert.True(passes("OPTIDX", "PE", "22100"));
+            }
+        }
+
+        // The filter bar's strike is its list's text (22000.00): it still matches an order of that strike (22000), with
+        // or without a client code.
+        [Fact]
+        public void OrderBook_FilterBarsStrikeMatchesTheOrdersStrike()
+        {
+            MdiTrading.m_ConnSettingsReader.OrderFilter = false;
+            using (OrderStatus book = new OrderStatus(Mdi))
+            {
+                OrderFilterClass filter = Field<OrderFilterClass>(book, "m_OrderFilterClass");
+                FilterOnOneOption(filter);
+                filter.SetGetStrikePrice = "22000.00";
+                MethodInfo active = typeof(OrderStatus).GetMethod("ISActiveScrip", BindingFlags.Instance | BindingFlags.NonPublic);
+                foreach (string client in new[] { "", "TRADER1" })
+                {
+                    filter.SetGetUserCode = client;
+                    Assert.True((bool)active.Invoke(book, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", "OPTIDX", "31DEC26", "CE", "22000" }));
+                    Assert.False((bool)active.Invoke(book, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", "OPTIDX", "31DEC26", "CE", "22100" }));
+                }
+            }
+        }
+
+        // A new order of a contract expiring early in the month reaches a book filtered on that contract, whose expiry the
+        // filter bar's list gives as 05JAN27.
+        [Fact]
+        public void OrderBook_NewOrderOfAnEarlyMonthExpiryPassesItsExpiryFilter()
+        {
+            MdiTrading.m_ConnSettingsReader.OrderFilter = false;
+            using (OrderStatus book = new OrderStatus(Mdi))
+            {
+                OrderFilterClass filter = Field<OrderFilterClass>(book, "m_OrderFilterClass");
+                filter.SetGetExchange = "NSEFO";
+                filter.SetGetSymbol = "NIFTY";
+                filter.SetGetInstType = "FUTIDX";
+                filter.SetGetExpdate = "05JAN27";
+
+                book.UpdateOrderBookInfo(new OrderInfo { SetGetTransID = 78L, SetGetOrdering_client_id = "TRADER1", SetGetExchange = "NSEFO", SetGetLookup_symbol = "NIFTY",
+                    SetGetSegment = "FO", SetGetInstType = "FUTIDX", SetGetExpDate = new DateTime(2027, 1, 5), SetGetCallPut = "", SetGetStyle = "", SetGetStrikePrice = 0 });
+
+                Assert.True(book.GetOrderBookInfo().ContainsKey("780"));
+            }
+        }
+
+        // Reject on a ticked pending order whose rejection cannot be sent (the broker session is missing, as after a
+        // failed connection) says so instead of "Updated Successfully...".
+        [Fact]
+        public void OrderBook_RejectionThatCannotBeSentIsNotShownAsDone()
+        {
+            FieldInfo instance = typeof(MessageTransporter).GetField("Instance", BindingFlags.Static | BindingFlags.NonPublic);
+            object saved = instance.GetValue(null);
+            instance.SetValue(null, FormatterServices.GetUninitializedObject(typeof(MessageTransporter)));
+            List<string> boxes = new List<string>();
+            try
+            {
+                using (OrderStatus book = new OrderStatus(Mdi))
+                using (Timer closer = new Timer { Interval = 200 })
+                {
+                    book.fgcOrderStatus.Rows = 2;
+                    foreach (string[] cell in new[] { new[] { "transNO", "5555" }, new[] { "legNo", "0" }, new[] { "ordID", "OMS5555" }, new[] { "exchange", "NSE" }, new[] { "status", "PEND" } })
+                        book.fgcOrderStatus.SetData(1, cell[0], cell[1]);
+                    book.fgcOrderStatus.SetData(1, "chkSelect", true);
+                    closer.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { boxes.Add(Field<string>(m, "msgbox_text")); m.Close(); } };
+                    closer.Start();
+                    book.OrderRejectionMessage();
+                }
+            }
+            finally
+            {
+                instance.SetValue(null, saved);
+            }
+            Assert.Equal(new[] { "Rejection could not be sent for some of the selected orders" }, boxes);
+        }
+
+        // The event-triggered orders' confirmation copies every order of the basket, one whose side cell is empty too.
+        [Fact]
+        public void EbtConfirmation_CopiesEveryOrderOfTheBasket()
+        {
+            using (EBTconfirmation basket = new EBTconfirmation(null))
+            using (EBTconfirmation confirmation = new EBTconfirmation(null))
+            {
+                C1.Win.C1FlexGrid.Classic.C1FlexGridClassic flex = Field<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(basket, "cgd_confirmation");
+                flex.Rows = 3;
+                flex.SetData(1, "Exchange", "NSE");
+                flex.SetData(1, "Symbol", "INFY");
+                flex.SetData(2, "Exchange", "NSE");
+                flex.SetData(2, "Symbol", "RELIANCE");
+                flex.SetData(2, "BuySell", "BUY");
+
+                confirmation.FillEBODAta(ref flex, new OrderInfo { SetGetLookup_symbol = "NIFTY", SetGetExchange = "NSE", SetGetTrigerCondition = "LTP Greater Than", SetGetTrigerRate = 100 });
+
+                C1.Win.C1FlexGrid.Classic.C1FlexGridClassic grid = Field<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(confirmation, "cgd_confirmation");
+                Assert.Equal(new object[] { "INFY", "RELIANCE" }, new[] { grid.GetData(1, "Symbol"), grid.GetData(2, "Symbol") });
+            }
+        }
+
         // A filter on one option contract: NSEFO NIFTY OPTIDX 31DEC26 CE 22000.
         internal static void FilterOnOneOption(OrderFilterClass filter)
         {

@@ -705,6 +705,125 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // With a client code in Order Messages' filter, a filter on one option contract lets through only that contract's
+        // option type and strike, the filter's strike as its list gives it (22000.00) too.
+        [Fact]
+        public void OrderMessagesClientFilterOnAnOptionKeepsItsOptionTypeAndStrike()
+        {
+            Announcements messages = OpenOrderMessages();
+            try
+            {
+                OrderFilterClass filter = TheProgram.Field<OrderFilterClass>(messages, "m_Orderfilterclass");
+                filter.SetGetUserCode = "TRADER1";
+                OrderScreensTests.FilterOnOneOption(filter);
+                System.Reflection.MethodInfo active = typeof(Announcements).GetMethod("ISActiveScrip", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                Func<string, string, bool> passes = (opt, strike) =>
+                    (bool)active.Invoke(messages, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", "OPTIDX", "31DEC26", opt, strike, "", "TRADER1" });
+
+                Assert.True(passes("CE", "22000"));
+                Assert.False(passes("PE", "22000"));
+                Assert.False(passes("CE", "22100"));
+                filter.SetGetStrikePrice = "22000.00";
+                Assert.True(passes("CE", "22000"));
+            }
+            finally
+            {
+                messages.Close();
+            }
+        }
+
+        // Order Messages with the plug-in's venue box (ALL, ticked, then a venue); its load thread's field.
+        private Announcements OpenOrderMessagesWithVenues(out System.Reflection.FieldInfo load)
+        {
+            Announcements messages = OpenOrderMessages();
+            PresentationControls.CheckBoxComboBox venues = TheProgram.Field<PresentationControls.CheckBoxComboBox>(messages, "cmbCheckVenue");
+            venues.Items.Clear();
+            venues.Items.AddRange(new object[] { "ALL", "NSE" });
+            venues.CheckBoxItems["ALL"].Checked = true;
+            load = typeof(Announcements).GetField("ThreadFill", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            return messages;
+        }
+
+        // Runs a Refresh of Order Messages until its load ends, closing the boxes it shows ("No Data Found").
+        private static void Refresh(Announcements messages, System.Reflection.FieldInfo load)
+        {
+            using (Timer closer = new Timer { Interval = 100 })
+            {
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                        box.Invoke((Action)box.Close);
+                };
+                closer.Start();
+                TheProgram.Call(messages, "RefreshClick");
+                for (DateTime until = DateTime.Now.AddSeconds(10); (((System.Threading.Thread)load.GetValue(messages))?.IsAlive ?? false) && DateTime.Now < until; System.Threading.Thread.Sleep(20))
+                    Application.DoEvents();
+                Application.DoEvents();
+            }
+        }
+
+        // The message filter applied while a load is running (a thread kept busy) starts none of its own, and a later
+        // Refresh loads again (every later Refresh did nothing).
+        [Fact]
+        public void OrderMessagesRefreshLoadsAfterAFilterAppliedDuringALoad()
+        {
+            System.Reflection.FieldInfo load;
+            Announcements messages = OpenOrderMessagesWithVenues(out load);
+            System.Threading.ManualResetEventSlim done = new System.Threading.ManualResetEventSlim();
+            System.Threading.Thread loading = new System.Threading.Thread(() => { while (!done.IsSet) { } });
+            Timer apply = new Timer { Interval = 100 };
+            apply.Tick += (s, e) =>
+            {
+                foreach (OrderFilterForm filter in Application.OpenForms.OfType<OrderFilterForm>().Where(f => f.Modal).ToArray())
+                    TheProgram.Call(filter, "ApplySettings");
+            };
+            try
+            {
+                loading.Start();
+                load.SetValue(messages, loading);
+                apply.Start();
+                TheProgram.Call(messages, "objitemMessagefilter_Click", null, EventArgs.Empty);
+                apply.Stop();
+                Assert.Same(loading, load.GetValue(messages));
+                done.Set();
+                loading.Join();
+
+                Refresh(messages, load);
+
+                Assert.NotSame(loading, load.GetValue(messages));
+            }
+            finally
+            {
+                done.Set();
+                apply.Dispose();
+                messages.Close();
+            }
+        }
+
+        // A Refresh's load empties the list the grid shows (the plug-in's, holding a message) on the window's thread, not
+        // on its own.
+        [Fact]
+        public void OrderMessagesRefreshEmptiesTheGridsListOnTheWindowsThread()
+        {
+            System.Reflection.FieldInfo load;
+            Announcements messages = OpenOrderMessagesWithVenues(out load);
+            TheProgram.Call(messages, "createdatatable");
+            System.Data.DataTable shown = TheProgram.Field<System.Data.DataTable>(messages, "dtAnnoucement");
+            shown.Rows.Add("10:15:30", "Order confirmed");
+            bool? onWindowsThread = null;
+            shown.TableCleared += (s, e) => onWindowsThread = !messages.InvokeRequired;
+            try
+            {
+                Refresh(messages, load);
+
+                Assert.True(onWindowsThread);
+            }
+            finally
+            {
+                messages.Close();
+            }
+        }
+
         // A key pressed in an empty watch (no current row) reads no row.
         [Fact]
         public void KeyPressedInAnEmptyWatchReadsNoRow()
