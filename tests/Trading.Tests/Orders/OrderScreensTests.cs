@@ -92,9 +92,7 @@ namespace Trading.Tests.Orders
             {
                 OrderFilterClass filter = Field<OrderFilterClass>(book, "m_OrderFilterClass");
                 FilterOnOneOption(filter);
-                MethodInfo active = typeof(OrderStatus).GetMethod("ISActiveScrip", BindingFlags.Instance | BindingFlags.NonPublic);
-                Func<string, string, string, bool> passes = (inst, opt, strike) =>
-                    (bool)active.Invoke(book, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", inst, "31DEC26", opt, strike });
+                Func<string, string, string, bool> passes = PassesFilter(book);
 
                 Assert.True(passes("OPTIDX", "CE", "22000"));
                 Assert.False(passes("OPTIDX", "PE", "22000"));
@@ -123,9 +121,7 @@ namespace Trading.Tests.Orders
                 OrderFilterClass filter = Field<OrderFilterClass>(book, "m_OrderFilterClass");
                 filter.SetGetUserCode = "TRADER1";
                 FilterOnOneOption(filter);
-                MethodInfo active = typeof(OrderStatus).GetMethod("ISActiveScrip", BindingFlags.Instance | BindingFlags.NonPublic);
-                Func<string, string, string, bool> passes = (inst, opt, strike) =>
-                    (bool)active.Invoke(book, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", inst, "31DEC26", opt, strike });
+                Func<string, string, string, bool> passes = PassesFilter(book);
 
                 Assert.True(passes("OPTIDX", "CE", "22000"));
                 Assert.False(passes("OPTIDX", "PE", "22000"));
@@ -152,12 +148,12 @@ namespace Trading.Tests.Orders
                 OrderFilterClass filter = Field<OrderFilterClass>(book, "m_OrderFilterClass");
                 FilterOnOneOption(filter);
                 filter.SetGetStrikePrice = "22000.00";
-                MethodInfo active = typeof(OrderStatus).GetMethod("ISActiveScrip", BindingFlags.Instance | BindingFlags.NonPublic);
+                Func<string, string, string, bool> passes = PassesFilter(book);
                 foreach (string client in new[] { "", "TRADER1" })
                 {
                     filter.SetGetUserCode = client;
-                    Assert.True((bool)active.Invoke(book, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", "OPTIDX", "31DEC26", "CE", "22000" }));
-                    Assert.False((bool)active.Invoke(book, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", "OPTIDX", "31DEC26", "CE", "22100" }));
+                    Assert.True(passes("OPTIDX", "CE", "22000"));
+                    Assert.False(passes("OPTIDX", "CE", "22100"));
                 }
             }
         }
@@ -244,6 +240,13 @@ namespace Trading.Tests.Orders
             filter.SetGetExpdate = "31DEC26";
             filter.SetGetOptType = "CE";
             filter.SetGetStrikePrice = "22000";
+        }
+
+        // The book's filter check of TRADER1's order of a NSEFO NIFTY 31DEC26 contract (instrument type, option type, strike).
+        internal static Func<string, string, string, bool> PassesFilter(OrderStatus book)
+        {
+            MethodInfo active = typeof(OrderStatus).GetMethod("ISActiveScrip", BindingFlags.Instance | BindingFlags.NonPublic);
+            return (inst, opt, strike) => (bool)active.Invoke(book, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", inst, "31DEC26", opt, strike });
         }
 
         // An executed smart-plus order that reaches the order book off its thread gets its row in the executed grid.

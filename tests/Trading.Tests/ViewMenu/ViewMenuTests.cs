@@ -681,7 +681,8 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
-        // Order Messages' filter on one option contract lets through only that contract's option type and strike.
+        // Order Messages' filter on one option contract lets through only that contract's option type and strike, the
+        // filter's strike as its list gives it (22000.00) too, with or without a client code.
         [Fact]
         public void OrderMessagesFilterOnAnOptionKeepsItsOptionTypeAndStrike()
         {
@@ -689,42 +690,20 @@ namespace Trading.Tests.ViewMenu
             try
             {
                 OrderFilterClass filter = TheProgram.Field<OrderFilterClass>(messages, "m_Orderfilterclass");
-                filter.SetGetUserCode = "";
-                OrderScreensTests.FilterOnOneOption(filter);
                 System.Reflection.MethodInfo active = typeof(Announcements).GetMethod("ISActiveScrip", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 Func<string, string, bool> passes = (opt, strike) =>
                     (bool)active.Invoke(messages, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", "OPTIDX", "31DEC26", opt, strike, "", "TRADER1" });
+                foreach (string client in new[] { "", "TRADER1" })
+                {
+                    filter.SetGetUserCode = client;
+                    OrderScreensTests.FilterOnOneOption(filter);
 
-                Assert.True(passes("CE", "22000"));
-                Assert.False(passes("PE", "22000"));
-                Assert.False(passes("CE", "22100"));
-            }
-            finally
-            {
-                messages.Close();
-            }
-        }
-
-        // With a client code in Order Messages' filter, a filter on one option contract lets through only that contract's
-        // option type and strike, the filter's strike as its list gives it (22000.00) too.
-        [Fact]
-        public void OrderMessagesClientFilterOnAnOptionKeepsItsOptionTypeAndStrike()
-        {
-            Announcements messages = OpenOrderMessages();
-            try
-            {
-                OrderFilterClass filter = TheProgram.Field<OrderFilterClass>(messages, "m_Orderfilterclass");
-                filter.SetGetUserCode = "TRADER1";
-                OrderScreensTests.FilterOnOneOption(filter);
-                System.Reflection.MethodInfo active = typeof(Announcements).GetMethod("ISActiveScrip", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-                Func<string, string, bool> passes = (opt, strike) =>
-                    (bool)active.Invoke(messages, new object[] { "TRADER1", "NSEFO", "NIFTY", "FO", "OPTIDX", "31DEC26", opt, strike, "", "TRADER1" });
-
-                Assert.True(passes("CE", "22000"));
-                Assert.False(passes("PE", "22000"));
-                Assert.False(passes("CE", "22100"));
-                filter.SetGetStrikePrice = "22000.00";
-                Assert.True(passes("CE", "22000"));
+                    Assert.True(passes("CE", "22000"));
+                    Assert.False(passes("PE", "22000"));
+                    Assert.False(passes("CE", "22100"));
+                    filter.SetGetStrikePrice = "22000.00";
+                    Assert.True(passes("CE", "22000"));
+                }
             }
             finally
             {
