@@ -289,17 +289,17 @@ namespace OneTouch
         /// </summary>
         /// <param name="TransNo"></param>
         /// <returns></returns>
-        private int GetRowIndex(long TransNo)
+        private int GetRowIndex(long TransNo, int LegNo)
         {
             long transno;
-            // Rows are matched on the transaction number alone. The first data row holding it is
-            // returned, and -1 when none does.
+            // Rows are matched on the transaction and leg numbers, as the dictionary key is. The
+            // first data row holding both is returned, and -1 when none does.
             int iColIndex = this.fgcOneTchDealer.ColumnCollection.IndexOf("transNO");
             for (int rowindex = 1; rowindex < this.fgcOneTchDealer.Rows; rowindex++)
             {
                 // A cell that does not parse leaves transno at 0.
                 long.TryParse(fgcOneTchDealer.GetDataDisplay(rowindex, iColIndex), out transno);
-                if (transno == TransNo)
+                if (transno == TransNo && fgcOneTchDealer.GetData(rowindex, "legNo").ToString().Trim() == LegNo.ToString())
                     return rowindex;
             }
             return -1;
@@ -616,8 +616,8 @@ namespace OneTouch
                         else
                             UpdateOrdInfo.SetgetNewOrder = 0;
                         // The stored order is updated even when no grid row carries its
-                        // transaction number; only the display is then left as it was.
-                        iRowIndex = GetRowIndex(l_sTransID);
+                        // transaction and leg numbers; only the display is then left as it was.
+                        iRowIndex = GetRowIndex(l_sTransID, n_sLegNo);
                         if (iRowIndex > 0)
                             FillOrderStatusData(UpdateOrdInfo, iRowIndex, false);
                     }

@@ -169,11 +169,13 @@ namespace Trading.Tests.Orders
             public override OMSMessagingAPI.Messages.OMSDTO[] getOMSOneTouchMessage(long FromSlNo, long ToSlNo) => new OMSMessagingAPI.Messages.OMSDTO[0];
         }
 
-        private static void Push(OneTouch.OneTouchOrder iob, long transID, long serialNo, string client)
+        private static void Push(OneTouch.OneTouchOrder iob, long transID, long serialNo, string client, int legNo = 0, double price = 0)
         {
             OrderStatusDTO pushed = new OrderStatusDTO();
             pushed.setOrderType(21);
             pushed.setTransID(transID);
+            pushed.setLegNo(legNo);
+            pushed.setPrice(price);
             pushed.setMsgSerialNo(serialNo);
             pushed.setSecurityCode("RELIANCE");
             pushed.setEnteringUserCode(client);
@@ -216,6 +218,20 @@ namespace Trading.Tests.Orders
                 Forms.TheProgram.Field<System.Threading.Thread>(iob, "OnetouchOrderThread").Abort();
                 closeBoxes();
             }
+        }
+
+        // An update of a two-leg one-touch order's second leg rewrites that leg's row of the IOB, not the first leg's.
+        [Fact]
+        public void OneTouchSecondLegUpdateRewritesItsOwnRow()
+        {
+            OneTouch.OneTouchOrder iob = new OneTouch.OneTouchOrder(2, "OTDEALER1", "", false, "300", new NoticeFailsForClient9());
+            Push(iob, 2001, 1, "CLIENT2", 1, 100);
+            Push(iob, 2001, 2, "CLIENT2", 2, 200);
+
+            Push(iob, 2001, 3, "CLIENT2", 2, 250);
+
+            C1.Win.C1FlexGrid.Classic.C1FlexGridClassic grid = Find<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(iob, "fgcOneTchDealer");
+            Assert.Equal(new[] { "1:100", "2:250" }, new[] { 1, 2 }.Select(r => grid.GetData(r, "legNo") + ":" + grid.GetData(r, "price")));
         }
     }
 }
