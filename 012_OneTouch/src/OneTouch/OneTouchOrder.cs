@@ -503,6 +503,7 @@ namespace OneTouch
                     else
                     {
                         OnetouchOrderThread = new Thread(new ThreadStart(DeQOnetouchOrders));
+                        OnetouchOrderThread.IsBackground = true;
                         OnetouchOrderThread.Start();
                     }
                 }

@@ -220,6 +220,21 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // The IOB's worker for orders queued while its Refresh is out is a background thread, so it does not keep the
+        // program running once the program is closed.
+        [Fact]
+        public void OneTouchQueueWorkerDoesNotKeepTheProgramRunning()
+        {
+            OneTouch.OneTouchOrder iob = new OneTouch.OneTouchOrder(2, "OTDEALER1", "", false, "300", new NoticeFailsForClient9());
+            typeof(OneTouch.OneTouchOrder).GetField("b_IsQueryActive", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(iob, true);
+
+            Push(iob, 1001, 1, "CLIENT2");
+
+            System.Threading.Thread worker = Forms.TheProgram.Field<System.Threading.Thread>(iob, "OnetouchOrderThread");
+            try { Assert.True(worker.IsBackground); }
+            finally { worker.Abort(); }
+        }
+
         // An update of a two-leg one-touch order's second leg rewrites that leg's row of the IOB, not the first leg's.
         [Fact]
         public void OneTouchSecondLegUpdateRewritesItsOwnRow()
