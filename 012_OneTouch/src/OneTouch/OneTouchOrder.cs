@@ -342,8 +342,9 @@ namespace OneTouch
                     // The key must be read while the row is still selected, before RemoveItem
                     // shifts the rows.
                     string key = GetTransId() + GetLegNo();
-                    if (m_arOrdOneTchDeler.ContainsKey(key))
-                        m_arOrdOneTchDeler.Remove(key);
+                    lock (m_arOrdOneTchDeler)
+                        if (m_arOrdOneTchDeler.ContainsKey(key))
+                            m_arOrdOneTchDeler.Remove(key);
                     this.fgcOneTchDealer.RemoveItem(fgcOneTchDealer.Row);
                 }
                 // re-select
@@ -472,7 +473,8 @@ namespace OneTouch
                     OmsMsgRequest.getDTOHeader().setSessionKey(OmsSesssionKey);
                     OneTouchMsgDeler = m_OtReceiver.ReceiveOTOrder(OmsMsgRequest);
                     OTLogger.WriteLine(OneTouchLogging.LogType.Error, "Onetouch Order message Sync start");
-                    GetOneTchOrdDealerRequest(OneTouchMsgDeler.getDtoArray(), true);
+                    lock (m_arOrdOneTchDeler)
+                        GetOneTchOrdDealerRequest(OneTouchMsgDeler.getDtoArray(), true);
                 }
             }
             catch (OMSMessagingAPI.Exceptions.FrontEndException ex)
@@ -552,6 +554,9 @@ namespace OneTouch
         /// <param name="StatusDTO"></param>
         private bool UpdateOnetouchOrders(OMSMessagingAPI.Messages.Order.Response.OrderStatusDTO StatusDTO)
         {
+            // Runs on the worker or the order listener's thread, so the orders are held against
+            // the window's Refresh and Accept, which change them on its own thread.
+            lock (m_arOrdOneTchDeler)
             {
                 long l_sTransID = StatusDTO.getTransID();
                 int n_sLegNo = StatusDTO.getLegNo();
