@@ -981,7 +981,7 @@ namespace Trading
                         this.fgcOrderStatus.SetData(iRow, "symbol", a_temp.strSymbol);
                         this.fgcOrderStatus.SetData(iRow, "clientID", CommonModule.GetVal(rw, "OrderingUserCode", OrdDataTable).ToString());
                         // A blank ProductType makes Convert.ToInt32 throw here. The whole fill
-                        // then stops: rows already added stay and the error is only logged.
+                        // then stops: rows already added stay and the error is shown and logged.
                         this.fgcOrderStatus.SetData(iRow, "product", (OMSMessagingAPI.Messages.FieldType.ProductTypeValue)(Convert.ToInt32(CommonModule.GetVal(rw, "ProductType", OrdDataTable).ToString())));
                         this.fgcOrderStatus.SetData(iRow, "series", a_temp.strSeries);
                         this.fgcOrderStatus.SetData(iRow, "instType", a_temp.strInstType);
@@ -1032,8 +1032,9 @@ namespace Trading
             }
             catch (Exception erposition)
             {
-                // Every failure inside the loop lands here. Processing stops at the failing row
-                // and the user sees nothing beyond the rows already added.
+                // Every failure inside the loop lands here. Processing stops at the failing row,
+                // so the user is told that the list holds only the rows already added.
+                System.Windows.Forms.MessageBox.Show(MdiTrading.resources.GetString("message40"), MdiTrading.resources.GetString("message119"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                 MdiTrading.pLogger.WriteLine(Logging.LogType.Error, "Orderstatus  Query replay updation exception  " + erposition.Message);
 
             }

@@ -373,6 +373,27 @@ namespace Trading.Tests.Orders
             }
         }
 
+        // Panic SquareOff's list of positions: a row the fill fails on (a blank product type) stops the fill, and the user is
+        // told that the data could not all be fetched instead of seeing a partial list without a word.
+        [Fact]
+        public void PanicSquareOffFillThatFailsOnARowSaysSo()
+        {
+            DataTable positions = new DataTable();
+            foreach (string column in new[] { "VenueCode", "VenueScripCode", "OrderingUserCode", "BoughtQty", "ProductType" })
+                positions.Columns.Add(column);
+            positions.Rows.Add("NSE", "2885", "TRADER1", "10", "");
+            positions.Rows.Add("NSE", "2885", "TRADER1", "5", "1");
+            System.Collections.Generic.List<string> boxes = new System.Collections.Generic.List<string>();
+            using (PanicSquareoff panic = new PanicSquareoff(session.Mdi))
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                closer.Tick += (s, e) => { foreach (Form m in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) { boxes.Add(Forms.TheProgram.Field<string>(m, "msgbox_text")); m.Close(); } };
+                closer.Start();
+                Forms.TheProgram.Call(panic, "SetOrderBookInfo", positions, false);
+            }
+            Assert.Equal(new[] { MdiTrading.resources.GetString("message40") }, boxes);
+        }
+
         // A client whose precision flag is not R gets the value cut to its exchange's decimals: 2.3456 with 2 gives 2.34.
         [Fact]
         public void ClientPrecisionTruncatesToTheExchangeDecimals()
