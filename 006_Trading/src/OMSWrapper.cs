@@ -2587,11 +2587,15 @@ namespace Trading
             Dictionary<string, OrderInfo> OrdBook = null;
             try
             {
-                // The order book is loaded only for app type 0. For other types OrdBook stays
-                // null, ContainsKey throws, and the method returns -1.
+                // The order book is loaded only for app type 0. Other types have no book to
+                // check against, so their modify goes on unchecked.
                 if (ModifyOrdInfo.SetGetAppType == 0)
                 {
                     OrdBook = MdiTrading.OrdStatus.GetOrderBookInfo();
+                }
+                else
+                {
+                    return ErrorCode;
                 }
 
                 // The book key is the trans ID followed by the leg number with no separator. For

@@ -394,6 +394,18 @@ namespace Trading.Tests.Orders
             Assert.Equal(new[] { MdiTrading.resources.GetString("message40") }, boxes);
         }
 
+        // The executed-quantity check of a modify (SendModifyOrder's CheckChangeInModify) passes an order whose app type is
+        // not 0, which has no order book of its own to check against, instead of failing it with -1 (no dialog, no modify).
+        [Fact]
+        public void AModifyOfAnOrderOfAnotherAppTypePassesTheTradeCheck()
+        {
+            OrderInfo info = Order(true, "10", "90");
+            info.SetGetTransID = 4344L;
+            info.SetGetAppType = 1;
+
+            Assert.Equal(0, typeof(OMSWrapper).GetMethod("CheckChangeInModify", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(new OMSWrapper(), new object[] { info }));
+        }
+
         // A client whose precision flag is not R gets the value cut to its exchange's decimals: 2.3456 with 2 gives 2.34.
         [Fact]
         public void ClientPrecisionTruncatesToTheExchangeDecimals()
