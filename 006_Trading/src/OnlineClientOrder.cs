@@ -55,6 +55,7 @@ namespace Trading
            }
            catch
            {
+               throw;
            }
        }
     }

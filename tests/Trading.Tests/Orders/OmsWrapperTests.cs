@@ -406,6 +406,13 @@ namespace Trading.Tests.Orders
             Assert.Equal(0, typeof(OMSWrapper).GetMethod("CheckChangeInModify", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(new OMSWrapper(), new object[] { info }));
         }
 
+        // Cancel-all of an online client's orders that throws (no orders given) reaches its caller instead of being dropped.
+        [Fact]
+        public void AnOnlineCancelAllThatFailsReachesItsCaller()
+        {
+            Assert.ThrowsAny<Exception>(() => new OnlineClientOrder().OnlineCancelAllOrder(null));
+        }
+
         // A client whose precision flag is not R gets the value cut to its exchange's decimals: 2.3456 with 2 gives 2.34.
         [Fact]
         public void ClientPrecisionTruncatesToTheExchangeDecimals()
