@@ -368,7 +368,7 @@ namespace FlipGraph
                         m_stockchart.AppendValue(m_stockchart.Symbol + ".close", julian, close);
                         // Volume is plotted in units of 100000. For example, 2500000 shares is
                         // plotted as 25.
-                        m_stockchart.AppendValue(m_stockchart.Symbol + ".volume", julian, volume / 100000);
+                        m_stockchart.AppendValue(m_stockchart.Symbol + ".volume", julian, volume == j ? j : volume / 100000);
 
                         // Values are reset after each point, so a side that had no row on the next
                         // date shows the placeholder instead of repeating the previous value.
@@ -408,13 +408,12 @@ namespace FlipGraph
                             m_stockchart.AppendValue(m_Index + "-Bench mark.low", julian, lowind);
                             m_stockchart.AppendValue(m_Index + "-Bench mark.close", julian, closeind);
                             
-                            // The volume here is the placeholder divided by 100000, about -9876.5,
-                            // not the placeholder itself.
+                            // The volume here is the placeholder itself, not divided by 100000.
                             m_stockchart.AppendValue(m_stockchart.Symbol + ".open", julian, open);
                             m_stockchart.AppendValue(m_stockchart.Symbol + ".high", julian, high);
                             m_stockchart.AppendValue(m_stockchart.Symbol + ".low", julian, low);
                             m_stockchart.AppendValue(m_stockchart.Symbol + ".close", julian, close);
-                            m_stockchart.AppendValue(m_stockchart.Symbol + ".volume", julian, volume / 100000);
+                            m_stockchart.AppendValue(m_stockchart.Symbol + ".volume", julian, volume == j ? j : volume / 100000);
 
                           
                         }

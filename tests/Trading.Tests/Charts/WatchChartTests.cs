@@ -158,6 +158,34 @@ namespace Trading.Tests.Charts
             }
         }
 
+        // In the daily bars, a date the benchmark has and the symbol has not (between its dates or after them) gets no volume
+        // point, as it gets no price: the chart's no-value marker, not that marker scaled to a volume of about -9876.5.
+        [Fact]
+        public void GraphsDailyBarsDrawNoVolumeOnABenchmarkDateTheSymbolLacks()
+        {
+            MarketWebService::MarketWebService.Server server = FormsTests.StartWebService();
+            FlipGraph.Graph graph = new FlipGraph.Graph();
+            try
+            {
+                Func<string, decimal, decimal, WebRefSummary.scripEOD> bar = (date, close, volume) => new WebRefSummary.scripEOD
+                    { tranDate = date, openingRate = close, high = close, low = close, closingRate = close, volume = volume };
+                AxStockChartX chart = TheProgram.Field<AxStockChartX>(graph, "m_stockchart");
+                chart.Symbol = "RELIANCE";
+                chart.AddSeries("RELIANCE.volume", STOCKCHARTXLib.SeriesType.csPoint, chart.AddChartPanel());
+                typeof(FlipGraph.Graph).GetField("scrip", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(graph,
+                    new[] { bar("2026-12-09", 2420, 5000000), bar("2026-12-11", 2462.35m, 4890120) });
+                typeof(FlipGraph.Graph).GetField("indexMove", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(graph,
+                    new[] { bar("2026-12-09", 9700, 0), bar("2026-12-10", 9771.80m, 0), bar("2026-12-11", 9790.25m, 0), bar("2026-12-14", 9800, 0) });
+                graph.DrawEOD();
+                Assert.Equal(new[] { 50, -987654321, 48.9012, -987654321 }, Enumerable.Range(1, 4).Select(r => chart.GetValue("RELIANCE.volume", r)));
+            }
+            finally
+            {
+                graph.Dispose();
+                server.Stop();
+            }
+        }
+
         // Ticking Include Bench Mark enables the index pickers with the first exchange and its first index chosen;
         // unticking disables them.
         [Fact]
