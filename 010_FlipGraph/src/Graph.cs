@@ -529,10 +529,13 @@ namespace FlipGraph
                     webRequestScrip.ContentLength = 0;
                     webRequestScrip.ContentType = "application/x-www-form-urlencoded;charset=\"utf-8\"";
                     webRequestScrip.Timeout = 60000;
-                    HttpWebResponse webResponseScrip = (HttpWebResponse)webRequestScrip.GetResponse();
-                    Stream webResponseStreamScrip = webResponseScrip.GetResponseStream();
-                    // The whole reply: the day's trades run past one read of the stream.
-                    string webResponseStringScrip = new StreamReader(webResponseStreamScrip, Encoding.ASCII).ReadToEnd();
+                    string webResponseStringScrip;
+                    using (HttpWebResponse webResponseScrip = (HttpWebResponse)webRequestScrip.GetResponse())
+                    {
+                        Stream webResponseStreamScrip = webResponseScrip.GetResponseStream();
+                        // The whole reply: the day's trades run past one read of the stream.
+                        webResponseStringScrip = new StreamReader(webResponseStreamScrip, Encoding.ASCII).ReadToEnd();
+                    }
                     string[] getStringScrip = webResponseStringScrip.Split('|');
                         
                     // The last piece after the final '|' is skipped, which means the reply is
@@ -568,9 +571,12 @@ namespace FlipGraph
                     webRequestIndex.ContentLength = 0;
                     webRequestIndex.ContentType = "application/x-www-form-urlencoded;charset=\"utf-8\"";
                     webRequestIndex.Timeout = 60000;
-                    HttpWebResponse webResponseIndex = (HttpWebResponse)webRequestIndex.GetResponse();
-                    Stream webResponseStreamIndex = webResponseIndex.GetResponseStream();
-                    string webResponseStringIndex = new StreamReader(webResponseStreamIndex, Encoding.ASCII).ReadToEnd();
+                    string webResponseStringIndex;
+                    using (HttpWebResponse webResponseIndex = (HttpWebResponse)webRequestIndex.GetResponse())
+                    {
+                        Stream webResponseStreamIndex = webResponseIndex.GetResponseStream();
+                        webResponseStringIndex = new StreamReader(webResponseStreamIndex, Encoding.ASCII).ReadToEnd();
+                    }
                     string[] getStringIndex = webResponseStringIndex.Split('|');
                        
                     for (int i = 0; i < getStringIndex.Length-1; i++)
