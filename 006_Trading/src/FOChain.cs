@@ -1688,11 +1688,10 @@ namespace Trading
         public void StopSubscribeOption()
         {
             //Check before
-            if (m_recUpdate != null)
+            if (m_arUpdate != null)
             {
 
-                // Unsubscribes every option updater collected by SubscribeOption. This runs only
-                // when m_recUpdate is set.
+                // Unsubscribes every option updater collected by SubscribeOption.
                 foreach (RecordUpdater m_tempRecupdater in m_arUpdate)
                 {
                     m_tempRecupdater.UnSubscribe();

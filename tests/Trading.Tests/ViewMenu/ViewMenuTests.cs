@@ -165,6 +165,35 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // A closed chain's options stop taking the market's updates.
+        [Fact]
+        public void FOChainClosedTakesNoMoreOptionUpdates()
+        {
+            MarketDataServer.Server server = Servers.MarketWebServiceTests.Prices(600000);
+            FEAPITests.SessionTests.WatchForm watch = new FEAPITests.SessionTests.WatchForm();
+            try
+            {
+                FEAPITests.SessionTests.Open(server.Port).Connect();
+                ClickWithRow("Mnuitemfochain_Click", "NSEFO", "35001");
+                FOChain chain = TheProgram.Field<FOChain>(session.Mdi, "m_FOChain");
+                CiRecord call = chain.calldictionary["1.3.1.35002"];
+                chain.Close();
+                server.Publish("1.3.1.35002", "UPD 1.3.1.35002 76=1.3.1.35002|10=311");
+                // A row of another contract subscribed after it: once its first update came, the call's update came too if it
+                // was still sent.
+                FEAPITests.SessionTests.Row("1.13.1.13002", watch, out RecordUpdater other);
+                other.Subscribe();
+                Assert.True(watch.Pushed.TryTake(out _, 5000));
+                Assert.NotEqual(311.0, call.GetFieldByFid(10).p_Data);
+            }
+            finally
+            {
+                watch.Dispose();
+                FEAPI.SessionManager.getInstance().RemoveSession("DRABEVO");
+                server.Stop();
+            }
+        }
+
         // Security Information opens again after its window was closed (the menu makes a new one).
         [Fact]
         public void SecurityInformationOpensAgainAfterItsWindowWasClosed()
