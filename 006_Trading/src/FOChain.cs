@@ -1404,10 +1404,12 @@ namespace Trading
         private void btnGo_Click(object sender, EventArgs e)
         {
             // These dictionaries are refilled by SubscribeOption and FutureSymbolView, whose Add
-            // calls throw on keys left over from the previous load.
+            // calls throw on keys left over from the previous load. The previous load's options
+            // are unsubscribed, so their updates no longer land on the new chain's rows.
             calldictionary.Clear();
             putdictionary.Clear();
             futuredictionary.Clear();
+            StopSubscribeOption();
             // The option chain loads first; the next line drops the old futures subscriptions
             // and subscribes the new ones.
             GetFOChain(cmbExchange.SelectedItem.ToString(), cmbSymbol.SelectedItem.ToString(), cmbDate.SelectedItem.ToString());

@@ -194,6 +194,51 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // Pumps the UI thread (the chain paints its updates through BeginInvoke) until the condition holds or 5 s pass.
+        private static void WaitFor(Func<bool> condition)
+        {
+            DateTime until = DateTime.Now.AddSeconds(5);
+            while (!condition() && DateTime.Now < until)
+                Application.DoEvents();
+        }
+
+        // After NIFTY's chain, SX40's (MCXSXFO) shows SX40's prices only: NIFTY's options no longer paint its rows.
+        [Fact]
+        public void FOChainReloadedOnAnotherExchangeShowsOnlyItsOwnOptions()
+        {
+            MarketDataServer.Server server = Servers.MarketWebServiceTests.Prices(600000);
+            FOChain chain = null;
+            try
+            {
+                FEAPITests.SessionTests.Open(server.Port).Connect();
+                ClickWithRow("Mnuitemfochain_Click", "NSEFO", "35001");
+                chain = TheProgram.Field<FOChain>(session.Mdi, "m_FOChain");
+                Find<ComboBox>(chain, "cmbExchange").SelectedItem = "MCXSXFO";
+                Find<ComboBox>(chain, "cmbInstType").SelectedItem = "OPTIDX";
+                Find<ComboBox>(chain, "cmbInstType").SelectedItem = "FUTIDX";
+                Find<ComboBox>(chain, "cmbSymbol").SelectedItem = "SX40";
+                Find<ComboBox>(chain, "cmbDate").SelectedItem = "31DEC26";
+                TheProgram.Call(chain, "btnGo_Click", null, EventArgs.Empty);
+                Assert.Equal("1.13.1.13002", chain.fgcFOChain.get_TextMatrix(1, chain.fgcFOChain.ColumnCollection.IndexOf("RIC")));
+                // The new chain's first prices (the answer to its subscription) came.
+                WaitFor(() => chain.fgcFOChain.GetData(1, "1010") is double);
+                // SX40's call trades, then NIFTY's call at the same row of its chain, then SX40's put: once the last shows,
+                // the others were painted.
+                server.Publish("1.13.1.13002", "UPD 1.13.1.13002 76=1.13.1.13002|10=185.5");
+                server.Publish("1.3.1.35002", "UPD 1.3.1.35002 76=1.3.1.35002|10=311");
+                server.Publish("1.13.1.13003", "UPD 1.13.1.13003 76=1.13.1.13003|10=142.5");
+                WaitFor(() => Equals(chain.fgcFOChain.GetData(1, "1010"), 142.5));
+                Assert.Equal(142.5, chain.fgcFOChain.GetData(1, "1010"));
+                Assert.Equal(185.5, chain.fgcFOChain.GetData(1, "10"));
+            }
+            finally
+            {
+                chain?.Close();
+                FEAPI.SessionManager.getInstance().RemoveSession("DRABEVO");
+                server.Stop();
+            }
+        }
+
         // Security Information opens again after its window was closed (the menu makes a new one).
         [Fact]
         public void SecurityInformationOpensAgainAfterItsWindowWasClosed()
