@@ -1566,9 +1566,9 @@ namespace Trading
 
                     if (a_ExgHelper != null)
                     {
-                        // i starts at this row's call slot and advances only when a record gets a
-                        // RIC, so the put normally lands at k + 1. The grid writes below read
-                        // slots k and k + 1 directly.
+                        // i starts at this row's call slot and advances for each leg, also one
+                        // with no scrip code, so the put always lands at k + 1. The grid writes
+                        // below read slots k and k + 1 directly.
                         i = k;
                         foreach (string strEachScripCode in lSymList)
                         {
@@ -1613,9 +1613,8 @@ namespace Trading
                                 }
 
                                 m_arUpdate.Add(activeRecord);
-
-                                i++;
                             }
+                            i++;
                         }
                     }
                     // The index of m_arDispRecsRow matches j, not the grid row; grid row j + 1
@@ -1638,15 +1637,18 @@ namespace Trading
                  
                     // Dictionary.Add throws on a RIC that is already present. That sends control
                     // to the catch below before MdsRequests.Subscribe is reached, which is why
-                    // btnGo_Click empties both dictionaries before a reload.
-                    calldictionary.Add(m_arDispRecs[k].p_RIC, m_arDispRecs[k]);
+                    // btnGo_Click empties both dictionaries before a reload. A leg with no scrip
+                    // code has no RIC and is not added, since several strikes can lack one.
+                    if (!m_arDispRecs[k].p_RIC.Equals(""))
+                        calldictionary.Add(m_arDispRecs[k].p_RIC, m_arDispRecs[k]);
 
 
                     // The put leg is addressed by the "RIC1" column. fgcFOChain_DoubleClick reads
                     // it back to find the put record.
                     fgcFOChain.set_TextMatrix(j + 1, fgcFOChain.ColumnCollection.IndexOf("RIC1"), m_arDispRecs[k + 1].p_RIC);
 
-                    putdictionary.Add(m_arDispRecs[k + 1].p_RIC, m_arDispRecs[k + 1]);
+                    if (!m_arDispRecs[k + 1].p_RIC.Equals(""))
+                        putdictionary.Add(m_arDispRecs[k + 1].p_RIC, m_arDispRecs[k + 1]);
 
 
                     // Strikes below the at-the-money strike shade the call columns; all other

@@ -165,6 +165,40 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // A strike whose call has no contract keeps its put in the put columns, and the strikes after it are listed
+        // too (two such strikes: their empty call RICs do not collide).
+        [Fact]
+        public void FOChainStrikeWithoutACallKeepsItsPutAndTheStrikesAfterIt()
+        {
+            ClickWithRow("Mnuitemfochain_Click", "NSEFO", "35001");
+            FOChain chain = TheProgram.Field<FOChain>(session.Mdi, "m_FOChain");
+            try
+            {
+                System.Data.DataTable strikes = new System.Data.DataTable();
+                strikes.Columns.Add("StrikePrice");
+                strikes.Columns.Add("CALL_VenueScripCode");
+                strikes.Columns.Add("PUTS_VenuescripCode");
+                strikes.Rows.Add("22000", "", "35003");
+                strikes.Rows.Add("22100", "", "35006");
+                System.Data.DataTable atm = new System.Data.DataTable();
+                atm.Columns.Add("AtTheMoneyStrike");
+                atm.Rows.Add("22100");
+                // As a reload leaves the chain before the order server's answer is listed.
+                chain.calldictionary.Clear();
+                chain.putdictionary.Clear();
+                chain.fgcFOChain.Rows = 1;
+                chain.SubscribeOption(strikes, atm);
+                Assert.Equal(new[] { "22000||1.3.1.35003", "22100||1.3.1.35006" },
+                    Enumerable.Range(1, chain.fgcFOChain.Rows - 1).Select(r => string.Join("|", new[] { "strike", "RIC", "RIC1" }
+                        .Select(c => chain.fgcFOChain.get_TextMatrix(r, chain.fgcFOChain.ColumnCollection.IndexOf(c))))));
+                Assert.Equal(new[] { "1.3.1.35003", "1.3.1.35006" }, chain.putdictionary.Keys.OrderBy(k => k));
+            }
+            finally
+            {
+                chain.Close();
+            }
+        }
+
         // A closed chain's options stop taking the market's updates.
         [Fact]
         public void FOChainClosedTakesNoMoreOptionUpdates()
