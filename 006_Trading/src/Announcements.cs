@@ -2294,7 +2294,7 @@ namespace Trading
                                     string[] rbp = Message.Split('=');
                                     Rbp = Convert.ToDecimal(rbp[1]);
 
-                                    if (this.fgcAnnouncements.GetData(this.fgcAnnouncements.RowSel, "message").ToString().Contains("ErrorCode[2959]"))
+                                    if (this.fgcAnnouncements.GetData(this.fgcAnnouncements.RowSel, "message").ToString().Contains("ErrorCode=2959"))
                                     {
                                         Rbp = Math.Abs(Rbp);
                                     }

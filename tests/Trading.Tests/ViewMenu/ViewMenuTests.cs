@@ -819,6 +819,50 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // The plug-in, keeping the buying power top-ups the program sends it.
+        private class TopUps : Trading.Tests.PluginInterfaceTests.SurveillanceStandIn, PluginInterface.IPlugin
+        {
+            public readonly List<double> Sent = new List<double>();
+            public new void BpUPdation(double bp, string product, string userCode) { Sent.Add(bp); }
+        }
+
+        // A double-click on today's insufficient margin rejection (2959) in Order Messages sends the same top-up whether
+        // its amounts come as RBP=-500 or as RBP [-500] (the required amount taken whole, less the available 200).
+        [Fact]
+        public void OrderMessagesMarginRejectionTopsUpAlikeInBothForms()
+        {
+            Announcements messages = OpenOrderMessages();
+            Trading.Types.AvailablePlugin plugin = Trading.Plugin.Global.newPlugin;
+            string role = MdiTrading.UserDetails.SetGetRoleID;
+            TopUps topUps = new TopUps();
+            try
+            {
+                Trading.Plugin.Global.newPlugin = new Trading.Types.AvailablePlugin { Instance = topUps };
+                MdiTrading.UserDetails.SetGetRoleID = "20";
+                System.Data.DataTable rows = new System.Data.DataTable();
+                foreach (string column in new[] { "Time", "venue", "message", "Usercode", "product", "InstrumentType" })
+                    rows.Columns.Add(column);
+                string today = MdiTrading.M_ServerTime.ToString("dd/MM/yyyy") + " 10:15:30";
+                rows.Rows.Add(today, "NSE", "ErrorCode=2959, RBP=-500, CBP=200", "TRADER1", "CNC", "");
+                rows.Rows.Add(today, "NSE", "ErrorCode=2959, RBP [-500], CBP [200]", "TRADER1", "CNC", "");
+                messages.fgcAnnouncements.DataSource = rows;
+                foreach (int row in new[] { 1, 2 })
+                {
+                    messages.fgcAnnouncements.RowSel = row;
+                    TheProgram.Call(messages, "fgcAnnouncements_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                }
+
+                Assert.Equal(2, topUps.Sent.Count);
+                Assert.Equal(topUps.Sent[1], topUps.Sent[0]);
+            }
+            finally
+            {
+                Trading.Plugin.Global.newPlugin = plugin;
+                MdiTrading.UserDetails.SetGetRoleID = role;
+                messages.Close();
+            }
+        }
+
         // Order Messages with the plug-in's venue box (ALL, ticked, then a venue); its load thread's field.
         private Announcements OpenOrderMessagesWithVenues(out System.Reflection.FieldInfo load)
         {
