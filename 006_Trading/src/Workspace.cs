@@ -3314,9 +3314,8 @@ namespace Trading
             {
                 if (!this.m_bSubscribed)
                 {
-                    // The flag is set before any work, and the catch below swallows every
-                    // exception. A Subscribe that fails part-way still counts as subscribed, and
-                    // later calls do nothing until UnSubscribe clears the flag.
+                    // The flag is set before any work. A Subscribe that fails part-way is logged
+                    // and clears it, so the next call subscribes the forms again.
                     this.m_bSubscribed = true;
 
                     if (this.m_wrkSpcName.Equals("TopRankings"))
@@ -3583,8 +3582,10 @@ namespace Trading
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                this.m_bSubscribed = false;
+                MdiTrading.pLogger.WriteLine(Logging.LogType.Error, ex.ToString());
             }
         }
 

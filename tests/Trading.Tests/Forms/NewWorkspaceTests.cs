@@ -38,16 +38,21 @@ namespace Trading.Tests.Forms
             steps.Dispose();
         }
 
+        // The download centre's index files where the program keeps the downloaded ones, read as the start reads them.
+        private static void LoadIndexFiles()
+        {
+            foreach (string file in new[] { "Index_File.txt", "SecurityIndex.txt" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download", file), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", file), true);
+            MdiTrading.setindexevents = new ManualResetEvent(false);
+            ExchangeHelper.SetIndexNames();
+        }
+
         // The wizard of the Index type (NSE, NIFTY, a market watch) makes the index workspace: "NSE-NIFTY" in a tab and
         // under the Index Workspace menu, its watch holding the index's members.
         [Fact]
         public void IndexTypeMakesTheIndexWorkspace()
         {
-            // The download centre's index files where the program keeps the downloaded ones, read as the start reads them.
-            foreach (string file in new[] { "Index_File.txt", "SecurityIndex.txt" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "download", file), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", file), true);
-            MdiTrading.setindexevents = new ManualResetEvent(false);
-            ExchangeHelper.SetIndexNames();
+            LoadIndexFiles();
             NewWorkspace(wizard =>
             {
                 Find<RadioButton>(wizard, "rdbtnIndexWsp").Checked = true;
@@ -57,6 +62,31 @@ namespace Trading.Tests.Forms
             Workspace index = session.Mdi.m_Workspaces["NSE-NIFTY"];
             Assert.True(index.m_bCustomIndex);
             Assert.Equal(new[] { "NSE-NIFTY" }, TheProgram.Field<ToolStripMenuItem>(session.Mdi, "mnuIndexWorkspace").DropDownItems.Cast<ToolStripItem>().Select(i => i.Name));
+            Assert.Contains("RELIANCE", index.GetWatch().m_arDispRecords.Values.Select(r => r.p_strName));
+        }
+
+        // An index workspace (NSE, NIFTY, a market watch) shown while its venue is not loaded gets no data; shown again
+        // once the venue is there, its watch holds the index's members.
+        [Fact]
+        public void IndexWorkspaceShownAgainAfterAFailedSubscribeGetsItsMembers()
+        {
+            LoadIndexFiles();
+            Workspace index = new Workspace(session.Mdi, "NSE-NIFTY-again", WorkSpaceStyle.STYLE_SPLITTER) { m_bCustomIndex = true, m_bVenue = "NSE", m_bIndex = "NIFTY" };
+            index.CreateForms(new System.Collections.ArrayList { "Watch" });
+            ExchangeHelper nse = MdiTrading.CurrentExchanges["NSE"];
+            MdiTrading.CurrentExchanges.Remove("NSE");
+            try
+            {
+                index.Subscribe();
+            }
+            finally
+            {
+                MdiTrading.CurrentExchanges["NSE"] = nse;
+            }
+            Assert.Empty(index.GetWatch().m_arDispRecords);
+
+            index.Subscribe();
+
             Assert.Contains("RELIANCE", index.GetWatch().m_arDispRecords.Values.Select(r => r.p_strName));
         }
 
