@@ -1404,10 +1404,12 @@ namespace Trading
         private void btnGo_Click(object sender, EventArgs e)
         {
             // These dictionaries are refilled by SubscribeOption and FutureSymbolView, whose Add
-            // calls throw on keys left over from the previous load.
+            // calls throw on keys left over from the previous load. The previous load's options
+            // are unsubscribed, so their updates no longer land on the new chain's rows.
             calldictionary.Clear();
             putdictionary.Clear();
             futuredictionary.Clear();
+            StopSubscribeOption();
             // The option chain loads first; the next line drops the old futures subscriptions
             // and subscribes the new ones.
             GetFOChain(cmbExchange.SelectedItem.ToString(), cmbSymbol.SelectedItem.ToString(), cmbDate.SelectedItem.ToString());
@@ -1564,9 +1566,9 @@ namespace Trading
 
                     if (a_ExgHelper != null)
                     {
-                        // i starts at this row's call slot and advances only when a record gets a
-                        // RIC, so the put normally lands at k + 1. The grid writes below read
-                        // slots k and k + 1 directly.
+                        // i starts at this row's call slot and advances for each leg, also one
+                        // with no scrip code, so the put always lands at k + 1. The grid writes
+                        // below read slots k and k + 1 directly.
                         i = k;
                         foreach (string strEachScripCode in lSymList)
                         {
@@ -1611,9 +1613,8 @@ namespace Trading
                                 }
 
                                 m_arUpdate.Add(activeRecord);
-
-                                i++;
                             }
+                            i++;
                         }
                     }
                     // The index of m_arDispRecsRow matches j, not the grid row; grid row j + 1
@@ -1636,15 +1637,18 @@ namespace Trading
                  
                     // Dictionary.Add throws on a RIC that is already present. That sends control
                     // to the catch below before MdsRequests.Subscribe is reached, which is why
-                    // btnGo_Click empties both dictionaries before a reload.
-                    calldictionary.Add(m_arDispRecs[k].p_RIC, m_arDispRecs[k]);
+                    // btnGo_Click empties both dictionaries before a reload. A leg with no scrip
+                    // code has no RIC and is not added, since several strikes can lack one.
+                    if (!m_arDispRecs[k].p_RIC.Equals(""))
+                        calldictionary.Add(m_arDispRecs[k].p_RIC, m_arDispRecs[k]);
 
 
                     // The put leg is addressed by the "RIC1" column. fgcFOChain_DoubleClick reads
                     // it back to find the put record.
                     fgcFOChain.set_TextMatrix(j + 1, fgcFOChain.ColumnCollection.IndexOf("RIC1"), m_arDispRecs[k + 1].p_RIC);
 
-                    putdictionary.Add(m_arDispRecs[k + 1].p_RIC, m_arDispRecs[k + 1]);
+                    if (!m_arDispRecs[k + 1].p_RIC.Equals(""))
+                        putdictionary.Add(m_arDispRecs[k + 1].p_RIC, m_arDispRecs[k + 1]);
 
 
                     // Strikes below the at-the-money strike shade the call columns; all other
@@ -1688,11 +1692,10 @@ namespace Trading
         public void StopSubscribeOption()
         {
             //Check before
-            if (m_recUpdate != null)
+            if (m_arUpdate != null)
             {
 
-                // Unsubscribes every option updater collected by SubscribeOption. This runs only
-                // when m_recUpdate is set.
+                // Unsubscribes every option updater collected by SubscribeOption.
                 foreach (RecordUpdater m_tempRecupdater in m_arUpdate)
                 {
                     m_tempRecupdater.UnSubscribe();

@@ -368,7 +368,7 @@ namespace FlipGraph
                         m_stockchart.AppendValue(m_stockchart.Symbol + ".close", julian, close);
                         // Volume is plotted in units of 100000. For example, 2500000 shares is
                         // plotted as 25.
-                        m_stockchart.AppendValue(m_stockchart.Symbol + ".volume", julian, volume / 100000);
+                        m_stockchart.AppendValue(m_stockchart.Symbol + ".volume", julian, volume == j ? j : volume / 100000);
 
                         // Values are reset after each point, so a side that had no row on the next
                         // date shows the placeholder instead of repeating the previous value.
@@ -408,13 +408,12 @@ namespace FlipGraph
                             m_stockchart.AppendValue(m_Index + "-Bench mark.low", julian, lowind);
                             m_stockchart.AppendValue(m_Index + "-Bench mark.close", julian, closeind);
                             
-                            // The volume here is the placeholder divided by 100000, about -9876.5,
-                            // not the placeholder itself.
+                            // The volume here is the placeholder itself, not divided by 100000.
                             m_stockchart.AppendValue(m_stockchart.Symbol + ".open", julian, open);
                             m_stockchart.AppendValue(m_stockchart.Symbol + ".high", julian, high);
                             m_stockchart.AppendValue(m_stockchart.Symbol + ".low", julian, low);
                             m_stockchart.AppendValue(m_stockchart.Symbol + ".close", julian, close);
-                            m_stockchart.AppendValue(m_stockchart.Symbol + ".volume", julian, volume / 100000);
+                            m_stockchart.AppendValue(m_stockchart.Symbol + ".volume", julian, volume == j ? j : volume / 100000);
 
                           
                         }
@@ -530,10 +529,13 @@ namespace FlipGraph
                     webRequestScrip.ContentLength = 0;
                     webRequestScrip.ContentType = "application/x-www-form-urlencoded;charset=\"utf-8\"";
                     webRequestScrip.Timeout = 60000;
-                    HttpWebResponse webResponseScrip = (HttpWebResponse)webRequestScrip.GetResponse();
-                    Stream webResponseStreamScrip = webResponseScrip.GetResponseStream();
-                    // The whole reply: the day's trades run past one read of the stream.
-                    string webResponseStringScrip = new StreamReader(webResponseStreamScrip, Encoding.ASCII).ReadToEnd();
+                    string webResponseStringScrip;
+                    using (HttpWebResponse webResponseScrip = (HttpWebResponse)webRequestScrip.GetResponse())
+                    {
+                        Stream webResponseStreamScrip = webResponseScrip.GetResponseStream();
+                        // The whole reply: the day's trades run past one read of the stream.
+                        webResponseStringScrip = new StreamReader(webResponseStreamScrip, Encoding.ASCII).ReadToEnd();
+                    }
                     string[] getStringScrip = webResponseStringScrip.Split('|');
                         
                     // The last piece after the final '|' is skipped, which means the reply is
@@ -569,9 +571,12 @@ namespace FlipGraph
                     webRequestIndex.ContentLength = 0;
                     webRequestIndex.ContentType = "application/x-www-form-urlencoded;charset=\"utf-8\"";
                     webRequestIndex.Timeout = 60000;
-                    HttpWebResponse webResponseIndex = (HttpWebResponse)webRequestIndex.GetResponse();
-                    Stream webResponseStreamIndex = webResponseIndex.GetResponseStream();
-                    string webResponseStringIndex = new StreamReader(webResponseStreamIndex, Encoding.ASCII).ReadToEnd();
+                    string webResponseStringIndex;
+                    using (HttpWebResponse webResponseIndex = (HttpWebResponse)webRequestIndex.GetResponse())
+                    {
+                        Stream webResponseStreamIndex = webResponseIndex.GetResponseStream();
+                        webResponseStringIndex = new StreamReader(webResponseStreamIndex, Encoding.ASCII).ReadToEnd();
+                    }
                     string[] getStringIndex = webResponseStringIndex.Split('|');
                        
                     for (int i = 0; i < getStringIndex.Length-1; i++)

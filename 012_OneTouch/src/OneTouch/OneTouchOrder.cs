@@ -289,17 +289,17 @@ namespace OneTouch
         /// </summary>
         /// <param name="TransNo"></param>
         /// <returns></returns>
-        private int GetRowIndex(long TransNo)
+        private int GetRowIndex(long TransNo, int LegNo)
         {
             long transno;
-            // Rows are matched on the transaction number alone. The first data row holding it is
-            // returned, and -1 when none does.
+            // Rows are matched on the transaction and leg numbers, as the dictionary key is. The
+            // first data row holding both is returned, and -1 when none does.
             int iColIndex = this.fgcOneTchDealer.ColumnCollection.IndexOf("transNO");
             for (int rowindex = 1; rowindex < this.fgcOneTchDealer.Rows; rowindex++)
             {
                 // A cell that does not parse leaves transno at 0.
                 long.TryParse(fgcOneTchDealer.GetDataDisplay(rowindex, iColIndex), out transno);
-                if (transno == TransNo)
+                if (transno == TransNo && fgcOneTchDealer.GetData(rowindex, "legNo").ToString().Trim() == LegNo.ToString())
                     return rowindex;
             }
             return -1;
@@ -342,8 +342,9 @@ namespace OneTouch
                     // The key must be read while the row is still selected, before RemoveItem
                     // shifts the rows.
                     string key = GetTransId() + GetLegNo();
-                    if (m_arOrdOneTchDeler.ContainsKey(key))
-                        m_arOrdOneTchDeler.Remove(key);
+                    lock (m_arOrdOneTchDeler)
+                        if (m_arOrdOneTchDeler.ContainsKey(key))
+                            m_arOrdOneTchDeler.Remove(key);
                     this.fgcOneTchDealer.RemoveItem(fgcOneTchDealer.Row);
                 }
                 // re-select
@@ -472,7 +473,8 @@ namespace OneTouch
                     OmsMsgRequest.getDTOHeader().setSessionKey(OmsSesssionKey);
                     OneTouchMsgDeler = m_OtReceiver.ReceiveOTOrder(OmsMsgRequest);
                     OTLogger.WriteLine(OneTouchLogging.LogType.Error, "Onetouch Order message Sync start");
-                    GetOneTchOrdDealerRequest(OneTouchMsgDeler.getDtoArray(), true);
+                    lock (m_arOrdOneTchDeler)
+                        GetOneTchOrdDealerRequest(OneTouchMsgDeler.getDtoArray(), true);
                 }
             }
             catch (OMSMessagingAPI.Exceptions.FrontEndException ex)
@@ -503,6 +505,7 @@ namespace OneTouch
                     else
                     {
                         OnetouchOrderThread = new Thread(new ThreadStart(DeQOnetouchOrders));
+                        OnetouchOrderThread.IsBackground = true;
                         OnetouchOrderThread.Start();
                     }
                 }
@@ -551,6 +554,9 @@ namespace OneTouch
         /// <param name="StatusDTO"></param>
         private bool UpdateOnetouchOrders(OMSMessagingAPI.Messages.Order.Response.OrderStatusDTO StatusDTO)
         {
+            // Runs on the worker or the order listener's thread, so the orders are held against
+            // the window's Refresh and Accept, which change them on its own thread.
+            lock (m_arOrdOneTchDeler)
             {
                 long l_sTransID = StatusDTO.getTransID();
                 int n_sLegNo = StatusDTO.getLegNo();
@@ -616,8 +622,8 @@ namespace OneTouch
                         else
                             UpdateOrdInfo.SetgetNewOrder = 0;
                         // The stored order is updated even when no grid row carries its
-                        // transaction number; only the display is then left as it was.
-                        iRowIndex = GetRowIndex(l_sTransID);
+                        // transaction and leg numbers; only the display is then left as it was.
+                        iRowIndex = GetRowIndex(l_sTransID, n_sLegNo);
                         if (iRowIndex > 0)
                             FillOrderStatusData(UpdateOrdInfo, iRowIndex, false);
                     }

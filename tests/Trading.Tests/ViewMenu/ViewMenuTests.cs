@@ -165,6 +165,114 @@ namespace Trading.Tests.ViewMenu
             }
         }
 
+        // A strike whose call has no contract keeps its put in the put columns, and the strikes after it are listed
+        // too (two such strikes: their empty call RICs do not collide).
+        [Fact]
+        public void FOChainStrikeWithoutACallKeepsItsPutAndTheStrikesAfterIt()
+        {
+            ClickWithRow("Mnuitemfochain_Click", "NSEFO", "35001");
+            FOChain chain = TheProgram.Field<FOChain>(session.Mdi, "m_FOChain");
+            try
+            {
+                System.Data.DataTable strikes = new System.Data.DataTable();
+                strikes.Columns.Add("StrikePrice");
+                strikes.Columns.Add("CALL_VenueScripCode");
+                strikes.Columns.Add("PUTS_VenuescripCode");
+                strikes.Rows.Add("22000", "", "35003");
+                strikes.Rows.Add("22100", "", "35006");
+                System.Data.DataTable atm = new System.Data.DataTable();
+                atm.Columns.Add("AtTheMoneyStrike");
+                atm.Rows.Add("22100");
+                // As a reload leaves the chain before the order server's answer is listed.
+                chain.calldictionary.Clear();
+                chain.putdictionary.Clear();
+                chain.fgcFOChain.Rows = 1;
+                chain.SubscribeOption(strikes, atm);
+                Assert.Equal(new[] { "22000||1.3.1.35003", "22100||1.3.1.35006" },
+                    Enumerable.Range(1, chain.fgcFOChain.Rows - 1).Select(r => string.Join("|", new[] { "strike", "RIC", "RIC1" }
+                        .Select(c => chain.fgcFOChain.get_TextMatrix(r, chain.fgcFOChain.ColumnCollection.IndexOf(c))))));
+                Assert.Equal(new[] { "1.3.1.35003", "1.3.1.35006" }, chain.putdictionary.Keys.OrderBy(k => k));
+            }
+            finally
+            {
+                chain.Close();
+            }
+        }
+
+        // A closed chain's options stop taking the market's updates.
+        [Fact]
+        public void FOChainClosedTakesNoMoreOptionUpdates()
+        {
+            MarketDataServer.Server server = Servers.MarketWebServiceTests.Prices(600000);
+            FEAPITests.SessionTests.WatchForm watch = new FEAPITests.SessionTests.WatchForm();
+            try
+            {
+                FEAPITests.SessionTests.Open(server.Port).Connect();
+                ClickWithRow("Mnuitemfochain_Click", "NSEFO", "35001");
+                FOChain chain = TheProgram.Field<FOChain>(session.Mdi, "m_FOChain");
+                CiRecord call = chain.calldictionary["1.3.1.35002"];
+                chain.Close();
+                server.Publish("1.3.1.35002", "UPD 1.3.1.35002 76=1.3.1.35002|10=311");
+                // A row of another contract subscribed after it: once its first update came, the call's update came too if it
+                // was still sent.
+                FEAPITests.SessionTests.Row("1.13.1.13002", watch, out RecordUpdater other);
+                other.Subscribe();
+                Assert.True(watch.Pushed.TryTake(out _, 5000));
+                Assert.NotEqual(311.0, call.GetFieldByFid(10).p_Data);
+            }
+            finally
+            {
+                watch.Dispose();
+                FEAPI.SessionManager.getInstance().RemoveSession("DRABEVO");
+                server.Stop();
+            }
+        }
+
+        // Pumps the UI thread (the chain paints its updates through BeginInvoke) until the condition holds or 5 s pass.
+        private static void WaitFor(Func<bool> condition)
+        {
+            DateTime until = DateTime.Now.AddSeconds(5);
+            while (!condition() && DateTime.Now < until)
+                Application.DoEvents();
+        }
+
+        // After NIFTY's chain, SX40's (MCXSXFO) shows SX40's prices only: NIFTY's options no longer paint its rows.
+        [Fact]
+        public void FOChainReloadedOnAnotherExchangeShowsOnlyItsOwnOptions()
+        {
+            MarketDataServer.Server server = Servers.MarketWebServiceTests.Prices(600000);
+            FOChain chain = null;
+            try
+            {
+                FEAPITests.SessionTests.Open(server.Port).Connect();
+                ClickWithRow("Mnuitemfochain_Click", "NSEFO", "35001");
+                chain = TheProgram.Field<FOChain>(session.Mdi, "m_FOChain");
+                Find<ComboBox>(chain, "cmbExchange").SelectedItem = "MCXSXFO";
+                Find<ComboBox>(chain, "cmbInstType").SelectedItem = "OPTIDX";
+                Find<ComboBox>(chain, "cmbInstType").SelectedItem = "FUTIDX";
+                Find<ComboBox>(chain, "cmbSymbol").SelectedItem = "SX40";
+                Find<ComboBox>(chain, "cmbDate").SelectedItem = "31DEC26";
+                TheProgram.Call(chain, "btnGo_Click", null, EventArgs.Empty);
+                Assert.Equal("1.13.1.13002", chain.fgcFOChain.get_TextMatrix(1, chain.fgcFOChain.ColumnCollection.IndexOf("RIC")));
+                // The new chain's first prices (the answer to its subscription) came.
+                WaitFor(() => chain.fgcFOChain.GetData(1, "1010") is double);
+                // SX40's call trades, then NIFTY's call at the same row of its chain, then SX40's put: once the last shows,
+                // the others were painted.
+                server.Publish("1.13.1.13002", "UPD 1.13.1.13002 76=1.13.1.13002|10=185.5");
+                server.Publish("1.3.1.35002", "UPD 1.3.1.35002 76=1.3.1.35002|10=311");
+                server.Publish("1.13.1.13003", "UPD 1.13.1.13003 76=1.13.1.13003|10=142.5");
+                WaitFor(() => Equals(chain.fgcFOChain.GetData(1, "1010"), 142.5));
+                Assert.Equal(142.5, chain.fgcFOChain.GetData(1, "1010"));
+                Assert.Equal(185.5, chain.fgcFOChain.GetData(1, "10"));
+            }
+            finally
+            {
+                chain?.Close();
+                FEAPI.SessionManager.getInstance().RemoveSession("DRABEVO");
+                server.Stop();
+            }
+        }
+
         // Security Information opens again after its window was closed (the menu makes a new one).
         [Fact]
         public void SecurityInformationOpensAgainAfterItsWindowWasClosed()
@@ -707,6 +815,50 @@ namespace Trading.Tests.ViewMenu
             }
             finally
             {
+                messages.Close();
+            }
+        }
+
+        // The plug-in, keeping the buying power top-ups the program sends it.
+        private class TopUps : Trading.Tests.PluginInterfaceTests.SurveillanceStandIn, PluginInterface.IPlugin
+        {
+            public readonly List<double> Sent = new List<double>();
+            public new void BpUPdation(double bp, string product, string userCode) { Sent.Add(bp); }
+        }
+
+        // A double-click on today's insufficient margin rejection (2959) in Order Messages sends the same top-up whether
+        // its amounts come as RBP=-500 or as RBP [-500] (the required amount taken whole, less the available 200).
+        [Fact]
+        public void OrderMessagesMarginRejectionTopsUpAlikeInBothForms()
+        {
+            Announcements messages = OpenOrderMessages();
+            Trading.Types.AvailablePlugin plugin = Trading.Plugin.Global.newPlugin;
+            string role = MdiTrading.UserDetails.SetGetRoleID;
+            TopUps topUps = new TopUps();
+            try
+            {
+                Trading.Plugin.Global.newPlugin = new Trading.Types.AvailablePlugin { Instance = topUps };
+                MdiTrading.UserDetails.SetGetRoleID = "20";
+                System.Data.DataTable rows = new System.Data.DataTable();
+                foreach (string column in new[] { "Time", "venue", "message", "Usercode", "product", "InstrumentType" })
+                    rows.Columns.Add(column);
+                string today = MdiTrading.M_ServerTime.ToString("dd/MM/yyyy") + " 10:15:30";
+                rows.Rows.Add(today, "NSE", "ErrorCode=2959, RBP=-500, CBP=200", "TRADER1", "CNC", "");
+                rows.Rows.Add(today, "NSE", "ErrorCode=2959, RBP [-500], CBP [200]", "TRADER1", "CNC", "");
+                messages.fgcAnnouncements.DataSource = rows;
+                foreach (int row in new[] { 1, 2 })
+                {
+                    messages.fgcAnnouncements.RowSel = row;
+                    TheProgram.Call(messages, "fgcAnnouncements_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                }
+
+                Assert.Equal(2, topUps.Sent.Count);
+                Assert.Equal(topUps.Sent[1], topUps.Sent[0]);
+            }
+            finally
+            {
+                Trading.Plugin.Global.newPlugin = plugin;
+                MdiTrading.UserDetails.SetGetRoleID = role;
                 messages.Close();
             }
         }
