@@ -150,9 +150,7 @@ namespace Trading.Tests.ViewMenu
                 // A BANKNIFTY DEC future's trade, then a NIFTY call's: once the latter shows in the chain, the former came too.
                 server.Publish("1.3.1.35008", "UPD 1.3.1.35008 76=1.3.1.35008|10=48999");
                 server.Publish("1.3.1.35002", "UPD 1.3.1.35002 76=1.3.1.35002|10=311");
-                DateTime until = DateTime.Now.AddSeconds(5);
-                while (!Equals(chain.fgcFOChain.GetData(1, "10"), 311.0) && DateTime.Now < until)
-                    Application.DoEvents();
+                WaitFor(() => Equals(chain.fgcFOChain.GetData(1, "10"), 311.0));
                 Assert.Equal(311.0, chain.fgcFOChain.GetData(1, "10"));
                 Assert.Equal("1.3.1.35001", chain.fgcFuture.GetData(1, "RIC"));
                 Assert.NotEqual(48999.0, chain.fgcFuture.GetData(1, "10"));
@@ -388,9 +386,7 @@ namespace Trading.Tests.ViewMenu
                 Assert.Empty(ClickWithRow("mBAToolStripMenuItem_Click", "NSEFO", "35001"));
                 mba = session.Mdi.faoMbafrm;
                 C1.Win.C1FlexGrid.Classic.C1FlexGridClassic values = Find<C1.Win.C1FlexGrid.Classic.C1FlexGridClassic>(mba, "fgcValues1");
-                DateTime until = DateTime.Now.AddSeconds(5);
-                while (values.get_TextMatrix(1, 3) != "22150.00" && DateTime.Now < until)
-                    Application.DoEvents();
+                WaitFor(() => values.get_TextMatrix(1, 3) == "22150.00");
                 Assert.Equal("22150.00", values.get_TextMatrix(1, 3));
                 Assert.Matches(@"^\d+ @ \d+\.\d\d$", values.get_TextMatrix(1, 1));
             }
